@@ -1,0 +1,79 @@
+using SanGuo.Protocol;
+using System.Collections.Generic;
+using System.IO;
+
+/// <summary>
+/// fbshareproxy
+/// </summary>
+public class FBShareProxy : NetProxy
+{
+    public NGAckShareInfo ackShareInfo;
+    private List<int> mListMSGInterests = new List<int>();
+    public static string NAME = "FBShareProxy";
+
+    public override IList<int> ListMSGInterests()
+    {
+        return mListMSGInterests;
+    }
+
+    public override void HandleMSG(CALNEREN.Interfaces.INotification notification)
+    {
+        if (notification.ID == (int)NET_ID_ACK.NetAckShareInfo)
+        {
+            NetEventData ee = notification.Body as NetEventData;
+            // Share state is replaced only on success; a failed reply leaves the previous info in
+            // place.
+            if (ee.head.uMsgErrno == 0)
+            {
+                ackShareInfo = new NGAckShareInfo();
+                CommonFunc.ReadMSGByStream<NGAckShareInfo>(ackShareInfo, ee.buf);
+
+                SendNotification((int)NET_ID_ACK.NetAckShareInfo);
+            }
+        }
+
+        if (notification.ID == (int)NET_ID_ACK.NetAckShareReport)
+        {
+            NetEventData ee = notification.Body as NetEventData;
+            if (ee.head.uMsgErrno == 0)
+            {
+                // Status 1 marks the share as reported and 2 marks the reward as claimed; both
+                // need ackShareInfo, which only a successful NetAckShareInfo creates.
+                ackShareInfo.shareStatus = 1;
+                SendNotification((int)NET_ID_ACK.NetAckShareReport);
+            }
+        }
+
+        if (notification.ID == (int)NET_ID_ACK.AckShareReward)
+        {
+            NetEventData ee = notification.Body as NetEventData;
+            if (ee.head.uMsgErrno == 0)
+            {
+                ackShareInfo.shareStatus = 2;
+                SendNotification((int)NET_ID_ACK.AckShareReward);
+            }
+        }
+    }
+
+    //发送分享信息请求
+    public  void SendReqShareInfo()
+    {
+        MemoryStream MS = null;
+        // These share requests have no body, so a null stream is passed.
+        Game.GetNetManager().SendProtocolToGS(MS, (int)NET_ID_REQ.ReqShareInfo);
+    }
+
+    //发送分享
+    public  void SendReqShareReport()
+    {
+        MemoryStream MS = null;
+        Game.GetNetManager().SendProtocolToGS(MS, (int)NET_ID_REQ.ReqShareReport);
+    }
+
+    //发送领取分享奖励
+    public  void SendShareReward()
+    {
+        MemoryStream MS = null;
+        Game.GetNetManager().SendProtocolToGS(MS, (int)NET_ID_REQ.ReqShareReward);
+    }
+}

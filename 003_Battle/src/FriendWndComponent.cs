@@ -1,0 +1,334 @@
+using SanGuo.DB;
+using SanGuo.Protocol;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+/// <summary>
+/// Drives the friend window's tabs (friends, recommendations, requests) and the blacklist overlay.
+/// The tab in use is tracked by the clicked button's GameObject name, so button names in the prefab
+/// must match the strings compared here.
+/// </summary>
+public class FriendWndComponent : MonoBehaviour
+{
+    public string m_lastClickName = "friendBtn";
+    public bool isSearch = true;
+    public GameObject m_closeBtn;
+    public UILabel m_AllNum;
+    public GameObject m_friendBtn;
+    public GameObject m_BfriendBtn;
+    public GameObject m_refsBtn;
+    public GameObject m_applyBtn;
+    public GameObject m_icon;
+    public FriendComponent m_friendComp;
+    public RefsComponent m_refsComp;
+    public ApplyComponent m_applyComp;
+    public ChangeIconWndComponent m_changeHero;
+    private FriendProxy m_friendProxy;
+    private List<int> m_friendList = new List<int>();
+    public bool isRefreshFri;
+    /// <summary>
+    /// True while the blacklist window is open over this one. While it is set, the two
+    /// ChangeHeroWnd panels carry an extra +200 depth that has to be taken off again exactly once.
+    /// </summary>
+    private bool firend;
+    private void Start()
+    {
+        UIEventListener.Get(this.m_closeBtn).onClick = new UIEventListener.VoidDelegate(this.OnClickCloseBtn);
+        UIEventListener.Get(this.m_friendBtn).onClick = new UIEventListener.VoidDelegate(this.OnClickBtn);
+        UIEventListener.Get(this.m_BfriendBtn).onClick = new UIEventListener.VoidDelegate(this.OnClickBtn);
+        UIEventListener.Get(this.m_refsBtn).onClick = new UIEventListener.VoidDelegate(this.OnClickBtn);
+        UIEventListener.Get(this.m_applyBtn).onClick = new UIEventListener.VoidDelegate(this.OnClickBtn);
+        UIEventListener.Get(this.m_icon).onClick = new UIEventListener.VoidDelegate(this.OnClickIcon);
+    }
+    /// <summary>
+    /// Each open starts again on the friends tab.
+    /// </summary>
+    public void Init(FriendProxy proxy)
+    {
+        this.m_friendProxy = proxy;
+        this.m_lastClickName = "friendBtn";
+        this.ChangeData();
+        this.ShowIcon();
+    }
+    /// <summary>
+    /// Rebuilds the tab visuals and the contents of the active tab from m_lastClickName. It is
+    /// called again whenever a tab's server data arrives or a search ends.
+    /// </summary>
+    public void ChangeData()
+    {
+        this.m_AllNum.text = null;
+        Color self = new Color(1f, 0.8901961f, 0.40784314f);
+        Color color = new Color(0.3137255f, 0.20784314f, 0.16470589f);
+        // The chosen tab gets the "tap2" sprite and the light label colour. Every other tab gets
+        // "tap1" and the dark colour.
+        this.m_friendBtn.GetComponentInChildren<UISprite>().spriteName = ((!this.m_lastClickName.Equals("friendBtn")) ? "SG2_UI_Bfriend_tap1" : "SG2_UI_Bfriend_tap2");
+        this.m_friendBtn.GetComponentInChildren<UILabel>().color = ((!this.m_lastClickName.Equals("friendBtn")) ? color : self);
+        this.m_refsBtn.GetComponentInChildren<UISprite>().spriteName = ((!this.m_lastClickName.Equals("refsBtn")) ? "SG2_UI_Bfriend_tap1" : "SG2_UI_Bfriend_tap2");
+        this.m_refsBtn.GetComponentInChildren<UILabel>().color = ((!this.m_lastClickName.Equals("refsBtn")) ? color : self);
+        this.m_applyBtn.GetComponentInChildren<UISprite>().spriteName = ((!this.m_lastClickName.Equals("applyBtn")) ? "SG2_UI_Bfriend_tap1" : "SG2_UI_Bfriend_tap2");
+        this.m_applyBtn.GetComponentInChildren<UILabel>().color = ((!this.m_lastClickName.Equals("applyBtn")) ? color : self);
+        this.m_friendComp.gameObject.SetActive(this.m_lastClickName.Equals("friendBtn"));
+        this.m_refsComp.gameObject.SetActive(this.m_lastClickName.Equals("refsBtn"));
+        this.m_applyComp.gameObject.SetActive(this.m_lastClickName.Equals("applyBtn"));
+        if (this.m_lastClickName.Equals("friendBtn"))
+        {
+            // Role config 203 holds the friend cap as an integer string. int.Parse throws if the
+            // entry isn't numeric, and a null row throws before that. With 12 friends and a cap of
+            // 50 the label reads "12/50".
+            RoleBase roleBase = DBStore.instance.getRoleBase(203);
+            int num = int.Parse(roleBase.Value);
+            this.m_AllNum.text = string.Format("[b]{0}/{1}", this.m_friendProxy.FriendDic.Count, num);
+            this.m_friendComp.Init(this.m_friendProxy.FriendDic);
+        }
+        else if (this.m_lastClickName.Equals("refsBtn"))
+        {
+            // isSearch picks what the recommendation tab shows: the last search result, or the
+            // recommendation list.
+            if (this.isSearch)
+            {
+                this.ShowSearch();
+            }
+            else
+            {
+                this.m_refsComp.Init(this.m_friendProxy.RefDic, true, this);
+            }
+        }
+        else if (this.m_lastClickName.Equals("applyBtn"))
+        {
+            this.m_applyComp.Init(this.m_friendProxy);
+            // Opening the requests tab counts as reading them, so the unread count is cleared and
+            // notification 2097186 is sent so other views can update.
+            this.RefreshSpot(false);
+            this.m_friendProxy.notReadNtyCount = 0;
+            CALNEREN.Patterns.Facade.Instance.SendNotification(2097186);
+        }
+        PlayerProxy playerProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        // This runs after the apply branch reset the count, but the dot can still stay on while
+        // pending requests remain in ApplyDic or the server flags friend tips.
+        if (this.m_friendProxy.notReadNtyCount != 0 || this.m_friendProxy.ApplyDic.Count > 0 || playerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_FRIEND))
+        {
+            this.RefreshSpot(true);
+            playerProxy.OverServerSytemType(51977u);
+        }
+        else
+        {
+            this.RefreshSpot(false);
+        }
+    }
+    public void RefreshSpot(bool isShow)
+    {
+        // The "spot" child is looked up each time and may be absent, so a missing dot is simply
+        // skipped.
+        Transform transform = CommonFunc.Find(this.m_applyBtn.transform, "spot");
+        if (transform != null)
+        {
+            transform.gameObject.SetActive(isShow);
+        }
+    }
+    /// <summary>
+    /// Shows at most one entry, the last search hit keyed by its uid. With no hit the list is empty
+    /// and RefsComponent shows its "not found" text.
+    /// </summary>
+    public void ShowSearch()
+    {
+        this.isSearch = true;
+        if (this.m_lastClickName.Equals("refsBtn"))
+        {
+            Dictionary<uint, NGTFriend> dictionary = new Dictionary<uint, NGTFriend>();
+            if (this.m_friendProxy.SearchFri != null)
+            {
+                dictionary[this.m_friendProxy.SearchFri.idnm.uid] = this.m_friendProxy.SearchFri;
+            }
+            this.m_refsComp.Init(dictionary, false, this);
+        }
+    }
+    /// <summary>
+    /// Both cases look up the dot under m_friendBtn, so the Apply type also toggles the friends
+    /// tab's dot.
+    /// </summary>
+    public void HandleSpot(FriendItem.FriendListType type, bool isShow)
+    {
+        GameObject gameObject = null;
+        switch (type)
+        {
+        case FriendItem.FriendListType.Friend:
+            gameObject = PublicFunction.FindChildByNameInTager(this.m_friendBtn, "spot");
+            break;
+        case FriendItem.FriendListType.Apply:
+            gameObject = PublicFunction.FindChildByNameInTager(this.m_friendBtn, "spot");
+            break;
+        }
+        if (gameObject != null)
+        {
+            gameObject.SetActive(isShow);
+        }
+    }
+    public void OnClickCloseBtn(GameObject go)
+    {
+        // Before closing, the blacklist overlay is closed and the +200 depth is undone, so the
+        // panels are back at base depth if this window is reused.
+        if (this.firend)
+        {
+            this.firend = false;
+            UIPanel componentByLocalPath = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
+            UIPanel componentByLocalPath2 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+            componentByLocalPath.depth -= 200;
+            componentByLocalPath2.depth -= 200;
+            Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
+        }
+        Game.GetAudioManager().PlayUIAudio(700007, 0f);
+        Game.GetUIManager().CloseWnd(FriendWnd.NAME, false);
+    }
+    private void OnClickBtn(GameObject go)
+    {
+        // A click on the tab already in use does nothing.
+        if (!go.name.Equals(this.m_lastClickName))
+        {
+            Game.GetAudioManager().PlayUIAudio(1001, 0f);
+            this.m_lastClickName = go.name;
+            if (go.name.Equals("friendBtn"))
+            {
+                if (this.firend)
+                {
+                    this.firend = false;
+                    UIPanel componentByLocalPath = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
+                    UIPanel componentByLocalPath2 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                    componentByLocalPath.depth -= 200;
+                    componentByLocalPath2.depth -= 200;
+                    Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
+                }
+                // If the tab's data has not been fetched yet, a request goes out and ChangeData is
+                // expected to run when the reply arrives. Until then m_lastClickName has changed
+                // but the visuals have not.
+                if (!this.m_friendProxy.IsRecvFriendData)
+                {
+                    FriendProxy.SendReqFriendData();
+                }
+                else
+                {
+                    this.ChangeData();
+                }
+            }
+            else if (go.name.Equals("BfriendBtn"))
+            {
+                // The blacklist opens on the top layer. The hero-change panels are raised by 200
+                // so they can still draw above it while it is open.
+                this.firend = true;
+                UIPanel componentByLocalPath3 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
+                UIPanel componentByLocalPath4 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                componentByLocalPath3.depth += 200;
+                componentByLocalPath4.depth += 200;
+                Game.GetUIManager().OpenWnd(PlayerBlackListWnd.NAME, false, false, null, EUILayer.MaxLayer);
+                // m_lastClickName is now "BfriendBtn", which matches no tab in ChangeData, so
+                // every tab content is hidden and every tab button looks unselected.
+                this.ChangeData();
+            }
+            else if (go.name.Equals("refsBtn"))
+            {
+                if (this.firend)
+                {
+                    this.firend = false;
+                    UIPanel componentByLocalPath5 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
+                    UIPanel componentByLocalPath6 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                    componentByLocalPath5.depth -= 200;
+                    componentByLocalPath6.depth -= 200;
+                    Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
+                }
+                if (!this.m_friendProxy.IsRecvRefsData)
+                {
+                    FriendProxy.SendReqFriendGetrefs();
+                }
+                else
+                {
+                    this.ChangeData();
+                }
+            }
+            else if (go.name.Equals("applyBtn"))
+            {
+                if (this.firend)
+                {
+                    this.firend = false;
+                    UIPanel componentByLocalPath7 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
+                    UIPanel componentByLocalPath8 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                    componentByLocalPath7.depth -= 200;
+                    componentByLocalPath8.depth -= 200;
+                    Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
+                }
+                if (!this.m_friendProxy.IsRecvApplyData)
+                {
+                    // Roleid 0 is passed for the request-list query.
+                    uint roleid = 0u;
+                    FriendProxy.SendReqFriendRecvs(roleid);
+                }
+                else
+                {
+                    this.ChangeData();
+                }
+            }
+        }
+    }
+    private void OnClickIcon(GameObject obj)
+    {
+        Game.GetAudioManager().PlayUIAudio(1001, 0f);
+        HeroProxy.SendReqFashionIcon();
+    }
+    public void ShowHeroChoice()
+    {
+        this.m_changeHero.gameObject.SetActive(true);
+        this.m_changeHero.ShowIconList(false);
+    }
+    public void ShowIcon()
+    {
+        // Does nothing until the proxy has EmpolyData.
+        if (null != this.m_friendProxy.EmpolyData)
+        {
+            GameObject gameObject = null;
+            Transform transform = this.m_icon.transform;
+            bool flag = false;
+            // Reuses an existing "IconPrefab(Clone)" child as the icon and destroys every other
+            // child. Without one, a new icon is made below.
+            for (int i = 0; i < transform.childCount; i++)
+            {
+                GameObject gameObject2 = transform.GetChild(i).gameObject;
+                if (gameObject2.name == "IconPrefab(Clone)")
+                {
+                    gameObject = Game.GetResourceManager().GetIconByKey(gameObject2, (int)this.m_friendProxy.EmpolyData.heroid, IconType.HeroIcon, 10, IconSize.Fine);
+                    flag = true;
+                }
+                else
+                {
+                    NGUITools.Destroy(gameObject2);
+                }
+            }
+            if (!flag)
+            {
+                gameObject = Game.GetResourceManager().GetIconByKey(null, (int)this.m_friendProxy.EmpolyData.heroid, IconType.HeroIcon, 10, IconSize.Fine);
+            }
+            if (gameObject != null)
+            {
+                HeroProxy heroProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+                RecruitHero recruitHero = heroProxy.GetRecruitHero(this.m_friendProxy.EmpolyData.heroid);
+                // The collider is turned off so clicks reach m_icon's own listener and not the
+                // icon.
+                BoxCollider component = gameObject.GetComponent<BoxCollider>();
+                if (component != null)
+                {
+                    component.enabled = false;
+                }
+                Transform transform2 = gameObject.transform;
+                transform2.parent = this.m_icon.transform;
+                transform2.localPosition = Vector3.zero;
+                transform2.localRotation = Quaternion.identity;
+                transform2.localScale = new Vector3(1f, 1f, 1f);
+                // The name is set so the next ShowIcon call finds this icon and reuses it.
+                gameObject.name = "IconPrefab(Clone)";
+                // The hero comes from GetRecruitHero, and no null check is made before it is used.
+                gameObject.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)recruitHero.EvolutionID);
+                gameObject.GetComponent<UIIconManager>().SetHeroAwake(recruitHero.HeroTalentData.AwakeLevel);
+                gameObject.GetComponent<UIIconManager>().SetArmsIcon((int)recruitHero.Uid, recruitHero.GetHeroArms.GetLevel);
+                gameObject.GetComponent<UIIconManager>().SetStar((int)recruitHero.Star, false);
+                gameObject.GetComponent<UIIconManager>().SetNewHeroLv((int)recruitHero.Level);
+            }
+        }
+    }
+}

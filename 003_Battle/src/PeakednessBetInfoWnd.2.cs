@@ -1,0 +1,23 @@
+using System;
+using CALNEREN.Patterns;
+using BattleSerializer;
+using UnityEngine;
+using SanGuo.Core;
+
+/// <summary>
+/// Bet summary window; all content is built by its component on open.
+/// </summary>
+public class PeakednessBetInfoWnd : BaseWnd
+{
+    public static String NAME = "PeakednessBetInfoWnd";
+
+    protected override void OnOpen(object transData)
+    {
+        base.OnOpen(transData);
+        PeakednessBetInfoComponent com = WndRootGameobject.GetComponent<PeakednessBetInfoComponent>();
+        if (com != null)
+        {
+            com.Init();
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using UnityEngine;
+using System.Collections.Generic;
+using CALNEREN.Interfaces;
+using Protocol;
+
+/// <summary>
+/// Ranking window that reloads its component's lists when specific data notifications arrive.
+/// </summary>
+public class PlayerRankingWnd : BaseWnd
+{
+    public static string NAME = "PlayerRankingWnd";
+    public bool mLogSign = false;
+    private HRSceneRankingWndComponent mMainSceneWndComp;
+    private List<int> mListNotification;
+
+    public override IList<int> ListNotificationInterests()
+    {
+        // Never assigned in the shown code, so this returns null.
+        return mListNotification;
+    }
+
+    public override void HandleNotification(CALNEREN.Interfaces.INotification notification)
+    {
+        // The first check is separate from the else-if chain, so 45574 reloads data and still runs
+        // through the chain below.
+        base.HandleNotification(notification);
+        if (notification.ID == 45574)
+        {
+            mMainSceneWndComp.InitData();
+        }
+        if(notification.ID==58114)
+        {
+            mMainSceneWndComp.StarInitData();
+        }
+        else if(notification.ID==48652)
+        {
+            mMainSceneWndComp.StarInitData();
+        }
+        else if(notification.ID==1179653)
+        {
+            mMainSceneWndComp.InitData();
+        }
+        else if(notification.ID==51970)
+        {
+            mMainSceneWndComp.InitDataMine();
+        }
+    }
+
+    protected override void OnOpen(object transData)
+    {
+        base.OnOpen(transData);
+        // The component is fetched only on open; notifications before OnOpen would dereference
+        // null.
+        mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneRankingWndComponent>();
+    }
+
+    protected override void OnClose()
+    {
+        base.OnClose();
+    }
+
+    void AddEventListener()
+    {
+
+    }
+}

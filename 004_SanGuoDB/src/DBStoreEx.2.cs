@@ -1,0 +1,223 @@
+namespace SanGuo.DB
+{
+    using System;
+    using System.Collections.Generic;
+    using UnityEngine;
+
+    /// <summary>
+    /// Adds language selection and font switching to the table store.
+    /// </summary>
+    public class DBStoreEx : DBStore
+    {
+        /// <summary>
+        /// Supported languages. languageFonts is indexed in parallel, so entry i is the font for
+        /// languages[i].
+        /// </summary>
+        public List<SystemLanguage> languages;
+        public List<UIFont> languageFonts;
+        public UIFont commonFont;
+        public static string PrefsLanKey = "UserLanguage";
+        private Dictionary<SystemLanguage, HandleLanguageLoad> mHandleLanguageLoadDic;
+
+        public DBStoreEx()
+        {
+            // Only Chinese is supported unless the list is replaced. It is also the fallback, as
+            // the first entry.
+            List<SystemLanguage> list = new List<SystemLanguage>();
+            list.Add(SystemLanguage.Chinese);
+            this.languages = list;
+            this.languageFonts = new List<UIFont>();
+            Dictionary<SystemLanguage, HandleLanguageLoad> dictionary = new Dictionary<SystemLanguage, HandleLanguageLoad>();
+            dictionary.Add(SystemLanguage.Chinese, new HandleLanguageLoad(this.LoadLanguageCN));
+            dictionary.Add(SystemLanguage.English, new HandleLanguageLoad(this.LoadLanguageEN));
+            dictionary.Add(SystemLanguage.Thai, new HandleLanguageLoad(this.LoadLanguageTA));
+            dictionary.Add(SystemLanguage.Vietnamese, new HandleLanguageLoad(this.LoadLanguageVT));
+            dictionary.Add(SystemLanguage.Korean, new HandleLanguageLoad(this.LoadLanguageKR));
+            dictionary.Add(SystemLanguage.Japanese, new HandleLanguageLoad(this.LoadLanguageJP));
+            this.mHandleLanguageLoadDic = dictionary;
+        }
+
+        /// <summary>
+        /// A saved preference overrides the system language. A value not in languages falls back to
+        /// languages[0]. If languages is empty, the unchecked value is returned.
+        /// </summary>
+        public int GetCurLanguage()
+        {
+            int systemLanguage = (int) Application.systemLanguage;
+            if (PlayerPrefs.HasKey(PrefsLanKey))
+            {
+                systemLanguage = PlayerPrefs.GetInt(PrefsLanKey);
+            }
+            if (!this.languages.Contains((SystemLanguage) systemLanguage) && (this.languages.Count > 0))
+            {
+                systemLanguage = (int) this.languages[0];
+            }
+            return systemLanguage;
+        }
+
+        /// <summary>
+        /// Copies the loaded table into mLanguageDic. Add throws if a key is already present, so
+        /// mLanguageDic must be empty on entry. The source dictionary is cleared afterwards, so
+        /// LanguageCNDic is empty after this call.
+        /// </summary>
+        private void LoadLanguageCN(string pfile, int curLanguage)
+        {
+            base.LoadLanguageCN();
+            Dictionary<string, LanguageCN> dictionary = base.LanguageCNDic();
+            List<string> list = new List<string>(dictionary.Keys);
+            for (int i = 0; i < list.Count; i++)
+            {
+                string key = list[i];
+                Language item = new Language {
+                    Value = dictionary[key].Value
+                };
+                item.Key = key;
+                this.mLanguageDic.Add(key, item);
+            }
+            dictionary.Clear();
+            dictionary = null;
+        }
+
+        /// <summary>
+        /// Same copy-and-clear rule as LoadLanguageCN, for the EN table.
+        /// </summary>
+        private void LoadLanguageEN(string pfile, int curLanguage)
+        {
+            base.LoadLanguageEN();
+            Dictionary<string, LanguageEN> dictionary = base.LanguageENDic();
+            List<string> list = new List<string>(dictionary.Keys);
+            for (int i = 0; i < list.Count; i++)
+            {
+                string key = list[i];
+                Language item = new Language {
+                    Value = dictionary[key].Value
+                };
+                item.Key = key;
+                this.mLanguageDic.Add(key, item);
+            }
+            dictionary.Clear();
+            dictionary = null;
+        }
+
+        /// <summary>
+        /// Same copy-and-clear rule as LoadLanguageCN, for the JP table.
+        /// </summary>
+        private void LoadLanguageJP(string pfile, int curLanguage)
+        {
+            base.LoadLanguageJP();
+            Dictionary<string, LanguageJP> dictionary = base.LanguageJPDic();
+            List<string> list = new List<string>(dictionary.Keys);
+            for (int i = 0; i < list.Count; i++)
+            {
+                string key = list[i];
+                Language item = new Language {
+                    Value = dictionary[key].Value
+                };
+                item.Key = key;
+                this.mLanguageDic.Add(key, item);
+            }
+            dictionary.Clear();
+            dictionary = null;
+        }
+
+        /// <summary>
+        /// Same copy-and-clear rule as LoadLanguageCN, for the KR table.
+        /// </summary>
+        private void LoadLanguageKR(string pfile, int curLanguage)
+        {
+            base.LoadLanguageKR();
+            Dictionary<string, LanguageKR> dictionary = base.LanguageKRDic();
+            List<string> list = new List<string>(dictionary.Keys);
+            for (int i = 0; i < list.Count; i++)
+            {
+                string key = list[i];
+                Language item = new Language {
+                    Value = dictionary[key].Value
+                };
+                item.Key = key;
+                this.mLanguageDic.Add(key, item);
+            }
+            dictionary.Clear();
+            dictionary = null;
+        }
+
+        /// <summary>
+        /// Same copy-and-clear rule as LoadLanguageCN, for the TA table.
+        /// </summary>
+        private void LoadLanguageTA(string pfile, int curLanguage)
+        {
+            base.LoadLanguageTA();
+            Dictionary<string, LanguageTA> dictionary = base.LanguageTADic();
+            List<string> list = new List<string>(dictionary.Keys);
+            for (int i = 0; i < list.Count; i++)
+            {
+                string key = list[i];
+                Language item = new Language {
+                    Value = dictionary[key].Value
+                };
+                item.Key = key;
+                this.mLanguageDic.Add(key, item);
+            }
+            dictionary.Clear();
+            dictionary = null;
+        }
+
+        /// <summary>
+        /// Same copy-and-clear rule as LoadLanguageCN, for the VT table.
+        /// </summary>
+        private void LoadLanguageVT(string pfile, int curLanguage)
+        {
+            base.LoadLanguageVT();
+            Dictionary<string, LanguageVT> dictionary = base.LanguageVTDic();
+            List<string> list = new List<string>(dictionary.Keys);
+            for (int i = 0; i < list.Count; i++)
+            {
+                string key = list[i];
+                Language item = new Language {
+                    Value = dictionary[key].Value
+                };
+                item.Key = key;
+                this.mLanguageDic.Add(key, item);
+            }
+            dictionary.Clear();
+            dictionary = null;
+        }
+
+        /// <summary>
+        /// Runs only while mLanguageDic is empty, so the language is fixed after the first load
+        /// until the dictionary is cleared.
+        /// </summary>
+        public override bool LoadLanguage()
+        {
+            if (this.mLanguageDic.Count == 0)
+            {
+                string pfile = this.dbPath + "Language";
+                this.mLanguageDic.Clear();
+                int curLanguage = this.GetCurLanguage();
+                // A language with no handler loads no text at all, yet the method still returns
+                // true.
+                if (this.mHandleLanguageLoadDic.ContainsKey((SystemLanguage) curLanguage))
+                {
+                    this.mHandleLanguageLoadDic[(SystemLanguage) curLanguage](pfile, curLanguage);
+                    for (int i = 0; i < this.languages.Count; i++)
+                    {
+                        if (((int) this.languages[i]) == curLanguage)
+                        {
+                            // languageFonts must have at least as many entries as languages, or
+                            // this indexing throws. A null font leaves the current replacement
+                            // unchanged.
+                            if ((this.commonFont != null) && (this.languageFonts[i] != null))
+                            {
+                                this.commonFont.replacement = this.languageFonts[i];
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            return true;
+        }
+
+        public delegate void HandleLanguageLoad(string pfile, int curLanguage);
+    }
+}
