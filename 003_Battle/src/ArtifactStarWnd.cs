@@ -11,8 +11,6 @@ using DataCenter;
 using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
-using CALNEREN.Mediator.Interfaces;
-using CALNEREN.Mediator.Patterns;
 using CALNEREN.Patterns;
 using SanGuo.Common;
 using SanGuo.DB;

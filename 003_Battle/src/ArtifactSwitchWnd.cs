@@ -13,7 +13,6 @@ using Assets.Scripts.Model.HeroLevelRankData;
 using Assets.Scripts.UIComponent;
 using Assets.Scripts.Model.TreasureRecruitAct;
 using Assets.Scripts.Model.Base;
-using CALNEREN.Mediator.Patterns;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
 

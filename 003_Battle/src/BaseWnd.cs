@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using Object = UnityEngine.Object;
 
-using CALNEREN.Command;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 

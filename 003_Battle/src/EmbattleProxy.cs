@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using CALNEREN;
 using CALNEREN.Interfaces;
-using CALNEREN.Patterns.Proxy;
-using CALNEREN.Patterns.Facade;
 using SanGuo;
 using SanGuo.Protocol;
 using SanGuo.DB;

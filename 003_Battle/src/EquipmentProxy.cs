@@ -5,7 +5,6 @@ using System.Linq;
 using SanGuo.Protocol;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using CALNEREN.Observer;
 
 /// <summary>
 /// Client-side proxy for equipment messages: it sends upgrade, forge, quench and gem requests to

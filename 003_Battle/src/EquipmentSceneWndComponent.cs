@@ -1,5 +1,4 @@
 using Assets.Scripts.View.UI.Hero;
-using CALNEREN.Common;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.DB;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using CALNEREN.Patterns.Mediator;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Protocol;

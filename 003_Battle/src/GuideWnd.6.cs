@@ -1,5 +1,4 @@
 using SanGuo.DB;
-using CALNERENScripts;
 using UnityEngine;
 using Protocol;
 using Data;

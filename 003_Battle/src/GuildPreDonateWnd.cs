@@ -3,8 +3,6 @@ using SanGuo.Model;
 using SanGuo.Common;
 using SanGuo.Common.ModelData;
 using SanGuo.Protocol;
-using CALNEREN.Commands.Core;
-using CALNEREN.Events;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.DB;

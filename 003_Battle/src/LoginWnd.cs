@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using System.Net;
-using CALNEREN.Tools;
 using SanGuo.Wnd;
 using SGEvent;
 

@@ -6,7 +6,6 @@ using PbCommon;
 using SanGuo.Common;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
-using CALNEREN.Mediators;
 using CALNEREN.Patterns;
 using l2c;
 using SanGuo.Protocol;

@@ -3,7 +3,6 @@ using CALNEREN.Patterns;
 using SanGuo.DB;
 using System;
 using SanGuo.Protocol;
-using CALNEREN.Models;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 

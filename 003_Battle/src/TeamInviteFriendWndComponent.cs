@@ -1,5 +1,4 @@
 using UnityEngine;
-using CALNEREN.Patterns.Facade;
 using System.Collections.Generic;
 using SanGuo.DB;
 using SanGuo.Protocol;

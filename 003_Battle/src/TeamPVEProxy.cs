@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CALNEREN.Implements;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
 using System.IO;

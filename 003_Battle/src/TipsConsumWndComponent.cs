@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using CALNEREN.Utils.Interface;
-using CALNEREN.Patterns.Observer.Interfaces;
 using CALNEREN.Patterns;
 
 using SanGuo.Packet;

@@ -1,4 +1,3 @@
-using CALNEREN.Common;
 using CALNEREN.Patterns;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
 using System.IO;
-using Pathfinding.Serialization.JsonFx;
 using ProtoBuf;
-using OneBufNet.Common;
 
 
 namespace SanGuo.DB

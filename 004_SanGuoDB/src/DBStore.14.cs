@@ -1,4 +1,3 @@
-using SanGuoDB;
 using UnityEngine;
 
 namespace SanGuo.DB

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using SanGuo.DataType;
-using SanGuo.Core;
 using UnityEngine;
-using SanGuo.Client;
 
 namespace SanGuo.DB
 {

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using Pathfinding.Serialization.JsonFx;
 namespace SanGuo.DB
 {
     public partial class DBStore

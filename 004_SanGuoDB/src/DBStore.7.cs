@@ -1,5 +1,4 @@
 using UnityEngine;
-using SanGuo.Util;
 using ProtoBuf;
 
 namespace SanGuo.DB

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using CommonFunc = global::CommonFunc;
 
 namespace SanGuo.DB
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 #pragma warning disable CS1591
 
-namespace QualeTra.Protocol {
+namespace SanGuo.Protocol {
     public sealed partial class ProtocolSerializer : TypeModel {
 
         /// <summary>

@@ -1,7 +1,7 @@
 using OneBuf;
 using OneBuf.Meta;
 
-namespace QualeTra.Protocol{
+namespace SanGuo.Protocol{
   public sealed partial class ProtocolSerializer: TypeModel {
     /// <summary>
     /// Reads a rank list reply. Fields carry no tags, so they must be read in exactly the order and

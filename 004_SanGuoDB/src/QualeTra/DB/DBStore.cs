@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 //==========================================================================
-namespace QualeTra.DB
+namespace SanGuo.DB
 {
     public partial class DBStore
     {

@@ -1,0 +1,35 @@
+using ProtoBuf;
+using System.Collections.Generic;
+using System;
+
+namespace SanGuo.DB {
+  [ProtoContract(Name=@"LanguageEN")]
+  [Serializable]
+  public class LanguageEN : IExtensible {
+    private string _Key;
+    private string _Value;
+    private IExtension extensionObject;
+
+    [ProtoMember(1, IsRequired = true, Name=@"Key", DataFormat = DataFormat.Default)]
+    public string Key {
+      get {
+        return _Key;
+      }
+      set {
+        _Key = value;
+      }
+    }
+    [ProtoMember(2, IsRequired = true, Name=@"Value", DataFormat = DataFormat.Default)]
+    public string Value {
+      get {
+        return _Value;
+      }
+      set {
+        _Value = value;
+      }
+    }
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+      return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+  }
+}

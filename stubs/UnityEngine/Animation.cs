@@ -1,0 +1,169 @@
+// Stand-in for Unity's animation and particles: Animation, AnimationClip, AnimationState and
+// ParticleSystem keep what is set on them and play nothing (nothing is ever "playing").
+// AnimationCurve evaluates its keys (Hermite), as tweens read it.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+
+    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+
+    public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+
+    public sealed class AnimationClip : Object
+    {
+        public float length { get; set; }
+        public float frameRate { get; set; } = 30f;
+        public WrapMode wrapMode { get; set; }
+    }
+
+    public sealed class AnimationState
+    {
+        internal AnimationState(AnimationClip clip) { this.clip = clip; }
+
+        public AnimationClip clip { get; private set; }
+        public string name { get { return clip.name; } }
+        public float length { get { return clip.length; } }
+        public bool enabled { get; set; }
+        public float weight { get; set; }
+        public float speed { get; set; } = 1f;
+        public float time { get; set; }
+        public float normalizedTime { get; set; }
+        public int layer { get; set; }
+        public WrapMode wrapMode { get; set; }
+    }
+
+    public class Animation : Behaviour, IEnumerable
+    {
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+        public AnimationClip clip { get; set; }
+        public bool playAutomatically { get; set; } = true;
+        public WrapMode wrapMode { get; set; }
+        public bool isPlaying { get { return false; } }
+
+        // A clip the missing prefab would have held comes back blank inside a placeholder.
+        AnimationState State(string name)
+        {
+            AnimationState s;
+            if (states.TryGetValue(name, out s)) return s;
+            if (gameObject == null || !gameObject.placeholder) return null;
+            AddClip(new AnimationClip { name = name }, name);
+            return states[name];
+        }
+
+        public AnimationState this[string name] { get { return State(name); } }
+
+        public AnimationClip GetClip(string name)
+        {
+            AnimationState s = State(name);
+            return s != null ? s.clip : null;
+        }
+
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            clip.name = newName;
+            states[newName] = new AnimationState(clip);
+        }
+
+        public int GetClipCount() { return states.Count; }
+
+        public IEnumerator GetEnumerator() { return new List<AnimationState>(states.Values).GetEnumerator(); }
+
+        public bool IsPlaying(string name) { return false; }
+
+        public bool Play() { return clip != null; }
+        public bool Play(string animation) { return State(animation) != null; }
+        public bool Play(string animation, PlayMode mode) { return Play(animation); }
+        public bool Play(PlayMode mode) { return Play(); }
+        public void CrossFade(string animation) { Play(animation); }
+        public void CrossFade(string animation, float fadeLength) { Play(animation); }
+        public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation); }
+        public AnimationState PlayQueued(string animation) { return State(animation); }
+        public AnimationState PlayQueued(string animation, QueueMode queue) { return State(animation); }
+        public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode) { return State(animation); }
+        public AnimationState CrossFadeQueued(string animation) { return State(animation); }
+        public AnimationState CrossFadeQueued(string animation, float fadeLength) { return State(animation); }
+        public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue) { return State(animation); }
+        public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue, PlayMode mode) { return State(animation); }
+        public void Stop() { }
+        public void Stop(string name) { }
+        public void Rewind() { }
+        public void Sample() { }
+        public void SyncLayer(int layer) { }
+    }
+
+    public struct Keyframe
+    {
+        public Keyframe(float time, float value) : this(time, value, 0f, 0f) { }
+
+        public Keyframe(float time, float value, float inTangent, float outTangent)
+        {
+            this.time = time;
+            this.value = value;
+            this.inTangent = inTangent;
+            this.outTangent = outTangent;
+            tangentMode = 0;
+        }
+
+        public float time { get; set; }
+        public float value { get; set; }
+        public float inTangent { get; set; }
+        public float outTangent { get; set; }
+        public int tangentMode { get; set; }
+    }
+
+    public sealed class AnimationCurve
+    {
+        public AnimationCurve(params Keyframe[] keys) { this.keys = keys ?? new Keyframe[0]; }
+
+        public Keyframe[] keys { get; set; }
+        public int length { get { return keys.Length; } }
+        public WrapMode preWrapMode { get; set; }
+        public WrapMode postWrapMode { get; set; }
+
+        public Keyframe this[int index] { get { return keys[index]; } }
+
+        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+        {
+            float t = (valueEnd - valueStart) / (timeEnd - timeStart);
+            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, t), new Keyframe(timeEnd, valueEnd, t, 0f));
+        }
+
+        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
+        {
+            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
+        }
+
+        public float Evaluate(float time)
+        {
+            if (keys.Length == 0) return 0f;
+            if (time <= keys[0].time) return keys[0].value;
+            for (int i = 1; i < keys.Length; i++)
+            {
+                Keyframe a = keys[i - 1], b = keys[i];
+                if (time > b.time) continue;
+                float dt = b.time - a.time;
+                if (dt <= 0f) return b.value;
+                float t = (time - a.time) / dt, t2 = t * t, t3 = t2 * t;
+                return (2f * t3 - 3f * t2 + 1f) * a.value + (t3 - 2f * t2 + t) * dt * a.outTangent
+                    + (-2f * t3 + 3f * t2) * b.value + (t3 - t2) * dt * b.inTangent;
+            }
+            return keys[keys.Length - 1].value;
+        }
+    }
+
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying { get { return false; } }
+        public bool loop { get; set; }
+        public float duration { get; set; }
+        public float startDelay { get; set; }
+        public void Play() { }
+        public void Stop() { }
+        public void Clear() { }
+        public void Simulate(float t) { }
+    }
+}

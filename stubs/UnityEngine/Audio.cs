@@ -1,0 +1,34 @@
+// Stand-in for Unity's audio: AudioSource, AudioClip and AudioListener keep what is set on them
+// and play nothing.
+namespace UnityEngine
+{
+    public sealed class AudioClip : Object
+    {
+        public float length { get; set; }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public float pitch { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool playOnAwake { get; set; } = true;
+        public bool isPlaying { get { return false; } }
+        public float time { get; set; }
+
+        public void Play() { }
+        public void PlayDelayed(float delay) { }
+        public void PlayOneShot(AudioClip clip) { }
+        public void PlayOneShot(AudioClip clip, float volumeScale) { }
+        public void Pause() { }
+        public void Stop() { }
+    }
+
+    public sealed class AudioListener : Behaviour
+    {
+        public static float volume { get; set; } = 1f;
+        public static bool pause { get; set; }
+    }
+}

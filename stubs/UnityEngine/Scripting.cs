@@ -1,0 +1,317 @@
+// Stand-in for Unity's scripting runtime: magic methods and SendMessage found by reflection
+// (private ones too), coroutines (Coroutine, YieldInstruction, WaitForSeconds, WaitForEndOfFrame,
+// WaitForFixedUpdate, nested IEnumerator, WWW, AsyncOperation) and Invoke / InvokeRepeating.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class YieldInstruction { }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+
+    public sealed class WaitForFixedUpdate : YieldInstruction { }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal MonoBehaviour owner;
+        internal IEnumerator routine;
+        internal string methodName;
+        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal object wait;
+        internal int yieldFrame;
+        internal float resumeAt;
+        internal bool done;
+        internal Coroutine() { }
+    }
+
+    static class Coroutines
+    {
+        static readonly List<Coroutine> running = new List<Coroutine>();
+
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+        {
+            if (routine == null) return null;
+            if (owner.go == null || !owner.go.IsLive)
+            {
+                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+                return null;
+            }
+            Coroutine c = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+            c.stack.Push(routine);
+            running.Add(c);
+            Advance(c);
+            return c;
+        }
+
+        static void Advance(Coroutine c)
+        {
+            c.wait = null;
+            while (!c.done)
+            {
+                IEnumerator top = c.stack.Peek();
+                bool moved;
+                try { moved = top.MoveNext(); }
+                catch (Exception e)
+                {
+                    c.done = true;
+                    Debug.LogException(e);
+                    break;
+                }
+                if (c.done) break;
+                if (!moved)
+                {
+                    c.stack.Pop();
+                    if (c.stack.Count == 0) c.done = true;
+                    continue;
+                }
+                object y = top.Current;
+                if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
+                Coroutine sub = y as Coroutine;
+                if (sub != null && sub.done) continue;
+                c.wait = y;
+                c.yieldFrame = Time.frameCount;
+                WaitForSeconds ws = y as WaitForSeconds;
+                if (ws != null) c.resumeAt = Time.time + ws.seconds;
+                return;
+            }
+            running.Remove(c);
+            // Whoever waits on this coroutine goes on at once.
+            foreach (Coroutine w in running.ToArray())
+                if (ReferenceEquals(w.wait, c) && !w.done) Advance(w);
+        }
+
+        static bool Ready(Coroutine c, bool endOfFrame)
+        {
+            object w = c.wait;
+            if (w is WaitForEndOfFrame) return endOfFrame;
+            if (endOfFrame) return false;
+            if (w is Coroutine) return ((Coroutine)w).done;
+            if (w is WWW) return ((WWW)w).isDone;
+            if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
+            if (Time.frameCount <= c.yieldFrame) return false;
+            if (w is WaitForSeconds) return Time.time >= c.resumeAt - 0.00001f;
+            return true;
+        }
+
+        internal static void Run(bool endOfFrame)
+        {
+            foreach (Coroutine c in running.ToArray())
+            {
+                if (c.done || !running.Contains(c)) continue;
+                if (!Ready(c, endOfFrame)) continue;
+                Advance(c);
+            }
+        }
+
+        internal static void Stop(MonoBehaviour owner, Func<Coroutine, bool> which)
+        {
+            foreach (Coroutine c in running.ToArray())
+            {
+                if (!ReferenceEquals(c.owner, owner) || !which(c)) continue;
+                c.done = true;
+                running.Remove(c);
+            }
+        }
+
+        internal static void Clear() { running.Clear(); }
+    }
+
+    static class Invokes
+    {
+        class Entry
+        {
+            public MonoBehaviour owner;
+            public string method;
+            public float at;
+            public float repeat;
+        }
+
+        static readonly List<Entry> entries = new List<Entry>();
+
+        internal static void Add(MonoBehaviour owner, string method, float delay, float repeat)
+        {
+            entries.Add(new Entry { owner = owner, method = method, at = Time.time + delay, repeat = repeat });
+        }
+
+        internal static void Cancel(MonoBehaviour owner, string method)
+        {
+            entries.RemoveAll(e => ReferenceEquals(e.owner, owner) && (method == null || e.method == method));
+        }
+
+        internal static bool IsInvoking(MonoBehaviour owner, string method)
+        {
+            return entries.Any(e => ReferenceEquals(e.owner, owner) && (method == null || e.method == method));
+        }
+
+        internal static void Run()
+        {
+            foreach (Entry e in entries.ToArray())
+            {
+                if (!entries.Contains(e) || e.at > Time.time + 0.00001f) continue;
+                if (e.repeat >= 0f) e.at += Mathf.Max(e.repeat, EngineHost.FrameStep);
+                else entries.Remove(e);
+                if (e.owner.destroyed) { entries.Remove(e); continue; }
+                object r = Messages.Call(e.owner, e.method, null, false);
+                if (r is IEnumerator && e.owner.go.IsLive) e.owner.StartCoroutine((IEnumerator)r);
+            }
+        }
+
+        internal static void Clear() { entries.Clear(); }
+    }
+
+    static class Messages
+    {
+        static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo[]> cache =
+            new Dictionary<KeyValuePair<Type, string>, MethodInfo[]>();
+
+        static MethodInfo[] Candidates(Type type, string name)
+        {
+            KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, name);
+            MethodInfo[] found;
+            if (cache.TryGetValue(key, out found)) return found;
+            List<MethodInfo> list = new List<MethodInfo>();
+            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            {
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (m.Name == name && m.GetParameters().Length <= 1 && !m.ContainsGenericParameters) list.Add(m);
+                if (list.Count > 0) break;
+            }
+            found = list.ToArray();
+            cache[key] = found;
+            return found;
+        }
+
+        static MethodInfo Pick(Type type, string name, object value, bool hasValue)
+        {
+            MethodInfo[] ms = Candidates(type, name);
+            if (hasValue)
+            {
+                foreach (MethodInfo m in ms)
+                {
+                    ParameterInfo[] ps = m.GetParameters();
+                    if (ps.Length == 1 && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)))
+                        return m;
+                }
+            }
+            foreach (MethodInfo m in ms) if (m.GetParameters().Length == 0) return m;
+            return ms.Length > 0 ? ms[0] : null;
+        }
+
+        static object Invoke(MonoBehaviour target, MethodInfo m, object value)
+        {
+            ParameterInfo[] ps = m.GetParameters();
+            object[] args = null;
+            if (ps.Length == 1)
+            {
+                Type pt = ps[0].ParameterType;
+                args = new[] { value != null || !pt.IsValueType ? value : Activator.CreateInstance(pt) };
+            }
+            try { return m.Invoke(target, args); }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException ?? e);
+                return null;
+            }
+        }
+
+        // A magic method (Awake, Start, Update, OnLevelWasLoaded ...): called when the behaviour has it.
+        internal static object CallMagic(MonoBehaviour mb, string name, object value = null)
+        {
+            MethodInfo m = Pick(mb.GetType(), name, value, value != null);
+            return m == null ? null : Invoke(mb, m, value);
+        }
+
+        // Invoke / StartCoroutine(string): the named method, with or without its argument.
+        internal static object Call(MonoBehaviour mb, string name, object value, bool hasValue)
+        {
+            MethodInfo m = Pick(mb.GetType(), name, value, hasValue || value != null);
+            if (m == null)
+            {
+                Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + name + " couldn't be called.");
+                return null;
+            }
+            return Invoke(mb, m, value);
+        }
+
+        // SendMessage: the method on every MonoBehaviour of an active object. True when one had it.
+        internal static bool Send(GameObject go, string name, object value, bool requireActive)
+        {
+            if (go.destroyed || (requireActive && !go.activeInHierarchy)) return false;
+            bool any = false;
+            foreach (Component c in go.components.ToArray())
+            {
+                MonoBehaviour mb = c as MonoBehaviour;
+                if (mb == null || mb.destroyed) continue;
+                MethodInfo m = Pick(mb.GetType(), name, value, value != null);
+                if (m == null) continue;
+                any = true;
+                object r = Invoke(mb, m, value);
+                if (r is IEnumerator && go.IsLive) mb.StartCoroutine((IEnumerator)r);
+            }
+            return any;
+        }
+    }
+
+    // Blank stand-ins for the prefabs that are not in this repo (see Resources.Load).
+    static class Placeholders
+    {
+        const int MaxFillDepth = 3;
+
+        internal static GameObject AddChild(GameObject parent, string name)
+        {
+            GameObject child = new GameObject(name, false);
+            child.placeholder = true;
+            child.fillDepth = parent.fillDepth;
+            child.transform.AttachTo(parent.transform);
+            return child;
+        }
+
+        internal static Component AddMissing(GameObject go, Type type)
+        {
+            if (type.IsInterface || !typeof(Component).IsAssignableFrom(type)) return null;
+            if (type.IsAbstract)
+            {
+                if (type == typeof(Renderer)) type = typeof(MeshRenderer);
+                else if (type == typeof(Collider)) type = typeof(BoxCollider);
+                else if (type == typeof(Collider2D)) type = typeof(BoxCollider2D);
+                else return null;
+            }
+            return go.AddComponent(type);
+        }
+
+        // As the prefab's serialized references would be: each reference field left null gets a
+        // blank child named after the field (or that child's component of the field's type).
+        internal static void FillFields(Component c)
+        {
+            GameObject go = c.gameObject;
+            foreach (FieldInfo f in Serialization.SerializedFields(c.GetType()))
+            {
+                if (f.GetValue(c) != null || f.IsDefined(typeof(HideInInspector), true)) continue;
+                Type t = f.FieldType;
+                object value = null;
+                if (t == typeof(string)) value = "";
+                else if (t.IsArray) value = Array.CreateInstance(t.GetElementType(), 0);
+                else if (t.IsGenericType) value = Activator.CreateInstance(t);
+                else if (go.fillDepth < MaxFillDepth && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
+                {
+                    Transform child = go.transform.Find(f.Name);
+                    child.gameObject.fillDepth = Math.Max(child.gameObject.fillDepth, go.fillDepth + 1);
+                    if (t == typeof(GameObject)) value = child.gameObject;
+                    else if (t == typeof(Transform)) value = child;
+                    else value = child.gameObject.GetComponent(t);
+                }
+                if (value != null) f.SetValue(c, value);
+            }
+        }
+    }
+}
