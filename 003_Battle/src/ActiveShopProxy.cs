@@ -12,6 +12,11 @@ public class ActiveShopProxy : NetProxy
 {
     public static string NAME = "ActiveShopProxy";
 
+    public ActiveShopProxy() : base(NAME)
+    {
+        mListMSGInterests = new List<int> { (int)ServiceProtocl.MSGCodeEnd.ID_NOTIFY_ACTIVE_SHOP_INFO, (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ACTIVE_SHOPPING };
+    }
+
     public NGAckActiveShopInfo mShopInfo;
 
     List<int> mListMSGInterests;

@@ -17,6 +17,13 @@ public class ActivityProxy : NetProxy
 	/// </summary>
 	#region datainfo
 	public static string NAME = "ActivityProxy";
+	public ActivityProxy() : base(NAME)
+	{
+		activityResourceBaseDic = new List<ActivityBaseInfo>();
+		activityMaterialBaseDic = new List<ActivityBaseInfo>();
+		activityCurrentBaseDic = new List<ActivityBaseInfo>();
+		mListMSGInitersts = new List<int> { (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ACTIVITY_LIST, (int)ServiceProtocl.MSGCodeEnd.ID_ACK_GET_ACTIVE_FIGHT_START_LIST };
+	}
 	//资源活动
 	private List<ActivityBaseInfo> activityResourceBaseDic = null;
 	//材料活动

@@ -20,6 +20,20 @@ public class ArenaProxy : NetProxy
     #region datainfo
     public static string NAME = "ArenaProxy";
 
+    public ArenaProxy() : base(NAME)
+    {
+        m_sendReqArenaZoneRanking_versions = new Dictionary<uint, uint>();
+        m_arenaApponents = new List<NGTRoleFormInfo>();
+        m_arenaZoneRanks = new Dictionary<uint, List<NGTRoleFormInfo>>();
+        m_arenaResults = new List<NGTArenaResult>();
+        m_arenaBaseInfo = new ArenaBaseInfo();
+        mListMSGInitersts = new List<int> { (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_INFO, (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_REPORTS,
+            (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_RANKS, (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_BATTLE,
+            (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_SINGLE_RECORD_REPORT, (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ROLES_FORM_INFO,
+            (int)ServiceProtocl.MSGCodeEnd.ID_NOTIFY_TOP_RANK_REWARD, (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_FIGHT_HIGH,
+            (int)ServiceProtocl.MSGCodeEnd.ID_ACK_PAY_FIGHTTIMES };
+    }
+
     public bool IsOpen()
     {
         var arena = DBStore.instance.getArenaBase(3);

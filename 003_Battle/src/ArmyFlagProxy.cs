@@ -23,6 +23,11 @@ public class ArmyFlagProxy : NetProxy
     private List<int> mListMSGInterests = null;
     public static new string NAME = "ArmyFlagProxy";
 
+    public ArmyFlagProxy() : base(NAME)
+    {
+        mListMSGInterests = new List<int> { (int)ProtocalDefine.NGACK_LEAGUE_FLAG_INFO, (int)ProtocalDefine.NGACK_UPLEAGUE_FLAG };
+    }
+
     /// <summary>
     /// Stays null until the first successful flag info reply, so readers must check for null.
     /// </summary>

@@ -21,6 +21,11 @@ public class ArmyMainProxy : NetProxy
 
     private List<int> mListMSGInterests = null;
     public static new string NAME = "ArmyMainProxy";
+
+    public ArmyMainProxy() : base(NAME)
+    {
+        mListMSGInterests = new List<int> { (int)ProtocalDefine.NGACK_LEAGUE_MAIN_INFO, (int)ProtocalDefine.NGACK_LEAGUE_SET_BROAD };
+    }
     /// <summary>
     /// Returns 2 if the player is already in an alliance (leagueID not 0), 1 if not in one but at
     /// or above the opening level of function-open entry 7, and 0 otherwise. For example, with no

@@ -20,6 +20,15 @@ public class ArtifactProxy : NetProxy
 {
     #region  设置
     public static string NAME = "ArtifactProxy";
+    public ArtifactProxy() : base(NAME) {
+        addProperty = new Dictionary<CommonDefine.HeroProperty, int>();
+        propertyTemplateDic = new Dictionary<string, Dictionary<int, Dictionary<CommonDefine.HeroProperty, HeroPropertyData>>>();
+        mListMSGInitersts = new List<int> { ProtoMsgConst.CS_ACK_EQUIPLIST, ProtoMsgConst.CS_ACK_CHANGE_EQUIP, ProtoMsgConst.CS_ACK_EQUIP_STRENGTH,
+            ProtoMsgConst.CS_ACK_EQUIP_STAR, ProtoMsgConst.CS_ACK_EQUIP_WASH, ProtoMsgConst.CS_ACK_EQUIP_SAVE_WASH_PROPERTY,
+            ProtoMsgConst.CS_ACK_EQUIP_COMPOUND, ProtoMsgConst.CS_ACK_DELEQUIP, ProtoMsgConst.CS_ACK_EQUIP_INHERIT,
+            ProtoMsgConst.CS_ACK_WEAR_EQUIP, ProtoMsgConst.CS_ACK_EQUIP_AUTO_WASH, ProtoMsgConst.CS_ACK_EQUIP_AUTO_STRENGTH,
+            ProtoMsgConst.CS_ACK_TAKEOFFHEROEQUIP, ProtoMsgConst.CS_ACK_WEAR_HERO_ALL_EQUIP };
+    }
     private int bagmaxContainsCount;
     public int bagMaxContainsCount {
         get {
@@ -116,10 +125,6 @@ public class ArtifactProxy : NetProxy
     #endregion
 
     #region MSG
-    /// <summary>
-    /// The interest list is never filled in the code shown here, so which replies reach HandleMSG
-    /// depends on where mListMSGInitersts gets set.
-    /// </summary>
     public override IList<int> ListMSGInterests() {return mListMSGInitersts;}
 
     /// <summary>

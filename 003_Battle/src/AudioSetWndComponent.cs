@@ -224,7 +224,7 @@ public class AudioSetWndComponent : MonoBehaviour {
         effTog.GetComponent<SetToggleComponent>().InitItemData(true, Game.GetAudioManager().isPlayEffectAudio, (int)AudioTogMsgId.Effect, comp);
         bool _Active = false;
         // The battle effect toggle is on only in low graphics mode.
-        if (GameConfig.Instance.graphicPerformanceMode == E_GraphicPerformaceMode.Low_Mode) _Active = true;
+        if (GameConfig.Instance.graphicPerformanceMode == GameConfig.GraphicPerformanceMode.Smooth) _Active = true;
         battleeffTog.GetComponent<SetToggleComponent>().InitItemData(true, _Active, (int)AudioTogMsgId.BattleEffect, comp);
     }
 

@@ -1,5 +1,5 @@
 using Battle;
-using BattlePlayer;
+using static BattlePlayer;
 using CALNEREN.Interfaces;
 using DJSql;
 using Protocol;

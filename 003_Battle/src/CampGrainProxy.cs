@@ -32,6 +32,20 @@ public class CampGrainProxy : NetProxy
 
     public static string NAME = "CampGrainProxy";
 
+    public CampGrainProxy() : base(NAME)
+    {
+        m_campGrainInfo = new CampGrainInfo();
+        m_campGrainCars = new Dictionary<uint, NGTCampGrainCar>();
+        m_campRobbedEvents = new List<NGTCampRobbedEvent>();
+        m_campGrainStart = new NGAckCampGrainStart();
+        m_campRankings = new List<NGCampScore>();
+        m_roleRankings = new List<NGRoleScore>();
+        mListMSGInitersts = new List<int> { (int)NGSCmdID.NG_S_CAMP_GRAIN_INFO, (int)NGSCmdID.NG_S_CAMP_GRAIN_START,
+            (int)NGSCmdID.NG_S_CAMP_GRAIN_SELF_CAR, (int)NGSCmdID.NG_S_CAMP_BUY_GRAIN_COUNT, (int)NGSCmdID.NG_S_CAMP_GRAIN_ROB,
+            (int)NGSCmdID.NG_GC_GET_TRADE_ROLES, (int)NGSCmdID.NG_S_CAMP_ACTIVITY_CAMP_RANK,
+            (int)NGSCmdID.NG_S_CAMP_ACTIVITY_ROLE_RANK, (int)NGSCmdID.NG_GC_ROLES_SHOW_INFO };
+    }
+
     #region 属性、变量
     // 记录请求粮草信息版本
     private uint m_sendReqCampGrainInfo_version;

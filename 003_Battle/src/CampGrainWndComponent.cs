@@ -7,6 +7,7 @@ using SanGuo.DB;
 using SanGuo.Protocol;
 using UnityEngine;
 using CALNEREN.Patterns;
+using CALNEREN.Interfaces;
 
 
 public class CampGrainWndComponent : MonoBehaviour

@@ -71,6 +71,29 @@ public class CampProxy : NetProxy
 	}
 
 	public static string NAME = "CampProxy";
+	public CampProxy() : base(NAME)
+	{
+		mNewRoleShowInfoDic = new Dictionary<int, RoleShowInfo>();
+		mNGReqActGetGiftitems = new List<NGReqActGetGiftBonus>();
+		mNGReqActGetGiftBonus = new List<NGReqActGetGiftBonus>();
+		mLeaguePveList = new List<TLeaguePve>();
+		mActIdList = new List<NGCampInfo>();
+		mWeekListInfo1 = new List<NGRoleScore>();
+		mWeekListInfo2 = new List<NGRoleScore>();
+		mWeekDicInfo1 = new Dictionary<uint, SanGuo.Protocol.RoleShowInfo>();
+		mWeekDicInfo2 = new Dictionary<uint, SanGuo.Protocol.RoleShowInfo>();
+		mActRankDic = new Dictionary<int, Dictionary<int, NGAckCampActCampRank>>();
+		mRoleRankDic = new Dictionary<int, Dictionary<int, NGAckCampActRoleRank>>();
+		mTurnEventListInfo = new List<CampTurnEvent>();
+		mFightRecordListInfo = new List<string>();
+		mListMSGInitersts = new List<int> { (int)CMDGS.ACK_CAMP_JOIN, (int)GSPacketPort.PORT_GC_ROLES_SHOWINFO_ACK, (int)CMDGS.ACK_CAMP_RANK_CAMP_ACT,
+			(int)CMDGS.ACK_CAMP_ROLE_RANK, (int)CMDGS.ACK_SELF_TITLE, (int)CMDGS.ACK_CAMP_ACTS, (int)CMDGS.ACK_CAMP_CLOSE_ACTS,
+			(int)CMDGS.ACK_CAMP_ITEM_ITEMS, (int)CMDGS.ACK_CAMP_ITEM_EVENT, (int)CMDGS.ACK_CAMP_ITEM_ROLL, (int)CMDGS.ACK_CAMP_FIGHT_SELF,
+			(int)CMDGS.ACK_CAMP_FIGHT_SELECT, (int)CMDGS.ACK_CAMP_FIGHT_TARGET, (int)CMDGS.ACK_CAMP_FIGHT_RECORD, (int)CMDGS.NTY_CAMP_FIGHT_RECORD,
+			(int)CMDGS.ACK_LEAGUE_PVE_LIST, (int)CMDGS.REQ_LEAGUE_PVE_LIST, (int)CMDGS.NTY_LEAGUE_HAVE_ITEM, (int)CMDGS.ACK_FIGHT_LEAGUE_PVE,
+			(int)CMDGS.ACK_CAMP_TURN_OPEN, (int)CMDGS.ACK_CAMP_ACT_SELF_RANK, (int)CMDGS.NTY_CAMP_STREAK_RECORD, (int)CMDGS.NTY_SELF_SCORE,
+			(int)CMDGS.ACK_CAMP_ROLES_NUM, (int)CMDGS.ACK_CAMP_TITLES, (int)CMDGS.ACK_CAMP_SCORES };
+	}
 	public override void HandleMSG (INotification notification)
 	{
 		NetEventData data = notification.Body as NetEventData;

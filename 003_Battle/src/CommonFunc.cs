@@ -44,9 +44,8 @@ public static class CommonFunc
         }
         else
         {
-            // ---- network messages (filled in with the protocol) ----
-            // Not written yet: messages are encoded through ProtocolSerializer.
-            throw new NotSupportedException("no stream writer for " + typeof(T).FullName);
+            // ---- network messages: encoded through ProtocolSerializer ----
+            SanGuo.Protocol.ProtocolSerializer.Instance.Serialize(stream, obj);
         }
         return stream;
     }
@@ -65,9 +64,11 @@ public static class CommonFunc
         }
         else
         {
-            // ---- network messages (filled in with the protocol) ----
-            // Not written yet: messages are decoded through ProtocolSerializer.
-            throw new NotSupportedException("no stream reader for " + typeof(T).FullName);
+            // ---- network messages: decoded through ProtocolSerializer ----
+            using (MemoryStream stream = new MemoryStream(buf))
+            {
+                SanGuo.Protocol.ProtocolSerializer.Instance.Deserialize(stream, obj, typeof(T));
+            }
         }
     }
 
@@ -107,5 +108,171 @@ public static class CommonFunc
         {
             return defaultValue;
         }
+    }
+
+    /// <summary>
+    /// First transform named name anywhere below parent (depth first), or null.
+    /// </summary>
+    public static UnityEngine.Transform Find(UnityEngine.Transform parent, string name)
+    {
+        for (int i = 0; i < parent.childCount; i++)
+        {
+            UnityEngine.Transform child = parent.GetChild(i);
+            if (child.name == name)
+            {
+                return child;
+            }
+            UnityEngine.Transform found = Find(child, name);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Puts trans and everything below it on layer.
+    /// </summary>
+    public static void SetLayer(UnityEngine.Transform trans, int layer)
+    {
+        trans.gameObject.layer = layer;
+        for (int i = 0; i < trans.childCount; i++)
+        {
+            SetLayer(trans.GetChild(i), layer);
+        }
+    }
+
+    /// <summary>
+    /// count different numbers from min to max (both included), in random order; fewer when the
+    /// range is smaller than count.
+    /// </summary>
+    public static List<int> RandomList(int min, int max, int count)
+    {
+        List<int> pool = new List<int>();
+        for (int i = min; i <= max; i++)
+        {
+            pool.Add(i);
+        }
+        List<int> result = new List<int>();
+        while (result.Count < count && pool.Count > 0)
+        {
+            int index = UnityEngine.Random.Range(0, pool.Count);
+            result.Add(pool[index]);
+            pool.RemoveAt(index);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// The colour as hue, saturation and lightness in r, g and b (each 0 to 1); alpha kept.
+    /// </summary>
+    public static UnityEngine.Color RGB2HSL(UnityEngine.Color32 rgb)
+    {
+        float r = rgb.r / 255f;
+        float g = rgb.g / 255f;
+        float b = rgb.b / 255f;
+        float max = Math.Max(r, Math.Max(g, b));
+        float min = Math.Min(r, Math.Min(g, b));
+        float h = 0f;
+        float s = 0f;
+        float l = (max + min) / 2f;
+        float d = max - min;
+        if (d > 0f)
+        {
+            s = l > 0.5f ? d / (2f - max - min) : d / (max + min);
+            if (max == r)
+            {
+                h = (g - b) / d + (g < b ? 6f : 0f);
+            }
+            else if (max == g)
+            {
+                h = (b - r) / d + 2f;
+            }
+            else
+            {
+                h = (r - g) / d + 4f;
+            }
+            h /= 6f;
+        }
+        return new UnityEngine.Color(h, s, l, rgb.a / 255f);
+    }
+
+    /// <summary>
+    /// "hh:mm:ss"; hours go past 24. 3725 gives "01:02:05".
+    /// </summary>
+    public static string Seconds2String(uint seconds)
+    {
+        return string.Format("{0:00}:{1:00}:{2:00}", seconds / 3600, seconds % 3600 / 60, seconds % 60);
+    }
+
+    /// <summary>
+    /// A typed name without white space or control characters.
+    /// </summary>
+    public static string DealNameString(string name)
+    {
+        if (string.IsNullOrEmpty(name))
+        {
+            return string.Empty;
+        }
+        System.Text.StringBuilder sb = new System.Text.StringBuilder(name.Length);
+        foreach (char c in name)
+        {
+            if (!char.IsWhiteSpace(c) && !char.IsControl(c))
+            {
+                sb.Append(c);
+            }
+        }
+        return sb.ToString();
+    }
+
+    /// <summary>
+    /// True when the name is not empty and is letters (any script) and digits only.
+    /// </summary>
+    public static bool IsValidNameString(string name)
+    {
+        if (string.IsNullOrEmpty(name))
+        {
+            return false;
+        }
+        foreach (char c in name)
+        {
+            if (!char.IsLetterOrDigit(c))
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// MD5 of the file as 32 lower-case hex digits; empty when there is no such file.
+    /// </summary>
+    public static string md5file(string filePath)
+    {
+        if (!File.Exists(filePath))
+        {
+            return string.Empty;
+        }
+        return Md5Hex(File.ReadAllBytes(filePath));
+    }
+
+    /// <summary>
+    /// MD5 of the whole stream content as 32 lower-case hex digits.
+    /// </summary>
+    public static string md5ms(MemoryStream ms)
+    {
+        return Md5Hex(ms.ToArray());
+    }
+
+    private static string Md5Hex(byte[] data)
+    {
+        byte[] hash = System.Security.Cryptography.MD5.HashData(data);
+        System.Text.StringBuilder sb = new System.Text.StringBuilder(hash.Length * 2);
+        foreach (byte b in hash)
+        {
+            sb.Append(b.ToString("x2"));
+        }
+        return sb.ToString();
     }
 }

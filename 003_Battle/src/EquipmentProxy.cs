@@ -245,7 +245,7 @@ public class EquipmentProxy : NetProxy
     /// decimal; returns 0 when no entry counts. Example: percents 1500 and 2500 give 4000 / 2 /
     /// 1000 = 2.0.
     /// </summary>
-    private float AverageQuench(List<QuenchesData> quenches)
+    private float AverageQuench(List<Quenches> quenches)
     {
         float average = 0F;
         float sum = 0;

@@ -15,6 +15,13 @@ public class GameLobbyProxy : NetProxy
     string mRegistPassword;
     public LobbyCountInfo PropLobbyCountInfo;
 
+    public GameLobbyProxy() : base(NAME)
+    {
+        PropLobbyCountInfo = new LobbyCountInfo();
+        mListMSGInterests.Add((int)SGNotificationDefine.NTF_GAMELOBBY_Ack_LoginLobby);
+        mListMSGInterests.Add((int)SGNotificationDefine.NTF_Ack_RegisterAccount);
+    }
+
     public class LobbyCountInfo
     {
         public uint gameServerType;
@@ -55,15 +62,13 @@ public class GameLobbyProxy : NetProxy
         ngMsgLoginLobby.gameServerType = gameServerType;
         loginServerID = gameServerType;
 
-        // PropLobbyCountInfo is never created in this class, so it must be assigned before the
-        // first login or this line throws.
         PropLobbyCountInfo.gameServerType = gameServerType;
         PropLobbyCountInfo.account = account;
         PropLobbyCountInfo.password = password;
 
 
         MemoryStream msgStream = CommonFunc.GetMSGStream<NLReqMsgLoginLobby>(ngMsgLoginLobby);
-        Game.GetNetManager().SendProtocolToLobby(msgStream, (int)NET_ID_CHANNEL_REQ.ReqMsgLoginLobby);
+        Game.GetNetManager().SendProtocolToLobby(msgStream, (int)NET_ID_DEFINE.ID.ReqMsgLoginLobby);
         msgStream = null;
         ngMsgLoginLobby = null;
 
@@ -88,7 +93,7 @@ public class GameLobbyProxy : NetProxy
         ngMsgRegisterAccount.strGuestPassword = StringToFixedBytes(guestPwd, 49);
      
         MemoryStream msgStream = CommonFunc.GetMSGStream<NLReqMsgRegisterAccount>(ngMsgRegisterAccount);
-        Game.GetNetManager().SendProtocolToLobby(msgStream, (int)NET_ID_CHANNEL_REQ.ReqMsgRegisterAccount);
+        Game.GetNetManager().SendProtocolToLobby(msgStream, (int)NET_ID_DEFINE.ID.ReqMsgRegisterAccount);
         msgStream = null;
         ngMsgRegisterAccount = null;
     }
@@ -117,7 +122,7 @@ public class GameLobbyProxy : NetProxy
         req.unDitchID = 0;
 
         MemoryStream msgStream = CommonFunc.GetMSGStream<NLServerRecordDitchInfo>(req);
-        Game.GetNetManager().SendProtocolToLobby(msgStream, (int)NET_ID_CHANNEL_REQ.ReqServerRecordDitchInfo);
+        Game.GetNetManager().SendProtocolToLobby(msgStream, (int)NET_ID_DEFINE.ID.ServerRecordDitchInfo);
         msgStream = null;
         req = null;
     }

@@ -21,6 +21,15 @@ public class GameServerProxy : NetProxy
     bool mCanSendAlive;
     public bool canSendAlive { get { return mCanSendAlive; } set { mCanSendAlive = value; } }
 
+    public GameServerProxy() : base(NAME)
+    {
+        mListMSGInterests.Add((int)NET_ID_ACK.NtyMsgLoginGame);
+        mListMSGInterests.Add((int)NET_ID_ACK.NetMsgReloginGame);
+        mListMSGInterests.Add((int)NET_ID_ACK.NtyMsgLogoutGame);
+        mListMSGInterests.Add((int)NET_ID_ACK.NetMsgKeepAlive);
+        mListMSGInterests.Add((int)SGNotificationDefine.NTF_Ack_CreateRole);
+    }
+
     #region 消息
     private List<int> mListMSGInterests = new List<int>();
     public override IList<int> ListMSGInterests()

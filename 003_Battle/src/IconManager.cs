@@ -10,9 +10,6 @@ using UnityEngine;
 /// </summary>
 public class IconManager
 {
-    // 图标加载完成 (GameStartLoad: AfterLoad)
-    public const int ICON_LOAD_FINISH = 1048610;
-
     private static IconManager instance;
 
     private Dictionary<IconSize, GameObject> mIconPrefabDic = new Dictionary<IconSize, GameObject>();
@@ -52,7 +49,8 @@ public class IconManager
             }
         }
 
-        Facade.Instance.SendNotification(ICON_LOAD_FINISH);
+        // 图标加载完成：GameStartLoad 接着加载数据表
+        Facade.Instance.SendNotification((int)ENotifyType.Load_Atlas_Finished);
     }
 
     /// <summary>

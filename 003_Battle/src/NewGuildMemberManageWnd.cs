@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
+using CALNEREN.Interfaces;
 using Games.Data;
 using Games.Global;
 using UnityEngine;

@@ -1,6 +1,7 @@
 using Games.GlobeDefine;
 using UnityEngine;
 using CALNEREN.Patterns;
+using CALNEREN.Interfaces;
 using SanGuo.DB;
 using Games.Global;
 

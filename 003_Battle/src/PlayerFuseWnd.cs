@@ -24,8 +24,8 @@ public class PlayerFuseWnd : BaseWnd
     private List<int> mListNotification = new List<int>()
     {
         ProtoMsgConst.CS_ACK_EQUIP_COMPOUND,
-        (ushort)EC2GProtocalID.E_REQ_DRAWING_COMBINE,
-        (ushort)EC2GProtocalID.E_REQ_FORGE,
+        (int)EC2GProtocalID.E_REQ_DRAWING_COMBINE,
+        (int)EC2GProtocalID.E_REQ_FORGE,
         DJNotificationType.ARTIFACT_HERO_SWITCH_SUCC,
     };
 
@@ -44,11 +44,11 @@ public class PlayerFuseWnd : BaseWnd
         {
             mMainSceneWndComp.AckEquipCompound();
         }
-        else if (notification.ID == (ushort)EC2GProtocalID.E_REQ_DRAWING_COMBINE)
+        else if (notification.ID == (int)EC2GProtocalID.E_REQ_DRAWING_COMBINE)
         {
             mMainSceneWndComp.AckDrawingCombine();
         }
-        else if (notification.ID == (ushort)EC2GProtocalID.E_REQ_FORGE)
+        else if (notification.ID == (int)EC2GProtocalID.E_REQ_FORGE)
         {
             mMainSceneWndComp.AckForge();
         }

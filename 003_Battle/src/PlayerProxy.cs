@@ -1264,7 +1264,7 @@ public class PlayerProxy : NetProxy
 					else if (dbData.Key.Equals("FightEffect"))
 					{
 						bool value = false;
-						if (GameConfig.Instance.graphicPerformanceMode == EGraphicPerformanceMode.kHighMode)
+						if (GameConfig.Instance.graphicPerformanceMode == GameConfig.GraphicPerformanceMode.Perfect)
 						{
 							value = true;
 						}

@@ -30,6 +30,17 @@ public class ServerListProxy : NetProxy
     }
     public static string NAME = "ServerListProxy";
 
+    public ServerListProxy() : base(NAME)
+    {
+        mServerDic = new Dictionary<int, DBServerData>();
+        mUserServerDic = new Dictionary<int, DBServerUserData>();
+        lastLoginServerID = -1;
+        mListMSGInterests = new List<int> { (int)CmdID.AckServerListSuccess, (int)CmdID.AckServerListFail,
+            (int)CmdID.AckLoginNoticeSuccess, (int)CmdID.AckLoginNoticeFail,
+            (int)CmdID.AckUserLoginServersSuccess, (int)CmdID.AckUserLoginServersFail,
+            (int)CmdID.AckVersionCheckURLSuccess, (int)CmdID.AckVersionCheckURLFail };
+    }
+
     public string loginNoticeStr;
     public bool loginNoticeLoaded;
 
@@ -305,7 +316,7 @@ public class ServerListProxy : NetProxy
                     serverData.SortID = sortID;
 
                     serverData.ServerID = CommonFunc.XmlGetValue<int>(node, "ServerType", 0);
-                    serverData.ServerStatus = CommonFunc.XmlGetValue<int>(node, "status", (int)EServerStatus.Maintain);
+                    serverData.ServerStatus = CommonFunc.XmlGetValue<int>(node, "status", (int)ServerOption.EServerStatus.ESS_MAINTAIN);
                     serverData.ServerName = CommonFunc.XmlGetValue<string>(node, "text", string.Empty);
                     serverData.HostAddresses = CommonFunc.XmlGetValue<string>(node, "HostAddresses", string.Empty);
                     serverData.IP = CommonFunc.XmlGetValue<string>(node, "IP", string.Empty);
@@ -338,11 +349,11 @@ public class ServerListProxy : NetProxy
 
             // A server marked New overrides the default unless the default is already New. When
             // several servers are New, the last one in dictionary order wins.
-            if (mLastServerData == null || mLastServerData.ServerStatus != (int)EServerStatus.New)
+            if (mLastServerData == null || mLastServerData.ServerStatus != (int)ServerOption.EServerStatus.ESS_RECOMMEND)
             {
                 foreach (DBServerData data in mServerDic.Values)
                 {
-                    if (data.ServerStatus == (int)EServerStatus.New)
+                    if (data.ServerStatus == (int)ServerOption.EServerStatus.ESS_RECOMMEND)
                     {
                         mLastServerData = data;
                     }

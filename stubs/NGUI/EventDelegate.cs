@@ -14,9 +14,6 @@ public class EventDelegate
     [SerializeField] string mMethodName;
     [System.NonSerialized] Callback mCachedCallback;
 
-    /// <summary>Removed from its list after it has run once.</summary>
-    public bool oneShot;
-
     public EventDelegate() { }
 
     public EventDelegate(Callback call) { Set(call); }
@@ -83,13 +80,6 @@ public class EventDelegate
         return false;
     }
 
-    public void Clear()
-    {
-        mTarget = null;
-        mMethodName = null;
-        mCachedCallback = null;
-    }
-
     public override bool Equals(object obj)
     {
         if (obj == null) return !isValid;
@@ -118,7 +108,7 @@ public class EventDelegate
         return mMethodName;
     }
 
-    /// <summary>Runs every delegate of the list in order; one-shot delegates are taken out after they ran.</summary>
+    /// <summary>Runs every delegate of the list in order.</summary>
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null) return;
@@ -131,22 +121,9 @@ public class EventDelegate
                 // The callback may have changed the list.
                 if (i >= list.Count) break;
                 if (list[i] != del) continue;
-                if (del.oneShot)
-                {
-                    list.RemoveAt(i);
-                    continue;
-                }
             }
             ++i;
         }
-    }
-
-    public static bool IsValid(List<EventDelegate> list)
-    {
-        if (list == null) return false;
-        foreach (EventDelegate del in list)
-            if (del != null && del.isValid) return true;
-        return false;
     }
 
     /// <summary>Makes the callback the only entry of the list.</summary>
@@ -159,30 +136,19 @@ public class EventDelegate
         return del;
     }
 
-    public static void Set(List<EventDelegate> list, EventDelegate del)
-    {
-        if (list == null) return;
-        list.Clear();
-        list.Add(del);
-    }
-
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
-
     /// <summary>Adds the callback unless the list holds it already.</summary>
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+    public static EventDelegate Add(List<EventDelegate> list, Callback callback)
     {
         if (list == null) return null;
         foreach (EventDelegate d in list)
             if (d != null && d.Equals(callback)) return d;
         EventDelegate del = new EventDelegate(callback);
-        del.oneShot = oneShot;
         list.Add(del);
         return del;
     }
 
-    public static void Add(List<EventDelegate> list, EventDelegate ev) { Add(list, ev, ev.oneShot); }
-
-    public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
+    /// <summary>Adds a copy of the delegate unless the list holds an equal one already.</summary>
+    public static void Add(List<EventDelegate> list, EventDelegate ev)
     {
         if (list == null || ev == null) return;
         foreach (EventDelegate d in list)
@@ -191,23 +157,6 @@ public class EventDelegate
         copy.mTarget = ev.mTarget;
         copy.mMethodName = ev.mMethodName;
         copy.mCachedCallback = ev.mCachedCallback;
-        copy.oneShot = oneShot;
         list.Add(copy);
-    }
-
-    public static bool Remove(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; i++)
-            if (list[i] != null && list[i].Equals(callback)) { list.RemoveAt(i); return true; }
-        return false;
-    }
-
-    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; i++)
-            if (list[i] != null && list[i].Equals(ev)) { list.RemoveAt(i); return true; }
-        return false;
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for NGUI's helpers: NGUITools (children, layers, activation, destroy, lookups up the
 // tree), NGUIMath (widget bounds), RealTime (time that ignores the time scale, here the engine's
-// virtual real time), BetterList, the AnimationOrTween enums, and Localization / UILocalize, which
-// only keep their flag and key here (the game's text comes from its own Language table).
+// virtual real time), BetterList, and Localization / UILocalize, which only keep their flag and
+// key here (the game's text comes from its own Language table).
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -16,8 +16,6 @@ public static class NGUITools
         T[] all = go.GetComponents<T>();
         return all.Length > 0 ? all[0] : null;
     }
-
-    public static T Find<T>(Transform t) where T : class { return t != null ? Find<T>(t.gameObject) : null; }
 
     /// <summary>The component on the object or the nearest one above it.</summary>
     public static T FindInParents<T>(GameObject go) where T : Component
@@ -35,14 +33,6 @@ public static class NGUITools
         return null;
     }
 
-    /// <summary>A new empty child of the parent, on its layer.</summary>
-    public static GameObject AddChild(GameObject parent)
-    {
-        GameObject go = new GameObject();
-        Attach(parent, go);
-        return go;
-    }
-
     /// <summary>A copy of the prefab as a child of the parent, at the parent's origin, on its layer.</summary>
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
@@ -50,13 +40,6 @@ public static class NGUITools
         go.name = prefab.name;
         Attach(parent, go);
         return go;
-    }
-
-    public static T AddChild<T>(GameObject parent) where T : Component
-    {
-        GameObject go = AddChild(parent);
-        go.name = typeof(T).Name;
-        return go.AddComponent<T>();
     }
 
     static void Attach(GameObject parent, GameObject go)
@@ -84,9 +67,7 @@ public static class NGUITools
         if (obj != null) Object.DestroyImmediate(obj);
     }
 
-    public static void SetActive(GameObject go, bool state) { SetActive(go, state, true); }
-
-    public static void SetActive(GameObject go, bool state, bool compatibilityMode)
+    public static void SetActive(GameObject go, bool state)
     {
         if (go != null) go.SetActive(state);
     }
@@ -96,10 +77,6 @@ public static class NGUITools
         if (go != null && go.activeSelf != state) go.SetActive(state);
     }
 
-    public static bool GetActive(GameObject go) { return go != null && go.activeInHierarchy; }
-
-    public static bool GetActive(Behaviour mb) { return mb != null && mb.enabled && mb.gameObject.activeInHierarchy; }
-
     /// <summary>Puts the object and everything under it on the layer.</summary>
     public static void SetLayer(GameObject go, int layer)
     {
@@ -108,11 +85,9 @@ public static class NGUITools
         for (int i = 0; i < t.childCount; i++) SetLayer(t.GetChild(i).gameObject, layer);
     }
 
-    /// <summary>Tells the widgets under the object that their parent changed.</summary>
-    public static void MarkParentAsChanged(GameObject go)
-    {
-        foreach (UIRect rect in go.GetComponentsInChildren<UIRect>()) rect.ParentHasChanged();
-    }
+    /// <summary>Tells the widgets under the object that their parent changed. Widgets here look up
+    /// their panel when asked, so there is nothing to update.</summary>
+    public static void MarkParentAsChanged(GameObject go) { }
 
     public static int RandomRange(int min, int max)
     {
@@ -124,8 +99,6 @@ public static class NGUITools
 public static class NGUIMath
 {
     /// <summary>The box around the widgets under the object, in the object's own space.</summary>
-    public static Bounds CalculateRelativeWidgetBounds(Transform trans) { return CalculateRelativeWidgetBounds(trans, trans, false); }
-
     public static Bounds CalculateRelativeWidgetBounds(Transform trans, bool considerInactive) { return CalculateRelativeWidgetBounds(trans, trans, considerInactive); }
 
     public static Bounds CalculateRelativeWidgetBounds(Transform relativeTo, Transform content, bool considerInactive)
@@ -178,8 +151,6 @@ public class BetterList<T> : IEnumerable<T>
 
     IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
-    public void Clear() { size = 0; }
-
     public void Add(T item)
     {
         if (buffer == null) buffer = new T[32];
@@ -212,22 +183,10 @@ public class BetterList<T> : IEnumerable<T>
         buffer[size] = default(T);
     }
 
-    public T[] ToArray()
-    {
-        T[] arr = new T[size];
-        if (size > 0) System.Array.Copy(buffer, arr, size);
-        return arr;
-    }
-
     public void Sort(System.Comparison<T> comparer)
     {
         if (size > 1) System.Array.Sort(buffer, 0, size, Comparer<T>.Create(comparer));
     }
-}
-
-namespace AnimationOrTween
-{
-    public enum Direction { Reverse = -1, Toggle = 0, Forward = 1 }
 }
 
 /// <summary>NGUI's localization switch. The texts themselves are the game's Language table.</summary>

@@ -9,44 +9,17 @@ public class UIEventListener : MonoBehaviour
 {
     public delegate void VoidDelegate(GameObject go);
     public delegate void BoolDelegate(GameObject go, bool state);
-    public delegate void FloatDelegate(GameObject go, float delta);
     public delegate void VectorDelegate(GameObject go, Vector2 delta);
-    public delegate void ObjectDelegate(GameObject go, GameObject obj);
-    public delegate void KeyCodeDelegate(GameObject go, KeyCode key);
-
-    public object parameter;
 
     public VoidDelegate onSubmit;
     public VoidDelegate onClick;
-    public VoidDelegate onDoubleClick;
-    public BoolDelegate onHover;
     public BoolDelegate onPress;
-    public BoolDelegate onSelect;
-    public FloatDelegate onScroll;
-    public VoidDelegate onDragStart;
     public VectorDelegate onDrag;
-    public ObjectDelegate onDragOver;
-    public ObjectDelegate onDragOut;
-    public VoidDelegate onDragEnd;
-    public ObjectDelegate onDrop;
-    public KeyCodeDelegate onKey;
-    public BoolDelegate onTooltip;
 
     void OnSubmit() { if (onSubmit != null) onSubmit(gameObject); }
     void OnClick() { if (onClick != null) onClick(gameObject); }
-    void OnDoubleClick() { if (onDoubleClick != null) onDoubleClick(gameObject); }
-    void OnHover(bool isOver) { if (onHover != null) onHover(gameObject, isOver); }
     void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
-    void OnSelect(bool selected) { if (onSelect != null) onSelect(gameObject, selected); }
-    void OnScroll(float delta) { if (onScroll != null) onScroll(gameObject, delta); }
-    void OnDragStart() { if (onDragStart != null) onDragStart(gameObject); }
     void OnDrag(Vector2 delta) { if (onDrag != null) onDrag(gameObject, delta); }
-    void OnDragOver(GameObject go) { if (onDragOver != null) onDragOver(gameObject, go); }
-    void OnDragOut(GameObject go) { if (onDragOut != null) onDragOut(gameObject, go); }
-    void OnDragEnd() { if (onDragEnd != null) onDragEnd(gameObject); }
-    void OnDrop(GameObject go) { if (onDrop != null) onDrop(gameObject, go); }
-    void OnKey(KeyCode key) { if (onKey != null) onKey(gameObject, key); }
-    void OnTooltip(bool show) { if (onTooltip != null) onTooltip(gameObject, show); }
 
     /// <summary>The listener of an object, added when it has none.</summary>
     public static UIEventListener Get(GameObject go)
@@ -66,7 +39,6 @@ public class UIButtonColor : UIWidgetContainer
     public Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
     public Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
     public Color disabledColor = Color.grey;
-    public float duration = 0.2f;
 
     [System.NonSerialized] protected Color mStartingColor;
     [System.NonSerialized] protected State mState = State.Normal;
@@ -77,12 +49,6 @@ public class UIButtonColor : UIWidgetContainer
     {
         get { return mState; }
         set { SetState(value, false); }
-    }
-
-    public Color defaultColor
-    {
-        get { if (!mInitDone) OnInit(); return mStartingColor; }
-        set { if (!mInitDone) OnInit(); mStartingColor = value; if (mState == State.Normal) SetColor(value); }
     }
 
     public virtual bool isEnabled { get { return enabled; } set { enabled = value; } }
@@ -144,10 +110,6 @@ public class UIButton : UIButtonColor
     /// <summary>The button whose onClick list is running.</summary>
     public static UIButton current;
 
-    public bool dragHighlight;
-    public string hoverSprite;
-    public string pressedSprite;
-    public string disabledSprite;
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
     [SerializeField] string mNormalSprite;
@@ -159,7 +121,7 @@ public class UIButton : UIButtonColor
         get
         {
             if (!enabled) return false;
-            Collider col = NGUITools.Find<Collider>(gameObject);
+            Collider col = GetComponent<Collider>();
             if (col != null) return col.enabled;
             Collider2D col2 = NGUITools.Find<Collider2D>(gameObject);
             return col2 == null || col2.enabled;
@@ -167,7 +129,7 @@ public class UIButton : UIButtonColor
         set
         {
             if (isEnabled == value) return;
-            Collider col = NGUITools.Find<Collider>(gameObject);
+            Collider col = GetComponent<Collider>();
             Collider2D col2 = col == null ? NGUITools.Find<Collider2D>(gameObject) : null;
             if (col != null) col.enabled = value;
             else if (col2 != null) col2.enabled = value;
@@ -205,13 +167,7 @@ public class UIButton : UIButtonColor
     public override void SetState(State state, bool instant)
     {
         base.SetState(state, instant);
-        switch (state)
-        {
-            case State.Hover: SetSprite(string.IsNullOrEmpty(hoverSprite) ? mNormalSprite : hoverSprite); break;
-            case State.Pressed: SetSprite(string.IsNullOrEmpty(pressedSprite) ? mNormalSprite : pressedSprite); break;
-            case State.Disabled: SetSprite(string.IsNullOrEmpty(disabledSprite) ? mNormalSprite : disabledSprite); break;
-            default: SetSprite(mNormalSprite); break;
-        }
+        SetSprite(mNormalSprite);
     }
 
     void SetSprite(string sp)
@@ -239,9 +195,8 @@ public class UIToggle : UIWidgetContainer
 
     /// <summary>Toggles with the same non-zero group are radio buttons: turning one on turns the others off.</summary>
     public int group;
-    public UIWidget activeSprite;
+    [HideInInspector] public UIWidget activeSprite;
     public bool startsActive;
-    public bool optionCanBeNone;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     [System.NonSerialized] bool mIsActive = true;
@@ -253,7 +208,7 @@ public class UIToggle : UIWidgetContainer
         set
         {
             if (!mStarted) startsActive = value;
-            else if (group == 0 || value || optionCanBeNone || !mStarted) Set(value);
+            else if (group == 0 || value) Set(value);
         }
     }
 
@@ -261,7 +216,7 @@ public class UIToggle : UIWidgetContainer
     {
         get
         {
-            Collider c = NGUITools.Find<Collider>(gameObject);
+            Collider c = GetComponent<Collider>();
             return c == null || c.enabled;
         }
     }
@@ -306,14 +261,6 @@ public class UIToggle : UIWidgetContainer
             try { EventDelegate.Execute(onChange); }
             finally { current = prev; }
         }
-    }
-
-    /// <summary>The toggle of a group that is on, or null.</summary>
-    public static UIToggle GetActiveToggle(int group)
-    {
-        foreach (UIToggle t in list)
-            if (t != null && t.group == group && t.mIsActive) return t;
-        return null;
     }
 }
 

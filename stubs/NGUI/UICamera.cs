@@ -5,7 +5,6 @@
 // delegates, the EventDelegate lists of UIButton / UIToggle / UIInput and the game's own OnClick
 // methods all run. ScreenText prints the active UI: each object with its label text, sprite name
 // and input value.
-using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
@@ -17,7 +16,6 @@ public class UICamera : MonoBehaviour
     public class MouseOrTouch
     {
         public Vector2 pos;
-        public Vector2 lastPos;
         public Vector2 delta;
         public Vector2 totalDelta;
         public GameObject last;
@@ -25,10 +23,7 @@ public class UICamera : MonoBehaviour
         public GameObject pressed;
         public GameObject dragged;
         public bool dragStarted;
-        public float clickTime;
     }
-
-    public static List<UICamera> list = new List<UICamera>();
 
     /// <summary>The touch whose events are being sent, or null between events.</summary>
     public static MouseOrTouch currentTouch;
@@ -43,17 +38,7 @@ public class UICamera : MonoBehaviour
 
     public static RaycastHit lastHit;
 
-    /// <summary>When set, it gets a copy of every event.</summary>
-    public static GameObject genericEventHandler;
-
     static GameObject mSelected;
-
-    [HideInInspector] public Camera cachedCamera;
-
-    void OnEnable() { if (!list.Contains(this)) list.Add(this); }
-    void OnDisable() { list.Remove(this); }
-
-    public static UICamera current { get { return list.Count > 0 ? list[0] : null; } }
 
     /// <summary>The object that has the focus (a selected input); setting it sends OnSelect to the old and the new one.</summary>
     public static GameObject selectedObject
@@ -70,8 +55,6 @@ public class UICamera : MonoBehaviour
         }
     }
 
-    public static bool isDragging { get { return currentTouch != null && currentTouch.dragStarted; } }
-
     /// <summary>Whether the object shows as hovered: only a mouse hovers; a finger that is lifted highlights nothing.</summary>
     public static bool IsHighlighted(GameObject go)
     {
@@ -81,13 +64,11 @@ public class UICamera : MonoBehaviour
         return false;
     }
 
-    /// <summary>Sends an event to an active object's behaviours, and to the generic handler.</summary>
+    /// <summary>Sends an event to an active object's behaviours.</summary>
     public static void Notify(GameObject go, string funcName, object obj)
     {
         if (go == null || !go.activeInHierarchy) return;
         go.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
-        if (genericEventHandler != null && genericEventHandler != go)
-            genericEventHandler.SendMessage(funcName, obj, SendMessageOptions.DontRequireReceiver);
     }
 
     // ---- the host's input ----
@@ -150,7 +131,7 @@ public class UICamera : MonoBehaviour
     {
         currentScheme = ControlScheme.Touch;
         currentTouchID = 0;
-        currentTouch = new MouseOrTouch { last = go, current = go, pressed = go, dragged = go, clickTime = RealTime.time };
+        currentTouch = new MouseOrTouch { last = go, current = go, pressed = go, dragged = go };
         hoveredObject = go;
         Notify(go, "OnPress", true);
         if (currentTouch.pressed != null && mSelected != go) selectedObject = go;
@@ -159,7 +140,6 @@ public class UICamera : MonoBehaviour
     static void Move(Vector2 delta, GameObject over)
     {
         MouseOrTouch touch = currentTouch;
-        touch.lastPos = touch.pos;
         touch.pos += delta;
         touch.delta = delta;
         touch.totalDelta += delta;

@@ -7,8 +7,6 @@ using UnityEngine;
 
 public class UIGrid : UIWidgetContainer
 {
-    public delegate void OnReposition();
-
     public enum Arrangement { Horizontal, Vertical }
     public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
 
@@ -19,13 +17,7 @@ public class UIGrid : UIWidgetContainer
     public int maxPerLine;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-    public bool animateSmoothly;
     public bool hideInactive = true;
-    public bool keepWithinPanel;
-    /// <summary>Old form of sorting = Alphabetic.</summary>
-    [HideInInspector] public bool sorted;
-    [System.NonSerialized] public OnReposition onReposition;
-    [System.NonSerialized] public System.Comparison<Transform> onCustomSort;
 
     [System.NonSerialized] protected bool mReposition;
 
@@ -53,10 +45,9 @@ public class UIGrid : UIWidgetContainer
             Transform t = myTrans.GetChild(i);
             if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
         }
-        if (sorting == Sorting.Alphabetic || (sorting == Sorting.None && sorted)) list.Sort(SortByName);
+        if (sorting == Sorting.Alphabetic) list.Sort(SortByName);
         else if (sorting == Sorting.Horizontal) list.Sort(SortHorizontal);
         else if (sorting == Sorting.Vertical) list.Sort(SortVertical);
-        else if (sorting == Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
         return list;
     }
 
@@ -64,15 +55,6 @@ public class UIGrid : UIWidgetContainer
     {
         BetterList<Transform> list = GetChildList();
         return index < list.size ? list[index] : null;
-    }
-
-    public int GetIndex(Transform trans) { return GetChildList().IndexOf(trans); }
-
-    public void AddChild(Transform trans)
-    {
-        if (trans == null) return;
-        trans.parent = transform;
-        Reposition();
     }
 
     /// <summary>Lays out the other children as if this one were gone; true when it was in the grid.</summary>
@@ -93,7 +75,6 @@ public class UIGrid : UIWidgetContainer
     {
         mReposition = false;
         ResetPosition(GetChildList());
-        if (onReposition != null) onReposition();
     }
 
     protected void ResetPosition(BetterList<Transform> list)
@@ -115,7 +96,7 @@ public class UIGrid : UIWidgetContainer
         float width, height;
         if (arrangement == Arrangement.Horizontal) { width = maxX * cellWidth; height = maxY * cellHeight; }
         else { width = maxY * cellWidth; height = maxX * cellHeight; }
-        Vector2 po = PivotOffset(pivot);
+        Vector2 po = UIWidget.GetPivotOffset(pivot);
         float dx = -Mathf.Lerp(0f, width, po.x);
         float dy = Mathf.Lerp(height, 0f, po.y);
         foreach (Transform t in list)
@@ -124,21 +105,10 @@ public class UIGrid : UIWidgetContainer
             t.localPosition = new Vector3(p.x + dx, p.y + dy, p.z);
         }
     }
-
-    static Vector2 PivotOffset(UIWidget.Pivot p)
-    {
-        float x = (p == UIWidget.Pivot.TopLeft || p == UIWidget.Pivot.Left || p == UIWidget.Pivot.BottomLeft) ? 0f
-            : (p == UIWidget.Pivot.TopRight || p == UIWidget.Pivot.Right || p == UIWidget.Pivot.BottomRight) ? 1f : 0.5f;
-        float y = (p == UIWidget.Pivot.BottomLeft || p == UIWidget.Pivot.Bottom || p == UIWidget.Pivot.BottomRight) ? 0f
-            : (p == UIWidget.Pivot.TopLeft || p == UIWidget.Pivot.Top || p == UIWidget.Pivot.TopRight) ? 1f : 0.5f;
-        return new Vector2(x, y);
-    }
 }
 
 public class UITable : UIWidgetContainer
 {
-    public delegate void OnReposition();
-
     public enum Direction { Down, Up }
     public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
 
@@ -147,9 +117,7 @@ public class UITable : UIWidgetContainer
     public Direction direction = Direction.Down;
     public Sorting sorting = Sorting.None;
     public bool hideInactive = true;
-    public bool keepWithinPanel;
     public Vector2 padding = Vector2.zero;
-    [System.NonSerialized] public OnReposition onReposition;
 
     [System.NonSerialized] protected bool mReposition;
 
@@ -218,6 +186,5 @@ public class UITable : UIWidgetContainer
                 y += rowHeight[r] + padding.y * 2f;
             }
         }
-        if (onReposition != null) onReposition();
     }
 }

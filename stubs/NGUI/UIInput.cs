@@ -7,30 +7,19 @@ using UnityEngine;
 public class UIInput : MonoBehaviour
 {
     public enum KeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
-    public enum InputType { Standard, AutoCorrect, Password }
-    public enum Validation { None, Integer, Float, Alphanumeric, Username, Name }
 
     /// <summary>The input whose onChange or onSubmit list is running.</summary>
     public static UIInput current;
 
-    /// <summary>The label that shows the text (the default text while empty).</summary>
-    public UILabel label;
+    /// <summary>The label that shows the text.</summary>
+    [HideInInspector] public UILabel label;
     public KeyboardType keyboardType = KeyboardType.Default;
-    public InputType inputType = InputType.Standard;
-    public Validation validation = Validation.None;
     /// <summary>Most characters kept; 0 for no limit.</summary>
     public int characterLimit;
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     [SerializeField] string mValue = "";
-    [SerializeField] string mDefaultText = "";
-
-    public string defaultText
-    {
-        get { return mDefaultText; }
-        set { mDefaultText = value ?? ""; UpdateLabel(); }
-    }
 
     /// <summary>The text typed; setting it cuts it to the limit and runs onChange when it changed.</summary>
     public string value
@@ -38,7 +27,7 @@ public class UIInput : MonoBehaviour
         get { return mValue; }
         set
         {
-            string v = Validate(value ?? "");
+            string v = value ?? "";
             if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
             if (v == mValue) { UpdateLabel(); return; }
             mValue = v;
@@ -60,33 +49,10 @@ public class UIInput : MonoBehaviour
         }
     }
 
-    string Validate(string text)
-    {
-        if (validation == Validation.None) return text;
-        System.Text.StringBuilder sb = new System.Text.StringBuilder();
-        foreach (char ch in text)
-        {
-            bool ok;
-            switch (validation)
-            {
-                case Validation.Integer: ok = char.IsDigit(ch) || (ch == '-' && sb.Length == 0); break;
-                case Validation.Float: ok = char.IsDigit(ch) || (ch == '-' && sb.Length == 0) || (ch == '.' && sb.ToString().IndexOf('.') < 0); break;
-                case Validation.Alphanumeric: ok = char.IsLetterOrDigit(ch) && ch < 128; break;
-                case Validation.Username: ok = (char.IsLetterOrDigit(ch) && ch < 128) || ch == '_'; break;
-                default: ok = char.IsLetter(ch) || ch == ' ' || ch == '\''; break;
-            }
-            if (ok) sb.Append(validation == Validation.Username ? char.ToLowerInvariant(ch) : ch);
-        }
-        return sb.ToString();
-    }
-
-    /// <summary>Shows the value on the label, or the default text while the value is empty.</summary>
+    /// <summary>Shows the value on the label.</summary>
     public void UpdateLabel()
     {
-        if (label == null) return;
-        string shown = string.IsNullOrEmpty(mValue) ? mDefaultText : mValue;
-        if (inputType == InputType.Password && !string.IsNullOrEmpty(mValue)) shown = new string('*', mValue.Length);
-        label.text = shown;
+        if (label != null) label.text = mValue;
     }
 
     /// <summary>Runs the onSubmit list with this input as current (what Enter does).</summary>
@@ -110,43 +76,29 @@ public class UIInput : MonoBehaviour
 
 public class UIProgressBar : UIWidgetContainer
 {
-    public enum FillDirection { LeftToRight, RightToLeft, BottomToTop, TopToBottom }
-
     /// <summary>The bar whose onChange list is running.</summary>
     public static UIProgressBar current;
 
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    [HideInInspector] public Transform thumb;
-    /// <summary>Values it snaps to (0 or 1 for any value).</summary>
-    public int numberOfSteps;
     /// <summary>Below this value the foreground is hidden.</summary>
     public float showFGValue;
 
     [SerializeField] protected UIWidget mFG;
-    [HideInInspector] [SerializeField] protected UIWidget mBG;
     [SerializeField] protected float mValue = 1f;
-    [SerializeField] protected FillDirection mFill = FillDirection.LeftToRight;
 
     public UIWidget foregroundWidget { get { return mFG; } set { mFG = value; } }
-    public UIWidget backgroundWidget { get { return mBG; } set { mBG = value; } }
-    public FillDirection fillDirection { get { return mFill; } set { mFill = value; } }
 
     /// <summary>The value from 0 to 1; setting it updates the foreground and runs onChange when it changed.</summary>
     public float value
     {
-        get
-        {
-            if (numberOfSteps > 1) return Mathf.Round(mValue * (numberOfSteps - 1)) / (numberOfSteps - 1);
-            return mValue;
-        }
+        get { return mValue; }
         set
         {
             float v = Mathf.Clamp01(value);
             if (mValue == v) return;
-            float before = this.value;
             mValue = v;
             ForceUpdate();
-            if (before != this.value && current == null && onChange.Count > 0)
+            if (current == null && onChange.Count > 0)
             {
                 current = this;
                 try { EventDelegate.Execute(onChange); }
@@ -155,19 +107,20 @@ public class UIProgressBar : UIWidgetContainer
         }
     }
 
-    /// <summary>Alpha of the bar's widgets.</summary>
+    /// <summary>Alpha of the bar's widgets: the foreground and the background widget on the bar itself.</summary>
     public float alpha
     {
         get
         {
+            UIWidget bg = NGUITools.Find<UIWidget>(gameObject);
             if (mFG != null) return mFG.alpha;
-            if (mBG != null) return mBG.alpha;
-            return 1f;
+            return bg != null ? bg.alpha : 1f;
         }
         set
         {
+            UIWidget bg = NGUITools.Find<UIWidget>(gameObject);
             if (mFG != null) mFG.alpha = value;
-            if (mBG != null) mBG.alpha = value;
+            if (bg != null) bg.alpha = value;
         }
     }
 

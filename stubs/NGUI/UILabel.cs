@@ -7,8 +7,6 @@ using UnityEngine;
 public class UILabel : UIWidget
 {
     public enum Effect { None, Shadow, Outline, Outline8 }
-    public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
-    public enum Crispness { Never, OnDesktop, Always }
 
     [SerializeField] string mText = "";
     [SerializeField] int mFontSize = 16;
@@ -17,15 +15,10 @@ public class UILabel : UIWidget
     [SerializeField] Effect mEffectStyle = Effect.None;
     [SerializeField] Color mEffectColor = Color.black;
     [SerializeField] Vector2 mEffectDistance = Vector2.one;
-    [SerializeField] Overflow mOverflow = Overflow.ShrinkContent;
-    [SerializeField] int mSpacingX;
     [SerializeField] int mSpacingY;
     [SerializeField] bool mApplyGradient;
     [SerializeField] Color mGradientTop = Color.white;
     [SerializeField] Color mGradientBottom = new Color(0.7f, 0.7f, 0.7f);
-    [SerializeField] bool mEncoding = true;
-    [SerializeField] int mMaxLineCount;
-    [HideInInspector] [SerializeField] UIFont mFont;
 
     public string text
     {
@@ -44,26 +37,15 @@ public class UILabel : UIWidget
     public Effect effectStyle { get { return mEffectStyle; } set { mEffectStyle = value; } }
     public Color effectColor { get { return mEffectColor; } set { mEffectColor = value; } }
     public Vector2 effectDistance { get { return mEffectDistance; } set { mEffectDistance = value; } }
-    public Overflow overflowMethod { get { return mOverflow; } set { mOverflow = value; } }
-    public int spacingX { get { return mSpacingX; } set { mSpacingX = value; } }
     public int spacingY { get { return mSpacingY; } set { mSpacingY = value; } }
     public bool applyGradient { get { return mApplyGradient; } set { mApplyGradient = value; } }
     public Color gradientTop { get { return mGradientTop; } set { mGradientTop = value; } }
     public Color gradientBottom { get { return mGradientBottom; } set { mGradientBottom = value; } }
-    public bool supportEncoding { get { return mEncoding; } set { mEncoding = value; } }
-    public int maxLineCount { get { return mMaxLineCount; } set { mMaxLineCount = value; } }
 
-    /// <summary>The bitmap font; a label without one uses a blank placeholder font.</summary>
-    public UIFont bitmapFont
+    // The text as shown: NGUI color and style codes ([ff0000], [-], [b], [url=..]) taken out.
+    string processedText
     {
-        get { return mFont != null ? mFont : UIFont.placeholder; }
-        set { mFont = value; }
-    }
-
-    /// <summary>The text as shown: NGUI color and style codes ([ff0000], [-], [b], [url=..]) taken out.</summary>
-    public string processedText
-    {
-        get { return mEncoding ? NGUIText.StripSymbols(mText) : mText; }
+        get { return NGUIText.StripSymbols(mText); }
     }
 
     /// <summary>Size of the printed text: the longest line times the font size, the lines times the line height.</summary>
@@ -76,47 +58,16 @@ public class UILabel : UIWidget
             string[] lines = shown.Split('\n');
             int longest = 0;
             foreach (string line in lines) longest = Mathf.Max(longest, line.Length);
-            return new Vector2(longest * (mFontSize + mSpacingX), lines.Length * mFontSize + (lines.Length - 1) * mSpacingY);
+            return new Vector2(longest * mFontSize, lines.Length * mFontSize + (lines.Length - 1) * mSpacingY);
         }
     }
 
-    public override int width
-    {
-        get
-        {
-            if (mOverflow == Overflow.ResizeFreely) return Mathf.Max(minWidth, Mathf.RoundToInt(printedSize.x));
-            return base.width;
-        }
-        set { base.width = value; }
-    }
-
-    public override int height
-    {
-        get
-        {
-            if (mOverflow == Overflow.ResizeFreely || mOverflow == Overflow.ResizeHeight)
-                return Mathf.Max(minHeight, Mathf.RoundToInt(printedSize.y));
-            return base.height;
-        }
-        set { base.height = value; }
-    }
-
-    /// <summary>The [url=...] link under a point (world space) of this label: with no glyph layout here, the label's only link, or null.</summary>
+    /// <summary>The [url=...] link under a point (world space) of this label: with no glyph layout here, the label's first link, or null.</summary>
     public string GetUrlAtPosition(Vector3 worldPos)
     {
         Match m = Regex.Match(mText ?? "", @"\[url=([^\]]*)\]");
         return m.Success ? m.Groups[1].Value : null;
     }
-
-    public override void MakePixelPerfect()
-    {
-        if (mOverflow == Overflow.ResizeFreely) mWidth = width;
-        base.MakePixelPerfect();
-    }
-
-    public void ProcessText() { }
-
-    public void UpdateNGUIText() { }
 }
 
 /// <summary>Stand-in for NGUI's text helper: alignment and the color/symbol codes of label text.</summary>

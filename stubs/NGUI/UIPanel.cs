@@ -7,20 +7,11 @@ using UnityEngine;
 
 public class UIPanel : UIRect
 {
-    public enum Clipping { None, TextureMask, SoftClip, ConstrainButDontClip }
-
-    public static List<UIPanel> list = new List<UIPanel>();
-
     [SerializeField] float mAlpha = 1f;
     [SerializeField] int mDepth;
-    [SerializeField] int mSortingOrder;
-    [SerializeField] Clipping mClipping = Clipping.None;
     [SerializeField] Vector4 mClipRange = new Vector4(0f, 0f, 300f, 200f);
     [SerializeField] Vector2 mClipSoftness = new Vector2(4f, 4f);
     [SerializeField] Vector2 mClipOffset = Vector2.zero;
-
-    void OnEnable() { if (!list.Contains(this)) list.Add(this); }
-    void OnDisable() { list.Remove(this); }
 
     public override float alpha
     {
@@ -29,27 +20,11 @@ public class UIPanel : UIRect
     }
 
     public int depth { get { return mDepth; } set { mDepth = value; } }
-    public int sortingOrder { get { return mSortingOrder; } set { mSortingOrder = value; } }
-    public Clipping clipping { get { return mClipping; } set { mClipping = value; } }
 
     /// <summary>Clip rectangle: x, y = center, z, w = size.</summary>
     public Vector4 baseClipRegion { get { return mClipRange; } set { mClipRange = value; } }
     public Vector2 clipOffset { get { return mClipOffset; } set { mClipOffset = value; } }
     public Vector2 clipSoftness { get { return mClipSoftness; } set { mClipSoftness = value; } }
-
-    /// <summary>The clip region as seen now: the base region moved by the clip offset.</summary>
-    public Vector4 finalClipRegion
-    {
-        get { return new Vector4(mClipRange.x + mClipOffset.x, mClipRange.y + mClipOffset.y, mClipRange.z, mClipRange.w); }
-    }
-
-    public void Refresh() { }
-
-    /// <summary>The panel that an object draws in: the nearest UIPanel above it.</summary>
-    public static UIPanel Find(Transform trans)
-    {
-        return NGUITools.FindInParents<UIPanel>(trans);
-    }
 }
 
 public class UIRoot : MonoBehaviour
@@ -94,24 +69,15 @@ public class UIRoot : MonoBehaviour
         foreach (UIRoot root in list.ToArray())
             if (root != null) root.BroadcastMessage(funcName, SendMessageOptions.DontRequireReceiver);
     }
-
-    public static void Broadcast(string funcName, object param)
-    {
-        foreach (UIRoot root in list.ToArray())
-            if (root != null) root.BroadcastMessage(funcName, param, SendMessageOptions.DontRequireReceiver);
-    }
 }
 
 public class UIScrollView : MonoBehaviour
 {
     public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
-    public enum DragEffect { None, Momentum, MomentumAndSpring }
 
     public Movement movement = Movement.Horizontal;
-    public DragEffect dragEffect = DragEffect.MomentumAndSpring;
-    public bool restrictWithinPanel = true;
+    /// <summary>No drag when the content fits inside the panel's clip region.</summary>
     public bool disableDragIfFits;
-    public Vector2 customMovement = new Vector2(1f, 0f);
 
     [System.NonSerialized] bool mStartKept;
     [System.NonSerialized] Vector3 mStartPos;
@@ -151,12 +117,23 @@ public class UIScrollView : MonoBehaviour
     /// <summary>A drag by a screen delta, along the directions the scroll view moves in.</summary>
     public void Drag(Vector2 delta)
     {
-        if (!enabled || !gameObject.activeInHierarchy) return;
+        if (!enabled || !gameObject.activeInHierarchy || (disableDragIfFits && ContentFits())) return;
         Vector2 d = delta * UIRoot.GetPixelSizeAdjustment(gameObject);
         if (movement == Movement.Horizontal) d.y = 0f;
         else if (movement == Movement.Vertical) d.x = 0f;
-        else if (movement == Movement.Custom) d = new Vector2(d.x * customMovement.x, d.y * customMovement.y);
         MoveRelative(new Vector3(d.x, d.y, 0f));
+    }
+
+    bool ContentFits()
+    {
+        UIPanel p = panel;
+        if (p == null) return true;
+        Vector3 size = NGUIMath.CalculateRelativeWidgetBounds(transform, false).size;
+        Vector4 clip = p.baseClipRegion;
+        bool fitsX = size.x <= clip.z, fitsY = size.y <= clip.w;
+        if (movement == Movement.Horizontal) return fitsX;
+        if (movement == Movement.Vertical) return fitsY;
+        return fitsX && fitsY;
     }
 }
 
@@ -202,25 +179,12 @@ public class SpringPanel : MonoBehaviour
             if (onFinished != null) onFinished();
         }
     }
-
-    public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
-    {
-        SpringPanel sp = go.GetComponent<SpringPanel>();
-        if (sp == null) sp = go.AddComponent<SpringPanel>();
-        sp.target = pos;
-        sp.strength = strength;
-        sp.onFinished = null;
-        sp.enabled = true;
-        return sp;
-    }
 }
 
 /// <summary>Moves an object to a target position over time, then calls onFinished.</summary>
 public class SpringPosition : MonoBehaviour
 {
     public delegate void OnFinished();
-
-    public static SpringPosition current;
 
     public Vector3 target = Vector3.zero;
     public float strength = 10f;
@@ -239,21 +203,8 @@ public class SpringPosition : MonoBehaviour
         if (done)
         {
             enabled = false;
-            current = this;
             if (onFinished != null) onFinished();
-            current = null;
         }
-    }
-
-    public static SpringPosition Begin(GameObject go, Vector3 pos, float strength)
-    {
-        SpringPosition sp = go.GetComponent<SpringPosition>();
-        if (sp == null) sp = go.AddComponent<SpringPosition>();
-        sp.target = pos;
-        sp.strength = strength;
-        sp.onFinished = null;
-        sp.enabled = true;
-        return sp;
     }
 }
 
@@ -284,8 +235,6 @@ public class UIAnchor : MonoBehaviour
     [HideInInspector] public Camera uiCamera;
     [HideInInspector] public GameObject container;
     public Side side = Side.Center;
-    public bool runOnlyOnce = true;
-    public Vector2 relativeOffset = Vector2.zero;
     public Vector2 pixelOffset = Vector2.zero;
 }
 
@@ -297,10 +246,8 @@ public class UIStretch : MonoBehaviour
     [HideInInspector] public Camera uiCamera;
     [HideInInspector] public GameObject container;
     public Style style = Style.None;
-    public bool runOnlyOnce = true;
     public Vector2 relativeSize = Vector2.one;
     public Vector2 initialSize = Vector2.one;
-    public Vector2 borderPadding = Vector2.zero;
 }
 
 /// <summary>Fits a 3D camera's view into a rectangle of the UI; keeps its settings.</summary>
@@ -309,5 +256,4 @@ public class UIViewport : MonoBehaviour
     [HideInInspector] public Camera sourceCamera;
     [HideInInspector] public Transform topLeft;
     [HideInInspector] public Transform bottomRight;
-    public float fullSize = 1f;
 }

@@ -1,26 +1,22 @@
 // Stand-in for NGUI's sprite side: UIBasicSprite, UISprite, UISpriteData, UIAtlas, UIFont and
-// UITexture. Sprites keep their atlas and sprite name; no art is in this repo, so an atlas or font
-// that is missing is a blank placeholder, and an atlas holds a blank sprite of every name asked.
+// UITexture. Sprites keep their atlas and sprite name; no art is in this repo, so a sprite with no
+// atlas has a blank placeholder atlas, every atlas holds a blank sprite of every name asked, and a
+// font is only a name with its replacement.
 using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class UIBasicSprite : UIWidget
 {
     public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
-    public enum FillDirection { Horizontal, Vertical, Radial90, Radial180, Radial360 }
     public enum Flip { Nothing, Horizontally, Vertically, Both }
 
     [SerializeField] protected Type mType = Type.Simple;
     [SerializeField] protected Flip mFlip = Flip.Nothing;
-    [SerializeField] protected FillDirection mFillDirection = FillDirection.Radial360;
     [SerializeField] protected float mFillAmount = 1f;
-    [SerializeField] protected bool mInvert;
 
     public Type type { get { return mType; } set { mType = value; } }
     public Flip flip { get { return mFlip; } set { mFlip = value; } }
-    public FillDirection fillDirection { get { return mFillDirection; } set { mFillDirection = value; } }
     public float fillAmount { get { return mFillAmount; } set { mFillAmount = Mathf.Clamp01(value); } }
-    public bool invert { get { return mInvert; } set { mInvert = value; } }
 }
 
 public class UISprite : UIBasicSprite
@@ -44,8 +40,6 @@ public class UISprite : UIBasicSprite
         set { mSpriteName = value ?? ""; }
     }
 
-    public bool isValid { get { return GetAtlasSprite() != null; } }
-
     /// <summary>The atlas entry of the current sprite name, or null when the atlas has no such sprite.</summary>
     public UISpriteData GetAtlasSprite()
     {
@@ -65,21 +59,18 @@ public class UISprite : UIBasicSprite
     }
 }
 
-/// <summary>One sprite of an atlas: its name and place in the atlas texture.</summary>
+/// <summary>One sprite of an atlas: its name and size.</summary>
 [System.Serializable]
 public class UISpriteData
 {
     public string name = "Sprite";
-    public int x, y, width, height;
-    public int borderLeft, borderRight, borderTop, borderBottom;
-    public int paddingLeft, paddingRight, paddingTop, paddingBottom;
+    public int width, height;
 }
 
 public class UIAtlas : MonoBehaviour
 {
     [SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
     [HideInInspector] [SerializeField] Material material;
-    [HideInInspector] [SerializeField] UIAtlas mReplacement;
 
     static UIAtlas sPlaceholder;
 
@@ -99,32 +90,20 @@ public class UIAtlas : MonoBehaviour
         }
     }
 
-    public List<UISpriteData> spriteList
-    {
-        get { return mReplacement != null ? mReplacement.spriteList : mSprites; }
-        set { if (mReplacement != null) mReplacement.spriteList = value; else mSprites = value; }
-    }
-
-    public UIAtlas replacement { get { return mReplacement; } set { mReplacement = value != this ? value : null; } }
-
+    /// <summary>The material the sprites draw with: a blank texture here.</summary>
     public Material spriteMaterial
     {
         get
         {
-            if (mReplacement != null) return mReplacement.spriteMaterial;
             if (material == null) material = new Material(Shader.Find("Unlit/Transparent Colored")) { mainTexture = new Texture2D(1, 1) };
             return material;
         }
-        set { if (mReplacement != null) mReplacement.spriteMaterial = value; else material = value; }
     }
-
-    public Texture texture { get { return spriteMaterial.mainTexture; } }
 
     /// <summary>The sprite of that name. No atlas art is in this repo, so every atlas is blank and
     /// answers a blank sprite for a name it does not hold yet.</summary>
     public UISpriteData GetSprite(string name)
     {
-        if (mReplacement != null) return mReplacement.GetSprite(name);
         if (string.IsNullOrEmpty(name)) return null;
         foreach (UISpriteData sd in mSprites)
             if (sd.name == name) return sd;
@@ -133,12 +112,11 @@ public class UIAtlas : MonoBehaviour
         return blank;
     }
 
-    /// <summary>Names of the sprites, sorted, that contain the text (all when it is empty).</summary>
-    public List<string> GetListOfSprites(string match = null)
+    /// <summary>Names of the sprites it holds, sorted.</summary>
+    public List<string> GetListOfSprites()
     {
         List<string> list = new List<string>();
-        foreach (UISpriteData sd in spriteList)
-            if (string.IsNullOrEmpty(match) || sd.name.Contains(match)) list.Add(sd.name);
+        foreach (UISpriteData sd in mSprites) list.Add(sd.name);
         list.Sort(System.StringComparer.Ordinal);
         return list;
     }
@@ -148,24 +126,6 @@ public class UIAtlas : MonoBehaviour
 public class UIFont : MonoBehaviour
 {
     [HideInInspector] [SerializeField] UIFont mReplacement;
-
-    static UIFont sPlaceholder;
-
-    /// <summary>The blank font that stands for a font that is not in this repo.</summary>
-    public static UIFont placeholder
-    {
-        get
-        {
-            if (sPlaceholder == null)
-            {
-                GameObject go = new GameObject("UIFont (placeholder)");
-                go.SetActive(false);
-                DontDestroyOnLoad(go);
-                sPlaceholder = go.AddComponent<UIFont>();
-            }
-            return sPlaceholder;
-        }
-    }
 
     /// <summary>The font that this one forwards to; a font never forwards to itself.</summary>
     public UIFont replacement
@@ -185,12 +145,10 @@ public class UITexture : UIBasicSprite
     [HideInInspector] [SerializeField] Texture mTexture;
     [HideInInspector] [SerializeField] Material mMat;
     [HideInInspector] [SerializeField] Shader mShader;
-    [SerializeField] Rect mRect = new Rect(0f, 0f, 1f, 1f);
 
     public Texture mainTexture { get { return mTexture; } set { mTexture = value; } }
     public Material material { get { return mMat; } set { mMat = value; } }
     public Shader shader { get { return mShader; } set { mShader = value; } }
-    public Rect uvRect { get { return mRect; } set { mRect = value; } }
 
     public override void MakePixelPerfect()
     {

@@ -1,8 +1,9 @@
 // Stand-in for NGUI's tweens: UITweener and TweenPosition, TweenScale, TweenRotation, TweenColor,
-// TweenAlpha, TweenTransform, TweenSliderValue. A tween runs in the engine's virtual time (Time.deltaTime, or
-// RealTime when it ignores the time scale), eases its factor, sets the value on its object each
-// frame and, when a one-shot tween ends, runs its onFinished list. Also TypewriterEffect (reveals
-// a label's text over time) and UISpriteAnimation (steps a sprite through its atlas frames).
+// TweenAlpha, TweenTransform, TweenSliderValue. A tween runs in the engine's virtual time
+// (Time.deltaTime, or RealTime when it ignores the time scale), eases its factor, sets the value on
+// its object each frame and, when a one-shot tween ends, runs its onFinished list. Also
+// TypewriterEffect (reveals a label's text over time) and UISpriteAnimation (steps a sprite
+// through its atlas frames).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -20,8 +21,6 @@ public abstract class UITweener : MonoBehaviour
     public bool ignoreTimeScale = true;
     public float delay;
     public float duration = 1f;
-    public bool steeperCurves;
-    public int tweenGroup;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     [System.NonSerialized] bool mStarted;
@@ -49,11 +48,6 @@ public abstract class UITweener : MonoBehaviour
     {
         get { return mFactor; }
         set { mFactor = Mathf.Clamp01(value); }
-    }
-
-    public AnimationOrTween.Direction direction
-    {
-        get { return amountPerDelta < 0f ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward; }
     }
 
     protected virtual void Start() { Update(); }
@@ -104,7 +98,6 @@ public abstract class UITweener : MonoBehaviour
     // Runs onFinished once; delegates added by the callbacks wait for the next finish.
     void Finish()
     {
-        if (current != null) return;
         UITweener before = current;
         current = this;
         try
@@ -115,7 +108,7 @@ public abstract class UITweener : MonoBehaviour
                 onFinished = new List<EventDelegate>();
                 EventDelegate.Execute(mTemp);
                 foreach (EventDelegate ed in mTemp)
-                    if (ed != null && !ed.oneShot && !onFinished.Contains(ed)) onFinished.Add(ed);
+                    if (ed != null && !onFinished.Contains(ed)) onFinished.Add(ed);
                 mTemp = null;
             }
         }
@@ -123,15 +116,8 @@ public abstract class UITweener : MonoBehaviour
     }
 
     public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
-    public void SetOnFinished(EventDelegate del) { EventDelegate.Set(onFinished, del); }
     public void AddOnFinished(EventDelegate.Callback del) { EventDelegate.Add(onFinished, del); }
     public void AddOnFinished(EventDelegate del) { EventDelegate.Add(onFinished, del); }
-
-    public void RemoveOnFinished(EventDelegate del)
-    {
-        if (onFinished != null) onFinished.Remove(del);
-        if (mTemp != null) mTemp.Remove(del);
-    }
 
     void OnDisable() { mStarted = false; }
 
@@ -143,11 +129,9 @@ public abstract class UITweener : MonoBehaviour
         {
             case Method.EaseIn:
                 val = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - val));
-                if (steeperCurves) val *= val;
                 break;
             case Method.EaseOut:
                 val = Mathf.Sin(0.5f * Mathf.PI * val);
-                if (steeperCurves) { val = 1f - val; val = 1f - val * val; }
                 break;
             case Method.EaseInOut:
                 val = val - Mathf.Sin(val * 2f * Mathf.PI) / (2f * Mathf.PI);
@@ -192,25 +176,12 @@ public abstract class UITweener : MonoBehaviour
         Sample(mFactor, false);
     }
 
-    public void Toggle()
-    {
-        if (mFactor > 0f) mAmountPerDelta = -amountPerDelta;
-        else mAmountPerDelta = Mathf.Abs(amountPerDelta);
-        enabled = true;
-    }
-
     protected abstract void OnUpdate(float factor, bool isFinished);
 
     /// <summary>Gets or adds the tween on an object and starts it from the beginning.</summary>
     public static T Begin<T>(GameObject go, float duration) where T : UITweener
     {
         T comp = go.GetComponent<T>();
-        if (comp != null && comp.tweenGroup != 0)
-        {
-            comp = null;
-            foreach (T t in go.GetComponents<T>())
-                if (t != null && t.tweenGroup == 0) { comp = t; break; }
-        }
         if (comp == null) comp = go.AddComponent<T>();
         comp.mStarted = false;
         comp.duration = duration;
@@ -384,45 +355,36 @@ public class TweenSliderValue : UITweener
     protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
 }
 
-/// <summary>Tweens the object from one transform's place, turn and size to another's.</summary>
+/// <summary>Tweens the object from one transform's place, turn and size (or its own at the start) to another's.</summary>
 public class TweenTransform : UITweener
 {
     [HideInInspector] public Transform from;
     [HideInInspector] public Transform to;
-    public bool parentWhenFinished;
 
+    [System.NonSerialized] bool mCaptured;
     [System.NonSerialized] Vector3 mPos, mScale;
     [System.NonSerialized] Quaternion mRot;
 
     protected override void OnUpdate(float factor, bool isFinished)
     {
         if (to == null) return;
-        if (from == null)
+        if (from != null) { mPos = from.position; mRot = from.rotation; mScale = from.localScale; }
+        else if (!mCaptured)
         {
-            from = new GameObject(name + " From").transform;
-            from.position = transform.position;
-            from.rotation = transform.rotation;
-            from.localScale = transform.localScale;
-            mPos = from.position; mRot = from.rotation; mScale = from.localScale;
-        }
-        else
-        {
-            mPos = from.position; mRot = from.rotation; mScale = from.localScale;
+            mCaptured = true;
+            mPos = transform.position; mRot = transform.rotation; mScale = transform.localScale;
         }
         transform.position = mPos * (1f - factor) + to.position * factor;
         transform.localScale = mScale * (1f - factor) + to.localScale * factor;
         transform.rotation = Quaternion.Slerp(mRot, to.rotation, factor);
-        if (parentWhenFinished && isFinished) transform.parent = to;
     }
 }
 
-/// <summary>Reveals its label's text a few characters at a time, in virtual time.</summary>
+/// <summary>Reveals the text of the label on its object a few characters at a time, in virtual time,
+/// from when it is enabled; disabled when the whole text shows.</summary>
 public class TypewriterEffect : MonoBehaviour
 {
-    public static TypewriterEffect current;
-
     public int charsPerSecond = 20;
-    public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     [System.NonSerialized] UILabel mLabel;
     [System.NonSerialized] string mFullText = "";
@@ -430,26 +392,14 @@ public class TypewriterEffect : MonoBehaviour
     [System.NonSerialized] float mNextChar;
     [System.NonSerialized] bool mReset = true;
 
-    public bool isActive { get { return enabled && mLabel != null && mCurrentOffset < mFullText.Length; } }
-
-    public void ResetToBeginning()
-    {
-        Finish();
-        mReset = true;
-        enabled = true;
-    }
-
-    /// <summary>Shows the whole text at once.</summary>
-    public void Finish()
-    {
-        if (mLabel != null && mFullText.Length > 0)
-        {
-            mCurrentOffset = mFullText.Length;
-            mLabel.text = mFullText;
-        }
-    }
-
     void OnEnable() { mReset = true; }
+
+    void OnDisable()
+    {
+        // Stopped early: the label keeps its whole text.
+        if (mLabel != null && mCurrentOffset < mFullText.Length && mLabel.text == mFullText.Substring(0, mCurrentOffset))
+            mLabel.text = mFullText;
+    }
 
     void Update()
     {
@@ -474,13 +424,7 @@ public class TypewriterEffect : MonoBehaviour
             mNextChar += 1f / Mathf.Max(1, charsPerSecond);
         }
         mLabel.text = mFullText.Substring(0, mCurrentOffset);
-        if (mCurrentOffset >= mFullText.Length)
-        {
-            current = this;
-            EventDelegate.Execute(onFinished);
-            current = null;
-            enabled = false;
-        }
+        if (mCurrentOffset >= mFullText.Length) enabled = false;
     }
 }
 
@@ -490,7 +434,6 @@ public class UISpriteAnimation : MonoBehaviour
     [SerializeField] protected int mFPS = 30;
     [SerializeField] protected string mPrefix = "";
     [SerializeField] protected bool mLoop = true;
-    [SerializeField] protected bool mSnap = true;
 
     [System.NonSerialized] protected UISprite mSprite;
     [System.NonSerialized] protected float mDelta;
@@ -498,10 +441,8 @@ public class UISpriteAnimation : MonoBehaviour
     [System.NonSerialized] protected bool mActive = true;
     [System.NonSerialized] protected List<string> mSpriteNames = new List<string>();
 
-    public int frames { get { return mSpriteNames.Count; } }
     public int framesPerSecond { get { return mFPS; } set { mFPS = value; } }
     public string namePrefix { get { return mPrefix; } set { if (mPrefix != value) { mPrefix = value; RebuildSpriteList(); } } }
-    public bool loop { get { return mLoop; } set { mLoop = value; } }
     public bool isPlaying { get { return mActive; } }
 
     protected virtual void Start() { RebuildSpriteList(); }
@@ -532,9 +473,6 @@ public class UISpriteAnimation : MonoBehaviour
         foreach (string sprite in mSprite.atlas.GetListOfSprites())
             if (string.IsNullOrEmpty(mPrefix) || sprite.StartsWith(mPrefix)) mSpriteNames.Add(sprite);
     }
-
-    public void Play() { mActive = true; }
-    public void Pause() { mActive = false; }
 
     /// <summary>Back to the first frame, playing.</summary>
     public void Reset()

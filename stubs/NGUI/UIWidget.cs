@@ -13,27 +13,10 @@ public abstract class UIRect : MonoBehaviour
 
     public abstract float alpha { get; set; }
 
-    /// <summary>Alpha times the alpha of the panels above.</summary>
-    public virtual float finalAlpha
-    {
-        get
-        {
-            UIPanel p = NGUITools.FindInParents<UIPanel>(cachedTransform.parent);
-            return alpha * (p != null ? p.finalAlpha : 1f);
-        }
-    }
-
-    /// <summary>The object this rectangle is anchored to and the edge offsets (left, bottom, right, top).</summary>
-    public Transform anchorTarget;
+    /// <summary>The object this rectangle is anchored to and the edge offsets (left, bottom, right, top);
+    /// anchoring sizes the widget to the target's size with the offsets added.</summary>
+    [HideInInspector] public Transform anchorTarget;
     public int anchorLeft, anchorBottom, anchorRight, anchorTop;
-
-    public void SetAnchor(GameObject go) { SetAnchor(go != null ? go.transform : null); }
-
-    public void SetAnchor(Transform t)
-    {
-        anchorTarget = t;
-        anchorLeft = anchorBottom = anchorRight = anchorTop = 0;
-    }
 
     public void SetAnchor(GameObject go, int left, int bottom, int right, int top)
     {
@@ -47,8 +30,6 @@ public abstract class UIRect : MonoBehaviour
 
     /// <summary>The nearest rectangle (widget or panel) above this one.</summary>
     public UIRect parent { get { return NGUITools.FindInParents<UIRect>(cachedTransform.parent); } }
-
-    public virtual void ParentHasChanged() { }
 }
 
 public class UIWidget : UIRect
@@ -62,7 +43,7 @@ public class UIWidget : UIRect
     [SerializeField] protected int mDepth;
     [SerializeField] protected Vector4 mDrawRegion = new Vector4(0f, 0f, 1f, 1f);
 
-    public virtual Color color
+    public Color color
     {
         get { return mColor; }
         set { mColor = value; }
@@ -74,25 +55,23 @@ public class UIWidget : UIRect
         set { Color c = mColor; c.a = value; mColor = c; }
     }
 
-    public virtual int depth
+    public int depth
     {
         get { return mDepth; }
         set { mDepth = value; }
     }
 
-    public virtual int minWidth { get { return 2; } }
-    public virtual int minHeight { get { return 2; } }
-
-    public virtual int width
+    // A widget is never smaller than 2 x 2.
+    public int width
     {
         get { return mWidth; }
-        set { mWidth = Mathf.Max(value, minWidth); }
+        set { mWidth = Mathf.Max(value, 2); }
     }
 
-    public virtual int height
+    public int height
     {
         get { return mHeight; }
-        set { mHeight = Mathf.Max(value, minHeight); }
+        set { mHeight = Mathf.Max(value, 2); }
     }
 
     /// <summary>The part of the widget drawn, as fractions: left, bottom, right, top.</summary>
@@ -102,29 +81,28 @@ public class UIWidget : UIRect
         set { mDrawRegion = value; }
     }
 
-    public virtual Pivot pivot
+    public Pivot pivot
     {
         get { return mPivot; }
         set { mPivot = value; }
     }
 
-    /// <summary>Where the pivot sits in the rectangle: (0,0) bottom left, (1,1) top right.</summary>
-    public Vector2 pivotOffset
+    public Vector2 pivotOffset { get { return GetPivotOffset(mPivot); } }
+
+    /// <summary>Where a pivot sits in a rectangle: (0,0) bottom left, (1,1) top right.</summary>
+    public static Vector2 GetPivotOffset(Pivot pv)
     {
-        get
-        {
-            float x = (mPivot == Pivot.TopLeft || mPivot == Pivot.Left || mPivot == Pivot.BottomLeft) ? 0f
-                : (mPivot == Pivot.TopRight || mPivot == Pivot.Right || mPivot == Pivot.BottomRight) ? 1f : 0.5f;
-            float y = (mPivot == Pivot.BottomLeft || mPivot == Pivot.Bottom || mPivot == Pivot.BottomRight) ? 0f
-                : (mPivot == Pivot.TopLeft || mPivot == Pivot.Top || mPivot == Pivot.TopRight) ? 1f : 0.5f;
-            return new Vector2(x, y);
-        }
+        float x = (pv == Pivot.TopLeft || pv == Pivot.Left || pv == Pivot.BottomLeft) ? 0f
+            : (pv == Pivot.TopRight || pv == Pivot.Right || pv == Pivot.BottomRight) ? 1f : 0.5f;
+        float y = (pv == Pivot.BottomLeft || pv == Pivot.Bottom || pv == Pivot.BottomRight) ? 0f
+            : (pv == Pivot.TopLeft || pv == Pivot.Top || pv == Pivot.TopRight) ? 1f : 0.5f;
+        return new Vector2(x, y);
     }
 
     public Vector2 localSize { get { return new Vector2(width, height); } }
 
     /// <summary>The rectangle in local space: x = left, y = bottom, z = right, w = top.</summary>
-    public virtual Vector4 drawingDimensions
+    public Vector4 drawingDimensions
     {
         get
         {
@@ -134,30 +112,19 @@ public class UIWidget : UIRect
         }
     }
 
-    public Vector3[] localCorners
-    {
-        get
-        {
-            Vector4 d = drawingDimensions;
-            return new[] { new Vector3(d.x, d.y), new Vector3(d.x, d.w), new Vector3(d.z, d.w), new Vector3(d.z, d.y) };
-        }
-    }
-
+    /// <summary>The corners of the rectangle in world space: bottom left, top left, top right, bottom right.</summary>
     public Vector3[] worldCorners
     {
         get
         {
-            Vector3[] c = localCorners;
+            Vector4 d = drawingDimensions;
+            Vector3[] c = { new Vector3(d.x, d.y), new Vector3(d.x, d.w), new Vector3(d.z, d.w), new Vector3(d.z, d.y) };
             for (int i = 0; i < 4; i++) c[i] = cachedTransform.TransformPoint(c[i]);
             return c;
         }
     }
 
     public UIPanel panel { get { return NGUITools.FindInParents<UIPanel>(gameObject); } }
-
-    public bool isVisible { get { return enabled && cachedGameObject.activeInHierarchy && finalAlpha > 0.001f; } }
-
-    public virtual bool isValid { get { return true; } }
 
     public void SetDimensions(int w, int h)
     {

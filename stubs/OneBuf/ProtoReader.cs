@@ -14,6 +14,7 @@ namespace OneBuf
     {
         private readonly Stream source;
         private readonly byte[] scratch = new byte[8];
+        // The objects created while reading, in the order they were noted.
         private readonly List<object> objects = new List<object>();
 
         public ProtoReader(Stream source, TypeModel model)
@@ -24,12 +25,6 @@ namespace OneBuf
         }
 
         public TypeModel Model { get; private set; }
-
-        /// <summary>The objects created while reading, in the order they were noted.</summary>
-        public IList<object> NotedObjects
-        {
-            get { return objects; }
-        }
 
         /// <summary>Registers an object that the reader has just created, before its fields are read.</summary>
         public static void NoteObject(object value, ProtoReader reader)

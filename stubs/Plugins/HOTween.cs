@@ -64,8 +64,6 @@ namespace Holoville.HOTween
         internal bool killed;
 
         public string id { get; internal set; }
-        public bool isPaused { get { return paused; } }
-        public bool isComplete { get; private set; }
         public abstract float duration { get; }
 
         public void Play() { paused = false; HOTween.Register(this); }
@@ -89,11 +87,7 @@ namespace Holoville.HOTween
             if (done && loopType == LoopType.Yoyo && loops % 2 == 0) t = 0f;
             else if (!done && loopType == LoopType.Yoyo && loop % 2 == 1) t = 1f - t;
             Apply(t);
-            if (done)
-            {
-                isComplete = true;
-                if (onComplete != null) onComplete();
-            }
+            if (done && onComplete != null) onComplete();
             return done;
         }
 

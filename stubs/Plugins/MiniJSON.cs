@@ -4,6 +4,7 @@
 // decodes to null, as MiniJSON gives.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Text.Encodings.Web;
@@ -67,11 +68,17 @@ namespace SanGuo
             if (value is char) { w.WriteStringValue(value.ToString()); return; }
             if (value is IDictionary)
             {
+                // A Hashtable has no order of its own (string hashes differ from run to run), so its
+                // keys are written sorted, which keeps the text the same on every run.
+                IDictionary dict = (IDictionary)value;
+                List<object> keys = new List<object>();
+                foreach (object key in dict.Keys) keys.Add(key);
+                if (value is Hashtable) keys.Sort((a, b) => string.CompareOrdinal(a.ToString(), b.ToString()));
                 w.WriteStartObject();
-                foreach (DictionaryEntry entry in (IDictionary)value)
+                foreach (object key in keys)
                 {
-                    w.WritePropertyName(entry.Key.ToString());
-                    Write(w, entry.Value);
+                    w.WritePropertyName(key.ToString());
+                    Write(w, dict[key]);
                 }
                 w.WriteEndObject();
                 return;

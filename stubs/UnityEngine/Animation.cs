@@ -6,16 +6,15 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+    public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, Clamp = 1 }
 
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+    public enum PlayMode { StopAll = 4 }
 
-    public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+    public enum QueueMode { CompleteOthers = 0 }
 
     public sealed class AnimationClip : Object
     {
         public float length { get; set; }
-        public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
     }
 
@@ -50,8 +49,9 @@ namespace UnityEngine
             AnimationState s;
             if (states.TryGetValue(name, out s)) return s;
             if (gameObject == null || !gameObject.placeholder) return null;
-            AddClip(new AnimationClip { name = name }, name);
-            return states[name];
+            s = new AnimationState(new AnimationClip { name = name });
+            states[name] = s;
+            return s;
         }
 
         public AnimationState this[string name] { get { return State(name); } }
@@ -61,14 +61,6 @@ namespace UnityEngine
             AnimationState s = State(name);
             return s != null ? s.clip : null;
         }
-
-        public void AddClip(AnimationClip clip, string newName)
-        {
-            clip.name = newName;
-            states[newName] = new AnimationState(clip);
-        }
-
-        public int GetClipCount() { return states.Count; }
 
         public IEnumerator GetEnumerator() { return new List<AnimationState>(states.Values).GetEnumerator(); }
 
@@ -90,7 +82,6 @@ namespace UnityEngine
         public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue, PlayMode mode) { return State(animation); }
         public void Stop() { }
         public void Stop(string name) { }
-        public void Rewind() { }
         public void Sample() { }
         public void SyncLayer(int layer) { }
     }
@@ -105,14 +96,12 @@ namespace UnityEngine
             this.value = value;
             this.inTangent = inTangent;
             this.outTangent = outTangent;
-            tangentMode = 0;
         }
 
         public float time { get; set; }
         public float value { get; set; }
         public float inTangent { get; set; }
         public float outTangent { get; set; }
-        public int tangentMode { get; set; }
     }
 
     public sealed class AnimationCurve
@@ -121,8 +110,6 @@ namespace UnityEngine
 
         public Keyframe[] keys { get; set; }
         public int length { get { return keys.Length; } }
-        public WrapMode preWrapMode { get; set; }
-        public WrapMode postWrapMode { get; set; }
 
         public Keyframe this[int index] { get { return keys[index]; } }
 
@@ -160,10 +147,8 @@ namespace UnityEngine
         public bool isPlaying { get { return false; } }
         public bool loop { get; set; }
         public float duration { get; set; }
-        public float startDelay { get; set; }
         public void Play() { }
         public void Stop() { }
         public void Clear() { }
-        public void Simulate(float t) { }
     }
 }

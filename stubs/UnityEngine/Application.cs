@@ -8,21 +8,14 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4,
-        WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13
+        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11
     }
 
-    public enum SystemLanguage
-    {
-        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English,
-        Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian,
-        Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian,
-        Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, Unknown, Hungarian = 18
-    }
+    public enum SystemLanguage { Chinese = 6, English = 10, Japanese = 22, Korean = 23, Thai = 36, Vietnamese = 39 }
 
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+    public enum NetworkReachability { NotReachable = 0, ReachableViaLocalAreaNetwork = 2 }
 
-    public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
+    public enum LogType { Error = 0, Warning = 2, Log = 3, Exception = 4 }
 
     public class AsyncOperation : YieldInstruction
     {
@@ -32,7 +25,6 @@ namespace UnityEngine
         public bool isDone { get { return done; } }
         public float progress { get { return done ? 1f : 0f; } }
         public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public sealed class Application
@@ -46,15 +38,11 @@ namespace UnityEngine
         public static RuntimePlatform platform { get { return RuntimePlatform.OSXPlayer; } }
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static SystemLanguage systemLanguage { get { return SystemLanguage.Chinese; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static string loadedLevelName { get; internal set; } = "";
         public static int loadedLevel { get; internal set; }
-        public static bool isLoadingLevel { get { return false; } }
-        public static string unityVersion { get { return "4.6.9f1"; } }
 
         public static string dataPath
         {
@@ -81,16 +69,6 @@ namespace UnityEngine
             }
         }
 
-        public static string temporaryCachePath
-        {
-            get
-            {
-                string path = Path.Combine(persistentDataPath, "cache");
-                Directory.CreateDirectory(path);
-                return path.Replace('\\', '/');
-            }
-        }
-
         static string repoAssets;
 
         // The repo's 003_Battle/src/Assets, looked for upward from the program and the working folder.
@@ -111,8 +89,6 @@ namespace UnityEngine
 
         public static void RegisterLogCallback(LogCallback handler) { logCallback = handler; }
 
-        public static void RegisterLogCallbackThreaded(LogCallback handler) { logCallback = handler; }
-
         public static void LoadLevel(string name) { Engine.QueueLevel(name, false); }
 
         public static void LoadLevel(int index) { Engine.QueueLevel(Engine.LevelName(index), false); }
@@ -120,8 +96,6 @@ namespace UnityEngine
         public static AsyncOperation LoadLevelAsync(string levelName) { return Engine.QueueLevel(levelName, false); }
 
         public static AsyncOperation LoadLevelAsync(int index) { return Engine.QueueLevel(Engine.LevelName(index), false); }
-
-        public static void LoadLevelAdditive(string levelName) { Engine.QueueLevel(levelName, true); }
 
         public static AsyncOperation LoadLevelAdditiveAsync(string levelName) { return Engine.QueueLevel(levelName, true); }
 
@@ -142,8 +116,6 @@ namespace UnityEngine
     {
         static bool inCallback;
 
-        public static bool isDebugBuild { get { return true; } }
-
         public static void Log(object message) { Write(LogType.Log, message); }
         public static void Log(object message, Object context) { Write(LogType.Log, message); }
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
@@ -159,14 +131,6 @@ namespace UnityEngine
 
         public static void LogException(Exception exception, Object context) { LogException(exception); }
 
-        public static void Break() { }
-
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-
         static void Write(LogType type, object message)
         {
             Emit(type, message == null ? "Null" : message.ToString(), new StackTrace(2, false).ToString());
@@ -178,6 +142,7 @@ namespace UnityEngine
                 Console.WriteLine("[" + type + "] " + condition + (type == LogType.Exception ? "\n" + stackTrace : ""));
             Application.LogCallback cb = Application.logCallback;
             if (cb == null || inCallback) return;
+            if (Engine.mainThread != null && Engine.mainThread != System.Threading.Thread.CurrentThread) return;
             inCallback = true;
             try { cb(condition, stackTrace, type); }
             catch (Exception e) { Console.WriteLine("[Exception] in log callback: " + e); }

@@ -44,14 +44,12 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
         public Component GetComponentInParent(Type type) { return go.GetComponentInParent(type); }
         public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return go.GetComponentsInParent<T>(includeInactive); }
 
         public Renderer renderer { get { return go.renderer; } }
         public Collider collider { get { return go.collider; } }
         public Animation animation { get { return go.animation; } }
         public Camera camera { get { return go.camera; } }
         public AudioSource audio { get { return go.audio; } }
-        public Rigidbody rigidbody { get { return go.rigidbody; } }
         public ParticleSystem particleSystem { get { return go.particleSystem; } }
 
         public void SendMessage(string methodName) { go.SendMessage(methodName); }
@@ -62,9 +60,6 @@ namespace UnityEngine
         public void BroadcastMessage(string methodName, object parameter) { go.BroadcastMessage(methodName, parameter); }
         public void BroadcastMessage(string methodName, SendMessageOptions options) { go.BroadcastMessage(methodName, options); }
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { go.BroadcastMessage(methodName, parameter, options); }
-        public void SendMessageUpwards(string methodName) { go.SendMessageUpwards(methodName); }
-        public void SendMessageUpwards(string methodName, object value) { go.SendMessageUpwards(methodName, value); }
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { go.SendMessageUpwards(methodName, value, options); }
     }
 
     public class Behaviour : Component
@@ -81,15 +76,11 @@ namespace UnityEngine
                 if (go != null) Engine.Activate(go);
             }
         }
-
-        public bool isActiveAndEnabled { get { return enabledFlag && go != null && go.IsLive; } }
     }
 
     public class MonoBehaviour : Behaviour
     {
         internal bool awakened, started, enabledCalled;
-
-        public bool useGUILayout { get; set; }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -109,8 +100,6 @@ namespace UnityEngine
             }
             return Coroutines.Start(this, routine, methodName);
         }
-
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 
         public void StopCoroutine(string methodName) { Coroutines.Stop(this, c => c.methodName == methodName); }
         public void StopCoroutine(IEnumerator routine) { Coroutines.Stop(this, c => c.routine == routine); }

@@ -35,6 +35,7 @@ namespace UnityEngine
         /// <summary>Runs the given number of frames.</summary>
         public static void Step(int frames = 1)
         {
+            Engine.mainThread = System.Threading.Thread.CurrentThread;
             for (int i = 0; i < frames; i++) Engine.Frame();
         }
 
@@ -74,6 +75,7 @@ namespace UnityEngine
         /// <summary>Destroys every object without callbacks and restarts time, caches and settings of a run.</summary>
         public static void Reset()
         {
+            Engine.mainThread = System.Threading.Thread.CurrentThread;
             Engine.Reset();
         }
     }
@@ -86,6 +88,10 @@ namespace UnityEngine
         static bool pendingAdditive;
         static AsyncOperation pendingOp;
         static readonly List<string> levelNames = new List<string>();
+
+        // The thread that steps the frames: only its log lines reach the log callback (Unity 4's
+        // RegisterLogCallback); null until the host first steps or resets.
+        internal static System.Threading.Thread mainThread;
 
         internal static List<GameObject> Roots() { return roots; }
 
@@ -298,7 +304,6 @@ namespace UnityEngine
                     if (!root.keepOnLoad && !root.destroyed) DestroyNow(root);
                 Application.loadedLevelName = name;
                 Application.loadedLevel = LevelIndex(name);
-                Time.levelStart = Time.time;
             }
             Action build;
             if (EngineHost.Levels.TryGetValue(name, out build)) build();

@@ -9,8 +9,6 @@ namespace UnityEngine
 {
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
@@ -39,14 +37,6 @@ namespace UnityEngine
             trans.gameObject = this;
             components.Add(trans);
             if (inScene) Engine.AddRoot(this);
-        }
-
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            GameObject go = new GameObject(type.ToString());
-            go.AddComponent<MeshFilter>();
-            go.AddComponent<MeshRenderer>();
-            return go;
         }
 
         public Transform transform { get { return trans; } }
@@ -83,8 +73,6 @@ namespace UnityEngine
             get { return activeInHierarchy; }
             set { SetActive(value); }
         }
-
-        public bool isStatic { get; set; }
 
         public void SetActive(bool value)
         {
@@ -178,7 +166,8 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             Component found = FindInChildren(this, type, includeInactive);
-            if (found == null && placeholder) return Placeholders.AddMissing(this, type);
+            // Inside a placeholder the missing one goes on a child named after its type ("Camera").
+            if (found == null && placeholder) return Placeholders.AddMissing(trans.Find(type.Name).gameObject, type);
             return found;
         }
 
@@ -238,30 +227,12 @@ namespace UnityEngine
             return Array.ConvertAll(GetComponentsInChildren(typeof(T), includeInactive), c => (T)(object)c);
         }
 
-        public Component[] GetComponentsInParent(Type type, bool includeInactive = false)
-        {
-            List<Component> list = new List<Component>();
-            for (Transform t = trans; t != null; t = t.parent)
-            {
-                if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
-                foreach (Component c in t.gameObject.components)
-                    if (!c.destroyed && type.IsInstanceOfType(c)) list.Add(c);
-            }
-            return list.ToArray();
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            return Array.ConvertAll(GetComponentsInParent(typeof(T), includeInactive), c => (T)(object)c);
-        }
-
         // Unity 4 shortcut properties.
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
         // ---- messages ----
@@ -325,22 +296,6 @@ namespace UnityEngine
                 if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
             }
             return null;
-        }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GameObject go in Engine.AllSceneObjects(true))
-                if (go.tag == tag) list.Add(go);
-            return list.ToArray();
         }
     }
 }

@@ -25,13 +25,9 @@ namespace UnityEngine
         }
 
         public float speed { get; set; } = 3.5f;
-        public float acceleration { get; set; } = 8f;
-        public float angularSpeed { get; set; } = 120f;
         public float stoppingDistance { get; set; }
         public float radius { get; set; } = 0.5f;
-        public bool updateRotation { get; set; } = true;
         public bool pathPending { get { return false; } }
-        public bool hasPath { get { return moving; } }
         public bool autoTraverseOffMeshLink { get; set; } = true;
         public bool isOnOffMeshLink { get { return false; } }
         public OffMeshLinkData currentOffMeshLinkData { get { return default(OffMeshLinkData); } }
@@ -60,14 +56,6 @@ namespace UnityEngine
         public void Stop() { stopped = true; }
         public void Stop(bool stopUpdates) { stopped = true; }
         public void Resume() { stopped = false; }
-        public void ResetPath() { moving = false; }
-
-        public bool Warp(Vector3 newPosition)
-        {
-            transform.position = newPosition;
-            moving = false;
-            return true;
-        }
 
         internal void Tick(float deltaTime)
         {

@@ -10,7 +10,9 @@ namespace UnityEngine
     public class Object
     {
         static int nextId = 1;
-        internal int id = nextId++;
+        internal int id = NewId();
+
+        internal static int NewId() { return nextId++; }
         internal bool destroyed;
         string objName;
 
@@ -19,8 +21,6 @@ namespace UnityEngine
             get { return objName; }
             set { objName = value; }
         }
-
-        public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() { return id; }
 
@@ -115,17 +115,6 @@ namespace UnityEngine
         {
             return (T)FindObjectOfType(typeof(T));
         }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
-        }
-    }
-
-    public enum HideFlags
-    {
-        None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8,
-        DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61
     }
 
     // Instantiate: copies a GameObject tree with its components. As for a prefab instance, the
@@ -142,7 +131,7 @@ namespace UnityEngine
             if (srcGo == null)
             {
                 Object copy = (Object)CopyOf(original);
-                copy.id = NextId();
+                copy.id = Object.NewId();
                 copy.name = original.name + "(Clone)";
                 return copy;
             }
@@ -150,8 +139,8 @@ namespace UnityEngine
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceComparer.Instance);
             GameObject root = CopyTree(srcGo, null, map);
             root.name = srcGo.name + "(Clone)";
-            if (position.HasValue) root.transform.position = position.Value;
-            if (rotation.HasValue) root.transform.rotation = rotation.Value;
+            root.transform.position = position ?? srcGo.transform.position;
+            root.transform.rotation = rotation ?? srcGo.transform.rotation;
             foreach (KeyValuePair<Object, Object> pair in map)
             {
                 if (pair.Key is Component && !(pair.Key is Transform))
@@ -160,11 +149,6 @@ namespace UnityEngine
             Engine.AddRoot(root);
             Engine.Activate(root);
             return srcComp != null ? map[srcComp] : root;
-        }
-
-        static int NextId()
-        {
-            return new Object().id;
         }
 
         static GameObject CopyTree(GameObject src, GameObject parent, Dictionary<Object, Object> map)
@@ -202,11 +186,11 @@ namespace UnityEngine
             foreach (FieldInfo f in Serialization.SerializedFields(src.GetType()))
             {
                 object v = f.GetValue(src);
-                f.SetValue(dst, Remap(v, f.FieldType, map));
+                f.SetValue(dst, Remap(v, map));
             }
         }
 
-        static object Remap(object v, Type type, Dictionary<Object, Object> map)
+        static object Remap(object v, Dictionary<Object, Object> map)
         {
             Object o = v as Object;
             if (!ReferenceEquals(o, null))
@@ -218,14 +202,14 @@ namespace UnityEngine
             {
                 Array src = (Array)v;
                 Array copy = Array.CreateInstance(src.GetType().GetElementType(), src.Length);
-                for (int i = 0; i < src.Length; i++) copy.SetValue(Remap(src.GetValue(i), null, map), i);
+                for (int i = 0; i < src.Length; i++) copy.SetValue(Remap(src.GetValue(i), map), i);
                 return copy;
             }
             if (v is IList && v.GetType().IsGenericType)
             {
                 IList src = (IList)v;
                 IList copy = (IList)Activator.CreateInstance(v.GetType());
-                foreach (object item in src) copy.Add(Remap(item, null, map));
+                foreach (object item in src) copy.Add(Remap(item, map));
                 return copy;
             }
             return v;

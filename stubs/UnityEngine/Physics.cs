@@ -5,7 +5,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
 
@@ -25,13 +24,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour { }
 
     public class BoxCollider2D : Collider2D { }
-
-    public class Rigidbody : Component
-    {
-        public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
-        public Vector3 velocity { get; set; }
-    }
 
     public struct RaycastHit
     {

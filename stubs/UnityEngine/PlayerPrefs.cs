@@ -8,11 +8,6 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public class PlayerPrefsException : System.Exception
-    {
-        public PlayerPrefsException(string error) : base(error) { }
-    }
-
     public sealed class PlayerPrefs
     {
         static Dictionary<string, object> values;

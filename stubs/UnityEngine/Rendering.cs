@@ -9,8 +9,6 @@ namespace UnityEngine
 
     public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
 
-    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-
     public enum FontStyle { Normal = 0, Bold = 1, Italic = 2, BoldAndItalic = 3 }
 
     public class Renderer : Component
@@ -31,22 +29,10 @@ namespace UnityEngine
             set { mat = value; }
         }
 
-        public Material sharedMaterial
-        {
-            get { return material; }
-            set { mat = value; }
-        }
-
         public Material[] materials
         {
             get { return new[] { material }; }
             set { mat = value != null && value.Length > 0 ? value[0] : null; }
-        }
-
-        public Material[] sharedMaterials
-        {
-            get { return materials; }
-            set { materials = value; }
         }
     }
 
@@ -54,14 +40,7 @@ namespace UnityEngine
 
     public class SkinnedMeshRenderer : Renderer
     {
-        public Mesh sharedMesh { get; set; }
         public Bounds localBounds { get; set; } = new Bounds(Vector3.zero, Vector3.one);
-    }
-
-    public class MeshFilter : Component
-    {
-        public Mesh mesh { get; set; }
-        public Mesh sharedMesh { get; set; }
     }
 
     public sealed class Mesh : Object
@@ -85,27 +64,15 @@ namespace UnityEngine
         public static Camera mainCamera { get { return Main(); } }
         public static Camera current { get { return Main(); } }
 
-        public static Camera[] allCameras
-        {
-            get { return Array.ConvertAll(FindObjectsOfType(typeof(Camera)), o => (Camera)o); }
-        }
-
         public float fieldOfView { get; set; } = 60f;
         public float orthographicSize { get; set; } = 5f;
         public bool orthographic { get; set; }
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public float aspect { get; set; } = (float)Screen.width / Screen.height;
-        public Color backgroundColor { get; set; }
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public RenderTexture targetTexture { get; set; }
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public float pixelWidth { get { return Screen.width; } }
-        public float pixelHeight { get { return Screen.height; } }
-
-        public void Render() { }
 
         // A plain projection: world x/y map to the viewport around the camera, without perspective.
         public Vector3 WorldToViewportPoint(Vector3 p)
@@ -121,30 +88,15 @@ namespace UnityEngine
             return transform.TransformPoint(new Vector3((v.x - 0.5f) * w, (v.y - 0.5f) * h, v.z));
         }
 
-        public Vector3 WorldToScreenPoint(Vector3 p)
+        public Ray ScreenPointToRay(Vector3 s)
         {
-            Vector3 v = WorldToViewportPoint(p);
-            return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
+            return new Ray(ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z)), transform.forward);
         }
-
-        public Vector3 ScreenToWorldPoint(Vector3 s)
-        {
-            return ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z));
-        }
-
-        public Vector3 ScreenToViewportPoint(Vector3 s) { return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
-
-        public Vector3 ViewportToScreenPoint(Vector3 v) { return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z); }
-
-        public Ray ScreenPointToRay(Vector3 s) { return new Ray(ScreenToWorldPoint(s), transform.forward); }
-
-        public Ray ViewportPointToRay(Vector3 v) { return new Ray(ViewportToWorldPoint(v), transform.forward); }
     }
 
     public class Light : Behaviour
     {
         public Color color { get; set; } = Color.white;
-        public float intensity { get; set; } = 1f;
     }
 
     public sealed class Shader : Object
@@ -180,7 +132,6 @@ namespace UnityEngine
         }
 
         public Vector2 mainTextureOffset { get; set; }
-        public Vector2 mainTextureScale { get; set; } = Vector2.one;
 
         T Get<T>(string name, T fallback)
         {
@@ -203,10 +154,7 @@ namespace UnityEngine
         public virtual int width { get; set; }
         public virtual int height { get; set; }
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
     }
-
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
 
     public sealed class Texture2D : Texture
     {
@@ -216,15 +164,7 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
-
-        public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
-
         public void Apply() { }
-
-        public Color GetPixel(int x, int y) { return Color.clear; }
-
-        public void SetPixel(int x, int y, Color color) { }
     }
 
     public sealed class RenderTexture : Texture
@@ -248,7 +188,6 @@ namespace UnityEngine
     public sealed class LightmapData
     {
         public Texture2D lightmapFar { get; set; }
-        public Texture2D lightmapNear { get; set; }
     }
 
     public sealed class LightmapSettings
@@ -262,8 +201,6 @@ namespace UnityEngine
         public static Color fogColor { get; set; }
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; }
-        public static float fogDensity { get; set; }
-        public static Color ambientLight { get; set; }
     }
 
     public struct LayerMask
@@ -297,12 +234,6 @@ namespace UnityEngine
                 i = user.Count - 1;
             }
             return 8 + i;
-        }
-
-        public static string LayerToName(int layer)
-        {
-            if (layer >= 0 && layer < names.Length) return names[layer];
-            return layer >= 8 && layer - 8 < user.Count ? user[layer - 8] : "";
         }
 
         public static int GetMask(params string[] layerNames)

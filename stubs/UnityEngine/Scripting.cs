@@ -1,6 +1,6 @@
 // Stand-in for Unity's scripting runtime: magic methods and SendMessage found by reflection
 // (private ones too), coroutines (Coroutine, YieldInstruction, WaitForSeconds, WaitForEndOfFrame,
-// WaitForFixedUpdate, nested IEnumerator, WWW, AsyncOperation) and Invoke / InvokeRepeating.
+// nested IEnumerator, WWW, AsyncOperation) and Invoke / InvokeRepeating.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,8 +18,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public sealed class Coroutine : YieldInstruction
     {
@@ -220,8 +218,12 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 Debug.LogException(e.InnerException ?? e);
-                return null;
             }
+            catch (ArgumentException)
+            {
+                Debug.LogError("Failed to call function " + m.Name + " of class " + target.GetType().Name);
+            }
+            return null;
         }
 
         // A magic method (Awake, Start, Update, OnLevelWasLoaded ...): called when the behaviour has it.

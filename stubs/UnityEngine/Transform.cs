@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Transform: the hierarchy (parent, children, Find / FindChild by name or
-// "a/b" path, sibling order) and position / rotation / scale, local and world.
+// "a/b" path) and position / rotation / scale, local and world.
 // Inside a placeholder (a prefab that is not in this repo) Find gives a blank child of that name.
 using System.Collections;
 using System.Collections.Generic;
@@ -91,33 +91,10 @@ namespace UnityEngine
 
         public Transform FindChild(string name) { return Find(name); }
 
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.parentT)
-                if (ReferenceEquals(t, parent)) return true;
-            return false;
-        }
-
         public void DetachChildren()
         {
             foreach (Transform c in children.ToArray()) c.parent = null;
         }
-
-        public int GetSiblingIndex()
-        {
-            return parentT != null ? parentT.children.IndexOf(this) : Engine.Roots().IndexOf(gameObject);
-        }
-
-        public void SetSiblingIndex(int index)
-        {
-            if (parentT == null) return;
-            parentT.children.Remove(this);
-            parentT.children.Insert(Mathf.Clamp(index, 0, parentT.children.Count), this);
-        }
-
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
         // ---- position, rotation, scale ----
 
@@ -201,8 +178,6 @@ namespace UnityEngine
 
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-
         public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 
         public void Translate(Vector3 translation, Space relativeTo)
@@ -234,13 +209,6 @@ namespace UnityEngine
             Quaternion q = Quaternion.AngleAxis(angle, axis);
             if (relativeTo == Space.Self) localRot = localRot * q;
             else rotation = q * rotation;
-        }
-
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
         }
 
         public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }

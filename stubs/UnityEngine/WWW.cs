@@ -35,8 +35,6 @@ namespace UnityEngine
             task = Task.Run(() => Fetch(url, postData, h));
         }
 
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
-
         public string url { get; private set; }
 
         // Fetch catches every failure, so the task always ends with a result.
@@ -44,7 +42,6 @@ namespace UnityEngine
 
         public bool isDone { get { task.Wait(); return true; } }
         public float progress { get { return isDone ? 1f : 0f; } }
-        public float uploadProgress { get { return 1f; } }
         public string error { get { return Result.Value; } }
         public byte[] bytes { get { return Result.Key ?? new byte[0]; } }
         public int size { get { return bytes.Length; } }
@@ -70,10 +67,6 @@ namespace UnityEngine
         }
 
         public void Dispose() { }
-
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 
         static KeyValuePair<byte[], string> Fetch(string url, byte[] postData, Dictionary<string, string> headers)
         {
@@ -163,17 +156,12 @@ namespace UnityEngine
         public Object[] LoadAll() { return main != null ? new[] { main } : new Object[0]; }
 
         public void Unload(bool unloadAllLoadedObjects) { if (unloadAllLoadedObjects) main = null; }
-
-        public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return new AssetBundle(new TextAsset("", binary)); }
     }
 
     public sealed class Caching
     {
         public static bool ready { get { return true; } }
         public static bool enabled { get; set; } = true;
-        public static long spaceFree { get { return long.MaxValue; } }
-        public static long spaceOccupied { get { return 0; } }
         public static bool CleanCache() { return true; }
-        public static bool IsVersionCached(string url, int version) { return false; }
     }
 }

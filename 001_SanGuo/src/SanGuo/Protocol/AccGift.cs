@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class AccGift
+    {
+        public uint id;
+        public uint status;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class ActiveRankScore
+    {
+        public uint rank;
+        public uint score;
+        public uint uid;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class CampNewBattleGhostData
+    {
+        public uint teamid;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class CampScore
+    {
+        public int campId;
+        public uint score;
+    }
+}

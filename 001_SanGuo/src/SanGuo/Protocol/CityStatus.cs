@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class CityStatus
+    {
+        public uint camp;
+        public uint id;
+    }
+}

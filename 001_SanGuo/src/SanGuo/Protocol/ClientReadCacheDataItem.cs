@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class ClientReadCacheDataItem
+    {
+        public byte[] data = new byte[0];
+    }
+}

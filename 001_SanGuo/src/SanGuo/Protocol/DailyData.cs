@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class DailyData
+    {
+        public ushort days;
+        public List<IdCount> itemarray = new List<IdCount>();
+        public uint status;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class EquipPartResInfo
+    {
+        public uint partID;
+        public uint tid;
+    }
+}

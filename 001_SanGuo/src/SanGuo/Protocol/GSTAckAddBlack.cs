@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class GSTAckAddBlack
+    {
+        public TChatUser user = new TChatUser();
+    }
+}

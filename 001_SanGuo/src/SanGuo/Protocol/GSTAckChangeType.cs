@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class GSTAckChangeType
+    {
+        public uint mid;
+        public uint type;
+    }
+}

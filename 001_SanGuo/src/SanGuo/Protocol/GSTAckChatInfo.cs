@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class GSTAckChatInfo
+    {
+        public TChatUser user = new TChatUser();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class GSTAckExtractGiftBaseInfo
+    {
+        public uint exgiftscore;
+        public uint usedcount;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class GSTAckGetChatPrivate
+    {
+        public uint cchat_times;
+        public uint chat_times;
+    }
+}

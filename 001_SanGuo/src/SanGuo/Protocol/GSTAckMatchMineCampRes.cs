@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class GSTAckMatchMineCampRes
+    {
+        public uint campid;
+        public uint lessnum;
+        public string name = "";
+    }
+}

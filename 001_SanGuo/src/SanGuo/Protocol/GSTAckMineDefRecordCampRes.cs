@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class GSTAckMineDefRecordCampRes
+    {
+        public List<STDefendRecordCampRes> records = new List<STDefendRecordCampRes>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class GSTAckUnlockMine
+    {
+        public STMineDetail detail = new STMineDetail();
+    }
+}

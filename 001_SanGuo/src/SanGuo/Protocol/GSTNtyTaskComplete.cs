@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class GSTNtyTaskComplete
+    {
+        public List<NGTTaskItem> changeList = new List<NGTTaskItem>();
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class GSTReqBattleCampRes
+    {
+        public List<ulong> heros = new List<ulong>();
+        public uint mid;
+    }
+}

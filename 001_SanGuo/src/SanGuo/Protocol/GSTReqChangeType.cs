@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class GSTReqChangeType
+    {
+        public uint mid;
+        public uint type;
+    }
+}

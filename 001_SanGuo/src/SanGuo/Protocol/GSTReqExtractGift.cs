@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class GSTReqExtractGift
+    {
+        public uint specialitem;
+        public byte type;
+    }
+}

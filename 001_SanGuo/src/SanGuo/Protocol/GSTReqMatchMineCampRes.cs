@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class GSTReqMatchMineCampRes
+    {
+        public uint Roleid;
+        public uint nid;
+    }
+}

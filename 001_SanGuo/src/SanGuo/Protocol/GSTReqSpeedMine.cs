@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class GSTReqSpeedMine
+    {
+        public uint id;
+        public uint mid;
+    }
+}

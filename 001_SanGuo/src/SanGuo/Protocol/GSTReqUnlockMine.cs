@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class GSTReqUnlockMine
+    {
+        public uint mid;
+        public uint type;
+    }
+}

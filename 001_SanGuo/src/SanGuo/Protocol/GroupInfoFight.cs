@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class GroupInfoFight
+    {
+        public uint atk;
+        public uint def;
+        public uint winCount;
+    }
+}

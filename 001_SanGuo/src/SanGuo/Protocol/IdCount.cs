@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class IdCount
+    {
+        public uint id;
+        public uint count;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class InvadeHeroKill
+    {
+        public uint hid;
+        public uint Killtime;
+    }
+}

@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class InvadeWaveInfo
+    {
+        public uint line;
+        public uint waveid;
+        public uint borntime;
+        public uint alivecount;
+    }
+}

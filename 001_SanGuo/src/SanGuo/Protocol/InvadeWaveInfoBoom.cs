@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class InvadeWaveInfoBoom
+    {
+        public uint waveid;
+        public uint line;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class LFReqBuyAlive
+    {
+        public byte byCityId;
+        public byte byUseItem;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class MSGGift
+    {
+        public uint dwGiftId;
+        public uint dwGiftLv;
+    }
+}

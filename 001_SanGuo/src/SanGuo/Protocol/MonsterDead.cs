@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class MonsterDead
+    {
+        public uint monsterID;
+        public uint uid;
+        public uint pic;
+        public string attackName = "";
+    }
+}

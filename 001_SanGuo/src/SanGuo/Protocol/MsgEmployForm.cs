@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class MsgEmployForm
+    {
+        public ulong heroID;
+        public byte pos;
+        public uint uid;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckAcitivityBattleGround
+    {
+        public byte[] cBattleBuf = new byte[0];
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckActCode
+    {
+        public List<NGTCodeBackItem> itemList = new List<NGTCodeBackItem>();
+    }
+}

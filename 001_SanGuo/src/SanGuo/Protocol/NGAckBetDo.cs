@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckBetDo
+    {
+        public uint betlevel;
+        public uint bettype;
+        public uint uid;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckBetInfo
+    {
+        public List<BetInfo> info = new List<BetInfo>();
+    }
+}

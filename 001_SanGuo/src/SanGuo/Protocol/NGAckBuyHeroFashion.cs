@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckBuyHeroFashion
+    {
+        public uint dwHeroId;
+        public uint dwPaimaryKey;
+    }
+}

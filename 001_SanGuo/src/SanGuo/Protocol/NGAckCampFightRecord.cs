@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckCampFightRecord
+    {
+        public List<FightRecord> records = new List<FightRecord>();
+    }
+}

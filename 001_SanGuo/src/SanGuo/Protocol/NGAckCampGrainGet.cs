@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckCampGrainGet
+    {
+        public ushort carId;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckCampGrainStart
+    {
+        public ushort carId;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckCampMineZoneState
+    {
+        public List<NGTCampMineZoneState> states = new List<NGTCampMineZoneState>();
+    }
+}

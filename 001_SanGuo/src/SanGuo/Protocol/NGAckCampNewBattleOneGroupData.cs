@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckCampNewBattleOneGroupData
+    {
+        public Teamstatus team = new Teamstatus();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckCampNewBattlePutPhantom
+    {
+        public uint cityid;
+        public uint ghostnr;
+    }
+}

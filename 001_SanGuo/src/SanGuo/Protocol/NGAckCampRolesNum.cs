@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckCampRolesNum
+    {
+        public List<CampScore> data = new List<CampScore>();
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckCampScores
+    {
+        public List<RoleAndScore> scores = new List<RoleAndScore>();
+        public uint version;
+    }
+}

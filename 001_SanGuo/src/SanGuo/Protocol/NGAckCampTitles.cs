@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckCampTitles
+    {
+        public List<RoleTitle> titles = new List<RoleTitle>();
+        public uint version;
+    }
+}

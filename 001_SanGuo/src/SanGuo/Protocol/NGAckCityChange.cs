@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckCityChange
+    {
+        public uint byCityId;
+        public uint byStepAfter;
+        public uint byStepBefore;
+        public uint byType;
+    }
+}

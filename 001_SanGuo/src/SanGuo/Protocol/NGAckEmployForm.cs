@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckEmployForm
+    {
+        public List<MsgEmployForm> mefs = new List<MsgEmployForm>();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckEmployObserve
+    {
+        public List<NGTEmployHero> hero = new List<NGTEmployHero>();
+    }
+}

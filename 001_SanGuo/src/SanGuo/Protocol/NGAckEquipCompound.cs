@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckEquipCompound
+    {
+        public uint dwCompoundResult;
+        public List<StEquipIdCount> vecItemId = new List<StEquipIdCount>();
+    }
+}

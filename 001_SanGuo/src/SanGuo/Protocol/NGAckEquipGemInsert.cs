@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckEquipGemInsert
+    {
+        public List<GemItem> gems = new List<GemItem>();
+        public ulong hero;
+    }
+}

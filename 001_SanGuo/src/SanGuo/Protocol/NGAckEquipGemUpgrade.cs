@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckEquipGemUpgrade
+    {
+        public uint gemID;
+        public ulong hero;
+        public uint index;
+        public uint part;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckEquipInherit
+    {
+        public ulong qwEquipIdInHeritBefore;
+        public ulong qwEquipIdInheritAfter;
+    }
+}

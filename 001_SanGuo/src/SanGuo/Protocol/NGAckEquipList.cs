@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckEquipList
+    {
+        public List<StEquipInfo> vecEquipList = new List<StEquipInfo>();
+    }
+}

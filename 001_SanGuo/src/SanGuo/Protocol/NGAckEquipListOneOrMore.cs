@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckEquipListOneOrMore
+    {
+        public List<StEquipInfo> vecEquipList = new List<StEquipInfo>();
+    }
+}

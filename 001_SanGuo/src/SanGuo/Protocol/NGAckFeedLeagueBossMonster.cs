@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckFeedLeagueBossMonster
+    {
+        public byte nType;
+    }
+}

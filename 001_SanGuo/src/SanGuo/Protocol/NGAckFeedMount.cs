@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckFeedMount
+    {
+        public uint tid;
+        public uint grow;
+    }
+}

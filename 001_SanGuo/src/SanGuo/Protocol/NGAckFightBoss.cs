@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckFightBoss
+    {
+        public uint bossid;
+        public uint result;
+        public List<byte[]> reports = new List<byte[]>();
+    }
+}

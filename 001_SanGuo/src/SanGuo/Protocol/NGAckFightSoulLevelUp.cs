@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckFightSoulLevelUp
+    {
+        public uint dwCurrentLevel;
+        public ulong dwHeroId;
+        public uint dwSkillId;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckFightwbossBattleGround
+    {
+        public byte[] buf = new byte[0];
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckFirendRefs
+    {
+        public List<NGTFriend> refsList = new List<NGTFriend>();
+        public uint resetrefscnt;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckFriendGetRefs
+    {
+        public List<NGTFriend> refList = new List<NGTFriend>();
+    }
+}

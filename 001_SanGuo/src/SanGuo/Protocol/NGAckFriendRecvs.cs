@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckFriendRecvs
+    {
+        public List<NGTInviter> recvsList = new List<NGTInviter>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckGetBunState
+    {
+        public uint bunStateAM;
+        public uint bunStatePM;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckGetCostSum
+    {
+        public List<NGTCostSumData> costSumInfo = new List<NGTCostSumData>();
+        public uint costsum;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckGetDailyLogin
+    {
+        public ushort logindays;
+        public byte type;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckGetGround
+    {
+        public byte[] ground = new byte[0];
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckGetStarBaseInfo
+    {
+        public uint unCurLayer;
+        public uint unRemainSweetCount;
+        public List<TGiftList> vecGift = new List<TGiftList>();
+        public List<TCurMonsterList> vecMonster = new List<TCurMonsterList>();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckGetStarBattleReport
+    {
+        public List<byte[]> buf = new List<byte[]>();
+    }
+}

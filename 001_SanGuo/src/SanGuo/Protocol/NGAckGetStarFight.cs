@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckGetStarFight
+    {
+        public byte[] fightbuf = new byte[0];
+    }
+}

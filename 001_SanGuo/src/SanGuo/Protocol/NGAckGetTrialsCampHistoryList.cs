@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckGetTrialsCampHistoryList
+    {
+        public List<TTrialsCampHistory> vecCampHistroyList = new List<TTrialsCampHistory>();
+    }
+}

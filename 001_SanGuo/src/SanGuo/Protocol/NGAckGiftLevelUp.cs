@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckGiftLevelUp
+    {
+        public uint dwHeroID;
+        public uint dwGiftId;
+        public uint dwGiftLv;
+        public uint times;
+    }
+}

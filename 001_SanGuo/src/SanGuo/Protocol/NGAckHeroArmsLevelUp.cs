@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckHeroArmsLevelUp
+    {
+        public uint hid;
+        public uint level;
+    }
+}

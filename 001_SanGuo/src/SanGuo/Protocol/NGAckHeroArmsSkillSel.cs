@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckHeroArmsSkillSel
+    {
+        public uint hid;
+        public uint skillid;
+    }
+}

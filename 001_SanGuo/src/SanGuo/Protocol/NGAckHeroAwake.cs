@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckHeroAwake
+    {
+        public uint heroID;
+        public uint awakeLv;
+    }
+}

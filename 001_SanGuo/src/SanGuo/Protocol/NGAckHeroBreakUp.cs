@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckHeroBreakUp
+    {
+        public ulong uid;
+        public uint grade;
+    }
+}

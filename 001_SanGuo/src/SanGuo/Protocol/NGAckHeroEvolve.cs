@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckHeroEvolve
+    {
+        public uint dwHeroID;
+        public uint evolveid;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckHeroRecruitInfo
+    {
+        public uint last_time;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckHeroStarUp
+    {
+        public ulong uid;
+        public uint star;
+    }
+}

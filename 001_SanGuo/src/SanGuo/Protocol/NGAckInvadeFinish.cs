@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckInvadeFinish
+    {
+        public byte win;
+        public uint line;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckInvadeFriendAndRank
+    {
+        public List<InvadeRankInfo> list = new List<InvadeRankInfo>();
+    }
+}

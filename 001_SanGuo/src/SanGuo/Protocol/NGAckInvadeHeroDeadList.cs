@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckInvadeHeroDeadList
+    {
+        public List<InvadeHeroKill> kill = new List<InvadeHeroKill>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckInvadeWaveBoom
+    {
+        public uint castlehp;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckKeepAlive
+    {
+        public uint nowTime;
+        public uint nowToday;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckLastInfo
+    {
+        public List<uint> uids = new List<uint>();
+    }
+}

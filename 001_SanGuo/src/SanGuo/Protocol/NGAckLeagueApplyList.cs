@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckLeagueApplyList
+    {
+        public List<NGTApplySummary> members = new List<NGTApplySummary>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckLeagueFlagInfo
+    {
+        public NGTLeagueFlagInfo flag = new NGTLeagueFlagInfo();
+    }
+}

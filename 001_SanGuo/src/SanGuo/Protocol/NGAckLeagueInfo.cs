@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckLeagueInfo
+    {
+        public uint donateCoinNum;
+        public uint donateGoldNum;
+    }
+}

@@ -1,0 +1,20 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckLeagueLobbyInfo
+    {
+        public string broad = "";
+        public NGTCondition condition = new NGTCondition();
+        public uint exp;
+        public uint gongExp;
+        public uint id;
+        public uint leaderID;
+        public string leaderName = "";
+        public uint leaderoffline_time;
+        public NGTLeagueFlagInfo leagueFlag = new NGTLeagueFlagInfo();
+        public uint level;
+        public uint memberCount;
+        public uint money;
+        public string name = "";
+        public uint oposition;
+    }
+}

@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckLockTarget
+    {
+        public uint lockTime;
+        public uint monsterID;
+        public uint pic;
+        public uint uid;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckLoginPaySum
+    {
+        public List<TPPaySum> listpaysumstate = new List<TPPaySum>();
+        public uint totalpay;
+    }
+}

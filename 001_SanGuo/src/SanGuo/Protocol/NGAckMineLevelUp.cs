@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckMineLevelUp
+    {
+        public uint mineid;
+        public uint endtime;
+    }
+}

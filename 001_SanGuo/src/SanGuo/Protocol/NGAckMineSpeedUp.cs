@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckMineSpeedUp
+    {
+        public uint mineid;
+        public uint speedtime;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckMineUnlock
+    {
+        public uint mineid;
+        public uint harvesttime;
+    }
+}

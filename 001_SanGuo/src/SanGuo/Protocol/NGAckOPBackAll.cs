@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckOPBackAll
+    {
+        public uint type;
+        public uint npram;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckOnlineRewardBaseInfo
+    {
+        public uint unGetLastTime;
+        public uint unRemianTimeOutSec;
+        public List<TOnlineRewardRecord> RecordList = new List<TOnlineRewardRecord>();
+    }
+}

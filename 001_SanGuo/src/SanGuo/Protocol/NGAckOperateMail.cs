@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckOperateMail
+    {
+        public uint operation;
+        public List<ulong> mails = new List<ulong>();
+    }
+}

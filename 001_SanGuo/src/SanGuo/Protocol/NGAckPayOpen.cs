@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckPayOpen
+    {
+        public byte status;
+        public byte cdkystatus;
+    }
+}

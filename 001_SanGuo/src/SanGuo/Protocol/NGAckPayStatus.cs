@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckPayStatus
+    {
+        public List<TChargeStatus> data = new List<TChargeStatus>();
+    }
+}

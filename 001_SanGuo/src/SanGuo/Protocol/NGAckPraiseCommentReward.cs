@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckPraiseCommentReward
+    {
+        public uint reporttype;
+        public List<IdCount> rwdlist = new List<IdCount>();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckPullOfflinePersons
+    {
+        public List<PersonInfo> PersonInfolist = new List<PersonInfo>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckRelicsGrade
+    {
+        public uint relicsid;
+        public uint curgrade;
+    }
+}

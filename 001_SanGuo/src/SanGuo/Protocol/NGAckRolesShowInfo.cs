@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckRolesShowInfo
+    {
+        public uint sessionId;
+        public List<RoleShowInfo> roles = new List<RoleShowInfo>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckRoomLeave
+    {
+        public uint uid;
+        public uint leaderid;
+    }
+}

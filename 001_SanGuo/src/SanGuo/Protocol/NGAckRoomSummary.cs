@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckRoomSummary
+    {
+        public List<RoomSummary> roomlist = new List<RoomSummary>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckShareInfo
+    {
+        public uint shareOpen;
+        public uint shareStatus;
+    }
+}

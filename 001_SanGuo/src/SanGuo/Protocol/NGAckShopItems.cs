@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckShopItems
+    {
+        public uint unItemID;
+        public uint nBuyCount;
+    }
+}

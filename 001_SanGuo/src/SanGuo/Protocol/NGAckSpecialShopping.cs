@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckSpecialShopping
+    {
+        public uint unBuyCount;
+        public uint unShopItemID;
+    }
+}

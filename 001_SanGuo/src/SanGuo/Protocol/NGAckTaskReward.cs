@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckTaskReward
+    {
+        public uint taskID;
+        public uint type;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckTrialsBattleGround
+    {
+        public byte[] buff = new byte[0];
+    }
+}

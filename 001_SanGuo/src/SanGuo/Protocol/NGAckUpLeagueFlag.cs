@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckUpLeagueFlag
+    {
+        public byte nOpType;
+        public uint nlevel;
+    }
+}

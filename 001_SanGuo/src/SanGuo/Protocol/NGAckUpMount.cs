@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckUpMount
+    {
+        public byte byPostion;
+        public uint dwItemId;
+    }
+}

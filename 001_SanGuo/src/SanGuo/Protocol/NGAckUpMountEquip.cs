@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckUpMountEquip
+    {
+        public uint new_tid;
+    }
+}

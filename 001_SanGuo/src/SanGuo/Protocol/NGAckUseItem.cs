@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckUseItem
+    {
+        public List<NGTDrop> itemDrops = new List<NGTDrop>();
+        public List<NGTDrop> coinDrops = new List<NGTDrop>();
+    }
+}

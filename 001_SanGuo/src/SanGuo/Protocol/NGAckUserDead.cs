@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckUserDead
+    {
+        public uint dwCountDown;
+        public uint dwBuyAliveNum;
+        public byte byBeAttack;
+        public string strAttackName = "";
+    }
+}

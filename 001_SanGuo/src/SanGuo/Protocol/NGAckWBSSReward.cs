@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGAckWBSSReward
+    {
+        public List<IdCount> reward = new List<IdCount>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGAckWearHeroFashion
+    {
+        public uint dwFashionID;
+        public uint dwHeroID;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGBattleCurrency
+    {
+        public uint type;
+        public uint value;
+    }
+}

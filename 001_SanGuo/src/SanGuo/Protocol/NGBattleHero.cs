@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NGBattleHero
+    {
+        public uint tid;
+        public uint level;
+        public uint exp;
+        public byte leader;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGBattleItem
+    {
+        public uint count;
+        public uint id;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGFriendNewNtf
+    {
+        public NGTFriend newFriend = new NGTFriend();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGFriendRefsNtf
+    {
+        public NGTFriend idnm = new NGTFriend();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGFriendStatusNtf
+    {
+        public uint cmd;
+        public uint uid;
+    }
+}

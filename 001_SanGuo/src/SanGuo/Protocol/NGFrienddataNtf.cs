@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGFrienddataNtf
+    {
+        public NGTFriend mf = new NGTFriend();
+    }
+}

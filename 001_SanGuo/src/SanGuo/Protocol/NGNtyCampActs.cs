@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGNtyCampActs
+    {
+        public List<int> acts = new List<int>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGNtyChargeSuccess
+    {
+        public uint itemID;
+        public string orderID = "";
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGNtyOnlinStatus
+    {
+        public List<IdCount> users = new List<IdCount>();
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGNtyTaskList
+    {
+        public uint curTaskID;
+        public List<NGTTaskItem> taskList = new List<NGTTaskItem>();
+    }
+}

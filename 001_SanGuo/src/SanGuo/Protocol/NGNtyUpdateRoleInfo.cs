@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGNtyUpdateRoleInfo
+    {
+        public uint type;
+        public uint value;
+    }
+}

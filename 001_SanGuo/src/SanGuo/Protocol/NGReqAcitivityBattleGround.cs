@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGReqAcitivityBattleGround
+    {
+        public List<uint> form = new List<uint>();
+        public uint unActID;
+        public uint unFightID;
+    }
+}

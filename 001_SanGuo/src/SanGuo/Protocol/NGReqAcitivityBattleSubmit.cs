@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqAcitivityBattleSubmit
+    {
+        public byte[] cBattleBuf = new byte[0];
+        public ushort nBattleBufLen;
+        public uint unActID;
+        public uint unFightID;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqAckFriendReply
+    {
+        public byte cmd;
+        public uint uid;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqAckFriendSearch
+    {
+        public NGTFriend friend = new NGTFriend();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqActGetGift
+    {
+        public byte day;
+        public byte type;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqActGetLevelGift
+    {
+        public ushort Index;
+        public ushort type;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqActiveShopping
+    {
+        public uint itemCount;
+        public uint itemID;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqArenaBattle
+    {
+        public byte costType;
+        public uint rank;
+        public uint userID;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqBuyConsumable
+    {
+        public byte consumableType;
+        public byte count;
+    }
+}

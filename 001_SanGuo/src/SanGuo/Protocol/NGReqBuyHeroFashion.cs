@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqBuyHeroFashion
+    {
+        public uint dwHeroId;
+        public uint dwPaimaryKey;
+    }
+}

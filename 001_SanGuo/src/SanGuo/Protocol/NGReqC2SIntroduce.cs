@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqC2SIntroduce
+    {
+        public uint taskID;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCampActRoleRank
+    {
+        public ushort actId;
+        public ushort campId;
+        public uint version;
+    }
+}

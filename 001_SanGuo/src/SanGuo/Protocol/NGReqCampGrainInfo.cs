@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCampGrainInfo
+    {
+        public byte refresh;
+        public uint version;
+    }
+}

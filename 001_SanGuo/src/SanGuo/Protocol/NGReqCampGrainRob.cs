@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCampGrainRob
+    {
+        public byte costType;
+        public uint roleId;
+    }
+}

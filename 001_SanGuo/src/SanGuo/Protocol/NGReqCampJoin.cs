@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCampJoin
+    {
+        public ushort campId;
+        public byte flag;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGReqCampNewBattleInitData
+    {
+        public List<int> formid = new List<int>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCampNewBattlePutPhantom
+    {
+        public uint formid;
+        public uint cityid;
+    }
+}

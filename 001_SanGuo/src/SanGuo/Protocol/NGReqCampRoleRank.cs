@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCampRoleRank
+    {
+        public uint week;
+        public uint version;
+    }
+}

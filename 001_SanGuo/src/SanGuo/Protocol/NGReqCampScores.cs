@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCampScores
+    {
+        public ushort campId;
+        public uint version;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCampTurnEvent
+    {
+        public uint version;
+    }
+}

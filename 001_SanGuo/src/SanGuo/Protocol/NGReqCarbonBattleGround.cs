@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCarbonBattleGround
+    {
+        public uint type;
+        public uint chapterID;
+        public uint sceneID;
+    }
+}

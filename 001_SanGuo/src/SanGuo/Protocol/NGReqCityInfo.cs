@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCityInfo
+    {
+        public byte byCityId;
+    }
+}

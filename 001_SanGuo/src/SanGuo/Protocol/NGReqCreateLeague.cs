@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqCreateLeague
+    {
+        public byte autoAgree;
+        public NGTLeagueFlag flag = new NGTLeagueFlag();
+        public string name = "";
+    }
+}

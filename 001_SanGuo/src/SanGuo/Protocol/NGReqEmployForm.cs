@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGReqEmployForm
+    {
+        public List<MsgEmployForm> mefs = new List<MsgEmployForm>();
+        public byte type;
+    }
+}

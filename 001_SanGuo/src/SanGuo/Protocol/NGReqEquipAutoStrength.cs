@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqEquipAutoStrength
+    {
+        public byte all;
+        public ulong equipID;
+        public uint heroid;
+    }
+}

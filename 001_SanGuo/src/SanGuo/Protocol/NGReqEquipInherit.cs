@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqEquipInherit
+    {
+        public ulong qwEquipIdInHeritBefore;
+        public ulong qwEquipIdInheritAfter;
+    }
+}

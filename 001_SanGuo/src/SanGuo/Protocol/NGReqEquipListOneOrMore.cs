@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGReqEquipListOneOrMore
+    {
+        public List<ulong> vecEquipIdList = new List<ulong>();
+    }
+}

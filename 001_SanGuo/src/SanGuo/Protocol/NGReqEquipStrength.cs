@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqEquipStrength
+    {
+        public uint dwCurrentLevel;
+        public uint dwStrengthType;
+        public ulong qwEquipId;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqEquipUpgrade
+    {
+        public ulong hero;
+        public uint part;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqEquipWash
+    {
+        public uint dwWashType;
+        public ulong qwEquipId;
+    }
+}

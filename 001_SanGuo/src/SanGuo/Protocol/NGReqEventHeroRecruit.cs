@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqEventHeroRecruit
+    {
+        public byte ten;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqExpShoping
+    {
+        public uint count;
+        public uint unItemID;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqFeedMount
+    {
+        public byte auto_Max;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqFigthSpotLog
+    {
+        public uint pageindex;
+    }
+}

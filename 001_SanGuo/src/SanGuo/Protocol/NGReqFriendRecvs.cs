@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqFriendRecvs
+    {
+        public uint latesttime;
+    }
+}

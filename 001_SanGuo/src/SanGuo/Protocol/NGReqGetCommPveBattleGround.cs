@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqGetCommPveBattleGround
+    {
+        public EmbattleHeros heros = new EmbattleHeros();
+        public uint spotid;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqGetCostSumGift
+    {
+        public uint costnum;
+        public uint type;
+    }
+}

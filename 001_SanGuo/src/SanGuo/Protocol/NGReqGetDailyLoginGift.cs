@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqGetDailyLoginGift
+    {
+        public ushort days;
+        public byte type;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqGetFundReward
+    {
+        public byte level;
+    }
+}

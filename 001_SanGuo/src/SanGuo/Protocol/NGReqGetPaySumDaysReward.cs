@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqGetPaySumDaysReward
+    {
+        public uint days;
+    }
+}

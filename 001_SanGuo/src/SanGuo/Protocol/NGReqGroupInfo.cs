@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGReqGroupInfo
+    {
+        public List<uint> groupid = new List<uint>();
+    }
+}

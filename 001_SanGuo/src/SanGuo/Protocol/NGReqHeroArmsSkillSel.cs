@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqHeroArmsSkillSel
+    {
+        public uint hid;
+        public uint skillid;
+    }
+}

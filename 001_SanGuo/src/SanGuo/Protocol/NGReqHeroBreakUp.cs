@@ -1,0 +1,6 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqHeroBreakUp
+    {
+    }
+}

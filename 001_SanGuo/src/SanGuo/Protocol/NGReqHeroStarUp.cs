@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqHeroStarUp
+    {
+        public ulong uid;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqInvadePreBattle
+    {
+        public uint mid;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqInvadeWaveInfo
+    {
+        public uint line;
+        public uint waveid;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqLeagueDonate
+    {
+        public byte type;
+    }
+}

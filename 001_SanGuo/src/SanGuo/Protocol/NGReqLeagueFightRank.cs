@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqLeagueFightRank
+    {
+        public byte byType;
+        public uint dwPage;
+    }
+}

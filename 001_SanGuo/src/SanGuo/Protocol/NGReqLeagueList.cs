@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqLeagueList
+    {
+        public uint page;
+        public ulong version;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGReqLeagueLobbyInfoOther
+    {
+        public List<uint> dwLeagueId = new List<uint>();
+    }
+}

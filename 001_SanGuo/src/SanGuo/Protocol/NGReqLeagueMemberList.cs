@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqLeagueMemberList
+    {
+        public uint page;
+        public uint version;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqLeagueMemberOP
+    {
+        public uint leagueID;
+        public byte operation;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqLeagueStoreDistribute
+    {
+        public uint dwGoodsCount;
+        public uint dwGoodsId;
+        public uint dwUserId;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqMagicalBox
+    {
+        public byte type;
+        public byte useItem;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqMineLevelUp
+    {
+        public uint mineid;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqMineSpeedUp
+    {
+        public uint mineid;
+        public uint type;
+    }
+}

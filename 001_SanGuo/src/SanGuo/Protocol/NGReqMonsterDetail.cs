@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqMonsterDetail
+    {
+        public uint monsterID;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqMsgLogoutGame
+    {
+        public uint userID;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqNewArenaZoneRanks
+    {
+        public uint version;
+        public uint zoneId;
+    }
+}

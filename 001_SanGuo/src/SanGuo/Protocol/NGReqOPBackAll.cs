@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqOPBackAll
+    {
+        public uint npram;
+        public uint type;
+    }
+}

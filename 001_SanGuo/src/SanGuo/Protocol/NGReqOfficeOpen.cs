@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqOfficeOpen
+    {
+        public uint officeid;
+        public uint officelv;
+    }
+}

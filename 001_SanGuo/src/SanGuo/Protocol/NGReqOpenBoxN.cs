@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqOpenBoxN
+    {
+        public uint boxid;
+        public uint boxindex;
+        public uint count;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqPVESweep
+    {
+        public uint chapterID;
+        public ushort count;
+        public uint sceneID;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqPullModulePersons
+    {
+        public uint count;
+        public uint module;
+    }
+}

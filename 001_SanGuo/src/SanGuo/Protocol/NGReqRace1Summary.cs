@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqRace1Summary
+    {
+        public uint index;
+    }
+}

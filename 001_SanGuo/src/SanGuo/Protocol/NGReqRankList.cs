@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqRankList
+    {
+        public uint from;
+        public uint to;
+        public byte type;
+    }
+}

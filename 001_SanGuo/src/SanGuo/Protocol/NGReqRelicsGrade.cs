@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqRelicsGrade
+    {
+        public uint relicsid;
+    }
+}

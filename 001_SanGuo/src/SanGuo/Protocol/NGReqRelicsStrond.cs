@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqRelicsStrond
+    {
+        public uint count;
+        public uint relicsid;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqRelicsUnlock
+    {
+        public uint relicsid;
+    }
+}

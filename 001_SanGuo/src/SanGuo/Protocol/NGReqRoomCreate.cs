@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqRoomCreate
+    {
+        public uint advance;
+        public uint bossid;
+        public uint limitlv;
+        public byte showinlobby;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqRoomJoin
+    {
+        public uint bossid;
+        public uint roomId;
+    }
+}

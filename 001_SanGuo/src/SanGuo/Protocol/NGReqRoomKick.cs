@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqRoomKick
+    {
+        public byte forbbiden;
+        public uint uid;
+    }
+}

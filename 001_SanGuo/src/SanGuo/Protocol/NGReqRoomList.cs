@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqRoomList
+    {
+        public uint bossid;
+        public byte refresh;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqSaveSpotStars
+    {
+        public uint spotid;
+        public uint stars;
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGReqSellHero
+    {
+        public List<uint> heroid = new List<uint>();
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGReqSignUp
+    {
+        public List<EmbattleHeros> forms = new List<EmbattleHeros>();
+        public uint mode;
+    }
+}

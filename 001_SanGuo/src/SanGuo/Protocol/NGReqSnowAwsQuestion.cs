@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqSnowAwsQuestion
+    {
+        public uint anwsid;
+        public uint questionid;
+    }
+}

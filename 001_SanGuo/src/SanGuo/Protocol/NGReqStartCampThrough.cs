@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqStartCampThrough
+    {
+        public byte pos;
+        public uint tollgateID;
+        public byte type;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGReqTalentLevelUp
+    {
+        public uint heroID;
+        public List<IdCount> useItem = new List<IdCount>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqTrialsBattleGround
+    {
+        public ulong unEnemyUserID;
+    }
+}

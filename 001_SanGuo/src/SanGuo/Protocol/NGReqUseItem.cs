@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqUseItem
+    {
+        public ushort count;
+        public uint tid;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqUserGroupLog
+    {
+        public uint atkuid;
+        public uint defuid;
+        public byte select;
+    }
+}

@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqUserStatueInfo
+    {
+        public byte byCityId;
+        public byte byStrongPointId;
+        public byte byType;
+        public byte byUseItem;
+    }
+}

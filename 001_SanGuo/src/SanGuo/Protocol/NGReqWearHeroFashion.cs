@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGReqWearHeroFashion
+    {
+        public uint dwFashionID;
+        public uint dwHeroID;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGRoleScore
+    {
+        public uint roleId;
+        public uint score;
+    }
+}

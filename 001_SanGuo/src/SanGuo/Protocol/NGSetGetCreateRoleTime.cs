@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGSetGetCreateRoleTime
+    {
+        public uint createTime;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTBuyDay
+    {
+        public uint count;
+        public uint taskID;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTCodeBackItem
+    {
+        public uint tid;
+        public uint count;
+    }
+}

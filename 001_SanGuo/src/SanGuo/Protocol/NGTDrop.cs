@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTDrop
+    {
+        public uint tid;
+        public uint count;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTEmployee
+    {
+        public uint fighttimes;
+        public uint uid;
+    }
+}

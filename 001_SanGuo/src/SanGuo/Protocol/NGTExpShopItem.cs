@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTExpShopItem
+    {
+        public uint shopitemid;
+        public uint hadbuycount;
+    }
+}

@@ -1,0 +1,13 @@
+namespace SanGuo.Protocol
+{
+    public class NGTFriend
+    {
+        public uint avatar;
+        public uint campID;
+        public int flag;
+        public string leagueName = "";
+        public uint offline;
+        public uint power;
+        public int userLv;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTGift
+    {
+        public uint level;
+        public byte status;
+    }
+}

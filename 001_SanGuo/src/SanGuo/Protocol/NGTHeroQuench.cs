@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGTHeroQuench
+    {
+        public List<HeroQuenchesData> heroQuenchsData = new List<HeroQuenchesData>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SanGuo.Protocol
+{
+    public class NGTInviter
+    {
+        public NGTFriend inviter = new NGTFriend();
+    }
+}

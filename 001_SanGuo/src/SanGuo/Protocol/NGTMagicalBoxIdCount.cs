@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTMagicalBoxIdCount
+    {
+        public uint count;
+        public uint id;
+    }
+}

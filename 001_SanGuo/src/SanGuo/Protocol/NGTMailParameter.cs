@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTMailParameter
+    {
+        public string name = "";
+        public string value = "";
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTMineRolePair
+    {
+        public uint mineId;
+        public uint roleId;
+    }
+}

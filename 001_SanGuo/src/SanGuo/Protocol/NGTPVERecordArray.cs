@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGTPVERecordArray
+    {
+        public List<NGTPVERecordEx> records = new List<NGTPVERecordEx>();
+    }
+}

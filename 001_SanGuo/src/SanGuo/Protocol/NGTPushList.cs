@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGTPushList
+    {
+        public List<NGTCodeBackItem> list = new List<NGTCodeBackItem>();
+    }
+}

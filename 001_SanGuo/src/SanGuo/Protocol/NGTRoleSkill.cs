@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTRoleSkill
+    {
+        public byte pos;
+        public byte level;
+    }
+}

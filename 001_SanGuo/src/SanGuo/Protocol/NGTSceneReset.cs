@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGTSceneReset
+    {
+        public uint sceneID;
+        public ushort curFightCount;
+        public ushort curResetCount;
+    }
+}

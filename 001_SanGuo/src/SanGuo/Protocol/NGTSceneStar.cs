@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTSceneStar
+    {
+        public byte count;
+        public uint id;
+    }
+}

@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NGTTrialsCurCampInfo
+    {
+        public uint curHP;
+        public uint isMainHero;
+        public uint isRelive;
+        public ulong tid;
+    }
+}

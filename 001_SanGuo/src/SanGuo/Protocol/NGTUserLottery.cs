@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTUserLottery
+    {
+        public string name = "";
+        public uint unDiamondCount;
+    }
+}

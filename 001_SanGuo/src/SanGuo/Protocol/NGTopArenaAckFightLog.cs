@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class NGTopArenaAckFightLog
+    {
+        public List<TopArenaFightLog> vecFightLog = new List<TopArenaFightLog>();
+    }
+}

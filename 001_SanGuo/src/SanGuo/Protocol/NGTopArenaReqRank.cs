@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGTopArenaReqRank
+    {
+        public uint dwCurrentPage;
+        public byte byZoneId;
+    }
+}

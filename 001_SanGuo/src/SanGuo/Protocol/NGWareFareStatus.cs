@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NGWareFareStatus
+    {
+        public uint leftDays;
+        public uint rewardStatus;
+        public uint status;
+    }
+}

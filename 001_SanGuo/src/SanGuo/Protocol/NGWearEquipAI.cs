@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class NGWearEquipAI
+    {
+        public ulong equipid;
+        public uint pos;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NLServerRecordDitchInfo
+    {
+        public uint unUserID;
+        public byte unDitchID;
+        public uint unDitchUserID;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class NtyCampFightRecord
+    {
+        public FightRecord records = new FightRecord();
+        public uint score;
+        public uint streakNum;
+    }
+}

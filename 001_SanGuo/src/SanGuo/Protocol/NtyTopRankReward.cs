@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class NtyTopRankReward
+    {
+        public uint zoneId;
+        public uint rank;
+        public uint diamond;
+        public uint promotionDiamond;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class PaySum
+    {
+        public uint id;
+        public uint sum;
+        public List<IdCount> ItemReward = new List<IdCount>();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class Quenches
+    {
+        public uint propID;
+        public uint percent;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class Race1Rank
+    {
+        public uint uid;
+        public uint wincount;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class RecruitData
+    {
+        public uint unRecruitCount;
+        public byte status;
+        public List<IdCount> itemarray = new List<IdCount>();
+    }
+}

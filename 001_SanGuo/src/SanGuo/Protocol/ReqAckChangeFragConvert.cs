@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class ReqAckChangeFragConvert
+    {
+        public uint fragmentID;
+        public uint count;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class RoleFormReqForms
+    {
+        public uint dwUserId;
+        public List<uint> vecForms = new List<uint>();
+    }
+}

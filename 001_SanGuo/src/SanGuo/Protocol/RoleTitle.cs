@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class RoleTitle
+    {
+        public uint roleId;
+        public ushort titleId;
+    }
+}

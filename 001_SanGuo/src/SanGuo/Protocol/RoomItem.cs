@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class RoomItem
+    {
+        public uint roomId;
+        public uint timestamp;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class SFashionHas
+    {
+        public uint dwFashionId;
+        public byte byForeverFlag;
+        public uint dwTimeRemain;
+    }
+}

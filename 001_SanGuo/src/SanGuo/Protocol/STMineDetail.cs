@@ -1,0 +1,11 @@
+namespace SanGuo.Protocol
+{
+    public class STMineDetail
+    {
+        public uint be_rob_count;
+        public uint last_item_time;
+        public uint last_reward_time;
+        public uint speed_end_time;
+        public uint type;
+    }
+}

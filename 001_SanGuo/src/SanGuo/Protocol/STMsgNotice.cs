@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class STMsgNotice
+    {
+        public uint dwTime;
+        public uint dwType;
+        public string name = "";
+    }
+}

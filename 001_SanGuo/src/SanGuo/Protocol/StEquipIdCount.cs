@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class StEquipIdCount
+    {
+        public uint dwId;
+        public uint dwCount;
+    }
+}

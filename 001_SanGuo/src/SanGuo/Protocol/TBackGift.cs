@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TBackGift
+    {
+        public uint ID;
+        public uint status;
+    }
+}

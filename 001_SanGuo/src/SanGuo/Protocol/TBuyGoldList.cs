@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class TBuyGoldList
+    {
+        public uint gold;
+        public uint price;
+        public uint rate;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TChargeStatus
+    {
+        public uint tid;
+        public uint left;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TCurMonsterList
+    {
+        public uint unMosterID;
+        public uint unMosterStatus;
+    }
+}

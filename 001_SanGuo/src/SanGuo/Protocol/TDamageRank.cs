@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class TDamageRank
+    {
+        public uint rank;
+        public uint score;
+        public uint uid;
+    }
+}

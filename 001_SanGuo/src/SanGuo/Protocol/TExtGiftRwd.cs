@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TExtGiftRwd
+    {
+        public IdCount ic = new IdCount();
+        public uint slotid;
+    }
+}

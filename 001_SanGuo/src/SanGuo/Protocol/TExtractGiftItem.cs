@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class TExtractGiftItem
+    {
+        public IdCount ic = new IdCount();
+        public uint id;
+        public uint status;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TGiftList
+    {
+        public uint unLayer;
+        public uint unStatus;
+    }
+}

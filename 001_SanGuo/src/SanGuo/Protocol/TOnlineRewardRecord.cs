@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TOnlineRewardRecord
+    {
+        public uint unTimeSecondsGear;
+        public uint unStatus;
+    }
+}

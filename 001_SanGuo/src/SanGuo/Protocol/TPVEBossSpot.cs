@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TPVEBossSpot
+    {
+        public uint spotid;
+        public uint stars;
+    }
+}

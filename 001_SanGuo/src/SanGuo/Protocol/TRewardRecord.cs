@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TRewardRecord
+    {
+        public byte day;
+        public uint status;
+    }
+}

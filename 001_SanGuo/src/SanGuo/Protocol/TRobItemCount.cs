@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TRobItemCount
+    {
+        public uint coin;
+        public uint item;
+    }
+}

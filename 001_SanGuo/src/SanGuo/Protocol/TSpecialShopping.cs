@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TSpecialShopping
+    {
+        public uint unItemID;
+        public uint nBuyCount;
+    }
+}

@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class TWBSSDamageRank
+    {
+        public uint score;
+        public uint uid;
+    }
+}

@@ -1,0 +1,9 @@
+namespace SanGuo.Protocol
+{
+    public class TopArenaRankInfo
+    {
+        public uint dwUserId;
+        public uint dwRank;
+        public string strSelfNotify = "";
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace SanGuo.Protocol
+{
+    public class UserBattleInfo
+    {
+        public uint roleId;
+        public List<HeroShowInfo> heros = new List<HeroShowInfo>();
+    }
+}

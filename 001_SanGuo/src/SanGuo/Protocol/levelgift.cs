@@ -1,0 +1,8 @@
+namespace SanGuo.Protocol
+{
+    public class levelgift
+    {
+        public uint level;
+        public uint status;
+    }
+}

@@ -1,0 +1,10 @@
+namespace SanGuo.Protocol
+{
+    public class tActivity
+    {
+        public uint unActID;
+        public uint unRemainFightNum;
+        public uint unState;
+        public uint unTimeOutSec;
+    }
+}

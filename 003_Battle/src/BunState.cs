@@ -1,0 +1,7 @@
+/// <summary>
+/// Bun (stamina gift) states.
+/// </summary>
+public enum BunState
+{
+	enough = 1,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Countries (camps).
+/// </summary>
+public enum CountryEnum
+{
+	NEUTRAL = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Lucky-value kinds of the bag.
+/// </summary>
+public enum EBattleEquipQuality
+{
+	EArcheryLucky = 1,
+}

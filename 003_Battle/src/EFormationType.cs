@@ -1,0 +1,17 @@
+/// <summary>
+/// Formation kinds of the top PVP rival window.
+/// </summary>
+public enum EFormationType
+{
+	FORM_GROUP1 = 1,
+	FORM_GROUP2 = 2,
+	FORM_GROUP3 = 3,
+	FORM_GROUP4 = 4,
+	FORM_GROUP5 = 5,
+	FORM_TENGHUJIAOLONG = 6,
+	FORM_TENGHUJIAOLONG_GOD1 = 7,
+	FORM_TENGHUJIAOLONG_GOD2 = 8,
+	FORM_ZHENLONGQIXIANG = 9,
+	FORM_ZHENLONGQIXIANG_GOD1 = 10,
+	FORM_ZHENLONGQIXIANG_GOD2 = 11,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Result code of the embattle acks.
+/// </summary>
+public enum ERR
+{
+	NONE = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Guide switch value.
+/// </summary>
+public static class EnableType
+{
+	public const int EnableTrue = 1;
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Notification ids that RecyclingProxy sends.
+/// </summary>
+public enum ErrorMessageID
+{
+	TIPS_COOKING_FLY_GIFT = (int)NotifyEnum.ShowItemCoinCollectAnim,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Notification ids of the package window.
+/// </summary>
+public enum GameCommandType
+{
+	SHOW_TIP = (int)NotifyEnum.ShowTextTips,
+}

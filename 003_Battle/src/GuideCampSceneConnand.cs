@@ -1,0 +1,7 @@
+/// <summary>
+/// Notification ids of the talent card window.
+/// </summary>
+public enum GuideCampSceneConnand
+{
+	SHOW_SCENELOADING_IN = (int)TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN,
+}

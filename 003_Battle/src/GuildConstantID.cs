@@ -1,0 +1,7 @@
+/// <summary>
+/// GuildBase config row id.
+/// </summary>
+public enum GuildConstantID
+{
+	SAVE_STARS_KEY = 1,
+}

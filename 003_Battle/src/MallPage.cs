@@ -1,0 +1,7 @@
+/// <summary>
+/// Mall pages.
+/// </summary>
+public enum MallPage
+{
+	BP_CHALLENGESHOP = 1,
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Notification ids of the equipment windows. Ids that pair only inside this holder take
+/// 0x302200+n, a range no other id uses.
+/// </summary>
+public static class NotificationId
+{
+	public const int EquipAddGem = 0x302201;
+	public const int EquipAddGemFail = 0x302202;
+	public const int EquipChange = 0x302203;
+	public const int EquipRefresh = 0x302204;
+	public const int EquipRefreshEx = 0x302205;
+	public const int EquipUnloadAllGems = 0x302206;
+	public const int RefreshEquipList = 0x302207;
+}

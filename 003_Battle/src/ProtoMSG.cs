@@ -1,0 +1,47 @@
+/// <summary>
+/// Message ids (and the result and notification codes mixed in with them) under the names that
+/// GuildProxy uses. Wire ids come from NET_ID_DEFINE.ID, so each value is written in one place.
+/// Client-only codes (never on the wire) take 0x300500+n, a range no other id uses.
+/// </summary>
+public enum ProtoMSG
+{
+	MSG_ACK_ROLEFORM_INFO = (int)NET_ID_DEFINE.ID.AckRolesFormInfo,
+	MSG_REQ_LEAGUE_LIST = (int)NET_ID_DEFINE.ID.ReqLeagueList,
+	MSG_ACK_LEAGUE_LIST = (int)NET_ID_DEFINE.ID.AckLeagueList,
+	MSG_REQ_LEAGUE_CREATE = (int)NET_ID_DEFINE.ID.ReqCreateLeague,
+	MSG_ACK_LEAGUE_CREATE = (int)NET_ID_DEFINE.ID.AckCreateLeague,
+	MSG_REQ_PROLEAGUE_LIST = (int)NET_ID_DEFINE.ID.ReqProLeagueList,
+	MSG_ACK_PROLEAGUE_LIST = (int)NET_ID_DEFINE.ID.AckProLeagueList,
+	MSG_REQ_LEAGUE_FIND = (int)NET_ID_DEFINE.ID.ReqFindLeague,
+	MSG_ACK_LEAGUE_FIND = (int)NET_ID_DEFINE.ID.AckFindLeague,
+	MSG_REQ_MAIN_LEAGUEINFO = (int)NET_ID_DEFINE.ID.ReqLeagueInfo,
+	MSG_ACK_MAIN_LEAGUEINFO = (int)NET_ID_DEFINE.ID.AckLeagueInfo,
+	MSG_REQ_LOBBYBODY_INFO = (int)NET_ID_DEFINE.ID.ReqLeagueLobbyInfo,
+	MSG_ACK_LOBBYBODY_INFO = (int)NET_ID_DEFINE.ID.AckLeagueLobbyInfo,
+	MSG_REQ_LEAGUE_MEMBERLIST = (int)NET_ID_DEFINE.ID.ReqLeagueMemberList,
+	MSG_ACK_LEAGUE_MEMBERLIST = (int)NET_ID_DEFINE.ID.AckLeagueMemberList,
+	MSG_REQ_LEAGUE_APPLYLIST = (int)NET_ID_DEFINE.ID.ReqLeagueApplyList,
+	MSG_ACK_LEAGUE_APPLYLIST = (int)NET_ID_DEFINE.ID.AckLeagueApplyList,
+	MSG_REQ_LEAGUE_LOGLIST = (int)NET_ID_DEFINE.ID.ReqLeagueLogList,
+	MSG_ACK_LEAGUE_LOGLIST = (int)NET_ID_DEFINE.ID.AckLeagueLogList,
+	MSG_REQ_USER_LEAGUE_APPLYLIST = (int)NET_ID_DEFINE.ID.ReqUserLeagueApplyList,
+	MSG_ACK_USER_LEAGUE_APPLYLIST = (int)NET_ID_DEFINE.ID.AckUserLeagueApplyList,
+	MSG_REQ_LEAGUE_MEMBER_OP = (int)NET_ID_DEFINE.ID.ReqLeagueMemberOP,
+	MSG_ACK_LEAGUE_MEMBER_OP = (int)NET_ID_DEFINE.ID.AckLeagueMemberOP,
+	MSG_REQ_LEAGUE_LEADER_OP = (int)NET_ID_DEFINE.ID.ReqLeagueLeaderOP,
+	MSG_ACK_LEAGUE_LEADER_OP = (int)NET_ID_DEFINE.ID.AckLeagueLeaderOP,
+	MSG_ACK_QUIT_GUILD = (int)NET_ID_DEFINE.ID.ID_GSTNotifyLeagueBeKick,
+	MSG_REQ_LEAGUE_DONATE = (int)NET_ID_DEFINE.ID.ReqLeagueDonate,
+	MSG_ACK_LEAGUE_DONATE = (int)NET_ID_DEFINE.ID.AckLeagueDonate,
+	MSG_ACK_CHANGE_LEAGUE_BROAD = (int)NET_ID_DEFINE.ID.AckLeagueSetBroad,
+	MSG_REQ_CHANGE_LEAGUE_FLAG = (int)NET_ID_DEFINE.ID.ReqChangeLeagueFlag,
+	MSG_ACK_CHANGE_LEAGUE_FLAG = (int)NET_ID_DEFINE.ID.AckChangeLeagueFlag,
+	MSG_REQ_CHANGE_LEAGUE_NAME = (int)NET_ID_DEFINE.ID.ReqChangeLeagueName,
+	MSG_ACK_CHANGE_LEAGUE_NAME = (int)NET_ID_DEFINE.ID.AckChangeLeagueName,
+	MSG_REQ_WATCH_ONLINESTATUS = (int)NET_ID_DEFINE.ID.ReqWatchOnlineStatus,
+	MSG_NTY_ONLINE_STATUS = (int)NET_ID_DEFINE.ID.GSTNotifyOnlineStatus,
+	MSG_ACK_AREA_APPONENT = 0x300501,
+	MSG_ACK_HAS_AWARD = 0x300502,
+	MSG_NTY_HAS_AWARD = 0x300503,
+	MSG_REQ_HAS_AWARD = 0x300504,
+}

@@ -1,0 +1,26 @@
+/// <summary>
+/// The server module a fight belongs to (PVEProxy.openFightModule). Modules that
+/// ModuleJumpManager.MODULE has take its value; the others use the base id of their message range,
+/// as MODULE does.
+/// </summary>
+public enum SERVER_MODULE_ID
+{
+	ID_MODULE_ARENA = (int)ModuleJumpManager.MODULE.ID_MODULE_ARENA,
+	ID_MODULE_CAMP_BATTLE = (int)ModuleJumpManager.MODULE.ID_MODULE_CAMP_BATTLE,
+	ID_MODULE_CAMP_GRAIN = (int)ModuleJumpManager.MODULE.ID_MODULE_CAMP_GRAIN,
+	ID_MODULE_CAMP_MINE = (int)ModuleJumpManager.MODULE.ID_MODULE_CAMP_MINE,
+	ID_MODULE_CARBON = (int)ModuleJumpManager.MODULE.ID_MODULE_CARBON,
+	ID_MODULE_LEAGUE_BEAST = (int)ModuleJumpManager.MODULE.ID_MODULE_LEAGUE_MONSTER,
+	ID_MODULE_LEAGUE_CARBON = (int)ModuleJumpManager.MODULE.ID_MODULE_LEAGUE_CARBON,
+	ID_MODULE_LEAGUE_FIGHT = (int)ModuleJumpManager.MODULE.ID_MODULE_LEAGUE_FIGHT,
+	ID_MODULE_LEAGUE_PVE_FIGHT = (int)ModuleJumpManager.MODULE.ID_MODULE_LEAGUE_BATTLE,
+	ID_MODULE_STAR_FIGHT = (int)ModuleJumpManager.MODULE.ID_MODULE_GETSTAR,
+	ID_MODULE_TOPARENA = (int)ModuleJumpManager.MODULE.ID_MODULE_TOPARENA,
+	ID_MODULE_TOP_MATCH = (int)ModuleJumpManager.MODULE.ID_MODULE_TOP_MATCH,
+	ID_MODULE_TRIALS = (int)ModuleJumpManager.MODULE.ID_MODULE_TRIALS,
+	ID_MODULE_WORLD_BOSS = (int)ModuleJumpManager.MODULE.ID_MODULE_WORLD_BOSS,
+	ID_MODULE_ACITIVITY_BATTLE = 0xD500,
+	ID_MODULE_INVADE_BATTLE = 0xFB00,
+	ID_MODULE_LEAGUE_BOSS_FIGHT = 0xF200,
+	ID_MODULE_TEAM_BATTLE = 0xF800,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Notification ids of the limit recruit box.
+/// </summary>
+public enum UIEventType
+{
+	PLAY_ITEMCOLLECT = (int)NotifyEnum.ShowItemCoinCollectAnim,
+}

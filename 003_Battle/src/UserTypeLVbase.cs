@@ -1,0 +1,7 @@
+/// <summary>
+/// GuildBase config row id.
+/// </summary>
+public enum UserTypeLVbase
+{
+	GUILD_OPTEN = 1,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Notification ids of the arena zone.
+/// </summary>
+public enum WndMsgID
+{
+	WND_MSG_MESSAGE_BOX = (int)NotifyEnum.ShowTextTips,
+}

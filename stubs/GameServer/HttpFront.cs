@@ -1,0 +1,110 @@
+// Stand-in for the game's web servers: the URLs of the client config (Config.xml) on
+// http://127.0.0.1:<http port>/ - /serverlist (server list XML), /notice (login notice text),
+// /version (version check XML), /record (?a=getList: the account's roles as JSON; other a: "ok").
+// Everything else (pay, order checks, ...) answers 404, so the client takes its failure path.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Security;
+using System.Text;
+using System.Threading;
+
+namespace GameServer
+{
+    public class HttpFront
+    {
+        readonly Seed seed;
+        readonly HttpListener listener = new HttpListener();
+
+        public HttpFront(Seed seed)
+        {
+            this.seed = seed;
+            listener.Prefixes.Add("http://127.0.0.1:" + seed.HttpPort + "/");
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            Thread loop = new Thread(Loop);
+            loop.IsBackground = true;
+            loop.Start();
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        void Loop()
+        {
+            try
+            {
+                while (true)
+                {
+                    Answer(listener.GetContext());
+                }
+            }
+            catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException || e is InvalidOperationException)
+            {
+                // stopped
+            }
+        }
+
+        void Answer(HttpListenerContext ctx)
+        {
+            string path = ctx.Request.Url.AbsolutePath.TrimEnd('/').ToLowerInvariant();
+            string posted = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            string text = null;
+            string contentType = "text/plain";
+            switch (path)
+            {
+                case "/serverlist":
+                    List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+                    foreach (Dictionary<string, string> row in seed.ServerList)
+                    {
+                        Dictionary<string, string> r = new Dictionary<string, string>(row);
+                        // A row without an address points at this stand-in's lobby.
+                        if (!r.ContainsKey("IP") && !r.ContainsKey("HostAddresses")) r["IP"] = "127.0.0.1";
+                        if (!r.ContainsKey("Port")) r["Port"] = seed.LobbyPort.ToString();
+                        rows.Add(r);
+                    }
+                    text = Xml(rows);
+                    contentType = "text/xml";
+                    break;
+                case "/notice":
+                    text = seed.Notice;
+                    break;
+                case "/version":
+                    text = Xml(seed.VersionCheck.Count > 0 ? seed.VersionCheck
+                        : new List<Dictionary<string, string>> { new Dictionary<string, string> { { "version", "" }, { "update", "false" }, { "force", "false" } } });
+                    contentType = "text/xml";
+                    break;
+                case "/record":
+                    text = ctx.Request.QueryString["a"] == "getList" ? seed.UserServers : "ok";
+                    contentType = "application/json";
+                    break;
+            }
+            Console.WriteLine("[" + DateTime.Now.ToString("HH:mm:ss.fff") + "] http " + ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery
+                + (posted.Length > 0 ? " [" + posted + "]" : "") + " -> " + (text != null ? "200" : "404"));
+            byte[] bytes = Encoding.UTF8.GetBytes(text ?? "not found");
+            ctx.Response.StatusCode = text != null ? 200 : 404;
+            ctx.Response.ContentType = contentType + "; charset=utf-8";
+            ctx.Response.ContentLength64 = bytes.Length;
+            ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            ctx.Response.Close();
+        }
+
+        static string Xml(List<Dictionary<string, string>> rows)
+        {
+            StringBuilder sb = new StringBuilder("<root>\n");
+            foreach (Dictionary<string, string> row in rows)
+            {
+                sb.Append("  <row");
+                foreach (KeyValuePair<string, string> a in row) sb.Append(' ').Append(a.Key).Append("=\"").Append(SecurityElement.Escape(a.Value)).Append('"');
+                sb.Append(" />\n");
+            }
+            return sb.Append("</root>\n").ToString();
+        }
+    }
+}
