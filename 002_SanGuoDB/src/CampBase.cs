@@ -31,5 +31,21 @@ namespace SanGuo.DB {
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
       return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }
+    /// <summary>
+    /// Camp breakthrough settings (CampThroughProxy.InitData): the first and last stage id and the
+    /// highest price of one more try; they sit before the reset count (35) and reset prices (36).
+    /// </summary>
+    [ProtoContract(Name=@"EnumKeys")]
+    public enum EnumKeys {
+      
+      [ProtoEnum(Name=@"campAboutCamerThroughStart", Value=32)]
+      campAboutCamerThroughStart = 32,
+      
+      [ProtoEnum(Name=@"campAboutCamerThroughEnd", Value=33)]
+      campAboutCamerThroughEnd = 33,
+      
+      [ProtoEnum(Name=@"campAboutCampThroughMaxOneMoreBuyCOst", Value=34)]
+      campAboutCampThroughMaxOneMoreBuyCOst = 34
+    }
   }
 }

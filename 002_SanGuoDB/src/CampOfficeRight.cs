@@ -11,6 +11,12 @@ namespace SanGuo.DB {
     private string _OfficeIcon;
     private string _OfficeName;
     private int _ThroughOnceMoreNum;
+    private int _GrainCarColorNum;
+    private int _GrainTransNum;
+    private int _RobGrainNum;
+    private int _RobMineNum;
+    private int _ThroughNum;
+    private int _WarNum;
     private IExtension extensionObject;
 
     [ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = DataFormat.TwosComplement)]
@@ -56,6 +62,60 @@ namespace SanGuo.DB {
       }
       set {
         _ThroughOnceMoreNum = value;
+      }
+    }
+    [ProtoMember(6, IsRequired = true, Name=@"GrainCarColorNum", DataFormat = DataFormat.TwosComplement)]
+    public int GrainCarColorNum {
+      get {
+        return _GrainCarColorNum;
+      }
+      set {
+        _GrainCarColorNum = value;
+      }
+    }
+    [ProtoMember(7, IsRequired = true, Name=@"GrainTransNum", DataFormat = DataFormat.TwosComplement)]
+    public int GrainTransNum {
+      get {
+        return _GrainTransNum;
+      }
+      set {
+        _GrainTransNum = value;
+      }
+    }
+    [ProtoMember(8, IsRequired = true, Name=@"RobGrainNum", DataFormat = DataFormat.TwosComplement)]
+    public int RobGrainNum {
+      get {
+        return _RobGrainNum;
+      }
+      set {
+        _RobGrainNum = value;
+      }
+    }
+    [ProtoMember(9, IsRequired = true, Name=@"RobMineNum", DataFormat = DataFormat.TwosComplement)]
+    public int RobMineNum {
+      get {
+        return _RobMineNum;
+      }
+      set {
+        _RobMineNum = value;
+      }
+    }
+    [ProtoMember(10, IsRequired = true, Name=@"ThroughNum", DataFormat = DataFormat.TwosComplement)]
+    public int ThroughNum {
+      get {
+        return _ThroughNum;
+      }
+      set {
+        _ThroughNum = value;
+      }
+    }
+    [ProtoMember(11, IsRequired = true, Name=@"WarNum", DataFormat = DataFormat.TwosComplement)]
+    public int WarNum {
+      get {
+        return _WarNum;
+      }
+      set {
+        _WarNum = value;
       }
     }
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -21,6 +21,7 @@ namespace SanGuo.DB {
     private readonly List<int> _PropValue = new List<int>();
     private int _ShowLevel;
     private int _Star;
+    private readonly List<int> _GemSlotShow = new List<int>();
     private IExtension extensionObject;
 
     [ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = DataFormat.TwosComplement)]
@@ -138,6 +139,12 @@ namespace SanGuo.DB {
       }
       set {
         _Star = value;
+      }
+    }
+    [ProtoMember(16, Name=@"GemSlotShow", DataFormat = DataFormat.TwosComplement)]
+    public List<int> GemSlotShow {
+      get {
+        return _GemSlotShow;
       }
     }
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -77,13 +77,13 @@ namespace SanGuo.DB {
     }
     /// <summary>
     /// The enum is serialized by its numeric Value, so renumbering a member changes what old data
-    /// decodes to; values here run 1 to 21 with no zero member.
+    /// decodes to; values here run 1 to 24 with no zero member.
     /// </summary>
     [ProtoContract(Name=@"EnumKeys")]
     public enum EnumKeys {
       
       /// <summary>
-      /// New keys must take a fresh number after 21 rather than reuse one already in use.
+      /// New keys must take a fresh number after 24 rather than reuse one already in use.
       /// </summary>
       [ProtoEnum(Name=@"FUNCTIONOPEN_PROCEDURE_NEED_FIGHT", Value=1)]
       FUNCTIONOPEN_PROCEDURE_NEED_FIGHT = 1,
@@ -146,7 +146,54 @@ namespace SanGuo.DB {
       FUNCTIONOPEN_PROCEDURE_NEED_ACTIVEREWARD = 20,
       
       [ProtoEnum(Name=@"FUNCTIONOPEN_PROCEDURE_NEED_TEAMCHALLENGE", Value=21)]
-      FUNCTIONOPEN_PROCEDURE_NEED_TEAMCHALLENGE = 21
+      FUNCTIONOPEN_PROCEDURE_NEED_TEAMCHALLENGE = 21,
+      
+      /// <summary>
+      /// The module gates of PromotionsWndComponent's jumps, each the row the city building of the
+      /// same module opens (MajorCityClick: battle opens the activity list, crusade the material
+      /// activities, team the camp, arena the arena; ModuleJumpManager reads rows 10 and 16 by number).
+      /// </summary>
+      [ProtoEnum(Name=@"MODULE_ACTIVITY", Value=10)]
+      MODULE_ACTIVITY = FUNCTIONOPEN_PROCEDURE_NEED_BATTLE,
+      
+      [ProtoEnum(Name=@"MODULE_ACTIVITYMATERIAL", Value=16)]
+      MODULE_ACTIVITYMATERIAL = FUNCTIONOPEN_PROCEDURE_NEED_CRUSADE,
+      
+      [ProtoEnum(Name=@"MODULE_ARENA", Value=6)]
+      MODULE_ARENA = FUNCTIONOPEN_PROCEDURE_NEED_ARENA,
+      
+      [ProtoEnum(Name=@"MODULE_CAMP", Value=8)]
+      MODULE_CAMP = FUNCTIONOPEN_PROCEDURE_NEED_TEAM,
+      
+      /// <summary>
+      /// The functions that open the side shops of the legion shop window
+      /// (HRSceneShopLegionWndComponent.SetFunctionOpenEnumKeys): arena, legion, national (camp) war and
+      /// furnace (the recycling that refiningAndChemicals opens) are the rows above.
+      /// </summary>
+      [ProtoEnum(Name=@"TYPE_11", Value=6)]
+      TYPE_11 = FUNCTIONOPEN_PROCEDURE_NEED_ARENA,
+      
+      [ProtoEnum(Name=@"TYPE_10", Value=7)]
+      TYPE_10 = FUNCTIONOPEN_PROCEDURE_NEED_ARMYGROUP,
+      
+      [ProtoEnum(Name=@"TYPE_14", Value=8)]
+      TYPE_14 = FUNCTIONOPEN_PROCEDURE_NEED_TEAM,
+      
+      [ProtoEnum(Name=@"TYPE_T2", Value=18)]
+      TYPE_T2 = FUNCTIONOPEN_PROCEDURE_NEED_REFININGANDCHEMICALS,
+      
+      /// <summary>
+      /// Teammate system, merit rewards and strengthening have no row above: each has its own row
+      /// after 21.
+      /// </summary>
+      [ProtoEnum(Name=@"TYPE_9", Value=22)]
+      TYPE_9 = 22,
+      
+      [ProtoEnum(Name=@"TYPE_12", Value=23)]
+      TYPE_12 = 23,
+      
+      [ProtoEnum(Name=@"TYPE_1", Value=24)]
+      TYPE_1 = 24
     }
   }
 }

@@ -218,7 +218,228 @@ namespace SanGuo.DB {
       GUIDESTEP_ARTIFACT_STAR = 101140,
       
       [ProtoEnum(Name=@"GUIDESTEP_OFFICIAL", Value=101141)]
-      GUIDESTEP_OFFICIAL = 101141
+      GUIDESTEP_OFFICIAL = 101141,
+      
+      /// <summary>
+      /// The names GuideWnd registers its sub-step handlers under: each is the step of the same
+      /// meaning above, so the server's step id finds its handler under either name.
+      /// </summary>
+      [ProtoEnum(Name=@"GuidePVE01", Value=101101)]
+      GuidePVE01 = GUIDESTEP_PVE_1,
+      
+      [ProtoEnum(Name=@"GuideRecruit", Value=101102)]
+      GuideRecruit = GUIDESTEP_RECRUIT,
+      
+      [ProtoEnum(Name=@"GuidePVE02", Value=101103)]
+      GuidePVE02 = GUIDESTEP_PVE_2,
+      
+      [ProtoEnum(Name=@"GuideTianMing", Value=101104)]
+      GuideTianMing = GUIDESTEP_TIANMING,
+      
+      [ProtoEnum(Name=@"GuidePVE03", Value=101105)]
+      GuidePVE03 = GUIDESTEP_PVE_3,
+      
+      [ProtoEnum(Name=@"GuideSkillLevel", Value=101106)]
+      GuideSkillLevel = GUIDESTEP_SKILL_LEVEL,
+      
+      [ProtoEnum(Name=@"GuideTask", Value=101107)]
+      GuideTask = GUIDESTEP_TASK,
+      
+      [ProtoEnum(Name=@"GuidePVE04", Value=101108)]
+      GuidePVE04 = GUIDESTEP_PVE_4,
+      
+      [ProtoEnum(Name=@"GuideHeroLevel", Value=101109)]
+      GuideHeroLevel = GUIDESTEP_HERO_LEVEL,
+      
+      [ProtoEnum(Name=@"GuidePVE05", Value=101110)]
+      GuidePVE05 = GUIDESTEP_PVE_5,
+      
+      [ProtoEnum(Name=@"GuideHeroStar", Value=101111)]
+      GuideHeroStar = GUIDESTEP_HERO_STAR,
+      
+      [ProtoEnum(Name=@"GuidePVE06", Value=101112)]
+      GuidePVE06 = GUIDESTEP_PVE_6,
+      
+      [ProtoEnum(Name=@"GuideReName", Value=101113)]
+      GuideReName = GUIDESTEP_RENAME,
+      
+      [ProtoEnum(Name=@"GuideDayTask", Value=101114)]
+      GuideDayTask = GUIDESTEP_DAY_TASK,
+      
+      [ProtoEnum(Name=@"GuideActiveGift", Value=101115)]
+      GuideActiveGift = GUIDESTEP_ACTIVE_GIFT,
+      
+      [ProtoEnum(Name=@"GuideArena", Value=101116)]
+      GuideArena = GUIDESTEP_ARENA,
+      
+      [ProtoEnum(Name=@"GuideArena1", Value=101117)]
+      GuideArena1 = GUIDESTEP_ARENA1,
+      
+      [ProtoEnum(Name=@"GuideDayTask1", Value=101118)]
+      GuideDayTask1 = GUIDESTEP_DAY_TASK1,
+      
+      [ProtoEnum(Name=@"GuidePVE08", Value=101119)]
+      GuidePVE08 = GUIDESTEP_PVE_8,
+      
+      [ProtoEnum(Name=@"GuideDayTask2", Value=101120)]
+      GuideDayTask2 = GUIDESTEP_DAY_TASK2,
+      
+      [ProtoEnum(Name=@"GuideArtifactGet", Value=101121)]
+      GuideArtifactGet = GUIDESTEP_ARTIFACT,
+      
+      [ProtoEnum(Name=@"GuideArtifactWear", Value=101122)]
+      GuideArtifactWear = GUIDESTEP_ARTIFACT_WEAR,
+      
+      [ProtoEnum(Name=@"GuideArmy", Value=101123)]
+      GuideArmy = GUIDESTEP_ARMY,
+      
+      [ProtoEnum(Name=@"GuideFriend", Value=101124)]
+      GuideFriend = GUIDESTEP_FRIEND,
+      
+      [ProtoEnum(Name=@"GuideCamp", Value=101125)]
+      GuideCamp = GUIDESTEP_CAMP,
+      
+      [ProtoEnum(Name=@"GuidePVE09", Value=101126)]
+      GuidePVE09 = GUIDESTEP_PVE_9,
+      
+      [ProtoEnum(Name=@"GuideMine", Value=101127)]
+      GuideMine = GUIDESTEP_MINE,
+      
+      [ProtoEnum(Name=@"GuideCampGrain", Value=101128)]
+      GuideCampGrain = GUIDESTEP_CAMP_GRAIN,
+      
+      [ProtoEnum(Name=@"GuideStarFight", Value=101129)]
+      GuideStarFight = GUIDESTEP_GETSTAR,
+      
+      [ProtoEnum(Name=@"GuideArms", Value=101130)]
+      GuideArms = GUIDESTEP_ARMS,
+      
+      [ProtoEnum(Name=@"GuideTeamBattle", Value=101131)]
+      GuideTeamBattle = GUIDESTEP_TEAM_BATTLE,
+      
+      [ProtoEnum(Name=@"GuidePVEAC", Value=101132)]
+      GuidePVEAC = GUIDESTEP_AC_PVE,
+      
+      [ProtoEnum(Name=@"GuideTrial", Value=101133)]
+      GuideTrial = GUIDESTEP_TRIALS,
+      
+      [ProtoEnum(Name=@"GuideTalentGet", Value=101134)]
+      GuideTalentGet = GUIDESTEP_TALENT_GET,
+      
+      [ProtoEnum(Name=@"GuideTalent", Value=101135)]
+      GuideTalent = GUIDESTEP_TALENT,
+      
+      [ProtoEnum(Name=@"GuideMineGem", Value=101136)]
+      GuideMineGem = GUIDESTEP_MINE_GEM,
+      
+      [ProtoEnum(Name=@"GuideEquipInlay", Value=101137)]
+      GuideEquipInlay = GUIDESTEP_INLAY,
+      
+      [ProtoEnum(Name=@"GuideShenQi", Value=101138)]
+      GuideShenQi = GUIDESTEP_SHENQI,
+      
+      [ProtoEnum(Name=@"GuideTopBattle", Value=101139)]
+      GuideTopBattle = GUIDESTEP_TOP_ARENA,
+      
+      [ProtoEnum(Name=@"GuideArtifactStar", Value=101140)]
+      GuideArtifactStar = GUIDESTEP_ARTIFACT_STAR,
+      
+      [ProtoEnum(Name=@"GuideOfficial", Value=101141)]
+      GuideOfficial = GUIDESTEP_OFFICIAL,
+      
+      /// <summary>
+      /// Mission names that the guide handlers report to analytics by name (ToString); no caller
+      /// reads them as a step id, so each keeps its own number after 101141 and so its own name.
+      /// </summary>
+      [ProtoEnum(Name=@"GUIDE_MISSION_CHAPTER1", Value=101142)]
+      GUIDE_MISSION_CHAPTER1 = 101142,
+      
+      [ProtoEnum(Name=@"Guide1", Value=101143)]
+      Guide1 = 101143,
+      
+      [ProtoEnum(Name=@"GUIDE_MISSION_TIANMING", Value=101144)]
+      GUIDE_MISSION_TIANMING = 101144,
+      
+      [ProtoEnum(Name=@"MainTask", Value=101145)]
+      MainTask = 101145,
+      
+      [ProtoEnum(Name=@"ITEM_FARMING_1", Value=101146)]
+      ITEM_FARMING_1 = 101146,
+      
+      [ProtoEnum(Name=@"ITEM_FARMING_3", Value=101147)]
+      ITEM_FARMING_3 = 101147,
+      
+      [ProtoEnum(Name=@"ITEM_STAR_1", Value=101148)]
+      ITEM_STAR_1 = 101148,
+      
+      [ProtoEnum(Name=@"ITEM_FARMING_5", Value=101149)]
+      ITEM_FARMING_5 = 101149,
+      
+      [ProtoEnum(Name=@"DayTask", Value=101150)]
+      DayTask = 101150,
+      
+      [ProtoEnum(Name=@"Arena", Value=101151)]
+      Arena = 101151,
+      
+      [ProtoEnum(Name=@"Arena1", Value=101152)]
+      Arena1 = 101152,
+      
+      [ProtoEnum(Name=@"DayTask1", Value=101153)]
+      DayTask1 = 101153,
+      
+      [ProtoEnum(Name=@"GUIDE_MISSION_CHAPTER3", Value=101154)]
+      GUIDE_MISSION_CHAPTER3 = 101154,
+      
+      [ProtoEnum(Name=@"DayTask2", Value=101155)]
+      DayTask2 = 101155,
+      
+      [ProtoEnum(Name=@"Guide9", Value=101156)]
+      Guide9 = 101156,
+      
+      [ProtoEnum(Name=@"Friend", Value=101157)]
+      Friend = 101157,
+      
+      [ProtoEnum(Name=@"Camp", Value=101158)]
+      Camp = 101158,
+      
+      [ProtoEnum(Name=@"ITEM_SWEEP_1", Value=101159)]
+      ITEM_SWEEP_1 = 101159,
+      
+      [ProtoEnum(Name=@"PLUNDERMINE", Value=101160)]
+      PLUNDERMINE = 101160,
+      
+      [ProtoEnum(Name=@"CAMPGRAIN", Value=101161)]
+      CAMPGRAIN = 101161,
+      
+      [ProtoEnum(Name=@"Guide11", Value=101162)]
+      Guide11 = 101162,
+      
+      [ProtoEnum(Name=@"Guide13_1", Value=101163)]
+      Guide13_1 = 101163,
+      
+      [ProtoEnum(Name=@"Guide12", Value=101164)]
+      Guide12 = 101164,
+      
+      [ProtoEnum(Name=@"Guide15", Value=101165)]
+      Guide15 = 101165,
+      
+      [ProtoEnum(Name=@"TALENT", Value=101166)]
+      TALENT = 101166,
+      
+      [ProtoEnum(Name=@"GEMMINE", Value=101167)]
+      GEMMINE = 101167,
+      
+      [ProtoEnum(Name=@"EquipInlay", Value=101168)]
+      EquipInlay = 101168,
+      
+      [ProtoEnum(Name=@"Guide19", Value=101169)]
+      Guide19 = 101169,
+      
+      [ProtoEnum(Name=@"ARTIFACTSTAR", Value=101170)]
+      ARTIFACTSTAR = 101170,
+      
+      [ProtoEnum(Name=@"Guide14", Value=101171)]
+      Guide14 = 101171
     }
   }
 }

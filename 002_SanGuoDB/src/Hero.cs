@@ -39,6 +39,10 @@ namespace SanGuo.DB {
     private int _StartStar;
     private int _Talent;
     private readonly List<global::SanGuo.DB.IDCount> _TalentSkill = new List<global::SanGuo.DB.IDCount>();
+    private string _BriefDesID;
+    private int _EvolutionId;
+    private int _ExpIndex;
+    private readonly List<int> _HeroFetters = new List<int>();
     private IExtension extensionObject;
 
     [ProtoMember(1, IsRequired = true, Name=@"HeroID", DataFormat = DataFormat.TwosComplement)]
@@ -315,6 +319,39 @@ namespace SanGuo.DB {
     public List<global::SanGuo.DB.IDCount> TalentSkill {
       get {
         return _TalentSkill;
+      }
+    }
+    [ProtoMember(34, IsRequired = true, Name=@"BriefDesID", DataFormat = DataFormat.Default)]
+    public string BriefDesID {
+      get {
+        return _BriefDesID;
+      }
+      set {
+        _BriefDesID = value;
+      }
+    }
+    [ProtoMember(35, IsRequired = true, Name=@"EvolutionId", DataFormat = DataFormat.TwosComplement)]
+    public int EvolutionId {
+      get {
+        return _EvolutionId;
+      }
+      set {
+        _EvolutionId = value;
+      }
+    }
+    [ProtoMember(36, IsRequired = true, Name=@"ExpIndex", DataFormat = DataFormat.TwosComplement)]
+    public int ExpIndex {
+      get {
+        return _ExpIndex;
+      }
+      set {
+        _ExpIndex = value;
+      }
+    }
+    [ProtoMember(37, Name=@"HeroFetters", DataFormat = DataFormat.TwosComplement)]
+    public List<int> HeroFetters {
+      get {
+        return _HeroFetters;
       }
     }
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

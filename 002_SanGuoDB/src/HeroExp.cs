@@ -10,6 +10,7 @@ namespace SanGuo.DB {
     private int _ExpIndex;
     private int _Level;
     private int _RecycleExp;
+    private int _ExpNeed;
     private IExtension extensionObject;
 
     [ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = DataFormat.TwosComplement)]
@@ -46,6 +47,15 @@ namespace SanGuo.DB {
       }
       set {
         _RecycleExp = value;
+      }
+    }
+    [ProtoMember(5, IsRequired = true, Name=@"ExpNeed", DataFormat = DataFormat.TwosComplement)]
+    public int ExpNeed {
+      get {
+        return _ExpNeed;
+      }
+      set {
+        _ExpNeed = value;
       }
     }
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -13,6 +13,8 @@ namespace SanGuo.DB {
     private int _FettersStar;
     private readonly List<int> _HeroMain = new List<int>();
     private readonly List<int> _HeroStar = new List<int>();
+    private string _FettersDes;
+    private string _FettersNam;
     private IExtension extensionObject;
 
     [ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = DataFormat.TwosComplement)]
@@ -64,6 +66,24 @@ namespace SanGuo.DB {
     public List<int> HeroStar {
       get {
         return _HeroStar;
+      }
+    }
+    [ProtoMember(8, IsRequired = true, Name=@"FettersDes", DataFormat = DataFormat.Default)]
+    public string FettersDes {
+      get {
+        return _FettersDes;
+      }
+      set {
+        _FettersDes = value;
+      }
+    }
+    [ProtoMember(9, IsRequired = true, Name=@"FettersNam", DataFormat = DataFormat.Default)]
+    public string FettersNam {
+      get {
+        return _FettersNam;
+      }
+      set {
+        _FettersNam = value;
       }
     }
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -14,6 +14,7 @@ namespace SanGuo.DB {
     private int _Need;
     private string _Show;
     private string _SkillName;
+    private int _GiftID;
     private IExtension extensionObject;
 
     [ProtoMember(1, IsRequired = true, Name=@"ID", DataFormat = DataFormat.TwosComplement)]
@@ -86,6 +87,15 @@ namespace SanGuo.DB {
       }
       set {
         _SkillName = value;
+      }
+    }
+    [ProtoMember(9, IsRequired = true, Name=@"GiftID", DataFormat = DataFormat.TwosComplement)]
+    public int GiftID {
+      get {
+        return _GiftID;
+      }
+      set {
+        _GiftID = value;
       }
     }
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -45,6 +45,8 @@ namespace SanGuo.DB {
     private readonly List<int> _Recycle = new List<int>();
     private readonly List<global::SanGuo.DB.IDCount> _RecycleItem = new List<global::SanGuo.DB.IDCount>();
     private int _TalentExp;
+    private int _CombineType;
+    private string _ItemPropLimit;
     private IExtension extensionObject;
 
     [ProtoMember(1, IsRequired = true, Name=@"ItemID", DataFormat = DataFormat.TwosComplement)]
@@ -243,6 +245,24 @@ namespace SanGuo.DB {
       }
       set {
         _TalentExp = value;
+      }
+    }
+    [ProtoMember(25, IsRequired = true, Name=@"CombineType", DataFormat = DataFormat.TwosComplement)]
+    public int CombineType {
+      get {
+        return _CombineType;
+      }
+      set {
+        _CombineType = value;
+      }
+    }
+    [ProtoMember(26, IsRequired = true, Name=@"ItemPropLimit", DataFormat = DataFormat.Default)]
+    public string ItemPropLimit {
+      get {
+        return _ItemPropLimit;
+      }
+      set {
+        _ItemPropLimit = value;
       }
     }
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -656,12 +656,28 @@ namespace SanGuo.DB
             [ProtoEnum(Name = @"ROLEBASE_REDEQUIPPRODUCELV", Value = 242)]
             ROLEBASE_REDEQUIPPRODUCELV = 242,
             /// <summary>
-            /// 243 is the highest value defined. A new key must use an unused number,
+            /// 244 (FIGHTSPEEDLV2, below) is the highest value defined. A new key must use an unused number,
             /// conventionally the next one, and get a matching ProtoEnum attribute with the same
             /// Name and Value. Otherwise protobuf-net cannot map the new number back to the member.
             /// </summary>
             [ProtoEnum(Name = @"ROLEBASE_RETIREUSEITEM", Value = 243)]
             ROLEBASE_RETIREUSEITEM = 243,
+            /// <summary>
+            /// The player level of the second battle speed step, beside FIGHTSPEEDLV (the first
+            /// step) and FIGHTSPEEDVIP (the VIP level that gives the second step at once).
+            /// </summary>
+            [ProtoEnum(Name = @"ROLEBASE_FIGHTSPEEDLV2", Value = 244)]
+            ROLEBASE_FIGHTSPEEDLV2 = 244,
+        }
+
+        /// <summary>
+        /// The battle speed keys under the names UnitExInfo reads them by; each is the EnumKeys row.
+        /// </summary>
+        public enum RoleBaseType
+        {
+            FightSpeedLV = (int)EnumKeys.ROLEBASE_FIGHTSPEEDLV,
+            FightSpeedLV2 = (int)EnumKeys.ROLEBASE_FIGHTSPEEDLV2,
+            VipSpeedBase = (int)EnumKeys.ROLEBASE_FIGHTSPEEDVIP,
         }
     }
 }

@@ -190,6 +190,54 @@ namespace SanGuo.DB
 			TOOLRESULT_COMMENT = 50002,
 			[global::ProtoBuf.ProtoEnum(Name = @"TOOLRESULT_LIKE", Value = 50003)]
 			TOOLRESULT_LIKE = 50003,
+			
+			/// <summary>
+			/// The names PromotionsProxy.ClientTopActive gives the server's event ids (TopActive.activeID,
+			/// a row ID here): each is the event of the same kind above (401, 501, 50001 to 50003 are also
+			/// read by number beside them).
+			/// </summary>
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_DAILY_LOGIN_GIFT", Value = 101)]
+			ACTIVE_CLIENT_ID_DAILY_LOGIN_GIFT = TOOLRESULT_DAILYLOGIN,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_CHARGE_ACCUMULATED", Value = 201)]
+			ACTIVE_CLIENT_ID_CHARGE_ACCUMULATED = TOOLRESULT_ADDPAY,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_FIRST_CHARGE_ACTIVE", Value = 301)]
+			ACTIVE_CLIENT_ID_FIRST_CHARGE_ACTIVE = TOOLRESULT_PAYREBATE,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_ACCPAY", Value = 401)]
+			ACTIVE_CLIENT_ID_ACCPAY = TOOLRESULT_ADDCOST,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_SINGLE_COST_GEM", Value = 501)]
+			ACTIVE_CLIENT_ID_SINGLE_COST_GEM = TOOLRESULT_DAILYADDCOST,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_SINGLE_CHARGE", Value = 601)]
+			ACTIVE_CLIENT_ID_SINGLE_CHARGE = TOOLRESULT_DAILYADDPAY,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_RECRUIT", Value = 5001)]
+			ACTIVE_CLIENT_ID_RECRUIT = TOOLRESULT_ADDRECRUIT,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_EQUIP_BUY", Value = 20001)]
+			ACTIVE_CLIENT_ID_EQUIP_BUY = TOOLRESULT_ADDARTIFACT,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_EQUIP_BUY_RANK", Value = 30001)]
+			ACTIVE_CLIENT_ID_EQUIP_BUY_RANK = TOOLRESULT_ARTIFACTRANK,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_PAY_SUMDAY_INFO", Value = 40002)]
+			ACTIVE_CLIENT_ID_PAY_SUMDAY_INFO = TOOLRESULT_PAYSUMDAY,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_CHARGE_ACTIVE_RANK_INFO", Value = 40003)]
+			ACTIVE_CLIENT_ID_CHARGE_ACTIVE_RANK_INFO = TOOLRESULT_PAYRANK,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_COST_ACTIVE_RANK_INFO", Value = 40004)]
+			ACTIVE_CLIENT_ID_COST_ACTIVE_RANK_INFO = TOOLRESULT_COSTRANK,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_7_TASK", Value = 50001)]
+			ACTIVE_CLIENT_ID_7_TASK = TOOLRESULT_ASEVENDAYTASK,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_PRAISE_COMMENT_COMMENT", Value = 50002)]
+			ACTIVE_CLIENT_ID_PRAISE_COMMENT_COMMENT = TOOLRESULT_COMMENT,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_PRAISE_COMMENT_PRAISE", Value = 50003)]
+			ACTIVE_CLIENT_ID_PRAISE_COMMENT_PRAISE = TOOLRESULT_LIKE,
+			
+			/// <summary>
+			/// Events that no row above names take a block of their own.
+			/// </summary>
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_VIP_RETURN_DIAMOD", Value = 60001)]
+			ACTIVE_CLIENT_ID_VIP_RETURN_DIAMOD = 60001,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_DISCOUNT_GIFT", Value = 60002)]
+			ACTIVE_CLIENT_ID_DISCOUNT_GIFT = 60002,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_LIMIT_GIFT", Value = 60003)]
+			ACTIVE_CLIENT_ID_LIMIT_GIFT = 60003,
+			[global::ProtoBuf.ProtoEnum(Name = @"ACTIVE_CLIENT_ID_EXCHANGE_GIFT", Value = 60004)]
+			ACTIVE_CLIENT_ID_EXCHANGE_GIFT = 60004,
 		}
 	}
 }

@@ -4,7 +4,6 @@ using System.Collections;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using UnityEngine;
-using SanGuo.Net;
 
 /// <summary>
 /// Seven-day task window; it stays hidden until the task proxy holds its data, and is shown when

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
-using ChatDo;
 using SanGuo.Protocol;
 using SanGuo.DB;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SanGuo.Wnd;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 

@@ -2,7 +2,6 @@ using System;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using UnityEngine;
-using SanGuo.Net;
 
 /// <summary>
 /// Window showing activation of a hero bond, given its id as the transData.

@@ -93,7 +93,7 @@ public class ActiveShopBuyWnd : MonoBehaviour
             }
             else if (item.ItemType == 5)
             {
-                Gem gem = DBStore.instance.getGem(item.ItemID);
+                SanGuo.DB.Gem gem = DBStore.instance.getGem(item.ItemID);
                 if (gem != null)
                 {
                     string p = CommonDefine.PropertyType(gem.PropID).name;

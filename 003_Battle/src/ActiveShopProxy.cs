@@ -1,6 +1,5 @@
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Common;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using System.Collections.Generic;

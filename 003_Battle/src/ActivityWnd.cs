@@ -5,7 +5,6 @@ using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo;
 using UnityEngine;
-using SanGuo.Net;
 
 /// <summary>
 /// Activity window; it is opened by OnOpen and, again, by an ACTIVITY_OPEN notification, which also

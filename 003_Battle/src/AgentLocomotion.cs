@@ -5,11 +5,7 @@ using System;
 using System.ComponentModel;
 using SanGuo.DB;
 using CALNEREN.Patterns;
-using com.game;
 using System.Diagnostics;
-using com.game.Public.Message;
-using com.game.module.test;
-using Mogo.GameData;
 /// <summary>
 /// 控制角色的对象
 /// </summary>
@@ -1268,7 +1264,7 @@ public class AgentLocomotion : MonoBehaviour
 				case EnumNPCChoose.NPC2:
 					EmbattleProxy.SendHeroMatrixForm(EmbattleProxy.EmbattleType.kArenaFormId);
 					Game.GetUIManager().OpenWnd(ArenaWnd.NAME, true, true);
-					mPlayerProxy.OverServerSytemType((uint)MessageDialogWnd.SystemType.Jingjichang);
+					mPlayerProxy.OverServerSytemType((uint)ServerSytemType.SYSTYPE_ARENA);
 					break;
 				case EnumNPCChoose.NPC3:
 					Game.GetUIManager().OpenWnd(TopArenaMainWnd.NAME, true, true);
@@ -1342,7 +1338,7 @@ public class AgentLocomotion : MonoBehaviour
 				case EnumNPCChoose.NPC11:
 					Game.GetUIManager().OpenWnd(ActivityWnd.NAME, true, false);
 					ActivityProxy.SendReqActivityList(ActivityProxy.ActType._ACTIVITY);
-					mPlayerProxy.OverServerSytemType((uint)MessageDialogWnd.SystemType.Huodong);
+					mPlayerProxy.OverServerSytemType((uint)ServerSytemType.SYSTYPE_ACTIVITY);
 					break;
 				case EnumNPCChoose.NPC12:
 					Game.GetUIManager().OpenWnd(PlayerRankingWnd.NAME, true, false);

@@ -1,4 +1,3 @@
-using SanGuo.Common;
 
 /// <summary>
 /// Player arena state taken from the arena info reply; remainderCount is raised locally after

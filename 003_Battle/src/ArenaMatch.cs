@@ -1,5 +1,4 @@
 using UnityEngine;
-using SanGuo.Core;
 using SanGuo.Protocol;
 using CALNEREN.Patterns;
 using SanGuo.DB;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using UnityEngine;
-using SanGuo.Common;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using System;
@@ -19,6 +18,8 @@ public class ArenaProxy : NetProxy
     /// </summary>
     #region datainfo
     public static string NAME = "ArenaProxy";
+    // Session of the opponents' line-up request (SendRolesFormInfo); GuildProxy picks the same reply.
+    public const uint SESSIONID = (uint)ServiceProtocl.MSGCodeEnd.ID_REQ_ARENA_INFO;
 
     public ArenaProxy() : base(NAME)
     {
@@ -27,6 +28,7 @@ public class ArenaProxy : NetProxy
         m_arenaZoneRanks = new Dictionary<uint, List<NGTRoleFormInfo>>();
         m_arenaResults = new List<NGTArenaResult>();
         m_arenaBaseInfo = new ArenaBaseInfo();
+        m_arenaReportNum = -1;
         mListMSGInitersts = new List<int> { (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_INFO, (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_REPORTS,
             (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_RANKS, (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_BATTLE,
             (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ARENA_SINGLE_RECORD_REPORT, (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ROLES_FORM_INFO,

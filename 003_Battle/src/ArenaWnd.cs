@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Core;
 using SanGuo.Protocol;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
-using BattleProtocol;
 using SanGuo.DB;
 public class ArenaZoneMore : MonoBehaviour
 {

@@ -4,11 +4,6 @@ using CALNEREN.Patterns;
 using System.Collections;
 using IniParser;
 using System.IO;
-using SanGuo.UI;
-using SanBattle;
-using Protocol;
-using SanGuo.Core.ObserverPatten;
-using Protocol.Code;
 
 /// <summary>
 /// Holds the latest alliance flag reply and flag upgrade reply from the game server, and tells

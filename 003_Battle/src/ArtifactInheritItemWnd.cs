@@ -3,7 +3,6 @@ using System;
 using SanGuo.DB;
 using System.Collections.Generic;
 using HeroProperty = CommonDefine.HeroProperty;
-using UnityConfigure;
 using Assets.Scripts.View.UI.Hero;
 
 

@@ -4,7 +4,6 @@ using System.Linq;
 using SanGuo.DB;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
-using Protocol;
 using CALNEREN.Interfaces;
 
 public class ArtifactMainWnd : MonoBehaviour

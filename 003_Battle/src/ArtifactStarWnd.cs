@@ -1,18 +1,8 @@
-using Assets.Scripts.Common.UI;
-using Assets.Scripts.Model;
-using Assets.Scripts.Model.HeroLevelRankData;
-using Assets.Scripts.Model.SystemOpen;
-using Assets.Scripts.Model.TreasureRecruitAct;
-using Assets.Scripts.Protocol;
-using Assets.Scripts.UICommon;
-using Assets.Scripts.UIComponent;
 using Assets.Scripts.View.UI.Hero;
-using DataCenter;
 using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Common;
 using SanGuo.DB;
 using SanGuo.Protocol;
 

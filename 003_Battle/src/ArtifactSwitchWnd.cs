@@ -2,17 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using CALNEREN.Patterns;
-using SanGuo.ProtocolAnalysis.Handler;
-using SanGuo.ProtocolAnalysis;
-using SanGuo.Common;
-using DataCenter;
-using Assets.Scripts.UICommon;
-using Assets.Scripts.Common.UI;
-using Assets.Scripts.Model;
-using Assets.Scripts.Model.HeroLevelRankData;
-using Assets.Scripts.UIComponent;
-using Assets.Scripts.Model.TreasureRecruitAct;
-using Assets.Scripts.Model.Base;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
 

@@ -59,7 +59,7 @@ public class AtlasManager {
     /// 加载全部图集
     /// </summary>
     public void LoadAllAtlas() {
-        Game.GetResourceManager().LoadResListByKeys(atlasKey, LoadAllAtlasBack);
+        Game.GetResourceManager().LoadResListByKeys(atlasKey, LoadAllAtlasBack, null);
     }
 
 }

@@ -2227,7 +2227,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				tTrialsAttr.nevolvoid = info[i].evolveid;
 				tTrialsAttr.nLevel = (ushort)info[i].level;
 				tTrialsAttr.nOriHp = info[i].maxhp;
-				tTrialsAttr.npos = info[i].pos;
+				tTrialsAttr.npos = (byte)info[i].pos;
 				tTrialsAttr.unHeroTid = info[i].hid;
 				tTrialsAttr.armsLv = info[i].armsLv;
 				this.SetEnemyTrialsEmbattlePosData((int)(info[i].pos - 1), tTrialsAttr);

@@ -145,11 +145,11 @@ public class AudioManager : MonoBehaviour
         }
     }
 
-    public void PlayUIAudio(int audioID = (int)SoundIDUI.BT_COMMON, float delay = 0f)
+    public AudioSource PlayUIAudio(int audioID = (int)SoundIDUI.BT_COMMON, float delay = 0f)
     {
         if (!mPlayUIAudio || audioID == 0)
         {
-            return;
+            return null;
         }
         Init();
         AudioSource source;
@@ -169,6 +169,7 @@ public class AudioManager : MonoBehaviour
         {
             source.Play();
         }
+        return source;
     }
 
     public void StopUIAudio(int audioID)

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using SanGuo.DB;
-using SanGuo.Audio;
 using System;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;

@@ -483,7 +483,7 @@ public class BattleAction {
     }
 
     /// <param name="onlyRunOneInOneActor"> 每次循环里是否只有一个特效生成</param>
-    public static EffectEvtGrp CreateActorEffectActionTree(Event rootEvt, string actorEffectId, int actorId, int destActorId, bool onlyRunOneInOneActor = false)
+    public static EffectEvtGrp CreateActorEffectActionTree(Event rootEvt, string actorEffectId, int actorId, int destActorId = 0, bool onlyRunOneInOneActor = false)
     {
         //播放该特效的音效
         PlayEffectSoundAction playEffectSoundAction = new PlayEffectSoundAction();

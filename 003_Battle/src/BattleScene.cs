@@ -1,8 +1,6 @@
 using Battle;
 using static BattlePlayer;
 using CALNEREN.Interfaces;
-using DJSql;
-using Protocol;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using System;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
+using SanGuo.DB;
 
 /// <summary>
 /// Counters for the current player's convoy state. The first four and buycount come from the info

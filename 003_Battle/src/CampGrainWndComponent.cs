@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using SanGuo.Common.Base;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using UnityEngine;

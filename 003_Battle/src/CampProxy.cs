@@ -924,7 +924,7 @@ public class CampProxy : NetProxy
 	public void SetFlyGift(ErrorCodeWnd.ItemCoinCollect dat)
 	{
 		Game.GetAudioManager().PlayUIAudio(700009);
-		SendNotification((int)PlayerProxy.NotifyType.ADD_CAMP_EXP_REWARD, dat);
+		SendNotification(NotifyEnum.ShowItemCoinCollectAnim, dat);
 
 	}
 	/// <summary>

@@ -112,7 +112,7 @@ public class CampResProxy : NetProxy
     /// </summary>
     private List<int> mListMSGInitersts = new List<int>() { 50946, 50948, 50950, 50952, 50954 };
 
-    public CampResProxy()
+    public CampResProxy() : base(NAME)
     {
         #region 消息备忘录
         //消息备忘录
@@ -131,6 +131,16 @@ public class CampResProxy : NetProxy
         this.RegisterHandler(55827, delegate (NetEventData ev) { RetrunAckGround(ev); });
     }
 
+    Dictionary<int, Action<NetEventData>> mHandlers = new Dictionary<int, Action<NetEventData>>();
+    /// <summary>
+    /// Routes the reply to request reqId, the id one above it, through HandleMSG to handler.
+    /// </summary>
+    void RegisterHandler(int reqId, Action<NetEventData> handler)
+    {
+        mHandlers[reqId + 1] = handler;
+        mListMSGInitersts.Add(reqId + 1);
+    }
+
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInitersts;
@@ -139,8 +149,6 @@ public class CampResProxy : NetProxy
     public override void HandleMSG(INotification notification)
     {
         NetEventData data = notification.Body as NetEventData;
-        // 50946 is both a notification here and a registered network handler, so both paths can
-        // run for that id.
         if (notification.ID == 50946)
         {
             AckMineList(data);
@@ -160,6 +168,11 @@ public class CampResProxy : NetProxy
         else if (notification.ID == 50954)
         {
             AckMineSpeedUp(data);
+        }
+        Action<NetEventData> handler;
+        if (mHandlers.TryGetValue(notification.ID, out handler))
+        {
+            handler(data);
         }
     }
 

@@ -1,7 +1,6 @@
 using CALNEREN.Patterns;
 using System.Collections.Generic;
 using System;
-using SanGuo.Core;
 using SanGuo.Protocol;
 using System.IO;
 using SanGuo.DB;
@@ -14,6 +13,14 @@ using CALNEREN.Interfaces;
 public class CampThroughProxy : NetProxy
 {
     public static string NAME = "CampThroughProxy";
+    public CampThroughProxy() : base(NAME)
+    {
+        mListMSGInitersts = new List<int> { (int)NetCMD.CMD_CS_GET_CAMP_THROUGH_INFO_ACK, (int)NetCMD.CMD_CS_START_CAMP_THROUGH_ACK,
+            (int)NetCMD.CMD_CS_ONCE_MORE_NUM_ACK, (int)NetCMD.CMD_CS_RESET_CAMP_THROUGH_ACK, (int)NetCMD.CMD_CS_GET_CAMP_THROUGH_REWARD_ACK };
+    }
+    // Sent once the start and the reset replies are dealt with (NewCampThroughWnd: 51204, 51208).
+    public const int NOTIFICATION_START_CAMPTHROUGH_S = (int)NetCMD.CMD_CS_START_CAMP_THROUGH_ACK;
+    public const int NOTIFTCATION_RESET_C_THROUGH_S = (int)NetCMD.CMD_CS_RESET_CAMP_THROUGH_ACK;
     public static int startThroughID = 1;
     public static int endThroughID = 8;
     public NGAckCampThroughInfo campThroughInfo = null;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 using System.Collections.Generic;
 using System;
 using SanGuo.DB;
@@ -234,7 +233,7 @@ public class ChangeNameWndComponent : MonoBehaviour
             else
             {
                 Game.GetAudioManager().PlayUIAudio(1002);//按钮-不可点
-                ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("RecruitCode00000011"), HandleTwoSure, null);//钻石不足
+                ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("RecruitCode00000011"), HandleTwoSure, (ErrorCodeWnd.Callback)null);//钻石不足
             }
         }
     }

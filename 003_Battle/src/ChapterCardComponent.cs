@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using SanGuo.Common;
 using SanGuo.DB;
-using dpProtobuf;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 

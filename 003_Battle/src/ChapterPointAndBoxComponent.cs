@@ -1,8 +1,6 @@
 using SanGuo.DB;
 using UnityEngine;
-using Protocol;
 using CALNEREN.Patterns;
-using ProtoObject;
 
 
 public class ChapterPointAndBoxComponent : MonoBehaviour

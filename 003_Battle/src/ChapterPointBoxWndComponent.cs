@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using SanGuo.DB;
 using UnityEngine;
-using Protocol;
 using CALNEREN.Patterns;
-using ProtoObject;
 
 
 /// <summary>

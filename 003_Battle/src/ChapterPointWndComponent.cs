@@ -3,7 +3,6 @@ using CALNEREN.Patterns;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using PBufPth;
 
 /// <summary>
 /// Chapter map page: the title, the difficulty label, the prize boxes, switching between chapters,

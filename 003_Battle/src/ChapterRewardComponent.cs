@@ -1,4 +1,3 @@
-using LogUnity;
 using SanGuo.DB;
 using UnityEngine;
 

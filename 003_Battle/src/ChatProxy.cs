@@ -66,6 +66,13 @@ public class ChatProxy : NetProxy
 
     List<TChatUser> mBlackNameList;
     public static string NAME = "ChatProxy";
+    public ChatProxy() : base(NAME)
+    {
+        mGSTNotifyChatListAll = new List<TChatMsgLK>();
+        mBlackNameList = new List<TChatUser>();
+        mHaveRequestList = new Dictionary<long, string[]>();
+        mListMSGInitersts = new List<int> { 53507, 53514, 53518, 53519, 53509, 53515, 53511, 53513, 53517, 45576, 53523 };
+    }
     public  static bool mChatSign1 = true;
     public  static bool mChatSign2 = true;
     public  static bool mChatSign3 = true;

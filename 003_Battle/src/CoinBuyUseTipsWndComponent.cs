@@ -3,14 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using BasicProto;
 using System;
 using ProtoBuf;
-using BasicDataTable;
-using DataTable;
-using JdSdk;
-using StrategyFile;
-using ConstInfos;
 using CALNEREN.Patterns;
 
 /// <summary>

@@ -1,9 +1,10 @@
 /// <summary>
-/// Kinds of the common buy window.
+/// Kinds of the common buy window: the coin id (PlayerProxy.CoinType) to buy, the body of
+/// Cmd.OpenCommonBuyDialog that ErrorCodeWnd unboxes as the coin id.
 /// </summary>
 public enum CommonBuyType
 {
-	eCBT_PowerBuy = 1,
-	ecbt_SilverBuy = 2,
-	ecbt_StaminaBuy = 3,
+	eCBT_PowerBuy = (int)PlayerProxy.CoinType.AP,
+	ecbt_SilverBuy = (int)PlayerProxy.CoinType.GOLD,
+	ecbt_StaminaBuy = (int)PlayerProxy.CoinType.STAMINA,
 }

@@ -16,6 +16,24 @@ public class CommonDefine
     private Dictionary<int, int> consumeItem = new Dictionary<int, int>();
     private Dictionary<int, int> consumeMoney = new Dictionary<int, int>();
     #endregion
+    #region 音效
+    // 条件不足 (the fail sound the other windows play as 1002)
+    public const int AudioNoPowerOpen = 1002;
+    // 升级炉 (the forging sound of artifact strengthen, god cast, star and wash: 1007)
+    public const int AudioUIFurnace = 1007;
+    #endregion
+    #region 通知
+    // Chat proxy (ChatProxy) notifications, sent again under their message ids once handled.
+    public const int INVITE_CHAT_SUCCESS_NTF = 53514;           // world/camp chat arrived
+    public const int CHAT_SHOW_INFO_GET_NTF = 53514;
+    public const int CHAT_INMAP_JUNXUN_SUCCESS_NTF = 53518;     // notices arrived
+    public const int PLAYER_LEVEL_UP_NTF = 53509;               // viewed player's lineup arrived (PlayerRPGWnd)
+    public const int CHAT_SHOW_FIGHT_GET_NTF = 53509;
+    public const int CHAT_CHANGE_INIT_NTF = 53515;              // own chat message acknowledged
+    public const int INVITE_FRIEND_SUCCESS_NTF = (int)NET_ID_DEFINE.ID.AckBlackList;   // block list arrived
+    public const int DELETE_FRIEND_SUCCESS_NTF = 53513;         // unblock acknowledged
+    public const int CHAT_SHOW_ROLE_INFO_ACK = (int)NET_ID_DEFINE.ID.AckRolesShowInfo; // RankProxy, chat session 41217
+    #endregion
     #region 属性
     /// <summary>
     /// 属性类型列
@@ -447,6 +465,16 @@ public class CommonDefine
         Snipe = 3,
         Assist = 4,
         MAtk = 5,
+    };
+
+    // 兵种 (Hero.Job as the line-up places it: 1, 2 take the first free slot, 3 to 5 the back row first)
+    public enum HeroIndividualType
+    {
+        Dragoon = 1,
+        Oracle = 2,
+        Infantry = 3,
+        Archer = 4,
+        Cavalry = 5,
     };
 
     private static Dictionary<HeroJob, List<string>> jobIconDic = new Dictionary<HeroJob, List<string>>()

@@ -1,7 +1,8 @@
 /// <summary>
 /// Message ids (and the result and notification codes mixed in with them) under the names that
 /// PlayerBagProxy uses. Wire ids come from NET_ID_DEFINE.ID, so each value is written in one place.
-/// Client-only codes (never on the wire) take 0x300E00+n, a range no other id uses.
+/// E_DEL_BAG_ITEM, a bag notice with no name in NET_ID_DEFINE.ID, takes the free 0xB409 of the bag
+/// block: PlayerBagProxy casts these ids to 16-bit message ids.
 /// </summary>
 public enum EC2GProtocalID
 {
@@ -14,5 +15,5 @@ public enum EC2GProtocalID
 	E_REQ_Open_BoxN = (int)NET_ID_DEFINE.ID.AckOpenBoxN,
 	E_REQ_DRAWING_COMBINE = (int)NET_ID_DEFINE.ID.AckDrawingCombine,
 	E_REQ_FORGE = (int)NET_ID_DEFINE.ID.AckForge,
-	E_DEL_BAG_ITEM = 0x300E01,
+	E_DEL_BAG_ITEM = 0xB409,
 }

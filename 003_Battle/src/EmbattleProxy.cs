@@ -15,6 +15,11 @@ public class EmbattleProxy : NetProxy
     private bool mIsInfoUpdata = false;
 
 	public static string NAME = "EmbattleProxy";
+	public EmbattleProxy() : base(NAME)
+	{
+		mListMSGInterests = new List<int> { (int)MessageTypeID.MSG_GS_EMBATTLE_SAVE, (int)MessageTypeID.MSG_GS_Camp_SAVE, (int)MessageTypeID.MSG_GS_EMBATTLE_ADD,
+			(int)MessageTypeID.MSG_GS_MATRIX_INFO, (int)MessageTypeID.MSG_GS_Camp_INFO };
+	}
 	private static EmbattleType embattleType = EmbattleType.kMainFormId;
 	public static EmbattleType mEmbattleType
 	{

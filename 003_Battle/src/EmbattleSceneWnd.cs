@@ -4,7 +4,6 @@ using UnityEngine;
 
 using SanGuo.DB;
 using CALNEREN.Interfaces;
-using Module.Log;
 
 public class EmbattleSceneWnd : BaseWnd
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using Protocol;
-using DJ;
 using System.Collections;
 
 /// <summary>

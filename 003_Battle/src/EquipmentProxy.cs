@@ -13,6 +13,12 @@ using CALNEREN.Patterns;
 public class EquipmentProxy : NetProxy
 {
     public static string NAME = "EquipmentProxy";
+
+    public EquipmentProxy() : base(NAME)
+    {
+        mListMSGInterests.AddRange(new int[] { (int)NET_ID_ACK.NetAckEquipUpLevel, (int)NET_ID_ACK.NetAckEquipUpgrade, (int)NET_ID_ACK.NetAckEquipQuench,
+            (int)NET_ID_ACK.NetAckEquipGemInsert, (int)NET_ID_ACK.NetAckEquipGemUpgrade, (int)NET_ID_ACK.NetAckKeyBuff });
+    }
     bool mIsInfoUpdata = false;
 
     Dictionary<ulong, List<EquipmentBaseInfo>> mEquipBaseInfo = new Dictionary<ulong, List<EquipmentBaseInfo>>();

@@ -572,7 +572,7 @@ public class EquipmentSceneWndComponent : MonoBehaviour
             {
                 // Keeps only gem items whose PropID the socket's cell type accepts and that have a
                 // positive count.
-                if (gems[i].clientInfo.ItemType == (int)CommonDefine.ItemClass.ITEM_GEM && 
+                if (gems[i].clientInfo.ItemType == (int)PlayerBagProxy.BagItemType.GEM && 
                     servergem.CellTypeDB.AvailableGem.Contains(DBStore.instance.getGem(gems[i].clientInfo.ItemID).PropID)
                     && gems[i].serverInfo.count > 0)
                 {
@@ -611,7 +611,7 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         {
             for (int i = 0; i < gems.Count; i++)
             {
-                if (gems[i].clientInfo.ItemType == (int)CommonDefine.ItemClass.ITEM_GEM &&
+                if (gems[i].clientInfo.ItemType == (int)PlayerBagProxy.BagItemType.GEM &&
                     cgem.CellTypeDB.AvailableGem.Contains(DBStore.instance.getGem(gems[i].clientInfo.ItemID).PropID)
                     && gems[i].serverInfo.count > 0)
                 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using Protocol;
-using DJ;
 using System.Collections;
 
 /// <summary>
@@ -148,7 +146,7 @@ public class EquipmentWnd : BaseWnd
         // Listeners are wired after the component lookup; if the component is missing no close
         // handler is attached.
         AddEventListener();
-        this.SendNotification(Protocol.NotificationId.EquipmentWnd);
+        this.SendNotification(NotificationId.EquipmentWnd);
     }
 
     public override void OnRefresh()

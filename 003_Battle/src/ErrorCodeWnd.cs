@@ -104,7 +104,7 @@ public class ErrorCodeWnd: BaseWnd {
         // Fragments live in heroFragmentItems and every other item in packItems, so the lookup
         // dictionary must match the item type or the count is never found. An unknown itemID makes
         // item null and this line throws.
-        if (item.ItemType != (int)PlayerBagProxy.ItemType.ITEMTYPE_FRAGMENT) {
+        if (item.ItemType != (int)PlayerBagProxy.BagItemType.HERO_FRAG) {
             if(playerBagProxy.packItems.ContainsKey((uint)itemID) &&
                playerBagProxy.packItems[(uint)itemID].serverInfo.count >= need){
                 return true;
@@ -129,7 +129,7 @@ public class ErrorCodeWnd: BaseWnd {
         pveProxy.cacheSweepItemInfo = null;
         // Only non-fragment items get a sweep target; fragments still get the tip notification
         // below, just without a cached need.
-        if (item != null && pveProxy!= null && item.ItemType != (int)PlayerBagProxy.ItemType.ITEMTYPE_FRAGMENT) {
+        if (item != null && pveProxy!= null && item.ItemType != (int)PlayerBagProxy.BagItemType.HERO_FRAG) {
             pveProxy.cacheSweepItemInfo = new PVEProxy.PVESweepItemInfo ();
             pveProxy.cacheSweepItemInfo.itemID = itemID;
             pveProxy.cacheSweepItemInfo.needCount = need;
@@ -143,7 +143,7 @@ public class ErrorCodeWnd: BaseWnd {
     public static bool playerBagCheckJudge(int itemID,int need){
         Item item = DBStore.instance.getItem (itemID);
         PlayerBagProxy playerBagProxy = Facade.Instance.RetrieveProxy (PlayerBagProxy.NAME)as PlayerBagProxy;
-        if (item.ItemType != (int)PlayerBagProxy.ItemType.ITEMTYPE_FRAGMENT) {
+        if (item.ItemType != (int)PlayerBagProxy.BagItemType.HERO_FRAG) {
             if(playerBagProxy.packItems.ContainsKey((uint)itemID) &&
                 playerBagProxy.packItems[(uint)itemID].serverInfo.count >= need){
                 return true;
@@ -418,7 +418,7 @@ public class ErrorCodeWnd: BaseWnd {
     }
 	public delegate void Callbackhook(bool bol);
 	//点击返回是否同意
-	public static void OpenSecondaryConfirmationhook(string text,Callbackhook yesClick,Callbackhook noClick,int lesstime = 0, string yesText = null, string noText = null)
+	public static void OpenSecondaryConfirmationhook(string text,Callbackhook yesClick,Callbackhook noClick = null,int lesstime = 0, string yesText = null, string noText = null)
 	{
 		// Routes to the Callbackhook overload with hook set to true, so the bool passed to the
 		// callbacks reports the player's choice.
@@ -498,6 +498,7 @@ public class ErrorCodeWnd: BaseWnd {
     { 
         LEFT = 0x01,
         RIGHT = 0x02,
+        UP = 0x04,
     }
 
     public delegate void ItemCoinCollectdelegate(ItemCoinCollect go);//一键领取按钮

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
-using SG;
 
 /// <summary>
 /// Support panel; only the user center view is reached from init.

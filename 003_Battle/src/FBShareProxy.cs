@@ -11,6 +11,11 @@ public class FBShareProxy : NetProxy
     private List<int> mListMSGInterests = new List<int>();
     public static string NAME = "FBShareProxy";
 
+    public FBShareProxy() : base(NAME)
+    {
+        mListMSGInterests.AddRange(new int[] { (int)NET_ID_ACK.NetAckShareInfo, (int)NET_ID_ACK.NetAckShareReport, (int)NET_ID_ACK.AckShareReward });
+    }
+
     public override IList<int> ListMSGInterests()
     {
         return mListMSGInterests;

@@ -5,7 +5,6 @@ using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using BattleProtocol;
 
 /// <summary>
 /// Popup that lists share rewards from the share table and drives the share, then claim, flow from

@@ -11,6 +11,10 @@ public class FindFirendProxy : NetProxy
 
     public static string NAME = "FindFirendProxy";
 
+    public FindFirendProxy() : base(NAME)
+    {
+    }
+
     public bool isRecvData = false;
 
     /// <summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using SanGuo.Protocol;
-using BattleSerializer.DataStream;
 using SanGuo.DB;
 
 /// <summary>
@@ -13,6 +12,15 @@ using SanGuo.DB;
 public class FriendProxy : NetProxy
 {
     public static string NAME = "FriendProxy";
+    public FriendProxy() : base(NAME)
+    {
+        mListMSGInterests = new List<int> { (int)EGameCode.AckFriendData, (int)EGameCode.AckFriendGetrefs, (int)EGameCode.AckFriendPayrefs,
+            (int)EGameCode.AckFriendInvite, (int)EGameCode.AckFriendReply, (int)EGameCode.AckFriendDelete, (int)EGameCode.AckFriendRecvs,
+            (int)EGameCode.AckFriendSearch, (int)EGameCode.AckEmployData, (int)EGameCode.AckEmployObserve, (int)EGameCode.AckEmployChange,
+            (int)EGameCode.AckEmployForm, (int)EGameCode.AckFriendLoad, (int)EGameCode.FriendRefuseNtf, (int)EGameCode.FriendInviteNtf,
+            (int)EGameCode.FriendNewNtf, (int)EGameCode.FriendStatusNtf, (int)EGameCode.FriendDeleteNtf, (int)EGameCode.FriendDataNtf,
+            (int)EGameCode.FriendRefsNtf, (int)EGameCode.FriendResetNtf, (int)EGameCode.FriendRefreshEmployAutomatically };
+    }
     #region PROPERTY
     private bool m_isRecvFriendData = false;
     private bool m_isRecvRefsData = false;

@@ -3,6 +3,6 @@
 /// </summary>
 public enum FunctionOpenId
 {
-	FUNC_OPEN_ALTAR = 1,
-	FUNC_OPEN_ARENA = 2,
+	FUNC_OPEN_ALTAR = (int)SanGuo.DB.FunctionOpen.EnumKeys.FUNCTIONOPEN_PROCEDURE_NEED_SPECIALSHOP,
+	FUNC_OPEN_ARENA = (int)SanGuo.DB.FunctionOpen.EnumKeys.FUNCTIONOPEN_PROCEDURE_NEED_ARENA,
 }

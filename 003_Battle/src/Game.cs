@@ -398,6 +398,8 @@ public class Game
 
     public static APNComponent GetAPNComponent() { return Game.Instance().mAPNComponet; }
 
+    public static DBStore GetDBData() { return DBStore.instance; }
+
 
     /// <summary>
     /// Falls back to returning the key itself when no text exists; logs an error only when the

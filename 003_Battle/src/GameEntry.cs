@@ -9,6 +9,7 @@ using System.Security;
 using System.Security.Cryptography;
 using IniParser;
 using IniParser.Model;
+using CALNEREN.Custom;
 
 public class GameEntry : MonoBehaviour {
 

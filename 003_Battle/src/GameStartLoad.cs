@@ -9,16 +9,16 @@ using UnityEngine;
 public class GameStartLoad : Mediator
 {
     public static string NAME = "GameStartLoad";
+    public GameStartLoad() : base(NAME)
+    {
+        mListNotification = new List<int> { 1048608, 1048577, 1048610, 1048582, 1048609 };
+    }
     private bool mEnableLogin;
     private bool mResLoadEnd;
     private bool mVersionUpdateComplated;
     private bool mSerListLoadSuccess;
     private float mGameStartTime;
     private int mBattleResLoadCount;
-    /// <summary>
-    /// This list is never filled here, so ListNotificationInterests returns null unless it is set
-    /// somewhere else.
-    /// </summary>
     private List<int> mListNotification;
     public void Start()
     {

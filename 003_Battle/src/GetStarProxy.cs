@@ -32,6 +32,16 @@ public class GetStarProxy : NetProxy
 
 	public static string NAME = "GetStarProxy";
 
+	public GetStarProxy() : base(NAME)
+	{
+		mTowerAwardList = new List<TGiftList>();
+		mNPCDieList = new Dictionary<uint, uint>();
+		mTGetStarRankinfoList = new List<GetStarRankInfo>();
+		mTGetStarRankinfoDic = new Dictionary<uint, GetStarRankInfo>();
+		mGetStarFightLogList = new Dictionary<uint, GetStarFightLog>();
+		mListMSGInitersts = new List<int> { 61442, 61444, 61446, 61454, 61450, 61456, 61452, 61458, 61460, 45578 };
+	}
+
 	private List<int> mListMSGInitersts;
 
 	public bool isRecvData;
@@ -232,7 +242,7 @@ public class GetStarProxy : NetProxy
 			}
 			mGetStarBaseInfo = nGAckGetStarBaseInfo;
 			mTowerAwardList.Clear();
-			using (Dictionary<uint, TowerAward>.ValueCollection.Enumerator enumerator = DBStore.instance.TowerAwardDic().Values.GetEnumerator())
+			using (Dictionary<int, TowerAward>.ValueCollection.Enumerator enumerator = DBStore.instance.TowerAwardDic().Values.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Core;
+using SanGuo.DB;
 
 /// <summary>
 /// Mediator for "scene_towerbattlemap".

@@ -42,7 +42,18 @@ public class GuideProxy : NetProxy
             return cur;
         }
     }
+
+    // Events of the windows that a forced guide step waits for (fresh ids, 0x304700 block).
+    public enum ForceGuideEventEnum
+    {
+        chujibaozhihouguanbi_EVENT = 0x304701,	// the recruit window closed during guide 101103
+    }
     public const string NAME = "GuideProxy";
+    // Key-buffer messages (NET_ID_DEFINE.ID): the guide record is saved and read under GUIDE_DATA_ID.
+    private const int MSG_REQ_KEY_BUFF = (int)NET_ID_DEFINE.ID.ReqRecordBuffByKey;
+    private const int MSG_ACK_KEY_BUFF = (int)NET_ID_DEFINE.ID.AckRecordBuffByKey;
+    private const int MSG_REQ_GET_BUFF_BY_KEY = (int)NET_ID_DEFINE.ID.ReqGetBuffByKey;
+    private const int MSG_ACK_GET_BUFF_BY_KEY = (int)NET_ID_DEFINE.ID.AckGetBuffByKey;
     private const uint GUIDE_DATA_ID = 10000;
     private const int FORCE_GUIDE_LEVEL = 52;
     private const int FORCE_GUIDE_END_ID = 101141;

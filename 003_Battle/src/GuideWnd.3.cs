@@ -1,9 +1,5 @@
 using UnityEngine;
-using Engine;
-using Game;
 using ProtoBuf;
-using Engine.Utility;
-using Game.UI;
 using SanGuo;
 using SanGuo.DB;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Phantom;
 using System.Security.Cryptography;
 using SanGuo.DB;
 public partial class GuideWnd : BaseWnd

@@ -1,7 +1,5 @@
 using SanGuo.DB;
 using UnityEngine;
-using Protocol;
-using Data;
 
 public partial class GuideWnd : BaseWnd
 {
@@ -1336,7 +1334,7 @@ public partial class GuideWnd : BaseWnd
                               {
                                     // Step 74 opens the star-up prompt, and step 75 closes it and
                                     // sends the request.
-                                    wnd.mHeroSceneWndComp.currentHeroInfo.MSGHeroStarUpgrade();
+                                    wnd.mHeroSceneWndComp.currentHeroInfo.MSGHeroStarUpgrade(null);
                               }
 
                               ToNextGuide();

@@ -325,7 +325,7 @@ public partial class GuideWnd : BaseWnd
 					HeroSceneWnd heroScene = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
 					if (heroScene != null)
 					{
-						heroScene.mHeroSceneWndComp.heroEquip.AutoEquipUpgrade();
+						heroScene.mHeroSceneWndComp.heroEquip.AutoEquipUpgrade(null);
 					}
 					ToNextGuide();
 				});
@@ -339,7 +339,7 @@ public partial class GuideWnd : BaseWnd
 					HeroSceneWnd heroScene = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
 					if (heroScene != null)
 					{
-						heroScene.mHeroSceneWndComp.heroEquip.MSGHeroBreak();
+						heroScene.mHeroSceneWndComp.heroEquip.MSGHeroBreak(null);
 						// Advances only if the hero window still exists; if it is gone, the guide
 						// stays on sub-step 46.
 						ToNextGuide();

@@ -5,8 +5,7 @@ using CALNEREN;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using UnityEngine;
-using SanGuo.Client;
-using AgentLocomotion;
+using static AgentLocomotion;
 
 
 public partial class GuideWnd : BaseWnd

@@ -13,6 +13,27 @@ public class GuildBeastProxy : NetProxy
 {
     public static string NAME = "GuildBeastProxy";
 
+    // Message ids (NET_ID_DEFINE.ID); each ack is passed on to the views under its own id. The two
+    // recovery notices are not in NET_ID_DEFINE: they take 0x305100+n, a range no other id uses.
+    public const int MSG_REQ_LEAGUE_BOSS_MONSTER = (int)NET_ID_DEFINE.ID.ReqLeagueBossMonster;
+    public const int MSG_ACK_LEAGUE_BOSS_MONSTER = (int)NET_ID_DEFINE.ID.AckLeagueBossMonster;
+    public const int MSG_REQ_LEAGUE_BOSS_MONSTER_RANK = (int)NET_ID_DEFINE.ID.ReqLeagueBossMonsterRank;
+    public const int MSG_ACK_LEAGUE_BOSS_MONSTER_RANK = (int)NET_ID_DEFINE.ID.AckLeagueBossMonsterRank;
+    public const int MSG_REQ_FEED_LEAGUE_BOSS_MONSTER = (int)NET_ID_DEFINE.ID.ReqFeedLeagueBossMonster;
+    public const int MSG_ACK_FEED_LEAGUE_BOSS_MONSTER = (int)NET_ID_DEFINE.ID.AckFeedLeagueBossMonster;
+    public const int MSG_REQ_FIGHT_LEAGUE_BOSS_MONSTER = (int)NET_ID_DEFINE.ID.ReqFightLeagueBossMonster;
+    public const int MSG_ACK_FIGHT_LEAGUE_BOSS_MONSTER = (int)NET_ID_DEFINE.ID.AckFightLeagueBossMonster;
+    public const int MSG_NOTIFY_AUTO_SAN_REVERT = 0x305101;
+    public const int MSG_NOTIFY_AUTO_CHALLENGE_REVERT = 0x305102;
+
+    public GuildBeastProxy() : base(NAME)
+    {
+        m_feedRanking = new List<NGTFeedBossMonsterRank>();
+        m_challengeRanking = new List<NGTChallengeBossMonsterRank>();
+        mListMSGInitersts = new List<int> { MSG_ACK_LEAGUE_BOSS_MONSTER, MSG_ACK_LEAGUE_BOSS_MONSTER_RANK, MSG_ACK_FEED_LEAGUE_BOSS_MONSTER,
+            MSG_ACK_FIGHT_LEAGUE_BOSS_MONSTER, MSG_NOTIFY_AUTO_SAN_REVERT, MSG_NOTIFY_AUTO_CHALLENGE_REVERT };
+    }
+
     private NGAckLeagueBossMonster m_common;
     private List<NGTFeedBossMonsterRank> m_feedRanking;
     private List<NGTChallengeBossMonsterRank> m_challengeRanking;
@@ -43,8 +64,6 @@ public class GuildBeastProxy : NetProxy
 
     public override IList<int> ListMSGInterests()
     {
-        // mListMSGInitersts, m_feedRanking and m_challengeRanking are never assigned here, so they
-        // stay null unless set elsewhere.
         return mListMSGInitersts;
     }
 

@@ -57,7 +57,7 @@ public class GuildFlagCreateComponent : MonoBehaviour
         int.TryParse(obj.name, out shapeSelect);
         
         // Broadcasts the chosen shape index as a string, then closes the edit window.
-        ApplicationFacade.Instance.SendNotification(1179652, shapeSelect.ToString());
+        CALNEREN.Patterns.Facade.Instance.SendNotification(1179652, shapeSelect.ToString());
         Game.GetUIManager().CloseWnd(GuildFlagEditWnd.NAME, false);
     }
     void OnClickClose(GameObject obj)

@@ -42,7 +42,7 @@ public class GuildLogWnd : MonoBehaviour
     /// </summary>
     public void SetLogData(Dictionary<string, List<GuildProxy.LeagueLog>> data)
     {
-        guildProxy = ApplicationFacade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+        guildProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
         this.gameObject.SetActive(true);
         logList = new List<LogData>();
         foreach (KeyValuePair<string, List<GuildProxy.LeagueLog>> log in data)
@@ -185,7 +185,7 @@ public class GuildLogWnd : MonoBehaviour
             {
                 int num = 0;
                 int.TryParse(s, out num);
-                VIPProxy vIPProxy = ApplicationFacade.Instance.RetrieveProxy(VIPProxy.NAME)
+                VIPProxy vIPProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(VIPProxy.NAME)
                         as VIPProxy;
                 if (vIPProxy != null)
                 {

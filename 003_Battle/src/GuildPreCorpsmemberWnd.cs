@@ -61,7 +61,7 @@ public class GuildPreCorpsmemberWnd : MonoBehaviour
             item.transform.parent = corpsmemberGrid.transform;
             item.transform.localScale = Vector3.one;
             item.GetComponent<GuildPreCorpsmemberItem>().SetNewApprovalItem(guildMemberPages.data[i]);
-            GuildProxy guildProxy = ApplicationFacade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+            GuildProxy guildProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
             // Only a colonel or tleader gets a click handler on rows, so other members cannot open
             // the kick prompt.
             if (guildProxy.lobbyGuildInfo.colonel || guildProxy.lobbyGuildInfo.tleader)
@@ -92,7 +92,7 @@ public class GuildPreCorpsmemberWnd : MonoBehaviour
         // If curServerPage is 0, subtracting 1 wraps the uint to its maximum value.
         if (curPage < curServerPage - 1)
         {
-            GuildProxy guildProxy = ApplicationFacade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+            GuildProxy guildProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
             guildProxy.SendReqGuildMemberList(curPage + 1);
         }
     }
@@ -117,7 +117,7 @@ public class GuildPreCorpsmemberWnd : MonoBehaviour
     }
     void MSGKickConfirm(GameObject go)
     {
-        GuildProxy guildProxy = ApplicationFacade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
+        GuildProxy guildProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
         guildProxy.SenReqGuildLeaderOP((uint)uid, GuildProxy.Operation.Kick, null, 0, 0, GuildProxy.LegionOperation.repeal);
     }
     void CloseCickWnd(GameObject go)

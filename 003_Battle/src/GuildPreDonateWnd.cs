@@ -1,15 +1,8 @@
 using UnityEngine;
-using SanGuo.Model;
-using SanGuo.Common;
-using SanGuo.Common.ModelData;
 using SanGuo.Protocol;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using SanGuo.Core;
-using PlayerData.Constant;
-using PlayerData;
-using ErrorCode;
 
 public class GuildPreDonateWnd : MonoBehaviour {
 
@@ -67,7 +60,7 @@ public class GuildPreDonateWnd : MonoBehaviour {
 		VipCount _vipCount = DBStore.instance.getVipCount(playerProxy.vipLevel);
 		GuildProxy _guildPro = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
 		VIPProxy _vipPro = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
-		int _vipNum = _vipPro.GetFunctionNumByVIPLv(ModelData.constant.TENDONATE);
+		int _vipNum = _vipPro.GetFunctionNumByVIPLv(VipBase.EnumKeys.TENDONATE);
 		
 		goldCount = _guildLvDB.DonateGoldCost;	//每次消耗			
 		moneyCount = _guildLvDB.DonateCoinCost;	//每次消耗			

@@ -1,6 +1,4 @@
 using UnityEngine;
-using SanGuo.Common.ModelData;
-using ErrorCode;
 using SanGuo.Protocol;
 using CALNEREN.Patterns;
 using SanGuo.DB;

@@ -56,6 +56,18 @@ public class GuildProxy : NetProxy
     private List<int> mListMSGInitersts;
 
     public static string NAME = "GuildProxy";
+    public GuildProxy() : base(NAME)
+    {
+        guildPages = new Dictionary<UInt32, NGAckLeagueList>();
+        guildMemberPagesDic = new Dictionary<UInt32, GuildMemberInfo>();
+        mListMSGInitersts = new List<int> { (int)ProtoMSG.MSG_ACK_LEAGUE_LIST, (int)ProtoMSG.MSG_ACK_LEAGUE_CREATE, (int)ProtoMSG.MSG_ACK_PROLEAGUE_LIST,
+            (int)ProtoMSG.MSG_ACK_LEAGUE_FIND, (int)ProtoMSG.MSG_ACK_MAIN_LEAGUEINFO, (int)ProtoMSG.MSG_ACK_LOBBYBODY_INFO,
+            (int)ProtoMSG.MSG_ACK_LEAGUE_MEMBERLIST, (int)ProtoMSG.MSG_ACK_LEAGUE_APPLYLIST, (int)ProtoMSG.MSG_ACK_LEAGUE_LOGLIST,
+            (int)ProtoMSG.MSG_ACK_USER_LEAGUE_APPLYLIST, (int)ProtoMSG.MSG_ACK_LEAGUE_MEMBER_OP, (int)ProtoMSG.MSG_ACK_LEAGUE_LEADER_OP,
+            (int)ProtoMSG.MSG_ACK_LEAGUE_DONATE, (int)ProtoMSG.MSG_ACK_CHANGE_LEAGUE_FLAG, (int)ProtoMSG.MSG_ACK_CHANGE_LEAGUE_NAME,
+            (int)ProtoMSG.MSG_ACK_CHANGE_LEAGUE_BROAD, (int)ProtoMSG.MSG_ACK_ROLEFORM_INFO, (int)ProtoMSG.MSG_NTY_ONLINE_STATUS,
+            (int)ProtoMSG.MSG_NTY_HAS_AWARD, (int)ProtoMSG.MSG_ACK_QUIT_GUILD, (int)ProtoMSG.MSG_ACK_HAS_AWARD };
+    }
     public override IList<int> ListMSGInterests()
     {
 		return mListMSGInitersts;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Patterns;
-using Games.GlobeDefine;
-using SanGuo.Base;
 using SanGuo.DB;
 
 

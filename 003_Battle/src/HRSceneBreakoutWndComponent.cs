@@ -364,7 +364,7 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
         {
             return;
         }
-        mInvadeProxy.GetInvadeData.InitShowFinishFlag(true);
+        mInvadeProxy.GetInvadeData.InitShowFinishFlag(true, 0);
     }
 
     uint bo = 0;
@@ -1222,7 +1222,7 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
 
             if (mInvadeProxy != null)
             {
-                if (mInvadeProxy.GetInvadeData.GetBuffState == InvadeProxy.InvadeData.BuffState.close)
+                if (mInvadeProxy.GetInvadeData.GetBuffState == InvadeProxy.InvadeData.BuffState.none)
                 {
                     return;
                 }
@@ -1399,7 +1399,7 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
                 {
                     InvadeProxy.InvadeData.FightAwardEnum sta = mInvadeProxy.GetInvadeData.GetFightAwardDic[mBarbarianTimesAwardList[i].ChallengeNum];
 
-                    if (sta == InvadeProxy.InvadeData.FightAwardEnum.Null)
+                    if (sta == InvadeProxy.InvadeData.FightAwardEnum.Get)
                     {
                         Case.GetChild(i).gameObject.SetActive(true);
                         UISprite Gift = PublicFunction.GetComponentByLocalPath<UISprite>(Case.GetChild(i).gameObject, "Gift");
@@ -1492,7 +1492,7 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
         {
             InvadeProxy.InvadeData.FightAwardEnum sta = mInvadeProxy.GetInvadeData.GetFightAwardDic[ba.ChallengeNum];
 
-            if (sta == InvadeProxy.InvadeData.FightAwardEnum.Null)
+            if (sta == InvadeProxy.InvadeData.FightAwardEnum.Get)
             {
                 GetGift.gameObject.SetActive(false);
                 NoGet.gameObject.SetActive(false);

@@ -6,7 +6,6 @@ using SanGuo.DB;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
 using CALNEREN.Interfaces;
-using SanGuo.DB.Forms;
 
 public class HRSceneCampResWndComponent : MonoBehaviour {
 

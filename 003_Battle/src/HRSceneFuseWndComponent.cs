@@ -196,7 +196,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 	{
 		mPlayerTipWnd = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, string.Format("PlayerTipWnd"));
 		// Throws if role base 226 is missing or not an integer.
-		allnum = int.Parse(((DBStore)DBStore.instance).getRoleBase((uint)226).Value);
+		allnum = int.Parse(((DBStore)DBStore.instance).getRoleBase(226).Value);
 		// The layout is deferred to Update, so it runs after the first ChooseCase has shown the
 		// tab.
 		Dobol = true;
@@ -348,7 +348,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
 				}
 			}
-			mPlayerBagProxy.OpenShowGiftWnd (lists,false,false,null,Game.GetLanguageByKey("Artifact00069"),Game.GetLanguageByKey("Artifact00059"));
+			mPlayerBagProxy.OpenShowGiftWnd (lists,false,false,null,Game.GetLanguageByKey("Artifact00069"),Game.GetLanguageByKey("Artifact00059"),null);
 		}
 		// The selection is cleared after the result is shown. GetNowChooseSign with colour 0 also
 		// hides every lock.
@@ -1781,7 +1781,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 	private  bool CanShowFuse()
 	    {
 	      PlayerProxy pro = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-	        int level = int.Parse(((DBStore)DBStore.instance).getRoleBase((uint)242).Value);
+	        int level = int.Parse(((DBStore)DBStore.instance).getRoleBase(242).Value);
 	        if (pro.playerBaseInfo.level < level)
 	        {
 		        Facade.Instance.SendNotification(1114117, string.Format(Game.GetLanguageByKey("EquipAdd141002"), level));

@@ -5,12 +5,8 @@ using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo;
 using SanGuo.DB;
-using Think.Xml;
-using SanGuo.Common;
 using SanGuo.Protocol;
 using ProtoBuf;
-using Common;
-using Think;
 
 public class HRSceneGiftWndComponent : MonoBehaviour 
 {
@@ -1801,7 +1797,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                         }
                         else if (mIyh[id].ItemType == (byte)ItemCategory.GEM)//宝石
                         {
-                            Gem mt1 = DBStore.instance.getGem(mIyh[id].ItemID);
+                            SanGuo.DB.Gem mt1 = DBStore.instance.getGem(mIyh[id].ItemID);
                             if (mt1 != null)
                             {
                                 string prop = CommonDefine.PropertyType(mt1.PropID).name;

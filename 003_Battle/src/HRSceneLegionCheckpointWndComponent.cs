@@ -1,5 +1,4 @@
 using UnityEngine;
-using SanGuo.Core;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
@@ -108,7 +107,7 @@ public class HRSceneLegionCheckpointWndComponent : MonoBehaviour
 			{
 				//检测进度是否跟服务器的进度一致
 				
-				GuildDungeonBase mGuildDungeonBase =DBStore.instance.getGuildBase((int)GuildConstantID.SAVE_STARS_KEY);
+				GuildBase mGuildDungeonBase =DBStore.instance.getGuildBase((int)GuildConstantID.SAVE_STARS_KEY);
 				// The save limit comes from config as a string; int.Parse throws if it is not a
 				// number. Example: a limit of 3 with savecount 1 leaves 2 saves, so the save panel
 				// opens.
@@ -158,14 +157,14 @@ public class HRSceneLegionCheckpointWndComponent : MonoBehaviour
 			GameObject child=father.GetChild(i).gameObject;
 			if(child.name =="BtnIcon")
 			{
-				bu = Game.GetResourceManager().GetIconByKey(child.gameObject,id, icon, ph, Battle.IconSize.Fine);
+				bu = Game.GetResourceManager().GetIconByKey(child.gameObject,id, icon, ph, IconSize.Fine);
 				has=true;
 			}
 		}
 		
 		if(!has)
 		{
-			bu = Game.GetResourceManager().GetIconByKey(bu,id, icon, ph, Battle.IconSize.Fine);
+			bu = Game.GetResourceManager().GetIconByKey(bu,id, icon, ph, IconSize.Fine);
 		}
 		
 		bu.transform.parent=objs.transform;

@@ -1,8 +1,6 @@
 using System;
 using CALNEREN.Patterns;
-using LegionCityBattle;
 using UnityEngine;
-using Protocol;
 
 
 /// <summary>
@@ -766,7 +764,7 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
                 // parse targets entry 0.
                 int.TryParse(clickBtn.transform.parent.parent.gameObject.name, out target);
                 LeagueFightProxy.UserInfo mUserInfo1 = mUserInfoList.userInfo[target];
-                LeagueFightProxy.SendReqFightTarget(proxy.innerCityInfo.byCityId, proxy.innerCityInfo.byCityStep, iddata, mUserInfo1.info.dwUserId, mUserInfo1.info.dwCopyId);
+                LeagueFightProxy.SendReqFightTarget(proxy.innerCityInfo.byCityId, proxy.innerCityInfo.byCityStep, iddata, mUserInfo1.info.dwUserId, mUserInfo1.info.dwCopyId, 0);
             }
         }
         else if (clickBtn.name.Equals("SG_Env_neifu"))

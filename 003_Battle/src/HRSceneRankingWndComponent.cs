@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
-using SanGuo.UI;
-using SanGuo.Core;
-using SanGuo.Utility;
 using SanGuo.DB;
 using SanGuo.Protocol;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.DB;
-using SanGuo.Common;
 using CALNEREN.Patterns;
 
 /// <summary>

@@ -2,10 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using Protocol;
 using SanGuo.DB;
 using CALNEREN.Patterns;
-using SanGuo.Utilities;
 using CALNEREN.Interfaces;
 /// <summary>
 /// 商店－军团事件 界面组件类
@@ -1920,7 +1918,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 			}
 
 			// 显示的物品现在的物品的描述
-			if (mShopXml[itd.ShopItemID].ItemType == (int)ItemType.HEROFRAGMENT)
+			if (mShopXml[itd.ShopItemID].ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG)
 			{
 				mBuyText3.text= string.Format("[b]" + Game.GetLanguageByKey("BagUIName00000018"),
 				                                      DBStore.instance.getItem(itd.ShopItemID).CombineCount,
@@ -1928,9 +1926,9 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 						DBStore.instance.getHero(DBStore.instance.getItem(
 							itd.ShopItemID).CombineResult).NameID));
 			}
-			else if (mShopXml[itd.ShopItemID].ItemType == (int)ItemType.GEMS)
+			else if (mShopXml[itd.ShopItemID].ItemType == (int)PlayerBagProxy.BagItemType.GEM)
 			{
-				Gem  gemItem = DBStore.instance.getGem(itd.ShopItemID);
+				SanGuo.DB.Gem  gemItem = DBStore.instance.getGem(itd.ShopItemID);
 				if (gemItem != null)
 				{
 					string _propTypeName = CommonDefine.PropertyType(gemItem.PropID).name;
@@ -1939,7 +1937,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 					                                Game.GetLanguageByKey(gemItem.Des,_props));
 				}
 			}
-			else if (mShopXml[itd.ShopItemID].ItemType == (int)ItemType.MOUNTSEQUIP)
+			else if (mShopXml[itd.ShopItemID].ItemType == (int)PlayerBagProxy.BagItemType.HORSE_EQUIP)
 			{
 				MountsEquip mountsEquipItem = DBStore.instance.getMountsEquip(itd.ShopItemID);
 				
@@ -2116,7 +2114,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 					{
 						ErrorCodeWnd.OpenSecondaryConfirmation(string.Format(Game.GetLanguageByKey("LingKai1015043"),
 						                                                     tmpNum2,mMaxValue - mmproxy.mHaveReftimeNum,mMaxValue),
-						                                       OpenSendResetShopBuyCount,null);
+						                                       OpenSendResetShopBuyCount,(ErrorCodeWnd.Callback)null);
 					}
 					else
 					{

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using Assets.Scripts.View.UI.TeamRoomPVE;
 using SanGuo.DB;
 using ProtoBuf;
-using BattleProtocol;
 using CALNEREN.Interfaces;
-using ResGlobal;
 using CALNEREN.Patterns;
 
 public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
@@ -957,7 +955,7 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("BtnRule"))
         {
             Game.GetAudioManager().PlayUIAudio(1001, 0);
-            Game.GetUIManager().OpenWnd(CampInstructionWnd.NAME, false, true, SanGuo.DB.CampSys.Team, EUILayer.MaxLayer);
+            Game.GetUIManager().OpenWnd(CampInstructionWnd.NAME, false, true, CampSys.Team, EUILayer.MaxLayer);
         }
     }
     /// <summary>

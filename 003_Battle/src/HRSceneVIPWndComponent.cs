@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
-using Protocol;
 using SanGuo.DB;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CALNEREN.Patterns;
 using System.Collections.Generic;
-using SanGuo.Common;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
 using SanGuo.DB;

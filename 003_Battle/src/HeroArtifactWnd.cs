@@ -5,12 +5,17 @@ using UnityEngine;
 using SanGuo.Protocol;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
-using SanGuo.Common;
 
 public class HeroArtifactWnd : BaseWnd
 {
 	public static string NAME = "HeroArtifactWnd";
 	public UI_ArtifactWnd mAtrifacrWnd;
+
+	// Wear position of an artifact slot (the guide wears the first artifact at position 1).
+	public enum EnumArtifactType
+	{
+		WEAPON = 1,
+	}
 
 	private List<int> mListNotification;
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using CALNEREN.Interfaces;
-using SanGuo.Common;
 
 public class HeroAwakeWnd : BaseWnd
 {

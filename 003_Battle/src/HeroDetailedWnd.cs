@@ -2,7 +2,6 @@ using UnityEngine;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using SanGuo.Common;
 
 public class HeroDetailedWnd : BaseWnd
 {

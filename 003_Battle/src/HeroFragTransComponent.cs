@@ -1,5 +1,4 @@
 using System;
-using Games.GlobeDefine;
 using SanGuo.DB;
 using UnityEngine;
 using CALNEREN.Patterns;

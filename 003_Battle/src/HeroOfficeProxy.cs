@@ -11,6 +11,11 @@ public class HeroOfficeProxy : NetProxy
     private List<int> mListMSGInitersts;
     public static string NAME = "HeroOfficeProxy";
 
+    public HeroOfficeProxy() : base(NAME)
+    {
+        mListMSGInitersts = new List<int> { 63746, 63748, 63750 };
+    }
+
     /// <summary>
     /// Builds a cache entry under the office-info message id from the current local state, so the
     /// same bytes can later be read back as an NGAckOfficeInfo.

@@ -11,6 +11,18 @@ public class HeroProxy : NetProxy
 {
 	public static string							NAME				= "HeroProxy";
 
+	public HeroProxy() : base(NAME)
+	{
+		mHeroBaseInfo = new Dictionary<ulong, HeroBaseInfo>();
+		mHeroFragmentItem = new Dictionary<uint, PlayerBagProxy.HeroPackItem>();
+		embattleHero = new List<RecruitHero>();
+		fetterList = new List<int>();
+		mHeroDataDic = new Dictionary<ulong, RecruitHero>();
+		mHeroSkillList = new List<IDCount>();
+		mListMSGInitersts = new List<int> { 45326, 53264, 45340, 45342, 45345, 45314, 45325, 45322, 45336, 45349, 45351, 45347, 45353,
+			45355, 45357, 45338, 45359, 45361, 45363 };
+	}
+
 	bool											mIsInfoUpdata;
     Dictionary<ulong, HeroBaseInfo>                 mHeroBaseInfo;
 	Dictionary<uint, PlayerBagProxy.HeroPackItem>	mHeroFragmentItem;
@@ -127,13 +139,13 @@ public class HeroProxy : NetProxy
         card.level = (byte)hero.Level;//等级
         card.pos = (byte)hero.MainEmbattlePos;//武将位置
         card.quenchCount = (uint)hero.ServerInfo.quenchCount;
-        card.star = hero.Star;
+        card.star = (uint)hero.Star;
         card.state = hero.MainEmbattleBL;
         card.talentExp = (uint)hero.HeroTalentData.CurrentTalentExp;
         card.talentLv = (uint)hero.HeroTalentData.TalentLevel;
         card.tid = hero.ServerInfo.tid;
         #region 战魂等级
-        card.umapSkillLevel.AddRange(hero.GetSoulList);
+        card.umapSkillLevel.AddRange(hero.GetSoulList.ConvertAll(soul => new IdCount { id = soul.id, count = soul.count }));
 
         #endregion
         card.uuid = hero.ServerInfo.uuid;

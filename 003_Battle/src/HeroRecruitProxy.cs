@@ -68,6 +68,17 @@ public class HeroRecruitProxy : NetProxy
 
     public static string NAME = "HeroRecruitProxy";
 
+    public HeroRecruitProxy() : base(NAME)
+    {
+        activelastReward = new List<TLegendRecruitBox>();
+        rankList = new List<IdCount>();
+        rankID = new List<uint>();
+        rankAward = new List<TLegendRankAward>();
+        mListMSGInterests = new List<int> { (int)EGMSG.QMSG_HERORECRUIT_INFO + 1, (int)EGMSG.QMSG_HERORECRUIT + 1, (int)EGMSG.QMSG_HERORECRUIT_A + 1,
+            (int)EGMSG.QMSG_LEGEND_RECRUIT + 1, (int)EGMSG.QMSG_LEGEND_DROP_BOX + 1, (int)EGMSG.QMSG_LEGEND_RECRUIT_INFO + 1,
+            (int)EGMSG.QMSG_ROLESSHOWINFO + 1, (int)EGMSG.QMSG_MAGICALBOX_INFO + 1, (int)EGMSG.QMSG_MAGICALBOX + 1 };
+    }
+
     private List<int> mListMSGInterests;
 
     private int mSliverTotal;

@@ -7,7 +7,6 @@ using System;
 using ProtoBuf;
 
 using SanGuo.Protocol;
-using PBJ = SanGuo.Protocol.Protocol.JsonType;
 
 public class HeroRecruitWndComponent : MonoBehaviour {
 	public UILabel diamondAll;

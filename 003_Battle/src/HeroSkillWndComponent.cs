@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using Assets.Scripts.Model;
 
 /// <summary>
 /// Skill list panel for one hero: fills wrap-content rows, plays level-up effects, shows tips on
@@ -552,7 +551,7 @@ public class HeroSkillWndComponent : MonoBehaviour
                     test = Game.GetLanguageByKey("MainUI000606"),
                     isShowConsum = true,
                     consum = cost
-                }, SendReqGiftAutoLevelUp);
+                }, SendReqGiftAutoLevelUp, null);
             }
             else
             {

@@ -29,7 +29,7 @@ public class HeroSoulSkillWnd : MonoBehaviour
         List<int> growthIds = new List<int>();
         for (int i = 0; i < Growth.Count; i++)
         {
-            if (Growth[i].id == (int)CommonDefine.HeroProperty.STR || Growth[i].id == (int)CommonDefine.HeroProperty.VIT)
+            if (Growth[i].id == (int)CommonDefine.HeroProperty.DEFGrowth || Growth[i].id == (int)CommonDefine.HeroProperty.MDEFGrowth)
             {
                 growthIds.Add(Growth[i].id);
             }

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Interfaces;
-using SanGuo.Core;
 
 /// <summary>
 /// Window shell for HeroSoulWndComponent. It passes the hero id on open and triggers redraws on

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using SanGuo.Core;
 using CALNEREN.Interfaces;
 /// <summary>
 /// Talent window shell. It reads the hero's talent data from HeroProxy on open and forwards upgrade

@@ -1,18 +1,18 @@
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using SanGuo.Echo;
 using SanGuo.Protocol;
 using UnityEngine;
-using Cmd = BattleProtocol.MsgID;
-using SanGuo.Network;
+using Cmd = MsgID;
 using System.IO;
 using SanGuo.DB;
-using Protocol;
-using SanGuo.Reborn;
 
 
 public class HeroTrialProxy : NetProxy {
     public static string NAME = "HeroTrialProxy";
+
+    public HeroTrialProxy() : base(NAME)
+    {
+    }
     public bool isInfoUpdata { get { return mIsInfoUpdata; } }
 
     public bool isCombating { get { return mIsCombating; } set { mIsCombating = value; } }

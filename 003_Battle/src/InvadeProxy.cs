@@ -7,6 +7,17 @@ using CALNEREN.Interfaces;
 public class InvadeProxy : NetProxy
 {
     public static string NAME = "InvadeProxy";
+
+    public InvadeProxy() : base(NAME)
+    {
+        invadeData = new InvadeProxy.InvadeData();
+        mListMSGInitersts = new List<int> { NetRequestMessage.GetInvadeStatus, NetRequestMessage.GetInvadeOpen, NetRequestMessage.GetInvadeBasicInfo,
+            NetRequestMessage.GetInvadeWaveInfo, NetRequestMessage.GetInvadePreBattle, NetRequestMessage.GetInvadeGetGround,
+            NetRequestMessage.GetInvadeCommitGround, NetRequestMessage.GetInvadeBuyAlive, NetRequestMessage.GetInvadeFriendAndRank,
+            NetRequestMessage.GetInvadeLeave, NetRequestMessage.ResLineupInfo, NetRequestMessage.GetInvadeEventInfo,
+            NetRequestMessage.GetInvadeWaveBoom, NetRequestMessage.GetInvadeFinish, NetRequestMessage.GetInvadeHeroDead,
+            NetRequestMessage.GetInvadeGetFightAward, NetRequestMessage.GetInvadeFightAwardStatus };
+    }
     private InvadeProxy.InvadeData invadeData;
     private bool isBattle;
     private List<int> mListMSGInitersts;

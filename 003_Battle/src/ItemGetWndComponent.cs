@@ -488,7 +488,7 @@ public class ItemGetWndComponent : MonoBehaviour {
 				icon.spriteName = "TaskIcon10101";
 				 
 				// Any state other than NOT_OPEN counts as enterable and gets the click handler.
-				if(info.openSate != PVEProxy.OpenSceneState.NOT_OPEN)//能进去的就允许在掉落中点击
+				if(info.openSate != PVEProxy.ChapterScene.OpenSate.CLOSE)//能进去的就允许在掉落中点击
 				{
 					UIEventListener.Get(itemGo).onClick = OnClickGoPVEScene;
 					if(title != null)

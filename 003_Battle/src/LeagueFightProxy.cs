@@ -11,6 +11,10 @@ using UnityEngine;
 public class LeagueFightProxy : NetProxy
 {
     public static string NAME = "LeagueFightProxy";
+    public LeagueFightProxy() : base(NAME)
+    {
+        m_allRankInfo = new List<LeagueFightProxy.RankMemberInfo>();
+    }
     public enum CityChange : int
     {
         Innercity = 1,
@@ -1420,8 +1424,7 @@ public class LeagueFightProxy : NetProxy
     }
     /// <summary>
     /// Page 0 resets the member list from a copy of the guild's current member page, with every
-    /// score set to 0. Later pages only fill in scores. m_allRankInfo must be non-null before any
-    /// call.
+    /// score set to 0. Later pages only fill in scores.
     /// </summary>
     private void AllRankMemberInfo(NGAckLeagueFightRank info)
     {

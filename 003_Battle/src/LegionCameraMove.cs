@@ -78,10 +78,10 @@ public class LegionCameraMove : MonoBehaviour
         PlayerProxy uPProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         string uRoleModel;
         //克隆玩家
-        if (SanGuo.DB.DBStore.instance.RoleAvatarDic().ContainsKey(uPProxy.playerBaseInfo.playerPicID))
-            uRoleModel = SanGuo.DB.DBStore.instance.RoleAvatarDic()[uPProxy.playerBaseInfo.playerPicID].Model;
+        if (SanGuo.DB.DBStore.instance.RoleAvatarDic().ContainsKey((int)uPProxy.playerBaseInfo.playerPicID))
+            uRoleModel = SanGuo.DB.DBStore.instance.RoleAvatarDic()[(int)uPProxy.playerBaseInfo.playerPicID].Model;
         else
-            uRoleModel = SanGuo.DB.DBStore.instance.HeroDic()[uPProxy.playerBaseInfo.playerPicID].Model;
+            uRoleModel = SanGuo.DB.DBStore.instance.HeroDic()[(int)uPProxy.playerBaseInfo.playerPicID].Model;
         
         
         Game.GetResourceManager().LoadResByKey(uRoleModel, new ResourceManager.ResLoadFinishDelegate(SetHeroModel));

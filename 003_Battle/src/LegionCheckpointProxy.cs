@@ -1,10 +1,4 @@
-using DataQueryProtocol;
-using DataQueryProtocol.PvpRobotBattle;
 using CALNEREN.Interfaces;
-using DynamicDataManager;
-using Protocol;
-using Protocol.Battle;
-using Protocol.PvpRobotBattle;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using System.Collections;
@@ -20,6 +14,18 @@ public class LegionCheckpointProxy : NetProxy
     public static string NAME = "LegionCheckpointProxy";
 
     private List<int> mListMSGInitersts = new List<int>();
+
+    public LegionCheckpointProxy() : base(NAME)
+    {
+        mListMSGInitersts.AddRange(new int[] { (int)GAME_CMD.QUERY_GUILD_PVEBOSS_BASE_INFO_ACK, (int)GAME_CMD.REQ_OPEN_PVEBOSS_ACK,
+            (int)GAME_CMD.ACK_SAVE_SPOT_STARS_ACK, (int)GAME_CMD.ACK_FIGTH_SPOT_LOG_ACK, (int)GAME_CMD.ACK_DAMANGE_RANK_ACK,
+            (int)GAME_CMD.ACK_GET_COMM_SPOT_BATTLE_GROUP_DATA, (int)GAME_CMD.ACK_COMMIT_COMM_SPOT_BATTLE_REPORT,
+            (int)GAME_CMD.ACK_FIGHT_PVEBOSS_GROUND_ACK, (int)GAME_CMD.ACK_FIGHT_PVEBOSS_COMMIT_ACK, (int)GAME_CMD.GST_GET_ROULETTE_BASEINFO_ACK,
+            (int)GAME_CMD.GST_ACK_ROULETTE_LOG_ACK, (int)GAME_CMD.GST_ACK_ROULETTE_ACK, (int)GAME_CMD.GST_NTY_ROULETTE_PRIZEPOOL_NTF,
+            (int)GAME_CMD.ACK_ROLE_FORMS_INFO_ACK, (int)GAME_CMD.ACK_RESET_PVEBOSS_ACK, (int)GAME_CMD.NTY_LEAGUE_LEADER_RESET_PVEBOSS_NTF,
+            (int)GAME_CMD.NTY_LEAGUE_LEADER_OPEN_PVEBOSS_NTF, (int)GAME_CMD.REQ_FIGHT_BOSS_ACK, (int)GAME_CMD.ACK_GET_BACK_GIFT_INFO_ACK,
+            (int)GAME_CMD.ACK_OP_BACK_ALL_ACK });
+    }
 
     /// <summary>
     /// 是否推送军团提示

@@ -91,7 +91,7 @@ public class LimitRecruitBox : MonoBehaviour {
                 }
             }
 
-            Patterns.Facade.Instance.SendNotification((int)UIEventType.PLAY_ITEMCOLLECT, itemCoinCollect);
+            Facade.Instance.SendNotification((int)UIEventType.PLAY_ITEMCOLLECT, itemCoinCollect);
         }
         // The popup closes even when nothing was collected.
         gameObject.SetActive(false);
@@ -121,7 +121,7 @@ public class LimitRecruitBox : MonoBehaviour {
         mRewards.Clear();
         mRewards.AddRange(mBoxInfo);
         //碎片
-        HeroRecruitProxy hp = Patterns.Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME) as HeroRecruitProxy;
+        HeroRecruitProxy hp = Facade.Instance.RetrieveProxy(HeroRecruitProxy.NAME) as HeroRecruitProxy;
         IDCount sd = new IDCount();
         // Fragment count comes from the selected box entry; clickBoxIndex has to be a valid index
         // into activeReward or this throws.

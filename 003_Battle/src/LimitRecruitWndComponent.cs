@@ -1,6 +1,5 @@
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using Protocol;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using System;
@@ -392,7 +391,7 @@ public class LimitRecruitWndComponent : MonoBehaviour
         PlayerProxy roleProxy = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
 
         //角色战法解锁配置等级
-        RoleBase roleCfg = ((DBStore)DBStore.instance).getRoleBase((int)(DBStore.RoleKey.RK_ARMSLEVELLOCK));
+        RoleBase roleCfg = ((DBStore)DBStore.instance).getRoleBase((int)(RoleBase.EnumKeys.ROLEBASE_ARMUNLOCKLEVEL));
         int value = 0;
         int.TryParse(roleCfg.Value, out value);
         // The arms icon only appears once the player reaches the unlock level from the role

@@ -1,6 +1,5 @@
 using UnityEngine;
 using CALNEREN.Patterns;
-using SanGuo.Wnd;
 
 public class LoginNoticeComponent : MonoBehaviour
 {

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using System.Net;
-using SanGuo.Wnd;
-using SGEvent;
 
 /// <summary>
 /// Login window. It moves the player through account entry, server list, resource update check,
@@ -60,9 +58,7 @@ public class LoginWnd : BaseWnd
 
     #region List listenings
     /// <summary>
-    /// Only these IDs reach HandleNotification. Cases there that are missing from this list, such
-    /// as A_SDKLogin, A_ENTERGAME and the update OK/FAIL/CANCEL cases, never fire unless the base
-    /// class routes them.
+    /// Only these IDs reach HandleNotification.
     /// </summary>
     List<int> mListNotification = new List<int> { (int)SGNotificationDefine.NTF_LOGIN_UPDATE_RESOUCE, 
                                                     (int)SGNotificationDefine.NTF_LOGIN_UPDATE_FINISH,
@@ -76,7 +72,13 @@ public class LoginWnd : BaseWnd
                                                     (int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED,
                                                     (int)SGNotificationDefine.A_SDKSwitchAccount,
                                                     (int)SGNotificationDefine.A_SDKLogout, 
-                                                    (int)SGNotificationDefine.A_LoginNotice};
+                                                    (int)SGNotificationDefine.A_LoginNotice,
+                                                    (int)SGNotificationDefine.A_ENTERGAME,
+                                                    (int)SGNotificationDefine.A_SDKLogin,
+                                                    (int)SGNotificationDefine.NTF_SET_LOADING_PROCENT,
+                                                    (int)SGNotificationDefine.NTF_LOGIN_UPDATE_OK,
+                                                    (int)SGNotificationDefine.NTF_LOGIN_UPDATE_FAIL,
+                                                    (int)SGNotificationDefine.NTF_LOGIN_UPDATE_CANCEL};
 
     public override IList<int> ListNotificationInterests()
     {

@@ -1,10 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
-using Protocol;
 using CALNEREN.Patterns;
-using Mogo.Util;
-using Mogo.Network; 
-using StageSDK;
 
 /// <summary>
 /// Login screen component: shows the selected server and nickname, and routes the server-list and

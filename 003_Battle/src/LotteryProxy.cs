@@ -19,6 +19,11 @@ public class LotteryProxy : NetProxy {
 	/// error number is zero, and it is then forwarded to the view layer under the same protocol ID.
 	/// </summary>
 	public static string NAME = "LotteryProxy";	
+	public LotteryProxy() : base(NAME)
+	{
+		mListMSGInterests = new List<int> { (int)PROTO_ID.PROTO_NG_ACK_LOTTERY_INFO, (int)PROTO_ID.PROTO_NG_ACK_REQUEST_LOTTERY,
+			(int)PROTO_ID.PROTO_NG_ACK_LOGIN_LOTTERY_INFO, (int)PROTO_ID.PROTO_NG_ACK_REQUEST_LOGIN_LOTTERY };
+	}
 	public NGAckLotteryInfo			lotteryInfo;
 	public NGAckRequestLottery 		lotteryGet;
 	public NGAckLotteryInfo			loginLotteryInfo;

@@ -1,20 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SanGuo.UI;
 using System;
-using Protocal;
 using SanGuo.DB;
 using CALNEREN.Patterns;
-using SanGuo.Utility;
 using ProtoBuf;
-using SanGuo.Core;
-using Common.ErrorCode;
-using SanGuo.Common.Base;
 using System.Collections;
-using SanGuo.Model.Hanlder;
-using Common.Utils;
-using SanGuo.Common;
-using Protocol;
 
 
 /// <summary>

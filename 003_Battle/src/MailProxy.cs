@@ -14,6 +14,14 @@ public class MailProxy : NetProxy
 {
     public static string NAME = "MailProxy";
 
+    public MailProxy() : base(NAME)
+    {
+        newMailIDs = new List<ulong>();
+        mails = new Dictionary<ulong, NGTMailEntity>();
+        mListMSGInterests = new List<int> { (int)PROTO_ID.PROTO_NG_ACK_MAIL_LIST, (int)PROTO_ID.PROTO_NG_ACK_MAIL_INFO, (int)PROTO_ID.PROTO_NG_ACK_SEND_MAIL,
+            (int)PROTO_ID.PROTO_NG_NTY_UPDATE_MAIL, (int)PROTO_ID.PROTO_NG_ACK_OPERATE_MAIL };
+    }
+
     public bool isRecvData = false;
 
     public List<ulong> newMailIDs;

@@ -25,11 +25,16 @@ public class MainSceneWnd : BaseWnd
 	public static string NAME = "MainSceneWnd";
 
 
-	/// <summary>
-	/// Nothing in this class fills this list, so ListNotificationInterests returns whatever it
-	/// holds, null included.
-	/// </summary>
-	private List<int> mListNotification = null;
+	private List<int> mListNotification = new List<int> { GameCommandList.GSNtyLoginInitInfo, (int)ProtocalEventID_GS.NGAckPullModulePersons,
+		MsgCommandList.CheckNavUpdate, MsgCommandList.CheckNotNavUpdate, MsgCommandList.CheckModulePrompt, GameCommandList.GSNtyBroadcastCountChanged,
+		GameCommandList.GSNtyNewRecruitNum, GameCommandList.GSNtyRPGInfoResult, GameCommandList.GSNtyFundInfoResult, GameCommandList.GSNtyCrystalInfoResult,
+		GameCommandList.GSNtyGetCoupletMsgRet, GameCommandList.GSNtyPushCoupletMsgResult, GameCommandList.GSAckUpdateFund,
+		GameCommandList.GSAckMonthlyCardHasReward, GameCommandList.GSAckMonthlyCardRewarded, GameCommandList.GSAckYellowMonthlyCardHasReward,
+		GameCommandList.GSResPushHeroRec, GameCommandList.GSResActiveRecruitInfo, MsgCommandList.OpenJingjiYindao, MsgCommandList.CloseJingjiYindao,
+		MsgCommandList.GSNtyBarbarianInfo, MsgCommandList.GSAckPvpWarRet, MsgCommandList.UIPveManager, MsgCommandList.GSAckUpdateRefreshTime,
+		MsgCommandList.GSAckUpdateLoginRefreshTime, MsgCommandList.GSAckRecordTimeInfo, MsgCommandList.GSNtySnowManInfoResult,
+		MsgCommandList.GSAckProcessApply, MsgCommandList.GSAckProcessASevenDApply, MsgCommandList.GSAckRecordShopTimeInfo,
+		MsgCommandList.GSActFriendTimeInfo, 2097203, 2097202 };
 
 
 	public override IList<int> ListNotificationInterests()
@@ -100,7 +105,7 @@ public class MainSceneWnd : BaseWnd
 				HandleNtyLoginInitInfo(playerProxy.playerBaseInfo);
 			}
 		}
-		else if (notification.ID == Protocol.GSACKPullModulePersons)
+		else if (notification.ID == (int)ProtocalEventID_GS.NGAckPullModulePersons)
 		{
 			Debug.LogWarning("AckPullModulePersons " + DateTime.Now.ToString("  yyyy:MM:dd hh:mm:ss.fff"));
 			// The component lookup runs twice, once as the null check and once for the call.

@@ -3,8 +3,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
-using SanGuo.UtilityTool;
-using SanGuo.UI;
 using DB = SanGuo.DB;
 
 public class MainSceneWndComponent : MonoBehaviour

@@ -475,7 +475,7 @@ public class MajorCityClick : MonoBehaviour
                 GetStarProxy tGetStarProxy = Facade.Instance.RetrieveProxy(GetStarProxy.NAME) as GetStarProxy;
                 tGetStarProxy.mGetStarNowFloorShow = 0;
                 MainSceneWnd main2 = Facade.Instance.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd;
-                main2.OpenGetStar();
+                main2.OpenGetStar(null);
                 break;
 
             case "procedure_need_Artifact":

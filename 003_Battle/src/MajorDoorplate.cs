@@ -1,6 +1,5 @@
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
-using DJFSMVC.Interfaces;
 using UnityEngine;
 
 /// <summary>

@@ -7,7 +7,6 @@ using UnityEngine;
 using System.IO;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using Protocol;
 
 public class MallProxy : NetProxy
 {
@@ -35,6 +34,14 @@ public class MallProxy : NetProxy
     public Dictionary<uint, ClientPersonInfo> mClientPersonInfoDic = new Dictionary<uint, ClientPersonInfo>();
     GSNPVEAwardGetItem mGSNPVEAwardGetItem;
     public static string NAME = "MallProxy";
+    public MallProxy() : base(NAME)
+    {
+        mSpecialShopList = new Dictionary<uint, NGAckSpecialShopList>();
+        mListMSGInitersts = new List<int> { (int)ProtocalEventID_GS.NGAckShopData, (int)ProtocalEventID_GS.NGAckShopping,
+            (int)ProtocalEventID_GS.NGAckRefreshShopList, (int)ProtocalEventID_GS.NGAckResetShopBuyCount, (int)ProtocalEventID_GS.NGAckSpecialShopList,
+            (int)ProtocalEventID_GS.NGAckSpecialShopping, (int)ProtocalEventID_GS.NGAckSpecialShopReset, (int)ProtocalEventID_GS.GSNtySpecialShop,
+            (int)ProtocalEventID_GS.GSNPVEAwardGetItem, (int)ProtocalEventID_GS.NGAckPullModulePersons, (int)ProtocalEventID_GS.NGAckPullOfflinePersons };
+    }
     public Dictionary<uint, NGAckSpecialShopList> mSpecialShopList;
     List<int> mListMSGInitersts;
     public static bool mIsOpenShopSpecial = false;
@@ -260,7 +267,7 @@ public class MallProxy : NetProxy
             }
             isRecvData = true;
             // Clears the in-flight flag set when the request was sent.
-            HRSceneShopWndComponent.SendSign = false;
+            HRSceneShopLegionWndComponent.SendSign = false;
 
             this.SendNotification((int)ProtocalEventID_GS.NGAckShopData);
         }
@@ -379,7 +386,7 @@ public class MallProxy : NetProxy
             }
 
             isRecvData = true;
-            HRSceneShopWndComponent.SendSign = false;
+            HRSceneShopLegionWndComponent.SendSign = false;
             
             this.SendNotification((int)ProtocalEventID_GS.NGAckRefreshShopList);
 
@@ -390,7 +397,7 @@ public class MallProxy : NetProxy
     public void SendResetShopBuyCount()
     {
         // Marks a request in flight; the shop list replies clear it.
-        HRSceneShopWndComponent.SendSign = true;
+        HRSceneShopLegionWndComponent.SendSign = true;
         if (PublicFunction.ShowLogSign)
         {
             Debug.Log("Send.nShopType = " + PlayerShopWnd.mTypeSign);
@@ -436,7 +443,7 @@ public class MallProxy : NetProxy
     }
     public void SendShopDatasItems()
     {
-        HRSceneShopWndComponent.SendSign = true;
+        HRSceneShopLegionWndComponent.SendSign = true;
 
         if (PublicFunction.ShowLogSign)
         {
@@ -457,7 +464,7 @@ public class MallProxy : NetProxy
     }
     public static void SendShopDatasItemsByWnd()
     {
-        HRSceneShopWndComponent.SendSign = true;
+        HRSceneShopLegionWndComponent.SendSign = true;
         NGReqShopData msg = new NGReqShopData();
         msg.nShopType = (ushort)PlayerShopWnd.mTypeSign;
         MemoryStream ms = CommonFunc.GetMSGStream<NGReqShopData>(msg);
@@ -565,7 +572,7 @@ public class MallProxy : NetProxy
         {
             Debug.Log(string.Format("{0}附近有{1}人", name, otherplayernum));
         }
-        Dictionary<int, global::NPC> npcs = DBStore.instance.NPCDic();
+        Dictionary<int, SanGuo.DB.NPC> npcs = DBStore.instance.NPCDic();
         // An unknown name maps to id 0, so the lookup below needs an NPC row with key 0 or it
         // throws KeyNotFoundException.
         return (int)(npcs[(int)(GetNPCIdFromName(name))].MaxPlayerNum - otherplayernum);
@@ -582,15 +589,15 @@ public class MallProxy : NetProxy
                 otherplayernum++;
             }
         }
-        Dictionary<int, global::NPC> npcs = DBStore.instance.NPCDic();
+        Dictionary<int, SanGuo.DB.NPC> npcs = DBStore.instance.NPCDic();
         // Throws KeyNotFoundException for an id missing from the NPC table.
         return (int)(npcs[(int)(id)].MaxPlayerNum - otherplayernum);
     }
     //City：获取NPCid
     public uint GetNPCIdFromName(string name)
     {
-        Dictionary<int, global::NPC> npcs = DBStore.instance.NPCDic();
-        foreach (global::NPC npc in npcs.Values)
+        Dictionary<int, SanGuo.DB.NPC> npcs = DBStore.instance.NPCDic();
+        foreach (SanGuo.DB.NPC npc in npcs.Values)
         {
             // First entry whose NpcKey equals the name wins; 0 means not found.
             if (name == npc.NpcKey)
@@ -605,7 +612,7 @@ public class MallProxy : NetProxy
     }
     public string GetNameFromNPCId(uint id)
     {
-        Dictionary<int, global::NPC> npcs = DBStore.instance.NPCDic();
+        Dictionary<int, SanGuo.DB.NPC> npcs = DBStore.instance.NPCDic();
         if (npcs.ContainsKey((int)id))
         {
             return npcs[(int)id].NpcKey;
@@ -667,8 +674,8 @@ public class MallProxy : NetProxy
         mPersonInfoList.Clear();
         mChangePersonInfoList.Clear();
         mPersonInfoLastId = msg.module;
-        Dictionary<int, global::NPC> npcs = DBStore.instance.NPCDic();
-        global::NPC npc = null;
+        Dictionary<int, SanGuo.DB.NPC> npcs = DBStore.instance.NPCDic();
+        SanGuo.DB.NPC npc = null;
         if (DBStore.instance.NPCDic().ContainsKey((int)msg.module))
         {
             npc = DBStore.instance.NPCDic()[(int)msg.module];
@@ -811,7 +818,7 @@ public class MallProxy : NetProxy
             {
                 Debug.Log(info);
             }
-            Dictionary<int, global::NPC> npcs = DBStore.instance.NPCDic();
+            Dictionary<int, SanGuo.DB.NPC> npcs = DBStore.instance.NPCDic();
 
             this.SendNotification((int)ProtocalEventID_GS.NGAckPullOfflinePersons);
         }

@@ -2,11 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using SanGuo;
 using CALNEREN.Patterns;
-using AgentLocomotion;
+using static AgentLocomotion;
 using SanGuo.Protocol;
 using SanGuo.DB;
-using SanGuo.TX;
-using SanGuo.TX.Interface;
 
 public class ModuleJumpManager : MonoBehaviour
 {

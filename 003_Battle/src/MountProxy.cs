@@ -5,7 +5,6 @@ using CALNEREN.Interfaces;
 using SanGuo.Protocol;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using BattleSerializer;
 using ProtoBuf;
 using System.IO;
 
@@ -16,6 +15,10 @@ using System.IO;
 public class MountProxy : NetProxy
 {
 	public static new string NAME = "MountProxy";
+	public MountProxy() : base(NAME)
+	{
+		mListMSGInterests.AddRange(new int[] { 46850, 46858, 46856, 46854, 46852, 46860, 46866, 46868 });
+	}
 	private MountBaseInfo mMountBaseInfo;
 	/// <summary>
 	/// Count of upgrade actions available right now, rebuilt from scratch by SetMountOperation
@@ -23,10 +26,6 @@ public class MountProxy : NetProxy
 	/// </summary>
 	private int operationSum = 0;//数量
 	
-	/// <summary>
-	/// Stays empty in the shown code, so NetProxy.OnRegister registers no network observers for
-	/// this proxy.
-	/// </summary>
 	private List<int> mListMSGInterests = new List<int>();
 	public MountBaseInfo mountBaseInfo
 	{
@@ -377,9 +376,9 @@ public class MountProxy : NetProxy
 		mMountBaseInfo.upgradeBl = bl;
 		if(bl)
 		{
-			Mounts temp = DBStore.instance.getMounts((int)mMountBaseInfo.tid);
+			Mounts mounts = DBStore.instance.getMounts((int)mMountBaseInfo.tid);
 			// With Growing 100, a stored grow of 80 and a new grow of 15, addGrow = 15 + 20 = 35.
-			int addGrol = (int)(temp.Growing - mMountBaseInfo.grow);
+			int addGrol = (int)(mounts.Growing - mMountBaseInfo.grow);
 			mMountBaseInfo.addGrow = grow + addGrol;
 		}
 		else

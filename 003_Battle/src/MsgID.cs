@@ -1,7 +1,8 @@
 /// <summary>
 /// Message ids (and the result and notification codes mixed in with them) under the names that
-/// PlayerProxy, SnowManProxy use. Wire ids come from NET_ID_DEFINE.ID, so each value is written in
-/// one place. Client-only codes (never on the wire) take 0x300300+n, a range no other id uses.
+/// PlayerProxy, SnowManProxy and HeroTrialProxy (as Cmd) use. Wire ids come from NET_ID_DEFINE.ID,
+/// so each value is written in one place. Client-only codes (never on the wire) take 0x300300+n,
+/// a range no other id uses.
 /// </summary>
 public enum MsgID
 {
@@ -55,4 +56,18 @@ public enum MsgID
 	MSG_REQ_ACT_CODE_OVER_TIME = 2,
 	MSG_REQ_ACT_CODE_RECEIVED = 3,
 	NG_NTY_COMMON = 0x300301,
+	MSG_TRIALS = (int)NET_ID_DEFINE.ID.ReqTrials,
+	MSG_TRIALS_ITEM_DETAIL = (int)NET_ID_DEFINE.ID.ReqTrialsItemDetail,
+	MSG_TRIALS_STORE_DATA = (int)NET_ID_DEFINE.ID.ReqTrialsStoreData,
+	MSG_TRIAISETCAMPO = (int)NET_ID_DEFINE.ID.ReqTrialsSetCamp,
+	MSG_TRIALACOUNTREST = (int)NET_ID_DEFINE.ID.ReqTrialsRest,
+	MSG_TRIALGETCAMPOHISTORYLIST = (int)NET_ID_DEFINE.ID.ReqGetTrialsCampHistoryList,
+	MSG_TRIALGETBOX = (int)NET_ID_DEFINE.ID.ReqOpenBox,
+	MSG_BUY_RELIVE = (int)NET_ID_DEFINE.ID.ReqBuyRelive,
+	MSG_GET_CAMP_MODEL = (int)NET_ID_DEFINE.ID.TrialsNtyCurCampInfo,
+	MSG_TRIALS_BATTLE_GROUND = (int)NET_ID_DEFINE.ID.ReqTrialsBattleGround,
+	MSG_TRIALSUBMIT = (int)NET_ID_DEFINE.ID.ReqTrialsBattleSubmit,
+	MSG_TRIALS_RELIVE_HERO = (int)NET_ID_DEFINE.ID.ReqTrialsReliveHero,
+	MSG_TRIALS_SWEET = (int)NET_ID_DEFINE.ID.ReqTrialsSweet,
+	MSG_QUERY_ROLES_FORM_INFO = (int)NET_ID_DEFINE.ID.AckRolesFormInfo,
 }

@@ -5,7 +5,6 @@ using SanGuo.DB;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
-using BattleSerializer;
 
 public class NEWEmbattleWndComponent : MonoBehaviour {
 
@@ -675,7 +674,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 							BattleScene battleScene = Game.GetScenesManager ().GetBattleScene ();
 							battleScene.EnterLegionCommBattle((uint)checkpointProxy.NowChoosId, mineEmbattleHeros.ToArray ());
 						}
-			}, null);
+			}, (ErrorCodeWnd.Callback)null);
 				}
 			};
 			break;
@@ -729,7 +728,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 							BattleScene battleScene = Game.GetScenesManager ().GetBattleScene ();
 							battleScene.EnterLegionBossBattle ((uint)checkpointProxy.NowChoosId, mineEmbattleHeros.ToArray ());
 						}
-					}, null);
+					}, (ErrorCodeWnd.Callback)null);
 				}
 			};
 			break;
@@ -797,7 +796,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 							}
 							battleScene.EnterWorldBoss (heros);
 						}
-					}, null);
+					}, (ErrorCodeWnd.Callback)null);
 				}
 			};
 			break;
@@ -872,7 +871,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 								ShowBattleWnd();
 							}
 						}
-					}, null);
+					}, (ErrorCodeWnd.Callback)null);
 				}
 			};
 			break;
@@ -927,7 +926,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 							BattleScene battleScene = Game.GetScenesManager().GetBattleScene();
 							battleScene.EnterStarFight(GetStarModel.mGetStarBaseInfo.unCurLayer, (uint)mData.value2, (uint)skill, heroIDs, (uint)mData.value1);
 						}
-					}, null);
+					}, (ErrorCodeWnd.Callback)null);
 				}
 			};
 			break;
@@ -985,7 +984,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 						ShowBattleWnd();
 					}
 				}
-			}, null);
+			}, (ErrorCodeWnd.Callback)null);
 		}
 	}
 
@@ -2790,7 +2789,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 						ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("Formation01003"), delegate {
 							EmbattleProxy.SendNewSaveFrom (mineEmbattleHeros.ToArray (),(uint)skill,embattleType);
 							Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME,false);
-						}, null);
+						}, (ErrorCodeWnd.Callback)null);
 					}
 				}
 			}

@@ -1,6 +1,7 @@
 /// <summary>
 /// Notification ids of the arena window. Ids that pair only inside this holder take 0x301F00+n, a
-/// range no other id uses.
+/// range no other id uses; MSG_TEST_EMBATTLE, which ArenaWnd compares as a short, takes 0x1F00+n,
+/// a block no other id uses.
 /// </summary>
 public enum NOTICEENUM
 {
@@ -12,6 +13,6 @@ public enum NOTICEENUM
 	ARENASIXBATTLEREPORT_READ = 0x301F06,
 	ARENA_ADDRESS_PROMPT = 0x301F07,
 	ARENA_PARK = 0x301F08,
-	MSG_TEST_EMBATTLE = 0x301F09,
+	MSG_TEST_EMBATTLE = 0x1F09,
 	RANK_READ = 0x301F0A,
 }

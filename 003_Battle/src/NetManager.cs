@@ -234,6 +234,14 @@ public class NetManager : MonoBehaviour
         mFailMsgQueue.Add(frame);
     }
 
+    /// <summary>
+    /// The same, for callers that hold the id as a uint.
+    /// </summary>
+    public void SendProtocolToGS(MemoryStream msg, uint msgId, int connType = 4)
+    {
+        SendProtocolToGS(msg, (int)msgId, connType);
+    }
+
     public void ReSendFailMsgQueue()
     {
         if (mGSLink == null || !mGSLink.connected)

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
-using Games.Data;
-using Games.Global;
 using UnityEngine;
 using SanGuo.Protocol;
 using SanGuo.DB;
@@ -398,7 +396,7 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 		GuildProxy proxy = (GuildProxy)Facade.Instance.RetrieveProxy(GuildProxy.NAME);
 		// Sent as a Refuse operation; the list is redrawn only when refreshGuildNewMember is
 		// called again.
-		proxy.SenReqGuildLeaderOP((ulong)newMembersList[index].uid, GuildProxy.Operation.Refuse, null, 0, 0,GuildProxy.LegionOperation.repeal);
+		proxy.SenReqGuildLeaderOP((uint)newMembersList[index].uid, GuildProxy.Operation.Refuse, null, 0, 0,GuildProxy.LegionOperation.repeal);
 		CloseMemberPanel (null);
 	}
 
@@ -421,7 +419,7 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 
 		GuildProxy proxy = (GuildProxy)Facade.Instance.RetrieveProxy(GuildProxy.NAME);
 		// Uses the same permission key 1 as ignoring.
-		proxy.SenReqGuildLeaderOP((ulong)newMembersList[index].uid, GuildProxy.Operation.Accept, null, 0, 0,GuildProxy.LegionOperation.repeal);
+		proxy.SenReqGuildLeaderOP((uint)newMembersList[index].uid, GuildProxy.Operation.Accept, null, 0, 0,GuildProxy.LegionOperation.repeal);
 		CloseMemberPanel (null);
 	}
 

@@ -1,9 +1,7 @@
-using Games.GlobeDefine;
 using UnityEngine;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 using SanGuo.DB;
-using Games.Global;
 
 /// <summary>
 /// Popup for one member: which position buttons are shown depends on whether the viewer is colonel

@@ -516,7 +516,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
     {
         GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
         // Member op 2 with the guild's ID is the leave request.
-        guildProxy.SenReqGuildMemberOP(mdata.serverInfo.id, 2u);
+        guildProxy.SenReqGuildMemberOP(mdata.serverInfo.id, 2);
     }
     void MSGGuildLog(GameObject go)
     {
@@ -642,7 +642,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
     {
         PlayerProxy proxyPlayer = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;
-        guildProxy.SenReqGuildMemberOP(proxyPlayer.playerBaseInfo.userID, 3u);
+        guildProxy.SenReqGuildMemberOP(proxyPlayer.playerBaseInfo.userID, 3);
         int num = 0;
         // The price comes from entry 76 for a tleader and from entry 77 for anyone else. This
         // choice has to match MSGBuyColonel, or the confirmation text would show a different

@@ -11,4 +11,6 @@ public static class NotificationId
 	public const int EquipRefreshEx = 0x302205;
 	public const int EquipUnloadAllGems = 0x302206;
 	public const int RefreshEquipList = 0x302207;
+	// Sent by EquipmentWnd when it opens; no receiver in the client.
+	public const int EquipmentWnd = 0x302208;
 }

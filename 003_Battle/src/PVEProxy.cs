@@ -179,7 +179,7 @@ public class PVEProxy : NetProxy
                         info.grade = (uint)hero.Grade;
                         info.awakeLv = (uint)hero.HeroTalentData.AwakeLevel;
                         info.armsLv = (uint)hero.GetHeroArms.GetLevel;
-                        info.star = hero.Star;
+                        info.star = (uint)hero.Star;
 
                         if (pveProxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_CARBON || pveProxy.openFightModule == SERVER_MODULE_ID.ID_MODULE_ACITIVITY_BATTLE)
                         {
@@ -251,6 +251,21 @@ public class PVEProxy : NetProxy
 	/// This is the registry name used to retrieve the proxy from the facade.
 	/// </summary>
 	public new static string NAME = "PVEProxy";
+	// 章节进度: sent with the chapter to show (NGTChapRecord) once the chapter list is dealt with
+	public const int MSG_REQ_PVE_CHAPTER_PROCESS = (int)EGameEvent.SGE_ReqChapterList;
+	// 战斗掉落更新 (PVEResultWnd handles it as 46079)
+	public const int NOTIFICATION_BATTLE_DROPINFO_UPDATE = (int)NET_ID_DEFINE.ID.NotifyBattleDrop;
+    public PVEProxy() : base(NAME)
+    {
+        sceneStarDic = new Dictionary<uint, byte>();
+        mListMSGInterests = new List<int> { (int)EGameEvent.SGE_ReqChapterList, (int)EGameEvent.SGE_ReqOpenChapterBox, (int)EGameEvent.SGE_BattleResult,
+            (int)EGameEvent.SGE_ReqPVESweep, (int)EGameEvent.SGE_NtyChpaterBox, (int)EGameEvent.SGE_NtyTeamCopyBossBattle,
+            (int)EGameEvent.SGE_NtyTrialsChampionLuckyCopy, (int)EGameEvent.SGE_ReqPVEChapBattleGrndMsg, (int)EGameEvent.SGE_ReqPVEScenBattleGrndReport,
+            (int)EGameEvent.SGE_ReqMineCampGrndMsg, (int)EGameEvent.SGE_ReqTrialsResult, (int)EGameEvent.SGE_ReqLeagueBattleGroundMsg,
+            (int)EGameEvent.SGE_AckCarbonBattleSubmit, (int)EGameEvent.SGE_ReqPkQualifyOneBattleReport, (int)EGameEvent.SGE_ReqActivePveBattleReport,
+            (int)EGameEvent.SGE_ReqCampMineBattleReport, (int)EGameEvent.SGE_ReqActiveTBBattleReport, (int)EGameEvent.SGE_ResetPVEFightCount,
+            (int)EGameEvent.SGE_AckKeyBuff, (int)EGameEvent.SGE_NtyStaminaReward };
+    }
 
 
     private List<NGTChapRecord> mCurOpenChapters;//当前开启章节

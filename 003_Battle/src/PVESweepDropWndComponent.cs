@@ -516,7 +516,7 @@ public class PVESweepDropWndComponent : MonoBehaviour {
 				if (dropToalCount >= 5)
 					break;
 
-				if (tmp.tid == (uint)SanGuo.DB.MoneyType.MT_GOLD) {
+				if (tmp.tid == (uint)MoneyType.MT_GOLD) {
 					coin.text = ("[b]" + tmp.count.ToString ());
 				} else {
 

@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
-using Protocol;
 using SanGuo.DB;
 using Battle;
-using Module;
 
 /// <summary>
 /// Result window behind a finished battle. It plays the win or lose title, fills in rewards and

@@ -2,12 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 
 using UnityEngine;
-using PbCommon;
-using SanGuo.Common;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using l2c;
 using SanGuo.Protocol;
 
 /// <summary>

@@ -1,9 +1,7 @@
-using LogUnity;
 using CALNEREN.Patterns;
 using SanGuo.DB;
 using System.Collections.Generic;
 using UnityEngine;
-using GameCmd;
 
 /// <summary>
 /// Root of the PVE window: switches between the world map (stateWnd) and a chapter's point page,

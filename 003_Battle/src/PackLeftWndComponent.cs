@@ -281,7 +281,7 @@ public class PackLeftWndComponent : MonoBehaviour {
 
         // Choose boxes are opened locally in the choose panel with the chosen count. All other
         // items are sent to the server as a use request.
-        if (DBStore.instance.getItem(packItem.clientInfo.ItemID).ItemType == (byte)SanGuo.GameConst.ItemType.OPEN_CHOOSE_BOX)//打开可选择的礼包
+        if (DBStore.instance.getItem(packItem.clientInfo.ItemID).ItemType == (byte)PlayerBagProxy.BagItemType.OPEN_CHOOSE_BOX)//打开可选择的礼包
         {
             mUIItemOpenChoose.InitData(packItem.clientInfo.ItemID, useCountNum);
         }
@@ -468,7 +468,7 @@ public class PackLeftWndComponent : MonoBehaviour {
             NGUITools.SetActive(FuseObj1, true);
         }
         // The returned icon is stored in iconObj.
-        iconObj = PackageWndComponent.ShowItemIconInfo( packItem , iconAttachNode.gameObject );
+        iconObj = PackageWndComponent.ShowItemIconInfo( packItem , iconAttachNode.gameObject, 10 );
 
     }
 
@@ -504,7 +504,7 @@ public class PackLeftWndComponent : MonoBehaviour {
         Dictionary<Int32, HeroBase> dictHB = SanGuo.DB.DBStore.instance.HeroBaseDic();
         int maxLv = hero.LevelBase;
 
-        iconObj = PackageWndComponent.ShowHeroIconInfo(item, iconAttachNode.gameObject);
+        iconObj = PackageWndComponent.ShowHeroIconInfo(item, iconAttachNode.gameObject, 10);
     }
 
     public void ShowNoItemInfo( PackageWndComponent.ButtonState showType )

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Patterns;
-using SanGuo.RenderTarget;
 using SanGuo.DB;
-using SanGuo.Net;
 using SanGuo.Protocol;
 using CALNEREN.Interfaces;
 
@@ -17,6 +15,13 @@ public class PackageWndComponent : MonoBehaviour {
 		HORSE_ITEMS = 4,
 		HERO_ITEMS = 5,
 		ARTIFACT_ITEMS = 6
+	}
+
+	// Item types with a fuse button in the bag: the drawing pieces (fuse tab 3) and the blueprints
+	// (fuse tab 2, the ItemType 16 items HRSceneFuseWndComponent lists).
+	public enum MustType {
+		MUST_FUSE_TYPE = 15,
+		MUST_FUSE_TYPE1 = 16
 	}
 
 	public static ButtonState buttonState = ButtonState.NULL;

@@ -13,6 +13,14 @@ public class PeakednessArenaProxy : NetProxy
 {
     public static string NAME = "PeakednessArenaProxy";
 
+    public PeakednessArenaProxy() : base(NAME)
+    {
+        peakednessLobby = new PeakednessLobby();
+        mListMSGInitersts = new List<int> { MSG_ACK_ROLE_FORMS_INFO, MSG_ACK_GROUP_PROCESS, MSG_ACK_GROUP_SIGNUP, MSG_ACK_GROUP_REPORT,
+            MSG_ACK_GROUP_RACE1RANK, MSG_ACK_GROUP_GROUPINFO, MSG_ACK_GROUP_USERGROUPLOG, MSG_ACK_GROUP_FIGHTREPORT, MSG_ACK_GROUP_BETDO,
+            MSG_ACK_GROUP_BETINFO, MSG_ACK_GROUP_BETCHANGE, MSG_ACK_GROUP_LASTINFO };
+    }
+
     const int MST_GAME_SERVER = 4;
     const int MSG_REQ_ROLE_FORMS_INFO = 45577;
     const int MSG_ACK_ROLE_FORMS_INFO = 45578;
@@ -862,6 +870,7 @@ public class PeakednessArenaProxy : NetProxy
         {
             one = 1,
             three = 2,
+            hiher = 3,
         }
 
         //跨服巅峰玩家data

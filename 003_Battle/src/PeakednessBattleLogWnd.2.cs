@@ -1,6 +1,5 @@
 using UnityEngine;
 using CALNEREN.Patterns;
-using SanGuo.Core;
 using CALNEREN.Interfaces;
 
 /// <summary>

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
-using SanGuo.Core;
 using SanGuo.Protocol;
-using Mono.Xml;
 using SanGuo.DB;
 
 /// <summary>

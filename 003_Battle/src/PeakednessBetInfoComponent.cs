@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
-using SanGuo.Core;
 using SanGuo.Protocol;
 using SanGuo.DB;
 

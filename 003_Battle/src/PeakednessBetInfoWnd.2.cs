@@ -1,8 +1,6 @@
 using System;
 using CALNEREN.Patterns;
-using BattleSerializer;
 using UnityEngine;
-using SanGuo.Core;
 
 /// <summary>
 /// Bet summary window; all content is built by its component on open.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using BattleProtocol.Protocol;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Log = CDebug;
-using Account = AccountMe;
 
 /// <summary>
 /// Lives on a lineup slot; dragging it spawns a copy of the slot's hero portrait that carries its

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Log = CDebug;
 
 /// <summary>
 /// Holds the formation id and slot position for a movable lineup entry.

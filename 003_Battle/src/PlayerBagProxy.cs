@@ -26,6 +26,16 @@ public class PlayerBagProxy : NetProxy
 
 
     public static string NAME = "PlayerBagProxy";
+
+    public PlayerBagProxy() : base(NAME)
+    {
+        LuckyList = new Dictionary<uint, uint>();
+        mDicHasNewItemInBag = new Dictionary<uint, uint>();
+        mListMSGInterests = new List<int> { (int)EC2GProtocalID.E_BAG_LIST, (int)EC2GProtocalID.E_BAG_LIST_MUT, (int)EC2GProtocalID.E_REQ_USE_ITEM,
+            (int)EC2GProtocalID.E_REQ_Open_BoxN, (int)EC2GProtocalID.E_DEL_BAG_ITEM, (int)EC2GProtocalID.E_REQ_COMBINE_FRAG,
+            (int)EC2GProtocalID.E_ACK_EQUIP_SELL, (int)EC2GProtocalID.E_REQ_DRAWING_COMBINE, (int)EC2GProtocalID.E_REQ_FORGE,
+            (int)EC2GProtocalID.E_ACK_LUCKY };
+    }
     public Dictionary<uint, uint> mDicHasNewItemInBag;
     private bool hasAckBagItems;
 
@@ -833,6 +843,7 @@ public class PlayerBagProxy : NetProxy
     {
         ITEM_NORMAL = 1, // 普通
         ITEM_USE = 2, // 消耗品
+        OPEN_CHOOSE_BOX = 3, // 可选择的礼包; its value is not in the tree, 3 is free among the types the client compares
         HERO_FRAG = 4, // 武将碎片
         GEM = 5,
         HORSE_EQUIP = 6,

@@ -21,6 +21,7 @@ public class PlayerBaseInfo
     public int vipLevel;
     public int vipExp;
     public uint battlePower;
+    public uint guardPower;
 
     public int diamond;
     public int silver;
@@ -72,6 +73,7 @@ public class PlayerBaseInfo
         vipLevel = info.vipLevel;
         vipExp = info.vipExp;
         battlePower = info.battlePower;
+        guardPower = info.guardPower;
         diamond = info.diamond;
         silver = info.silver;
         jade = info.jade;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 
-using SG;
 using UnityEngine;
 
 /// <summary>

@@ -37,6 +37,17 @@ public class PlayerCampNewBattleProxy : NetProxy
     #region 对象初始化，声明，和声明消息
     private List<int> mListMSGInterests;
     public static string NAME = "PlayerCampNewBattleProxy";
+    public PlayerCampNewBattleProxy() : base(NAME)
+    {
+        mListMSGInterests = new List<int> { (int)GAME_CMD.SCID_NGAckCampNewBattleInitData, (int)GAME_CMD.SCID_NGAckCampNewBattleStartFind,
+            (int)GAME_CMD.SCID_NGAckCampNewBattleOneGroupData, (int)GAME_CMD.SCID_NGAckCampNewBattleHit, (int)GAME_CMD.SCID_NGAckCampNewBattleOnePointData,
+            (int)GAME_CMD.SCID_NGAckCampNewBattleNationalTask, (int)GAME_CMD.SCID_NGAckCampNewBattleNationalTaskGetGift,
+            (int)GAME_CMD.SCID_NGAckCampNewBattlePutPhantom, (int)GAME_CMD.SCID_NGAckCampNewBattleProvocation, (int)GAME_CMD.SCID_NGAckCampNewBattleRank,
+            (int)GAME_CMD.SCID_NGAckCampNewBattleSelfTaskGet, (int)GAME_CMD.SCID_NGAckCampNewBattleSelfTaskData,
+            (int)GAME_CMD.SCID_NGAckCampNewBattleSelfTaskGetGift, (int)GAME_CMD.SCID_NGAckCampNewBattleFullHp, (int)GAME_CMD.SCID_NGAckCampNewBattleGhostInfo,
+            (int)GAME_CMD.SCID_NGAckCampNewBattleDeleteGhost, (int)GAME_CMD.SCID_NtyCampNewBattleTaskOver, (int)GAME_CMD.SCID_NGAckRoleFormsInfo,
+            (int)GAME_CMD.SCID_NGAckSaveForm };
+    }
     public override IList<int> ListMSGInterests() { return mListMSGInterests; }
     #region 获得后台消息推送通知
     public override void HandleMSG(INotification notification)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CALNEREN.Interfaces;
 using SanGuo.Protocol;
-using SanGuo.Core;
 using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Patterns;

@@ -1,7 +1,6 @@
 using CALNEREN.Interfaces;
 using System.Collections.Generic;
 using UnityEngine;
-using Widget;
 
 public class PlayerLvUpWnd : BaseWnd
 {

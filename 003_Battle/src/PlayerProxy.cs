@@ -17,6 +17,22 @@ public class PlayerProxy : NetProxy
 	private TDGAAccount 	tdGaAccount = null;
 
 	public static string NAME = "PlayerProxy";
+	public PlayerProxy() : base(NAME)
+	{
+		netInitMSGs = new List<ushort>();
+		mShowMainPrompt = new Dictionary<UpdateSytemType, bool>();
+		localCacheData = new LocalData();
+		itemList = new List<NGTCodeBackItem>();
+		pushList = new List<NGTCodeBackItem>();
+		pushDic = new Dictionary<uint, NGTCodeBackItem>();
+		ServerSytemTypeDic = new Dictionary<uint, bool>();
+		ServerSytemTypeUIDic = new Dictionary<uint, bool>();
+		tempList = new List<NGTCodeBackItem>();
+		mListMSGInterests = new List<int> { (int)MsgID.MSG_REQ_BUFF_BACK, (int)MsgID.MSG_NOTIFY_USER_INFO, (int)MsgID.MSG_NOTIFY_UPDATE_ROLEINFO,
+			(int)MsgID.NG_ACK_BUY_CONSUMABLE, (int)MsgID.MSG_ACK_MOD_NICK, (int)MsgID.MSG_ACK_MOD_PIC, (int)MsgID.MSG_ACK_ACT_CODE, (int)MsgID.NG_ACK_BUN,
+			(int)MsgID.NG_NTY_BUNSTATE_GET, (int)MsgID.NG_ACK_PUSH_LIST, (int)MsgID.NG_ACK_ENABLE_PUSH, (int)MsgID.MSG_WAREFARE_STATUS_RESP,
+			(int)MsgID.MSG_WAREFARE_REWARD_RESP, (int)MsgID.NG_NTY_COMMON };
+	}
 	public bool 			isNewUser = false;
 	public NGWareFareStatus wareFareStatus;									//资讯福利系统状态
 	public bool 			hasPVESweep = false;							//标记玩家是否可进行PVE扫荡
@@ -1345,7 +1361,7 @@ public class PlayerProxy : NetProxy
 			if (isNewUser)
 			{
 				TDGAMission.OnCompleted(GuideWnd.GUIDE_STEP.NEW_ROLE.ToString("G"));
-				gameServerProxy.SendRecordGuidePoint((uint)EClientGuidePoint.CLIENTGUIDEPOINT_CREATE_ROLE);
+				gameServerProxy.SendRecordGuidePoint((byte)EClientGuidePoint.CLIENTGUIDEPOINT_CREATE_ROLE);
 				isNewUser = false;
 				string deviceInfo = SDKProxy.SendAndReturnDeviceInfo();
 				if(!string.IsNullOrEmpty(deviceInfo))

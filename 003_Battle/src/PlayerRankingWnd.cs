@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using Protocol;
 
 /// <summary>
 /// Ranking window that reloads its component's lists when specific data notifications arrive.

@@ -147,7 +147,7 @@ public class PlayerTeamChallenge
     /// </summary>
     private void SetRefreshTime()
     {
-        this.refreshTime = DBStore.instance.getParameters(10U).Value[0];
+        this.refreshTime = DBStore.instance.getParameters(10).Value[0];
         Game.GetTimeManager().AddCallback(new TimeManager.Callback(this.ClearRefreshTime), (float)this.refreshTime);
     }
 
@@ -329,7 +329,7 @@ public class PlayerTeamChallenge
     {
         get
         {
-            return DBStore.instance.getParameters(2U).Value[0] - (int)this.awardtime;
+            return DBStore.instance.getParameters(2).Value[0] - (int)this.awardtime;
         }
     }
 
@@ -339,7 +339,7 @@ public class PlayerTeamChallenge
     /// </summary>
     public bool GetAdvanceBl()
     {
-        return (long)this.advanceCount < (long)DBStore.instance.getParameters(15U).Value[0];
+        return (long)this.advanceCount < (long)DBStore.instance.getParameters(15).Value[0];
     }
 
     public bool IsNullRoom()
@@ -450,7 +450,7 @@ public class PlayerTeamChallenge
     /// </summary>
     public void MyNoReady()
     {
-        int num = DBStore.instance.getParameters(3U).Value[0];
+        int num = DBStore.instance.getParameters(3).Value[0];
         ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("TeamChallenge00030"), delegate
         {
             this.SendRoomReady();
@@ -462,7 +462,7 @@ public class PlayerTeamChallenge
 
     public void MyYesReady()
     {
-        int num = DBStore.instance.getParameters(3U).Value[0];
+        int num = DBStore.instance.getParameters(3).Value[0];
         ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("TeamChallenge00068"), null, null, (int)num, null, null);
     }
 
@@ -506,7 +506,7 @@ public class PlayerTeamChallenge
     {
         get
         {
-            return DBStore.instance.getParameters(59U).Value[0] - (int)this.friendtimes;
+            return DBStore.instance.getParameters(59).Value[0] - (int)this.friendtimes;
         }
     }
 
@@ -534,7 +534,7 @@ public class PlayerTeamChallenge
         this.SetPassedReward(this.Room.ChallengePoint.BossID, (int)passBoss.passedcount);
         this.advanceAward = passBoss.advanceAward;
         this.friendtimes = passBoss.friendtimes;
-        if ((int)passBoss.passedcount > 1 && (long)this.friendtimes < (long)DBStore.instance.getParameters(59U).Value[0])
+        if ((int)passBoss.passedcount > 1 && (long)this.friendtimes < (long)DBStore.instance.getParameters(59).Value[0])
         {
             this.friendAwardBl = true;
             this.friendtimes += 1U;
@@ -674,7 +674,7 @@ public class PlayerTeamChallenge
         }
         else
         {
-            int num = DBStore.instance.getParameters(3U).Value[0];
+            int num = DBStore.instance.getParameters(3).Value[0];
             this.m_Room.AckRoomReady(msg.uid, msg.status);
             if ((long)msg.uid == this.myPlayer.PlayerID)
             {

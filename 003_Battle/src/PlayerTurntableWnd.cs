@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using Game.Define;
 
 [RequireComponent(typeof(BackUpToLastWnd))]
 public class PlayerTurntableWnd : BaseWnd

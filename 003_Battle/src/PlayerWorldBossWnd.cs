@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using CALNEREN.Interfaces;
 using System.Collections.Generic;
-using SanGuo.Common;
 using SanGuo.Protocol;
 using SanGuo.DB;
 /// <summary>

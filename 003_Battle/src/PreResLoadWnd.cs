@@ -9,7 +9,7 @@ public class PreResLoadWnd : BaseWnd
     private float RES_ATLAS_PROGRESS;
     public static string NAME = "PreResLoadWnd";
     private PreResLoadWndComponent mPreResLoadWndComp;
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { (int)ENotifyType.Game_State_Res_Update, (int)ENotifyType.Load_Atlas_Finished };
 
     public override IList<int> ListNotificationInterests()
     {

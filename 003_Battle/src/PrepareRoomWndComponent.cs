@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Assets.Scripts.Model;
 using Assets.Scripts.View.UI.TeamRoomPVE;
 using System;
 using CALNEREN.Patterns;
-using Games.Item;
 using SanGuo.DB;
 
 public class PrepareRoomWndComponent : MonoBehaviour

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using ErrorCodeWnd;
+using static ErrorCodeWnd;
 using SanGuo.Protocol;
 
 /// <summary>

@@ -42,6 +42,23 @@ public class PromotionsProxy : NetProxy
     }
     public static string NAME = "PromotionsProxy";
 
+    public PromotionsProxy() : base(NAME)
+    {
+        mEquipBuyRankRoleInfo = new Dictionary<uint, SanGuo.Protocol.RoleShowInfo>();
+        mPromotionISOpenDic = new Dictionary<int, bool>();
+        mNewPromotionDic = new Dictionary<int, bool>();
+        MianPromotion = new List<int>();
+        mListMSGInitersts = new List<int> { CommandID.NG_ACK_GMT_ACTIVIT_LIST, CommandID.NG_ACK_GET_DAILY_LOGIN, CommandID.NG_ACK_GET_DAILY_LOGIN_GIFT,
+            CommandID.NG_ACK_GET_ACC_LOGIN, CommandID.NG_ACK_GET_DAILY_PAY, CommandID.NG_ACK_GET_DAILY_PAY_GIFT, CommandID.NG_ACK_GET_ACC_LOGIN_GIFT,
+            CommandID.NG_ACK_GET_LIMIT_CHARGE, CommandID.NG_ACK_GET_LIMIT_CHARGE_GIFT, CommandID.NG_ACK_GET_COST_SUM, CommandID.NG_ACK_GET_COST_SUM_GIFT,
+            CommandID.NG_ACK_GET_RECRUIT, CommandID.NG_ACK_GET_RECRUIT_GIFT, CommandID.NG_ACK_GET_COST_SUM_DAY, CommandID.NG_ACK_GET_COST_SUM_DAY_GIFT,
+            CommandID.NG_ACK_GET_EXCHANGE_RECORD, CommandID.NG_ACK_GET_EXCHANGE_ITEM, CommandID.NG_ACK_GET_EQUIPBUY_BASEINFO,
+            CommandID.NG_ACK_REQ_EQUIPAWARD, CommandID.NG_ACK_EQUIPBUY_RANKINFO, CommandID.NG_ACK_REQ_EQUIPBUY_REWARD,
+            CommandID.NG_ACK_GET_ROLE_FROMS_INFO, CommandID.NG_ACK_GET_CHARGE_RANK_INFO, CommandID.NG_ACK_GET_COST_RANK_INFO,
+            CommandID.NG_ACK_PAY_SUM_DAY_INFO, CommandID.NG_ACK_GET_PAY_SUM_DAY_REWARD, CommandID.NG_ACK_GET_PRAISE_COMMENT_URL,
+            CommandID.NG_ACK_REQ_PRAISE_COMMENT_URL, CommandID.NG_ACK_REQ_PRAISE_COMMENT_REWARD };
+    }
+
     public SanGuo.Protocol.NGAckPraiseCommentInfo GetPraiseInfo //好评活动
     {
         get

@@ -3343,7 +3343,7 @@ public class PromotionsWndComponent : MonoBehaviour
                 case ModuleJumpManager.MODULE.ID_ACTIVITY_ACTIVITY:
                     // Level-gated jumps open the target only at or above the required level. Below
                     // it, a notice names the feature and its level.
-                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_ACTIVITY).OpenLevel)
+                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITY).OpenLevel)
                     {
                         Game.GetUIManager().OpenWnd(ActivityWnd.NAME, true, false);
                         ActivityProxy.SendReqActivityList(ActivityProxy.ActType._ACTIVITY);
@@ -3351,11 +3351,11 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_ACTIVITY).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_ACTIVITY).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITY).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITY).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_ACTIVITY_MATERIAL:
-                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_ACTIVITYMATERIAL).OpenLevel)
+                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITYMATERIAL).OpenLevel)
                     {
                         Game.GetUIManager().OpenWnd(ActivityWnd.NAME, true, false);
                         ActivityProxy.SendReqActivityList(ActivityProxy.ActType._MATERIAL);
@@ -3363,7 +3363,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_ACTIVITYMATERIAL).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_ACTIVITYMATERIAL).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITYMATERIAL).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITYMATERIAL).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_PVEMu:
@@ -3387,7 +3387,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     this.MSGClose(null);
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_CAMP_GRAIN:
-                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_CAMP).OpenLevel)
+                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel)
                     {
                         PlayerProxy tempPlayerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                         CampProxy campProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
@@ -3416,11 +3416,11 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_CAMP).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_CAMP_MINE:
-                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_CAMP).OpenLevel)
+                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel)
                     {
                         PlayerProxy tempPlayerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                         CampProxy campProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
@@ -3445,11 +3445,11 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_CAMP).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_ARENA:
-                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_ARENA).OpenLevel)
+                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ARENA).OpenLevel)
                     {
                         jump.ResetToMainScene();
 
@@ -3459,11 +3459,11 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_ARENA).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_ARENA).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ARENA).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ARENA).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_CAMP:
-                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_CAMP).OpenLevel)
+                    if (playerProxy.level >= ((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel)
                     {
 
                         PlayerProxy tempPlayerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
@@ -3487,7 +3487,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.MODULE_CAMP).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_BUY_LOTTERY:

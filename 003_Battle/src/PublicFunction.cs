@@ -357,7 +357,7 @@ public static class PublicFunction
     /// Deep copy: lists, dictionaries, arrays and data objects are copied through; strings,
     /// enums, numbers, delegates and Unity objects are shared.
     /// </summary>
-    public static T Clone<T>(T obj)
+    public static T Clone<T>(this T obj)
     {
         return (T)DeepCopy(obj, new Dictionary<object, object>(ReferenceComparer.Instance));
     }

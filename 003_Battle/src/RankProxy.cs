@@ -14,6 +14,11 @@ using UnityEngine;
 public class RankProxy : NetProxy
 {
     public new static string NAME = typeof(RankProxy).Name;
+    public RankProxy() : base(NAME)
+    {
+        mListMSGInitersts = new List<Int32> { (Int32)ServiceEvent.NG_REQ_RANK_SUCCESS, (Int32)ServiceEvent.NG_REQ_ROLESSHOWINFO_SUCCESS,
+            (Int32)ServiceEvent.NG_REQ_ARENAZONERANK_SUCCESS, (Int32)ServiceEvent.NG_REQ_LEGUELIST_SUCCESS };
+    }
     public bool isRecvData = false;//修复排行榜界面奖励红点
     /// <summary>
     /// Keyed by board type; each board maps a 1-based rank number to its entry. Entries are only

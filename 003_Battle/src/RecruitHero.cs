@@ -1,11 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CommonDefine;
+using static CommonDefine;
 using Assets.Scripts.View.UI.Hero;
 using SanGuo.DB;
-using Assets.Scripts.Common.DBEntry;
 using SanGuo.Protocol;
-using Assets.Scripts.View.UI.Hero.CalculateProperty;
+using static Assets.Scripts.View.UI.Hero.CalculateProperty;
 using CALNEREN.Patterns;
 
 
@@ -130,9 +129,9 @@ public class RecruitHero:HeroData
     {
         get
         {
-            if (allProperty.ContainsKey(HeroProperty.Fight))
+            if (allProperty.ContainsKey(CommonDefine.HeroProperty.Fight))
             {
-                return allProperty[HeroProperty.Fight];
+                return allProperty[CommonDefine.HeroProperty.Fight];
             }
             else
             {
@@ -151,9 +150,9 @@ public class RecruitHero:HeroData
     {
         get
         {
-            if (allProperty.ContainsKey(HeroProperty.Speed))
+            if (allProperty.ContainsKey(CommonDefine.HeroProperty.Speed))
             {
-                return allProperty[HeroProperty.Speed];
+                return allProperty[CommonDefine.HeroProperty.Speed];
             }
             else 
             {
@@ -398,7 +397,7 @@ public class RecruitHero:HeroData
                 {
                     // Bond rows are always looked up at star 1, which gives the bond's membership
                     // lists.
-                    HeroFetters temfetters = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                    SanGuo.DB.HeroFetters temfetters = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
                     if ((object)temfetters != null)
                     {
                         // If this hero is a main of the bond, the entry goes into its own
@@ -488,7 +487,7 @@ public class RecruitHero:HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                HeroFetters temfetters = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                SanGuo.DB.HeroFetters temfetters = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
                 if (temfetters != null && temfetters.HeroMain.Count > 0)
                 {
                     for (int j = 0; j < temfetters.HeroMain.Count; j++)
@@ -521,7 +520,7 @@ public class RecruitHero:HeroData
         {
             for (int i = 0; i < HeroDB.HeroFetters.Count; i++)
             {
-                HeroFetters temfetters = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
+                SanGuo.DB.HeroFetters temfetters = DBStore.instance.getHeroFettersbyFettersIDAndFettersStar(HeroDB.HeroFetters[i], 1);
                 if (temfetters != null && temfetters.HeroMain.Count > 0)
                 {
                     if (temfetters.HeroMain.Contains((int)Uid))

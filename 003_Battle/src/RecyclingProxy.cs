@@ -18,6 +18,13 @@ public class RecyclingProxy : NetProxy
     /// </summary>
     public new static string NAME = typeof(RecyclingProxy).Name;
 
+    public RecyclingProxy() : base(NAME)
+    {
+        mRecyclingGoodsList = new List<HeroBaseInfo.RecycleItem>();
+        mListMSGInitersts = new List<Int32> { (Int32)ServiceEvent.NG_REQ_SELLITEM_SUCCESS, (Int32)ServiceEvent.NG_REQ_SELLHERO_SUCCESS,
+            (Int32)RecyclingEvent.NG_ACK_EQUIPRECYCLE };
+    }
+
     public bool isRecvData = false;
 
     public static bool JumpBagSign;//从主界面跳转到背包的标记

@@ -1,21 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Assets.Scripts.Game;
-using Assets.Scripts.Model;
-using Assets.Scripts.View.UI.Common;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using Assets.Scripts.View.UI.Hero;
-using Assets.Scripts.View.UI.Bag;
 using SanGuo.DB;
-using Game = Assets.Scripts.Game.Game;
 using SanGuo.Protocol;
 
 [Serializable]
 public class RelicsProxy : NetProxy
 {
     public static string NAME = "RelicsProxy";
+    public RelicsProxy() : base(NAME)
+    {
+        relicsList = new List<RelicsData>();
+        addProperty = new List<RelicsData.StrengthProperty>();
+        mListMSGInitersts = new List<int> { 62978, 62980, 62982, 62984 };
+    }
     private List<RelicsData> relicsList;
     private List<TRelicsBase> serverBase;
     private int relicsOperation;

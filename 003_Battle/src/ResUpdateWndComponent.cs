@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Mogo.Network;
 
 public class ResUpdateWndComponent : MonoBehaviour
 {

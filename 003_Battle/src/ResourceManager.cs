@@ -116,7 +116,7 @@ public class ResourceManager : MonoBehaviour
         }
         return null;
     }
-    public GameObject GetIconByKey(GameObject go, int tid, IconType type, int depth, IconSize size = IconSize.Thick)
+    public GameObject GetIconByKey(GameObject go, int tid, IconType type = IconType.PlayerIcon, int depth = 10, IconSize size = IconSize.Thick)
     {
         return IconManager.GetInstance().GetIconByKey(go, tid, type, depth, size);
     }
@@ -717,7 +717,7 @@ public class ResourceManager : MonoBehaviour
                     DBStore.instance.loadFromXML = true;
                 }
 
-                Localization.LoadLanguage();
+                DBStore.instance.LoadLanguage();
 
                 Facade.Instance.SendNotification(EventConst.RESPATCH_INIT_END);
             });

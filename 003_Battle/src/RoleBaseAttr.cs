@@ -3,6 +3,6 @@
 /// </summary>
 public enum RoleBaseAttr
 {
-	LEGION_CHECKPOINT = 1,
-	MOUNT = 2,
+	LEGION_CHECKPOINT = (int)SanGuo.DB.RoleBase.EnumKeys.ROLEBASE_BACKREWARDOPENLV,
+	MOUNT = (int)SanGuo.DB.RoleBase.EnumKeys.ROLEBASE_MOUNTSOPENLEVEL,
 }

@@ -62,11 +62,6 @@ public class SceneBase : MonoBehaviour, IMediator
         Facade.SendNotification(id);
     }
 
-    public void SendNotification(int id, object body)
-    {
-        Facade.SendNotification(id, body);
-    }
-
     //进入场景之前
     public virtual void OnEnterBefore(object sceneInfo)
     {

@@ -1,4 +1,3 @@
-using SanGuoDB.Define;
 using UnityEngine;
 
 [RequireComponent(typeof(BackUpToLastWnd))]

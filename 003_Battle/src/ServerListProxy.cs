@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using UnityEngine;
-using SanGuo.Utility;
 
 /// <summary>
 /// 伺服器列表 代理

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Mogo.Game;
 
 /// <summary>
 /// Server-select window: a range list on the left, and either the player's roles or the servers of

@@ -2,7 +2,6 @@ using UnityEngine;
 using CALNEREN.Patterns;
 using System.Collections;
 using System.Collections.Generic;
-using SanGuo.View;
 using SanGuo.DB;
 using SanGuo.Protocol;
 

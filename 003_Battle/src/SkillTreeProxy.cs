@@ -92,6 +92,13 @@ public class SkillTreeProxy : NetProxy
     }
     #endregion
     public static string NAME = "SkillTreeProxy";
+    public SkillTreeProxy() : base(NAME)
+    {
+        roleSkillDic = new Dictionary<int, RoleSkill>();
+        roleEqSkillDic = new Dictionary<int, RoleEqSkill>();
+        mListMSGInterests = new List<int> { (int)GSCmdID.NGACK_ROLESKILL, (int)GSCmdID.NGACK_SKILLSHARE, (int)GSCmdID.NGACK_RESETSKILL,
+            (int)GSCmdID.NGACK_REFRESHSKILL };
+    }
     public static int giftType = 1; //当前天赋 0天赋1 1天赋 2
 
     #region Fields

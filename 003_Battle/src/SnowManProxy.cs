@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using System.Xml.Serialization;
-using dnaprotocol;
-using SanGuo.Game;
 using SanGuo.Protocol;
 using SanGuo.DB;
 using UnityEngine;
@@ -17,6 +15,10 @@ using System.Linq;
 public class SnowManProxy : NetProxy
 {
     public static string NAME = "SnowManProxy";
+
+    public SnowManProxy() : base(NAME)
+    {
+    }
 
     /// <summary>
     /// This holds the answered state last applied to the main scene. It is compared with haveAns to
@@ -185,7 +187,7 @@ public class SnowManProxy : NetProxy
                             // recorded for the main scene.
                             if (SnowManProxy.haveAnsMainScene != SnowManProxy.haveAns)
                             {
-                                SendNotification(NotifyID.MENU_SNOWMAN_UPDATE_STATE);
+                                SendNotification((int)NotifyID.MENU_SNOWMAN_UPDATE_STATE);
                             }
                             SendNotification((int)MsgID.MSGID_GS2CLT_ACK_SNOW_BASE);
                         }    
@@ -244,7 +246,7 @@ public class SnowManProxy : NetProxy
                                 haveAns = true;
                                 if (SnowManProxy.haveAnsMainScene != SnowManProxy.haveAns)
                                 {
-                                    SendNotification(NotifyID.MENU_SNOWMAN_UPDATE_STATE);
+                                    SendNotification((int)NotifyID.MENU_SNOWMAN_UPDATE_STATE);
                                 }
                             }
                             // The result is stored only when it belongs to the current question.
@@ -505,6 +507,10 @@ public class SnowManProxy : NetProxy
 public class TalentChooseCardProxy : NetProxy
 {
     public static string NAME = "TalentChooseCardProxy";
+
+    public TalentChooseCardProxy() : base(NAME)
+    {
+    }
 
     List<int> mListMSGInterests = new List<int>
     {

@@ -28,7 +28,8 @@ public class TaskProxy : NetProxy {
 		/// <summary>
 		/// 七日狂欢活动
 		/// </summary>
-		ASevenDayTask = 3
+		ASevenDayTask = 3,
+		GuideTask = 4
 	}
 
 	public class GuideTaskInfo

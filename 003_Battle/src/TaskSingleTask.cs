@@ -2,11 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using SanGuo.DB;
-using SanGuo.Common;
 using SanGuo.Protocol;
-using PdfAnalytic;
 using CALNEREN.Patterns;
-using LOSCENE;
 
 
 /// <summary>

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.DB;
-using SanGuo.SGNet;
 using CALNEREN.Patterns;
-using Protocol;
 public class TeamEstablishRoomComponent : MonoBehaviour {
 	PUIWrapContent bossWrap;
 	Transform closeBtn,rightBtn,leftBtn;

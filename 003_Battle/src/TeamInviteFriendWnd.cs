@@ -1,4 +1,3 @@
-using Protocol;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

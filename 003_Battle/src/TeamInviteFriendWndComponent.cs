@@ -2,10 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using Assets.Scripts.Controller.UI;
 using Assets.Scripts.View.UI.TeamRoomPVE;
-using SanGuo.Common;
-using SanGuo.Handler;
 
 /// <summary>
 /// Window for inviting players to a team dungeon: one panel picks world, guild or friend invite,
@@ -37,13 +34,13 @@ public class TeamInviteFriendWndComponent : MonoBehaviour {
     /// Proxies are fetched in field initialisers, so the facade must have registered them before
     /// this component is created.
     /// </summary>
-    FriendProxy proxy = ApplicationFacade.Instance.RetrieveProxy(FriendProxy.NAME) as FriendProxy;
+    FriendProxy proxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(FriendProxy.NAME) as FriendProxy;
 
     List<NGTFriend> m_freindList = new List<NGTFriend>();
 
     public Vector3 mVector3;
 
-    TeamPVEProxy teamPveProxy = ApplicationFacade.Instance.RetrieveProxy(TeamPVEProxy.NAME) as TeamPVEProxy;
+    TeamPVEProxy teamPveProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME) as TeamPVEProxy;
 
     /// <summary>
     /// The window opens on the invite-type panel; the friend list and its empty notice stay hidden

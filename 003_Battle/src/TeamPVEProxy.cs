@@ -4,7 +4,6 @@ using SanGuo.Protocol;
 using System.IO;
 using ProtoBuf;
 using System.Collections;
-using SanGuoDB;
 
 
 public class TeamPVEProxy : NetProxy
@@ -13,6 +12,15 @@ public class TeamPVEProxy : NetProxy
 	private PlayerTeamChallenge teamChallenge;
 	public static uint FightMonsterID;
 	public static string NAME = "TeamPVEProxy";
+	public TeamPVEProxy() : base(NAME)
+	{
+		teamChallenge = new PlayerTeamChallenge();
+		mListMSGInitersts = new List<int> { MsgCSId.GG_ACK_ROOMCREATE, MsgCSId.GG_ACK_ROOMLIST, MsgCSId.GG_ACK_ROOMJOIN, MsgCSId.GG_ACK_ROOMREADY,
+			MsgCSId.GG_ACK_ROOMKICK, MsgCSId.GG_ACK_ROOMINFO, MsgCSId.GG_ACK_ROOMLEAVE, MsgCSId.GG_ACK_BASICINFO, MsgCSId.GG_ACK_GETGROUND,
+			MsgCSId.GG_ACK_COMMITGROUND, MsgCSId.GG_ACK_MATCHINFO, MsgCSId.GG_ACK_RESET, MsgCSId.GG_ACK_LOCKTARGET, MsgCSId.GG_ACK_RELEASETARGET,
+			MsgCSId.GG_ACK_ROOMSUMMARY, MsgCSId.GG_ACK_MONSTERDETAIL, MsgCSId.GG_ACK_GETAWARD, MsgCSId.GG_ACK_PASSBOSS, MsgCSId.GG_ACK_FIRSTAWARD,
+			MsgCSId.GG_ACK_GIVEUPAWARD, MsgCSId.GG_ACK_ADVANCEDROOMDEL };
+	}
     public PlayerTeamChallenge TeamChallenge
     {
         get { return teamChallenge; }

@@ -1,9 +1,7 @@
-using Protocol;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
-using SanGuo.Common;
 
 /// <summary>
 /// Co-op boss reward panel. It plays the claim animation when the claim reply arrives.

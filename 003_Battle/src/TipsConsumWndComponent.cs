@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using CALNEREN.Patterns;
 
-using SanGuo.Packet;
-using SanGuo.Mini;
 
 using DB = SanGuo.DB;
 
@@ -242,9 +240,9 @@ public class TipsConsumWndComponent : MonoBehaviour
                 else if (DB.DBStore.instance.ItemDic().ContainsKey(consume[i].id))
                 {
                     SanGuo.DB.Item itemDB = DB.DBStore.instance.getItem(consume[i].id);
-                    if (itemDB.ItemType == (int)CommonDefine.ItemType.Treasure)
+                    if (itemDB.ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG)
                     {
-                        // Treasure items share one fixed sprite and skip the atlas lookup.
+                        // Hero fragments share one fixed sprite and skip the atlas lookup.
                         Icon.spriteName = "SG_UI_BBag_SPK1";
                     }
                     else if (Game.GetResourceManager().GetIconAtlasByKey(itemDB.ItemIcon) != null)
@@ -299,7 +297,7 @@ public class TipsConsumWndComponent : MonoBehaviour
                 else if (DB.DBStore.instance.ItemDic().ContainsKey(consume[i].id))
                 {
                     SanGuo.DB.Item itemDB = DB.DBStore.instance.getItem(consume[i].id);
-                    if (itemDB.ItemType == (int)CommonDefine.ItemType.Treasure)
+                    if (itemDB.ItemType == (int)PlayerBagProxy.BagItemType.HERO_FRAG)
                     {
                         Icon.spriteName = "SG_UI_BBag_SPK1";
                     }

@@ -971,7 +971,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 				// Heroes are shown only if CUpgradeFight is yes and TopArenaTroopsHide returns
 				// false for this tier. Otherwise the Question mark and placeholder stats are
 				// shown.
-				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.IsCUpgrade.yes)
+				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.UpgradeFight.NoPromotion)
 				{
                     // For form 37, for example, the tier is 37 - 35 = 2.
                     if (!TopArenaProxy.TopArenaTroopsHide(topArenaProxy.TopArenaSelfInfo.byZoneId, (int)topArenaProxy.TargetInfoDic[(uint)enemyID].targetInfo.dwRank, (int)team.dwFormId - 35))
@@ -1034,7 +1034,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 			for (int i = 0; i < tidList.Count; i++)
 			{
 				GameObject icon = PublicFunction.GetComponentByLocalPath<Transform>(moreEmbattleEnemyS2[i].gameObject, "Question").gameObject;
-				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.IsCUpgrade.yes)
+				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.UpgradeFight.NoPromotion)
 				{
                     if (!TopArenaProxy.TopArenaTroopsHide(topArenaProxy.TopArenaSelfInfo.byZoneId, (int)topArenaProxy.TargetInfoDic[(uint)enemyID].targetInfo.dwRank, (int)team.dwFormId - 35))
                     { 
@@ -1092,7 +1092,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 			for (int i = 0; i < tidList.Count; i++)
 			{
 				GameObject icon = PublicFunction.GetComponentByLocalPath<Transform>(moreEmbattleEnemyS3[i].gameObject, "Question").gameObject;
-				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.IsCUpgrade.yes)
+				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.UpgradeFight.NoPromotion)
 				{
                     if (!TopArenaProxy.TopArenaTroopsHide(topArenaProxy.TopArenaSelfInfo.byZoneId, (int)topArenaProxy.TargetInfoDic[(uint)enemyID].targetInfo.dwRank, (int)team.dwFormId - 35))
                     {
@@ -1153,7 +1153,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 			for (int i = 0; i < tidList.Count; i++)
 			{
 				GameObject icon = PublicFunction.GetComponentByLocalPath<Transform>(moreEmbattleEnemyS1[i].gameObject, "Question").gameObject;
-				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.IsCUpgrade.yes)
+				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.UpgradeFight.NoPromotion)
 				{
                     // For the six fight type the tier is dwFormId - 38. For example, 40 gives 2,
                     // the same tier as 37.
@@ -1213,7 +1213,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 			for (int i = 0; i < tidList.Count; i++)
 			{
 				GameObject icon = PublicFunction.GetComponentByLocalPath<Transform>(moreEmbattleEnemyS2[i].gameObject, "Question").gameObject;
-				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.IsCUpgrade.yes)
+				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.UpgradeFight.NoPromotion)
 				{
                     if (!TopArenaProxy.TopArenaTroopsHide(topArenaProxy.TopArenaSelfInfo.byZoneId, (int)topArenaProxy.TargetInfoDic[(uint)enemyID].targetInfo.dwRank, (int)team.dwFormId - 38))
                     {
@@ -1271,7 +1271,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 			for (int i = 0; i < tidList.Count; i++)
 			{
 				GameObject icon = PublicFunction.GetComponentByLocalPath<Transform>(moreEmbattleEnemyS3[i].gameObject, "Question").gameObject;
-				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.IsCUpgrade.yes)
+				if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.UpgradeFight.NoPromotion)
 				{
                     if (!TopArenaProxy.TopArenaTroopsHide(topArenaProxy.TopArenaSelfInfo.byZoneId, (int)topArenaProxy.TargetInfoDic[(uint)enemyID].targetInfo.dwRank, (int)team.dwFormId - 38))
                     {
@@ -1335,7 +1335,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                 GameObject icon = PublicFunction.GetComponentByLocalPath<Transform>(oneEnemyEmbattleS[j].gameObject, "Question").gameObject;
                 UILabel attackFight = PublicFunction.GetComponentByLocalPath<UILabel>(oneEnemyEmbattleS[j].gameObject, "Sprite/Fight");
                 UILabel attackSpeed = PublicFunction.GetComponentByLocalPath<UILabel>(oneEnemyEmbattleS[j].gameObject, "Sprite/Speed");
-                if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.IsCUpgrade.yes)
+                if (topArenaProxy.CUpgradeFight == (int)TopArenaProxy.UpgradeFight.NoPromotion)
                 { 
                     if (!TopArenaProxy.TopArenaTroopsHide(topArenaProxy.TopArenaSelfInfo.byZoneId, (int)data.targetInfo.dwRank, j + 1))
                     {

@@ -8,6 +8,11 @@ using SanGuo.Protocol;
 public class TopArenaProxy : NetProxy
 {
 	public static string NAME = "TopArenaProxy";
+	public TopArenaProxy() : base(NAME)
+	{
+		m_TopArenateamInfoDic = new Dictionary<FightType, TopArenaType>();
+		mListMSGInitersts = new List<int> { 56322, 56324, 56326, 56328, 56330, 56332, 56334, 56338, 56340, 45578, 45574, 56342, 56344 };
+	}
     private static ErrorCodeWnd.ItemCoinCollect itemCoinCollect1 = null;
     /// <summary>
     /// 天梯自己的信息

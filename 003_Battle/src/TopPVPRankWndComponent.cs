@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CALNEREN.Patterns;
-using SanGuo.Common;
 using SanGuo.Protocol;
 using UnityEngine;
 using SanGuo.DB;

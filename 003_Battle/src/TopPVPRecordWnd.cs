@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using SanGuo.Common;
 using UnityEngine;
 
 public class TopPVPRecordWnd : BaseWnd {

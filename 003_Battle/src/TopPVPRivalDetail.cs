@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using SanGuo.Protocol;
 using SanGuo.DB;
 using CALNEREN.Interfaces;
-using SanGuo.Core;
-using DBUtils;
 
 public class TopPVPRivalDetail : MonoBehaviour {
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SanGuo.Protocol;
-using DBUtils;
 using SanGuo.DB;
 
 public class TopPVPRivalItem : MonoBehaviour {

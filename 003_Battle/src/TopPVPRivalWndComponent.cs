@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.Protocol;
 using CALNEREN.Patterns;
-using Module.Log;
 
 /// <summary>
 /// Rival list window for the ranked arena: shows up to four rivals, opens the challenge lineup, or

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 /// <summary>
 /// Makes it possible for objects that use relative coordinates to be draggable.
 /// For objects that use absolute coordinates, please use "UIDragObject".

@@ -1,6 +1,4 @@
 using UnityEngine;
-using DataCenter;
-using Protocol;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using System;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using SanGuo.Common;
 using SanGuo.Protocol;
 using CALNEREN.Interfaces;
 using SanGuo.DB;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SanGuo.Core;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
 using SanGuo.Protocol;
@@ -94,14 +93,14 @@ public class UILegionCheckpointBattleReadyPanel : MonoBehaviour {
 			GameObject child=father.GetChild(i).gameObject;
 			if(child.name =="BtnIcon")
 			{
-				bu = Game.GetResourceManager().GetIconByKey(child.gameObject,id, icon, ph, Battle.IconSize.Fine);
+				bu = Game.GetResourceManager().GetIconByKey(child.gameObject,id, icon, ph, IconSize.Fine);
 				has=true;
 			}
 		}
 		
 		if(!has)
 		{
-			bu = Game.GetResourceManager().GetIconByKey(bu,id, icon, ph, Battle.IconSize.Fine);
+			bu = Game.GetResourceManager().GetIconByKey(bu,id, icon, ph, IconSize.Fine);
 		}
 		
 		bu.transform.parent=objs.transform;

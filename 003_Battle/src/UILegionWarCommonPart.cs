@@ -258,13 +258,13 @@ public class UILegionWarCommonPart : MonoBehaviour
             GameObject gameObject = transform.GetChild(i).gameObject;
             if (gameObject.name == "BtnIcon")
             {
-                result = Game.GetResourceManager().GetIconByKey(gameObject, id, IconType.HeroIcon, ph, IconSize.Thick, -1, "");
+                result = Game.GetResourceManager().GetIconByKey(gameObject, id, IconType.HeroIcon, ph, IconSize.Thick);
                 found = true;
             }
         }
         if (!found)
         {
-            result = Game.GetResourceManager().GetIconByKey(result, id, IconType.HeroIcon, ph, IconSize.Thick, -1, "");
+            result = Game.GetResourceManager().GetIconByKey(result, id, IconType.HeroIcon, ph, IconSize.Thick);
         }
         result.transform.parent = objs.transform;
         result.transform.localPosition = new Vector3(0f, 0f, 0f);
@@ -354,13 +354,13 @@ public class UILegionWarCommonPart : MonoBehaviour
             GameObject gameObject = transform.GetChild(i).gameObject;
             if (gameObject.name == "BtnIcon")
             {
-                result = Game.GetResourceManager().GetIconByKey(gameObject, idd, IconType.HeroIcon, 25, IconSize.Fine, -1, "");
+                result = Game.GetResourceManager().GetIconByKey(gameObject, idd, IconType.HeroIcon, 25, IconSize.Fine);
                 found = true;
             }
         }
         if (!found)
         {
-            result = Game.GetResourceManager().GetIconByKey(result, idd, IconType.HeroIcon, 25, IconSize.Fine, -1, "");
+            result = Game.GetResourceManager().GetIconByKey(result, idd, IconType.HeroIcon, 25, IconSize.Fine);
         }
         result.GetComponent<BoxCollider>().enabled = false;
         result.transform.parent = mIcon.transform;

@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using SanGuo.DB;
-using SanGuo.UI;
-using FastBuf;
 using CALNEREN.Patterns;
 
 public class UIMainSceneelt : MonoBehaviour

@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using Assets.Scripts.Common;
 using Battle;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;
-using Protocol;
 using SanGuo.DB;
 using UnityEngine;
 
@@ -736,7 +734,7 @@ public class UIManager : MonoBehaviour, IMediator
         }
     }
 
-    public void OpenWnd(string strWndName, bool bModal, bool showScaleIn = true, object transData = null,EUILayer layer = EUILayer.MaxLayer)
+    public void OpenWnd(string strWndName, bool bModal = false, bool showScaleIn = true, object transData = null,EUILayer layer = EUILayer.MaxLayer)
     {
         // Coin window is level-gated by a role-base row. If the row is missing, no gate applies.
         if (strWndName == ItemCoinGetWnd.NAME)

@@ -1,7 +1,4 @@
 using UnityEngine;
-using SanGuoDB.Define;
-using SanGuoDB.Tables;
-using SanGuoDB;
 
 public class UIOneTeamStrongholdHero : MonoBehaviour
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using UnityEngine;
 
 using SanGuo.Protocol;
-using Protocol;
 
 using SanGuo.DB;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Protocol;
 using UnityEngine;
 using SanGuo.DB;
-using SanGuo.Base;
 using Battle;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;

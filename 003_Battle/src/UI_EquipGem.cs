@@ -26,7 +26,7 @@ public class UI_EquipGem :MonoBehaviour
 	[HideInInspector]
 	public bool haveBl;
     [HideInInspector]
-    public SanGuo.DB.Gem gem;
+    public Gem gem;
     [HideInInspector]
     public SanGuo.DB.GemCellType type;
 	// Use this for initialization
@@ -104,7 +104,7 @@ public class UI_EquipGem :MonoBehaviour
         if (tid != 0)
         {
             Item item = ((DBStore)DBStore.instance).getItem(tid);
-            Gem gem = ((DBStore)DBStore.instance).getGem(tid);
+            SanGuo.DB.Gem gem = ((DBStore)DBStore.instance).getGem(tid);
             Add.gameObject.SetActive(false);
             // The sprite is only swapped when the atlas is found, so a missing atlas leaves the
             // previous icon showing.

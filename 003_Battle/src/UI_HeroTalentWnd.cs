@@ -2,10 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using DataAccessObject;
-using DataTransferObject;
 using SanGuo.DB;
-using Assets.Scripts.GameView;
 using Assets.Scripts.View.UI.Hero;
 using CALNEREN.Interfaces;
 using CALNEREN.Patterns;

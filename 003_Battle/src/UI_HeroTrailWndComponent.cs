@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SanGuo.Protocol;
-using SanGuo.Mvc;
 using SanGuo;
 using SanGuo.DB;
 using CALNEREN.Patterns;
 using Battle;
-using BattleProtocol;
 
 public class UI_HeroTrailWndComponent : MonoBehaviour
 {

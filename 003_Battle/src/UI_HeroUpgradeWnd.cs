@@ -202,7 +202,7 @@ public class UI_HeroUpgradeWnd : MonoBehaviour {
         // A clone is levelled by one so the next-level values are computed without changing the
         // shown hero.
         RecruitHero n = PublicFunction.Clone<RecruitHero>(info);
-        n.UpHeroLevel(n.Uid, n.Level + 1);
+        n.UpHeroLevel(n.Uid, n.Level + 1, 0);
         ShowPropertyItem(0, info.AllProperty[CommonDefine.HeroProperty.HP], n.AllProperty[CommonDefine.HeroProperty.HP], Game.GetLanguageByKey(CommonDefine.PropertyType(6).name));
         ShowPropertyItem(1, info.AllProperty[CommonDefine.HeroProperty.Atk], n.AllProperty[CommonDefine.HeroProperty.Atk], Game.GetLanguageByKey(CommonDefine.PropertyType(9).name));
         ShowPropertyItem(2, info.AllProperty[CommonDefine.HeroProperty.DEF], n.AllProperty[CommonDefine.HeroProperty.DEF], Game.GetLanguageByKey(CommonDefine.PropertyType(10).name));

@@ -1,12 +1,6 @@
-using SanGuo.UI;
-using SanGuo.Common;
 using UnityEngine;
-using SanGuo.Common.Protocols;
-using SanGuo.DBAssets;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using comunity;
-using SanGuo.Core;
 
 /// <summary>
 /// Confirmation dialog for a paid trial reset. SetRestTrialData shows it, and either button hides

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CALNEREN.Patterns;
 using SanGuo.DB;
-using SanGuo.Core;
 
 public class UI_ResurrectionTrialWnd : MonoBehaviour {
 

@@ -1,14 +1,8 @@
-using SanGuo.UI;
-using SanGuo.Common;
 using System.Collections.Generic;
 using UnityEngine;
-using SanGuo.Common.Protocols;
-using SanGuo.DBAssets;
 using CALNEREN.Patterns;
 using SanGuo.DB;
 using SanGuo.Protocol;
-using comunity;
-using SanGuo.Core;
 
 /// <summary>
 ///宝箱

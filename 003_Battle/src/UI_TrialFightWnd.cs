@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using SanGuo.Constants;
 using SanGuo.Protocol;
 
 public class UI_TrialFightWnd:MonoBehaviour {
@@ -1168,7 +1167,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 				}
 				// When no cost row exists, the revive request is sent without a diamond check.
 				if(costVal!=null){
-					if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND,(uint)costVal.CoinCost)){
+					if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND,(int)costVal.CoinCost)){
 						HeroTrialProxy.SendReqTrialsReliveHero((uint)go.GetComponent<TrialHeroItem>().uid);
 					}
 				}else{
@@ -1337,7 +1336,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 			}
 		}
 		if(friendFight.Count>0){
-			FriendProxy.SendReqEmployForm(friendFight,(uint)EmbattleProxy.HeroType.Trial);
+			FriendProxy.SendReqEmployForm(friendFight,(byte)EmbattleProxy.EmbattleType.kTrialsFormId);
 			return true;//屏蔽战斗
 		}
 		return false;//不屏蔽战斗

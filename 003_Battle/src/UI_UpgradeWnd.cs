@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.UI.UIWnd.ActivateHeroFetterWnd;
 using Assets.Scripts.View.UI.Hero;
 using CALNEREN.Patterns;
 using SanGuo.DB;

@@ -16,6 +16,17 @@ using ProtoBuf;
 public class VIPProxy : NetProxy
 {
     public static string NAME = "VIPProxy";
+    public VIPProxy() : base(NAME)
+    {
+        mListOnlineRewardBaseInfo = new List<TOnlineRewardRecord>();
+        mListMSGInitersts = new List<int> { (int)uCmdID.ReqGetVipGiftID, (int)uCmdID.ReqGetVipDayGiftID, (int)uCmdID.ReqGetVipGiftListID,
+            (int)uCmdID.ReqShopingID, (int)uCmdID.ReqActGetGift, (int)uCmdID.ReqActGiftRecord, (int)uCmdID.ReqPayOpen, (int)uCmdID.ReqPayStatus,
+            (int)uCmdID.ReqActPreSign, (int)Launcher.LoginCmd.PayBillIdSuccess, (int)Launcher.LoginCmd.PayBillIdFail,
+            (int)Launcher.LoginCmd.VerificationBillIdSuccess, (int)Launcher.LoginCmd.VerificationBillIdFail, (int)uCmdID.ReqActLevelGiftRecord,
+            (int)uCmdID.ReqActGetLevelGift, (int)uCmdID.ReqLoginPaySum, (int)uCmdID.ReqGetLoginPaySumReward, (int)uCmdID.ReqFundStatus,
+            (int)uCmdID.ReqBuyFund, (int)uCmdID.ReqFundReward, (int)uCmdID.ReqOnlineRewardBaseInfo, (int)uCmdID.ReqGetOnlineReward,
+            (int)uCmdID.ProtocolUser_ntyChargeSuccess };
+    }
     public static byte mRewardRecordType = 0;
     public bool isRecvData = false;
     public static int mMon = 0;

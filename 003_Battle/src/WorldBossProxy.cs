@@ -15,6 +15,12 @@ public class WorldBossProxy :NetProxy
     //-------------------Const---------------------
 
     public static string NAME ="WorldBossProxy";
+    public WorldBossProxy() : base(NAME)
+    {
+        mWorldBossRankInfoDic = new Dictionary<uint, WorldBossRankInfo>();
+        mAckWBSSRewardInfoDic = new Dictionary<uint, IdCount>();
+        mListMSGInitersts = new List<int> { 64002, 64003, 64005, 64007, 64009, 64011, 64015, 45578 };
+    }
     public bool isRecvData = false;
     public bool isShowFightReport = false;
 

@@ -1,6 +1,5 @@
 using CALNEREN.Patterns;
 using UnityEngine;
-using Mogo.Game;
 
 /// <summary>
 /// Login screen with two social-account buttons that pass login types 1 and 2 to the SDK.

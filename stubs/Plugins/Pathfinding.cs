@@ -33,16 +33,16 @@ namespace Pathfinding
         [System.NonSerialized] public bool cut;
 
         /// <summary>Marks the link cut when either end is a blocked node and not one of the player's own.</summary>
-        public void DestroySign(Dictionary<int, GameObject> blocked, Dictionary<int, GameObject> own)
+        public void DestroySign(Dictionary<uint, GameObject> blocked, Dictionary<int, GameObject> own)
         {
             cut = Blocked(transform, blocked, own) || (end != null && Blocked(end, blocked, own));
         }
 
-        static bool Blocked(Transform node, Dictionary<int, GameObject> blocked, Dictionary<int, GameObject> own)
+        static bool Blocked(Transform node, Dictionary<uint, GameObject> blocked, Dictionary<int, GameObject> own)
         {
             int id;
             if (node == null || !int.TryParse(node.name, out id)) return false;
-            return blocked.ContainsKey(id) && !own.ContainsKey(id);
+            return blocked.ContainsKey((uint)id) && !own.ContainsKey(id);
         }
     }
 }

@@ -67,6 +67,13 @@ public class iTween : MonoBehaviour
             if (t != null && t._name == name) t.Dispose();
     }
 
+    /// <summary>Stops and removes the tweens of that name running on target.</summary>
+    public static void StopByName(GameObject target, string name)
+    {
+        foreach (iTween t in tweens.ToArray())
+            if (t != null && t.gameObject == target && t._name == name) t.Dispose();
+    }
+
     static void Launch(GameObject target, Hashtable args, Kind kind)
     {
         if (target == null || args == null) return;

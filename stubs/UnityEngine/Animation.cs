@@ -111,8 +111,6 @@ namespace UnityEngine
         public Keyframe[] keys { get; set; }
         public int length { get { return keys.Length; } }
 
-        public Keyframe this[int index] { get { return keys[index]; } }
-
         public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
         {
             float t = (valueEnd - valueStart) / (timeEnd - timeStart);

@@ -47,6 +47,7 @@ namespace UnityEngine
 
         public Renderer renderer { get { return go.renderer; } }
         public Collider collider { get { return go.collider; } }
+        public Collider2D collider2D { get { return go.collider2D; } }
         public Animation animation { get { return go.animation; } }
         public Camera camera { get { return go.camera; } }
         public AudioSource audio { get { return go.audio; } }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's physics: colliders and rigidbodies keep what is set on them; nothing is
+// Stand-in for Unity's physics: colliders keep what is set on them; nothing is
 // simulated and no ray hits a collider. Ray, Plane and Bounds do their plain geometry.
 namespace UnityEngine
 {

@@ -18,9 +18,7 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool castShadows { get; set; }
         public bool receiveShadows { get; set; }
-        public int sortingOrder { get; set; }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-        public bool isVisible { get { return false; } }
 
         // Reading .material gives the renderer its own copy, as in Unity.
         public Material material

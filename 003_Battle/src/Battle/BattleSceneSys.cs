@@ -400,7 +400,7 @@ namespace Battle
         /// <summary>
         /// 修改朝向回调
         /// </summary>
-        Action mTurnHeadFinish = null;
+        System.Action mTurnHeadFinish = null;
 
         private Vector3 mSelfForward = new Vector3(0f, 0f, 1f);
         private Vector3 mEnemyForward = new Vector3(0f, 0f, -1f);
@@ -1789,7 +1789,7 @@ namespace Battle
             }
         }
         int mAttackerID = -1;
-        public void TurnHead(int attackID, Action turnHeadFinish)
+        public void TurnHead(int attackID, System.Action turnHeadFinish)
         {
             mAttackerID = attackID;
             mTurnHeadFinish = turnHeadFinish;

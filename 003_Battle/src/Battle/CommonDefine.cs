@@ -271,6 +271,7 @@ namespace Battle
         /// None is -1 so that Buff starts at 0 and Max equals 2, the count of real gradient types.
         /// </summary>
         None = -1,
+        Default = None,
         Buff = 0,
         Attack = 1,
         Max

@@ -1,4 +1,3 @@
-using SimpleFramework;
 using System.Collections.Generic;
 
 namespace Battle

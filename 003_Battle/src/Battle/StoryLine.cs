@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Battle;
 using SanGuo.DB;
 using UnityEngine;
@@ -85,5 +86,105 @@ namespace Battle
 			return reportBattlePos;
 		}
 
+	}
+}
+
+namespace Battle
+{
+	/// <summary>
+	/// Turns one story scene (a plot graph) into actions for the report it belongs to: its nodes
+	/// play one after another from the start node. An InitNode puts the battle units it names on
+	/// their spots; extern roles (PlotRole rows) are listed under their ids. The end action is also
+	/// the exit taken when the player skips the scene.
+	/// </summary>
+	public class StoryLine
+	{
+		Dictionary<int, int> mFightActorIdDic;
+		ReportBattlePosHashArr mReportBattlePosHashArr;
+		int mReportIdx;
+
+		EmptyAction mRootAc = new EmptyAction();
+		EmptyAction mEndAc = new EmptyAction();
+
+		public bool runningAfterPlot = true;
+		public Action exitAction;
+		public Dictionary<int, int> storyLineNewAndOldExternIdDic = new Dictionary<int, int>();
+		public Dictionary<string, int> effectIdDic = new Dictionary<string, int>();
+		public Dictionary<int, int> soundIdDic = new Dictionary<int, int>();
+
+		public StoryLine(Dictionary<int, int> fightActorIdDic, int mainActorId, ReportBattlePosHashArr reportBattlePosHashArr, int reportIdx, bool beforeReportStart)
+		{
+			mFightActorIdDic = fightActorIdDic;
+			mReportBattlePosHashArr = reportBattlePosHashArr;
+			mReportIdx = reportIdx;
+			exitAction = mEndAc;
+		}
+
+		public Action GetRootAction()
+		{
+			return mRootAc;
+		}
+
+		public Action GetEndAction()
+		{
+			return mEndAc;
+		}
+
+		public void AnalysisOnePlot(SanGuo.Plot.OnePlot onePlot)
+		{
+			Event evt = mRootAc.GetEndEvent();
+			HashSet<int> visited = new HashSet<int>();
+			Queue<int> queue = new Queue<int>();
+			queue.Enqueue(onePlot.startNodeID);
+			while (queue.Count > 0)
+			{
+				int nodeId = queue.Dequeue();
+				LogicBaseFNode node;
+				if (!visited.Add(nodeId) || !onePlot.nodeDic.TryGetValue(nodeId, out node))
+				{
+					continue;
+				}
+				SanGuo.Plot.InitNode initNode = node as SanGuo.Plot.InitNode;
+				if (initNode != null)
+				{
+					evt = AnalysisInitNode(evt, initNode);
+				}
+				foreach (int childId in node.childrenID)
+				{
+					queue.Enqueue(childId);
+				}
+			}
+			evt.AddTriggeredAction(mEndAc);
+		}
+
+		Event AnalysisInitNode(Event rootEvt, SanGuo.Plot.InitNode initNode)
+		{
+			EmptyAction placedAc = new EmptyAction();
+			rootEvt.AddTriggeredAction(placedAc);
+			foreach (SanGuo.Plot.RolePosNode rolePosNode in initNode.targetList)
+			{
+				SanGuo.Plot.RoleID id = rolePosNode.id;
+				if (id.mode == SanGuo.Plot.RoleID.Mode.Extern)
+				{
+					if (id.externID != 0 && !storyLineNewAndOldExternIdDic.ContainsKey(id.externID))
+					{
+						storyLineNewAndOldExternIdDic.Add(id.externID, id.externID);
+					}
+					continue;
+				}
+				int actorId = mReportBattlePosHashArr.GetReportBattlePos(mReportIdx, id.camp, id.gridNumber).actorId;
+				if (!mFightActorIdDic.ContainsKey(actorId))
+				{
+					continue;
+				}
+				PlaceActorAction placeAc = new PlaceActorAction();
+				placeAc.actorId = actorId;
+				placeAc.camp = id.camp;
+				placeAc.spotIdx = rolePosNode.spotIdx;
+				rootEvt.AddTriggeredAction(placeAc);
+				placeAc.GetEndEvent().AddTriggeredAction(placedAc);
+			}
+			return placedAc.GetEndEvent();
+		}
 	}
 }

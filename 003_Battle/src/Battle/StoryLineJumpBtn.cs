@@ -1,5 +1,4 @@
 using UnityEngine;
-using DJGame;
 using CALNEREN.Patterns;
 using CALNEREN.Interfaces;
 

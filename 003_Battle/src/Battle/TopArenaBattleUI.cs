@@ -1,11 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SanGuo.DB;
-using DJGame;
 using SanGuo.Battle;
 using CALNEREN.Patterns;
-using SanGuo.Proto;
-using SanGuo.Net;
 
 namespace Battle
 {

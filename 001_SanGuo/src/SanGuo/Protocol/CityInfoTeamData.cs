@@ -8,6 +8,7 @@ namespace SanGuo.Protocol
         public uint formid;
         public uint hp;
         public string name = "";
+        public byte Phantom;
         public uint power;
         public uint teamid;
         public uint uid;

@@ -1,6 +1,9 @@
+using System.Collections.Generic;
+
 namespace SanGuo.Protocol
 {
     public class GSTAckRouletteBaseInfo
     {
+        public List<TRouletteBase> prizelist = new List<TRouletteBase>();
     }
 }

@@ -5,5 +5,6 @@ namespace SanGuo.Protocol
     public class GSTNtyTaskComplete
     {
         public List<NGTTaskItem> changeList = new List<NGTTaskItem>();
+        public List<uint> finishedList = new List<uint>();
     }
 }

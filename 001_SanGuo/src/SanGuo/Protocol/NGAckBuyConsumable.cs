@@ -5,7 +5,7 @@ namespace SanGuo.Protocol
     public class NGAckBuyConsumable
     {
         public uint consumableType;
-        public uint count;
+        public byte count;
         public List<TBuyGoldList> data = new List<TBuyGoldList>();
     }
 }

@@ -2,5 +2,7 @@ namespace SanGuo.Protocol
 {
     public class NGAckCampActSelfRank
     {
+        public uint rank;
+        public uint score;
     }
 }

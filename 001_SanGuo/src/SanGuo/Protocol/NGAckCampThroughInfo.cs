@@ -10,6 +10,6 @@ namespace SanGuo.Protocol
         public uint onceMoreCount;
         public List<NGTRunalotteryRecord> records = new List<NGTRunalotteryRecord>();
         public ushort remainTimeofNums;
-        public uint resetNums;
+        public int resetNums;
     }
 }

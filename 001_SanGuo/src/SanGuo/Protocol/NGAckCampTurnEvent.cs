@@ -1,7 +1,10 @@
+using System.Collections.Generic;
+
 namespace SanGuo.Protocol
 {
     public class NGAckCampTurnEvent
     {
+        public List<CampTurnEvent> events = new List<CampTurnEvent>();
         public uint version;
     }
 }

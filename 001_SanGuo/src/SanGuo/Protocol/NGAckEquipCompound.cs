@@ -5,6 +5,7 @@ namespace SanGuo.Protocol
     public class NGAckEquipCompound
     {
         public uint dwCompoundResult;
+        public List<ulong> vecEquipId = new List<ulong>();
         public List<StEquipIdCount> vecItemId = new List<StEquipIdCount>();
     }
 }

@@ -1,6 +1,9 @@
+using System.Collections.Generic;
+
 namespace SanGuo.Protocol
 {
     public class NGAckFightHistory
     {
+        public List<STFightLog> wHistory = new List<STFightLog>();
     }
 }

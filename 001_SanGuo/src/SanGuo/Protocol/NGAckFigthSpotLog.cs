@@ -1,6 +1,9 @@
+using System.Collections.Generic;
+
 namespace SanGuo.Protocol
 {
     public class NGAckFigthSpotLog
     {
+        public List<TLPVESPOTRecord> SpotLogList = new List<TLPVESPOTRecord>();
     }
 }

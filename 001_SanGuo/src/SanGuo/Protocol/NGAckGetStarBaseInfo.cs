@@ -7,6 +7,7 @@ namespace SanGuo.Protocol
         public uint unCurLayer;
         public uint unRemainSweetCount;
         public List<TGiftList> vecGift = new List<TGiftList>();
+        public List<TGetStarHeroList> vecHeros = new List<TGetStarHeroList>();
         public List<TCurMonsterList> vecMonster = new List<TCurMonsterList>();
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace SanGuo.Protocol
 {
     public class NGAckLeagueFightRank
@@ -5,5 +7,6 @@ namespace SanGuo.Protocol
         public byte byType;
         public uint dwMaxPage;
         public uint dwPage;
+        public List<STLFRankInfo> wRank = new List<STLFRankInfo>();
     }
 }

@@ -1,7 +1,10 @@
+using System.Collections.Generic;
+
 namespace SanGuo.Protocol
 {
     public class NGAckLeagueLobbyInfo
     {
+        public List<uint> brainmans = new List<uint>();
         public string broad = "";
         public NGTCondition condition = new NGTCondition();
         public uint exp;
@@ -16,5 +19,6 @@ namespace SanGuo.Protocol
         public uint money;
         public string name = "";
         public uint oposition;
+        public List<uint> tleaders = new List<uint>();
     }
 }

@@ -1,6 +1,9 @@
+using System.Collections.Generic;
+
 namespace SanGuo.Protocol
 {
     public class NGAckLeagueStore
     {
+        public List<STLFIdCount> wGoods = new List<STLFIdCount>();
     }
 }

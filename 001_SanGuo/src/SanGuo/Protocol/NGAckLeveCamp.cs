@@ -2,6 +2,7 @@ namespace SanGuo.Protocol
 {
     public class NGAckLeveCamp
     {
+        public ulong fid;
         public uint fpos;
     }
 }

@@ -2,5 +2,6 @@ namespace SanGuo.Protocol
 {
     public class NGAckSpecialShopReset
     {
+        public uint unType;
     }
 }

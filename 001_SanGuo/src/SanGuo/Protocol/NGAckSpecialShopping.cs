@@ -4,5 +4,6 @@ namespace SanGuo.Protocol
     {
         public uint unBuyCount;
         public uint unShopItemID;
+        public uint unType;
     }
 }

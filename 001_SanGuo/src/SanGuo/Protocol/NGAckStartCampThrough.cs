@@ -6,6 +6,7 @@ namespace SanGuo.Protocol
     {
         public uint isClearance;
         public List<NGTDrop> itemArray = new List<NGTDrop>();
+        public List<NGTRunalotteryRecord> records = new List<NGTRunalotteryRecord>();
         public uint tollgateID;
     }
 }

@@ -4,7 +4,7 @@ namespace SanGuo.Protocol
 {
     public class NGAckWBSSDamangeRank
     {
-        public List<TDamageRank> getstarrank = new List<TDamageRank>();
+        public List<TWBSSDamageRank> getstarrank = new List<TWBSSDamageRank>();
         public uint pageindex;
     }
 }

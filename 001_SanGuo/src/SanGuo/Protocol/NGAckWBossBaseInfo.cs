@@ -8,6 +8,7 @@ namespace SanGuo.Protocol
         public uint buytimes;
         public uint curDamage;
         public uint curRank;
+        public List<IdCount> GifList = new List<IdCount>();
         public List<uint> heroList = new List<uint>();
         public uint hp;
         public uint lv;

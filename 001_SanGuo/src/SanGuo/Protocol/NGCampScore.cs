@@ -2,5 +2,7 @@ namespace SanGuo.Protocol
 {
     public class NGCampScore
     {
+        public int campId;
+        public uint score;
     }
 }

@@ -2,5 +2,6 @@ namespace SanGuo.Protocol
 {
     public class NGFriendRefuseNtf
     {
+        public NGTFriendIDName refuse = new NGTFriendIDName();
     }
 }

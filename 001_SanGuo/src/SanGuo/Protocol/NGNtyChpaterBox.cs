@@ -1,6 +1,9 @@
+using System.Collections.Generic;
+
 namespace SanGuo.Protocol
 {
     public class NGNtyChpaterBox
     {
+        public List<uint> boxes = new List<uint>();
     }
 }

@@ -5,6 +5,7 @@ namespace SanGuo.Protocol
         public uint avatar;
         public uint campID;
         public int flag;
+        public NGTFriendIDName idnm = new NGTFriendIDName();
         public string leagueName = "";
         public uint offline;
         public uint power;

@@ -2,5 +2,7 @@ namespace SanGuo.Protocol
 {
     public class NGTFriendIDName
     {
+        public string name = "";
+        public uint uid;
     }
 }

@@ -2,5 +2,9 @@ namespace SanGuo.Protocol
 {
     public class TChatPrivateMsg
     {
+        public uint stime;
+        public string text = "";
+        public byte type;
+        public TChatUser user = new TChatUser();
     }
 }

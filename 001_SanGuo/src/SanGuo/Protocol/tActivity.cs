@@ -6,5 +6,6 @@ namespace SanGuo.Protocol
         public uint unRemainFightNum;
         public uint unState;
         public uint unTimeOutSec;
+        public uint unWeedDay;
     }
 }

@@ -2,5 +2,7 @@ namespace SanGuo.Protocol
 {
     public class tFightStar
     {
+        public int nStart;
+        public uint unFightID;
     }
 }

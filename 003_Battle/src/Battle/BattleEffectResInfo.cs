@@ -1,0 +1,10 @@
+namespace Battle
+{
+    /// <summary>
+    /// An effect asset a battle needs loaded.
+    /// </summary>
+    public class BattleEffectResInfo
+    {
+        public string effectAssetId;
+    }
+}
