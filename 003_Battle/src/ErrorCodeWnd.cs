@@ -8,7 +8,8 @@ public class ErrorCodeWnd: BaseWnd {
     public static string NAME = "ErrorCodeWnd";
     public static ItemCoinCollectdelegate OnClickPurpleHeroListener;//一键领取
     public static ItemCoinCollect OnClickPurpleHeroListenerData;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { NotifyEnum.ShowErrCodeTip_1, NotifyEnum.ShowTextTips, NotifyEnum.ShowItemGetTips,
+        NotifyEnum.ShowCoinGetTips, NotifyEnum.ShowCoinBuyUseTips, NotifyEnum.ShowItemCoinCollectAnim };
 
     public override IList<int> ListNotificationInterests() {
         return mListNotification;

@@ -14,6 +14,7 @@ public class HeroOfficeProxy : NetProxy
     public HeroOfficeProxy() : base(NAME)
     {
         mListMSGInitersts = new List<int> { 63746, 63748, 63750 };
+        myOfficeData = new OfficeData();
     }
 
     /// <summary>
@@ -25,8 +26,7 @@ public class HeroOfficeProxy : NetProxy
         ClientWriteCacheDataItem item = new ClientWriteCacheDataItem();
         item.key = 63746u;
         NGAckOfficeInfo officeInfo = ServerOffInfo();
-        // ServerOffInfo always returns a new object, so this branch always runs; it throws if no
-        // office info has been received yet, since myOfficeData is still null.
+        // ServerOffInfo always returns a new object, so this branch always runs.
         if (officeInfo != null)
         {
             var serializer = CommonFunc.GetMSGStream(officeInfo);

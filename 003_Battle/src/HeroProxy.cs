@@ -18,6 +18,7 @@ public class HeroProxy : NetProxy
 		embattleHero = new List<RecruitHero>();
 		fetterList = new List<int>();
 		mHeroDataDic = new Dictionary<ulong, RecruitHero>();
+		mDRecruitHeroDic = new Dictionary<uint, DRecruitHero>();
 		mHeroSkillList = new List<IDCount>();
 		mListMSGInitersts = new List<int> { 45326, 53264, 45340, 45342, 45345, 45314, 45325, 45322, 45336, 45349, 45351, 45347, 45353,
 			45355, 45357, 45338, 45359, 45361, 45363 };

@@ -352,6 +352,15 @@ public class NetManager : MonoBehaviour
             if (data != null)
             {
                 Dispatch(data.head.uMsgID, data);
+                if (!lobby)
+                {
+                    // A login init reply, once taken in, counts toward the login loading.
+                    PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+                    if (player != null)
+                    {
+                        player.DealInitMSG((ushort)data.head.uMsgID);
+                    }
+                }
             }
             else if (lobby)
             {

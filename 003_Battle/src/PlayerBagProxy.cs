@@ -31,6 +31,7 @@ public class PlayerBagProxy : NetProxy
     {
         LuckyList = new Dictionary<uint, uint>();
         mDicHasNewItemInBag = new Dictionary<uint, uint>();
+        InitMsgData();
         mListMSGInterests = new List<int> { (int)EC2GProtocalID.E_BAG_LIST, (int)EC2GProtocalID.E_BAG_LIST_MUT, (int)EC2GProtocalID.E_REQ_USE_ITEM,
             (int)EC2GProtocalID.E_REQ_Open_BoxN, (int)EC2GProtocalID.E_DEL_BAG_ITEM, (int)EC2GProtocalID.E_REQ_COMBINE_FRAG,
             (int)EC2GProtocalID.E_ACK_EQUIP_SELL, (int)EC2GProtocalID.E_REQ_DRAWING_COMBINE, (int)EC2GProtocalID.E_REQ_FORGE,

@@ -20,6 +20,7 @@ public class PlayerProxy : NetProxy
 	public PlayerProxy() : base(NAME)
 	{
 		netInitMSGs = new List<ushort>();
+		mPlayerBaseInfo = new PlayerBaseInfo();
 		mShowMainPrompt = new Dictionary<UpdateSytemType, bool>();
 		localCacheData = new LocalData();
 		itemList = new List<NGTCodeBackItem>();

@@ -48,6 +48,7 @@ public class PromotionsProxy : NetProxy
         mPromotionISOpenDic = new Dictionary<int, bool>();
         mNewPromotionDic = new Dictionary<int, bool>();
         MianPromotion = new List<int>();
+        topActieData = new List<TopActiveData>();
         mListMSGInitersts = new List<int> { CommandID.NG_ACK_GMT_ACTIVIT_LIST, CommandID.NG_ACK_GET_DAILY_LOGIN, CommandID.NG_ACK_GET_DAILY_LOGIN_GIFT,
             CommandID.NG_ACK_GET_ACC_LOGIN, CommandID.NG_ACK_GET_DAILY_PAY, CommandID.NG_ACK_GET_DAILY_PAY_GIFT, CommandID.NG_ACK_GET_ACC_LOGIN_GIFT,
             CommandID.NG_ACK_GET_LIMIT_CHARGE, CommandID.NG_ACK_GET_LIMIT_CHARGE_GIFT, CommandID.NG_ACK_GET_COST_SUM, CommandID.NG_ACK_GET_COST_SUM_GIFT,

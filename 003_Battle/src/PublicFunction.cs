@@ -46,6 +46,14 @@ public static class PublicFunction
     /// </summary>
     public static GameObject FindChildByNameInTager(GameObject target, string name)
     {
+        GameObject found = FindChildDeep(target, name);
+        // Not found under a placeholder of a prefab that is not shipped: Find gives the child it held.
+        Transform held = found == null && target != null ? target.transform.Find(name) : null;
+        return held != null ? held.gameObject : found;
+    }
+
+    static GameObject FindChildDeep(GameObject target, string name)
+    {
         if (target == null)
         {
             return null;
@@ -58,7 +66,7 @@ public static class PublicFunction
             {
                 return child.gameObject;
             }
-            GameObject found = FindChildByNameInTager(child.gameObject, name);
+            GameObject found = FindChildDeep(child.gameObject, name);
             if (found != null)
             {
                 return found;
@@ -337,16 +345,34 @@ public static class PublicFunction
     }
 
     /// <summary>
-    /// count entries of list picked at random, each at most once (all of them, shuffled, when
-    /// count is not smaller than the list).
+    /// count entries of list drawn at random by their Weight, each at most once (all of them when
+    /// count is not smaller than the list). Entries of weight 0 or less come only after the others.
     /// </summary>
-    public static List<T> GetRandomList<T>(List<T> list, int count)
+    public static List<T> GetRandomList<T>(List<T> list, int count) where T : Advert
     {
         List<T> pool = new List<T>(list);
         List<T> result = new List<T>();
         while (result.Count < count && pool.Count > 0)
         {
-            int index = UnityEngine.Random.Range(0, pool.Count);
+            int total = 0;
+            foreach (T entry in pool)
+            {
+                total += Math.Max(entry.Weight, 0);
+            }
+            int index = 0;
+            if (total > 0)
+            {
+                int roll = UnityEngine.Random.Range(0, total);
+                while (roll >= Math.Max(pool[index].Weight, 0))
+                {
+                    roll -= Math.Max(pool[index].Weight, 0);
+                    index++;
+                }
+            }
+            else
+            {
+                index = UnityEngine.Random.Range(0, pool.Count);
+            }
             result.Add(pool[index]);
             pool.RemoveAt(index);
         }

@@ -19,6 +19,10 @@ public class VIPProxy : NetProxy
     public VIPProxy() : base(NAME)
     {
         mListOnlineRewardBaseInfo = new List<TOnlineRewardRecord>();
+        mListRewardRecord = new List<TRewardRecord>();
+        mlevelgift = new List<levelgift>();
+        mlevelgift1 = new List<levelgift>();
+        mListFundStatus = new List<STFundReward>();
         mListMSGInitersts = new List<int> { (int)uCmdID.ReqGetVipGiftID, (int)uCmdID.ReqGetVipDayGiftID, (int)uCmdID.ReqGetVipGiftListID,
             (int)uCmdID.ReqShopingID, (int)uCmdID.ReqActGetGift, (int)uCmdID.ReqActGiftRecord, (int)uCmdID.ReqPayOpen, (int)uCmdID.ReqPayStatus,
             (int)uCmdID.ReqActPreSign, (int)Launcher.LoginCmd.PayBillIdSuccess, (int)Launcher.LoginCmd.PayBillIdFail,

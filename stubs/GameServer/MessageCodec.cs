@@ -120,8 +120,8 @@ namespace GameServer
             }
         }
 
-        /// <summary>Sets the members of msg that fields (a JSON object) names.</summary>
-        public static void Fill(object msg, JsonElement fields)
+        /// <summary>Sets the members of msg that fields (a JSON object) names; "$req.x" copies the request's x.</summary>
+        public static void Fill(object msg, JsonElement fields, object request = null)
         {
             foreach (JsonProperty p in fields.EnumerateObject())
             {
@@ -132,7 +132,10 @@ namespace GameServer
                     Console.WriteLine("seed warning: " + msg.GetType().Name + " has no field " + p.Name + " (skipped)");
                     continue;
                 }
-                SetMember(msg, m, FromJson(p.Value, MemberType(m)));
+                string text = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : null;
+                MemberInfo from = text != null && text.StartsWith("$req.") && request != null ? Member(request.GetType(), text.Substring(5)) : null;
+                SetMember(msg, m, from != null ? Convert.ChangeType(GetMember(request, from), MemberType(m), CultureInfo.InvariantCulture)
+                    : FromJson(p.Value, MemberType(m)));
             }
         }
 

@@ -15,7 +15,8 @@
 //                (the last one from then on). Entry: errno (number or error-enum member name,
 //                e.g. "LobbyError.ERROR_LOGIN_RESID_USER_NOTEXIST"), type (message class),
 //                fields (values by field name; nested objects and arrays; "$now" = unix time;
-//                a dotted IPv4 for a uint field), id (answer with another id), push (an array of
+//                a dotted IPv4 for a uint field; "$req.<field>" = that field of the request, at
+//                the top level), id (answer with another id), push (an array of
 //                entries with their id, or the name of a set in "pushes", sent right after),
 //                close (true: close the connection after answering). A message with the fields
 //                gameServerIP/gameServerPort (the lobby's login reply) points at this stand-in's
@@ -104,7 +105,7 @@ namespace GameServer
         /// for the log. No frames when the request pairs with no reply and the seed gives none.
         /// close: the seed's entry says to close the connection after answering ("close": true).
         /// </summary>
-        public List<byte[]> Answer(int requestId, List<string> log, out bool close)
+        public List<byte[]> Answer(int requestId, object request, List<string> log, out bool close)
         {
             List<byte[]> frames = new List<byte[]>();
             close = false;
@@ -120,7 +121,7 @@ namespace GameServer
                 log.Add("(no reply pairs with it)");
                 return frames;
             }
-            frames.Add(Build(replyId, seeded ? entry : default(JsonElement), log));
+            frames.Add(Build(replyId, seeded ? entry : default(JsonElement), log, request));
             JsonElement push;
             if (seeded && entry.TryGetProperty("push", out push))
             {
@@ -128,7 +129,7 @@ namespace GameServer
                 if (push.ValueKind == JsonValueKind.String && !pushes.TryGetValue(push.GetString(), out list))
                     throw new InvalidDataException("seed: no push set named " + push.GetString());
                 foreach (JsonElement one in list.EnumerateArray())
-                    frames.Add(Build(MessageCodec.ResolveId(one.GetProperty("id").ToString()), one, log));
+                    frames.Add(Build(MessageCodec.ResolveId(one.GetProperty("id").ToString()), one, log, request));
             }
             return frames;
         }
@@ -157,7 +158,7 @@ namespace GameServer
         }
 
         /// <summary>One frame: message id, errno and the message that entry describes (type, fields).</summary>
-        byte[] Build(int id, JsonElement entry, List<string> log)
+        byte[] Build(int id, JsonElement entry, List<string> log, object request)
         {
             bool has = entry.ValueKind == JsonValueKind.Object;
             uint errno = 0;
@@ -173,7 +174,7 @@ namespace GameServer
             if (type != null)
             {
                 object msg = Activator.CreateInstance(type);
-                if (has && entry.TryGetProperty("fields", out e)) MessageCodec.Fill(msg, e);
+                if (has && entry.TryGetProperty("fields", out e)) MessageCodec.Fill(msg, e, request);
                 if (type.GetField("gameServerIP") != null && !(has && entry.TryGetProperty("fields", out e) && e.TryGetProperty("gameServerIP", out e)))
                 {
                     // The lobby sends the client on to this stand-in's own game socket unless the seed says otherwise.

@@ -70,12 +70,13 @@ namespace GameServer
                     byte[] body = new byte[head.uMsgLen];
                     stream.ReadExactly(body, 0, body.Length);
                     List<string> log = new List<string>();
-                    log.Add("<- " + MessageCodec.IdName(head.uMsgID) + " (0x" + head.uMsgID.ToString("X4") + ") " + Show(head.uMsgID, body));
+                    object request;
+                    log.Add("<- " + MessageCodec.IdName(head.uMsgID) + " (0x" + head.uMsgID.ToString("X4") + ") " + Show(head.uMsgID, body, out request));
                     List<byte[]> frames;
                     bool close = false;
                     try
                     {
-                        frames = seed.Answer(head.uMsgID, log, out close);
+                        frames = seed.Answer(head.uMsgID, request, log, out close);
                     }
                     catch (Exception e)
                     {
@@ -103,14 +104,17 @@ namespace GameServer
             }
         }
 
-        string Show(int id, byte[] body)
+        /// <summary>The request as the log shows it; request: the decoded message, or null.</summary>
+        string Show(int id, byte[] body, out object request)
         {
+            request = null;
             if (body.Length == 0) return "(no body)";
             Type type = seed.RequestType(id);
             if (type == null) return body.Length + " bytes (no message class by that name)";
             try
             {
-                return type.Name + " " + MessageCodec.Describe(MessageCodec.Decode(type, body));
+                request = MessageCodec.Decode(type, body);
+                return type.Name + " " + MessageCodec.Describe(request);
             }
             catch (Exception e)
             {

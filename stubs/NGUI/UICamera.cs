@@ -197,14 +197,14 @@ public class UICamera : MonoBehaviour
     /// <summary>
     /// The active UI as text, one object a line, indented by depth: its name, then [label "text"],
     /// [sprite name], [texture name], [input "value"], [toggle on/off], [slider value] and
-    /// [disabled] for a button that is off. Every active root holding a widget is shown.
+    /// [disabled] for a button that is off. Every active root holding a widget or panel is shown.
     /// </summary>
     public static string ScreenText()
     {
         StringBuilder sb = new StringBuilder();
         foreach (GameObject root in EngineHost.Roots)
         {
-            if (!root.activeInHierarchy || root.GetComponentsInChildren<UIWidget>().Length == 0) continue;
+            if (!root.activeInHierarchy || root.GetComponentsInChildren<UIRect>().Length == 0) continue;
             Describe(root.transform, 0, sb);
         }
         return sb.ToString();

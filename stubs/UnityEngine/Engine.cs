@@ -29,6 +29,15 @@ namespace UnityEngine
         /// that name (no scene files exist; a level without a builder is empty).</summary>
         public static readonly Dictionary<string, Action> Levels = new Dictionary<string, Action>();
 
+        /// <summary>A blank placeholder at the scene's root, for a level builder: the art a level holds
+        /// is not in this repo, as prefabs are not (see Resources.Load).</summary>
+        public static GameObject Placeholder(string name)
+        {
+            GameObject go = new GameObject(name);
+            go.placeholder = true;
+            return go;
+        }
+
         /// <summary>Set by Application.Quit.</summary>
         public static bool QuitRequested { get; internal set; }
 

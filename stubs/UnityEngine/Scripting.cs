@@ -268,6 +268,19 @@ namespace UnityEngine
     static class Placeholders
     {
         const int MaxFillDepth = 3;
+        // The size of a numbered set of children ("Spot0", "Spot1", ...) in a missing prefab: the
+        // largest set the game reads by index (the twelve battle spots), so a caller that counts a
+        // set until a name is missing ends.
+        const int NumberedCount = 12;
+
+        static readonly char[] Digits = "0123456789".ToCharArray();
+
+        internal static bool Holds(GameObject parent, string childName)
+        {
+            string prefix = childName.TrimEnd(Digits);
+            return prefix.Length == childName.Length || parent.transform.children.Count(
+                c => c.name.Length > prefix.Length && c.name.TrimEnd(Digits) == prefix) < NumberedCount;
+        }
 
         internal static GameObject AddChild(GameObject parent, string name)
         {
@@ -291,6 +304,17 @@ namespace UnityEngine
             return go.AddComponent(type);
         }
 
+        // A behaviour's reference to a behaviour of its own code that an object above it holds (the
+        // owner it refers back to) points to that one, as in the prefab.
+        static Component Owner(GameObject go, Type type, Component c)
+        {
+            if (type.Assembly != c.GetType().Assembly) return null;
+            for (Transform p = go.transform.parent; p != null; p = p.parent)
+                foreach (Component held in p.gameObject.components)
+                    if (!held.destroyed && type.IsInstanceOfType(held)) return held;
+            return null;
+        }
+
         // As the prefab's serialized references would be: each reference field left null gets a
         // blank child named after the field (or that child's component of the field's type).
         internal static void FillFields(Component c)
@@ -304,6 +328,7 @@ namespace UnityEngine
                 if (t == typeof(string)) value = "";
                 else if (t.IsArray) value = Array.CreateInstance(t.GetElementType(), 0);
                 else if (t.IsGenericType) value = Activator.CreateInstance(t);
+                else if (Owner(go, t, c) != null) value = Owner(go, t, c);
                 else if (go.fillDepth < MaxFillDepth && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
                 {
                     Transform child = go.transform.Find(f.Name);

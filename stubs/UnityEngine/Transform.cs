@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Transform: the hierarchy (parent, children, Find / FindChild by name or
 // "a/b" path) and position / rotation / scale, local and world.
-// Inside a placeholder (a prefab that is not in this repo) Find gives a blank child of that name.
+// Inside a placeholder (a prefab that is not in this repo) Find gives a blank child of that name;
+// of a numbered set ("Spot0", "Spot1", ...) it holds twelve (see Placeholders.Holds).
 using System.Collections;
 using System.Collections.Generic;
 
@@ -82,7 +83,7 @@ namespace UnityEngine
                 Transform next = null;
                 foreach (Transform c in t.children)
                     if (c.name == part && !c.destroyed) { next = c; break; }
-                if (next == null && t.gameObject.placeholder) next = Placeholders.AddChild(t.gameObject, part).transform;
+                if (next == null && t.gameObject.placeholder && Placeholders.Holds(t.gameObject, part)) next = Placeholders.AddChild(t.gameObject, part).transform;
                 if (next == null) return null;
                 t = next;
             }
