@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using SanGuo.DB;
 using Battle;
 using SanGuo.Protocol;
-using UnityEngine.UI;
 using System;
 using CALNEREN.Patterns;
 

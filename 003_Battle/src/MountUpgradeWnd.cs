@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Pop-up shown after a mount upgrade. It is opened from MountWnd, which passes the mount's tid.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Mount window. It refreshes whichever panel matches the incoming notification ID and keeps the
