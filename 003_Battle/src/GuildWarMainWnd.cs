@@ -41,33 +41,8 @@ public class GuildWarMainWnd : BaseWnd
             case 56097://城池易主
                 mMainSceneWndComp.Init();
                 break;
-            case NotifyConst.NOTIFY_EXIT_LG_WAR_CHAT_ROLE:
-                commonPart.ChatWndComponent.ClearAllData10();
-                commonPart.ChatWndComponent.ClearAllData(false);
-                break;
-            case NotifyConst.NOTIFY_EXIT_LG_WAR_CHAT:
-                ChatProxy chatProxy = Facade.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
-                if (chatProxy.GunMain3)
-                {
-                    commonPart.ChatWndComponent.ClearAllData10();
-                }
-                else
-                {
-                    commonPart.ChatWndComponent.ClearAllData11();
-                }
-                commonPart.ChatWndComponent.ClearAllData(false);
-                break;
-            case NotifyConst.NOTIFY_ADD_LG_WAR_CHAT:
-                commonPart.ChatWndComponent.InitRPGData();
-                break;
-            case NotifyConst.NOTIFY_UPDATE_LG_WAR_CHAT:
-                commonPart.ChatWndComponent.AckRolesShowInfo();
-                break;
-            case NotifyConst.NOTIFY_UPDATE_LG_WAR_CHAT_ROLE:
-                commonPart.ChatWndComponent.ClearAllData1(true);
-                break;
-            case NotifyConst.RefreshLegionCampPoint:
-                commonPart.RefreshGolds();
+            default:
+                commonPart.HandleWarNotification(notification.ID);
                 break;
         }
     }

@@ -55,33 +55,8 @@ public class PlayerLegionCityBattleWnd : BaseWnd
             case NotifyConst.RES_DEF_TIMES:
                 commonPart.InitDataMainScene();
                 break;
-            case NotifyConst.NOTIFY_EXIT_LG_WAR_CHAT_ROLE:
-                commonPart.ChatWndComponent.ClearAllData10();
-                commonPart.ChatWndComponent.ClearAllData(false);
-                break;
-            case NotifyConst.NOTIFY_EXIT_LG_WAR_CHAT:
-                ChatProxy chatProxy = Facade.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
-                if (chatProxy.GunMain3)
-                {
-                    commonPart.ChatWndComponent.ClearAllData10();
-                }
-                else
-                {
-                    commonPart.ChatWndComponent.ClearAllData11();
-                }
-                commonPart.ChatWndComponent.ClearAllData(false);
-                break;
-            case NotifyConst.NOTIFY_ADD_LG_WAR_CHAT:
-                commonPart.ChatWndComponent.InitRPGData();
-                break;
-            case NotifyConst.NOTIFY_UPDATE_LG_WAR_CHAT:
-                commonPart.ChatWndComponent.AckRolesShowInfo();
-                break;
-            case NotifyConst.NOTIFY_UPDATE_LG_WAR_CHAT_ROLE:
-                commonPart.ChatWndComponent.ClearAllData1(true);
-                break;
-            case NotifyConst.RefreshLegionCampPoint:
-                commonPart.RefreshGolds();
+            default:
+                commonPart.HandleWarNotification(notification.ID);
                 break;
         }
     }

@@ -46,33 +46,17 @@ public static class PublicFunction
     /// </summary>
     public static GameObject FindChildByNameInTager(GameObject target, string name)
     {
-        GameObject found = FindChildDeep(target, name);
-        // Not found under a placeholder of a prefab that is not shipped: Find gives the child it held.
-        Transform held = found == null && target != null ? target.transform.Find(name) : null;
-        return held != null ? held.gameObject : found;
-    }
-
-    static GameObject FindChildDeep(GameObject target, string name)
-    {
         if (target == null)
         {
             return null;
         }
-        Transform trans = target.transform;
-        for (int i = 0; i < trans.childCount; i++)
+        Transform found = CommonFunc.Find(target.transform, name);
+        if (found == null)
         {
-            Transform child = trans.GetChild(i);
-            if (child.name == name)
-            {
-                return child.gameObject;
-            }
-            GameObject found = FindChildDeep(child.gameObject, name);
-            if (found != null)
-            {
-                return found;
-            }
+            // Not found under a placeholder of a prefab that is not shipped: Find gives the child it held.
+            found = target.transform.Find(name);
         }
-        return null;
+        return found != null ? found.gameObject : null;
     }
 
     /// <summary>

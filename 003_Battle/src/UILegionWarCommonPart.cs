@@ -726,4 +726,42 @@ public class UILegionWarCommonPart : MonoBehaviour
             this.guildBattleItem[index].SetActive(false);
         }
     }
+
+    /// <summary>
+    /// The chat and camp-point notifications that the legion war windows pass on to their common part.
+    /// </summary>
+    public void HandleWarNotification(int id)
+    {
+        switch (id)
+        {
+            case NotifyConst.NOTIFY_EXIT_LG_WAR_CHAT_ROLE:
+                ChatWndComponent.ClearAllData10();
+                ChatWndComponent.ClearAllData(false);
+                break;
+            case NotifyConst.NOTIFY_EXIT_LG_WAR_CHAT:
+                ChatProxy chatProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(ChatProxy.NAME) as ChatProxy;
+                if (chatProxy.GunMain3)
+                {
+                    ChatWndComponent.ClearAllData10();
+                }
+                else
+                {
+                    ChatWndComponent.ClearAllData11();
+                }
+                ChatWndComponent.ClearAllData(false);
+                break;
+            case NotifyConst.NOTIFY_ADD_LG_WAR_CHAT:
+                ChatWndComponent.InitRPGData();
+                break;
+            case NotifyConst.NOTIFY_UPDATE_LG_WAR_CHAT:
+                ChatWndComponent.AckRolesShowInfo();
+                break;
+            case NotifyConst.NOTIFY_UPDATE_LG_WAR_CHAT_ROLE:
+                ChatWndComponent.ClearAllData1(true);
+                break;
+            case NotifyConst.RefreshLegionCampPoint:
+                RefreshGolds();
+                break;
+        }
+    }
 }

@@ -30,19 +30,7 @@ public static class Util
     /// </summary>
     public static Transform FindTransformByName(Transform root, string name)
     {
-        if (root.name == name)
-        {
-            return root;
-        }
-        for (int i = 0; i < root.childCount; i++)
-        {
-            Transform found = FindTransformByName(root.GetChild(i), name);
-            if (found != null)
-            {
-                return found;
-            }
-        }
-        return null;
+        return root.name == name ? root : CommonFunc.Find(root, name);
     }
 
     /// <summary>
