@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Background music and UI sounds outside battle, and the player's sound and display switches
-/// (kept in PlayerPrefs). A sound id is a resource key; its clip is loaded from the client
-/// resources.
+/// (kept in PlayerPrefs). A sound id is a resource key; BattleSoundMgr loads its clip from the
+/// client resources.
 /// </summary>
 public class AudioManager : MonoBehaviour
 {
@@ -24,7 +24,6 @@ public class AudioManager : MonoBehaviour
     private AudioSource mMusicSource;
     private int mCurMusicID = 0;
     private Dictionary<int, AudioSource> mUIAudioDic = new Dictionary<int, AudioSource>();
-    private Dictionary<int, AudioClip> mClipDic = new Dictionary<int, AudioClip>();
 
     private bool mPlayMusic = true;
     private bool mPlayEffectAudio = true;
@@ -130,7 +129,7 @@ public class AudioManager : MonoBehaviour
         }
         mCurMusicID = musicID;
         mMusicSource.Stop();
-        mMusicSource.clip = GetClip(musicID);
+        mMusicSource.clip = Battle.BattleSoundMgr.Instance.GetAudioClip(musicID);
         if (mPlayMusic)
         {
             mMusicSource.Play();
@@ -158,7 +157,7 @@ public class AudioManager : MonoBehaviour
             source = gameObject.AddComponent<AudioSource>();
             source.playOnAwake = false;
             source.loop = false;
-            source.clip = GetClip(audioID);
+            source.clip = Battle.BattleSoundMgr.Instance.GetAudioClip(audioID);
             mUIAudioDic.Add(audioID, source);
         }
         if (delay > 0f)
@@ -187,23 +186,6 @@ public class AudioManager : MonoBehaviour
         {
             source.Stop();
         }
-    }
-
-    private AudioClip GetClip(int audioID)
-    {
-        AudioClip clip;
-        if (!mClipDic.TryGetValue(audioID, out clip))
-        {
-            // Only client resources are loaded here: the path without its extension under
-            // Resources. An id with no resource plays silence.
-            string path = Game.GetResourceManager().GetPathByKey(audioID.ToString());
-            if (!string.IsNullOrEmpty(path) && path.LastIndexOf(".") > 0)
-            {
-                clip = Resources.Load(path.Substring(0, path.LastIndexOf("."))) as AudioClip;
-            }
-            mClipDic[audioID] = clip;
-        }
-        return clip;
     }
     #endregion
 }

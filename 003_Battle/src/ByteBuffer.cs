@@ -8,13 +8,11 @@ using System.Text;
 /// </summary>
 public class ByteBuffer
 {
-    private MemoryStream mStream;
     private BinaryReader mReader;
 
     public ByteBuffer(byte[] data)
     {
-        mStream = new MemoryStream(data);
-        mReader = new BinaryReader(mStream);
+        mReader = new BinaryReader(new MemoryStream(data));
     }
 
     public int ReadInt()
@@ -35,6 +33,5 @@ public class ByteBuffer
             mReader.Close();
         }
         mReader = null;
-        mStream = null;
     }
 }

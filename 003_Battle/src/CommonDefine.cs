@@ -24,14 +24,14 @@ public class CommonDefine
     #endregion
     #region 通知
     // Chat proxy (ChatProxy) notifications, sent again under their message ids once handled.
-    public const int INVITE_CHAT_SUCCESS_NTF = 53514;           // world/camp chat arrived
-    public const int CHAT_SHOW_INFO_GET_NTF = 53514;
-    public const int CHAT_INMAP_JUNXUN_SUCCESS_NTF = 53518;     // notices arrived
-    public const int PLAYER_LEVEL_UP_NTF = 53509;               // viewed player's lineup arrived (PlayerRPGWnd)
-    public const int CHAT_SHOW_FIGHT_GET_NTF = 53509;
-    public const int CHAT_CHANGE_INIT_NTF = 53515;              // own chat message acknowledged
+    public const int INVITE_CHAT_SUCCESS_NTF = (int)NET_ID_DEFINE.ID.ID_GSTNotifyChat; // world/camp chat arrived
+    public const int CHAT_SHOW_INFO_GET_NTF = (int)NET_ID_DEFINE.ID.ID_GSTNotifyChat;
+    public const int CHAT_INMAP_JUNXUN_SUCCESS_NTF = (int)NET_ID_DEFINE.ID.ID_GSTNotifySystem; // notices arrived
+    public const int PLAYER_LEVEL_UP_NTF = (int)NET_ID_DEFINE.ID.AckChatInfo; // viewed player's lineup arrived (PlayerRPGWnd)
+    public const int CHAT_SHOW_FIGHT_GET_NTF = (int)NET_ID_DEFINE.ID.AckChatInfo;
+    public const int CHAT_CHANGE_INIT_NTF = (int)NET_ID_DEFINE.ID.AckChat; // own chat message acknowledged
     public const int INVITE_FRIEND_SUCCESS_NTF = (int)NET_ID_DEFINE.ID.AckBlackList;   // block list arrived
-    public const int DELETE_FRIEND_SUCCESS_NTF = 53513;         // unblock acknowledged
+    public const int DELETE_FRIEND_SUCCESS_NTF = (int)NET_ID_DEFINE.ID.AckDelBlack; // unblock acknowledged
     public const int CHAT_SHOW_ROLE_INFO_ACK = (int)NET_ID_DEFINE.ID.AckRolesShowInfo; // RankProxy, chat session 41217
     #endregion
     #region 属性

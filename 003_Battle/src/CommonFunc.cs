@@ -203,7 +203,7 @@ public static class CommonFunc
     /// </summary>
     public static string Seconds2String(uint seconds)
     {
-        return string.Format("{0:00}:{1:00}:{2:00}", seconds / 3600, seconds % 3600 / 60, seconds % 60);
+        return PublicFunction.TransTimeSecondIntToString(seconds);
     }
 
     /// <summary>

@@ -37,8 +37,6 @@ public class LegionWarScene : SceneBase
         return base.ListNotificationInterests();
     }
 
-    public void SetScene(string strScene) { SceneName = strScene; }
-
     public override void OnEnter(object sceneInfo)
     {
         base.OnEnter(sceneInfo);

@@ -31,8 +31,6 @@ public class MagicalBoxScene : SceneBase
         return base.ListNotificationInterests();
     }
 
-    public void SetScene(string strScene) { SceneName = strScene; }
-
     public override void OnEnter(object sceneInfo)
     {
         base.OnEnter(sceneInfo);

@@ -19,13 +19,10 @@ public class MainScene : SceneBase
 
     private GameObject mMainSceneNode;
     private bool mLoginInitDataLoaded = false;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>() { GameCommand.LOGIN_INIT_DATA_LOADED };
 
     public MainScene()
     {
-        List<int> list = new List<int>();
-        list.Add(GameCommand.LOGIN_INIT_DATA_LOADED);
-        mListNotification = list;
         SceneName = NAME;
     }
 

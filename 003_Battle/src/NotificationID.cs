@@ -9,5 +9,5 @@ public static class NotificationID
 	public const int NTY_LEAGUE_LEADER_RESET_PVEBOSS = (int)NET_ID_DEFINE.ID.NtyLeagueLeaderResetPVEBOSS;
 	public const int ShowErrorCodeID = NotifyEnum.ShowErrCodeTip_1;
 	public const int UI_SHOW_LEFT_INFO = NotifyEnum.ShowTextTips;
-	public const int id_45574 = 45574;
+	public const int id_45574 = (int)NET_ID_DEFINE.ID.AckRolesShowInfo;
 }

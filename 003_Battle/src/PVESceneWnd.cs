@@ -32,12 +32,8 @@ public class PVESceneWnd : BaseWnd
         if (notification.ID == (int)EGameEvent.SGE_ReqPVESweep)
         {
             mPVESceneWndComp.ShowPVESweep((NGAckPVESweepDrop)notification.Body);
-            mPVESceneWndComp.UpdateChapterSceneWnd();
         }
-        else
-        {
-            mPVESceneWndComp.UpdateChapterSceneWnd();
-        }
+        mPVESceneWndComp.UpdateChapterSceneWnd();
     }
 
     protected override void OnOpen(object transData)

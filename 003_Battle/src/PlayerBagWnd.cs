@@ -55,8 +55,14 @@ public class PlayerBagWnd : BaseWnd
         {
             NGAckUseItem msg = (NGAckUseItem)notification.Body;
             List<ErrorCodeWnd.ItemCoinCollectInfo> collects = new List<ErrorCodeWnd.ItemCoinCollectInfo>();
-            AddCollects(collects, msg.itemDrops, 0);
-            AddCollects(collects, msg.coinDrops, 1);
+            foreach (NGTDrop drop in msg.itemDrops)
+            {
+                collects.Add(Collect(0, drop.tid, drop.count));
+            }
+            foreach (NGTDrop drop in msg.coinDrops)
+            {
+                collects.Add(Collect(1, drop.tid, drop.count));
+            }
             mPackageWndComp.RefreshGolds();
             if (collects.Count > 0)
             {
@@ -69,11 +75,7 @@ public class PlayerBagWnd : BaseWnd
             List<ErrorCodeWnd.ItemCoinCollectInfo> collects = new List<ErrorCodeWnd.ItemCoinCollectInfo>();
             foreach (IdCount drop in msg.boxdroplist)
             {
-                ErrorCodeWnd.ItemCoinCollectInfo collect = new ErrorCodeWnd.ItemCoinCollectInfo();
-                collect.type = 0;
-                collect.tid = drop.id;
-                collect.count = (int)drop.count;
-                collects.Add(collect);
+                collects.Add(Collect(0, drop.id, drop.count));
             }
             if (collects.Count > 0)
             {
@@ -82,16 +84,13 @@ public class PlayerBagWnd : BaseWnd
         }
     }
 
-    private void AddCollects(List<ErrorCodeWnd.ItemCoinCollectInfo> collects, List<NGTDrop> drops, int type)
+    private static ErrorCodeWnd.ItemCoinCollectInfo Collect(int type, uint tid, uint count)
     {
-        foreach (NGTDrop drop in drops)
-        {
-            ErrorCodeWnd.ItemCoinCollectInfo collect = new ErrorCodeWnd.ItemCoinCollectInfo();
-            collect.type = type;
-            collect.tid = drop.tid;
-            collect.count = (int)drop.count;
-            collects.Add(collect);
-        }
+        ErrorCodeWnd.ItemCoinCollectInfo collect = new ErrorCodeWnd.ItemCoinCollectInfo();
+        collect.type = type;
+        collect.tid = tid;
+        collect.count = (int)count;
+        return collect;
     }
 
     protected override void OnOpen(object transData)

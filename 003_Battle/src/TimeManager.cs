@@ -116,7 +116,7 @@ public class TimeManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs callback once after time seconds of game time. No caller passes param.
+    /// Runs callback once after time seconds of game time. param is unused (callers pass null).
     /// </summary>
     public void TimeDelay(float time, DelayCallback callback, object param = null)
     {

@@ -85,7 +85,7 @@ namespace GameServer
                     contentType = "application/json";
                     break;
             }
-            Console.WriteLine("[" + DateTime.Now.ToString("HH:mm:ss.fff") + "] http " + ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery
+            StandIn.Log("http " + ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery
                 + (posted.Length > 0 ? " [" + posted + "]" : "") + " -> " + (text != null ? "200" : "404"));
             byte[] bytes = Encoding.UTF8.GetBytes(text ?? "not found");
             ctx.Response.StatusCode = text != null ? 200 : 404;

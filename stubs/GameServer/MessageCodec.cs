@@ -95,10 +95,9 @@ namespace GameServer
             return null;
         }
 
-        public static byte[] Encode(object msg)
+        public static MemoryStream Encode(object msg)
         {
-            MethodInfo m = typeof(CommonFunc).GetMethod("GetMSGStream").MakeGenericMethod(msg.GetType());
-            return ((MemoryStream)Invoke(m, msg)).ToArray();
+            return (MemoryStream)Invoke(typeof(CommonFunc).GetMethod("GetMSGStream").MakeGenericMethod(msg.GetType()), msg);
         }
 
         public static object Decode(Type type, byte[] buf)

@@ -108,7 +108,6 @@ namespace GameServer
         public List<byte[]> Answer(int requestId, object request, List<string> log, out bool close)
         {
             List<byte[]> frames = new List<byte[]>();
-            close = false;
             int replyId = MessageCodec.PairedReply(requestId);
             JsonElement entry;
             bool seeded = Next(requestId, out entry) || (replyId >= 0 && Next(replyId, out entry));
@@ -163,26 +162,28 @@ namespace GameServer
             bool has = entry.ValueKind == JsonValueKind.Object;
             uint errno = 0;
             JsonElement e;
+            JsonElement fields = default(JsonElement);
+            bool hasFields = has && entry.TryGetProperty("fields", out fields);
             if (has && entry.TryGetProperty("errno", out e)) errno = MessageCodec.ResolveErrno(e);
             Type type = null;
             if (has && entry.TryGetProperty("type", out e)) type = MessageCodec.FindType(e.GetString());
             else type = MessageCodec.GuessType(MessageCodec.IdName(id));
-            if (type == null && has && entry.TryGetProperty("fields", out e))
+            if (type == null && hasFields)
                 throw new InvalidDataException("seed: no message class is named after " + MessageCodec.IdName(id) + "; give its \"type\"");
             MemoryStream body = null;
             string shown = "(no body)";
             if (type != null)
             {
                 object msg = Activator.CreateInstance(type);
-                if (has && entry.TryGetProperty("fields", out e)) MessageCodec.Fill(msg, e, request);
-                if (type.GetField("gameServerIP") != null && !(has && entry.TryGetProperty("fields", out e) && e.TryGetProperty("gameServerIP", out e)))
+                if (hasFields) MessageCodec.Fill(msg, fields, request);
+                if (type.GetField("gameServerIP") != null && !(hasFields && fields.TryGetProperty("gameServerIP", out e)))
                 {
                     // The lobby sends the client on to this stand-in's own game socket unless the seed says otherwise.
                     MessageCodec.Set(msg, "gameServerIP", "127.0.0.1");
                     MessageCodec.Set(msg, "gameServerPort", GamePort.ToString());
                 }
                 MessageCodec.FillNulls(msg, 0);
-                body = new MemoryStream(MessageCodec.Encode(msg));
+                body = MessageCodec.Encode(msg);
                 shown = type.Name + " " + MessageCodec.Describe(msg);
             }
             log.Add("-> " + MessageCodec.IdName(id) + " (0x" + id.ToString("X4") + ") errno " + errno + " " + shown);

@@ -57,7 +57,7 @@ namespace GameServer
         void Serve(TcpClient client)
         {
             string who = name + " " + client.Client.RemoteEndPoint;
-            Log(who + " connected");
+            StandIn.Log(who + " connected");
             try
             {
                 client.NoDelay = true;
@@ -83,20 +83,20 @@ namespace GameServer
                         log.Add("!! cannot answer: " + e.Message);
                         frames = new List<byte[]>();
                     }
-                    Log(who + "\n  " + string.Join("\n  ", log));
+                    StandIn.Log(who + "\n  " + string.Join("\n  ", log));
                     MemoryStream all = new MemoryStream();
                     foreach (byte[] frame in frames) all.Write(frame, 0, frame.Length);
                     stream.Write(all.GetBuffer(), 0, (int)all.Length);
                     if (close)
                     {
-                        Log(who + " closed by the seed");
+                        StandIn.Log(who + " closed by the seed");
                         return;
                     }
                 }
             }
             catch (Exception e) when (e is IOException || e is EndOfStreamException || e is SocketException || e is ObjectDisposedException)
             {
-                Log(who + " closed");
+                StandIn.Log(who + " closed");
             }
             finally
             {
@@ -119,14 +119,6 @@ namespace GameServer
             catch (Exception e)
             {
                 return body.Length + " bytes, not a " + type.Name + ": " + e.Message;
-            }
-        }
-
-        static void Log(string line)
-        {
-            lock (typeof(Console))
-            {
-                Console.WriteLine("[" + DateTime.Now.ToString("HH:mm:ss.fff") + "] " + line);
             }
         }
     }

@@ -33,5 +33,14 @@ namespace GameServer
             lobby.Stop();
             game.Stop();
         }
+
+        /// <summary>A log line with the time, whole even when the fronts' threads write at once.</summary>
+        internal static void Log(string line)
+        {
+            lock (typeof(Console))
+            {
+                Console.WriteLine("[" + DateTime.Now.ToString("HH:mm:ss.fff") + "] " + line);
+            }
+        }
     }
 }

@@ -37,15 +37,6 @@ public class EventDelegate
         get { return mCachedCallback != null || (mTarget != null && !string.IsNullOrEmpty(mMethodName)); }
     }
 
-    public bool isEnabled
-    {
-        get
-        {
-            if (mCachedCallback != null) return true;
-            return mTarget != null && mTarget.enabled;
-        }
-    }
-
     public void Set(Callback call)
     {
         mTarget = call != null ? call.Target as MonoBehaviour : null;

@@ -67,6 +67,15 @@ public static class NGUITools
         if (obj != null) Object.DestroyImmediate(obj);
     }
 
+    /// <summary>Whether the object's collider, if it has one, is on (a 3D collider before a 2D one).</summary>
+    internal static bool IsColliderEnabled(GameObject go)
+    {
+        Collider col = go.GetComponent<Collider>();
+        if (col != null) return col.enabled;
+        Collider2D col2 = Find<Collider2D>(go);
+        return col2 == null || col2.enabled;
+    }
+
     public static void SetActive(GameObject go, bool state)
     {
         if (go != null) go.SetActive(state);
@@ -138,11 +147,7 @@ public class BetterList<T> : IEnumerable<T>
     public T[] buffer;
     public int size;
 
-    public T this[int i]
-    {
-        get { return buffer[i]; }
-        set { buffer[i] = value; }
-    }
+    public T this[int i] { get { return buffer[i]; } }
 
     public IEnumerator<T> GetEnumerator()
     {
@@ -157,8 +162,6 @@ public class BetterList<T> : IEnumerable<T>
         else if (size == buffer.Length) System.Array.Resize(ref buffer, buffer.Length * 2);
         buffer[size++] = item;
     }
-
-    public bool Contains(T item) { return IndexOf(item) >= 0; }
 
     public int IndexOf(T item)
     {

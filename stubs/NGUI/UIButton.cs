@@ -118,14 +118,7 @@ public class UIButton : UIButtonColor
     /// <summary>Enabled and its collider (if any) enabled; setting it turns the collider on or off.</summary>
     public override bool isEnabled
     {
-        get
-        {
-            if (!enabled) return false;
-            Collider col = GetComponent<Collider>();
-            if (col != null) return col.enabled;
-            Collider2D col2 = NGUITools.Find<Collider2D>(gameObject);
-            return col2 == null || col2.enabled;
-        }
+        get { return enabled && NGUITools.IsColliderEnabled(gameObject); }
         set
         {
             if (isEnabled == value) return;

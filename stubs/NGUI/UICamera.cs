@@ -76,11 +76,7 @@ public class UICamera : MonoBehaviour
     /// <summary>Whether a touch reaches the object: it is active and its collider, if it has one, is on.</summary>
     public static bool IsTouchable(GameObject go)
     {
-        if (go == null || !go.activeInHierarchy) return false;
-        Collider col = go.GetComponent<Collider>();
-        if (col != null) return col.enabled;
-        Collider2D col2 = NGUITools.Find<Collider2D>(go);
-        return col2 == null || col2.enabled;
+        return go != null && go.activeInHierarchy && NGUITools.IsColliderEnabled(go);
     }
 
     /// <summary>Taps the object with one finger: OnPress(true), OnSelect, OnPress(false), OnClick. False when it cannot be touched.</summary>

@@ -1,18 +1,13 @@
 // Stand-in for NGUI's UIGrid and UITable: they lay out their children. A grid puts its (active)
 // children in cells of a fixed size, a table puts them in columns sized by their widgets; each
-// sorts the children by name when set to, and lays out on Start, on Reposition(), and in the next
-// Update after repositionNow is set.
-using System.Collections.Generic;
+// lays out on Start, on Reposition(), and in the next Update after repositionNow is set.
 using UnityEngine;
 
 public class UIGrid : UIWidgetContainer
 {
     public enum Arrangement { Horizontal, Vertical }
-    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
 
     public Arrangement arrangement = Arrangement.Horizontal;
-    public Sorting sorting = Sorting.None;
-    public UIWidget.Pivot pivot = UIWidget.Pivot.TopLeft;
     /// <summary>Cells a line before the next line starts; 0 for one line.</summary>
     public int maxPerLine;
     public float cellWidth = 200f;
@@ -36,18 +31,17 @@ public class UIGrid : UIWidgetContainer
     }
 
     /// <summary>The children that the grid lays out, in layout order.</summary>
-    public BetterList<Transform> GetChildList()
+    public BetterList<Transform> GetChildList() { return ChildList(transform, hideInactive); }
+
+    // The children of parent in order, only the active ones when hideInactive.
+    internal static BetterList<Transform> ChildList(Transform parent, bool hideInactive)
     {
         BetterList<Transform> list = new BetterList<Transform>();
-        Transform myTrans = transform;
-        for (int i = 0; i < myTrans.childCount; i++)
+        for (int i = 0; i < parent.childCount; i++)
         {
-            Transform t = myTrans.GetChild(i);
+            Transform t = parent.GetChild(i);
             if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
         }
-        if (sorting == Sorting.Alphabetic) list.Sort(SortByName);
-        else if (sorting == Sorting.Horizontal) list.Sort(SortHorizontal);
-        else if (sorting == Sorting.Vertical) list.Sort(SortVertical);
         return list;
     }
 
@@ -66,10 +60,6 @@ public class UIGrid : UIWidgetContainer
         return true;
     }
 
-    public static int SortByName(Transform a, Transform b) { return string.CompareOrdinal(a.name, b.name); }
-    public static int SortHorizontal(Transform a, Transform b) { return a.localPosition.x.CompareTo(b.localPosition.x); }
-    public static int SortVertical(Transform a, Transform b) { return b.localPosition.y.CompareTo(a.localPosition.y); }
-
     /// <summary>Lays out the children now.</summary>
     public virtual void Reposition()
     {
@@ -79,30 +69,14 @@ public class UIGrid : UIWidgetContainer
 
     protected void ResetPosition(BetterList<Transform> list)
     {
-        int x = 0, y = 0, maxX = 0, maxY = 0;
+        int x = 0, y = 0;
         foreach (Transform t in list)
         {
             float depth = t.localPosition.z;
             t.localPosition = arrangement == Arrangement.Horizontal
                 ? new Vector3(cellWidth * x, -cellHeight * y, depth)
                 : new Vector3(cellWidth * y, -cellHeight * x, depth);
-            maxX = Mathf.Max(maxX, x);
-            maxY = Mathf.Max(maxY, y);
             if (++x >= maxPerLine && maxPerLine > 0) { x = 0; ++y; }
-        }
-        if (pivot == UIWidget.Pivot.TopLeft || list.size == 0) return;
-
-        // Shift the whole block so that the pivot point of its extent sits at the grid's origin.
-        float width, height;
-        if (arrangement == Arrangement.Horizontal) { width = maxX * cellWidth; height = maxY * cellHeight; }
-        else { width = maxY * cellWidth; height = maxX * cellHeight; }
-        Vector2 po = UIWidget.GetPivotOffset(pivot);
-        float dx = -Mathf.Lerp(0f, width, po.x);
-        float dy = Mathf.Lerp(height, 0f, po.y);
-        foreach (Transform t in list)
-        {
-            Vector3 p = t.localPosition;
-            t.localPosition = new Vector3(p.x + dx, p.y + dy, p.z);
         }
     }
 }
@@ -110,12 +84,10 @@ public class UIGrid : UIWidgetContainer
 public class UITable : UIWidgetContainer
 {
     public enum Direction { Down, Up }
-    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
 
     /// <summary>Children a row; 0 for one row.</summary>
     public int columns;
     public Direction direction = Direction.Down;
-    public Sorting sorting = Sorting.None;
     public bool hideInactive = true;
     public Vector2 padding = Vector2.zero;
 
@@ -135,27 +107,12 @@ public class UITable : UIWidgetContainer
         enabled = false;
     }
 
-    public List<Transform> GetChildList()
-    {
-        List<Transform> list = new List<Transform>();
-        Transform myTrans = transform;
-        for (int i = 0; i < myTrans.childCount; i++)
-        {
-            Transform t = myTrans.GetChild(i);
-            if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-        }
-        if (sorting == Sorting.Alphabetic) list.Sort(UIGrid.SortByName);
-        else if (sorting == Sorting.Horizontal) list.Sort(UIGrid.SortHorizontal);
-        else if (sorting == Sorting.Vertical) list.Sort(UIGrid.SortVertical);
-        return list;
-    }
-
     /// <summary>Lays out the children now: each column as wide, and each row as tall, as its largest child.</summary>
     public virtual void Reposition()
     {
         mReposition = false;
-        List<Transform> children = GetChildList();
-        int count = children.Count;
+        BetterList<Transform> children = UIGrid.ChildList(transform, hideInactive);
+        int count = children.size;
         if (count > 0)
         {
             int cols = columns > 0 ? columns : count;

@@ -36,18 +36,8 @@ public class UIInput : MonoBehaviour
         }
     }
 
-    public string text { get { return value; } set { this.value = value; } }
-
     /// <summary>Whether this input has the focus.</summary>
-    public bool isSelected
-    {
-        get { return UICamera.selectedObject == gameObject; }
-        set
-        {
-            if (!value) { if (isSelected) UICamera.selectedObject = null; }
-            else UICamera.selectedObject = gameObject;
-        }
-    }
+    public bool isSelected { get { return UICamera.selectedObject == gameObject; } }
 
     /// <summary>Shows the value on the label.</summary>
     public void UpdateLabel()
@@ -110,12 +100,6 @@ public class UIProgressBar : UIWidgetContainer
     /// <summary>Alpha of the bar's widgets: the foreground and the background widget on the bar itself.</summary>
     public float alpha
     {
-        get
-        {
-            UIWidget bg = NGUITools.Find<UIWidget>(gameObject);
-            if (mFG != null) return mFG.alpha;
-            return bg != null ? bg.alpha : 1f;
-        }
         set
         {
             UIWidget bg = NGUITools.Find<UIWidget>(gameObject);

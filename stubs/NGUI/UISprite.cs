@@ -143,12 +143,8 @@ public class UIFont : MonoBehaviour
 public class UITexture : UIBasicSprite
 {
     [HideInInspector] [SerializeField] Texture mTexture;
-    [HideInInspector] [SerializeField] Material mMat;
-    [HideInInspector] [SerializeField] Shader mShader;
 
     public Texture mainTexture { get { return mTexture; } set { mTexture = value; } }
-    public Material material { get { return mMat; } set { mMat = value; } }
-    public Shader shader { get { return mShader; } set { mShader = value; } }
 
     public override void MakePixelPerfect()
     {

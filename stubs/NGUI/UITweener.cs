@@ -155,7 +155,6 @@ public abstract class UITweener : MonoBehaviour
         return 7.5625f * val * val + 0.984375f;
     }
 
-    public void Play() { Play(true); }
     public void PlayForward() { Play(true); }
     public void PlayReverse() { Play(false); }
 
@@ -246,29 +245,14 @@ public class TweenRotation : UITweener
     public Vector3 from;
     public Vector3 to;
 
-    public Quaternion value
-    {
-        get { return transform.localRotation; }
-        set { transform.localRotation = value; }
-    }
-
     protected override void OnUpdate(float factor, bool isFinished)
     {
-        value = Quaternion.Euler(new Vector3(
+        transform.localRotation = Quaternion.Euler(new Vector3(
             Mathf.Lerp(from.x, to.x, factor), Mathf.Lerp(from.y, to.y, factor), Mathf.Lerp(from.z, to.z, factor)));
-    }
-
-    public static TweenRotation Begin(GameObject go, float duration, Quaternion rot)
-    {
-        TweenRotation comp = Begin<TweenRotation>(go, duration);
-        comp.from = comp.value.eulerAngles;
-        comp.to = rot.eulerAngles;
-        if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
-        return comp;
     }
 }
 
-/// <summary>Tweens the color of the widget on the object (or of its material when it has none).</summary>
+/// <summary>Tweens the color of the widget on the object.</summary>
 public class TweenColor : UITweener
 {
     public Color from = Color.white;
@@ -338,21 +322,11 @@ public class TweenSliderValue : UITweener
     public float from;
     public float to = 1f;
 
-    public float value
+    protected override void OnUpdate(float factor, bool isFinished)
     {
-        get
-        {
-            UIProgressBar bar = NGUITools.Find<UIProgressBar>(gameObject);
-            return bar != null ? bar.value : 0f;
-        }
-        set
-        {
-            UIProgressBar bar = NGUITools.Find<UIProgressBar>(gameObject);
-            if (bar != null) bar.value = value;
-        }
+        UIProgressBar bar = NGUITools.Find<UIProgressBar>(gameObject);
+        if (bar != null) bar.value = Mathf.Lerp(from, to, factor);
     }
-
-    protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
 }
 
 /// <summary>Tweens the object from one transform's place, turn and size (or its own at the start) to another's.</summary>

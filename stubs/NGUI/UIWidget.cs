@@ -13,15 +13,10 @@ public abstract class UIRect : MonoBehaviour
 
     public abstract float alpha { get; set; }
 
-    /// <summary>The object this rectangle is anchored to and the edge offsets (left, bottom, right, top);
-    /// anchoring sizes the widget to the target's size with the offsets added.</summary>
-    [HideInInspector] public Transform anchorTarget;
-    public int anchorLeft, anchorBottom, anchorRight, anchorTop;
-
+    /// <summary>Anchors this rectangle to the object with edge offsets (left, bottom, right, top):
+    /// a widget takes the target widget's size with the offsets added.</summary>
     public void SetAnchor(GameObject go, int left, int bottom, int right, int top)
     {
-        anchorTarget = go != null ? go.transform : null;
-        anchorLeft = left; anchorBottom = bottom; anchorRight = right; anchorTop = top;
         UIWidget self = this as UIWidget;
         UIWidget target = go != null ? NGUITools.Find<UIWidget>(go) : null;
         if (self != null && target != null)
@@ -123,8 +118,6 @@ public class UIWidget : UIRect
             return c;
         }
     }
-
-    public UIPanel panel { get { return NGUITools.FindInParents<UIPanel>(gameObject); } }
 
     public void SetDimensions(int w, int h)
     {

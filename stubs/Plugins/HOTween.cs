@@ -1,7 +1,7 @@
-// Stand-in for the HOTween tween engine (Holoville.HOTween): tweens of a property by name
-// (a Vector3 end value, or a path through points with PlugVector3Path), eases, loops with yoyo,
-// sequences, OnComplete callbacks and Kill by target. Tweens run in the engine's virtual time,
-// updated by a hidden "HOTween" object as the real engine does.
+// Stand-in for the HOTween tween engine (Holoville.HOTween): tweens of a property by name along a
+// path through points (PlugVector3Path), eases, loops with yoyo, sequences, OnComplete callbacks
+// and Kill by target. Tweens run in the engine's virtual time, updated by a hidden "HOTween"
+// object as the real engine does.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
@@ -10,9 +10,9 @@ namespace Holoville.HOTween
 {
     public enum LoopType { Restart, Yoyo }
 
-    public enum EaseType { Linear, EaseInQuad, EaseOutQuad, EaseInOutQuad }
+    public enum EaseType { Linear, EaseOutQuad }
 
-    public enum PathType { Linear, Curved }
+    public enum PathType { Curved }
 
     public static class TweenDelegate
     {
@@ -22,7 +22,6 @@ namespace Holoville.HOTween
     /// <summary>Settings of one tween, set by chained calls.</summary>
     public class TweenParms
     {
-        internal string id;
         internal int loops = 1;
         internal LoopType loopType = LoopType.Restart;
         internal EaseType ease = EaseType.EaseOutQuad;
@@ -30,14 +29,14 @@ namespace Holoville.HOTween
         internal TweenDelegate.TweenCallback onComplete;
         internal readonly List<KeyValuePair<string, object>> props = new List<KeyValuePair<string, object>>();
 
-        public TweenParms Id(string id) { this.id = id; return this; }
-        public TweenParms Loops(int loops) { return Loops(loops, loopType); }
+        /// <summary>Names the tween; nothing here looks a tween up by its id.</summary>
+        public TweenParms Id(string id) { return this; }
         public TweenParms Loops(int loops, LoopType loopType) { this.loops = loops; this.loopType = loopType; return this; }
         public TweenParms Ease(EaseType easeType) { ease = easeType; return this; }
         public TweenParms OnComplete(TweenDelegate.TweenCallback function) { onComplete = function; return this; }
         /// <summary>Creates the tween paused.</summary>
         public TweenParms Pause() { paused = true; return this; }
-        /// <summary>Tweens the named field or property of the target to a value (or along a path plugin).</summary>
+        /// <summary>Tweens the named field or property of the target along a path plugin.</summary>
         public TweenParms Prop(string propName, object endValOrPlugin) { props.Add(new KeyValuePair<string, object>(propName, endValOrPlugin)); return this; }
     }
 
@@ -46,11 +45,8 @@ namespace Holoville.HOTween
     {
         internal int loops = 1;
         internal LoopType loopType = LoopType.Restart;
-        internal TweenDelegate.TweenCallback onComplete;
 
-        public SequenceParms Loops(int loops) { return Loops(loops, loopType); }
         public SequenceParms Loops(int loops, LoopType loopType) { this.loops = loops; this.loopType = loopType; return this; }
-        public SequenceParms OnComplete(TweenDelegate.TweenCallback function) { onComplete = function; return this; }
     }
 
     /// <summary>Something HOTween plays: a single tween or a sequence.</summary>
@@ -63,11 +59,9 @@ namespace Holoville.HOTween
         internal bool paused;
         internal bool killed;
 
-        public string id { get; internal set; }
         public abstract float duration { get; }
 
         public void Play() { paused = false; HOTween.Register(this); }
-        public void Pause() { paused = true; }
 
         public void Kill()
         {
@@ -106,8 +100,7 @@ namespace Holoville.HOTween
         class Prop
         {
             public MemberInfo member;
-            public object start;
-            public object end;
+            public Plugins.PlugVector3Path path;
         }
 
         internal Tweener(object target, float duration, TweenParms p)
@@ -115,7 +108,6 @@ namespace Holoville.HOTween
             this.target = target;
             mDuration = duration;
             ease = p.ease;
-            id = p.id;
             loops = p.loops;
             loopType = p.loopType;
             onComplete = p.onComplete;
@@ -128,16 +120,11 @@ namespace Holoville.HOTween
                     Debug.LogError("HOTween: " + target.GetType().Name + " has no property " + kv.Key);
                     continue;
                 }
-                props.Add(new Prop { member = m, start = Get(m), end = kv.Value });
+                props.Add(new Prop { member = m, path = (Plugins.PlugVector3Path)kv.Value });
             }
         }
 
         public override float duration { get { return mDuration; } }
-
-        object Get(MemberInfo m)
-        {
-            return m is PropertyInfo ? ((PropertyInfo)m).GetValue(target, null) : ((FieldInfo)m).GetValue(target);
-        }
 
         void Set(MemberInfo m, object v)
         {
@@ -150,34 +137,22 @@ namespace Holoville.HOTween
             float e = Ease(t);
             foreach (Prop p in props)
             {
-                Plugins.PlugVector3Path path = p.end as Plugins.PlugVector3Path;
-                if (path != null)
+                Plugins.PlugVector3Path path = p.path;
+                Vector3 pos = path.GetPoint(e);
+                Set(p.member, pos);
+                Transform tr = target as Transform;
+                if (path.orientToPath && tr != null && e < 1f)
                 {
-                    Vector3 pos = path.GetPoint(e);
-                    Set(p.member, pos);
-                    Transform tr = target as Transform;
-                    if (path.orientToPath && tr != null && e < 1f)
-                    {
-                        Vector3 ahead = path.GetPoint(Mathf.Min(1f, e + 0.01f));
-                        Vector3 world = tr.parent != null ? tr.parent.TransformPoint(ahead) : ahead;
-                        tr.LookAt(world);
-                    }
+                    Vector3 ahead = path.GetPoint(Mathf.Min(1f, e + 0.01f));
+                    Vector3 world = tr.parent != null ? tr.parent.TransformPoint(ahead) : ahead;
+                    tr.LookAt(world);
                 }
-                else if (p.end is Vector3) Set(p.member, (Vector3)p.start + ((Vector3)p.end - (Vector3)p.start) * e);
-                else if (p.end is float) Set(p.member, (float)p.start + ((float)p.end - (float)p.start) * e);
-                else if (p.end is Color) Set(p.member, Color.Lerp((Color)p.start, (Color)p.end, e));
             }
         }
 
         float Ease(float t)
         {
-            switch (ease)
-            {
-                case EaseType.Linear: return t;
-                case EaseType.EaseInQuad: return t * t;
-                case EaseType.EaseInOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
-                default: return 1f - (1f - t) * (1f - t);
-            }
+            return ease == EaseType.Linear ? t : 1f - (1f - t) * (1f - t);
         }
 
         internal override bool HasTarget(object t) { return ReferenceEquals(target, t); }
@@ -188,13 +163,10 @@ namespace Holoville.HOTween
     {
         readonly List<Tweener> items = new List<Tweener>();
 
-        public Sequence() : this(new SequenceParms()) { }
-
         public Sequence(SequenceParms p)
         {
             loops = p.loops;
             loopType = p.loopType;
-            onComplete = p.onComplete;
             paused = true;
         }
 
@@ -295,17 +267,15 @@ namespace Holoville.HOTween
 
 namespace Holoville.HOTween.Plugins
 {
-    /// <summary>A path through points for a Vector3 property: straight segments, or a smooth (Catmull-Rom) curve.</summary>
+    /// <summary>A path through points for a Vector3 property, on a smooth (Catmull-Rom) curve.</summary>
     public class PlugVector3Path
     {
         readonly Vector3[] points;
-        readonly PathType pathType;
         internal bool orientToPath;
 
         public PlugVector3Path(Vector3[] path, PathType pathType)
         {
             points = path ?? new Vector3[0];
-            this.pathType = pathType;
         }
 
         public PlugVector3Path OrientToPath() { orientToPath = true; return this; }
@@ -313,17 +283,7 @@ namespace Holoville.HOTween.Plugins
         // The point at a fraction of the path, by equal shares for its segments.
         internal Vector3 GetPoint(float t)
         {
-            if (points.Length == 0) return Vector3.zero;
-            if (points.Length == 1) return points[0];
-            int segs = points.Length - 1;
-            float f = Mathf.Clamp01(t) * segs;
-            int i = Mathf.Min(Mathf.FloorToInt(f), segs - 1);
-            float u = f - i;
-            Vector3 p1 = points[i], p2 = points[i + 1];
-            if (pathType == PathType.Linear) return p1 + (p2 - p1) * u;
-            Vector3 p0 = i > 0 ? points[i - 1] : p1, p3 = i + 2 < points.Length ? points[i + 2] : p2;
-            float u2 = u * u, u3 = u2 * u;
-            return 0.5f * ((2f * p1) + (-p0 + p2) * u + (2f * p0 - 5f * p1 + 4f * p2 - p3) * u2 + (-p0 + 3f * p1 - 3f * p2 + p3) * u3);
+            return points.Length == 0 ? Vector3.zero : iTween.PathPoint(points, t);
         }
     }
 }

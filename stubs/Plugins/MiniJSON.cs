@@ -103,8 +103,6 @@ namespace SanGuo
     {
         public static string toJson(this IDictionary obj) { return MiniJSON.jsonEncode(obj); }
 
-        public static string toJson(this IList obj) { return MiniJSON.jsonEncode(obj); }
-
         /// <summary>The JSON array in the text, or null when the text holds no array.</summary>
         public static ArrayList arrayListFromJson(this string json) { return MiniJSON.jsonDecode(json) as ArrayList; }
 

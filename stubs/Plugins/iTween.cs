@@ -60,13 +60,6 @@ public class iTween : MonoBehaviour
     public static void ShakePosition(GameObject target, Hashtable args) { Launch(target, args, Kind.ShakePosition); }
     public static void ShakeRotation(GameObject target, Hashtable args) { Launch(target, args, Kind.ShakeRotation); }
 
-    /// <summary>Stops and removes every running tween given that name.</summary>
-    public static void StopByName(string name)
-    {
-        foreach (iTween t in tweens.ToArray())
-            if (t != null && t._name == name) t.Dispose();
-    }
-
     /// <summary>Stops and removes the tweens of that name running on target.</summary>
     public static void StopByName(GameObject target, string name)
     {
@@ -313,8 +306,9 @@ public class iTween : MonoBehaviour
 
     static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
 
-    // A point at a fraction of a path through the points, by equal shares for its segments, on a smooth (Catmull-Rom) curve.
-    static Vector3 PathPoint(Vector3[] pts, float t)
+    // A point at a fraction of a path through the points, by equal shares for its segments, on a
+    // smooth (Catmull-Rom) curve. HOTween's paths take it too.
+    internal static Vector3 PathPoint(Vector3[] pts, float t)
     {
         if (pts.Length == 1) return pts[0];
         int segs = pts.Length - 1;
@@ -411,14 +405,10 @@ public class iTweenEvent : MonoBehaviour
     public TweenType type = TweenType.MoveTo;
     public bool playAutomatically = true;
     public float delay;
-    [System.NonSerialized] Dictionary<string, object> mValues = new Dictionary<string, object>();
+    [System.NonSerialized] readonly Dictionary<string, object> mValues = new Dictionary<string, object>();
 
     /// <summary>The tween's arguments by name ("time", "easetype", ...).</summary>
-    public Dictionary<string, object> Values
-    {
-        get { return mValues; }
-        set { mValues = value ?? new Dictionary<string, object>(); }
-    }
+    public Dictionary<string, object> Values { get { return mValues; } }
 
     void OnEnable()
     {
@@ -445,9 +435,5 @@ public class iTweenEvent : MonoBehaviour
     }
 
     /// <summary>Stops the tweens this event started on its object.</summary>
-    public void Stop()
-    {
-        foreach (iTween t in GetComponents<iTween>())
-            if (t._name == tweenName) Destroy(t);
-    }
+    public void Stop() { iTween.StopByName(gameObject, tweenName); }
 }

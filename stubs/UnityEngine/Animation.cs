@@ -24,11 +24,7 @@ namespace UnityEngine
 
         public AnimationClip clip { get; private set; }
         public string name { get { return clip.name; } }
-        public float length { get { return clip.length; } }
-        public bool enabled { get; set; }
-        public float weight { get; set; }
         public float speed { get; set; } = 1f;
-        public float time { get; set; }
         public float normalizedTime { get; set; }
         public int layer { get; set; }
         public WrapMode wrapMode { get; set; }
@@ -39,8 +35,6 @@ namespace UnityEngine
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
-        public WrapMode wrapMode { get; set; }
         public bool isPlaying { get { return false; } }
 
         // A clip the missing prefab would have held comes back blank inside a placeholder.
@@ -68,21 +62,14 @@ namespace UnityEngine
 
         public bool Play() { return clip != null; }
         public bool Play(string animation) { return State(animation) != null; }
-        public bool Play(string animation, PlayMode mode) { return Play(animation); }
-        public bool Play(PlayMode mode) { return Play(); }
         public void CrossFade(string animation) { Play(animation); }
         public void CrossFade(string animation, float fadeLength) { Play(animation); }
         public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation); }
         public AnimationState PlayQueued(string animation) { return State(animation); }
-        public AnimationState PlayQueued(string animation, QueueMode queue) { return State(animation); }
-        public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode) { return State(animation); }
         public AnimationState CrossFadeQueued(string animation) { return State(animation); }
-        public AnimationState CrossFadeQueued(string animation, float fadeLength) { return State(animation); }
         public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue) { return State(animation); }
-        public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue, PlayMode mode) { return State(animation); }
         public void Stop() { }
         public void Stop(string name) { }
-        public void Sample() { }
         public void SyncLayer(int layer) { }
     }
 
@@ -109,18 +96,6 @@ namespace UnityEngine
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys ?? new Keyframe[0]; }
 
         public Keyframe[] keys { get; set; }
-        public int length { get { return keys.Length; } }
-
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            float t = (valueEnd - valueStart) / (timeEnd - timeStart);
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, t), new Keyframe(timeEnd, valueEnd, t, 0f));
-        }
-
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
-        }
 
         public float Evaluate(float time)
         {
@@ -142,11 +117,7 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get { return false; } }
-        public bool loop { get; set; }
-        public float duration { get; set; }
         public void Play() { }
-        public void Stop() { }
         public void Clear() { }
     }
 }

@@ -23,8 +23,6 @@ namespace UnityEngine
         internal AsyncOperation(bool done = false) { this.done = done; }
         internal void Finish() { done = true; }
         public bool isDone { get { return done; } }
-        public float progress { get { return done ? 1f : 0f; } }
-        public int priority { get; set; }
     }
 
     public sealed class Application
@@ -36,12 +34,10 @@ namespace UnityEngine
         // The player is a desktop (OS X) build: the code takes its desktop branches and keeps its
         // error files in persistentDataPath.
         public static RuntimePlatform platform { get { return RuntimePlatform.OSXPlayer; } }
-        public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
         public static SystemLanguage systemLanguage { get { return SystemLanguage.Chinese; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static int targetFrameRate { get; set; } = -1;
-        public static string loadedLevelName { get; internal set; } = "";
         public static int loadedLevel { get; internal set; }
 
         public static string dataPath
@@ -91,11 +87,7 @@ namespace UnityEngine
 
         public static void LoadLevel(string name) { Engine.QueueLevel(name, false); }
 
-        public static void LoadLevel(int index) { Engine.QueueLevel(Engine.LevelName(index), false); }
-
         public static AsyncOperation LoadLevelAsync(string levelName) { return Engine.QueueLevel(levelName, false); }
-
-        public static AsyncOperation LoadLevelAsync(int index) { return Engine.QueueLevel(Engine.LevelName(index), false); }
 
         public static AsyncOperation LoadLevelAdditiveAsync(string levelName) { return Engine.QueueLevel(levelName, true); }
 
@@ -106,7 +98,6 @@ namespace UnityEngine
         internal static void ResetState()
         {
             logCallback = null;
-            loadedLevelName = "";
             loadedLevel = 0;
             targetFrameRate = -1;
         }
@@ -117,19 +108,14 @@ namespace UnityEngine
         static bool inCallback;
 
         public static void Log(object message) { Write(LogType.Log, message); }
-        public static void Log(object message, Object context) { Write(LogType.Log, message); }
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
-        public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
-        public static void LogError(object message, Object context) { Write(LogType.Error, message); }
 
         public static void LogException(Exception exception)
         {
             string condition = exception.GetType().Name + ": " + exception.Message;
             Emit(LogType.Exception, condition, exception.StackTrace ?? "");
         }
-
-        public static void LogException(Exception exception, Object context) { LogException(exception); }
 
         static void Write(LogType type, object message)
         {

@@ -14,17 +14,11 @@ namespace UnityEngine
         public bool loop { get; set; }
         public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get { return false; } }
-        public float time { get; set; }
 
         public void Play() { }
         public void PlayDelayed(float delay) { }
-        public void Pause() { }
         public void Stop() { }
     }
 
-    public sealed class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
-    }
+    public sealed class AudioListener : Behaviour { }
 }

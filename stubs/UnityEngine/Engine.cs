@@ -73,14 +73,6 @@ namespace UnityEngine
             return found != null ? found.gameObject : null;
         }
 
-        /// <summary>The path of an object from its root, "a/b/c".</summary>
-        public static string PathOf(GameObject go)
-        {
-            string path = go.name;
-            for (Transform t = go.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
-            return path;
-        }
-
         /// <summary>Destroys every object without callbacks and restarts time, caches and settings of a run.</summary>
         public static void Reset()
         {
@@ -285,12 +277,6 @@ namespace UnityEngine
             return i;
         }
 
-        internal static string LevelName(int index)
-        {
-            while (levelNames.Count <= index) levelNames.Add("Level" + levelNames.Count);
-            return levelNames[index];
-        }
-
         internal static AsyncOperation QueueLevel(string name, bool additive)
         {
             pendingLevel = name;
@@ -311,7 +297,6 @@ namespace UnityEngine
             {
                 foreach (GameObject root in roots.ToArray())
                     if (!root.keepOnLoad && !root.destroyed) DestroyNow(root);
-                Application.loadedLevelName = name;
                 Application.loadedLevel = LevelIndex(name);
             }
             Action build;
@@ -370,7 +355,7 @@ namespace UnityEngine
             PlayerPrefs.Unload();
             Application.ResetState();
             Time.Reset();
-            Random.seed = 0;
+            Random.Reset();
             EngineHost.QuitRequested = false;
         }
     }

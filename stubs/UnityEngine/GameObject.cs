@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.GameObject: name, active state, layer, tag, its components
-// (AddComponent / GetComponent*), Find, and SendMessage / BroadcastMessage / SendMessageUpwards.
+// (AddComponent / GetComponent*), Find, and SendMessage / BroadcastMessage.
 // A placeholder GameObject stands for a prefab that is not in this repo: inside it, GetComponent
 // adds what is asked for, as the prefab would have held it.
 using System;
@@ -24,11 +24,6 @@ namespace UnityEngine
         public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, true) { }
-
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool inScene)
         {
@@ -66,12 +61,6 @@ namespace UnityEngine
                     if (!t.gameObject.activeSelfFlag) return false;
                 return true;
             }
-        }
-
-        public bool active
-        {
-            get { return activeInHierarchy; }
-            set { SetActive(value); }
         }
 
         public void SetActive(bool value)
@@ -116,7 +105,7 @@ namespace UnityEngine
             }
             if (componentType == typeof(Transform)) return trans;
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type need in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                foreach (Type need in new[] { req.m_Type0, req.m_Type1 })
                     if (need != null && GetComponent(need) == null && !need.IsAbstract) AddComponent(need);
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.gameObject = this;
@@ -136,18 +125,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components)
-                if (!c.destroyed && c.GetType().Name == type) return c;
-            if (placeholder)
-            {
-                Type t = Engine.FindType(type);
-                if (t != null) return Placeholders.AddMissing(this, t);
-            }
-            return null;
-        }
-
         public Component[] GetComponents(Type type)
         {
             List<Component> list = new List<Component>();
@@ -160,8 +137,6 @@ namespace UnityEngine
         {
             return Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c);
         }
-
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
@@ -186,8 +161,6 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
 
-        public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-
         public Component GetComponentInParent(Type type)
         {
             for (Transform t = trans; t != null; t = t.parent)
@@ -201,8 +174,6 @@ namespace UnityEngine
         }
 
         public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-
-        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
 
         public Component[] GetComponentsInChildren(Type type, bool includeInactive)
         {
@@ -233,45 +204,24 @@ namespace UnityEngine
         public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
         // ---- messages ----
 
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            if (!Messages.Send(this, methodName, value, true) && options == SendMessageOptions.RequireReceiver)
+            if (!Messages.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
         public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
             bool any = false;
             foreach (GameObject go in Engine.Subtree(this, false))
-                any |= Messages.Send(go, methodName, parameter, true);
+                any |= Messages.Send(go, methodName, parameter);
             if (!any && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-
-        public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            bool any = false;
-            for (Transform t = trans; t != null; t = t.parent)
-                any |= Messages.Send(t.gameObject, methodName, value, true);
-            if (!any && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
         }
 
         // ---- finding ----

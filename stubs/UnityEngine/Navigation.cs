@@ -6,8 +6,6 @@ namespace UnityEngine
 
     public struct OffMeshLinkData
     {
-        public bool valid { get; set; }
-        public bool activated { get; set; }
         public OffMeshLinkType linkType { get; set; }
         public Vector3 startPos { get; set; }
         public Vector3 endPos { get; set; }
@@ -18,15 +16,8 @@ namespace UnityEngine
         Vector3 dest;
         bool moving, stopped;
 
-        public Vector3 destination
-        {
-            get { return dest; }
-            set { SetDestination(value); }
-        }
-
         public float speed { get; set; } = 3.5f;
         public float stoppingDistance { get; set; }
-        public float radius { get; set; } = 0.5f;
         public bool pathPending { get { return false; } }
         public bool autoTraverseOffMeshLink { get; set; } = true;
         public bool isOnOffMeshLink { get { return false; } }
@@ -42,7 +33,6 @@ namespace UnityEngine
         public Vector3 velocity
         {
             get { return moving && !stopped ? (dest - transform.position).normalized * speed : Vector3.zero; }
-            set { }
         }
 
         public bool SetDestination(Vector3 target)

@@ -77,8 +77,6 @@ namespace UnityEngine
 
         public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
 
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-
         public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
 
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)

@@ -18,19 +18,12 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool castShadows { get; set; }
         public bool receiveShadows { get; set; }
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
         // Reading .material gives the renderer its own copy, as in Unity.
         public Material material
         {
             get { return mat ?? (mat = new Material((Shader)null)); }
             set { mat = value; }
-        }
-
-        public Material[] materials
-        {
-            get { return new[] { material }; }
-            set { mat = value != null && value.Length > 0 ? value[0] : null; }
         }
     }
 
@@ -41,10 +34,7 @@ namespace UnityEngine
         public Bounds localBounds { get; set; } = new Bounds(Vector3.zero, Vector3.one);
     }
 
-    public sealed class Mesh : Object
-    {
-        public Bounds bounds { get; set; }
-    }
+    public sealed class Mesh : Object { }
 
     public class Camera : Behaviour
     {
@@ -60,17 +50,14 @@ namespace UnityEngine
 
         public static Camera main { get { return Main(); } }
         public static Camera mainCamera { get { return Main(); } }
-        public static Camera current { get { return Main(); } }
 
         public float fieldOfView { get; set; } = 60f;
         public float orthographicSize { get; set; } = 5f;
-        public bool orthographic { get; set; }
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
         public float aspect { get; set; } = (float)Screen.width / Screen.height;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public RenderTexture targetTexture { get; set; }
-        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
         // A plain projection: world x/y map to the viewport around the camera, without perspective.
         public Vector3 WorldToViewportPoint(Vector3 p)
@@ -92,10 +79,7 @@ namespace UnityEngine
         }
     }
 
-    public class Light : Behaviour
-    {
-        public Color color { get; set; } = Color.white;
-    }
+    public class Light : Behaviour { }
 
     public sealed class Shader : Object
     {
@@ -141,10 +125,8 @@ namespace UnityEngine
         public void SetColor(string propertyName, Color color) { props[propertyName] = color; }
         public Color GetColor(string propertyName) { return Get(propertyName, Color.white); }
         public void SetFloat(string propertyName, float value) { props[propertyName] = value; }
-        public float GetFloat(string propertyName) { return Get(propertyName, 0f); }
         public void SetTexture(string propertyName, Texture texture) { props[propertyName] = texture; }
         public Texture GetTexture(string propertyName) { return Get<Texture>(propertyName, null); }
-        public void SetVector(string propertyName, Vector4 vector) { props[propertyName] = vector; }
     }
 
     public class Texture : Object
@@ -161,8 +143,6 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
         }
-
-        public void Apply() { }
     }
 
     public sealed class RenderTexture : Texture
@@ -175,12 +155,6 @@ namespace UnityEngine
         }
 
         public int depth { get; set; }
-
-        public static RenderTexture active { get; set; }
-
-        public bool Create() { return true; }
-
-        public void Release() { }
     }
 
     public sealed class LightmapData
@@ -195,7 +169,6 @@ namespace UnityEngine
 
     public sealed class RenderSettings
     {
-        public static bool fog { get; set; }
         public static Color fogColor { get; set; }
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; }
@@ -209,11 +182,7 @@ namespace UnityEngine
 
         int mask;
 
-        public int value
-        {
-            get { return mask; }
-            set { mask = value; }
-        }
+        public int value { get { return mask; } }
 
         public static implicit operator int(LayerMask m) { return m.mask; }
         public static implicit operator LayerMask(int i) { return new LayerMask { mask = i }; }

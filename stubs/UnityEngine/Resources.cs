@@ -83,25 +83,7 @@ namespace UnityEngine
             return go;
         }
 
-        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-
-        public static Object[] LoadAll(string path, Type systemTypeInstance)
-        {
-            string dir = Path.Combine(Application.dataPath, "Resources", path);
-            if (!Directory.Exists(dir)) return new Object[0];
-            List<Object> list = new List<Object>();
-            foreach (string file in Directory.GetFiles(dir).OrderBy(f => f, StringComparer.Ordinal))
-            {
-                if (file.EndsWith(".meta")) continue;
-                Object o = FromFile(Path.Combine(path, Path.GetFileNameWithoutExtension(file)), systemTypeInstance);
-                if (o != null) list.Add(o);
-            }
-            return list.ToArray();
-        }
-
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(true); }
-
-        public static void UnloadAsset(Object assetToUnload) { }
 
         internal static void Clear() { cache.Clear(); }
     }

@@ -159,7 +159,7 @@ namespace UnityEngine
                 if (e.repeat >= 0f) e.at += Mathf.Max(e.repeat, EngineHost.FrameStep);
                 else entries.Remove(e);
                 if (e.owner.destroyed) { entries.Remove(e); continue; }
-                object r = Messages.Call(e.owner, e.method, null, false);
+                object r = Messages.Call(e.owner, e.method, null);
                 if (r is IEnumerator && e.owner.go.IsLive) e.owner.StartCoroutine((IEnumerator)r);
             }
         }
@@ -189,16 +189,16 @@ namespace UnityEngine
             return found;
         }
 
-        static MethodInfo Pick(Type type, string name, object value, bool hasValue)
+        // The overload that takes the value, else the one without a parameter, else any.
+        static MethodInfo Pick(Type type, string name, object value)
         {
             MethodInfo[] ms = Candidates(type, name);
-            if (hasValue)
+            if (value != null)
             {
                 foreach (MethodInfo m in ms)
                 {
                     ParameterInfo[] ps = m.GetParameters();
-                    if (ps.Length == 1 && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)))
-                        return m;
+                    if (ps.Length == 1 && ps[0].ParameterType.IsInstanceOfType(value)) return m;
                 }
             }
             foreach (MethodInfo m in ms) if (m.GetParameters().Length == 0) return m;
@@ -229,14 +229,14 @@ namespace UnityEngine
         // A magic method (Awake, Start, Update, OnLevelWasLoaded ...): called when the behaviour has it.
         internal static object CallMagic(MonoBehaviour mb, string name, object value = null)
         {
-            MethodInfo m = Pick(mb.GetType(), name, value, value != null);
+            MethodInfo m = Pick(mb.GetType(), name, value);
             return m == null ? null : Invoke(mb, m, value);
         }
 
         // Invoke / StartCoroutine(string): the named method, with or without its argument.
-        internal static object Call(MonoBehaviour mb, string name, object value, bool hasValue)
+        internal static object Call(MonoBehaviour mb, string name, object value)
         {
-            MethodInfo m = Pick(mb.GetType(), name, value, hasValue || value != null);
+            MethodInfo m = Pick(mb.GetType(), name, value);
             if (m == null)
             {
                 Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + name + " couldn't be called.");
@@ -246,15 +246,15 @@ namespace UnityEngine
         }
 
         // SendMessage: the method on every MonoBehaviour of an active object. True when one had it.
-        internal static bool Send(GameObject go, string name, object value, bool requireActive)
+        internal static bool Send(GameObject go, string name, object value)
         {
-            if (go.destroyed || (requireActive && !go.activeInHierarchy)) return false;
+            if (go.destroyed || !go.activeInHierarchy) return false;
             bool any = false;
             foreach (Component c in go.components.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;
                 if (mb == null || mb.destroyed) continue;
-                MethodInfo m = Pick(mb.GetType(), name, value, value != null);
+                MethodInfo m = Pick(mb.GetType(), name, value);
                 if (m == null) continue;
                 any = true;
                 object r = Invoke(mb, m, value);
@@ -328,8 +328,8 @@ namespace UnityEngine
                 if (t == typeof(string)) value = "";
                 else if (t.IsArray) value = Array.CreateInstance(t.GetElementType(), 0);
                 else if (t.IsGenericType) value = Activator.CreateInstance(t);
-                else if (Owner(go, t, c) != null) value = Owner(go, t, c);
-                else if (go.fillDepth < MaxFillDepth && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
+                else value = Owner(go, t, c);
+                if (value == null && go.fillDepth < MaxFillDepth && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
                 {
                     Transform child = go.transform.Find(f.Name);
                     child.gameObject.fillDepth = Math.Max(child.gameObject.fillDepth, go.fillDepth + 1);

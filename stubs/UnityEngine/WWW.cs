@@ -14,7 +14,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public sealed class WWW : IDisposable
+    public sealed class WWW
     {
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 
@@ -44,7 +44,6 @@ namespace UnityEngine
         public float progress { get { return isDone ? 1f : 0f; } }
         public string error { get { return Result.Value; } }
         public byte[] bytes { get { return Result.Key ?? new byte[0]; } }
-        public int size { get { return bytes.Length; } }
 
         public string text
         {
@@ -65,8 +64,6 @@ namespace UnityEngine
                 return bundle;
             }
         }
-
-        public void Dispose() { }
 
         static KeyValuePair<byte[], string> Fetch(string url, byte[] postData, Dictionary<string, string> headers)
         {
@@ -143,25 +140,11 @@ namespace UnityEngine
 
         public Object mainAsset { get { return main; } }
 
-        public Object Load(string name) { return main != null && main.name == name ? main : null; }
-
-        public Object Load(string name, Type type)
-        {
-            Object o = Load(name);
-            return o != null && type.IsInstanceOfType(o) ? o : null;
-        }
-
-        public bool Contains(string name) { return Load(name) != null; }
-
-        public Object[] LoadAll() { return main != null ? new[] { main } : new Object[0]; }
-
         public void Unload(bool unloadAllLoadedObjects) { if (unloadAllLoadedObjects) main = null; }
     }
 
     public sealed class Caching
     {
-        public static bool ready { get { return true; } }
-        public static bool enabled { get; set; } = true;
         public static bool CleanCache() { return true; }
     }
 }

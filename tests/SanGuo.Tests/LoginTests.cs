@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -25,7 +24,7 @@ namespace SanGuo.Tests
 
         public LoginTests()
         {
-            StopGame();
+            TestGame.Stop();
             Seed seed = Seed.Load(Path.Combine(AppContext.BaseDirectory, "Data", "Login", "seed.json"));
             seed.HttpPort = FreePort();
             seed.LobbyPort = FreePort();
@@ -46,19 +45,12 @@ namespace SanGuo.Tests
             EngineHost.DataPath = assets;
             EngineHost.PersistentDataPath = Path.Combine(assets, "persistent");
             PlayerPrefs.SetInt("HasPrologue", 1);
-            GameObject go = new GameObject("GameEntry");
-            go.SetActive(false);
-            GameEntry entry = go.AddComponent<GameEntry>();
-            entry.languages = new List<SystemLanguage> { SystemLanguage.Chinese };
-            entry.languageFonts = new List<UIFont> { new GameObject("Font_Chinese").AddComponent<UIFont>() };
-            entry.commonFonts = new GameObject("Font_Common").AddComponent<UIFont>();
-            go.SetActive(true);
-            EngineHost.RunFor(10f);
+            TestGame.Start();
         }
 
         public void Dispose()
         {
-            StopGame();
+            TestGame.Stop();
             server.Stop();
             Console.SetOut(console);
             Directory.Delete(EngineHost.DataPath, true);
@@ -96,25 +88,6 @@ namespace SanGuo.Tests
             EngineHost.RunFor(2f);
             Assert.NotNull(EngineHost.FindByPath(Login + "AccountWnd"));
             Assert.DoesNotContain("/serverlist", serverLog.ToString());
-        }
-
-        /// <summary>
-        /// Ends a game that an earlier test started, as the game restarts itself after an update
-        /// (ResUpdateWndComponent), so the next start begins afresh.
-        /// </summary>
-        private static void StopGame()
-        {
-            if (Game.GetUIManager() == null)
-            {
-                return;
-            }
-            Game.GetNetManager().Reset();
-            Game.GetNetManager().ClearProxys();
-            Game.GetUIManager().CloseAllWnd();
-            Game.GetUIManager().ClearWnds();
-            Game.GetScenesManager().ClearMediators();
-            Game.GetUIManager().DestoryUIRootObj();
-            Game.Instance().DestoryGameObj();
         }
 
         private static string Label(string path)

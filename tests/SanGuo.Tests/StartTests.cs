@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using CALNEREN.Patterns;
 using UnityEngine;
@@ -20,15 +19,7 @@ namespace SanGuo.Tests
             EngineHost.DataPath = null;
             EngineHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "SanGuoStartTests-" + Guid.NewGuid().ToString("N"));
             EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
-            GameObject go = new GameObject("GameEntry");
-            go.SetActive(false);
-            GameEntry entry = go.AddComponent<GameEntry>();
-            entry.languages = new List<SystemLanguage> { SystemLanguage.Chinese };
-            entry.languageFonts = new List<UIFont> { new GameObject("Font_Chinese").AddComponent<UIFont>() };
-            entry.commonFonts = new GameObject("Font_Common").AddComponent<UIFont>();
-            go.SetActive(true);
-
-            EngineHost.RunFor(10f);
+            TestGame.Start();
 
             Assert.Equal(1, PlayerPrefs.GetInt("HasPrologue"));
             Assert.True(((BaseWnd)Facade.Instance.RetrieveMediator(LoginWnd.NAME)).IsOpen());

@@ -280,12 +280,24 @@ namespace Battle
         /// </summary>
         public void ExitSpecialMode()
         {
+            BackToNormalPlace(true);
+        }
+
+        /// <summary>
+        /// Out of the close-up, with the timed changes ended (callDelegate says whether their
+        /// delegates run), no focus or trace, and back at its place under the pivot.
+        /// </summary>
+        private void BackToNormalPlace(bool callDelegate)
+        {
             mIsInSpecialMode = false;
-            StopAllWaitings(true);
+            StopAllWaitings(callDelegate);
             mTraceTrans = null;
             mHasFocus = false;
-            mCachedTrans.localPosition = mNormalPos;
-            mCachedTrans.localRotation = mNormalRot;
+            if (mCachedTrans != null)
+            {
+                mCachedTrans.localPosition = mNormalPos;
+                mCachedTrans.localRotation = mNormalRot;
+            }
         }
         #endregion
 
@@ -611,15 +623,7 @@ namespace Battle
         /// </summary>
         public void Restore()
         {
-            StopAllWaitings(false);
-            mIsInSpecialMode = false;
-            mTraceTrans = null;
-            mHasFocus = false;
-            if (mCachedTrans != null)
-            {
-                mCachedTrans.localPosition = mNormalPos;
-                mCachedTrans.localRotation = mNormalRot;
-            }
+            BackToNormalPlace(false);
             mAngle = 0f;
             ApplyAngle();
             darkValue = 0f;

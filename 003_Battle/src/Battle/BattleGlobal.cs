@@ -36,24 +36,9 @@ namespace Battle
         /// </summary>
         public class EffectResNameDic
         {
-            private Dictionary<string, string> mDic = new Dictionary<string, string>();
-
             public string this[string effectName]
             {
-                get
-                {
-                    if (string.IsNullOrEmpty(effectName))
-                    {
-                        return string.Empty;
-                    }
-                    string resName;
-                    if (mDic.TryGetValue(effectName, out resName))
-                    {
-                        return resName;
-                    }
-                    return Game.GetResourceManager().GetFileNameByKey(effectName);
-                }
-                set { mDic[effectName] = value; }
+                get { return Game.GetResourceManager().GetFileNameByKey(effectName); }
             }
         }
 
@@ -143,7 +128,6 @@ namespace Battle
         {
             nguiScreenHeight = Game.GetUIRootSize().y;
 
-            effectNameAndResNameDic = new EffectResNameDic();
             msPropTypeThatShowPercentDic = null;
 
             skillElemThatForbidMainActorSkillDic.Clear();

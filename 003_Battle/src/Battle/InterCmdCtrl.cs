@@ -185,10 +185,7 @@ namespace Battle
             BattleGlobal.RoundIndex = 0;
             BattleGlobal.attackerNumber = 0;
             BattleAtk.Doanger.Clear();
-            SceneInfoAction.Clear();
-            BattleTipsMgr.Instance.Clear();
-            ForeverActorEffectIdRecorder.Instance.Clear();
-            HudActorIdMgr.Clear();
+            ClearSharedRecords();
             FlyWordQueueMgr.Instance.Init();
             mWaitingSkill = false;
             mFirstAttackShown = false;
@@ -230,8 +227,8 @@ namespace Battle
             HashSet<uint> elems = new HashSet<uint>();
             foreach (UnitEX unit in mGround.units)
             {
-                AddUnique(resInfo.battleActorResInfoList, unit.model);
-                AddUnique(resInfo.mountResIdList, unit.mount);
+                resInfo.battleActorResInfoList.Add(unit.model);
+                resInfo.mountResIdList.Add(unit.mount);
                 skills.Add(unit.normalSkill);
                 skills.Add(unit.angerSkill);
             }
@@ -283,14 +280,6 @@ namespace Battle
                 }
             }
             return resInfo;
-        }
-
-        private static void AddUnique(List<string> list, string item)
-        {
-            if (!string.IsNullOrEmpty(item) && !list.Contains(item))
-            {
-                list.Add(item);
-            }
         }
 
         private static void CollectElems(Attack atk, HashSet<uint> elems)
@@ -874,8 +863,6 @@ namespace Battle
             {
                 return;
             }
-            // Marked first, so the trees stopped below do not fetch further steps.
-            mFinished = true;
             mWaitingSkill = false;
             StopPlaying();
             mBattleSceneSys.StopAllWaitings(false);
@@ -896,15 +883,14 @@ namespace Battle
         }
 
         /// <summary>
-        /// Stops every running action and waiting delay of the battle.
+        /// Stops every running action and waiting delay of the battle. The battle is marked
+        /// finished first, so the trees stopped do not fetch further steps.
         /// </summary>
         private void StopPlaying()
         {
-            bool finished = mFinished;
             mFinished = true;
             Action.StopAllRunningActions(mBattleSceneSys, mBattleHudSys);
             Timer.Instance.Clear();
-            mFinished = finished;
         }
 
         /// <summary>
@@ -1023,14 +1009,21 @@ namespace Battle
         /// </summary>
         private void ClearBattle()
         {
-            mFinished = true;
             StopPlaying();
+            ClearSharedRecords();
+            FlyWordQueueMgr.Instance.UnInit();
+            Time.timeScale = 1f;
+        }
+
+        /// <summary>
+        /// The guide triggers, buff tips, looping effects and HUD ids one battle leaves behind.
+        /// </summary>
+        private static void ClearSharedRecords()
+        {
             SceneInfoAction.Clear();
             BattleTipsMgr.Instance.Clear();
             ForeverActorEffectIdRecorder.Instance.Clear();
             HudActorIdMgr.Clear();
-            FlyWordQueueMgr.Instance.UnInit();
-            Time.timeScale = 1f;
         }
 
         private void DestroyBattle()

@@ -4,6 +4,7 @@
 // A null string, byte block or list goes out empty, a null nested message as a fresh instance.
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -12,9 +13,12 @@ namespace OneBuf.Meta
 {
     internal static class RuntimeFields
     {
+        // Each type's fields, looked up once (the client and the server stand-in encode on their own threads).
+        private static readonly ConcurrentDictionary<Type, FieldInfo[]> fields = new ConcurrentDictionary<Type, FieldInfo[]>();
+
         private static FieldInfo[] Fields(Type type)
         {
-            return type.GetFields(BindingFlags.Public | BindingFlags.Instance).OrderBy(f => f.MetadataToken).ToArray();
+            return fields.GetOrAdd(type, t => t.GetFields(BindingFlags.Public | BindingFlags.Instance).OrderBy(f => f.MetadataToken).ToArray());
         }
 
         public static void Write(Type type, object value, ProtoWriter dest)

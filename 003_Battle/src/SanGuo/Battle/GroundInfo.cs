@@ -24,10 +24,5 @@ namespace SanGuo.Battle
 
         [ProtoMember(4)]
         public List<uint> skillOps = new List<uint>();
-
-        public bool win
-        {
-            get { return fights.Count > 0 && fights[fights.Count - 1].win; }
-        }
     }
 }
