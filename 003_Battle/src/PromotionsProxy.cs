@@ -49,6 +49,20 @@ public class PromotionsProxy : NetProxy
         mNewPromotionDic = new Dictionary<int, bool>();
         MianPromotion = new List<int>();
         topActieData = new List<TopActiveData>();
+        // Each event's record stays empty until its reply comes, so the main-screen badge
+        // (SetPromotionHint) reads no claim there instead of a missing record.
+        exchangeRecord = new SanGuo.Protocol.NGAckGetExChangeRecord();
+        mDailyLogin = new AckGetDailyLogin();
+        accLogin = new List<AckGetAccLogin>();
+        dailyPay = new List<AckGetAccLogin>();
+        mChargeList = new SanGuo.Protocol.NGAckLimitChargeList();
+        accDiamondUse = new SanGuo.Protocol.NGAckGetCostSum();
+        singleDay = new SanGuo.Protocol.NGAckGetCostSum();
+        mRecruit = new SanGuo.Protocol.NGAckGetRecruit();
+        mEquipBuyBaseInfo = new SanGuo.Protocol.NGAckEquipBuyBaseInfo();
+        mEquipBuyRankInfo = new SanGuo.Protocol.NGAckEquipBuyRankInfo();
+        mPraiseInfo = new SanGuo.Protocol.NGAckPraiseCommentInfo();
+        mCommentInfo = new SanGuo.Protocol.NGAckPraiseCommentInfo();
         mListMSGInitersts = new List<int> { CommandID.NG_ACK_GMT_ACTIVIT_LIST, CommandID.NG_ACK_GET_DAILY_LOGIN, CommandID.NG_ACK_GET_DAILY_LOGIN_GIFT,
             CommandID.NG_ACK_GET_ACC_LOGIN, CommandID.NG_ACK_GET_DAILY_PAY, CommandID.NG_ACK_GET_DAILY_PAY_GIFT, CommandID.NG_ACK_GET_ACC_LOGIN_GIFT,
             CommandID.NG_ACK_GET_LIMIT_CHARGE, CommandID.NG_ACK_GET_LIMIT_CHARGE_GIFT, CommandID.NG_ACK_GET_COST_SUM, CommandID.NG_ACK_GET_COST_SUM_GIFT,
@@ -683,8 +697,7 @@ public class PromotionsProxy : NetProxy
     }
     /// <summary>
     /// Main-screen badge. IsOrBL forces it on. Otherwise it is on if any event reports something
-    /// claimable. Every check dereferences its data, so each must have been received before this
-    /// runs.
+    /// claimable. An event whose record has not come yet holds an empty one (see the constructor).
     /// </summary>
     public bool SetPromotionHint()  //主界面的红点提示
     {

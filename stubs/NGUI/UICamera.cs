@@ -79,13 +79,28 @@ public class UICamera : MonoBehaviour
         return go != null && go.activeInHierarchy && NGUITools.IsColliderEnabled(go);
     }
 
-    /// <summary>Taps the object with one finger: OnPress(true), OnSelect, OnPress(false), OnClick. False when it cannot be touched.</summary>
+    /// <summary>Taps the object with one finger: OnPress(true), OnSelect, OnPress(false), OnClick. False when it cannot be touched.
+    /// A scene object (under no UI root or widget) is tapped through the engine's input instead: the
+    /// game's own ray from its camera finds it (EngineHost.Tap).</summary>
     public static bool Click(GameObject go)
     {
+        if (go != null && go.activeInHierarchy && !IsUI(go))
+        {
+            EngineHost.Tap(go);
+            return true;
+        }
         if (!IsTouchable(go)) return false;
         Press(go);
         if (currentTouch.pressed != null) Release(false, null);
         return true;
+    }
+
+    // Whether the object is part of the UI: it or a parent holds a UI root or a widget or panel.
+    static bool IsUI(GameObject go)
+    {
+        for (Transform t = go.transform; t != null; t = t.parent)
+            if (t.gameObject.GetComponents<UIRoot>().Length > 0 || t.gameObject.GetComponents<UIRect>().Length > 0) return true;
+        return false;
     }
 
     /// <summary>Drags from the object by a screen delta in pixels (a scroll view follows) and lifts the finger.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Time (virtual: a fixed step a frame, so a run is the same every time),
-// Screen, Input (no device: nothing is pressed or touched), SystemInfo, and their enums.
+// Screen, Input (no device: only a host's tap on a scene object presses the mouse button), SystemInfo, and their enums.
 using System;
 
 namespace UnityEngine
@@ -70,17 +70,21 @@ namespace UnityEngine
         Keypad9 = 265, KeypadMinus = 269, KeypadPlus = 270
     }
 
-    // No input device: no key, button or touch is ever down.
+    // No input device: no key or touch is ever down. The left mouse button is down only for a
+    // host's tap on a scene object (EngineHost.Tap): pressed one frame, released the next.
     public sealed class Input
     {
+        // 0: no tap; 1: the frame it is pressed; 2: the frame it is released.
+        internal static int tapPhase;
+
         public static Vector3 mousePosition { get { return Vector3.zero; } }
         public static int touchCount { get { return 0; } }
         public static bool simulateMouseWithTouches { get; set; } = true;
 
         public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
-        public static bool GetMouseButton(int button) { return false; }
-        public static bool GetMouseButtonDown(int button) { return false; }
-        public static bool GetMouseButtonUp(int button) { return false; }
+        public static bool GetMouseButton(int button) { return button == 0 && tapPhase == 1; }
+        public static bool GetMouseButtonDown(int button) { return button == 0 && tapPhase == 1; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && tapPhase == 2; }
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static float GetAxis(string axisName) { return 0f; }
     }

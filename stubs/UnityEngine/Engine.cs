@@ -55,6 +55,20 @@ namespace UnityEngine
             Step(frames);
         }
 
+        /// <summary>A tap on a scene object (not UI): the left mouse button goes down for one frame and
+        /// up the next, and meanwhile a ray from any camera hits the object's collider, as a touch on
+        /// it would. Runs those two frames.</summary>
+        public static void Tap(GameObject go)
+        {
+            Physics.tapped = go;
+            Input.tapPhase = 1;
+            Step();
+            Input.tapPhase = 2;
+            Step();
+            Input.tapPhase = 0;
+            Physics.tapped = null;
+        }
+
         /// <summary>The root GameObjects of the scene, in creation order.</summary>
         public static IList<GameObject> Roots { get { return Engine.Roots().Where(g => !g.destroyed).ToList(); } }
 

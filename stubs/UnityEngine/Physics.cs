@@ -1,5 +1,5 @@
 // Stand-in for Unity's physics: colliders keep what is set on them; nothing is
-// simulated and no ray hits a collider. Ray, Plane and Bounds do their plain geometry.
+// simulated, and a ray hits only the collider of the object that a host taps (EngineHost.Tap). Ray, Plane and Bounds do their plain geometry.
 namespace UnityEngine
 {
     public class Collider : Component
@@ -81,11 +81,30 @@ namespace UnityEngine
 
     public sealed class Physics
     {
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default(RaycastHit); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = default(RaycastHit); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = default(RaycastHit); return false; }
-        public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction) { return new RaycastHit[0]; }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance) { return new RaycastHit[0]; }
+        // While a host's tap is down or up (EngineHost.Tap), every ray hits the tapped object's
+        // collider, as the ray from the camera through the touch would; otherwise nothing is hit.
+        internal static GameObject tapped;
+
+        static RaycastHit[] Hits()
+        {
+            if (tapped == null || Input.tapPhase == 0 || !tapped.activeInHierarchy) return new RaycastHit[0];
+            Collider collider = tapped.GetComponent<Collider>();
+            if (collider == null || !collider.enabled) return new RaycastHit[0];
+            return new[] { new RaycastHit { collider = collider, point = tapped.transform.position } };
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity); }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, ~0); }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
+        {
+            RaycastHit[] hits = Hits();
+            hitInfo = hits.Length > 0 ? hits[0] : default(RaycastHit);
+            return hits.Length > 0 && (layerMask & (1 << tapped.layer)) != 0;
+        }
+
+        public static RaycastHit[] RaycastAll(Ray ray) { return Hits(); }
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction) { return Hits(); }
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float distance) { return Hits(); }
     }
 }
