@@ -186,9 +186,27 @@ public class BetterList<T> : IEnumerable<T>
         buffer[size] = default(T);
     }
 
+    /// <summary>
+    /// NGUI's sort: neighbours swap while the comparer gives more than 0, so a comparer that only
+    /// answers 1 or 0 (swap or keep) orders the list as it means to.
+    /// </summary>
     public void Sort(System.Comparison<T> comparer)
     {
-        if (size > 1) System.Array.Sort(buffer, 0, size, Comparer<T>.Create(comparer));
+        bool changed = true;
+        while (changed)
+        {
+            changed = false;
+            for (int i = 0; i + 1 < size; ++i)
+            {
+                if (comparer(buffer[i], buffer[i + 1]) > 0)
+                {
+                    T temp = buffer[i];
+                    buffer[i] = buffer[i + 1];
+                    buffer[i + 1] = temp;
+                    changed = true;
+                }
+            }
+        }
     }
 }
 

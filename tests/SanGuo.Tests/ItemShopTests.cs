@@ -1,0 +1,48 @@
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    /// <summary>Jobs 31-35: the bag, recycling and the shops, as the sample seed's player uses them.</summary>
+    public class ItemShopTests : CityTest
+    {
+        private const string Bag = Anchor + "PlayerBagWnd/PlayerBagWnd(Clone)_SanguoWnd/";
+        private const string BagTip = Anchor + "PlayerBagTipWnd/PlayerBagTipWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void BagListsItemsAndOpeningAPackShowsWhatItGave()
+        {
+            Click(MainCity + "bagButton");
+            Wait(1f);
+            Assert.Equal("拥有： 3", Label(Bag + "leftWnd/itemCount"));
+            Assert.Equal("[b]2", Label(Bag + "wrap/1/Item/BtnIcon/quantity"));
+
+            Click(Bag + "leftWnd/useCountBtn");
+            Wait(1f);
+
+            Assert.Contains("<- ReqBagUseItem", Log);
+            Assert.Equal("恭喜获得", Label(BagTip + "Tips"));
+            Assert.Equal("[4bff00]招贤令[-]", Label(BagTip + "Scroll View/wrap/0/Item/Name"));
+            Assert.Equal("x1000", Label(BagTip + "Scroll View/wrap/2/Item/Count"));
+            Assert.Equal("拥有： 2", Label(Bag + "leftWnd/itemCount"));
+            Assert.Equal("[b]51000", Label(MainCity + "silver"));
+            Click(BagTip + "SureBtn");
+            Assert.Null(UnityEngine.EngineHost.FindByPath(BagTip));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void UsingAChestWithoutItsKeyTipsAndSendsNothing()
+        {
+            Click(MainCity + "bagButton");
+            Wait(1f);
+            Click(Bag + "wrap/1/Item/BtnIcon");
+            Assert.Equal("拥有： 2", Label(Bag + "leftWnd/itemCount"));
+
+            Click(Bag + "leftWnd/useCountBtn");
+
+            Assert.Equal("黄金钥匙数量不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1f);
+            Assert.DoesNotContain("<- ReqBagUseItem", Log);
+        }
+    }
+}
