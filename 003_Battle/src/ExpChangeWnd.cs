@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class ExpChangeWnd : BaseWnd
 {
     ExpChangeWndComponent expChangeWndComp = null;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>() { (int)MsgID.MSGID_GS2CLT_ACK_EXPSHOP_INFO, (int)MsgID.MSGID_GS2CLT_ACK_EXPSHOP_INFO_SUCCESS };
     public static string NAME = "ExpChangeWnd";
 
 
@@ -33,17 +33,19 @@ public class ExpChangeWnd : BaseWnd
     public override void HandleNotification(INotification notification)
     {
         SnowManProxy snowManProxy = Facade.RetrieveProxy(SnowManProxy.NAME) as SnowManProxy;
-        // Only notification 61710 is acted on, and only once the component was found on open.
+        // A purchase (61710) asks for the shop info again; the info that comes back is drawn.
         if (notification.ID == 61710 && expChangeWndComp != null)
         {
             expChangeWndComp.BuySucceed();
+        }
+        if (notification.ID == (int)MsgID.MSGID_GS2CLT_ACK_EXPSHOP_INFO && expChangeWndComp != null)
+        {
+            expChangeWndComp.Init();
         }
     }
 
     public override IList<int> ListNotificationInterests()
     {
-        // Returns the field as is; it is never assigned here, so it stays null unless set
-        // elsewhere.
         return mListNotification;
     }
 

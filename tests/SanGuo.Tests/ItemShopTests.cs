@@ -44,5 +44,26 @@ namespace SanGuo.Tests
             Wait(1f);
             Assert.DoesNotContain("<- ReqBagUseItem", Log);
         }
+
+        [Fact]
+        public void ExpShopFromTheProfileBuysAndShowsTheNewCount()
+        {
+            const string Exp = Anchor + "ExpChangeWnd/ExpChangeWnd(Clone)_SanguoWnd/";
+            Click(MainCity + "showRoleInfo");
+            Wait(1f);
+            Click(Anchor + "PlayerInfoWnd/PlayerInfoWnd(Clone)_SanguoWnd/roleInfocomp/expShopBtn");
+            Wait(1f);
+            Assert.Equal("1000", Label(Exp + "Exp"));
+            Assert.Equal("招贤令", Label(Exp + "wrap/0/Item/Name"));
+            Assert.Equal("5", Label(Exp + "wrap/0/Item/Count"));
+
+            Click(Exp + "wrap/0/Item");
+            Wait(1f);
+
+            Assert.Contains("<- ReqExpShoping (0xF10D) NGReqExpShoping {count=1, unItemID=20002}", Log);
+            Assert.Equal("900", Label(Exp + "Exp"));
+            Assert.Equal("4", Label(Exp + "wrap/0/Item/Count"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
