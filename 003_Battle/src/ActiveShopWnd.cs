@@ -5,7 +5,7 @@ using System.Collections.Generic;
 public class ActiveShopWnd : BaseWnd
 {
     ActiveShopWndComponent activeShopWndComp = null;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>() { 55072, 55074 };
     public static string NAME = "ActiveShopWnd";
     protected override void OnOpen(object transData)
     {
@@ -42,8 +42,6 @@ public class ActiveShopWnd : BaseWnd
 
     public override IList<int> ListNotificationInterests()
     {
-        // Returns the field as is; it is never assigned here, so it stays null unless set
-        // elsewhere.
         return mListNotification;
     }
 

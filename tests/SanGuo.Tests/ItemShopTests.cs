@@ -65,5 +65,39 @@ namespace SanGuo.Tests
             Assert.Equal("4", Label(Exp + "wrap/0/Item/Count"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void DiscountShopBuysAndShowsTheNewStockAndDiamonds()
+        {
+            const string Shop = Anchor + "ActiveShopWnd/ActiveShopWnd(Clone)_SanguoWnd/";
+            Click(MainCity + "activeShopBtn");
+            Wait(1f);
+            Assert.Equal("[b]精炼石", Label(Shop + "wrap/0/Item/m_name"));
+            Assert.Equal("剩余 10", Label(Shop + "wrap/0/Item/m_leftCount"));
+
+            Click(Shop + "wrap/0/Item");
+            Click(Shop + "buyWnd/m_sureBuy");
+            Wait(1f);
+
+            Assert.Contains("<- ReqActiveShopping (0xD721) NGReqActiveShopping {itemCount=1, itemID=20005}", Log);
+            Assert.Equal("剩余 9", Label(Shop + "wrap/0/Item/m_leftCount"));
+            Assert.Equal("[b]200", Label(MainCity + "diamond"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void DiscountGoodsDearerThanTheDiamondsTipAndSendNothing()
+        {
+            const string Shop = Anchor + "ActiveShopWnd/ActiveShopWnd(Clone)_SanguoWnd/";
+            Click(MainCity + "activeShopBtn");
+            Wait(1f);
+            Click(Shop + "wrap/1/Item");
+
+            Click(Shop + "buyWnd/m_sureBuy");
+
+            Assert.Equal("钻石不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1f);
+            Assert.DoesNotContain("<- ReqActiveShopping", Log);
+        }
     }
 }
