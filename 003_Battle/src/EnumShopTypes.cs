@@ -1,7 +1,8 @@
 /// <summary>
-/// Mall shop kinds of MallProxy.
+/// Mall shop kinds of MallProxy: the mystical shop is the jade shop (ShopType.JADE_SHOP), whose
+/// goods come from the Mysticshop table.
 /// </summary>
 public enum EnumShopTypes
 {
-	Mystical = 1,
+	Mystical = 2,
 }

@@ -1,7 +1,7 @@
 /// <summary>
-/// Mall pages.
+/// Mall pages: the arena's challenge shop is the honour shop (ShopType.HONOUR_SHOP).
 /// </summary>
 public enum MallPage
 {
-	BP_CHALLENGESHOP = 1,
+	BP_CHALLENGESHOP = 3,
 }

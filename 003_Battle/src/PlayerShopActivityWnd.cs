@@ -1,32 +1,8 @@
-using System.Collections.Generic;
-using CALNEREN.Interfaces;
-
 /// <summary>
-/// Activity point shop, opened from the magical box and talent card windows.
+/// Activity point shop, opened from the magical box and talent card windows: the shop window under
+/// its own name, for the shop type its opener sets in PlayerShopWnd.mTypeSign.
 /// </summary>
-public class PlayerShopActivityWnd : BaseWnd
+public class PlayerShopActivityWnd : PlayerShopWnd
 {
-    public static string NAME = "PlayerShopActivityWnd";
-
-    private List<int> mListNotification = new List<int>();
-
-    public override IList<int> ListNotificationInterests()
-    {
-        return mListNotification;
-    }
-
-    public override void HandleNotification(INotification notification)
-    {
-        base.HandleNotification(notification);
-    }
-
-    protected override void OnOpen(object transData)
-    {
-        base.OnOpen(transData);
-    }
-
-    protected override void OnClose()
-    {
-        base.OnClose();
-    }
+    public new static string NAME = "PlayerShopActivityWnd";
 }

@@ -4,9 +4,9 @@ using CALNEREN.Interfaces;
 using SanGuo.DB;
 
 /// <summary>
-/// Shop window; mTypeSign (set before opening) picks the shop and HRSceneShopLegionWndComponent
-/// shows its goods. The component asks for the goods when it starts; MallProxy's replies redraw
-/// it. Also holds the name colouring and slide-in effects that other windows share.
+/// Shop window; mTypeSign (set before opening) picks the shop and HRSceneShopWndComponent shows
+/// its goods. The opener asks for the goods; MallProxy's replies redraw the component. Also holds
+/// the name colouring and slide-in effects that other windows share.
 /// </summary>
 public class PlayerShopWnd : BaseWnd
 {
@@ -20,13 +20,14 @@ public class PlayerShopWnd : BaseWnd
     private const float PANEL_MOVE_TIME = 0.3f;
     private const float ITEM_FLY_DISTANCE = 600f;
 
-    private HRSceneShopLegionWndComponent mMainSceneWndComp;
+    private HRSceneShopWndComponent mMainSceneWndComp;
     private List<int> mListNotification = new List<int>()
     {
         (int)ProtocalEventID_GS.NGAckShopData,
         (int)ProtocalEventID_GS.NGAckShopping,
         (int)ProtocalEventID_GS.NGAckRefreshShopList,
         (int)ProtocalEventID_GS.NGAckResetShopBuyCount,
+        (int)MsgID.MSG_NOTIFY_UPDATE_ROLEINFO,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -53,12 +54,17 @@ public class PlayerShopWnd : BaseWnd
         {
             mMainSceneWndComp.ReturnOnClickRefreshBack();
         }
+        else if (notification.ID == (int)MsgID.MSG_NOTIFY_UPDATE_ROLEINFO)
+        {
+            mMainSceneWndComp.RefreshGolds();
+        }
     }
 
     protected override void OnOpen(object transData)
     {
         base.OnOpen(transData);
-        mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneShopLegionWndComponent>();
+        mMainSceneWndComp = WndRootGameobject.GetComponent<HRSceneShopWndComponent>();
+        mMainSceneWndComp.mWndName = mStrWndName;
     }
 
     protected override void OnClose()

@@ -1,17 +1,19 @@
 /// <summary>
-/// Shop tabs of the legion shop window.
+/// Shop types of the shop window (PlayerShopWnd.mTypeSign and the MallProxy requests): 1 to 6 are
+/// the shops the side arrows step through (HRSceneShopLegionWndComponent.SetEnumKeys loads the
+/// type by that number), 7 is the top-arena shop, 8 to 12 the guild-war tabs BtnSign1 to BtnSign5.
 /// </summary>
 public enum ShopType
 {
 	DIAMOND_SHOP = 1,
-	EXPLOIT_SHOP = 2,
-	GONG_XUN = 3,
-	GUANGXIAN_SHOP = 4,
-	HONOUR_SHOP = 5,
-	INLURY_SHOP = 6,
-	JADE_SHOP = 7,
-	NC_SHOP = 8,
-	OCCUPYLEAGUE_SHOP = 9,
-	REST_SHOP = 10,
-	SOLDIERS_SHOP = 11,
+	JADE_SHOP = 2,
+	HONOUR_SHOP = 3,
+	GONG_XUN = 4,
+	EXPLOIT_SHOP = 5,
+	NC_SHOP = 6,
+	INLURY_SHOP = 8,
+	REST_SHOP = 9,
+	SOLDIERS_SHOP = 10,
+	GUANGXIAN_SHOP = 11,
+	OCCUPYLEAGUE_SHOP = 12,
 }

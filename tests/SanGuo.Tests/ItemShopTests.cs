@@ -99,5 +99,74 @@ namespace SanGuo.Tests
             Wait(1f);
             Assert.DoesNotContain("<- ReqActiveShopping", Log);
         }
+
+        private const string Shop = Anchor + "PlayerShopWnd/PlayerShopWnd(Clone)_SanguoWnd/";
+
+        // The city's shop building or NPC links to the shop as ModuleJumpManager does.
+        private static void OpenShop(ModuleJumpManager.MODULE shop)
+        {
+            Game.GetModuleJumpManager().JumpToModule(shop, null);
+            Wait(1f);
+        }
+
+        [Fact]
+        public void ShopListsItsGoodsAndABuyChangesStockAndDiamonds()
+        {
+            OpenShop(ModuleJumpManager.MODULE.ID_MODULE_SHOP1);
+            Assert.Equal("[9100ff][b]精炼石[-]", Label(Shop + "wrap/0/Item/Name"));
+            Assert.Equal("[b]剩余5次", Label(Shop + "wrap/0/Item/Stock"));
+            Assert.Equal("[b]300", Label(Shop + "mLabelShowGold"));
+
+            Click(Shop + "wrap/0/Item/Buy");
+            Click(Shop + "mPanelBuy/Yes");
+            Wait(1f);
+
+            Assert.Contains("NGReqShoping {nBuyCount=1, nShopType=1, unItemID=20005}", Log);
+            Assert.Equal("[b]剩余4次", Label(Shop + "wrap/0/Item/Stock"));
+            Assert.Equal("[b]250", Label(Shop + "mLabelShowGold"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void JadeShopCountsDownToItsRefreshAndRefreshesByHand()
+        {
+            OpenShop(ModuleJumpManager.MODULE.ID_MODULE_SHOP2);
+            Assert.Equal("00:00:04后刷新", Label(Shop + "mLabelRefresh"));
+            Assert.Equal("刷新 20", Label(Shop + "mRefresh/Label"));
+
+            Wait(5f);
+            Assert.Equal(2, Log.Split("<- ReqShopDataGet (0xBD01) NGReqShopData {nShopType=2}").Length - 1);
+            Click(Shop + "mRefresh");
+            Wait(1f);
+
+            Assert.Contains("<- ReqRefreshShopList", Log);
+            Assert.Equal("[029eff][b]黄金钥匙[-]", Label(Shop + "wrap/0/Item/Name"));
+            Assert.Null(UnityEngine.EngineHost.FindByPath(Shop + "wrap/1"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void ShopChecksTipAndSendNothing()
+        {
+            OpenShop(ModuleJumpManager.MODULE.ID_MODULE_SHOP1);
+            Click(Shop + "wrap/1/Item/Buy");
+            Click(Shop + "mPanelBuy/Yes");
+            Assert.Equal("VIP等级不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Click(Shop + "wrap/2/Item/Buy");
+            Click(Shop + "mPanelBuy/Yes");
+            Wait(1f);
+            Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Text"));
+            Assert.DoesNotContain("NGReqShoping", Log);
+        }
+
+        [Fact]
+        public void ResetIsRefusedBeforeAnythingIsBought()
+        {
+            OpenShop(ModuleJumpManager.MODULE.ID_MODULE_SHOP3);
+            Click(Shop + "mRefresh");
+            Assert.Equal("还没有购买过商品，无需重置", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1f);
+            Assert.DoesNotContain("<- ReqResetShopBuyCount", Log);
+        }
     }
 }
