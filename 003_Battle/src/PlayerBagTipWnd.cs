@@ -41,7 +41,7 @@ public class PlayerBagTipWnd : BaseWnd
         UIEventListener.Get(sureBtn).onClick = OnClickClose;
         UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(WndRootGameobject, "CloseBtn").gameObject).onClick = OnClickClose;
 
-        PUIWrapContent wrap = PublicFunction.GetComponentByLocalPath<PUIWrapContent>(WndRootGameobject, "Scroll View/wrap");
+        PUIWrapContent wrap = PublicFunction.GetComponentByLocalPath<PUIWrapContent>(WndRootGameobject, "wrap");
         PublicFunction.SetPUIWrapContent(wrap, true, mGoodsList.Count, PUIWrapContent.ShowType.UpDown, null, InitItem);
     }
 

@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using UnityEngine;
 using CALNEREN.Interfaces;
 
 /// <summary>
-/// Notice that the mystic shop has opened (MallProxy.OpenSpecialShopShow).
+/// Notice that the mystic shop has opened (MallProxy.OpenSpecialShopShow): going there opens the
+/// mystic shop, closing it leaves the shop for later.
 /// </summary>
 public class PlayerShopSpecialTipWnd : BaseWnd
 {
@@ -23,10 +25,25 @@ public class PlayerShopSpecialTipWnd : BaseWnd
     protected override void OnOpen(object transData)
     {
         base.OnOpen(transData);
+        UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(WndRootGameobject, "GoBtn").gameObject).onClick = OnClickGo;
+        UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(WndRootGameobject, "CloseBtn").gameObject).onClick = OnClickClose;
     }
 
     protected override void OnClose()
     {
         base.OnClose();
+    }
+
+    private void OnClickGo(GameObject obj)
+    {
+        Game.GetAudioManager().PlayUIAudio(1001);
+        Game.GetUIManager().CloseWnd(NAME);
+        Game.GetUIManager().OpenWnd(PlayerShopSpecialWnd.NAME, true, false, null, EUILayer.MaxLayer);
+    }
+
+    private void OnClickClose(GameObject obj)
+    {
+        Game.GetAudioManager().PlayUIAudio(700007);
+        Game.GetUIManager().CloseWnd(NAME);
     }
 }

@@ -42,7 +42,7 @@ public class PlayerShowGetGiftAllWnd : BaseWnd
         }
         UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(WndRootGameobject, "SureBtn").gameObject).onClick = OnClickClose;
 
-        PUIWrapContent wrap = PublicFunction.GetComponentByLocalPath<PUIWrapContent>(WndRootGameobject, "Scroll View/wrap");
+        PUIWrapContent wrap = PublicFunction.GetComponentByLocalPath<PUIWrapContent>(WndRootGameobject, "wrap");
         PublicFunction.SetPUIWrapContent(wrap, true, mGiftList.Count, PUIWrapContent.ShowType.UpDown, null, InitItem);
     }
 

@@ -21,8 +21,8 @@ namespace SanGuo.Tests
 
             Assert.Contains("<- ReqBagUseItem", Log);
             Assert.Equal("恭喜获得", Label(BagTip + "Tips"));
-            Assert.Equal("[4bff00]招贤令[-]", Label(BagTip + "Scroll View/wrap/0/Item/Name"));
-            Assert.Equal("x1000", Label(BagTip + "Scroll View/wrap/2/Item/Count"));
+            Assert.Equal("[4bff00]招贤令[-]", Label(BagTip + "wrap/0/Item/Name"));
+            Assert.Equal("x1000", Label(BagTip + "wrap/2/Item/Count"));
             Assert.Equal("拥有： 2", Label(Bag + "leftWnd/itemCount"));
             Assert.Equal("[b]51000", Label(MainCity + "silver"));
             Click(BagTip + "SureBtn");
@@ -167,6 +167,29 @@ namespace SanGuo.Tests
             Assert.Equal("还没有购买过商品，无需重置", Label(Anchor + "textTipsObj/contentLabel"));
             Wait(1f);
             Assert.DoesNotContain("<- ReqResetShopBuyCount", Log);
+        }
+
+        [Fact]
+        public void MysticShopShowsItsTimeBuysAndRefreshes()
+        {
+            const string Mystic = Anchor + "PlayerShopSpecialWnd/PlayerShopSpecialWnd(Clone)_SanguoWnd/";
+            Click(MainCity + "shopSpecialBtn");
+            Wait(1f);
+            Assert.StartsWith("23:59:", Label(Mystic + "Time"));
+            Assert.Equal("[9100ff]精炼石[-]", Label(Mystic + "wrap/0/Item/Name"));
+            Assert.Equal("x2", Label(Mystic + "wrap/0/Item/Count"));
+
+            Click(Mystic + "wrap/0/Item/Buy");
+            Wait(1f);
+            Assert.Contains("<- ReqSpecialShopping (0xBD0D) NGReqSpecialShopping {unBuyCount=1, unShopItemID=20005, unType=2015}", Log);
+            Assert.Equal("x1", Label(Mystic + "wrap/0/Item/Count"));
+            Assert.Equal("[b]270", Label(Mystic + "Diamond"));
+
+            Click(Mystic + "RefreshBtn");
+            Wait(1f);
+            Assert.Contains("<- ReqSpecialShopReset", Log);
+            Assert.Equal("[029eff]黄金钥匙[-]", Label(Mystic + "wrap/0/Item/Name"));
+            Assert.DoesNotContain("[Exception]", Log);
         }
     }
 }
