@@ -9,6 +9,9 @@ public class PlayerRecyclingWnd : BaseWnd
     HRSceneRecyclingWndComponent mMainSceneWndComp;
     List<int> mListNotification = new List<int>() 
     { 
+        (int)ServiceEvent.NG_REQ_SELLITEM_SUCCESS, (int)ServiceEvent.NG_REQ_SELLHERO_SUCCESS,
+        (int)UiNotificationDefine.HR_Notification_AckEquipRecycle, (int)MsgID.MSG_NOTIFY_UPDATE_ROLEINFO,
+        (int)EC2GProtocalID.E_BAG_LIST,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -36,9 +39,19 @@ public class PlayerRecyclingWnd : BaseWnd
         {
             mMainSceneWndComp.AckEquipRecycle();
         }
-        else if (notification.ID == (int)UiNotificationDefine.Notification_RefreshMoneyAni)
+        else if (notification.ID == (int)UiNotificationDefine.Notification_RefreshMoneyAni
+            || notification.ID == (int)MsgID.MSG_NOTIFY_UPDATE_ROLEINFO)
         {
             mMainSceneWndComp.RefreshGolds();
+        }
+        else if (notification.ID == (int)ServiceEvent.NG_REQ_SELLITEM_SUCCESS
+            || notification.ID == (int)ServiceEvent.NG_REQ_SELLHERO_SUCCESS)
+        {
+            mMainSceneWndComp.AckRecycling();
+        }
+        else if (notification.ID == (int)EC2GProtocalID.E_BAG_LIST)
+        {
+            mMainSceneWndComp.RefreshList();
         }
         else if (notification.ID == (int)UiNotificationDefine.Notification_HR_Ani_QuickTip_Open)
         {

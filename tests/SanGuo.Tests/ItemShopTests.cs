@@ -191,5 +191,26 @@ namespace SanGuo.Tests
             Assert.Equal("[029eff]黄金钥匙[-]", Label(Mystic + "wrap/0/Item/Name"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void RecyclingSellsTheChosenItemsAndShowsWhatTheyGave()
+        {
+            const string Recycling = Anchor + "PlayerRecyclingWnd/PlayerRecyclingWnd(Clone)_SanguoWnd/";
+            // As the city's refining building (procedure_need_refiningAndChemicals) opens it.
+            Game.GetUIManager().OpenWnd(PlayerRecyclingWnd.NAME, true, true, null);
+            Wait(1f);
+            Assert.Equal("[4bff00]招贤令[-]", Label(Recycling + "wrap/0/Item/Name"));
+            Assert.Equal("1200", Label(Recycling + "wrap/0/Item/Value"));
+
+            Click(Recycling + "wrap/0/Item");
+            Click(Recycling + "sellBtn");
+            Wait(1f);
+
+            Assert.Contains("<- ReqSellItem (0xC301) NGReqSellItem {len=[{unItemID=20002, nBuyCount=12}]}", Log);
+            Assert.Equal("[b]1200", Label(Anchor + "PlayerRecyclingTIPWnd/PlayerRecyclingTIPWnd(Clone)_SanguoWnd/wrap/0/Item/Icon/BtnIcon/quantity"));
+            Assert.Equal("[029eff]铜钱袋[-]", Label(Recycling + "wrap/0/Item/Name"));
+            Assert.Equal("[b]51200", Label(Recycling + "silverLabel"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
