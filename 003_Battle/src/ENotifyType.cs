@@ -7,8 +7,10 @@ public enum ENotifyType
 	AckIdcatr = 0x301801,
 	AckRolesComp = 0x301802,
 	AddChangLevelCount = 0x301803,
-	Gun_Main_Scene_DownModel = 0x301804,
-	Gun_Main_Scene_QihuoModel = 0x301805,
+	/// <summary>An event's record came (PromotionsProxy): the promotions window shows it again.</summary>
+	Gun_Main_Scene_DownModel = 1179650,
+	/// <summary>The event list came (PromotionsProxy): the promotions window lists it again.</summary>
+	Gun_Main_Scene_QihuoModel = CommandID.NG_ACK_GMT_ACTIVIT_LIST,
 	Gun_Main_Scene_numberModel = 0x301806,
 	MainSceneShowPveWnd = 0x301807,
 	NOticeAchieveGnum = 0x301808,

@@ -365,6 +365,11 @@ public class PUIWrapContent : MonoBehaviour
         {
             updateItemCallback(t.gameObject, index);
         }
+        else
+        {
+            // Some callers set the fill just after Reset: the row is filled at the next Update.
+            mRowIndex[row] = -1;
+        }
         if (clickCallback != null)
         {
             SetClick(t);

@@ -7,7 +7,7 @@ public class PromotionsWnd : BaseWnd
 {
     public static string NAME = "PromotionsWnd";
     public PromotionsWndComponent mPromtionsWndComp;
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { (int)ENotifyType.Gun_Main_Scene_QihuoModel, (int)ENotifyType.Gun_Main_Scene_DownModel };
 
     public override IList<int> ListNotificationInterests()
     {

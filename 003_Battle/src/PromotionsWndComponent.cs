@@ -2432,12 +2432,10 @@ public class PromotionsWndComponent : MonoBehaviour
         name.text = string.Format("[b]{0}", Game.GetLanguageByKey(info.strenName));
     }
 
-    /// <summary>
-    /// dailyBl is set only after Reset, while the other list panels set their flag first. Rows
-    /// drawn during Reset therefore still see the earlier value.
-    /// </summary>
     void ShowDailyLogin(PromotionsProxy.AckGetDailyLogin info, TopActive data)
     {
+        // In this panel, "open" means any passday above 0. It does not use ActiveOpen.
+        dailyBl = data.passday > 0;
         commObj.gameObject.SetActive(false);
         dailyObj.gameObject.SetActive(true);
         prepaidObj.gameObject.SetActive(false);
@@ -2460,8 +2458,6 @@ public class PromotionsWndComponent : MonoBehaviour
         }
         dailyWrapContent.updateItemCallback = InitDailyLoginItem;
         dailyWrapContent.Reset(false);
-        // In this panel, "open" means any passday above 0. It does not use ActiveOpen.
-        dailyBl = data.passday > 0;
         // Three rows or fewer fit without scrolling, so dragging is disabled. The other list
         // panels use the same threshold.
         if (dailyWrapContent.maxNum <= 3)

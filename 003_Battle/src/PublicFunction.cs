@@ -150,7 +150,9 @@ public static class PublicFunction
     private static void FillWrapRow(PUIWrapContent wrap, GameObject row, int rowIndex, int count, PUIWrapContent.Callback initCallback)
     {
         int eachPageNum = wrap.EachPageNum;
-        Transform cell = row.transform.Find("Item");
+        // The fill may rename the cells (after their entry index), so once made they are taken by
+        // place rather than by name.
+        Transform cell = row.transform.childCount > 0 ? row.transform.GetChild(0) : row.transform.Find("Item");
         if (cell == null)
         {
             if (rowIndex < count && initCallback != null)
@@ -164,7 +166,7 @@ public static class PublicFunction
         cells.Add(cell.gameObject);
         for (int k = 0; k < eachPageNum - 1; k++)
         {
-            Transform clone = row.transform.Find("Item" + k);
+            Transform clone = k + 1 < row.transform.childCount ? row.transform.GetChild(k + 1) : null;
             if (clone == null)
             {
                 GameObject cloneObj = UnityEngine.Object.Instantiate(cell.gameObject) as GameObject;
