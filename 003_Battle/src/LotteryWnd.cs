@@ -12,7 +12,8 @@ public class LotteryWnd : BaseWnd
     public static string NAME = "LotteryWnd";
     LotteryWndComponent lotteryWndComp;
     public bool isLogin;
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { (int)RES_BRD_MSG.BRD_LOTTERY_TIME, (int)RES_BRD_MSG.BRD_LOTTERY,
+        (int)RES_BRD_MSG.BRD_LOGIN_LOTTERY_TIME, (int)RES_BRD_MSG.BRD_LOGIN_LOTTERY };
 
     protected override void OnOpen( object transData )
     {

@@ -4,10 +4,14 @@
 /// </summary>
 public enum RES_BRD_MSG
 {
-	BRD_LOGIN_LOTTERY = 0x302401,
-	BRD_LOGIN_LOTTERY_TIME = 0x302402,
-	BRD_LOTTERY = 0x302403,
-	BRD_LOTTERY_TIME = 0x302404,
+	/// <summary>LotteryProxy took a login lottery draw reply (it hands it on under the reply id).</summary>
+	BRD_LOGIN_LOTTERY = (int)PROTO_ID.PROTO_NG_ACK_REQUEST_LOGIN_LOTTERY,
+	/// <summary>LotteryProxy took the login lottery's info (its time left).</summary>
+	BRD_LOGIN_LOTTERY_TIME = (int)PROTO_ID.PROTO_NG_ACK_LOGIN_LOTTERY_INFO,
+	/// <summary>LotteryProxy took a lottery draw reply.</summary>
+	BRD_LOTTERY = (int)PROTO_ID.PROTO_NG_ACK_REQUEST_LOTTERY,
+	/// <summary>LotteryProxy took the lottery's info (its time left).</summary>
+	BRD_LOTTERY_TIME = (int)PROTO_ID.PROTO_NG_ACK_LOTTERY_INFO,
 	BRD_PLAYER_USE_MAGICALBOX = 0x302405,
 	RES_BRD_OPEN_MAGICAL_BOX = 0x302406,
 	RES_BRD_MAGICAL_BOX_INFO = (int)NET_ID_DEFINE.ID.AckMagicalBoxInfo,

@@ -7,6 +7,7 @@ namespace SanGuo.Tests
     public class EventTests : CityTest
     {
         const string Promotions = Anchor + "PromotionsWnd/PromotionsWnd(Clone)_SanguoWnd/";
+        const string Lottery = Anchor + "LotteryWnd/LotteryWnd(Clone)_SanguoWnd/";
 
         [Fact]
         public void PromotionsListTheEventsAndClaimTheDailyLoginGift()
@@ -16,7 +17,7 @@ namespace SanGuo.Tests
             Wait(1f);
 
             Assert.Equal("[b]每日登录有礼", Label(Promotions + "wrapContent/0/0/Name"));
-            Assert.Equal("[b]限时兑换", Label(Promotions + "wrapContent/1/6/Name"));
+            Assert.Equal("[b]限时兑换", Label(Promotions + "wrapContent/1/7/Name"));
             Assert.Equal("[b]2/3", Label(Promotions + "dailyWrapContent/2/Schedule/Sum"));
             Click(Promotions + "dailyWrapContent/1/Acquisition");
             Wait(1f);
@@ -32,7 +33,7 @@ namespace SanGuo.Tests
         {
             Click(MainCity + "promotionsBtn");
             Wait(1f);
-            Click(Promotions + "wrapContent/1/6");
+            Click(Promotions + "wrapContent/1/7");
             Wait(1f);
             Assert.Equal("[b]3/99", Label(Promotions + "exchangeWrapContent/1/CostItemIconPar/BtnIcon/quantity"));
 
@@ -40,6 +41,40 @@ namespace SanGuo.Tests
 
             Assert.Equal("道具不足，无法兑换", Label(Anchor + "textTipsObj/contentLabel"));
             Assert.DoesNotContain("<- ReqExchangeItem", Log);
+        }
+
+        [Fact]
+        public void TheLotteryShowsItsBoxAndOpensIt()
+        {
+            Click(MainCity + "lotteryBtn");
+            Wait(1f);
+            Assert.Equal("[b]1", Label(Lottery + "m_day"));
+            Assert.Equal("[b][FFFFFF]100", Label(Lottery + "m_needDiam"));
+            Assert.Equal("[b]Cao Cao", Label(Lottery + "m_rollview/1/nameLabel"));
+
+            Click(Lottery + "m_lotteryBtn");
+            Wait(6f);
+
+            Assert.Contains("<- ReqRequestLottery (0xD00D) NGReqRequestLottery {unCurLottery=2}", Log);
+            Assert.Equal("[b]88", Label(Lottery + "m_effectWnd/m_getDiamLabel"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void ALotteryBoxDearerThanTheDiamondsAsksToRechargeAndSendsNothing()
+        {
+            Click(MainCity + "lotteryBtn");
+            Wait(1f);
+            Click(Lottery + "m_lotteryBtn");
+            Wait(6f);
+            Click(Lottery + "m_effectWnd/m_close");
+            Assert.Equal("[b][ff0000]500", Label(Lottery + "m_needDiam"));
+
+            Click(Lottery + "m_lotteryBtn");
+            Wait(1f);
+
+            Assert.Equal("[F9F3C9][b]元宝不足，是否前往充值？", Label(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Text"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqRequestLottery"));
         }
     }
 }
