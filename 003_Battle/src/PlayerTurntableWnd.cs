@@ -15,7 +15,9 @@ public class PlayerTurntableWnd : BaseWnd
     /// Returned as-is to the notification system, so the interest list must hold the four refresh
     /// command IDs handled below.
     /// </summary>
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { (int)Command.UI_LOGIC_REFRESH_AWARDPOND_RECORD,
+        (int)Command.UI_LOGIC_REFRESH_MAIN_TURNTABLE_LOG, (int)Command.UI_LOGIC_REFRESH_MAIN_TURNTABLE_PANEL,
+        (int)Command.UI_LOGIC_REFRESH_AWARDPOND };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -8,6 +8,7 @@ namespace SanGuo.Tests
     {
         const string Promotions = Anchor + "PromotionsWnd/PromotionsWnd(Clone)_SanguoWnd/";
         const string Lottery = Anchor + "LotteryWnd/LotteryWnd(Clone)_SanguoWnd/";
+        const string Turntable = Anchor + "PlayerTurntableWnd/PlayerTurntableWnd(Clone)_SanguoWnd/";
 
         [Fact]
         public void PromotionsListTheEventsAndClaimTheDailyLoginGift()
@@ -17,7 +18,7 @@ namespace SanGuo.Tests
             Wait(1f);
 
             Assert.Equal("[b]每日登录有礼", Label(Promotions + "wrapContent/0/0/Name"));
-            Assert.Equal("[b]限时兑换", Label(Promotions + "wrapContent/1/7/Name"));
+            Assert.Equal("[b]限时兑换", Label(Promotions + "wrapContent/2/8/Name"));
             Assert.Equal("[b]2/3", Label(Promotions + "dailyWrapContent/2/Schedule/Sum"));
             Click(Promotions + "dailyWrapContent/1/Acquisition");
             Wait(1f);
@@ -33,7 +34,7 @@ namespace SanGuo.Tests
         {
             Click(MainCity + "promotionsBtn");
             Wait(1f);
-            Click(Promotions + "wrapContent/1/7");
+            Click(Promotions + "wrapContent/2/8");
             Wait(1f);
             Assert.Equal("[b]3/99", Label(Promotions + "exchangeWrapContent/1/CostItemIconPar/BtnIcon/quantity"));
 
@@ -75,6 +76,23 @@ namespace SanGuo.Tests
 
             Assert.Equal("[F9F3C9][b]元宝不足，是否前往充值？", Label(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Text"));
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqRequestLottery"));
+        }
+
+        [Fact]
+        public void TheTurntableShowsItsWheelAndTurns()
+        {
+            Click(MainCity + "activeTableBtn");
+            Wait(1f);
+            Assert.Equal("[b]12800", Label(Turntable + "awardPondValue"));
+            Assert.Equal("[b]8", Label(Turntable + "slotGrid/8/Label"));
+            Assert.Equal("近期转动3次", Label(Turntable + "logCount"));
+
+            Click(Turntable + "oneTurnBtn");
+            Wait(1f);
+
+            Assert.Contains("<- ID_GSTReqRoulette (0xF504)", Log);
+            Assert.Equal("[b]2", Label(Turntable + "rewardGrid/3/quantity"));
+            Assert.DoesNotContain("[Exception]", Log);
         }
     }
 }
