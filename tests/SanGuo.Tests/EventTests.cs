@@ -9,6 +9,7 @@ namespace SanGuo.Tests
         const string Promotions = Anchor + "PromotionsWnd/PromotionsWnd(Clone)_SanguoWnd/";
         const string Lottery = Anchor + "LotteryWnd/LotteryWnd(Clone)_SanguoWnd/";
         const string Turntable = Anchor + "PlayerTurntableWnd/PlayerTurntableWnd(Clone)_SanguoWnd/";
+        const string SnowMan = Anchor + "SnowManWnd/SnowManWnd(Clone)_SanguoWnd/";
 
         [Fact]
         public void PromotionsListTheEventsAndClaimTheDailyLoginGift()
@@ -92,6 +93,28 @@ namespace SanGuo.Tests
 
             Assert.Contains("<- ID_GSTReqRoulette (0xF504)", Log);
             Assert.Equal("[b]2", Label(Turntable + "rewardGrid/3/quantity"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>The snowman in the city (procedure_need_Snowman) opens it as this link does.</summary>
+        [Fact]
+        public void TheSnowmanQuizAsksAndAnswersItsFirstQuestion()
+        {
+            new ModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_SNOWMAN);
+            Wait(1f);
+            Assert.Equal("第0/10题", Label(SnowMan + "progress"));
+            Assert.Equal("积分：0", Label(SnowMan + "score"));
+
+            Click(SnowMan + "startBtn");
+            Wait(1f);
+            Assert.Equal("第1题（11000001）", Label(SnowMan + "questionPanel/Question"));
+            Click(SnowMan + "questionPanel/Answer2");
+            Wait(1f);
+
+            Assert.Contains("<- ReqSnowAwsQuestion (0xF105) NGReqSnowAwsQuestion {anwsid=2, questionid=11000001}", Log);
+            Assert.Equal("回答正确，积分+10", Label(SnowMan + "result"));
+            Assert.Equal("第1/10题", Label(SnowMan + "progress"));
+            Assert.Equal("积分：10", Label(SnowMan + "score"));
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
