@@ -10,6 +10,7 @@ namespace SanGuo.Tests
         const string Lottery = Anchor + "LotteryWnd/LotteryWnd(Clone)_SanguoWnd/";
         const string Turntable = Anchor + "PlayerTurntableWnd/PlayerTurntableWnd(Clone)_SanguoWnd/";
         const string SnowMan = Anchor + "SnowManWnd/SnowManWnd(Clone)_SanguoWnd/";
+        const string WareFare = Anchor + "WareFareWnd/WareFareWnd(Clone)_SanguoWnd/";
 
         [Fact]
         public void PromotionsListTheEventsAndClaimTheDailyLoginGift()
@@ -115,6 +116,25 @@ namespace SanGuo.Tests
             Assert.Equal("回答正确，积分+10", Label(SnowMan + "result"));
             Assert.Equal("第1/10题", Label(SnowMan + "progress"));
             Assert.Equal("积分：10", Label(SnowMan + "score"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheChargeWelfareGivesTodaysReward()
+        {
+            Assert.NotNull(EngineHost.FindByPath(MainCity + "wareFareBtn/Sprite"));
+            Click(MainCity + "wareFareBtn");
+            Wait(1f);
+            Assert.Equal("福利已开通", Label(WareFare + "state"));
+            Assert.Equal("剩余25天", Label(WareFare + "leftDays"));
+
+            Click(WareFare + "rewardBtn");
+            Wait(1f);
+
+            Assert.Contains("<- ReqWareFareReward (0xD858)", Log);
+            Assert.Equal("剩余24天", Label(WareFare + "leftDays"));
+            Find(WareFare + "rewarded");
+            Assert.Null(EngineHost.FindByPath(WareFare + "rewardBtn"));
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
