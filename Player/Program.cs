@@ -16,6 +16,8 @@ public static class Player
     public static void Main(string[] args)
     {
         EngineHost.Levels["GameEntry"] = BuildStartScene;
+        EngineHost.Levels[TalentChooseCardScene.NAME] = EventLevels.BuildTalentChooseCard;
+        EngineHost.Levels[MagicalBoxScene.NAME] = EventLevels.BuildMagicalBox;
         // The battle level (the prologue plays in it) holds its art under a root named "Scene"
         // (BattleSceneSys.Init); art is not in this repo, so that root is a blank placeholder.
         EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };

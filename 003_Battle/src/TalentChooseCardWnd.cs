@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
+using UnityEngine;
 
 /// <summary>
 /// Talent card draw (archery) window, opened by TalentChooseCardScene; transData is the special
@@ -8,6 +9,7 @@ using CALNEREN.Interfaces;
 public class TalentChooseCardWnd : BaseWnd
 {
     public static string NAME = "TalentChooseCardWnd";
+    private const int SLOT_COUNT = 5;
 
     public static bool IsShowDot = false;//红点标记
     public static bool IsHaveOpenTalentChooseCard = false;//是否打开过
@@ -67,6 +69,25 @@ public class TalentChooseCardWnd : BaseWnd
             specialitemID = (int)transData;
         }
         mTalentChooseCardWndComp = WndRootGameobject.GetComponent<TalentChooseCardWndComponent>();
+        TakeSlots(mTalentChooseCardWndComp);
+    }
+
+    /// <summary>
+    /// The prefab lists in the component, slot by slot (1 to 5, as the target's), each prize
+    /// (showResults/slot) and each hit marker (selected/slot); where it lists none, they are taken
+    /// by those names.
+    /// </summary>
+    private void TakeSlots(TalentChooseCardWndComponent comp)
+    {
+        if (comp.awradObjList.Count > 0)
+        {
+            return;
+        }
+        for (int slot = 1; slot <= SLOT_COUNT; slot++)
+        {
+            comp.awradObjList.Add(PublicFunction.GetComponentByLocalPath<Transform>(comp.showResults, slot.ToString()).gameObject);
+            comp.selectedObjList.Add(PublicFunction.GetComponentByLocalPath<Transform>(WndRootGameobject, "selected/" + slot).gameObject);
+        }
     }
 
     protected override void OnClose()

@@ -828,7 +828,7 @@ public class TalentChooseCardWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, 1, false);
+                        ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, continuousConsume, false);
                     }
                 }
             }
@@ -876,7 +876,7 @@ public class TalentChooseCardWndComponent : MonoBehaviour
                 }
                 else
                 {
-                    ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, 1, false);
+                    ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, onceConsume, false);
                 }
             }
 

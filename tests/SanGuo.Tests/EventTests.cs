@@ -11,6 +11,8 @@ namespace SanGuo.Tests
         const string Turntable = Anchor + "PlayerTurntableWnd/PlayerTurntableWnd(Clone)_SanguoWnd/";
         const string SnowMan = Anchor + "SnowManWnd/SnowManWnd(Clone)_SanguoWnd/";
         const string WareFare = Anchor + "WareFareWnd/WareFareWnd(Clone)_SanguoWnd/";
+        const string TalentCard = Anchor + "TalentChooseCardWnd/TalentChooseCardWnd(Clone)_SanguoWnd/";
+        const string Confirmation = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
 
         [Fact]
         public void PromotionsListTheEventsAndClaimTheDailyLoginGift()
@@ -76,7 +78,7 @@ namespace SanGuo.Tests
             Click(Lottery + "m_lotteryBtn");
             Wait(1f);
 
-            Assert.Equal("[F9F3C9][b]元宝不足，是否前往充值？", Label(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Text"));
+            Assert.Equal("[F9F3C9][b]元宝不足，是否前往充值？", Label(Confirmation + "Text"));
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqRequestLottery"));
         }
 
@@ -136,6 +138,43 @@ namespace SanGuo.Tests
             Find(WareFare + "rewarded");
             Assert.Null(EngineHost.FindByPath(WareFare + "rewardBtn"));
             Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheTalentCardDrawShootsOnce()
+        {
+            OpenTalentCards();
+            Assert.Equal("[b]30", Label(TalentCard + "talentCoin"));
+            Assert.Equal("[b]100", Label(TalentCard + "shooting_OnceCost"));
+            Assert.Equal("[b]×5", Label(TalentCard + "showResults/2/Num"));
+
+            Click(TalentCard + "shootingBtn");
+            Wait(2f);
+
+            Assert.Contains("<- ID_GSTReqExtractGift (0xF703)", Log);
+            Find(TalentCard + "selected/3");
+            Assert.Equal("[b][ff0000]400", Label(TalentCard + "shooting_ContinuousCost"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void ShootingTheRestWithoutTheDiamondsAsksToRechargeAndSendsNothing()
+        {
+            OpenTalentCards();
+            Assert.Equal("[b][ff0000]500", Label(TalentCard + "shooting_ContinuousCost"));
+
+            Click(TalentCard + "continuousShootingBtn");
+            Wait(1f);
+
+            Assert.Equal("[F9F3C9][b]元宝不足，是否前往充值？", Label(Confirmation + "Text"));
+            Assert.DoesNotContain("<- ID_GSTReqExtractGift (", Log);
+        }
+
+        private void OpenTalentCards()
+        {
+            Click(MainCity + "magicBtn");
+            Click(MainCity + "magicBtn_TalentChooseCard");
+            Wait(5f);
         }
     }
 }

@@ -20,6 +20,8 @@ namespace SanGuo.Tests
             entry.languageFonts = new List<UIFont> { new GameObject("Font_Chinese").AddComponent<UIFont>() };
             entry.commonFonts = new GameObject("Font_Common").AddComponent<UIFont>();
             go.SetActive(true);
+            EngineHost.Levels[TalentChooseCardScene.NAME] = EventLevels.BuildTalentChooseCard;
+            EngineHost.Levels[MagicalBoxScene.NAME] = EventLevels.BuildMagicalBox;
             EngineHost.RunFor(10f);
         }
 
