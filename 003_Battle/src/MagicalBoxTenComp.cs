@@ -6,7 +6,8 @@ using CALNEREN.Interfaces;
 
 /// <summary>
 /// Shows the result of a ten treasure-box draw (silver or diamond) and handles drawing ten
-/// again or returning to the main box panel. The items appear once the box's fly-out ends.
+/// again or returning to the main box panel. Another draw may be asked for once the box's fly-out
+/// ends.
 /// </summary>
 public class MagicalBoxTenComp : MonoBehaviour
 {
@@ -45,8 +46,8 @@ public class MagicalBoxTenComp : MonoBehaviour
         {
             GameObject item = NGUITools.AddChild(cItem, m_itemPrefab);
             item.transform.localPosition = new Vector3((i % ROW_NUM - (ROW_NUM - 1) * 0.5f) * ITEM_SPACE_X, (0.5f - i / ROW_NUM) * ITEM_SPACE_Y, 0f);
+            item.SetActive(true);
             item.GetComponent<MagicalBoxItem>().Init(magicalBoxComp, (int)itemList[i].id, (int)itemList[i].count);
-            item.SetActive(false);
             m_itemClones.Add(item);
         }
 
@@ -63,14 +64,10 @@ public class MagicalBoxTenComp : MonoBehaviour
     }
 
     /// <summary>
-    /// The fly-out has ended: the items show and another draw may be asked for.
+    /// The fly-out has ended: another draw may be asked for.
     /// </summary>
     public void SetItemActive()
     {
-        foreach (GameObject item in m_itemClones)
-        {
-            item.SetActive(true);
-        }
         magicalBoxComp.sendNews = false;
     }
 

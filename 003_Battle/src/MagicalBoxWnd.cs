@@ -13,7 +13,8 @@ public class MagicalBoxWnd : BaseWnd
     public static string NAME = "MagicalBoxWnd";
 
     public MagicalBoxWndComponent mMagicalBoxWndComp;
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { (int)RES_BRD_MSG.RES_BRD_MAGICAL_BOX_INFO, (int)RES_BRD_MSG.RES_BRD_OPEN_MAGICAL_BOX,
+        (int)RES_BRD_MSG.BRD_PLAYER_USE_MAGICALBOX };
     MagicalBoxSceneComp mMagicalBoxSceneComp;
 
     /// <summary>

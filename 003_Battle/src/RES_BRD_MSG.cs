@@ -1,6 +1,7 @@
 /// <summary>
-/// Notification ids of the lottery and magical box windows. Ids that pair only inside this holder
-/// take 0x302400+n, a range no other id uses.
+/// Notification ids of the lottery and magical box windows: the replies their proxies hand on
+/// under the reply's id. Ids that pair only inside this holder take 0x302400+n, a range no other
+/// id uses.
 /// </summary>
 public enum RES_BRD_MSG
 {
@@ -13,6 +14,7 @@ public enum RES_BRD_MSG
 	/// <summary>LotteryProxy took the lottery's info (its time left).</summary>
 	BRD_LOTTERY_TIME = (int)PROTO_ID.PROTO_NG_ACK_LOTTERY_INFO,
 	BRD_PLAYER_USE_MAGICALBOX = 0x302405,
-	RES_BRD_OPEN_MAGICAL_BOX = 0x302406,
+	/// <summary>HeroRecruitProxy took a magical box draw reply.</summary>
+	RES_BRD_OPEN_MAGICAL_BOX = (int)NET_ID_DEFINE.ID.AckMagicalBox,
 	RES_BRD_MAGICAL_BOX_INFO = (int)NET_ID_DEFINE.ID.AckMagicalBoxInfo,
 }

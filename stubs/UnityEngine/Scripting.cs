@@ -305,13 +305,20 @@ namespace UnityEngine
         }
 
         // A behaviour's reference to a behaviour of its own code that an object above it holds (the
-        // owner it refers back to) points to that one, as in the prefab.
+        // owner it refers back to) points to that one, as in the prefab. One to a behaviour that the
+        // loaded level holds (a scene object, which no prefab can hold: the code finds it and sets
+        // it) points to the level's.
         static Component Owner(GameObject go, Type type, Component c)
         {
             if (type.Assembly != c.GetType().Assembly) return null;
             for (Transform p = go.transform.parent; p != null; p = p.parent)
                 foreach (Component held in p.gameObject.components)
                     if (!held.destroyed && type.IsInstanceOfType(held)) return held;
+            foreach (GameObject root in Engine.Roots().ToArray())
+                if (root.placeholder && !root.keepOnLoad && !root.destroyed)
+                    foreach (GameObject o in Engine.Subtree(root, true))
+                        foreach (Component held in o.components)
+                            if (!held.destroyed && type.IsInstanceOfType(held)) return held;
             return null;
         }
 

@@ -12,6 +12,7 @@ namespace SanGuo.Tests
         const string SnowMan = Anchor + "SnowManWnd/SnowManWnd(Clone)_SanguoWnd/";
         const string WareFare = Anchor + "WareFareWnd/WareFareWnd(Clone)_SanguoWnd/";
         const string TalentCard = Anchor + "TalentChooseCardWnd/TalentChooseCardWnd(Clone)_SanguoWnd/";
+        const string MagicalBox = Anchor + "MagicalBoxWnd/MagicalBoxWnd(Clone)_SanguoWnd/";
         const string Confirmation = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
 
         [Fact]
@@ -174,6 +175,41 @@ namespace SanGuo.Tests
         {
             Click(MainCity + "magicBtn");
             Click(MainCity + "magicBtn_TalentChooseCard");
+            Wait(5f);
+        }
+
+        [Fact]
+        public void TheMagicalBoxOpensItsFreeTenRareBoxes()
+        {
+            OpenMagicalBox();
+            Assert.Equal("[b]10000", Label(MagicalBox + "m_oneUseN"));
+            Assert.Equal("今日剩余普通开启次数：[9BED53]1", Label(MagicalBox + "m_countDownN"));
+            Assert.Equal("[9bed53]首次十连免费", Label(MagicalBox + "m_firstFreeTenR"));
+
+            Click(MagicalBox + "m_tenR");
+            Wait(3f);
+
+            Assert.Contains("<- ReqMagicalBox (0xDE03) NGReqMagicalBox {type=5, useItem=0}", Log);
+            Assert.Equal("[b]神器碎片", Label(MagicalBox + "m_tenShowWnd/cItem/m_itemPrefab/m_name"));
+            Assert.Equal(10, Find(MagicalBox + "m_tenShowWnd/cItem").transform.childCount);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TenNormalBoxesWithOneLeftTodayTipAndSendNothing()
+        {
+            OpenMagicalBox();
+
+            Click(MagicalBox + "m_tenN");
+
+            Assert.Equal("今日开启次数不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.DoesNotContain("<- ReqMagicalBox (", Log);
+        }
+
+        private void OpenMagicalBox()
+        {
+            Click(MainCity + "magicBtn");
+            Click(MainCity + "magicBtn_Magic");
             Wait(5f);
         }
     }
