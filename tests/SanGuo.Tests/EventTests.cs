@@ -1,0 +1,216 @@
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    /// <summary>Jobs 74-80: the events and draws, as the sample seed's player reaches them from the main city.</summary>
+    public class EventTests : CityTest
+    {
+        const string Promotions = Anchor + "PromotionsWnd/PromotionsWnd(Clone)_SanguoWnd/";
+        const string Lottery = Anchor + "LotteryWnd/LotteryWnd(Clone)_SanguoWnd/";
+        const string Turntable = Anchor + "PlayerTurntableWnd/PlayerTurntableWnd(Clone)_SanguoWnd/";
+        const string SnowMan = Anchor + "SnowManWnd/SnowManWnd(Clone)_SanguoWnd/";
+        const string WareFare = Anchor + "WareFareWnd/WareFareWnd(Clone)_SanguoWnd/";
+        const string TalentCard = Anchor + "TalentChooseCardWnd/TalentChooseCardWnd(Clone)_SanguoWnd/";
+        const string MagicalBox = Anchor + "MagicalBoxWnd/MagicalBoxWnd(Clone)_SanguoWnd/";
+        const string Confirmation = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void PromotionsListTheEventsAndClaimTheDailyLoginGift()
+        {
+            Assert.NotNull(EngineHost.FindByPath(MainCity + "promotionsBtn/Sprite"));
+            Click(MainCity + "promotionsBtn");
+            Wait(1f);
+
+            Assert.Equal("[b]每日登录有礼", Label(Promotions + "wrapContent/0/0/Name"));
+            Assert.Equal("[b]限时兑换", Label(Promotions + "wrapContent/2/9/Name"));
+            Assert.Equal("[b]2/3", Label(Promotions + "dailyWrapContent/2/Schedule/Sum"));
+            Click(Promotions + "dailyWrapContent/1/Acquisition");
+            Wait(1f);
+
+            Assert.Contains("<- ReqGetDailyLoginGift (0xD709) NGReqGetDailyLoginGift {days=2, type=1}", Log);
+            Find(Promotions + "dailyWrapContent/1/Acquired");
+            Assert.Null(EngineHost.FindByPath(Promotions + "dailyWrapContent/1/Acquisition"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void AnExchangeWithoutTheTicketsTipsAndSendsNothing()
+        {
+            Click(MainCity + "promotionsBtn");
+            Wait(1f);
+            Click(Promotions + "wrapContent/2/9");
+            Wait(1f);
+            Assert.Equal("[b]3/99", Label(Promotions + "exchangeWrapContent/1/CostItemIconPar/BtnIcon/quantity"));
+
+            Click(Promotions + "exchangeWrapContent/1/ExchangeBtn");
+
+            Assert.Equal("道具不足，无法兑换", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.DoesNotContain("<- ReqExchangeItem", Log);
+        }
+
+        [Fact]
+        public void TheLotteryShowsItsBoxAndOpensIt()
+        {
+            Click(MainCity + "lotteryBtn");
+            Wait(1f);
+            Assert.Equal("[b]1", Label(Lottery + "m_day"));
+            Assert.Equal("[b][FFFFFF]100", Label(Lottery + "m_needDiam"));
+            Assert.Equal("[b]Cao Cao", Label(Lottery + "m_rollview/1/nameLabel"));
+
+            Click(Lottery + "m_lotteryBtn");
+            Wait(6f);
+
+            Assert.Contains("<- ReqRequestLottery (0xD00D) NGReqRequestLottery {unCurLottery=2}", Log);
+            Assert.Equal("[b]88", Label(Lottery + "m_effectWnd/m_getDiamLabel"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void ALotteryBoxDearerThanTheDiamondsAsksToRechargeAndSendsNothing()
+        {
+            Click(MainCity + "lotteryBtn");
+            Wait(1f);
+            Click(Lottery + "m_lotteryBtn");
+            Wait(6f);
+            Click(Lottery + "m_effectWnd/m_close");
+            Assert.Equal("[b][ff0000]500", Label(Lottery + "m_needDiam"));
+
+            Click(Lottery + "m_lotteryBtn");
+            Wait(1f);
+
+            Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(Confirmation + "Text"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqRequestLottery"));
+        }
+
+        [Fact]
+        public void TheTurntableShowsItsWheelAndTurns()
+        {
+            Click(MainCity + "activeTableBtn");
+            Wait(1f);
+            Assert.Equal("[b]12800", Label(Turntable + "awardPondValue"));
+            Assert.Equal("[b]8", Label(Turntable + "slotGrid/8/Label"));
+            Assert.Equal("近期转动3次", Label(Turntable + "logCount"));
+
+            Click(Turntable + "oneTurnBtn");
+            Wait(1f);
+
+            Assert.Contains("<- ID_GSTReqRoulette (0xF504)", Log);
+            Assert.Equal("[b]2", Label(Turntable + "rewardGrid/3/quantity"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>The snowman in the city (procedure_need_Snowman) opens it as this link does.</summary>
+        [Fact]
+        public void TheSnowmanQuizAsksAndAnswersItsFirstQuestion()
+        {
+            new ModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_SNOWMAN);
+            Wait(1f);
+            Assert.Equal("第0/10题", Label(SnowMan + "progress"));
+            Assert.Equal("积分：0", Label(SnowMan + "score"));
+
+            Click(SnowMan + "startBtn");
+            Wait(1f);
+            Assert.Equal("第1题（11000001）", Label(SnowMan + "questionPanel/Question"));
+            Click(SnowMan + "questionPanel/Answer2");
+            Wait(1f);
+
+            Assert.Contains("<- ReqSnowAwsQuestion (0xF105) NGReqSnowAwsQuestion {anwsid=2, questionid=11000001}", Log);
+            Assert.Equal("回答正确，积分+10", Label(SnowMan + "result"));
+            Assert.Equal("第1/10题", Label(SnowMan + "progress"));
+            Assert.Equal("积分：10", Label(SnowMan + "score"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheChargeWelfareGivesTodaysReward()
+        {
+            Assert.NotNull(EngineHost.FindByPath(MainCity + "wareFareBtn/Sprite"));
+            Click(MainCity + "wareFareBtn");
+            Wait(1f);
+            Assert.Equal("福利已开通", Label(WareFare + "state"));
+            Assert.Equal("剩余25天", Label(WareFare + "leftDays"));
+
+            Click(WareFare + "rewardBtn");
+            Wait(1f);
+
+            Assert.Contains("<- ReqWareFareReward (0xD858)", Log);
+            Assert.Equal("剩余24天", Label(WareFare + "leftDays"));
+            Find(WareFare + "rewarded");
+            Assert.Null(EngineHost.FindByPath(WareFare + "rewardBtn"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheTalentCardDrawShootsOnce()
+        {
+            OpenTalentCards();
+            Assert.Equal("[b]30", Label(TalentCard + "talentCoin"));
+            Assert.Equal("[b]100", Label(TalentCard + "shooting_OnceCost"));
+            Assert.Equal("[b]×5", Label(TalentCard + "showResults/2/Num"));
+
+            Click(TalentCard + "shootingBtn");
+            Wait(2f);
+
+            Assert.Contains("<- ID_GSTReqExtractGift (0xF703)", Log);
+            Find(TalentCard + "selected/3");
+            Assert.Equal("[b][ff0000]400", Label(TalentCard + "shooting_ContinuousCost"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void ShootingTheRestWithoutTheDiamondsAsksToRechargeAndSendsNothing()
+        {
+            OpenTalentCards();
+            Assert.Equal("[b][ff0000]500", Label(TalentCard + "shooting_ContinuousCost"));
+
+            Click(TalentCard + "continuousShootingBtn");
+            Wait(1f);
+
+            Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(Confirmation + "Text"));
+            Assert.DoesNotContain("<- ID_GSTReqExtractGift (", Log);
+        }
+
+        private void OpenTalentCards()
+        {
+            Click(MainCity + "magicBtn");
+            Click(MainCity + "magicBtn_TalentChooseCard");
+            Wait(5f);
+        }
+
+        [Fact]
+        public void TheMagicalBoxOpensItsFreeTenRareBoxes()
+        {
+            OpenMagicalBox();
+            Assert.Equal("[b]10000", Label(MagicalBox + "m_oneUseN"));
+            Assert.Equal("今日剩余普通开启次数：[9BED53]1", Label(MagicalBox + "m_countDownN"));
+            Assert.Equal("[9bed53]首次十连免费", Label(MagicalBox + "m_firstFreeTenR"));
+
+            Click(MagicalBox + "m_tenR");
+            Wait(3f);
+
+            Assert.Contains("<- ReqMagicalBox (0xDE03) NGReqMagicalBox {type=5, useItem=0}", Log);
+            Assert.Equal("[b]神器碎片", Label(MagicalBox + "m_tenShowWnd/cItem/m_itemPrefab/m_name"));
+            Assert.Equal(10, Find(MagicalBox + "m_tenShowWnd/cItem").transform.childCount);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TenNormalBoxesWithOneLeftTodayTipAndSendNothing()
+        {
+            OpenMagicalBox();
+
+            Click(MagicalBox + "m_tenN");
+
+            Assert.Equal("今日开启次数不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.DoesNotContain("<- ReqMagicalBox (", Log);
+        }
+
+        private void OpenMagicalBox()
+        {
+            Click(MainCity + "magicBtn");
+            Click(MainCity + "magicBtn_Magic");
+            Wait(5f);
+        }
+    }
+}
