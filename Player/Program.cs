@@ -19,6 +19,7 @@ public static class Player
         // The battle level (the prologue plays in it) holds its art under a root named "Scene"
         // (BattleSceneSys.Init); art is not in this repo, so that root is a blank placeholder.
         EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
+        EngineHost.Levels[MainScene.NAME] = MainSceneLevel.Build;
         BuildStartScene();
         EngineHost.Step();
         string line;

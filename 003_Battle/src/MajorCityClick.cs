@@ -557,9 +557,28 @@ public class MajorCityClick : MonoBehaviour
         GameObject.Destroy(hintBegin, 18);
     }
     
+    /// <summary>
+    /// A tap off the UI lights the building it presses, and opens it when it is released there.
+    /// </summary>
     private void Update()
     {
-              
+        if (Input.GetMouseButtonDown(0) && !UI3DButton.isHandClickUI())
+        {
+            GameObject model = UI3DButton.GetRayModel(1500f);
+            if (model != null)
+            {
+                CheckMouseEnter(model.name);
+            }
+        }
+        if (Input.GetMouseButtonUp(0))
+        {
+            CheckMouseExit();
+            GameObject model = UI3DButton.isHandClickUI() ? null : UI3DButton.GetRayModel(1500f);
+            if (model != null)
+            {
+                OnClickModelByName(model.name);
+            }
+        }
     }
 
 }

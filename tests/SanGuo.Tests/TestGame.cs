@@ -9,10 +9,12 @@ namespace SanGuo.Tests
     internal static class TestGame
     {
         /// <summary>
-        /// The start scene: GameEntry with its inspector values (one language), then ten seconds of frames.
+        /// The start scene: GameEntry with its inspector values (one language), then ten seconds of frames;
+        /// the main city level as the Player builds it.
         /// </summary>
         internal static void Start()
         {
+            EngineHost.Levels[MainScene.NAME] = MainSceneLevel.Build;
             GameObject go = new GameObject("GameEntry");
             go.SetActive(false);
             GameEntry entry = go.AddComponent<GameEntry>();
