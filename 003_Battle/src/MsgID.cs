@@ -1,8 +1,8 @@
 /// <summary>
 /// Message ids (and the result and notification codes mixed in with them) under the names that
 /// PlayerProxy, SnowManProxy and HeroTrialProxy (as Cmd) use. Wire ids come from NET_ID_DEFINE.ID,
-/// so each value is written in one place. Client-only codes (never on the wire) take 0x300300+n,
-/// a range no other id uses.
+/// so each value is written in one place. NG_NTY_COMMON is the module tips that the server answers
+/// NG_REQ_COLLECT_MODULE with (NGTCommonPush).
 /// </summary>
 public enum MsgID
 {
@@ -55,7 +55,7 @@ public enum MsgID
 	MSG_REQ_ACT_CODE_INVALID = 1,
 	MSG_REQ_ACT_CODE_OVER_TIME = 2,
 	MSG_REQ_ACT_CODE_RECEIVED = 3,
-	NG_NTY_COMMON = 0x300301,
+	NG_NTY_COMMON = (int)NET_ID_DEFINE.ID.AckCollectModuleTips,
 	MSG_TRIALS = (int)NET_ID_DEFINE.ID.ReqTrials,
 	MSG_TRIALS_ITEM_DETAIL = (int)NET_ID_DEFINE.ID.ReqTrialsItemDetail,
 	MSG_TRIALS_STORE_DATA = (int)NET_ID_DEFINE.ID.ReqTrialsStoreData,
