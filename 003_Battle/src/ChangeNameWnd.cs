@@ -11,7 +11,7 @@ public class ChangeNameWnd : BaseWnd
 {
     public static string NAME = "ChangeNameWnd";
     public ChangeNameWndComponent mChangeNameWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { NotifyComm.Notifys.CHANGE_IMAGE_SUCCESS };
     /// <summary>
     /// After an image change succeeds, closes this window, advances forced guide sub-step 1, and
     /// swaps the scene NPC's model for the hero that matches the new picture ID.
@@ -94,7 +94,6 @@ public class ChangeNameWnd : BaseWnd
     
     public override IList<int> ListNotificationInterests()
     {
-        // This returns mListNotification, which is never assigned in this class.
         return mListNotification;
     }
 }

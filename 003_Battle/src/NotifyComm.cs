@@ -5,13 +5,13 @@
 public class NotifyComm
 {
 	/// <summary>
-	/// The tip and fade-in take the ids ErrorCodeWnd and TopLoadingWnd handle; the rest take
-	/// 0x304400+n.
+	/// The tip and fade-in take the ids ErrorCodeWnd and TopLoadingWnd handle, the change-name
+	/// window's success the id PlayerProxy sends on the new name's reply.
 	/// </summary>
 	public static class Notifys
 	{
 		public const int FADEINSCENELOADINGBEGIN = TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN;
 		public const int SHOWSYSTEMINFO = NotifyEnum.ShowTextTips;
-		public const int CHANGE_IMAGE_SUCCESS = 0x304401;
+		public const int CHANGE_IMAGE_SUCCESS = (int)MsgID.MSG_ACK_MOD_NICK;
 	}
 }

@@ -16,10 +16,9 @@ public class PlayerInfoWnd : BaseWnd
 
         public PlayerInfoWndComponent mPlayerInfoWndComp = null;
 
-        /// <summary>
-        /// Never filled here, so ListNotificationInterests returns null unless it is set elsewhere.
-        /// </summary>
-        private List<int> mListNotification = null;
+        private List<int> mListNotification = new List<int> { NotiyDefine.S2C_guild_info_back, NotiyDefine.C2S_Player_RefushZhangli_Atk_Hp_DefTra,
+            NotiyDefine.C2S_Player_RefushPlayerInfo, NotiyDefine.C2S_Player_RecyclingResponse, NotiyDefine.M2C_MainScene_Player_ShowInfo,
+            NotiyDefine.M2C_MainScene_Player_CloseInfo, NotiyDefine.S2C_SnowMan_ExpShopInfo, NotiyDefine.C2S_PlayerChangeIcon, NotiyDefine.C2S_Player_RetNewMail };
         public override void HandleNotification(INotification notification)
         {
             base.HandleNotification(notification);

@@ -629,6 +629,8 @@ public class RoleInfoWndComponent : MonoBehaviour
         Game.GetAudioManager().PlayUIAudio(1001, 0f);
 
         redeemCodeWnd.SetActive(true);
+		// The dialog's own behaviour (on it in the prefab) takes the typed code.
+		redeemCodeWnd.GetComponent<RedeemCodeWndComponent>();
 	}
 	
 	/// <summary>
