@@ -10,7 +10,7 @@ using SanGuo.DB;
 /// </summary>
 public class CoinBuyUseTipsWnd : BaseWnd
 {
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 46082, 46084, 53250, 25121, 25118, 25119 };
     private CoinBuyUseTipsWndComponent mItemCoinGetWndComp;
     private CoinBuyUseTipsWndComponent mGoldBuyWndComp;
 
@@ -71,6 +71,14 @@ public class CoinBuyUseTipsWnd : BaseWnd
         // The two panels are found by the prefix of their object names; renaming the prefab
         // objects leaves these fields null.
         CoinBuyUseTipsWndComponent[] tmpList = WndRootGameobject.GetComponentsInChildren<CoinBuyUseTipsWndComponent>(true);
+        if (tmpList.Length == 0)
+        {
+            // Not found under a placeholder of a prefab that is not shipped: Find gives the panels it held.
+            tmpList = new CoinBuyUseTipsWndComponent[] { WndRootGameobject.transform.Find("CoinBuyUseTips").GetComponent<CoinBuyUseTipsWndComponent>(),
+                WndRootGameobject.transform.Find("BuyCopperCoinTips").GetComponent<CoinBuyUseTipsWndComponent>() };
+            tmpList[0].gameObject.SetActive(false);
+            tmpList[1].gameObject.SetActive(false);
+        }
         foreach (CoinBuyUseTipsWndComponent box in tmpList)
         {
             

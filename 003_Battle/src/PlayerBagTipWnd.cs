@@ -23,6 +23,7 @@ public class PlayerBagTipWnd : BaseWnd
     protected override void OnOpen(object transData)
     {
         base.OnOpen(transData);
+        WndRootGameobject.GetComponent<PlayerBagTipWndComponent>().Show();
     }
 
     protected override void OnClose()

@@ -30,7 +30,13 @@ public static class Util
     /// </summary>
     public static Transform FindTransformByName(Transform root, string name)
     {
-        return root.name == name ? root : CommonFunc.Find(root, name);
+        if (root.name == name)
+        {
+            return root;
+        }
+        Transform found = CommonFunc.Find(root, name);
+        // Not found under a placeholder of a prefab that is not shipped: Find gives the child it held.
+        return found != null ? found : root.Find(name);
     }
 
     /// <summary>
