@@ -77,8 +77,13 @@ public static class MainSceneLevel
         way.NPC = player;
         way.Pet = pet;
         way.mMainSceneNPC = npcs;
+        // The other players are copies of this hidden one, which walks as they do; its model (and
+        // so its animation) comes when a copy learns who it is.
         way.OtherPlayersMainObj = scene.transform.Find("OtherPlayers/OtherPlayersMainObj").gameObject;
         way.OtherPlayersMainObj.SetActive(false);
+        AIMainSceneOtherPlayers other = way.OtherPlayersMainObj.AddComponent<AIMainSceneOtherPlayers>();
+        other.anim = null;
+        other.MainPlayer = player;
         scene.SetActive(true);
     }
 
