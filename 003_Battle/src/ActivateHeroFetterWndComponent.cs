@@ -3,7 +3,8 @@ using UnityEngine;
 using SanGuo.DB;
 
 /// <summary>
-/// Popup for a newly got hero: the fetters in which the hero is a main member.
+/// Popup for a newly got or starred hero: the fetters (bonds) the hero takes part in, as main or
+/// as a supporting star, each with its name and first effect.
 /// </summary>
 public class ActivateHeroFetterWndComponent : MonoBehaviour
 {
@@ -15,9 +16,10 @@ public class ActivateHeroFetterWndComponent : MonoBehaviour
         List<string> fetters = new List<string>();
         foreach (SanGuo.DB.HeroFetters fetter in DBStore.instance.HeroFettersDic().Values)
         {
-            if (fetter.HeroMain.Contains(heroTid) && fetter.EffectDes.Count > 0)
+            if (fetter.FettersStar == 1 && (fetter.HeroMain.Contains(heroTid) || fetter.HeroStar.Contains(heroTid)))
             {
-                fetters.Add(Game.GetLanguageByKey(fetter.EffectDes[0]));
+                string effect = fetter.EffectDes.Count > 0 && fetter.Effect.Count > 0 ? Game.GetLanguageByKey(fetter.EffectDes[0], fetter.Effect[0]) : string.Empty;
+                fetters.Add(string.Format("{0} {1}", Game.GetLanguageByKey(fetter.FettersNam), effect));
             }
         }
         fetterLabel.text = string.Join("\n", fetters.ToArray());

@@ -80,6 +80,11 @@ public class HeroData
         {
             nameID = heroDB.NameID;
             heroDebris.id = heroDB.Frag;
+            PlayerBagProxy bag = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
+            if (bag != null && bag.heroFragmentItems != null && bag.heroFragmentItems.ContainsKey((uint)heroDB.Frag))
+            {
+                heroDebris.count = (int)bag.heroFragmentItems[(uint)heroDB.Frag].serverInfo.count;
+            }
         }
         InitProperty();
     }

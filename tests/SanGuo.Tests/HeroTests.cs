@@ -1,0 +1,41 @@
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    /// <summary>Jobs 9-20: the sample seed's heroes, from the main city's hero and recruit buttons.</summary>
+    public class HeroTests : CityTest
+    {
+        const string AllHero = Anchor + "AllHeroWnd/AllHeroWnd(Clone)_SanguoWnd/";
+        const string HeroScene = Anchor + "HeroSceneWnd/HeroSceneWnd(Clone)_SanguoWnd/";
+        const string Info = HeroScene + "currentHeroInfo/";
+
+        /// <summary>The hero button, then the hero in the given row of the roster.</summary>
+        void OpenHero(int row)
+        {
+            Click(MainCity + "heroBtn");
+            Wait(3);
+            Click(AllHero + "TestsWrap/" + row + "/Item/Icon");
+            Wait(3);
+        }
+
+        [Fact]
+        public void TheRosterShowsTheHeroesTheirDetailsAndFetters()
+        {
+            Click(MainCity + "heroBtn");
+            Wait(3);
+            Assert.Equal("[b]刘备[-]", Label(AllHero + "TestsWrap/0/Item/Icon/nameLabel"));
+            Assert.Equal("[b]关羽[-]", Label(AllHero + "TestsWrap/1/Item/Icon/nameLabel"));
+            Assert.Equal("[b]30/30[-][-]", Label(AllHero + "TestsWrap/2/Item/Icon/sum"));
+            Click(AllHero + "TestsWrap/0/Item/Icon");
+            Wait(3);
+            Assert.Equal("[b]12[b]", Label(Info + "lv"));
+            Assert.Equal("[b]0/1200", Label(Info + "expLab"));
+            Assert.Equal("[ab3e13]生命", Label(HeroScene + "heroDetailsWnd/propertyWnd/ItemPar/propertyItem(Clone)/Name"));
+            Click(HeroScene + "fettersBtn");
+            Wait(2);
+            Assert.Equal("刘备与关羽、张飞同时上阵", Label(Anchor + "HeroFettersWnd/HeroFettersWnd(Clone)_SanguoWnd/fetterDes"));
+            Assert.Contains("<- ReqHeroList", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
+}
