@@ -37,5 +37,35 @@ namespace SanGuo.Tests
             Assert.Contains("<- ReqHeroList", Log);
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void LevelUpRaisesTheHerosLevelUntilTheHeroExpRunsOut()
+        {
+            OpenHero(1);
+            Click(Info + "upgradeBtn");
+            Click(Info + "heroUpgradeLevelWnd/Upgrade");
+            Wait(2);
+            Assert.Contains("<- ReqHeroLevelUp (0xB109) NGReqHeroLevelUp {max_lv=0, uid=10002}", Log);
+            Assert.Equal("[b]11[b]", Label(Info + "lv"));
+            Assert.Equal("[b]11/12", Label(Info + "heroUpgradeLevelWnd/Sprite/Level"));
+            Assert.Equal("[b]30/110", Label(Info + "heroUpgradeLevelWnd/GameObject/Consume"));
+
+            Click(Info + "heroUpgradeLevelWnd/Upgrade");
+            Assert.Equal("武将经验不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqHeroLevelUp"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void AHeroAtThePlayersLevelCannotLevelUp()
+        {
+            OpenHero(0);
+            Click(Info + "upgradeBtn");
+            Click(Info + "heroUpgradeLevelWnd/Upgrade");
+            Assert.Equal("武将等级不能超过主公等级", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1);
+            Assert.DoesNotContain("<- ReqHeroLevelUp", Log);
+        }
     }
 }
