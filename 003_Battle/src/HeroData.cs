@@ -244,24 +244,31 @@ public class HeroData
     }
 
     /// <summary>
-    /// A star-up can be done: the hero is below its MaxStar, the next star's row exists, and the
-    /// bag and purse hold that row's Cost.
+    /// A star-up can be done: the hero is below its MaxStar and the bag and purse hold what its
+    /// current star's row asks for the next star (Cost in coins, GiftItemClient in fragments), as
+    /// the star-up confirmation lists them.
     /// </summary>
     public bool StarUpgradeBl(int curStar, int heroID, int heroLevel)
     {
         Hero hero = DBStore.instance.getHero(heroID);
-        HeroStar next = DBStore.instance.getHeroStarbyHeroIDAndStar(heroID, curStar + 1);
-        if (hero == null || next == null || curStar >= hero.MaxStar)
+        HeroStar cur = DBStore.instance.getHeroStarbyHeroIDAndStar(heroID, curStar);
+        if (hero == null || cur == null || curStar >= hero.MaxStar)
         {
             return false;
         }
         PlayerBagProxy bag = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
-        for (int i = 0; i < next.Cost.Count; i++)
+        if (bag == null || bag.packItems == null || bag.heroFragmentItems == null)
         {
-            int own = DBStore.instance.getItem(next.Cost[i].id) != null
-                ? (bag != null ? bag.GetItemCountByID(next.Cost[i].id) : 0)
-                : ErrorCodeWnd.PlayerInfoCoinCount(next.Cost[i].id);
-            if (own < next.Cost[i].count)
+            return false;
+        }
+        List<IDCount> need = new List<IDCount>(cur.Cost);
+        need.AddRange(cur.GiftItemClient);
+        for (int i = 0; i < need.Count; i++)
+        {
+            bool enough = DBStore.instance.ItemDic().ContainsKey(need[i].id)
+                ? ErrorCodeWnd.playerBagCheckJudge(need[i].id, need[i].count)
+                : ErrorCodeWnd.PlayerInfoCoinCount(need[i].id) >= need[i].count;
+            if (!enough)
             {
                 return false;
             }

@@ -67,5 +67,48 @@ namespace SanGuo.Tests
             Wait(1);
             Assert.DoesNotContain("<- ReqHeroLevelUp", Log);
         }
+
+        [Fact]
+        public void BreakthroughRaisesTheStageUntilTheLastOne()
+        {
+            OpenHero(0);
+            Click(HeroScene + "equipTypeBtn");
+            Click(HeroScene + "heroEquip/breakBtn");
+            Wait(3);
+            Assert.Contains("<- ReqHeroEvolve (0xB126) NGReqHeroEvolve {dwHeroID=10001}", Log);
+            Assert.Equal("[029eff][b]刘备+1[-]", Label(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/HeroGrade/HeroName"));
+            Click(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/BG/BG");
+
+            Click(HeroScene + "heroEquip/breakBtn");
+            Assert.Equal("武将已达最高阶", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqHeroEvolve"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void StarUpSpendsTheFragmentsAndSilver()
+        {
+            OpenHero(1);
+            Assert.Equal("[b]25/20", Label(Info + "starLab"));
+            Click(Info + "starBtn");
+            Click(Anchor + "TipsConsumWnd/TipsConsumWnd(Clone)_SanguoWnd/Btn1");
+            Wait(2);
+            Assert.Contains("<- ReqHeroStarUp (0xB117) NGReqHeroStarUp {uid=10002}", Log);
+            Assert.Equal("[b]5/30", Label(Info + "starLab"));
+            Assert.Equal("[b]49000", Label(HeroScene + "sliver/Sliver"));
+        }
+
+        [Fact]
+        public void StarUpWithoutTheFragmentsShowsWhereToGetThem()
+        {
+            OpenHero(0);
+            Assert.Equal("[b]10/30", Label(Info + "starLab"));
+            Click(Info + "starBtn");
+            Wait(1);
+            Assert.Equal("[b]刘备碎片", Label(Anchor + "ItemCoinGetWnd/ItemCoinGetWnd(Clone)_SanguoWnd/nameLabel"));
+            Assert.DoesNotContain("<- ReqHeroStarUp", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
