@@ -110,5 +110,30 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("<- ReqHeroStarUp", Log);
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void SkillUpgradeRaisesTheSkillsLevel()
+        {
+            OpenHero(0);
+            Click(HeroScene + "skillTypeBtn");
+            Assert.Equal("[b][fffaf5]仁德 Lv.1", Label(HeroScene + "heroSkillwnd/PUIWC/1/Name"));
+            Click(HeroScene + "heroSkillwnd/PUIWC/1/Btn");
+            Wait(2);
+            Assert.Contains("<- ReqGiftLevelUp (0xB124) NGReqGiftLevelUp {dwGiftId=1001, dwHeroID=10001, times=1}", Log);
+            Assert.Equal("[b][fffaf5]仁德 Lv.2", Label(HeroScene + "heroSkillwnd/PUIWC/2/Name"));
+            Assert.Equal("[b]49500", Label(HeroScene + "sliver/Sliver"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void UpgradingAllSkillsWithNoneLeftToRaiseTipsAndSendsNothing()
+        {
+            OpenHero(1);
+            Click(HeroScene + "skillTypeBtn");
+            Click(HeroScene + "heroSkillwnd/autoUpgradeBtn");
+            Assert.Equal("没有可升级的技能", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1);
+            Assert.DoesNotContain("<- ReqGiftAutoLevelUp", Log);
+        }
     }
 }
