@@ -30,7 +30,8 @@ public static class Player
                 continue;
             }
             Console.WriteLine("> " + line);
-            string[] parts = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            // A clicked path is the rest of the line: object names may hold spaces ("Scroll View").
+            string[] parts = line.Split(new[] { ' ' }, line.StartsWith("click ") ? 2 : 3, StringSplitOptions.RemoveEmptyEntries);
             if (parts[0] == "quit")
             {
                 break;

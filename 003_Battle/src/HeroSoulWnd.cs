@@ -22,7 +22,7 @@ public class HeroSoulWnd : BaseWnd
     /// <summary>
     /// 消息队列
     /// </summary>
-    private List<int> mListNotification = null;
+    private List<int> mListNotification = new List<int> { HeroMsg.HMSG_HEROFIGHTSOULUP, MessageTypeDefine.PlayerCoinInsufficient, HeroMsg.HMSG_ITEM_LIST };
 
     /// <summary>
     /// 注册关注的消息

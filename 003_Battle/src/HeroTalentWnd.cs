@@ -12,7 +12,7 @@ public class HeroTalentWnd : BaseWnd
     /// 窗口组件
     /// </summary>
     public HeroTalentWndComponent mTalentCpm;
-    private List<int> mListNotification = null;
+    private List<int> mListNotification = new List<int> { HeroMsg.HMSG_TALENT_UPGRADE, HeroMsg.HMSG_ITEM_LIST };
     public static string NAME = "HeroTalentWnd";
     public override IList<int> ListNotificationInterests()
     {

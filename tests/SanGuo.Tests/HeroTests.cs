@@ -135,5 +135,56 @@ namespace SanGuo.Tests
             Wait(1);
             Assert.DoesNotContain("<- ReqGiftAutoLevelUp", Log);
         }
+
+        const string Talent = Anchor + "HeroTalentWnd/HeroTalentWnd(Clone)_SanguoWnd/";
+        const string Awake = Anchor + "HeroAwakeWnd/HeroAwakeWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void TalentPillsRaiseTheTalentAndThenTheHeroAwakens()
+        {
+            OpenHero(0);
+            Click(HeroScene + "talentBtn");
+            Click(HeroScene + "heroTalentWnd/Scroll View/HeroTalentSkillWnd/TalentSkill/Btn");
+            Wait(1);
+            Assert.Equal("[b]等级 0", Label(Talent + "LevelPar/Level"));
+            Click(Talent + "TalentPar/TalentPar/Scroll View/Grid/0/Item/Btn");
+            Click(Talent + "LevelPar/Select/Add");
+            Click(Talent + "LevelPar/Select/Add");
+            Click(Talent + "TalentPar/TalentBtn");
+            Wait(2);
+            Assert.Contains("<- ReqTalentLevelUp (0xB12A) NGReqTalentLevelUp {heroID=10001, useItem=[{id=22003, count=2}]}", Log);
+            Assert.Equal("[b]等级 1", Label(Talent + "LevelPar/Level"));
+            Assert.Equal("[b]100/300", Label(Talent + "LevelPar/ExpSlide/ExpLabel"));
+
+            Click(Talent + "BG/Close");
+            Wait(1);
+            Click(HeroScene + "heroTalentWnd/Scroll View/HeroAwakeWnd/101/AwakeBtn");
+            Wait(1);
+            Click(Awake + "ConsumeNum/AwakeBtn");
+            Wait(3);
+            Assert.Contains("<- ReqHeroAwake (0xB12C) NGReqHeroAwake {heroID=10001}", Log);
+            Assert.Equal("武将觉醒", Label(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/BG/Name"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void AwakeningBelowItsTalentLevelAndTrainingWithoutPillsTipAndSendNothing()
+        {
+            OpenHero(0);
+            Click(HeroScene + "talentBtn");
+            Click(HeroScene + "heroTalentWnd/Scroll View/HeroAwakeWnd/101/AwakeBtn");
+            Wait(1);
+            Click(Awake + "ConsumeNum/AwakeBtn");
+            Assert.Equal("天赋等级不足，无法觉醒", Label(Anchor + "textTipsObj/contentLabel"));
+            Click(Awake + "BG/Close");
+            Wait(1);
+            Click(HeroScene + "heroTalentWnd/Scroll View/HeroTalentSkillWnd/TalentSkill/Btn");
+            Wait(1);
+            Click(Talent + "TalentPar/TalentBtn");
+            Assert.Equal("请先选择天赋丹", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1);
+            Assert.DoesNotContain("<- ReqHeroAwake", Log);
+            Assert.DoesNotContain("<- ReqTalentLevelUp", Log);
+        }
     }
 }
