@@ -87,7 +87,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void StarUpSpendsTheFragmentsAndSilver()
+        public void StarUpSpendsTheFragmentsUntilTooFewAreLeft()
         {
             OpenHero(1);
             Assert.Equal("[b]25/20", Label(Info + "starLab"));
@@ -97,18 +97,11 @@ namespace SanGuo.Tests
             Assert.Contains("<- ReqHeroStarUp (0xB117) NGReqHeroStarUp {uid=10002}", Log);
             Assert.Equal("[b]5/30", Label(Info + "starLab"));
             Assert.Equal("[b]49000", Label(HeroScene + "sliver/Sliver"));
-        }
 
-        [Fact]
-        public void StarUpWithoutTheFragmentsShowsWhereToGetThem()
-        {
-            OpenHero(0);
-            Assert.Equal("[b]10/30", Label(Info + "starLab"));
             Click(Info + "starBtn");
             Wait(1);
-            Assert.Equal("[b]刘备碎片", Label(Anchor + "ItemCoinGetWnd/ItemCoinGetWnd(Clone)_SanguoWnd/nameLabel"));
-            Assert.DoesNotContain("<- ReqHeroStarUp", Log);
-            Assert.DoesNotContain("[Exception]", Log);
+            Assert.Equal("[b]关羽碎片", Label(Anchor + "ItemCoinGetWnd/ItemCoinGetWnd(Clone)_SanguoWnd/nameLabel"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqHeroStarUp"));
         }
 
         [Fact]
@@ -185,6 +178,28 @@ namespace SanGuo.Tests
             Wait(1);
             Assert.DoesNotContain("<- ReqHeroAwake", Log);
             Assert.DoesNotContain("<- ReqTalentLevelUp", Log);
+        }
+
+        const string Soul = Anchor + "HeroSoulWnd/HeroSoulWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void FightSoulRisesUntilTheFragmentsRunShort()
+        {
+            OpenHero(0);
+            Click(Info + "heroSoulBtn");
+            Wait(1);
+            Assert.Equal("[b]0/3", Label(Soul + "PUIWC/1/Level"));
+            Click(Soul + "PUIWC/1/Btn");
+            Wait(2);
+            Assert.Contains("<- ReqHeroFightSoulUpLevel (0xB119) NGReqFightSoulLevelUp {dwCurrentLevel=0, dwHeroId=10001, dwSkillId=1}", Log);
+            Assert.Equal("[b]1/3", Label(Soul + "PUIWC/1/Level"));
+            Assert.Equal("[b]10", Label(Soul + "PUIWC/1/DebrisNum"));
+
+            Click(Soul + "PUIWC/1/Btn");
+            Wait(1);
+            Assert.Equal("[b]刘备碎片", Label(Anchor + "ItemCoinGetWnd/ItemCoinGetWnd(Clone)_SanguoWnd/nameLabel"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqHeroFightSoulUpLevel"));
+            Assert.DoesNotContain("[Exception]", Log);
         }
     }
 }
