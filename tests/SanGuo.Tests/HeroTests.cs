@@ -201,5 +201,35 @@ namespace SanGuo.Tests
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqHeroFightSoulUpLevel"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        const string Arms = HeroScene + "HeroArmsAnchor/HeroArmsWnd/MainHeroArmsWnd/";
+
+        [Fact]
+        public void TroopTypeRisesItsNewSkillIsChosenAndTheBooksRunShort()
+        {
+            OpenHero(1);
+            Click(Info + "HeroWnd/Anchor/ArmsBtn");
+            Wait(1);
+            Click(Arms + "ArmsUpLevelWnd/LevelUpBtn");
+            Wait(2);
+            Assert.Contains("<- ReqHeroArmsLevelUp (0xB130) NGReqHeroArmsLevelUp {hid=10002}", Log);
+            Assert.Equal("兵种升级成功", Label(Anchor + "HeroArmsUpGradeWnd/HeroArmsUpGradeWnd(Clone)_SanguoWnd/Tips"));
+
+            Click(Arms + "ArmsSkillWnd/SkillSelBtn");
+            Wait(1);
+            Click(Anchor + "HeroArmsSkillSelWnd/HeroArmsSkillSelWnd(Clone)_SanguoWnd/SkillPar/SkillScroll/602/SelBtn");
+            Wait(2);
+            Assert.Contains("<- ReqHeroArmsSkillSel (0xB132) NGReqHeroArmsSkillSel {hid=10002, skillid=602}", Log);
+            Assert.Equal("突击", Label(Arms + "ArmsSkillWnd/Name"));
+
+            // One war book is left of the six the next level asks for: the button is off and the
+            // book's icon shows where to get more.
+            Assert.False(UICamera.Click(Find(Arms + "ArmsUpLevelWnd/LevelUpBtn")));
+            Click(Arms + "ArmsUpLevelWnd/ConsumePar/IconPar/22002");
+            Wait(1);
+            Assert.Equal("[b]兵书", Label(Anchor + "ItemCoinGetWnd/ItemCoinGetWnd(Clone)_SanguoWnd/nameLabel"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqHeroArmsLevelUp"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
