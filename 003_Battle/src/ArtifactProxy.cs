@@ -23,6 +23,9 @@ public class ArtifactProxy : NetProxy
     public ArtifactProxy() : base(NAME) {
         addProperty = new Dictionary<CommonDefine.HeroProperty, int>();
         propertyTemplateDic = new Dictionary<string, Dictionary<int, Dictionary<CommonDefine.HeroProperty, HeroPropertyData>>>();
+        // The bag holds no artifact until the equipment list comes (it is asked for only once
+        // artifacts unlock).
+        bagArtufactDic = new Dictionary<ulong, EquipBase>();
         mListMSGInitersts = new List<int> { ProtoMsgConst.CS_ACK_EQUIPLIST, ProtoMsgConst.CS_ACK_CHANGE_EQUIP, ProtoMsgConst.CS_ACK_EQUIP_STRENGTH,
             ProtoMsgConst.CS_ACK_EQUIP_STAR, ProtoMsgConst.CS_ACK_EQUIP_WASH, ProtoMsgConst.CS_ACK_EQUIP_SAVE_WASH_PROPERTY,
             ProtoMsgConst.CS_ACK_EQUIP_COMPOUND, ProtoMsgConst.CS_ACK_DELEQUIP, ProtoMsgConst.CS_ACK_EQUIP_INHERIT,

@@ -231,5 +231,34 @@ namespace SanGuo.Tests
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqHeroArmsLevelUp"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        const string Rebirth = Anchor + "HeroRebirthWnd/HeroRebirthWnd(Clone)_SanguoWnd/";
+        const string Confirm = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void RebirthTakesTheHeroBackToLevelOneUntilTheDiamondsRunShort()
+        {
+            OpenHero(1);
+            Click(Info + "HeroWnd/CurrentHero/Anchor/RebirthBtn");
+            Wait(1);
+            Assert.Equal("[b]200", Label(Rebirth + "Gold"));
+            Click(Rebirth + "RebirthBtn");
+            Wait(1);
+            Assert.Equal("[F9F3C9][b]确定花费200钻石重生关羽吗？", Label(Confirm + "Text"));
+            Click(Confirm + "Btn1");
+            Wait(3);
+            Assert.Contains("<- ReqHeroRebirth (0xB12E) NGReqHeroRebirth {heroID=10002}", Log);
+            Assert.Equal("[b]1[b]", Label(Info + "lv"));
+            Assert.Equal("[b]0/100", Label(Info + "expLab"));
+
+            // 100 diamonds are left of the 200 a rebirth costs: the recharge dialog instead.
+            Click(Info + "HeroWnd/CurrentHero/Anchor/RebirthBtn");
+            Wait(1);
+            Click(Rebirth + "RebirthBtn");
+            Wait(1);
+            Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(Confirm + "Text"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqHeroRebirth"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
