@@ -621,6 +621,13 @@ public class HeroProxy : NetProxy
 			// the new skin here.
 			heroBaseInfo.skin_Gift_ID = (uint)heroBaseInfo.skinHeroGift.GiftID;
 		}
+		// The recruited hero wears the skin: its row, name and skills become the skin's.
+		RecruitHero recruitHero = this.GetRecruitHero((ulong)heroID);
+		if (recruitHero != null)
+		{
+			recruitHero.ReplaceHeroSkin(primaryKey);
+			recruitHero.CalculateAllHeroProperty();
+		}
 	}
 
 	public void SetHeroExp(ulong id, uint exp)

@@ -484,7 +484,7 @@ public class HeroSceneWndComponent : MonoBehaviour
 		
 		data.star = info.Star;
 		
-		data.id = (int)info.SkinID;
+		data.id = (int)info.Uid;
 	
 		data.is_leader = false;
 
@@ -537,7 +537,7 @@ public class HeroSceneWndComponent : MonoBehaviour
 
         data.star = info.Star;
 
-        data.id = (int)info.SkinID;
+        data.id = (int)info.Uid;
 
         data.is_leader = false;
 

@@ -260,5 +260,40 @@ namespace SanGuo.Tests
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqHeroRebirth"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void ASkinBoughtIsOwnedAndWorn()
+        {
+            OpenHero(0);
+            Click(HeroScene + "skinBtn");
+            Wait(2);
+            Assert.Contains("<- ReqHeroFashionInfo (0xB11B) NGReqFashionBuyInfo {dwHeroId=10001}", Log);
+            Click(HeroScene + "skinWrapContent/1/BtnIcon");
+            Wait(1);
+            Assert.Equal("刘备·皇袍", Label(HeroScene + "heroSkinPar/Name/Label"));
+            Assert.Equal("[b]100", Label(HeroScene + "heroSkinPar/BuyBtn/Sum"));
+            Click(HeroScene + "heroSkinPar/BuyBtn");
+            Wait(2);
+            Assert.Contains("<- ReqBuyHeroFashion (0xB11D) NGReqBuyHeroFashion {dwHeroId=10001, dwPaimaryKey=1}", Log);
+            Assert.Null(UnityEngine.EngineHost.FindByPath(HeroScene + "heroSkinPar/BuyBtn"));
+            Click(HeroScene + "heroSkinPar/CloseBtn");
+            Wait(3);
+            Assert.Contains("<- ReqWearHeroFashion (0xB120) NGReqWearHeroFashion {dwFashionID=10011, dwHeroID=10001}", Log);
+            Assert.Equal("[b][029eff]刘备·皇袍[-][-]", Label(Info + "name"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void ASkinOnlyLookedAtIsNotWorn()
+        {
+            OpenHero(0);
+            Click(HeroScene + "skinBtn");
+            Wait(2);
+            Click(HeroScene + "skinWrapContent/1/BtnIcon");
+            Click(HeroScene + "heroSkinPar/CloseBtn");
+            Wait(2);
+            Assert.DoesNotContain("<- ReqWearHeroFashion", Log);
+            Assert.Equal("[b][029eff]刘备[-][-]", Label(Info + "name"));
+        }
     }
 }
