@@ -15,5 +15,6 @@ public enum AppNotification
 	RcHeroresetWashArtifactRecover = 0x301B09,
 	ReceiveArtifactInherit = 0x301B0A,
 	ReceiveArtifactInheritResult = 0x301B0B,
-	RefreshFragTransConvert = 0x301B0C,
+	// HeroProxy sends the fragment conversion reply under its message id.
+	RefreshFragTransConvert = 53264,
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 public class HeroFragConvertWnd : BaseWnd
 {
     public static string NAME = "HeroFragConvertWnd";
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { (int)AppNotification.RefreshFragTransConvert };
     private int heroID;
     public HeroFragTransComponent heroFragCmp;
 

@@ -24,7 +24,7 @@ public class HeroRecruitWnd : BaseWnd {
     /// Never assigned here, so ListNotificationInterests returns whatever the base leaves, possibly
     /// null.
     /// </summary>
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 51716, 51714, 55082, 45574, 55086, 55084, 25118 };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -103,6 +103,11 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 		RecruitBase fri = DBStore.instance.getRecruitBase(33);
 		int.TryParse(fri.Value, out m_Friend);
 		InitHeroNameList ();
+		// The result panels start hidden, as the window's prefab holds them, until a recruit
+		// answer shows one of them.
+		one.SetActive(false);
+		ten.SetActive(false);
+		purplewnd.SetActive(false);
 	}
 
 	void InitHeroNameList()

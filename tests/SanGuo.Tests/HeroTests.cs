@@ -295,5 +295,70 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("<- ReqWearHeroFashion", Log);
             Assert.Equal("[b][029eff]刘备[-][-]", Label(Info + "name"));
         }
+
+        [Fact]
+        public void FullFragmentsMakeTheirHero()
+        {
+            Click(MainCity + "heroBtn");
+            Wait(3);
+            Click(AllHero + "TestsWrap/2/Item/Icon");
+            Wait(3);
+            Assert.Equal("[b]30/30", Label(Info + "starLab"));
+            Click(Info + "starBtn");
+            Wait(3);
+            Assert.Contains("<- ReqCombineFrag (0xB407) NGReqCombineFrag {tid=21003, count=1}", Log);
+            Assert.Equal("[b][029eff]张飞[-][-]", Label(Info + "name"));
+            Assert.Equal("[b]1[b]", Label(Info + "lv"));
+            Assert.Equal("桃园结义 生命+50", Label(Anchor + "ActivateHeroFetterWnd/ActivateHeroFetterWnd(Clone)_SanguoWnd/fetterLabel"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void UniversalFragmentsTurnIntoTheHerosUntilTooFewAreLeft()
+        {
+            const string Convert = Anchor + "HeroFragConvertWnd/HeroFragConvertWnd(Clone)_SanguoWnd/";
+            OpenHero(1);
+            Click(Info + "fragConvert");
+            Wait(1);
+            Assert.Equal("[b]25/20", Label(Convert + "fragProgressLabel"));
+            Click(Convert + "oneTransBtn");
+            Wait(2);
+            Assert.Contains("<- ReqChangeFragConvert (0xD00F) ReqAckChangeFragConvert {fragmentID=21002, count=1}", Log);
+            Assert.Equal("[b]26/20", Label(Convert + "fragProgressLabel"));
+
+            Click(Convert + "oneTransBtn");
+            Assert.Equal("万能碎片不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqChangeFragConvert"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void RecruitGivesItsCardAndWithoutDiamondsOpensTheRechargeDialog()
+        {
+            const string Recruit = Anchor + "HeroRecruitWnd/HeroRecruitWnd(Clone)_SanguoWnd/";
+            // The recruit link of the war book's where-to-get window.
+            OpenHero(1);
+            Click(Info + "HeroWnd/Anchor/ArmsBtn");
+            Wait(1);
+            Click(HeroScene + "HeroArmsAnchor/HeroArmsWnd/MainHeroArmsWnd/ArmsUpLevelWnd/ConsumePar/IconPar/22002");
+            Wait(1);
+            Click(Anchor + "ItemCoinGetWnd/ItemCoinGetWnd(Clone)_SanguoWnd/grid/gridItem");
+            Wait(3);
+            Assert.Contains("<- ReqGetRecruitInfo", Log);
+            Assert.Equal("[b]300", Label(Recruit + "diamondAll"));
+            Click(Recruit + "oneBtn");
+            Wait(3);
+            Assert.Contains("<- ReqRecruit (0xCA03) NGReqHeroRecruit {ten=0}", Log);
+            Assert.Equal("[b]张飞碎片X5", Label(Recruit + "one/Item/name"));
+
+            Click(Recruit + "one/sureBtn");
+            Wait(1);
+            Click(Recruit + "tenBtn");
+            Wait(1);
+            Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Text"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqRecruit "));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
