@@ -21,7 +21,8 @@ public class AppointWnd : BaseWnd {
 
     public static bool isRefresh = false;
 
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { (int)EAllProtocolDefine.PID_REPUTE_DATA_SC, (int)EAllProtocolDefine.PID_REPUTE_GRADE_CHANGE_SC,
+        (int)EMessengerType.UI_Refresh_PopulationMoney };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

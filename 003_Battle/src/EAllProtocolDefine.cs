@@ -5,7 +5,8 @@
 public enum EAllProtocolDefine
 {
 	PID_HERO_BONUS_POINT_UPGRADE_SC = 0x302B01,
-	PID_REPUTE_DATA_SC = 0x302B02,
-	PID_REPUTE_GRADE_CHANGE_SC = 0x302B03,
+	// The office data and the office-open replies, as HeroOfficeProxy sends them.
+	PID_REPUTE_DATA_SC = (int)NET_ID_DEFINE.ID.AckOfficeInfo,
+	PID_REPUTE_GRADE_CHANGE_SC = (int)NET_ID_DEFINE.ID.AckOfficeOpen,
 	PID_HERO_LEVELUP_SC = (int)NET_ID_DEFINE.ID.AckHeroLevelUp,
 }

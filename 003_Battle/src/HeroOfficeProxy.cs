@@ -532,7 +532,7 @@ public class HeroOfficeProxy : NetProxy
                     if (officBasicList[i].GetOfficID == officID)
                     {
                         //需要花钱的
-                        Office tmpOffice = DBStore.instance.getOfficebyOfficeIDAndLevel(officBasicList[i].GetOfficDB.ID, officBasicList[i].GetOfficDB.Level + 1);
+                        Office tmpOffice = DBStore.instance.getOfficebyOfficeIDAndLevel(officBasicList[i].GetOfficDB.OfficeID, officBasicList[i].GetOfficDB.Level + 1);
                         if (tmpOffice != null)
                         {
                             // The prestige shortfall blocks the raise only while a hero is

@@ -360,5 +360,31 @@ namespace SanGuo.Tests
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqRecruit "));
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void AnOfficeOpensAndTakesItsHolderUntilTheSealsRunShort()
+        {
+            const string Appoint = Anchor + "AppointWnd/AppointWnd(Clone)_SanguoWnd/";
+            Click(MainCity + "appointBtn");
+            Wait(2);
+            Assert.Equal("太守", Label(Appoint + "detailPanel/1/Name"));
+            Assert.Equal("0", Label(Appoint + "detailPanel/1/Level"));
+            Click(Appoint + "detailPanel/1/OpenBtn");
+            Wait(2);
+            Assert.Contains("<- ReqOfficeOpen (0xF903) NGReqOfficeOpen {officeid=1, officelv=1}", Log);
+            Assert.Equal("1", Label(Appoint + "detailPanel/1/Level"));
+            Assert.Equal("1", Label(Appoint + "officeCount"));
+            Click(Appoint + "detailPanel/1/AppointBtn");
+            Wait(2);
+            Assert.Contains("<- ReqOfficialPosition (0xF905) NGReqOfficialPosition {heroId=10001, officeid=1, type=0}", Log);
+            Assert.Equal("刘备", Label(Appoint + "detailPanel/1/Hero"));
+
+            // Level 2 asks for three seals and none is left: where to get them instead.
+            Click(Appoint + "detailPanel/1/OpenBtn");
+            Wait(1);
+            Assert.Equal("[b]官印", Label(Anchor + "ItemCoinGetWnd/ItemCoinGetWnd(Clone)_SanguoWnd/nameLabel"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqOfficeOpen"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
