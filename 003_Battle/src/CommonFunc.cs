@@ -111,9 +111,16 @@ public static class CommonFunc
     }
 
     /// <summary>
-    /// First transform named name anywhere below parent (depth first), or null.
+    /// First transform named name anywhere below parent (depth first); where none is below, the
+    /// child that parent.Find gives (null, or the blank child of a prefab that is not there).
     /// </summary>
     public static UnityEngine.Transform Find(UnityEngine.Transform parent, string name)
+    {
+        UnityEngine.Transform found = FindBelow(parent, name);
+        return found != null ? found : parent.Find(name);
+    }
+
+    private static UnityEngine.Transform FindBelow(UnityEngine.Transform parent, string name)
     {
         for (int i = 0; i < parent.childCount; i++)
         {
@@ -122,7 +129,7 @@ public static class CommonFunc
             {
                 return child;
             }
-            UnityEngine.Transform found = Find(child, name);
+            UnityEngine.Transform found = FindBelow(child, name);
             if (found != null)
             {
                 return found;

@@ -7,8 +7,10 @@ public static class MsgCommandList
 	public const int CheckNavUpdate = 0x301701;
 	public const int CheckNotNavUpdate = 0x301702;
 	public const int CloseJingjiYindao = 0x301703;
-	public const int GSAckProcessASevenDApply = 0x301704;
-	public const int GSAckProcessApply = 0x301705;
+	// The carnival's and the seven-day tasks' news that TaskProxy sends: the main city shows their
+	// buttons, countdowns and dots again.
+	public const int GSAckProcessASevenDApply = 2097223;
+	public const int GSAckProcessApply = 2097184;
 	public const int GSAckPvpWarRet = 0x301706;
 	public const int GSAckRecordShopTimeInfo = 0x301707;
 	public const int GSAckRecordTimeInfo = 0x301708;

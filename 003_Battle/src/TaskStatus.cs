@@ -1,8 +1,8 @@
 /// <summary>
-/// Task states.
+/// Task states, as the server sends them (TaskProxy.TaskSatus): open, then done and claimable.
 /// </summary>
 public enum TaskStatus
 {
-	TASK_OPEN = 1,
-	TASK_COMPLETED = 2,
+	TASK_OPEN = 0,
+	TASK_COMPLETED = 1,
 }

@@ -17,7 +17,12 @@ public class TaskWnd : BaseWnd
     public static bool s_levelUpdate = false;
 
     TaskComponent mTaskWndCmp;
-    List<int> mListNotification = null;
+    /// <summary>
+    /// The ids HandleNotification answers: the daily list, a claimed reward, a finished task, the
+    /// pushed task list, and a level-up.
+    /// </summary>
+    List<int> mListNotification = new List<int> { NetMsgDef.NG_ACK_D_GETTASK, NetMsgDef.NG_ACK_TASKAWARD,
+        NetMsgDef.GST_REQ_TASKCOMPLETE, NetMsgDef.NG_ACK_NTYTASKLIST, 1179651 };
 
     protected override void OnOpen(object transData)
     {
@@ -61,7 +66,6 @@ public class TaskWnd : BaseWnd
 
     public override IList<int> ListNotificationInterests()
     {
-        // This stays null here, so interests are whatever the base window registration provides.
         return mListNotification;
     }
 

@@ -1,8 +1,9 @@
 /// <summary>
-/// Reward money kinds of a task.
+/// Reward money kinds of a task, by their Coin ids (PlayerProxy.CoinType): gold and the role's
+/// experience are scaled by the role level's RoleExp row.
 /// </summary>
 public enum eGAME_MONEY
 {
-	GM_GOLD = 1,
-	GM_EXP = 2,
+	GM_GOLD = (int)PlayerProxy.CoinType.GOLD,
+	GM_EXP = (int)PlayerProxy.CoinType.MAINHEROEXP,
 }

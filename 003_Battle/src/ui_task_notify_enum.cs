@@ -1,8 +1,8 @@
 /// <summary>
-/// Notification ids of a task row. Ids that pair only inside this holder take 0x303E00+n, a range
-/// no other id uses.
+/// Notification ids of a task row. general_show_items is the reward fly-in that ErrorCodeWnd
+/// plays (NotifyEnum.ShowItemCoinCollectAnim).
 /// </summary>
 public enum ui_task_notify_enum
 {
-	general_show_items = 0x303E01,
+	general_show_items = NotifyEnum.ShowItemCoinCollectAnim,
 }

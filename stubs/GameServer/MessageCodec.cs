@@ -260,6 +260,19 @@ namespace GameServer
             sb.Append('}');
         }
 
+        /// <summary>Whether each field that when (a JSON object) names has that value in the request.</summary>
+        public static bool Matches(object request, JsonElement when)
+        {
+            foreach (JsonProperty p in when.EnumerateObject())
+            {
+                MemberInfo m = request != null ? Member(request.GetType(), p.Name) : null;
+                object v = m != null ? GetMember(request, m) : null;
+                string want = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : p.Value.GetRawText();
+                if (v == null || Convert.ToString(v, CultureInfo.InvariantCulture) != want) return false;
+            }
+            return true;
+        }
+
         static IEnumerable<MemberInfo> Members(Type t)
         {
             foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance)) yield return f;

@@ -12,7 +12,8 @@
 //   userServers  the account's roles, [{sid, name, lv, vipLv}]
 //   requestTypes request id -> message class, where the id name does not give it
 //   replies      reply (or request) id or name -> entry, or an array of entries used in turn
-//                (the last one from then on). Entry: errno (number or error-enum member name,
+//                (the last one from then on); of an array whose first entry has "when" (request
+//                field -> value), the first entry whose "when" the request matches. Entry: errno (number or error-enum member name,
 //                e.g. "LobbyError.ERROR_LOGIN_RESID_USER_NOTEXIST"), type (message class),
 //                fields (values by field name; nested objects and arrays; "$now" = unix time;
 //                a dotted IPv4 for a uint field; "$req.<field>" = that field of the request, at
@@ -110,7 +111,7 @@ namespace GameServer
             List<byte[]> frames = new List<byte[]>();
             int replyId = MessageCodec.PairedReply(requestId);
             JsonElement entry;
-            bool seeded = Next(requestId, out entry) || (replyId >= 0 && Next(replyId, out entry));
+            bool seeded = Next(requestId, request, out entry) || (replyId >= 0 && Next(replyId, request, out entry));
             JsonElement idProp;
             if (seeded && entry.TryGetProperty("id", out idProp)) replyId = MessageCodec.ResolveId(idProp.ToString());
             JsonElement closeProp;
@@ -133,8 +134,11 @@ namespace GameServer
             return frames;
         }
 
-        /// <summary>The seed's entry for id: of an array the n-th for the n-th time, the last one from then on.</summary>
-        bool Next(int id, out JsonElement entry)
+        /// <summary>
+        /// The seed's entry for id: of an array the n-th for the n-th time, the last one from then on;
+        /// of an array of entries with "when", the first one that the request matches.
+        /// </summary>
+        bool Next(int id, object request, out JsonElement entry)
         {
             entry = default(JsonElement);
             JsonElement seeded;
@@ -151,6 +155,19 @@ namespace GameServer
                 }
                 int count = seeded.GetArrayLength();
                 if (count == 0) return false;
+                JsonElement when;
+                if (seeded[0].TryGetProperty("when", out when))
+                {
+                    foreach (JsonElement one in seeded.EnumerateArray())
+                    {
+                        if (!one.TryGetProperty("when", out when) || MessageCodec.Matches(request, when))
+                        {
+                            entry = one;
+                            return true;
+                        }
+                    }
+                    return false;
+                }
                 entry = seeded[Math.Min(n, count - 1)];
                 return true;
             }

@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.Transform: the hierarchy (parent, children, Find / FindChild by name or
 // "a/b" path) and position / rotation / scale, local and world.
 // Inside a placeholder (a prefab that is not in this repo) Find gives a blank child of that name;
-// of a numbered set ("Spot0", "Spot1", ...) it holds twelve (see Placeholders.Holds).
+// of a numbered set ("Spot0", "Spot1", ...) it holds twelve (see Placeholders.Holds); GetChild
+// gives blank children up to the index asked for.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -67,7 +68,14 @@ namespace UnityEngine
 
         public int childCount { get { return children.Count; } }
 
-        public Transform GetChild(int index) { return children[index]; }
+        // Inside a placeholder a child reached by index that is not there yet is a blank one
+        // ("Child0", "Child1", ...), as the missing prefab held; up to twelve.
+        public Transform GetChild(int index)
+        {
+            while (index >= children.Count && index < 12 && gameObject.placeholder)
+                Placeholders.AddChild(gameObject, "Child" + children.Count);
+            return children[index];
+        }
 
         public Transform Find(string name)
         {

@@ -1,0 +1,69 @@
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    /// <summary>Jobs 66-73: tasks, VIP and recharge, first recharge, welfare, online and returning gifts.</summary>
+    public class TaskVipTests : CityTest
+    {
+        private const string TaskRows = Anchor + "TaskWnd/TaskWnd(Clone)_SanguoWnd/m_taskMgr/m_resultWrapContent/";
+        private const string Seven = Anchor + "SevenTaskWnd/SevenTaskWnd(Clone)_SanguoWnd/";
+
+        /// <summary>Job 66: the daily tasks show first; the done one is claimed and its diamonds are the player's.</summary>
+        [Fact]
+        public void ADoneDailyTaskIsClaimed()
+        {
+            Click(MainCity + "taskBtn");
+            Wait(2f);
+            Assert.Equal("每日登录", Label(TaskRows + "0/Child0/m_taskName"));
+            Assert.Equal("[b]0/1", Label(TaskRows + "1/Child0/m_finishStateLabel"));
+
+            Click(TaskRows + "0/Child0/m_getRewardBtn");
+            Wait(0.3f);
+            Assert.Contains("NGReqTaskReward {taskID=200101}", Log);
+            Assert.Equal("[b]20", Label(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)/quantity"));
+            Assert.Equal("[b]320", Label(MainCity + "diamond"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 67: the seven-day task is claimed, the day's first bundle bought; the second asks for VIP 3.</summary>
+        [Fact]
+        public void SevenDayTaskAndShop()
+        {
+            Click(MainCity + "fiveOpenBtn");
+            Wait(2f);
+            Assert.Equal("[b]12/15", Label(Seven + "taskComp/m_taskMgr/m_resultWrapContent/1/Child0/m_finishStateLabel"));
+            Click(Seven + "taskComp/m_taskMgr/m_resultWrapContent/0/Child0/m_getRewardBtn");
+            Wait(1f);
+            Assert.Contains("NGReqTaskReward {taskID=300101}", Log);
+            Assert.Equal("[b]330", Label(MainCity + "diamond"));
+
+            Click(Seven + "m_titleList/4");
+            Assert.Equal("[b]100", Label(Seven + "shopComp/m_price"));
+            Click(Seven + "shopComp/m_get");
+            Wait(0.5f);
+            Assert.Contains("NGReqAckBuyShopDay {day=1}", Log);
+            Assert.Equal("[b]2", Label(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)/quantity"));
+            Assert.Equal("[b]200", Label(MainCity + "diamond"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 67: a day not yet come tips and shows nothing; a bundle above the VIP level cannot be bought.</summary>
+        [Fact]
+        public void SevenDayLocksTipAndSendNothing()
+        {
+            Click(MainCity + "fiveOpenBtn");
+            Wait(2f);
+            Click(Seven + "m_dayList/2");
+            Assert.Equal("活动未开启，敬请期待", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Equal("[b][ffffff]第1天", Label(Seven + "m_dayList/1/label"));
+
+            Click(Seven + "m_titleList/4");
+            Click(Seven + "shopComp/m_get");
+            Wait(3f);
+            Assert.Equal("VIP3可购买", Label(Seven + "shopComp/m_get/UILabel"));
+            Assert.False(UICamera.Click(Find(Seven + "shopComp/m_get")));
+            Wait(1f);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqBuySevenDayShop"));
+        }
+    }
+}
