@@ -12,7 +12,10 @@ using UnityEngine;
 public class ASevenTaskWnd : BaseWnd
 {
 	private ASevenTaskWndComponent mTaskWndCmp;
-    private List<int> mListNotification;
+    /// <summary>The ids HandleNotification answers.</summary>
+    private List<int> mListNotification = new List<int> { (int)NotifyID.TASK_OPEN_ACTIVITYWND, (int)NotifyID.TASK_GET_ACTTASK,
+        (int)NotifyID.TASK_ACTIVIYUPDATE, (int)NotifyID.TASK_GETBOXREWARD, (int)NotifyID.TASK_GETQIANJINREWARD,
+        (int)NotifyID.TASK_GET_ACTTASK_SHOWGETGIFT };
 
     public static string NAME = "ASevenTaskWnd";
 	protected override void OnOpen(System.Object transData)

@@ -9,11 +9,9 @@ using SanGuo.DB;
 public class ASevenTaskWndComponent : MonoBehaviour
 {
     #region 界面相关
-    [HideInInspector]
+    // The two close buttons and the task list are references of the window's prefab.
     public GameObject m_closeX = null;
-    [HideInInspector]
     public GameObject m_close = null;
-    [HideInInspector]
     public TaskComponent taskComp = null;
 
     //时间相关

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 namespace SanGuo.Tests
@@ -7,6 +8,7 @@ namespace SanGuo.Tests
     {
         private const string TaskRows = Anchor + "TaskWnd/TaskWnd(Clone)_SanguoWnd/m_taskMgr/m_resultWrapContent/";
         private const string Seven = Anchor + "SevenTaskWnd/SevenTaskWnd(Clone)_SanguoWnd/";
+        private const string Carnival = Anchor + "ASevenTaskWnd/ASevenTaskWnd(Clone)_SanguoWnd/";
 
         /// <summary>Job 66: the daily tasks show first; the done one is claimed and its diamonds are the player's.</summary>
         [Fact]
@@ -64,6 +66,34 @@ namespace SanGuo.Tests
             Assert.False(UICamera.Click(Find(Seven + "shopComp/m_get")));
             Wait(1f);
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqBuySevenDayShop"));
+        }
+
+        /// <summary>Job 68: the carnival's 50 point box and the thousand gold are claimed; the 100 point box is not reached.</summary>
+        [Fact]
+        public void CarnivalBoxAndThousandGold()
+        {
+            Click(MainCity + "aSevenTaskBtn");
+            Wait(2f);
+            Assert.Equal("当前积分：60", Label(Carnival + "rewardCountLabel"));
+            Click(Carnival + "rewardObj/boxItem1");
+            Assert.Equal("未达成", Label(Carnival + "aSevenTaskBoxWndComp/getLabel"));
+            Assert.Null(EngineHost.FindByPath(Carnival + "aSevenTaskBoxWndComp/getBtn"));
+
+            Click(Carnival + "rewardObj/boxItem0");
+            Click(Carnival + "aSevenTaskBoxWndComp/getBtn");
+            Wait(0.3f);
+            Assert.Contains("NGReqASevenTaskReward {count=50}", Log);
+            Assert.Equal("Sanguo_UI_BFuben_iconbox0_1", Find(Carnival + "rewardObj/boxItem0/box").GetComponent<UISprite>().spriteName);
+            Assert.Equal("[b]2", Label(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)/quantity"));
+
+            Wait(2f);
+            Click(Carnival + "qianjin");
+            Assert.Equal("[b]1000/1000", Label(Carnival + "aSevenTaskQianJinWndComp/progressLabel"));
+            Click(Carnival + "aSevenTaskQianJinWndComp/getBtn");
+            Wait(0.3f);
+            Assert.Contains("<- ReqASevenDayTaskQianJin", Log);
+            Assert.NotNull(Find(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)"));
+            Assert.DoesNotContain("[Exception]", Log);
         }
     }
 }
