@@ -51,7 +51,7 @@ public static class Player
                 return;
             case "click":
             case "type":
-                GameObject go = parts.Length > 1 ? EngineHost.FindByPath(parts[1]) : null;
+                GameObject go = parts.Length > 1 ? EngineHost.FindByPath(parts[1], parts[0] == "click") : null;
                 if (go == null)
                 {
                     Console.WriteLine("no active object at that path");

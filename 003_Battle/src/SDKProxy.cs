@@ -193,11 +193,13 @@ public class SDKProxy : MonoBehaviour
     }
 
     /// <summary>
-    /// Store payment; not available, so nothing is charged and no charge notice follows.
+    /// Store payment of an order the pay center made. No store is here, so the payment does not
+    /// complete: nothing is charged, no charge notice follows, and the window says so.
     /// </summary>
     public void PayWithAmount(string amount, string orderId, string title, string roleId, string zoneId, string productId, string extra)
     {
-        Debug.LogWarning("SDKProxy.PayWithAmount: payment is not available on this player");
+        Debug.LogWarning("SDKProxy.PayWithAmount: order " + orderId + " (" + amount + ") is not paid: no store on this player");
+        Facade.Instance.SendNotification(GameCommand.UI_MESSAGE_SHOW_INFO, Game.GetLanguageByKey("TelmeLio1015034"));
     }
     #endregion
 

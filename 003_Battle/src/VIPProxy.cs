@@ -59,7 +59,7 @@ public class VIPProxy : NetProxy
     public static bool pIsHook = false;
     private int mSendGetVIPShopDatas = 0;
     public byte mDayGift = 0;
-    public List<NGTGift> mVIPDataList;//生成的数据源s
+    public List<NGTGift> mVIPDataList = new List<NGTGift>();//生成的数据源s
     public int mSendGetVIPDatas = 0;
     public GameObject mSendGetVIPObj;
     public Dictionary<uint, TChargeStatus> PayStatusDic = new Dictionary<uint, TChargeStatus>();

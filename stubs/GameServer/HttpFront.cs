@@ -1,7 +1,9 @@
 // Stand-in for the game's web servers: the URLs of the client config (Config.xml) on
 // http://127.0.0.1:<http port>/ - /serverlist (server list XML), /notice (login notice text),
-// /version (version check XML), /record (?a=getList: the account's roles as JSON; other a: "ok").
-// Everything else (pay, order checks, ...) answers 404, so the client takes its failure path.
+// /version (version check XML), /record (?a=getList: the account's roles as JSON; other a: "ok"),
+// /pay (the pay center: an order for a pay item of the seed's payItems, {"ret":0,"orderid","amount"};
+// it is paid only through a store, which this machine lacks).
+// Everything else (order checks, ...) answers 404, so the client takes its failure path.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +18,7 @@ namespace GameServer
     {
         readonly Seed seed;
         readonly HttpListener listener = new HttpListener();
+        int orders;
 
         public HttpFront(Seed seed)
         {
@@ -80,6 +83,14 @@ namespace GameServer
                         : new List<Dictionary<string, string>> { new Dictionary<string, string> { { "version", "" }, { "update", "false" }, { "force", "false" } } });
                     contentType = "text/xml";
                     break;
+                case "/pay":
+                    string item = WebUtility.UrlDecode(Field(posted, "itemid") ?? "");
+                    string amount;
+                    text = seed.PayItems.TryGetValue(item, out amount)
+                        ? "{\"ret\":0,\"orderid\":\"" + Field(posted, "serverid") + "-" + Interlocked.Increment(ref orders) + "\",\"amount\":\"" + amount + "\"}"
+                        : "{\"ret\":1}";
+                    contentType = "application/json";
+                    break;
                 case "/record":
                     text = ctx.Request.QueryString["a"] == "getList" ? seed.UserServers : "ok";
                     contentType = "application/json";
@@ -93,6 +104,17 @@ namespace GameServer
             ctx.Response.ContentLength64 = bytes.Length;
             ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
             ctx.Response.Close();
+        }
+
+        /// <summary>A field of a posted form (name=value&amp;...), or null.</summary>
+        static string Field(string form, string name)
+        {
+            foreach (string pair in form.Split('&'))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq > 0 && pair.Substring(0, eq) == name) return pair.Substring(eq + 1);
+            }
+            return null;
         }
 
         static string Xml(List<Dictionary<string, string>> rows)

@@ -10,6 +10,7 @@
 //                address gets 127.0.0.1 and the lobby port
 //   notice       the login notice text;  versionCheck  rows (version, update, force)
 //   userServers  the account's roles, [{sid, name, lv, vipLv}]
+//   payItems     the pay center's prices: pay item id -> amount; an order for another item fails
 //   requestTypes request id -> message class, where the id name does not give it
 //   replies      reply (or request) id or name -> entry, or an array of entries used in turn
 //                (the last one from then on); of an array whose first entry has "when" (request
@@ -46,6 +47,7 @@ namespace GameServer
         public List<Dictionary<string, string>> ServerList = new List<Dictionary<string, string>>();
         public List<Dictionary<string, string>> VersionCheck = new List<Dictionary<string, string>>();
         public string UserServers = "[]";
+        public Dictionary<string, string> PayItems = new Dictionary<string, string>();
 
         readonly Dictionary<int, JsonElement> replies = new Dictionary<int, JsonElement>();
         readonly Dictionary<string, JsonElement> pushes = new Dictionary<string, JsonElement>();
@@ -70,6 +72,8 @@ namespace GameServer
                 if (root.TryGetProperty("serverList", out e)) seed.ServerList = Rows(e);
                 if (root.TryGetProperty("versionCheck", out e)) seed.VersionCheck = Rows(e);
                 if (root.TryGetProperty("userServers", out e)) seed.UserServers = e.GetRawText();
+                if (root.TryGetProperty("payItems", out e))
+                    foreach (JsonProperty p in e.EnumerateObject()) seed.PayItems[p.Name] = p.Value.GetString();
                 if (root.TryGetProperty("requestTypes", out e))
                     foreach (JsonProperty p in e.EnumerateObject()) seed.requestTypes[MessageCodec.ResolveId(p.Name)] = p.Value.GetString();
                 if (root.TryGetProperty("replies", out e))

@@ -75,12 +75,23 @@ namespace UnityEngine
         /// <summary>An active object by its full path ("UIRoot/Camera/Anchor/LoginWnd"), or null. Creates nothing.</summary>
         public static GameObject FindByPath(string path)
         {
+            return FindByPath(path, false);
+        }
+
+        /// <summary>As FindByPath; with makeParts, a part that a placeholder lacks (none of that name,
+        /// active or not) is the blank child that the missing prefab holds (Transform.Find), as a tap
+        /// on a prefab's button finds it.</summary>
+        public static GameObject FindByPath(string path, bool makeParts)
+        {
             string[] parts = path.Trim('/').Split('/');
             List<Transform> level = Engine.Roots().Select(g => g.transform).ToList();
             Transform found = null;
             foreach (string part in parts)
             {
+                Transform parent = found;
                 found = level.FirstOrDefault(t => !t.destroyed && t.name == part && t.gameObject.activeInHierarchy);
+                if (found == null && makeParts && parent != null && parent.gameObject.placeholder && !level.Any(t => !t.destroyed && t.name == part))
+                    found = parent.Find(part);
                 if (found == null) return null;
                 level = found.children;
             }

@@ -80,6 +80,7 @@ namespace UnityEngine
             GameObject go = new GameObject(name, false);
             go.placeholder = true;
             go.asset = true;
+            Placeholders.Button(go, null);
             return go;
         }
 

@@ -72,10 +72,12 @@ namespace SanGuo.Tests
             EngineHost.RunFor(10f);
         }
 
-        /// <summary>A tap on the active object at the path, then a frame.</summary>
+        /// <summary>A tap on the active object at the path (a missing prefab's button there too), then a frame.</summary>
         protected static void Click(string path)
         {
-            Assert.True(UICamera.Click(Find(path)), "not touchable: " + path);
+            GameObject go = EngineHost.FindByPath(path, true);
+            Assert.True(go != null, "no active object at " + path + "\n" + UICamera.ScreenText());
+            Assert.True(UICamera.Click(go), "not touchable: " + path);
             EngineHost.Step();
         }
 

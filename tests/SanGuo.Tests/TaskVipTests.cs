@@ -9,6 +9,7 @@ namespace SanGuo.Tests
         private const string TaskRows = Anchor + "TaskWnd/TaskWnd(Clone)_SanguoWnd/m_taskMgr/m_resultWrapContent/";
         private const string Seven = Anchor + "SevenTaskWnd/SevenTaskWnd(Clone)_SanguoWnd/";
         private const string Carnival = Anchor + "ASevenTaskWnd/ASevenTaskWnd(Clone)_SanguoWnd/";
+        private const string Vip = Anchor + "PlayerVIPWnd/PlayerVIPWnd(Clone)_SanguoWnd/";
 
         /// <summary>Job 66: the daily tasks show first; the done one is claimed and its diamonds are the player's.</summary>
         [Fact]
@@ -94,6 +95,62 @@ namespace SanGuo.Tests
             Assert.Contains("<- ReqASevenDayTaskQianJin", Log);
             Assert.NotNull(Find(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)"));
             Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 69: the VIP pages show the level's privileges and progress; the VIP 1 gift is claimed.</summary>
+        [Fact]
+        public void VipPagesAndGift()
+        {
+            Click(MainCity + "tVIPBtn");
+            Wait(2f);
+            Assert.Equal("[b]150/500", Label(Vip + "mLabelTip3"));
+            Assert.Equal("VIP1特权", Label(Vip + "VIPShow/1/Side3/TextTip"));
+            Assert.Equal("[b]每日可购买斗酒3次；每日可购买体力3次；每日可点金10次；开启扫荡功能；", Label(Vip + "VIPShow/1/Side3/Text1/Text1"));
+
+            Click(Vip + "VIPShow/1/Side4/Buy1");
+            Wait(0.3f);
+            Assert.Contains("NGReqGetVipGift {level=1}", Log);
+            Assert.Equal("成功领取VIP1礼包", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.NotNull(Find(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 69: a recharge makes its order at the pay center and goes to the store, which does not pay: the window says so.</summary>
+        [Fact]
+        public void RechargeIsOrderedButNotPaid()
+        {
+            Click(MainCity + "addDiamondBtn");
+            Wait(2f);
+            Assert.Equal("首充额外赠送60钻石（¥6购买60钻石）", Label(Vip + "VIPRecharge/1/Item/LabelText"));
+            Click(Vip + "VIPRecharge/1/Item/BuyRecharge");
+            Wait(0.3f);
+            Assert.Contains("http POST /pay [account=tester01&serverid=1&itemid=2&channel=pc] -> 200", Log);
+            Assert.Contains("order 1-1 (6) is not paid", Log);
+            Assert.Equal("支付未完成", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Equal("[b]300", Label(MainCity + "diamond"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 69: a month card with more days left than allowed, and a VIP pack dearer than the diamonds held, tip and send nothing.</summary>
+        [Fact]
+        public void RechargeAndPackChecksSendNothing()
+        {
+            Click(MainCity + "tVIPBtn");
+            Wait(2f);
+            Click(Vip + "VIPShow/1/Side2/Buy1");
+            Wait(0.5f);
+            string confirm = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(confirm + "Text"));
+            Click(confirm + "CloseBtn");
+            Wait(0.5f);
+            Assert.DoesNotContain("<- ReqShoping", Log);
+
+            Click(Vip + "BtnGoToCharge");
+            Wait(0.5f);
+            Click(Vip + "VIPRecharge/0/Item/BuyRecharge");
+            Assert.Equal("月卡剩余天数大于5天，暂不能购买", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1f);
+            Assert.DoesNotContain("POST /pay", Log);
         }
     }
 }
