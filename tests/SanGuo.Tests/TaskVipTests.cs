@@ -10,6 +10,7 @@ namespace SanGuo.Tests
         private const string Seven = Anchor + "SevenTaskWnd/SevenTaskWnd(Clone)_SanguoWnd/";
         private const string Carnival = Anchor + "ASevenTaskWnd/ASevenTaskWnd(Clone)_SanguoWnd/";
         private const string Vip = Anchor + "PlayerVIPWnd/PlayerVIPWnd(Clone)_SanguoWnd/";
+        private const string First = Anchor + "PlayerFirstWnd/PlayerFirstWnd(Clone)_SanguoWnd/";
 
         /// <summary>Job 66: the daily tasks show first; the done one is claimed and its diamonds are the player's.</summary>
         [Fact]
@@ -151,6 +152,30 @@ namespace SanGuo.Tests
             Assert.Equal("月卡剩余天数大于5天，暂不能购买", Label(Anchor + "textTipsObj/contentLabel"));
             Wait(1f);
             Assert.DoesNotContain("POST /pay", Log);
+        }
+
+        /// <summary>Job 70: the first recharge gift is claimed; the first-day gift, not recharged for yet, leads to the recharge instead.</summary>
+        [Fact]
+        public void FirstRechargeGift()
+        {
+            Click(MainCity + "firstChargeBtn");
+            Wait(1f);
+            Assert.Equal("[b]100", Label(First + "Icon3/BtnIcon/quantity"));
+            Click(First + "Yes2");
+            Wait(0.3f);
+            Assert.Contains("NGReqActGetLevelGift {Index=1025, type=2}", Log);
+            Assert.NotNull(Find(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)"));
+            Assert.Equal("[b]400", Label(MainCity + "diamond"));
+            Assert.Null(EngineHost.FindByPath(MainCity + "firstChargeBtn"));
+
+            Click(MainCity + "firstChargeDayBtn");
+            Wait(1f);
+            Assert.Null(EngineHost.FindByPath(First + "Yes2"));
+            Click(First + "Yes1");
+            Wait(1f);
+            Assert.NotNull(Find(Vip + "VIPRecharge/1/Item"));
+            Assert.DoesNotContain("Index=1026", Log);
+            Assert.DoesNotContain("[Exception]", Log);
         }
     }
 }
