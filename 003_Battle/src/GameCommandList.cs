@@ -9,8 +9,9 @@ public static class GameCommandList
 	public const int GSAckUpdateFund = 0x301A03;
 	public const int GSAckYellowMonthlyCardHasReward = 0x301A04;
 	public const int GSNtyBroadcastCountChanged = 0x301A05;
-	public const int GSNtyCrystalInfoResult = 0x301A06;
-	public const int GSNtyFundInfoResult = 0x301A07;
+	// The gift tips are VIPProxy's news of the level gift records and of the gift records.
+	public const int GSNtyCrystalInfoResult = (int)uCmdID.ReqActLevelGiftRecord;
+	public const int GSNtyFundInfoResult = (int)uCmdID.ReqActGiftRecord;
 	public const int GSNtyGetCoupletMsgRet = 0x301A08;
 	public const int GSNtyNewRecruitNum = 0x301A09;
 	public const int GSNtyPushCoupletMsgResult = 0x301A0A;

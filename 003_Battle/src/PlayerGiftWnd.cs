@@ -18,10 +18,11 @@ public class PlayerGiftWnd : BaseWnd
         private HRSceneGiftWndComponent mMainSceneWndComp = null;
         
         /// <summary>
-        /// Returned as is from ListNotificationInterests and never filled here, so any interest
-        /// list must come from elsewhere.
+        /// The ids HandleNotification answers: VIPProxy's records, claims and pay sums.
         /// </summary>
-        private List<int> mListNotification = null;
+        private List<int> mListNotification = new List<int> { NotiyDefine.C2S_RoleInfo_Refush,
+            NotiyDefine.C2S_RoleInfo_BagPropsList_Refush, NotiyDefine.C2S_CallBackPath, NotiyDefine.C2S_Player_RefushUseProps,
+            NotiyDefine.M2C_MainScene_Bookstore_Play };
         public override IList<int> ListNotificationInterests()
         {
             return mListNotification;

@@ -11,6 +11,7 @@ namespace SanGuo.Tests
         private const string Carnival = Anchor + "ASevenTaskWnd/ASevenTaskWnd(Clone)_SanguoWnd/";
         private const string Vip = Anchor + "PlayerVIPWnd/PlayerVIPWnd(Clone)_SanguoWnd/";
         private const string First = Anchor + "PlayerFirstWnd/PlayerFirstWnd(Clone)_SanguoWnd/";
+        private const string Gift = Anchor + "PlayerGiftWnd/PlayerGiftWnd(Clone)_SanguoWnd/";
 
         /// <summary>Job 66: the daily tasks show first; the done one is claimed and its diamonds are the player's.</summary>
         [Fact]
@@ -176,6 +177,52 @@ namespace SanGuo.Tests
             Assert.NotNull(Find(Vip + "VIPRecharge/1/Item"));
             Assert.DoesNotContain("Index=1026", Log);
             Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 71: today's sign-in is claimed from the calendar; the welfare window's level 10 gift is claimed.</summary>
+        [Fact]
+        public void SignInAndLevelGift()
+        {
+            Click(MainCity + "signBtn");
+            Wait(2f);
+            Assert.Equal("[4f392b]今天是1月2日，本月已签到2次", Label(Gift + "PanelBg/WindegetBg/Tips1"));
+            Click(Gift + "mGameObjectItems1/0/Item0/Buy");
+            Wait(0.3f);
+            Assert.Contains("NGReqActGetGift {day=2, type=0}", Log);
+            Assert.Equal("[b]5000", Label(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)/quantity"));
+            Assert.Equal("[b]55000", Label(MainCity + "silver"));
+            Click(Gift + "CloseBtn");
+            Wait(2f);
+
+            Click(MainCity + "ChatWndComponent/tTGift2");
+            Wait(2f);
+            Click(Gift + "PanelBg/WindegetBg/GameObject1/Grid/Typ2");
+            Assert.Equal("等级达到10级", Label(Gift + "mGameObjectItems/0/Item/Text"));
+            Click(Gift + "mGameObjectItems/0/Item/Buy");
+            Wait(0.3f);
+            Assert.Contains("NGReqActGetLevelGift {Index=10, type=3}", Log);
+            Assert.Equal("[b]350", Label(MainCity + "diamond"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 71: a day signed already takes no tap; the growth fund below level 15 tips and is not bought.</summary>
+        [Fact]
+        public void SignedDayAndFundBelowLevelSendNothing()
+        {
+            Click(MainCity + "signBtn");
+            Wait(2f);
+            Assert.False(UICamera.Click(Find(Gift + "mGameObjectItems1/0/Item/Buy")));
+            Click(Gift + "CloseBtn");
+            Wait(2f);
+
+            Click(MainCity + "ChatWndComponent/tTGift2");
+            Wait(2f);
+            Click(Gift + "PanelBg/WindegetBg/GameObject1/Grid/Typ4");
+            Click(Gift + "STR/BtnFund");
+            Assert.Equal("主公等级达到15级才能购买成长基金", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1f);
+            Assert.DoesNotContain("<- ReqActGetGift", Log);
+            Assert.DoesNotContain("<- ReqBuyFund", Log);
         }
     }
 }
