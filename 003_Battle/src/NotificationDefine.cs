@@ -13,7 +13,8 @@ public static class NotificationDefine
 	public const int InvadeInitOpenFlag = 0x301607;
 	public const int InvadeOver = 0x301608;
 	public const int InvadeRemoveMonster = 0x301609;
-	public const int NOTIFICATION_ACTIVE_CAN_GET_GIFT = 0x30160A;
+	// The online gifts' info come (VIPProxy).
+	public const int NOTIFICATION_ACTIVE_CAN_GET_GIFT = (int)uCmdID.ReqOnlineRewardBaseInfo;
 	public const int NOTIFICATION_RETURN_CAN_GET_GIFT = 0x30160B;
 	public const int NOTIFICATION_RETURN_CAN_YES_ALL_GET_GIFT = 0x30160C;
 	public const int NOTIFICATION_ROLE_UP = 0x30160D;

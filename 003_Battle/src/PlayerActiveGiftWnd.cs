@@ -11,11 +11,11 @@ public class PlayerActiveGiftWnd : BaseWnd
     public bool mLogSign = false;
 
     private HRSceneActiveGiftWndComponent mMainSceneWndComp = null;
-    List<int> mListNotification = null;
-
     /// <summary>
-    /// Returns the list as stored; it is never filled here, so subscription depends on BaseWnd.
+    /// The id HandleNotification answers: the online gifts' info come.
     /// </summary>
+    List<int> mListNotification = new List<int> { (int)NotificationDefine.NOTIFICATION_ACTIVE_CAN_GET_GIFT };
+
     public override IList<int> ListNotificationInterests() { return mListNotification; }
 
     public override void HandleNotification(CALNEREN.Interfaces.INotification notification)

@@ -12,6 +12,7 @@ namespace SanGuo.Tests
         private const string Vip = Anchor + "PlayerVIPWnd/PlayerVIPWnd(Clone)_SanguoWnd/";
         private const string First = Anchor + "PlayerFirstWnd/PlayerFirstWnd(Clone)_SanguoWnd/";
         private const string Gift = Anchor + "PlayerGiftWnd/PlayerGiftWnd(Clone)_SanguoWnd/";
+        private const string Online = Anchor + "PlayerActiveGiftWnd/PlayerActiveGiftWnd(Clone)_SanguoWnd/UISprbgLeft/";
 
         /// <summary>Job 66: the daily tasks show first; the done one is claimed and its diamonds are the player's.</summary>
         [Fact]
@@ -223,6 +224,27 @@ namespace SanGuo.Tests
             Wait(1f);
             Assert.DoesNotContain("<- ReqActGetGift", Log);
             Assert.DoesNotContain("<- ReqBuyFund", Log);
+        }
+
+        /// <summary>Job 72: the due online gift is claimed; the next one, still counting, offers no claim.</summary>
+        [Fact]
+        public void OnlineGift()
+        {
+            Click(MainCity + "ActiveGiftBtn");
+            Wait(2f);
+            Assert.Equal("活动截止:2099年12月31日", Label(Online + "LastTime"));
+            Click(Online + "BtnGetGift");
+            Wait(0.3f);
+            Assert.Contains("NGReqGetOnlineReward {unGearID=1}", Log);
+            Assert.NotNull(Find(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)"));
+            Assert.Equal("[b]52000", Label(MainCity + "silver"));
+            Wait(2f);
+
+            Click(MainCity + "ActiveGiftBtn");
+            Wait(2f);
+            Assert.EndsWith("后可领取", Label(Online + "Time"));
+            Assert.Null(EngineHost.FindByPath(Online + "BtnGetGift"));
+            Assert.DoesNotContain("[Exception]", Log);
         }
     }
 }
