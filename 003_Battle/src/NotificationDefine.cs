@@ -15,7 +15,8 @@ public static class NotificationDefine
 	public const int InvadeRemoveMonster = 0x301609;
 	// The online gifts' info come (VIPProxy).
 	public const int NOTIFICATION_ACTIVE_CAN_GET_GIFT = (int)uCmdID.ReqOnlineRewardBaseInfo;
-	public const int NOTIFICATION_RETURN_CAN_GET_GIFT = 0x30160B;
+	// The returning-player gifts' info come, or a gift claimed (LegionCheckpointProxy).
+	public const int NOTIFICATION_RETURN_CAN_GET_GIFT = (int)GAME_CMD.ACK_GET_BACK_GIFT_INFO_ACK;
 	public const int NOTIFICATION_RETURN_CAN_YES_ALL_GET_GIFT = 0x30160C;
 	public const int NOTIFICATION_ROLE_UP = 0x30160D;
 	public const int ACK_WBOSS_BASE_INFO = (int)NET_ID_DEFINE.ID.AckWBossBaseInfo;

@@ -11,7 +11,11 @@ public class PlayerBackGiftWnd : BaseWnd
     public bool mLogSign = false;
 
     private HRSceneBackGiftWndComponent mMainSceneWndComp = null;
-    List<int> mListNotification = null;
+    /// <summary>
+    /// The ids HandleNotification answers: the gifts' info, a claim of all, the role levelling up.
+    /// </summary>
+    List<int> mListNotification = new List<int> { (int)NotificationDefine.NOTIFICATION_RETURN_CAN_GET_GIFT,
+        (int)NotificationDefine.NOTIFICATION_RETURN_CAN_YES_ALL_GET_GIFT, (int)NotificationDefine.NOTIFICATION_ROLE_UP };
 
     public override IList<int> ListNotificationInterests() { return mListNotification; }
 

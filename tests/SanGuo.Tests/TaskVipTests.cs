@@ -13,6 +13,7 @@ namespace SanGuo.Tests
         private const string First = Anchor + "PlayerFirstWnd/PlayerFirstWnd(Clone)_SanguoWnd/";
         private const string Gift = Anchor + "PlayerGiftWnd/PlayerGiftWnd(Clone)_SanguoWnd/";
         private const string Online = Anchor + "PlayerActiveGiftWnd/PlayerActiveGiftWnd(Clone)_SanguoWnd/UISprbgLeft/";
+        private const string Back = Anchor + "PlayerBackGiftWnd/PlayerBackGiftWnd(Clone)_SanguoWnd/";
 
         /// <summary>Job 66: the daily tasks show first; the done one is claimed and its diamonds are the player's.</summary>
         [Fact]
@@ -244,6 +245,31 @@ namespace SanGuo.Tests
             Wait(2f);
             Assert.EndsWith("后可领取", Label(Online + "Time"));
             Assert.Null(EngineHost.FindByPath(Online + "BtnGetGift"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 73: the second day's returning gift is claimed; a recharge gift not recharged for leads to the recharge.</summary>
+        [Fact]
+        public void ReturningGifts()
+        {
+            Click(MainCity + "backRewardBtn");
+            Wait(2f);
+            Click(Back + "PanelBg/Typ1");
+            Assert.Equal("回归第2天", Label(Back + "PanelShow/Items/0/Item0/Text"));
+            Click(Back + "PanelShow/Items/0/Item0/btnGet");
+            Wait(0.3f);
+            Assert.Contains("NGReqOPBackAll {npram=2, type=1}", Log);
+            Assert.NotNull(Find(Back + "PanelShow/Items/0/Item0/btnHasGet"));
+            Assert.Equal("[b]58000", Label(MainCity + "silver"));
+            Wait(2f);
+
+            Click(Back + "PanelBg/Typ3");
+            Assert.Equal("[b]0/60", Label(Back + "PanelShow/Items/0/Item/btnGoCharge/Sum"));
+            Assert.Null(EngineHost.FindByPath(Back + "PanelShow/Items/0/Item/btnGet"));
+            Click(Back + "PanelShow/Items/0/Item/btnGoCharge");
+            Wait(1f);
+            Assert.NotNull(Find(Vip + "VIPRecharge/1/Item"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqOPBackAll"));
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
