@@ -13,8 +13,10 @@ public static class NotificationDefine
 	public const int InvadeInitOpenFlag = 0x301607;
 	public const int InvadeOver = 0x301608;
 	public const int InvadeRemoveMonster = 0x301609;
-	public const int NOTIFICATION_ACTIVE_CAN_GET_GIFT = 0x30160A;
-	public const int NOTIFICATION_RETURN_CAN_GET_GIFT = 0x30160B;
+	// The online gifts' info come (VIPProxy).
+	public const int NOTIFICATION_ACTIVE_CAN_GET_GIFT = (int)uCmdID.ReqOnlineRewardBaseInfo;
+	// The returning-player gifts' info come, or a gift claimed (LegionCheckpointProxy).
+	public const int NOTIFICATION_RETURN_CAN_GET_GIFT = (int)GAME_CMD.ACK_GET_BACK_GIFT_INFO_ACK;
 	public const int NOTIFICATION_RETURN_CAN_YES_ALL_GET_GIFT = 0x30160C;
 	public const int NOTIFICATION_ROLE_UP = 0x30160D;
 	public const int ACK_WBOSS_BASE_INFO = (int)NET_ID_DEFINE.ID.AckWBossBaseInfo;

@@ -10,9 +10,11 @@
 //                address gets 127.0.0.1 and the lobby port
 //   notice       the login notice text;  versionCheck  rows (version, update, force)
 //   userServers  the account's roles, [{sid, name, lv, vipLv}]
+//   payItems     the pay center's prices: pay item id -> amount; an order for another item fails
 //   requestTypes request id -> message class, where the id name does not give it
 //   replies      reply (or request) id or name -> entry, or an array of entries used in turn
-//                (the last one from then on). Entry: errno (number or error-enum member name,
+//                (the last one from then on); of an array whose first entry has "when" (request
+//                field -> value), the first entry whose "when" the request matches. Entry: errno (number or error-enum member name,
 //                e.g. "LobbyError.ERROR_LOGIN_RESID_USER_NOTEXIST"), type (message class),
 //                fields (values by field name; nested objects and arrays; "$now" = unix time;
 //                a dotted IPv4 for a uint field; "$req.<field>" = that field of the request, at
@@ -45,6 +47,7 @@ namespace GameServer
         public List<Dictionary<string, string>> ServerList = new List<Dictionary<string, string>>();
         public List<Dictionary<string, string>> VersionCheck = new List<Dictionary<string, string>>();
         public string UserServers = "[]";
+        public Dictionary<string, string> PayItems = new Dictionary<string, string>();
 
         readonly Dictionary<int, JsonElement> replies = new Dictionary<int, JsonElement>();
         readonly Dictionary<string, JsonElement> pushes = new Dictionary<string, JsonElement>();
@@ -69,6 +72,8 @@ namespace GameServer
                 if (root.TryGetProperty("serverList", out e)) seed.ServerList = Rows(e);
                 if (root.TryGetProperty("versionCheck", out e)) seed.VersionCheck = Rows(e);
                 if (root.TryGetProperty("userServers", out e)) seed.UserServers = e.GetRawText();
+                if (root.TryGetProperty("payItems", out e))
+                    foreach (JsonProperty p in e.EnumerateObject()) seed.PayItems[p.Name] = p.Value.GetString();
                 if (root.TryGetProperty("requestTypes", out e))
                     foreach (JsonProperty p in e.EnumerateObject()) seed.requestTypes[MessageCodec.ResolveId(p.Name)] = p.Value.GetString();
                 if (root.TryGetProperty("replies", out e))
@@ -110,7 +115,7 @@ namespace GameServer
             List<byte[]> frames = new List<byte[]>();
             int replyId = MessageCodec.PairedReply(requestId);
             JsonElement entry;
-            bool seeded = Next(requestId, out entry) || (replyId >= 0 && Next(replyId, out entry));
+            bool seeded = Next(requestId, request, out entry) || (replyId >= 0 && Next(replyId, request, out entry));
             JsonElement idProp;
             if (seeded && entry.TryGetProperty("id", out idProp)) replyId = MessageCodec.ResolveId(idProp.ToString());
             JsonElement closeProp;
@@ -133,8 +138,11 @@ namespace GameServer
             return frames;
         }
 
-        /// <summary>The seed's entry for id: of an array the n-th for the n-th time, the last one from then on.</summary>
-        bool Next(int id, out JsonElement entry)
+        /// <summary>
+        /// The seed's entry for id: of an array the n-th for the n-th time, the last one from then on;
+        /// of an array of entries with "when", the first one that the request matches.
+        /// </summary>
+        bool Next(int id, object request, out JsonElement entry)
         {
             entry = default(JsonElement);
             JsonElement seeded;
@@ -151,6 +159,19 @@ namespace GameServer
                 }
                 int count = seeded.GetArrayLength();
                 if (count == 0) return false;
+                JsonElement when;
+                if (seeded[0].TryGetProperty("when", out when))
+                {
+                    foreach (JsonElement one in seeded.EnumerateArray())
+                    {
+                        if (!one.TryGetProperty("when", out when) || MessageCodec.Matches(request, when))
+                        {
+                            entry = one;
+                            return true;
+                        }
+                    }
+                    return false;
+                }
                 entry = seeded[Math.Min(n, count - 1)];
                 return true;
             }

@@ -23,7 +23,7 @@ namespace SanGuo.Tests
             Wait(1f);
 
             Assert.Equal("[b]每日登录有礼", Label(Promotions + "wrapContent/0/0/Name"));
-            Assert.Equal("[b]限时兑换", Label(Promotions + "wrapContent/2/9/Name"));
+            Assert.Equal("[b]限时兑换", Label(Promotions + "wrapContent/2/10/Name"));
             Assert.Equal("[b]2/3", Label(Promotions + "dailyWrapContent/2/Schedule/Sum"));
             Click(Promotions + "dailyWrapContent/1/Acquisition");
             Wait(1f);
@@ -39,7 +39,7 @@ namespace SanGuo.Tests
         {
             Click(MainCity + "promotionsBtn");
             Wait(1f);
-            Click(Promotions + "wrapContent/2/9");
+            Click(Promotions + "wrapContent/2/10");
             Wait(1f);
             Assert.Equal("[b]3/99", Label(Promotions + "exchangeWrapContent/1/CostItemIconPar/BtnIcon/quantity"));
 
