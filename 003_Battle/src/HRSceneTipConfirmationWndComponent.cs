@@ -22,6 +22,12 @@ public class HRSceneTipConfirmationWndComponent : MonoBehaviour
         
 
         BoxCollider[] uiCollider = gameObject.GetComponentsInChildren<BoxCollider>(true);
+        if (System.Array.Find(uiCollider, c => c.gameObject.name == "Btn1") == null)
+        {
+            // Not found under a placeholder of a prefab that is not shipped: Find gives the buttons it held.
+            uiCollider = new BoxCollider[] { PublicFunction.GetComponentByLocalPath<BoxCollider>(gameObject, "Btn1"),
+                PublicFunction.GetComponentByLocalPath<BoxCollider>(gameObject, "CloseBtn"), PublicFunction.GetComponentByLocalPath<BoxCollider>(gameObject, "BtnHook") };
+        }
         foreach (BoxCollider item in uiCollider)
         {
             UIEventListener uiDelegate = UIEventListener.Get(item.gameObject);

@@ -35,9 +35,10 @@ namespace SanGuo.Tests
             {
                 return;
             }
+            // The windows close first, while the proxies still hold what their last refresh reads.
+            Game.GetUIManager().CloseAllWnd();
             Game.GetNetManager().Reset();
             Game.GetNetManager().ClearProxys();
-            Game.GetUIManager().CloseAllWnd();
             Game.GetUIManager().ClearWnds();
             Game.GetScenesManager().ClearMediators();
             Game.GetUIManager().DestoryUIRootObj();
