@@ -82,7 +82,7 @@ namespace SanGuo.Tests
             Click(Profile + "roleInfocomp/redeemCodeWnd/sureBtn");
             Wait(1);
             Assert.Contains("<- ReqActCode (0xD201) NGReqActCode {redeemCode=\"GIFT2024\"}", Log);
-            Assert.Equal("铜钱袋", Label(Anchor + "PlayerBagTipWnd/PlayerBagTipWnd(Clone)_SanguoWnd/grid/20001/iconName"));
+            Assert.Contains("铜钱袋", Label(Anchor + "PlayerBagTipWnd/PlayerBagTipWnd(Clone)_SanguoWnd/wrap/0/Item/Name"));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
@@ -193,10 +193,10 @@ namespace SanGuo.Tests
             string confirm = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
             Assert.Contains("钻石不足，是否前往充值？", Label(confirm + "Text"));
             Assert.DoesNotContain("<- ReqBuyConsumable", Log);
-            // On to recharge, which the stand-in keeps closed (AckPayOpen status 0).
+            // On to recharge: the recharge list opens.
             Click(confirm + "Btn1");
-            Assert.Equal("充值暂未开放", LastTip());
-            Assert.Null(EngineHost.FindByPath(Anchor + "PlayerVIPWnd"));
+            Wait(1);
+            Find(Anchor + "PlayerVIPWnd/PlayerVIPWnd(Clone)_SanguoWnd");
         }
 
         [Fact]
