@@ -41,6 +41,8 @@ public enum EGameCode
 	AckEmployForm = (int)NET_ID_DEFINE.ID.AckEmployForm,
 	AddRemindMsg = 0x300401,
 	FriendRefreshEmployAutomatically = 0x300402,
-	ShowFriendFight = 0x300403,
-	TipToGuid = 0x300404,
+	// The owned hero list (HeroProxy sends it again once handled), from which the lent hero is chosen.
+	ShowFriendFight = (int)NET_ID_DEFINE.ID.AckFashionIdList,
+	// A text tip for the tip window (NotifyEnum.ShowTextTips).
+	TipToGuid = 1114117,
 }

@@ -11,7 +11,11 @@ public class FriendWnd : BaseWnd
     public static string NAME = "FriendWnd";
     private FriendProxy proxy;
     public FriendWndComponent friendWndComp = null;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { (int)EGameCode.AckFriendData, (int)EGameCode.AckFriendGetrefs,
+        (int)EGameCode.AckFriendPayrefs, (int)EGameCode.AckFriendInvite, (int)EGameCode.AckFriendReply, (int)EGameCode.AckFriendDelete,
+        (int)EGameCode.AckFriendRecvs, (int)EGameCode.AckFriendSearch, (int)EGameCode.AckEmployObserve, (int)EGameCode.AckEmployChange,
+        (int)EGameCode.FriendInviteNtf, (int)EGameCode.FriendRefuseNtf, (int)EGameCode.FriendNewNtf, (int)EGameCode.FriendDeleteNtf,
+        (int)EGameCode.FriendDataNtf, (int)EGameCode.FriendRefsNtf, (int)EGameCode.ShowFriendFight };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

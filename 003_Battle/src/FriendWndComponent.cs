@@ -181,12 +181,13 @@ public class FriendWndComponent : MonoBehaviour
     }
     private void OnClickBtn(GameObject go)
     {
+        string tab = this.TabName(go);
         // A click on the tab already in use does nothing.
-        if (!go.name.Equals(this.m_lastClickName))
+        if (!tab.Equals(this.m_lastClickName))
         {
             Game.GetAudioManager().PlayUIAudio(1001, 0f);
-            this.m_lastClickName = go.name;
-            if (go.name.Equals("friendBtn"))
+            this.m_lastClickName = tab;
+            if (tab.Equals("friendBtn"))
             {
                 if (this.firend)
                 {
@@ -209,7 +210,7 @@ public class FriendWndComponent : MonoBehaviour
                     this.ChangeData();
                 }
             }
-            else if (go.name.Equals("BfriendBtn"))
+            else if (tab.Equals("BfriendBtn"))
             {
                 // The blacklist opens on the top layer. The hero-change panels are raised by 200
                 // so they can still draw above it while it is open.
@@ -223,7 +224,7 @@ public class FriendWndComponent : MonoBehaviour
                 // every tab content is hidden and every tab button looks unselected.
                 this.ChangeData();
             }
-            else if (go.name.Equals("refsBtn"))
+            else if (tab.Equals("refsBtn"))
             {
                 if (this.firend)
                 {
@@ -243,7 +244,7 @@ public class FriendWndComponent : MonoBehaviour
                     this.ChangeData();
                 }
             }
-            else if (go.name.Equals("applyBtn"))
+            else if (tab.Equals("applyBtn"))
             {
                 if (this.firend)
                 {
@@ -266,6 +267,18 @@ public class FriendWndComponent : MonoBehaviour
                 }
             }
         }
+    }
+    /// <summary>
+    /// The tab a button stands for: the name that its object has in the window's prefab, which the
+    /// tab checks here and in FriendWnd compare.
+    /// </summary>
+    private string TabName(GameObject go)
+    {
+        if (go == this.m_friendBtn) return "friendBtn";
+        if (go == this.m_BfriendBtn) return "BfriendBtn";
+        if (go == this.m_refsBtn) return "refsBtn";
+        if (go == this.m_applyBtn) return "applyBtn";
+        return go.name;
     }
     private void OnClickIcon(GameObject obj)
     {

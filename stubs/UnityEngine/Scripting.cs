@@ -267,7 +267,7 @@ namespace UnityEngine
     // Blank stand-ins for the prefabs that are not in this repo (see Resources.Load).
     static class Placeholders
     {
-        const int MaxFillDepth = 3;
+        const int MaxFillDepth = 4;
         // The size of a numbered set of children ("Spot0", "Spot1", ...) in a missing prefab: the
         // largest set the game reads by index (the twelve battle spots), so a caller that counts a
         // set until a name is missing ends.

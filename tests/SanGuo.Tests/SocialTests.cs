@@ -45,5 +45,70 @@ namespace SanGuo.Tests
             Assert.Equal(1, Count(Log, "<- ReqChat "));
             Assert.DoesNotContain("text=\"second\"", Log);
         }
+
+        private const string Friends = Anchor + "FriendWnd/FriendWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void FriendsShowTheSeedsFriendsInviteASuggestionAndAcceptARequest()
+        {
+            Click(MainCity + "menuSpr/好友");
+            Wait(1);
+            Assert.Equal("[b]2/50", Label(Friends + "m_AllNum"));
+            Assert.Equal("[b]Cao Cao", Label(Friends + "m_friendComp/m_PUI/0/Item/FriendItem/m_name"));
+            Assert.Equal("在线", Label(Friends + "m_friendComp/m_PUI/0/Item/FriendItem/m_time"));
+
+            Click(Friends + "m_refsBtn");
+            Wait(1);
+            Click(Friends + "m_refsComp/m_backRef");
+            Assert.Equal("[b]Zhou Yu", Label(Friends + "m_refsComp/m_PUI/0/Item/FriendItem/m_name"));
+            Click(Friends + "m_refsComp/m_PUI/0/Item/FriendItem/m_addBtn");
+            Wait(0.5f);
+            Assert.Contains("<- ReqFriendInvite (0xBB16) NGReqAckFriendInvite {uid=10004}", Log);
+            Assert.Equal("好友申请已发送", Label(Tip));
+
+            Click(Friends + "m_applyBtn");
+            Wait(1);
+            Assert.Equal("[b]Ma Chao", Label(Friends + "m_applyComp/m_PUI/0/Item/FriendItem/m_name"));
+            Click(Friends + "m_applyComp/m_PUI/0/Item/FriendItem/m_addBtn");
+            Wait(1);
+            Assert.Contains("<- ReqFriendReply (0xBB18) NGReqAckFriendReply {cmd=0, uid=10006}", Log);
+            Click(Friends + "m_friendBtn");
+            Assert.Equal("[b]3/50", Label(Friends + "m_AllNum"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void FriendSearchFindsAnIdAndTipsOnOneThatIsNoNumber()
+        {
+            Click(MainCity + "menuSpr/好友");
+            Wait(1);
+            Click(Friends + "m_refsBtn");
+            Wait(1);
+            Type(Friends + "m_refsComp/m_input", "abc");
+            Click(Friends + "m_refsComp/m_findBtn");
+            Assert.Equal("请输入正确的玩家ID", Label(Tip));
+            Assert.DoesNotContain("<- ReqFriendSearch", Log);
+
+            Type(Friends + "m_refsComp/m_input", "10008");
+            Click(Friends + "m_refsComp/m_findBtn");
+            Wait(1);
+            Assert.Contains("<- ReqFriendSearch (0xBB20) NGReqAckFriendInvite {uid=10008}", Log);
+            Assert.Equal("[b]Zhuge Liang", Label(Friends + "m_refsComp/m_PUI/0/Item/FriendItem/m_name"));
+        }
+
+        [Fact]
+        public void TheBlockListOpensFromTheFriendsWindowWithTheSeedsBlockedPlayer()
+        {
+            Click(MainCity + "menuSpr/好友");
+            Wait(1);
+            Click(Friends + "m_BfriendBtn");
+            Wait(1);
+
+            Assert.Contains("<- ReqBlackList", Log);
+            string list = Anchor + "PlayerBlackListWnd/PlayerBlackListWnd(Clone)_SanguoWnd/wrap/0/";
+            Assert.Equal("[b]Dong Zhuo", Label(list + "Name"));
+            Assert.Equal("Lv.30", Label(list + "Lv"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
