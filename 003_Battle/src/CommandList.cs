@@ -5,5 +5,6 @@
 public enum CommandList
 {
 	CMD_LOGIN_LOTTERY_OPEN = 0x302D01,
-	CMD_UPDATEUI_FORPOSTMAN = 0x302D02,
+	// The mail changed: the main window counts the mails again for its mail button (the postman).
+	CMD_UPDATEUI_FORPOSTMAN = MsgCommandList.CheckNotNavUpdate,
 }

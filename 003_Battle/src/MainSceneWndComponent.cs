@@ -2676,7 +2676,8 @@ public class MainSceneWndComponent : MonoBehaviour
             }
         }
 
-        switch (clickBtn.name)
+        // The main menu's mail button is the postman's in the window's prefab.
+        switch (clickBtn == mailBtn ? "procedure_need_postMan" : clickBtn.name)
         {
             case "procedure_need_postMan":       // 邮件
                 Game.GetAudioManager().PlayUIAudio((int)UIAudioEffects.CLICK_COMMON_BTN);

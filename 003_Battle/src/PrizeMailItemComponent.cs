@@ -459,8 +459,8 @@ public class PrizeMailItemComponent : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Free space is the limit from role base row 171 minus the artifacts already held; if the row
-	/// is missing the limit is 0.
+	/// Free space is the limit from role base row 171 minus the artifacts already held (none before
+	/// the artifact list has come); if the row is missing the limit is 0.
 	/// </summary>
 	bool IsBagFull(int needCount)
 	{
@@ -472,7 +472,9 @@ public class PrizeMailItemComponent : MonoBehaviour {
 		}
 
 		ArtifactProxy artifactProxy = Facade.Instance.RetrieveProxy(ArtifactProxy.NAME) as ArtifactProxy;
-		if(maxCount - artifactProxy.BagArtufactDic.Count >= needCount)
+		// Below the artifact unlock level no artifact list has come, so the bag holds none.
+		int heldCount = artifactProxy.BagArtufactDic != null ? artifactProxy.BagArtufactDic.Count : 0;
+		if(maxCount - heldCount >= needCount)
 			return false;
 		else
 		{				

@@ -162,6 +162,15 @@ namespace GameServer
                 list.CopyTo(array, 0);
                 return array;
             }
+            if (e.ValueKind == JsonValueKind.Object && t == typeof(byte[]))
+            {
+                // A blob that holds an encoded message: {"type": class, "fields": {...}}.
+                object inner = Activator.CreateInstance(FindType(e.GetProperty("type").GetString()));
+                JsonElement innerFields;
+                if (e.TryGetProperty("fields", out innerFields)) Fill(inner, innerFields);
+                FillNulls(inner, 0);
+                return Encode(inner).ToArray();
+            }
             if (e.ValueKind == JsonValueKind.Object)
             {
                 object o = Activator.CreateInstance(t);

@@ -14,7 +14,8 @@
 //   replies      reply (or request) id or name -> entry, or an array of entries used in turn
 //                (the last one from then on). Entry: errno (number or error-enum member name,
 //                e.g. "LobbyError.ERROR_LOGIN_RESID_USER_NOTEXIST"), type (message class),
-//                fields (values by field name; nested objects and arrays; "$now" = unix time;
+//                fields (values by field name; nested objects and arrays; a byte blob as text, as
+//                an array of bytes or as an encoded message {"type", "fields"}; "$now" = unix time;
 //                a dotted IPv4 for a uint field; "$req.<field>" = that field of the request, at
 //                the top level), id (answer with another id), push (an array of
 //                entries with their id, or the name of a set in "pushes", sent right after),

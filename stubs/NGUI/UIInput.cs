@@ -42,6 +42,8 @@ public class UIInput : MonoBehaviour
     /// <summary>Shows the value on the label.</summary>
     public void UpdateLabel()
     {
+        // An input with no label set shows its text on the label of its own object, if it has one.
+        if (label == null && GetComponents<UILabel>().Length > 0) label = GetComponents<UILabel>()[0];
         if (label != null) label.text = mValue;
     }
 

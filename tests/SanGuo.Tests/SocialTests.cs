@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 namespace SanGuo.Tests
@@ -109,6 +110,66 @@ namespace SanGuo.Tests
             Assert.Equal("[b]Dong Zhuo", Label(list + "Name"));
             Assert.Equal("Lv.30", Label(list + "Lv"));
             Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        private const string Mail = Anchor + "PlayerMailWnd/PlayerMailWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void MailListsTheSeedsMailsAndClaimsTheAttachments()
+        {
+            Click(MainCity + "mailBtn");
+            Wait(1);
+            Assert.Equal("[b]Alliance", Label(Mail + "wrap/0/Item/Title"));
+            Assert.Equal("[b]新手礼包", Label(Mail + "wrap/1/Item/Title"));
+
+            Click(Mail + "wrap/1/Item");
+            Wait(0.5f);
+            Assert.Equal("[b]Welcome to the Three Kingdoms! Here is a gift to start with.", Label(Mail + "prizeMailItem/detail"));
+            Assert.Equal("[b]5000", Label(Mail + "prizeMailItem/wrap/1/Item/BtnIcon/quantity"));
+            Click(Mail + "prizeMailItem/receivePrizeBtn");
+            Wait(1);
+
+            Assert.Contains("<- ReqOperateMail (0xB907) NGReqOperateMail {mails=[1], operation=2}", Log);
+            Assert.Null(EngineHost.FindByPath(Mail + "wrap/1/Item/Prize"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void MailOfAPlayerIsReadAndDeletedAndAMailIsSent()
+        {
+            Click(MainCity + "mailBtn");
+            Wait(1);
+            Click(Mail + "wrap/0/Item");
+            Assert.Equal("[b]Let us join forces against Dong Zhuo.", Label(Mail + "readMail/content"));
+            Click(Mail + "readMail/delateBtn");
+            Click(Mail + "readMail/delateWnd/sureBtn");
+            Wait(1);
+            Assert.Contains("<- ReqOperateMail (0xB907) NGReqOperateMail {mails=[2], operation=1}", Log);
+            Assert.Contains("<- ReqOperateMail (0xB907) NGReqOperateMail {mails=[2], operation=4}", Log);
+            Assert.Equal("[b]新手礼包", Label(Mail + "wrap/0/Item/Title"));
+
+            Click(Mail + "writeBtn");
+            Type(Mail + "writeMail/receiver", "10002");
+            Type(Mail + "writeMail/theme", "Hi");
+            Type(Mail + "writeMail/content", "Hello there");
+            Click(Mail + "writeMail/sendBtn");
+            Wait(0.3f);
+            Assert.Contains("<- ReqSendMail (0xB905) NGReqSendMail {detail=\"Hello there\", recversID=[10002], title=\"Hi\"}", Log);
+            Assert.Equal("邮件已发送", Label(Tip));
+        }
+
+        [Fact]
+        public void AMailWithNoTitleIsNotSent()
+        {
+            Click(MainCity + "mailBtn");
+            Wait(1);
+            Click(Mail + "writeBtn");
+            Type(Mail + "writeMail/receiver", "10002");
+            Type(Mail + "writeMail/content", "Hello there");
+            Click(Mail + "writeMail/sendBtn");
+            Wait(1);
+
+            Assert.DoesNotContain("<- ReqSendMail", Log);
         }
     }
 }
