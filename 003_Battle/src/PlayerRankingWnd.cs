@@ -10,11 +10,14 @@ public class PlayerRankingWnd : BaseWnd
     public static string NAME = "PlayerRankingWnd";
     public bool mLogSign = false;
     private HRSceneRankingWndComponent mMainSceneWndComp;
-    private List<int> mListNotification;
+    /// <summary>
+    /// The replies RankProxy sends again once handled: role show info (45574), rank list (58114),
+    /// arena zone ranks (48652), guild list (51970); and 1179653, on which it redraws too.
+    /// </summary>
+    private List<int> mListNotification = new List<int> { 45574, 58114, 48652, 1179653, 51970 };
 
     public override IList<int> ListNotificationInterests()
     {
-        // Never assigned in the shown code, so this returns null.
         return mListNotification;
     }
 

@@ -269,9 +269,9 @@ namespace UnityEngine
     {
         const int MaxFillDepth = 4;
         // The size of a numbered set of children ("Spot0", "Spot1", ...) in a missing prefab: the
-        // largest set the game reads by index (the twelve battle spots), so a caller that counts a
-        // set until a name is missing ends.
-        const int NumberedCount = 12;
+        // largest set the game reads by index (the sixteen tab buttons of the ranking window), so a
+        // caller that counts a set until a name is missing ends.
+        const int NumberedCount = 16;
 
         static readonly char[] Digits = "0123456789".ToCharArray();
 

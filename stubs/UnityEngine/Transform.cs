@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.Transform: the hierarchy (parent, children, Find / FindChild by name or
 // "a/b" path) and position / rotation / scale, local and world.
 // Inside a placeholder (a prefab that is not in this repo) Find gives a blank child of that name;
-// of a numbered set ("Spot0", "Spot1", ...) it holds twelve (see Placeholders.Holds).
+// of a numbered set ("Spot0", "Spot1", ...) it holds sixteen (see Placeholders.Holds).
 using System.Collections.Generic;
 
 namespace UnityEngine

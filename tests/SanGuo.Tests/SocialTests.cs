@@ -171,5 +171,30 @@ namespace SanGuo.Tests
 
             Assert.DoesNotContain("<- ReqSendMail", Log);
         }
+
+        private const string Ranking = Anchor + "PlayerRankingWnd/PlayerRankingWnd(Clone)_SanguoWnd/";
+
+        // The rank building (MajorCityClick, procedure_need_rank) and NPC12 open the window so; they
+        // stand in the main city level.
+        private static void OpenRanking()
+        {
+            Game.GetUIManager().OpenWnd(PlayerRankingWnd.NAME, true, false, null);
+            Wait(1);
+        }
+
+        [Fact]
+        public void RankingsShowTheLevelBoardWithThePlayersAndTheUsersOwnRank()
+        {
+            OpenRanking();
+
+            Assert.Contains("<- ReqRankList (0xE301) NGReqRankList {from=1, to=10, type=1}", Log);
+            Assert.Contains("<- ReqRolesShowInfo (0xB205) NGReqRolesShowInfo {roleIds=[10002, 10003, 10001], sessionId=1}", Log);
+            Assert.Equal("[b]Cao Cao", Label(Ranking + "Wrap/0/Item/Item/LabelName"));
+            Assert.Equal("[b]Lv.15", Label(Ranking + "Wrap/0/Item/Item/LabelFraction1"));
+            Assert.Equal("[b]Wei Lords", Label(Ranking + "Wrap/0/Item/Item/JunTuan"));
+            Assert.Equal("[b]Sun Quan", Label(Ranking + "Wrap/0/Item0/Item/LabelName"));
+            Assert.Equal("[b]Lv.12", Label(Ranking + "PanelBG/Item/Item/LabelFraction1"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
