@@ -6,7 +6,7 @@
 /// </summary>
 public enum GAME_CMD
 {
-	ACK_ROLE_FORMS_INFO_ACK = (int)NET_ID_DEFINE.ID.AckRolesFormInfo,
+	ACK_ROLE_FORMS_INFO_ACK = (int)NET_ID_DEFINE.ID.AckRoleFormsInfo,
 	CSID_NGReqRoleFormsInfo = (int)NET_ID_DEFINE.ID.ReqRoleFormsInfo,
 	REQ_ROLE_FORMS_INFO = (int)NET_ID_DEFINE.ID.ReqRoleFormsInfo,
 	SCID_NGAckRoleFormsInfo = (int)NET_ID_DEFINE.ID.AckRoleFormsInfo,

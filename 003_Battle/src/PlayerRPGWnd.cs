@@ -13,9 +13,9 @@ public class PlayerRPGWnd : BaseWnd
     private HRSceneRPGWndComponent mMainSceneWndComp;
 
     /// <summary>
-    /// Never assigned here, so it is null unless the base class fills it.
+    /// 53509: ChatProxy has the viewed player's line-up (its reply to the card's request).
     /// </summary>
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 53509 };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -196,5 +196,27 @@ namespace SanGuo.Tests
             Assert.Equal("[b]Lv.12", Label(Ranking + "PanelBG/Item/Item/LabelFraction1"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void AChatSendersIconOpensHisCardWithHisLineUpAndGuild()
+        {
+            Click(MainCity + "testDataBtn");
+            Click(Chat + "PanelShow/Items/0/Buy/Icon/BtnIcon");
+            Wait(1);
+
+            Assert.Contains("<- ReqRolesFormInfo (0xB207) NGReqRolesFormInfo {dwModuleId=11, roleIds=[10002], sessionId=53509}", Log);
+            string card = Anchor + "PlayerRPGWnd/PlayerRPGWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[b]Cao Cao", Label(card + "RoleData/mName"));
+            Assert.Equal("[b]ID 10002", Label(card + "RoleData/mId"));
+            Assert.Equal("[b]Wei Lords", Label(card + "RoleData/mLabGang"));
+            Assert.Equal("团长", Label(card + "RoleData/mLabGangLeader"));
+            Assert.Equal("[b]20", Label(card + "Icon1/BtnIcon/newLv"));
+            Assert.Equal("[b]2600", Label(card + "RoleData/mOutHeroBattle"));
+            // Opened from chat, a friend's card offers chat and block, not add friend.
+            Find(card + "Btn/Yes1");
+            Find(card + "Btn/Yes3");
+            Assert.Null(EngineHost.FindByPath(card + "Btn/Yes2"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
