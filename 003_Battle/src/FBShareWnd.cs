@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using CALNEREN.Interfaces;
 
 /// <summary>
-/// Share-for-reward window. The opener asks for the share info; its reply shows the rewards and
-/// a claimed reward flies to the bag.
+/// Share-for-reward window. The opener asks for the share info; its reply shows the rewards, a
+/// reported share offers the claim, and a claimed reward flies to the bag and leaves the window
+/// showing it claimed.
 /// </summary>
 public class FBShareWnd : BaseWnd
 {
@@ -13,6 +14,7 @@ public class FBShareWnd : BaseWnd
     private List<int> mListNotification = new List<int>()
     {
         (int)NET_ID_ACK.NetAckShareInfo,
+        (int)NET_ID_ACK.NetAckShareReport,
         (int)NET_ID_ACK.AckShareReward,
     };
 
@@ -28,13 +30,15 @@ public class FBShareWnd : BaseWnd
             return;
 
         FBShareProxy fbShareProxy = Facade.RetrieveProxy(FBShareProxy.NAME) as FBShareProxy;
-        if (notification.ID == (int)NET_ID_ACK.NetAckShareInfo)
+        if (notification.ID == (int)NET_ID_ACK.NetAckShareInfo || notification.ID == (int)NET_ID_ACK.NetAckShareReport)
         {
             mFBShareWndComp.ShowReward(fbShareProxy.ackShareInfo);
         }
         else if (notification.ID == (int)NET_ID_ACK.AckShareReward)
         {
+            // The rewards fly from their icons before the window is drawn again as claimed.
             mFBShareWndComp.ShowGetRewardAnim();
+            mFBShareWndComp.ShowReward(fbShareProxy.ackShareInfo);
         }
     }
 

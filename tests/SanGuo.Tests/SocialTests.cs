@@ -218,5 +218,32 @@ namespace SanGuo.Tests
             Assert.Null(EngineHost.FindByPath(card + "Btn/Yes2"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void ShareRewardIsClaimedOnceFromTheProfilesShareButton()
+        {
+            // The profile opens so from the main window's head (MainSceneWndComponent.OnClickRoleInfoBtn).
+            Game.GetUIManager().OpenWnd(PlayerInfoWnd.NAME, true, true, null, EUILayer.MaxLayer);
+            Wait(1);
+            Click(Anchor + "PlayerInfoWnd/PlayerInfoWnd(Clone)_SanguoWnd/roleInfocomp/shareBtn");
+            Wait(1);
+            string share = Anchor + "FBShareWnd/FBShareWnd(Clone)_SanguoWnd/";
+            Assert.Equal("5000", Label(share + "gridItemSet/2/heroQuantity"));
+            Assert.Null(EngineHost.FindByPath(share + "shareBtn"));
+            Click(share + "getBtn");
+            Wait(1);
+            Assert.Contains("<- ReqShareReward (0xD727) (no body)", Log);
+            Find(share + "hasGetLabel");
+            Assert.Null(EngineHost.FindByPath(share + "getBtn"));
+
+            // Claimed once: opened again, the window shows it claimed and offers no claim.
+            Click(share + "closeBtn");
+            Wait(1);
+            Click(Anchor + "PlayerInfoWnd/PlayerInfoWnd(Clone)_SanguoWnd/roleInfocomp/shareBtn");
+            Wait(1);
+            Find(share + "hasGetLabel");
+            Assert.Null(EngineHost.FindByPath(share + "getBtn"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
