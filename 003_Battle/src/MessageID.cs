@@ -7,6 +7,7 @@
 public static class MessageID
 {
 	public const int RESPOND_CHAPTER_PRIZE_BOX = (int)NET_ID_DEFINE.ID.AckChapterBox;
-	public const int OPEN_GUILD_OR_ROSTER_LIST = 0x301001;
+	// The guild list has come (RankProxy): the ranking window draws its guild rows again.
+	public const int OPEN_GUILD_OR_ROSTER_LIST = 1179653;
 	public const int OPEN_LISTTUNELFBOX = 0x301002;
 }

@@ -12,7 +12,7 @@ public class PlayerRankingWnd : BaseWnd
     private HRSceneRankingWndComponent mMainSceneWndComp;
     /// <summary>
     /// The replies RankProxy sends again once handled: role show info (45574), rank list (58114),
-    /// arena zone ranks (48652), guild list (51970); and 1179653, on which it redraws too.
+    /// arena zone ranks (48652), guild list (51970), and its guild rows' redraw (1179653).
     /// </summary>
     private List<int> mListNotification = new List<int> { 45574, 58114, 48652, 1179653, 51970 };
 

@@ -47,6 +47,20 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("text=\"second\"", Log);
         }
 
+        [Fact]
+        public void ChatPrivateTabShowsTheLogAndTipsWhenNoOneIsChosen()
+        {
+            Click(MainCity + "testDataBtn");
+            Click(Chat + "PanelBg/BtnType2");
+            Assert.Equal("[b][url=10002]Cao Cao[/url]对我说", Label(Chat + "PanelShow/Items/0/Buy/Name"));
+            Assert.Equal("[b][BB8D5C]Shall we clear the pass together?", Label(Chat + "PanelShow/Items/0/Buy/Text"));
+
+            Type(Chat + "PanelBg/Input2", "anyone?");
+            Assert.Equal("请先选择私聊对象", Label(Tip));
+            Wait(1);
+            Assert.DoesNotContain("<- ReqChat ", Log);
+        }
+
         private const string Friends = Anchor + "FriendWnd/FriendWnd(Clone)_SanguoWnd/";
 
         [Fact]
@@ -95,6 +109,25 @@ namespace SanGuo.Tests
             Wait(1);
             Assert.Contains("<- ReqFriendSearch (0xBB20) NGReqAckFriendInvite {uid=10008}", Log);
             Assert.Equal("[b]Zhuge Liang", Label(Friends + "m_refsComp/m_PUI/0/Item/FriendItem/m_name"));
+        }
+
+        [Fact]
+        public void AFriendIsDeletedOnlyAfterTheConfirm()
+        {
+            Click(MainCity + "menuSpr/好友");
+            Wait(1);
+            Click(Friends + "m_friendComp/m_PUI/0/Item/FriendItem");
+            Assert.Equal("[b]Cao Cao", Label(Friends + "m_friendComp/FriendDetailWnd/m_friendItem/m_name"));
+            Click(Friends + "m_friendComp/FriendDetailWnd/m_deleteBtn");
+            Wait(1);
+            string confirm = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[F9F3C9][b]确定删除该好友？", Label(confirm + "Text"));
+            Assert.DoesNotContain("<- ReqFriendDelete", Log);
+
+            Click(confirm + "Btn1");
+            Wait(1);
+            Assert.Contains("<- ReqFriendDelete (0xBB1A) NGReqAckFriendInvite {uid=10002}", Log);
+            Assert.Equal("[b]1/50", Label(Friends + "m_AllNum"));
         }
 
         [Fact]
@@ -243,6 +276,65 @@ namespace SanGuo.Tests
             Wait(1);
             Find(share + "hasGetLabel");
             Assert.Null(EngineHost.FindByPath(share + "getBtn"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        private const string Card = Anchor + "PlayerRPGWnd/PlayerRPGWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void ACardBlocksItsPlayerOnceAndTipsWhenHeIsBlockedAlready()
+        {
+            Click(MainCity + "testDataBtn");
+            Click(Chat + "PanelShow/Items/0/Buy/Icon/BtnIcon");
+            Wait(1);
+            Click(Card + "Btn/Yes3");
+            Wait(0.5f);
+            Assert.Contains("<- ReqAddBlack (0xD106) GSTReqAddBlack {uid=10002}", Log);
+            Assert.Equal("屏蔽成功", Label(Tip));
+
+            Wait(1);
+            Click(Chat + "PanelShow/Items/0/Buy/Icon/BtnIcon");
+            Wait(1);
+            Click(Card + "Btn/Yes3");
+            Assert.Equal("该玩家已在黑名单中", Label(Tip));
+            Assert.Equal(1, Count(Log, "<- ReqAddBlack"));
+        }
+
+        [Fact]
+        public void ACardOpensAPrivateChatWithItsPlayer()
+        {
+            Click(MainCity + "testDataBtn");
+            Click(Chat + "PanelShow/Items/0/Buy/Icon/BtnIcon");
+            Wait(1);
+            Click(Card + "Btn/Yes1");
+            Wait(1);
+            Assert.Equal("[b]Cao Cao", Label(Chat + "PanelBg/Input2/Name"));
+
+            Type(Chat + "PanelBg/Input2", "see you at the pass");
+            Wait(1);
+            Assert.Contains("<- ReqChat (0xD101) GSTReqChat {channel=2, text=\"see you at the pass\", uid=10002}", Log);
+            Assert.Equal("[b][BB8D5C]see you at the pass", Label(Chat + "PanelShow/Items/0/Buy/Text"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void RankingTabsShowThePowerBoardTheArenaZoneAndTheGuilds()
+        {
+            OpenRanking();
+            Click(Ranking + "PanelLeft/Button/2");
+            Wait(1);
+            Assert.Contains("<- ReqRankList (0xE301) NGReqRankList {from=1, to=10, type=2}", Log);
+            Assert.Equal("[b]5200", Label(Ranking + "Wrap/0/Item/Item/LabelFraction1"));
+
+            Click(Ranking + "PanelLeft/Button/5");
+            Wait(1);
+            Assert.Contains("<- ReqZoneRanks (0xBE0B) NGReqNewArenaZoneRanks {version=1, zoneId=13}", Log);
+            Assert.Equal("[b]Cao Cao", Label(Ranking + "Wrap/0/Item/Item/LabelName"));
+
+            Click(Ranking + "PanelLeft/Button/10");
+            Wait(1);
+            Assert.Contains("<- ReqLeagueList", Log);
+            Assert.Equal("[b]Wei Lords", Label(Ranking + "WrapUnion/0/Item/Item/LabelName"));
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
