@@ -51,9 +51,9 @@ namespace SanGuo.Tests
             CloseNotice();
             Find(MainCity + "menuSpr2/NPC2/Sprite");
             Find(MainCity + "taskBtn/Sprite");
-            Click(MainCity + "menuSpr/好友");
-            Assert.Equal("好友将在15级开启", LastTip());
-            Assert.Null(EngineHost.FindByPath(Anchor + "FriendWnd"));
+            Click(MainCity + "mineBtn");
+            Assert.Equal("矿场将在18级开启", LastTip());
+            Assert.DoesNotContain("<- ReqMineInfo", Log);
         }
 
         [Fact]
