@@ -6,20 +6,38 @@
 //   wait <seconds>               run frames for that long (game time)
 //   screen                       print the active UI tree: each label's text and sprite name
 //   quit
-// Object paths are those that `screen` prints.
+// Object paths are those that `screen` prints. Arguments name GameEntry's inspector switches to
+// turn on (e.g. playLocal: replay Assets/FightReportData.bytes with no server; saveBattleReport:
+// keep each fight's report there), or TestBattle: start from the battle test hook, which loads
+// the level BattleSceneBooter (the start scene with playLocal on).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 public static class Player
 {
+    private static readonly List<string> switches = new List<string>();
+
     public static void Main(string[] args)
     {
+        switches.AddRange(args);
         EngineHost.Levels["GameEntry"] = BuildStartScene;
+        EngineHost.Levels["BattleSceneBooter"] = delegate
+        {
+            switches.Add("playLocal");
+            BuildStartScene();
+        };
         // The battle level (the prologue plays in it) holds its art under a root named "Scene"
         // (BattleSceneSys.Init); art is not in this repo, so that root is a blank placeholder.
         EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
-        BuildStartScene();
+        if (switches.Contains("TestBattle"))
+        {
+            new GameObject("TestBattle").AddComponent<TestBattle>();
+        }
+        else
+        {
+            BuildStartScene();
+        }
         EngineHost.Step();
         string line;
         while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
@@ -81,6 +99,14 @@ public static class Player
         entry.languages = new List<SystemLanguage> { SystemLanguage.Chinese, SystemLanguage.English };
         entry.languageFonts = new List<UIFont> { NewFont("Font_Chinese"), NewFont("Font_English") };
         entry.commonFonts = NewFont("Font_Common");
+        foreach (string name in switches)
+        {
+            System.Reflection.FieldInfo field = typeof(GameEntry).GetField(name);
+            if (field != null && field.FieldType == typeof(bool))
+            {
+                field.SetValue(entry, true);
+            }
+        }
         go.SetActive(true);
     }
 

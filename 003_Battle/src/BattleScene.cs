@@ -2794,12 +2794,12 @@ public class BattleScene : SceneBase
     {
         byte[] bat = this.mBattleSource.GetReport();
 
-        string strFilePath = Application.dataPath + "\\" + fileName + ".bytes";
+        string strFilePath = Application.dataPath + "/" + fileName + ".bytes";
         int nMark = 1;
         while (System.IO.File.Exists(strFilePath))
         {
             string tempStr = fileName + nMark.ToString();
-            strFilePath = Application.dataPath + "\\" + tempStr + ".bytes";
+            strFilePath = Application.dataPath + "/" + tempStr + ".bytes";
             nMark++;
         }
         Debug.Log(strFilePath);

@@ -6,7 +6,7 @@
 public enum EGameEvent
 {
 	SGE_SendReqBattlePVE = (int)NET_ID_DEFINE.ID.ReqBattlePVE,
-	SGE_BattleResult = (int)NET_ID_DEFINE.ID.AckBattlePVE,
+	SGE_BattleResult = (int)NET_ID_DEFINE.ID.NotifyBattleDrop,
 	SGE_SendReqPVESweep = (int)NET_ID_DEFINE.ID.ReqPVESweep,
 	SGE_ReqPVESweep = (int)NET_ID_DEFINE.ID.AckPVESweep,
 	SGE_ReqCarbonBattleGround = (int)NET_ID_DEFINE.ID.ReqCarbonBattleGround,

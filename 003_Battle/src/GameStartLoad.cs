@@ -47,7 +47,7 @@ public class GameStartLoad : Mediator
         }
         else
         {
-            this.PostLoad(Application.dataPath + "\\FightReportData.bytes");
+            this.PostLoad(Application.dataPath + "/FightReportData.bytes");
         }
         return true;
     }

@@ -13,7 +13,13 @@ public class PlayerWorldBossWnd : BaseWnd
     public bool mLogSign;
     public static bool isOpenChat = false;
     private HRSceneWorldBossWndComponent mMainSceneWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>
+    {
+        (int)NotificationDefine.ACK_WBOSS_BASE_INFO, (int)NotificationDefine.NTY_WBOSS_BORN,
+        (int)NotificationDefine.ACK_FIGHT_WBOSS_BATTLE_GROUND, (int)NotificationDefine.ACK_FIGHT_WBOSS_BATTLE_COMMIT,
+        (int)NotificationDefine.ACK_WBSS_DAMANGE_RANK, (int)NotificationDefine.ACK_WBSS_REWARD,
+        (int)NotificationDefine.ACK_WBSS_BUY_FIGHT_TIMES,
+    };
 
     public override IList<int> ListNotificationInterests()
     {

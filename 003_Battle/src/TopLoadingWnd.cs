@@ -6,7 +6,8 @@ using CALNEREN.Interfaces;
 /// Top-layer cover for scene changes. A fade-in request (body: the SceneLoadingFadeInEnd to run)
 /// fades the "SceneLoadingWnd" child in and, once the screen is covered, runs every callback that
 /// asked for it; the scene-loaded notification then fades the cover out. The "NetLoadingWnd" child
-/// shows while the game waits for the server.
+/// shows while the game waits for the server: until the battle result comes or the next scene has
+/// loaded.
 /// </summary>
 public class TopLoadingWnd : BaseWnd
 {
@@ -29,7 +30,7 @@ public class TopLoadingWnd : BaseWnd
         FadingOut,
     }
 
-    private List<int> mListNotification = new List<int>() { MSG_OPEN_SCENELOADING_FADEIN, MSG_CLOSE_SCENELOADING };
+    private List<int> mListNotification = new List<int>() { MSG_OPEN_SCENELOADING_FADEIN, MSG_CLOSE_SCENELOADING, PVEProxy.NOTIFICATION_BATTLE_DROPINFO_UPDATE };
     private GameObject mSceneLoading;
     private GameObject mNetLoading;
     private FadeState mFadeState = FadeState.Hidden;
@@ -64,7 +65,12 @@ public class TopLoadingWnd : BaseWnd
         }
         else if (notification.ID == MSG_CLOSE_SCENELOADING)
         {
+            showNetLoading = false;
             FadeOut();
+        }
+        else if (notification.ID == PVEProxy.NOTIFICATION_BATTLE_DROPINFO_UPDATE)
+        {
+            showNetLoading = false;
         }
     }
 

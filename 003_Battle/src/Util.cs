@@ -26,11 +26,12 @@ public static class Util
     }
 
     /// <summary>
-    /// root itself or the first transform below it (depth first) named name; null when none.
+    /// root itself or the first transform below it (depth first) named name; under a placeholder
+    /// of a model that is not shipped, the child it held; null when none.
     /// </summary>
     public static Transform FindTransformByName(Transform root, string name)
     {
-        return root.name == name ? root : CommonFunc.Find(root, name);
+        return root.name == name ? root : (CommonFunc.Find(root, name) ?? root.Find(name));
     }
 
     /// <summary>

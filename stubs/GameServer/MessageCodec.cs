@@ -152,6 +152,10 @@ namespace GameServer
                 if (t == typeof(byte[]) && e.ValueKind == JsonValueKind.String) return Encoding.UTF8.GetBytes(e.GetString());
                 return FromText(e.ValueKind == JsonValueKind.String ? e.GetString() : e.GetRawText(), t);
             }
+            if (t == typeof(byte[]) && e.ValueKind == JsonValueKind.Array && e.GetArrayLength() > 0 && e[0].ValueKind == JsonValueKind.Object)
+            {
+                return FightReport(e);
+            }
             if (e.ValueKind == JsonValueKind.Array)
             {
                 Type item = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
@@ -169,6 +173,26 @@ namespace GameServer
                 return o;
             }
             return null;
+        }
+
+        /// <summary>
+        /// A fight report written in the seed as an array of GroundInfo objects (SanGuo.Battle):
+        /// each one encoded and preceded by its length as a base-128 varint, as BattleSourceImpl
+        /// reads a report. A ground without "version" gets GroundInfo.VERSION.
+        /// </summary>
+        public static byte[] FightReport(JsonElement grounds)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                foreach (JsonElement g in grounds.EnumerateArray())
+                {
+                    SanGuo.Battle.GroundInfo ground = new SanGuo.Battle.GroundInfo();
+                    ground.version = SanGuo.Battle.GroundInfo.VERSION;
+                    Fill(ground, g);
+                    ProtoBuf.Serializer.SerializeWithLengthPrefix(ms, ground, ProtoBuf.PrefixStyle.Base128, 0);
+                }
+                return ms.ToArray();
+            }
         }
 
         /// <summary>A scalar from text: numbers (also 0x..), "$now" (unix seconds), a dotted IPv4 for a uint (as IPAddress(long) reads it), enum names.</summary>

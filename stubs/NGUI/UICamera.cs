@@ -95,11 +95,17 @@ public class UICamera : MonoBehaviour
         return true;
     }
 
-    // Whether the object is part of the UI: it or a parent holds a UI root or a widget or panel.
+    // Whether the object is part of the UI: it or a parent holds a UI root or a widget or panel, or
+    // a behaviour that refers to a panel (a HUD whose widgets are under that panel in its prefab).
     static bool IsUI(GameObject go)
     {
         for (Transform t = go.transform; t != null; t = t.parent)
+        {
             if (t.gameObject.GetComponents<UIRoot>().Length > 0 || t.gameObject.GetComponents<UIRect>().Length > 0) return true;
+            foreach (MonoBehaviour mb in t.gameObject.GetComponents<MonoBehaviour>())
+                foreach (System.Reflection.FieldInfo f in mb.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
+                    if (f.FieldType == typeof(UIPanel) && f.GetValue(mb) != null) return true;
+        }
         return false;
     }
 

@@ -72,7 +72,8 @@ namespace UnityEngine
         /// <summary>The root GameObjects of the scene, in creation order.</summary>
         public static IList<GameObject> Roots { get { return Engine.Roots().Where(g => !g.destroyed).ToList(); } }
 
-        /// <summary>An active object by its full path ("UIRoot/Camera/Anchor/LoginWnd"), or null. Creates nothing.</summary>
+        /// <summary>An active object by its full path ("UIRoot/Camera/Anchor/LoginWnd"), or null. Creates nothing but a
+        /// button of a placeholder that the game scanned for its buttons (see Placeholders.Scanned).</summary>
         public static GameObject FindByPath(string path)
         {
             string[] parts = path.Trim('/').Split('/');
@@ -80,7 +81,11 @@ namespace UnityEngine
             Transform found = null;
             foreach (string part in parts)
             {
+                Transform parent = found;
                 found = level.FirstOrDefault(t => !t.destroyed && t.name == part && t.gameObject.activeInHierarchy);
+                // Inside a placeholder that the game scanned for its buttons, the blank child it gives
+                // (Transform.Find), hooked as the scan's ones (Placeholders.CopyScanned).
+                if (found == null && parent != null && parent.gameObject.activeInHierarchy && Placeholders.Scanned(parent)) found = parent.Find(part);
                 if (found == null) return null;
                 level = found.children;
             }

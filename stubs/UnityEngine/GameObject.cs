@@ -15,6 +15,9 @@ namespace UnityEngine
         internal bool activeSelfFlag = true;
         internal bool keepOnLoad;
         internal bool placeholder;
+        // Inside a placeholder: the first collider that a scan for all of them found (see
+        // Placeholders.AddMissingSet); a blank child made later copies what the game hooked on it.
+        internal readonly List<Component> scanned = new List<Component>();
         internal int fillDepth;
         internal bool asset;
         Transform trans;
@@ -179,6 +182,9 @@ namespace UnityEngine
         {
             List<Component> list = new List<Component>();
             CollectInChildren(this, type, includeInactive, list);
+            // Inside a placeholder the missing ones go on children named after their type (see
+            // Placeholders.AddMissingSet), as GetComponentInChildren gives one.
+            if (placeholder) Placeholders.AddMissingSet(this, type, list);
             return list.ToArray();
         }
 

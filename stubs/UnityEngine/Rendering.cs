@@ -19,10 +19,11 @@ namespace UnityEngine
         public bool castShadows { get; set; }
         public bool receiveShadows { get; set; }
 
-        // Reading .material gives the renderer its own copy, as in Unity.
+        // Reading .material gives the renderer its own copy, as in Unity; a renderer that has none
+        // gets the default one (Unity 4's default shader, Diffuse).
         public Material material
         {
-            get { return mat ?? (mat = new Material((Shader)null)); }
+            get { return mat ?? (mat = new Material(Shader.Find("Diffuse"))); }
             set { mat = value; }
         }
     }

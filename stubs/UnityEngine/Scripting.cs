@@ -288,6 +288,7 @@ namespace UnityEngine
             child.placeholder = true;
             child.fillDepth = parent.fillDepth;
             child.transform.AttachTo(parent.transform);
+            CopyScanned(child);
             return child;
         }
 
@@ -304,6 +305,61 @@ namespace UnityEngine
             return go.AddComponent(type);
         }
 
+        // What a missing prefab holds of a type asked for all at once, added to those found: one
+        // on a child named after the type when none is found; of a behaviour that only marks a
+        // point by an enum (a model's dummy points: head, hands, hit point...), one marking each
+        // value that none found marks (but None and the count SIZE), on children named after it.
+        internal static void AddMissingSet(GameObject go, Type type, List<Component> found)
+        {
+            List<FieldInfo> fields = Serialization.SerializedFields(type);
+            if (fields.Count == 1 && fields[0].FieldType.IsEnum)
+            {
+                foreach (object value in Enum.GetValues(fields[0].FieldType))
+                {
+                    string name = value.ToString();
+                    if (name == "None" || name == "SIZE" || found.Any(c => value.Equals(fields[0].GetValue(c)))) continue;
+                    Component marker = AddMissing(go.transform.Find(type.Name + "_" + name).gameObject, type);
+                    fields[0].SetValue(marker, value);
+                    found.Add(marker);
+                }
+                return;
+            }
+            Component one = found.Count == 0 ? AddMissing(go.transform.Find(type.Name).gameObject, type) : null;
+            if (one != null) found.Add(one);
+            if (found.Count > 0 && typeof(Collider).IsAssignableFrom(type)) go.scanned.Add(found[0]);
+        }
+
+        // A blank child that a placeholder gives after the game scanned it for all its colliders
+        // (its buttons, to hook their clicks) holds such a collider too, with the hooks the game put
+        // on the first one the scan found (behaviours with delegate fields: UIEventListener): the
+        // missing prefab's buttons were all in that scan.
+        // Whether t is inside a placeholder that the game scanned for its colliders.
+        internal static bool Scanned(Transform t)
+        {
+            for (; t != null && t.gameObject.placeholder; t = t.parent)
+                if (t.gameObject.scanned.Count > 0) return true;
+            return false;
+        }
+
+        static void CopyScanned(GameObject child)
+        {
+            for (Transform p = child.transform.parent; p != null && p.gameObject.placeholder; p = p.parent)
+            {
+                foreach (Component scannedOne in p.gameObject.scanned.ToArray())
+                {
+                    if (scannedOne.destroyed || scannedOne.gameObject == child) continue;
+                    foreach (Component c in scannedOne.gameObject.components.ToArray())
+                    {
+                        FieldInfo[] hooks = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)
+                            .Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)).ToArray();
+                        if (c.destroyed || (c != scannedOne && hooks.Length == 0) || child.GetComponents(c.GetType()).Length > 0) continue;
+                        Component copy = child.AddComponent(c.GetType());
+                        foreach (FieldInfo f in hooks) f.SetValue(copy, f.GetValue(c));
+                    }
+                }
+            }
+        }
+
         // A behaviour's reference to a behaviour of its own code that an object above it holds (the
         // owner it refers back to) points to that one, as in the prefab.
         static Component Owner(GameObject go, Type type, Component c)
@@ -316,17 +372,21 @@ namespace UnityEngine
         }
 
         // As the prefab's serialized references would be: each reference field left null gets a
-        // blank child named after the field (or that child's component of the field's type).
+        // blank child named after the field (or that child's component of the field's type); an
+        // array of references gets a numbered set of them ("spriteArr0", "spriteArr1", ...).
         internal static void FillFields(Component c)
         {
             GameObject go = c.gameObject;
             foreach (FieldInfo f in Serialization.SerializedFields(c.GetType()))
             {
-                if (f.GetValue(c) != null || f.IsDefined(typeof(HideInInspector), true)) continue;
+                object held = f.GetValue(c);
+                // An array that the code starts empty is the prefab's too: Unity's serializer
+                // writes over it.
+                if ((held != null && !(held is Array && ((Array)held).Length == 0)) || f.IsDefined(typeof(HideInInspector), true)) continue;
                 Type t = f.FieldType;
                 object value = null;
                 if (t == typeof(string)) value = "";
-                else if (t.IsArray) value = Array.CreateInstance(t.GetElementType(), 0);
+                else if (t.IsArray) value = NumberedSet(go, f.Name, t.GetElementType());
                 else if (t.IsGenericType) value = Activator.CreateInstance(t);
                 else value = Owner(go, t, c);
                 if (value == null && go.fillDepth < MaxFillDepth && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
@@ -339,6 +399,19 @@ namespace UnityEngine
                 }
                 if (value != null) f.SetValue(c, value);
             }
+        }
+
+        static Array NumberedSet(GameObject go, string name, Type t)
+        {
+            bool refs = t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t);
+            Array set = Array.CreateInstance(t, refs && go.fillDepth < MaxFillDepth ? NumberedCount : 0);
+            for (int i = 0; i < set.Length; i++)
+            {
+                GameObject child = go.transform.Find(name + i).gameObject;
+                child.fillDepth = Math.Max(child.fillDepth, go.fillDepth + 1);
+                set.SetValue(t == typeof(GameObject) ? child : t == typeof(Transform) ? (object)child.transform : child.GetComponent(t), i);
+            }
+            return set;
         }
     }
 }

@@ -13,6 +13,8 @@ namespace SanGuo.Tests
         /// </summary>
         internal static void Start()
         {
+            // The battle level holds its art under a root named "Scene", a blank placeholder here (as Player/ has it).
+            EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
             GameObject go = new GameObject("GameEntry");
             go.SetActive(false);
             GameEntry entry = go.AddComponent<GameEntry>();

@@ -1632,16 +1632,20 @@ namespace Battle
 
         void UpdateAllUsedActors()
         {
-            foreach (BattleActor actor in mUsedSelfActorList)
+            // An actor that leaves its team during its update empties its spot in the list; the
+            // loops go by index, as the lists of Unity's Mono allowed that during a foreach.
+            for (int i = 0; i < mUsedSelfActorList.Count; ++i)
             {
+                BattleActor actor = mUsedSelfActorList[i];
                 if (actor != null)
                 {
                     actor.DoUpdate();
                 }
             }
 
-            foreach (BattleActor actor in mUsedEnemyActorList)
+            for (int i = 0; i < mUsedEnemyActorList.Count; ++i)
             {
+                BattleActor actor = mUsedEnemyActorList[i];
                 if (actor != null)
                 {
                     actor.DoUpdate();
@@ -1671,16 +1675,18 @@ namespace Battle
             // Facing directions are set before each actor's late update, so they are in place when
             // that update runs.
             ChangeFaceDir();
-            foreach (BattleActor actor in mUsedSelfActorList)
+            for (int i = 0; i < mUsedSelfActorList.Count; ++i)
             {
+                BattleActor actor = mUsedSelfActorList[i];
                 if (actor != null)
                 {
                     actor.DoLateUpdate();
                 }
             }
 
-            foreach (BattleActor actor in mUsedEnemyActorList)
+            for (int i = 0; i < mUsedEnemyActorList.Count; ++i)
             {
+                BattleActor actor = mUsedEnemyActorList[i];
                 if (actor != null)
                 {
                     actor.DoLateUpdate();

@@ -124,6 +124,7 @@ namespace Battle
             mBattleHudSys = sys;
             mCachedGameobj = this.gameObject;
             btnEvtListener.onClick = new UIEventListener.VoidDelegate(this.onSpeedBtnClick);
+            LoadStoredSpeed();
             // mInUse starts false, so this call always goes through and applies the stored speed
             // to Time.timeScale along with the label.
             SetInUse(true, true);
@@ -308,6 +309,7 @@ namespace Battle
                         UILable.text = "x" + iClickedCount.ToString();
                         UILable.MakePixelPerfect();
                         Time.timeScale = msStoredSpeed;
+                        SaveSpeed();
                     }
                     else
                     {
@@ -353,6 +355,7 @@ namespace Battle
                         UILable.text = "x" + iClickedCount.ToString();
                         UILable.MakePixelPerfect();
                         Time.timeScale = msStoredSpeed;
+                        SaveSpeed();
                     }
                     else
                     {
