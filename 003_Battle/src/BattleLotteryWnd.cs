@@ -8,12 +8,14 @@ public class BattleLotteryWnd : BaseWnd {
     //争锋宝箱界面
     public static string NAME = "BattleLotteryWnd";
     private List<int> mListNotification = new List<int>();
+    private BattleLotteryWndComponent mBattleLotteryWndComp;
 
     public BattleLotteryWnd() : base(NAME) {
     }
 
     protected override void OnOpen(object transData) {
         base.OnOpen(transData);
+        mBattleLotteryWndComp = WndRootGameobject.GetComponent<BattleLotteryWndComponent>();
     }
 
 

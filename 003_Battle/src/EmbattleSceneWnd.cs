@@ -178,7 +178,11 @@ public class EmbattleSceneWnd : BaseWnd
 
     public NEWEmbattleWndComponent mEmbattleSceneWndCom;
     OpenEmbattleData openEmbattleData;
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int>
+    {
+        (int)HeroEvent.CARD_EMBATTLE_LOAD, (int)EmbattleEvent.REFRESH_EMBATTLE,
+        (int)EmbattleEvent.MSG_OPENBATTLEWND, (int)EmbattleEvent.MSG_REFRESHFRIENDHERO,
+    };
     #endregion
 
     #region event

@@ -309,7 +309,7 @@ public class PVEProxy : NetProxy
     }
 
     public bool isPlayPrologue = false;
-    public bool shouldRefresh = false;//记录再次打此关时是否需要刷新客户端副本数据
+    public bool shouldRefresh = true;//记录再次打此关时是否需要刷新客户端副本数据 (true until the first chapter list, which the login asks for)
 
     //服务器副本信息
     public NGTChapRecord curPveRecord;//当前正在挑战的关卡 没有改过星的记录

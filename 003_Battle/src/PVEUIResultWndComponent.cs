@@ -1199,6 +1199,8 @@ public class PVEUIResultWndComponent : MonoBehaviour
             {
                 NGUITools.SetActive(rewardPanel, true);
                 ShowRewardInfo(mBattleResultInfo);
+                // The reward panel is in place: its bars start.
+                WinFadeInEnd();
             }
         }
         else

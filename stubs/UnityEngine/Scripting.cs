@@ -373,7 +373,7 @@ namespace UnityEngine
 
         // As the prefab's serialized references would be: each reference field left null gets a
         // blank child named after the field (or that child's component of the field's type); an
-        // array of references gets a numbered set of them ("spriteArr0", "spriteArr1", ...).
+        // array or list of references gets a numbered set of them ("spriteArr0", "spriteArr1", ...).
         internal static void FillFields(Component c)
         {
             GameObject go = c.gameObject;
@@ -387,7 +387,12 @@ namespace UnityEngine
                 object value = null;
                 if (t == typeof(string)) value = "";
                 else if (t.IsArray) value = NumberedSet(go, f.Name, t.GetElementType());
-                else if (t.IsGenericType) value = Activator.CreateInstance(t);
+                else if (t.IsGenericType)
+                {
+                    IList list = (IList)Activator.CreateInstance(t);
+                    foreach (object item in NumberedSet(go, f.Name, t.GetGenericArguments()[0])) list.Add(item);
+                    value = list;
+                }
                 else value = Owner(go, t, c);
                 if (value == null && go.fillDepth < MaxFillDepth && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)))
                 {

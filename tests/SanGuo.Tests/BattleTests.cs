@@ -14,6 +14,91 @@ namespace SanGuo.Tests
         private const string Result = Anchor + "PVEResultWnd/PVEResultWnd(Clone)_SanguoWnd/";
         private const string WorldBoss = Anchor + "PlayerWorldBossWnd/PlayerWorldBossWnd(Clone)_SanguoWnd/";
         private const string Embattle = Anchor + "EmbattleSceneWnd/EmbattleSceneWnd(Clone)_SanguoWnd/";
+        private const string Pve = Anchor + "PVEUIWnd/PVEUIWnd(Clone)_SanguoWnd/";
+        private const string Points = Pve + "chapterPointsWnd/mPointsAttachObj/ChpaterPoints101/";
+        private const string Stage = Anchor + "PVESceneWnd/PVESceneWnd(Clone)_SanguoWnd/chapterSceneWnd/";
+        private const string Tip = Anchor + "textTipsObj/contentLabel";
+
+        /// <summary>The campaign's world map by its link (as the city building opens it), then chapter 1's stage points.</summary>
+        private void OpenChapterOne()
+        {
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
+            Wait(2);
+            Assert.Equal("[b]3/9", Label(Pve + "stateWnd/m_PUI/0/1/starLabel/star"));
+            Click(Pve + "stateWnd/m_PUI/0/1/bgSprite");
+            Wait(2);
+        }
+
+        [Fact]
+        public void CampaignStageFightEndsWithStarsLevelUpAndLotteryBox()
+        {
+            OpenChapterOne();
+            Click(Points + "points1/bigPointBtn");
+            Wait(2);
+            Assert.Equal("颍川", Label(Stage + "sceneName"));
+            Assert.Equal("[b]6", Label(Stage + "powerUse"));
+            Assert.Equal("[b]900", Label(Stage + "fightPower"));
+
+            Click(Stage + "battleBtn");
+            Wait(1);
+            Click(Embattle + "AttackWnd/Lift/CombatBtn");
+            Wait(4);
+            Assert.Contains("<- ReqCarbonBattleGround (0xB307) NGReqCarbonBattleGround {type=0, chapterID=1, sceneID=102}", Log);
+            Click(Hud + "mHeroSkillUI/itemArr0");
+            Wait(12);
+            Assert.Contains("<- ReqCarbonBattleSubmit", Log);
+            Assert.Equal("[b]500", Label(Result + "rewardAttachObj/2/quantity"));
+            Assert.Equal("[b]2", Label(Result + "rewardAttachObj/20002/quantity"));
+            // The stars won, and the level the submit's reply raised in the level-up popup.
+            Assert.True(Find("BattleResultWin(Clone)/starRoot/Star3").activeSelf);
+            Assert.Equal("[b]13", Label(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/Player/Level"));
+
+            Click(Result + "nextCoustomBtn");
+            Wait(2);
+            Click(Anchor + "BattleLotteryWnd/BattleLotteryWnd(Clone)_SanguoWnd/centerItem");
+            Wait(1);
+            Assert.Equal("[b]1", Label(Anchor + "BattleLotteryWnd/BattleLotteryWnd(Clone)_SanguoWnd/20001/quantity"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void CampaignSweepNeedsFightsLeftAndStarsResetGivesThemBack()
+        {
+            OpenChapterOne();
+            Click(Points + "points1/bigPointBtn");
+            Wait(2);
+            Click(Stage + "oneSweepBtn");
+            Assert.Equal("三星通关后才能扫荡", Label(Tip));
+            Click(Stage + "closeBtn");
+            Wait(1);
+
+            Click(Points + "points0/bigPointBtn");
+            Wait(2);
+            Assert.Equal("[b]0/3", Label(Stage + "resetCountLabel"));
+            Click(Stage + "sweepBtn");
+            Assert.Equal("今日挑战次数已用完", Label(Tip));
+            Assert.DoesNotContain("<- ReqPVESweep", Log);
+
+            Click(Stage + "resetBtn");
+            Wait(1);
+            Assert.Contains("<- ReqResetPVEFightCount", Log);
+            Assert.Equal("[b]3/3", Label(Stage + "resetCountLabel"));
+            Click(Stage + "oneSweepBtn");
+            Wait(2);
+            Assert.Contains("<- ReqPVESweep (0xB305) NGReqPVESweep {chapterID=1, count=1, sceneID=101}", Log);
+            Assert.Equal("[b]72", Label(Anchor + "PVESceneWnd/PVESceneWnd(Clone)_SanguoWnd/chapterSweepWnd(Clone)/tableItems/sweepItem(Clone)/info/RoleExp"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void CampaignChapterAboveThePlayersLevelTipsAndOpensNothing()
+        {
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
+            Wait(2);
+            Click(Pve + "stateWnd/m_PUI/0/2/bgSprite");
+            Assert.Equal("（20级开启）", Label(Tip));
+            Assert.Null(EngineHost.FindByPath(Pve + "chapterPointsWnd"));
+        }
 
         [Fact]
         public void WorldBossFightPlaysTheSeedReportToTheDamageResult()
