@@ -13,7 +13,7 @@ using UnityEngine;
 public class ActivityWnd : BaseWnd
 {
     private UI_ActivityWndComponent mActivityWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { (int)NotifyID.ACTIVITY_OPEN, (int)NotifyID.ACTIVITY_OPONE_ACTIVI_FIGHT };
 	public  static string NAME = "ActivityWnd";
 	
     public override IList<int> ListNotificationInterests()

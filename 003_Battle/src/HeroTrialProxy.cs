@@ -217,21 +217,22 @@ public class HeroTrialProxy : NetProxy {
         return mListMSGInitersts;
     }
 
+    // The server answers each request under its paired reply id (NET_ID_DEFINE).
     List<int> mListMSGInitersts = new List<int>()
     {
-        (int)Cmd.MSG_TRIALS,
-        (int)Cmd.MSG_TRIALGETBOX,
-        (int)Cmd.MSG_TRIALACOUNTREST,
-        (int)Cmd.MSG_TRIALSUBMIT,
-        (int)Cmd.MSG_TRIALS_STORE_DATA,
-        (int)Cmd.MSG_TRIALS_ITEM_DETAIL,
-        (int)Cmd.MSG_TRIAISETCAMPO,
-        (int)Cmd.MSG_TRIALS_BATTLE_GROUND,
-        (int)Cmd.MSG_TRIALGETCAMPOHISTORYLIST,
+        (int)NET_ID_DEFINE.ID.AckTrials,
+        (int)NET_ID_DEFINE.ID.AckOpenBox,
+        (int)NET_ID_DEFINE.ID.AckTrialsRest,
+        (int)NET_ID_DEFINE.ID.AckTrialsBattleSubmit,
+        (int)NET_ID_DEFINE.ID.AckTrialsStoreData,
+        (int)NET_ID_DEFINE.ID.AckTrialsItemDetail,
+        (int)NET_ID_DEFINE.ID.AckTrialsSetCamp,
+        (int)NET_ID_DEFINE.ID.AckTrialsBattleGround,
+        (int)NET_ID_DEFINE.ID.AckGetTRialsCampHistoryList,
         (int)Cmd.MSG_GET_CAMP_MODEL,
-        (int)Cmd.MSG_BUY_RELIVE,
-        (int)Cmd.MSG_TRIALS_RELIVE_HERO,
-        (int)Cmd.MSG_TRIALS_SWEET
+        (int)NET_ID_DEFINE.ID.AckBuyRelive,
+        (int)NET_ID_DEFINE.ID.AckTrialsReliveHero,
+        (int)NET_ID_DEFINE.ID.AckTrialsSweet
     };
 
     public override void HandleMSG(CALNEREN.Interfaces.INotification notification)
@@ -239,7 +240,7 @@ public class HeroTrialProxy : NetProxy {
         NetEventData evt = notification.Body as NetEventData;
 
         // 服务器返回试炼列表
-        if (notification.ID == (int)Cmd.MSG_TRIALS)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckTrials)
         {
             if(evt.head.uMsgErrno!=0)
             {
@@ -268,7 +269,7 @@ public class HeroTrialProxy : NetProxy {
                 SendNotification((int)Cmd.MSG_TRIALS);
             }
         }
-        else if(notification.ID == (int)Cmd.MSG_TRIALS_ITEM_DETAIL)
+        else if(notification.ID == (int)NET_ID_DEFINE.ID.AckTrialsItemDetail)
         {
             if (evt.head.uMsgErrno != 0)
                 return;
@@ -278,7 +279,7 @@ public class HeroTrialProxy : NetProxy {
             HandleTrialEnemyHeroList(data);
         }
         // 服务器返回己方阵容列表
-        else if (notification.ID == (int)Cmd.MSG_TRIALS_STORE_DATA)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckTrialsStoreData)
         {
             if (evt.head.uMsgErrno != 0)
                 return;
@@ -290,7 +291,7 @@ public class HeroTrialProxy : NetProxy {
             HandleTrialOneselfHeroList(data.vecAttr);
             SendNotification((int)Cmd.MSG_TRIALS_STORE_DATA);
         }
-        else if (notification.ID == (int)Cmd.MSG_TRIALGETCAMPOHISTORYLIST)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckGetTRialsCampHistoryList)
         { 
             if( evt.head.uMsgErrno != 0)
                 return;
@@ -303,7 +304,7 @@ public class HeroTrialProxy : NetProxy {
             HandleTrialOnnselfHeroDieList(data.vecCampHistroyList);
             SendNotification((int)Cmd.MSG_TRIALGETCAMPOHISTORYLIST);
         }
-        else if (notification.ID == (int)Cmd.MSG_TRIALSUBMIT)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckTrialsBattleSubmit)
         {
             if (evt.head.uMsgErrno != 0)
                 return;
@@ -313,7 +314,7 @@ public class HeroTrialProxy : NetProxy {
             SendReqTrialsStoreData(player.playerBaseInfo.userID);
         }
         // 刮开宝箱
-        else if (notification.ID == (int)Cmd.MSG_TRIALACOUNTREST)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckTrialsRest)
         {
             if (evt.head.uMsgErrno != 0)
                 return;
@@ -329,14 +330,14 @@ public class HeroTrialProxy : NetProxy {
                 SendNotification((int)Cmd.MSG_TRIALACOUNTREST, 4);
             }
         }
-        else if (notification.ID == (int)Cmd.MSG_TRIALS_BATTLE_GROUND)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckTrialsBattleGround)
         {
             if (evt.head.uMsgErrno != 0)
                 return;
             PlayerProxy player = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             SendReqTrialsBattleGround(trialTollgate.currentEmeny);
         }
-        else if (notification.ID == (int)Cmd.MSG_TRIAISETCAMPO)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckTrialsSetCamp)
         {
             if (evt.head.uMsgErrno != 0)
                 return;
@@ -361,7 +362,7 @@ public class HeroTrialProxy : NetProxy {
             SendNotification((int)Cmd.MSG_TRIALS_ITEM_DETAIL);
         }
         // 服务器返回复活英雄信息
-        else if (notification.ID == (int)Cmd.MSG_TRIALS_RELIVE_HERO)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckTrialsReliveHero)
         {
             if (evt.head.uMsgErrno != 0)
                 return;
@@ -374,7 +375,7 @@ public class HeroTrialProxy : NetProxy {
             SendNotification((int)Cmd.MSG_TRIALS_RELIVE_HERO);
         }
         // sweet refresh;
-        else if (notification.ID == (int)Cmd.MSG_TRIALS_SWEET)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckTrialsSweet)
         {
             if (evt.head.uMsgErrno != 0)
                 return;

@@ -1,11 +1,13 @@
 /// <summary>
-/// Notification ids of the activity, snowman and team stronghold windows. Ids that pair only inside
-/// this holder take 0x301C00+n, a range no other id uses.
+/// Notification ids of the activity, snowman and team stronghold windows. The activity window
+/// opens on the activity list and refreshes on a dungeon's fight stars, which ActivityProxy passes
+/// on under their reply ids; ids that pair only inside this holder take 0x301C00+n, a range no
+/// other id uses.
 /// </summary>
 public enum NotifyID
 {
-	ACTIVITY_OPEN = 0x301C01,
-	ACTIVITY_OPONE_ACTIVI_FIGHT = 0x301C02,
+	ACTIVITY_OPEN = ServiceProtocl.MSGCodeEnd.ID_ACK_ACTIVITY_LIST,
+	ACTIVITY_OPONE_ACTIVI_FIGHT = ServiceProtocl.MSGCodeEnd.ID_ACK_GET_ACTIVE_FIGHT_START_LIST,
 	MENU_SNOWMAN_UPDATE_STATE = 0x301C03,
 	TASK_ACTIVIYUPDATE = 0x301C04,
 	TASK_GETBOXREWARD = 0x301C05,

@@ -91,6 +91,32 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void ActivityDungeonFightFromItsListEndsInTheResult()
+        {
+            const string Act = Anchor + "ActivityWnd/ActivityWnd(Clone)_SanguoWnd/";
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_ACTIVITY_ACTIVITY);
+            Wait(2);
+            Assert.Equal("[b]剩余次数：3", Label(Act + "activityWnd/activityItem(Clone)/fightNum"));
+            Click(Act + "activityWnd/activityItem(Clone)");
+            Wait(1);
+            // The hard fight needs level 30: no battle button, its level shown instead.
+            Assert.Equal("30级开启", Label(Act + "activityWnd/wrap/0/12/Prompt"));
+            Click(Act + "activityWnd/wrap/0/11/Btn");
+            Wait(1);
+            Assert.Equal("[b]800", Label(Act + "actFightWnd/coinLabel"));
+
+            Click(Act + "actFightWnd/embattleBtn");
+            Wait(1);
+            Click(Embattle + "AttackWnd/Right/Scroll View/Items/0/Item");
+            Click(Embattle + "AttackWnd/Lift/CombatBtn");
+            Wait(12);
+            Assert.Contains("<- ReqAcitivityBattleGround (0xD505) NGReqAcitivityBattleGround {form=[10001, 0, 0, 0, 0, 0], unActID=1, unFightID=11}", Log);
+            Assert.Contains("<- ReqAcitivityBattleSubmit", Log);
+            Assert.Equal("[b]800", Label(Result + "rewardAttachObj/2/quantity"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
         public void CampaignChapterAboveThePlayersLevelTipsAndOpensNothing()
         {
             Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);

@@ -929,12 +929,16 @@ namespace Battle
                         mBdc.exitBattleDel();
                     }
                     break;
+                // As the settings window does: the flag, and the battle's own sources of that kind.
                 case CtrlUI.BattleCtrlType.BattleAudio:
                     audioManager.isPlayEffectAudio = !audioManager.isPlayEffectAudio;
+                    BattleAudioCfgMgr.Instance.EnableVolumeAccordingToType(AudioSourceType.EffectSound, audioManager.isPlayEffectAudio);
+                    BattleAudioCfgMgr.Instance.EnableVolumeAccordingToType(AudioSourceType.ModelSound, audioManager.isPlayEffectAudio);
                     mBattleHudSys.battleCtrlUI.RefreshAudioAndMusic();
                     break;
                 case CtrlUI.BattleCtrlType.BattleMusic:
                     audioManager.isPlayMusic = !audioManager.isPlayMusic;
+                    BattleAudioCfgMgr.Instance.EnableVolumeAccordingToType(AudioSourceType.BkgMusic, audioManager.isPlayMusic);
                     mBattleHudSys.battleCtrlUI.RefreshAudioAndMusic();
                     break;
                 case CtrlUI.BattleCtrlType.ContinueBattle:
