@@ -30,6 +30,10 @@ public static class Player
         // The battle level (the prologue plays in it) holds its art under a root named "Scene"
         // (BattleSceneSys.Init); art is not in this repo, so that root is a blank placeholder.
         EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
+        // The PVE levels hold their art under the roots their windows find: blank placeholders too.
+        EngineHost.Levels[GetStarScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
+        EngineHost.Levels[HeroTrialScene.NAME] = delegate { EngineHost.Placeholder("KEY_spotGrp1"); };
+        EngineHost.Levels[TeamStrongholdScene.NAME] = delegate { EngineHost.Placeholder("SceneMainTeamStronghold"); };
         if (switches.Contains("TestBattle"))
         {
             new GameObject("TestBattle").AddComponent<TestBattle>();

@@ -117,6 +117,34 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void StarTowerEnemyFightIsLostToTheLoseResultAndTheFloorResets()
+        {
+            const string Tower = Anchor + "PlayerGetStarWnd/PlayerGetStarWnd(Clone)_SanguoWnd/";
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_GETSTAR);
+            Wait(3);
+            Assert.Equal("第3层", Label(Tower + "MainPanel/Top/Label"));
+            Assert.Equal("[b]张梁", Label(Tower + "MainPanel/2/Name"));
+            Assert.Equal("[b]1000", Label(Tower + "MainPanel/2/Power"));
+
+            // The beaten enemy lets the floor reset, after its confirmation.
+            Click(Tower + "Bottom/BtnDown2");
+            Wait(1);
+            Click(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1");
+            Wait(2);
+            Assert.Contains("<- ReqGetStarReset", Log);
+
+            Click(Tower + "MainPanel/2/BtnNPC");
+            Wait(2);
+            Click(Embattle + "TowerWnd/Right/Scroll View/Items/0/Item");
+            Click(Embattle + "TowerWnd/Lift/CombatBtn");
+            Wait(12);
+            Assert.Contains("<- ReqGetStarFight (0xF009) NGReqGetStarFight {Form=[10001, 0, 0, 0, 0, 0], unGiftID=0, unLayer=3, unMonsterID=3002}", Log);
+            Assert.True(Find("BattleResultLose(Clone)/loseObj").activeSelf);
+            Assert.True(Find(Result + "loseGoBtnsPanel").activeSelf);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
         public void CampaignChapterAboveThePlayersLevelTipsAndOpensNothing()
         {
             Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);

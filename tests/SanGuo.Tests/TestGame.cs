@@ -15,6 +15,9 @@ namespace SanGuo.Tests
         {
             // The battle level holds its art under a root named "Scene", a blank placeholder here (as Player/ has it).
             EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
+            EngineHost.Levels[GetStarScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
+            EngineHost.Levels[HeroTrialScene.NAME] = delegate { EngineHost.Placeholder("KEY_spotGrp1"); };
+            EngineHost.Levels[TeamStrongholdScene.NAME] = delegate { EngineHost.Placeholder("SceneMainTeamStronghold"); };
             GameObject go = new GameObject("GameEntry");
             go.SetActive(false);
             GameEntry entry = go.AddComponent<GameEntry>();
