@@ -353,6 +353,15 @@ public class TeamPVELobbyComponent : MonoBehaviour {
         int idf  = 0;
         // If the label text is not a number, idf stays 0 and a join request is sent for room 0.
         int.TryParse(go.transform.parent.GetComponent<UILabel>().text, out idf);
+        // A room whose seats are all taken is refused here with a tip, and no join is sent.
+        if (roomList != null) {
+            TeamPVERoom room = roomList.Find(r => r.RoomID == idf);
+            TeamChallengeLevel teamcl = room != null ? DBStore.instance.getTeamChallengeLevel((int)room.RoomSummary.bossid) : null;
+            if (room != null && teamcl != null && room.MemberList.Count >= teamcl.MaxPlayerNum) {
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TeamChallenge00120"));
+                return;
+            }
+        }
         challenge.SendRoomJoin((uint)idf);
     }
     // 初始化关卡列表

@@ -12,9 +12,13 @@ public class TeamPVERoomLobbyWnd : BaseWnd
     public static string NAME = "TeamPVERoomLobbyWnd";
 
     /// <summary>
-    /// This list is never assigned, so ListNotificationInterests returns null.
+    /// The replies TeamPVEProxy announces (under MsgCSId) that change the lobby: the room list and
+    /// summary, the basic info (announced as GG_ACK_ROOMCREATE) and the award claim.
     /// </summary>
-    List<int> mListNotification ;
+    List<int> mListNotification = new List<int>
+    {
+        MsgCSId.GG_ACK_ROOMLIST, MsgCSId.GG_ACK_ROOMSUMMARY, MsgCSId.GG_ACK_ROOMCREATE, MsgCSId.GG_ACK_GETAWARD,
+    };
 
     public TeamPVERoomLobbyWnd():base(NAME)
     {
@@ -29,30 +33,24 @@ public class TeamPVERoomLobbyWnd : BaseWnd
     {
         base.HandleNotification(notification);
 
-        // Every case uses tPVECom, so a notification arriving before OnOpen finds the component
-        // will throw.
-        switch ((UI_Event_Enum)notification.ID)
+        if (tPVECom == null)
+            return;
+        switch (notification.ID)
         {
-            case UI_Event_Enum.TEAM_PVE_ROOM_OPEN_ROOM://打开房间
+            case MsgCSId.GG_ACK_ROOMLIST://打开房间
+            case MsgCSId.GG_ACK_ROOMSUMMARY:
                 tPVECom.RefreshRoomList();
                 break;
-            case UI_Event_Enum.TEAM_PVE_CHALLENGE_INFO://挑战信息
-            case UI_Event_Enum.TEAM_PVE_LIVE_STATE_INFO://活动状态 
-            case UI_Event_Enum.TEAM_PVE_GET_REWARDS://获取奖励   
+            case MsgCSId.GG_ACK_GETAWARD://获取奖励
                 tPVECom.ShowAwardBtn();//如果能够领取奖励，图标特效
                 break;
-            // The time is corrected first so the room list and boss display use the adjusted
-            // clock.
-            case UI_Event_Enum.TEAM_PVE_TIME_SET://时间确定
-                //本地倒数器已经启动，需要修正本地时间
+            // The basic info reply (time, boss) is announced as GG_ACK_ROOMCREATE. The time is
+            // corrected first so the room list and boss display use the adjusted clock.
+            case MsgCSId.GG_ACK_ROOMCREATE://时间确定
                 tPVECom.RefreshTime();
-
-                //刷新房间列表
                 tPVECom.RefreshRoomList();
-
-                //Boss显示
                 tPVECom.RefreshBoss();
-
+                tPVECom.ShowAwardBtn();
                 break;
         }
     }

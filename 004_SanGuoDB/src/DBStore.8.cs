@@ -892,6 +892,16 @@ namespace SanGuo.DB
     
     public Dictionary<int, TeamChallengeReward> getTeamChallengeRewardDicByLevelId(int LevelId)
     {
+        // Built on first use, as getTeamChallengeRewardbyLevelIdAndPlayerNum builds it, when the
+        // tables are read one by one from XML.
+        if (mTeamChallengeRewardDicDic.Count == 0)
+        {
+            if (mTeamChallengeRewardDic.Count == 0)
+            {
+                LoadTeamChallengeReward();
+            }
+            InitTeamChallengeRewardDicDic();
+        }
         return mTeamChallengeRewardDicDic[LevelId];
     }
     

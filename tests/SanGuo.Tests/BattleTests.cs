@@ -179,5 +179,22 @@ namespace SanGuo.Tests
             Assert.Contains("<- ReqFightwbossBattleCommit", Log);
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void TeamRoomLobbyListsTheRoomsAndAFullRoomTipsWithoutJoining()
+        {
+            const string Rooms = Anchor + "TeamPVERoomLobbyWnd/TeamPVERoomLobbyWnd(Clone)_SanguoWnd/RoomWnd/RoomWndPanel/Grid/0/";
+            Click(MainCity + "teamPVEBtn");
+            Wait(3);
+            Assert.Equal("501", Label(Rooms + "Item"));
+            Assert.Equal("[b]Zhang Fei的队伍", Label(Rooms + "Item/Name"));
+            Assert.Equal("502", Label(Rooms + "Item0"));
+            Assert.Equal("[b]Guan Yu的队伍", Label(Rooms + "Item0/Name"));
+
+            Click(Rooms + "Item0/AddBtn");
+            Assert.Equal("队伍已满，无法加入", Label(Tip));
+            Assert.DoesNotContain("<- ReqRoomJoin", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
