@@ -77,6 +77,8 @@ public static class MainSceneLevel
         way.NPC = player;
         way.Pet = pet;
         way.mMainSceneNPC = npcs;
+        // The other players met in the city come later (UIOtherPlayers); the scene holds none.
+        way.m_modelTransforms = new List<Transform>();
         // The other players are copies of this hidden one, which walks as they do; its model (and
         // so its animation) comes when a copy learns who it is.
         way.OtherPlayersMainObj = scene.transform.Find("OtherPlayers/OtherPlayersMainObj").gameObject;

@@ -71,14 +71,6 @@ public class CoinBuyUseTipsWnd : BaseWnd
         // The two panels are found by the prefix of their object names; renaming the prefab
         // objects leaves these fields null.
         CoinBuyUseTipsWndComponent[] tmpList = WndRootGameobject.GetComponentsInChildren<CoinBuyUseTipsWndComponent>(true);
-        if (tmpList.Length == 0)
-        {
-            // Not found under a placeholder of a prefab that is not shipped: Find gives the panels it held.
-            tmpList = new CoinBuyUseTipsWndComponent[] { WndRootGameobject.transform.Find("CoinBuyUseTips").GetComponent<CoinBuyUseTipsWndComponent>(),
-                WndRootGameobject.transform.Find("BuyCopperCoinTips").GetComponent<CoinBuyUseTipsWndComponent>() };
-            tmpList[0].gameObject.SetActive(false);
-            tmpList[1].gameObject.SetActive(false);
-        }
         foreach (CoinBuyUseTipsWndComponent box in tmpList)
         {
             
@@ -90,6 +82,14 @@ public class CoinBuyUseTipsWnd : BaseWnd
             {
                 mGoldBuyWndComp = box;
             }
+        }
+        if (mGoldBuyWndComp == null)
+        {
+            // Not found under a placeholder of a prefab that is not shipped: Find gives the panels it held.
+            mItemCoinGetWndComp = WndRootGameobject.transform.Find("CoinBuyUseTips").GetComponent<CoinBuyUseTipsWndComponent>();
+            mGoldBuyWndComp = WndRootGameobject.transform.Find("BuyCopperCoinTips").GetComponent<CoinBuyUseTipsWndComponent>();
+            mItemCoinGetWndComp.gameObject.SetActive(false);
+            mGoldBuyWndComp.gameObject.SetActive(false);
         }
         if (transData != null)
         {

@@ -37,8 +37,8 @@ namespace SanGuo.Tests
         public void ATappedNpcIsWalkedToAndOtherPlayersGatherThere()
         {
             CloseNotice();
-            Click("MainSceneModel/Post/NPC4");
-            Assert.Equal("试炼（15级开启）", WaitForTip(5));
+            Click("MainSceneModel/Post/NPC15");
+            Assert.Equal("特惠商店（22级开启）", WaitForTip(5));
             Wait(3);
             Assert.Equal("Zhao Yun", Label(MainCity + "UIOtherPlayers/20003/Name"));
             Assert.Contains("<- ReqPullModulePersons", Log);

@@ -10,11 +10,11 @@ namespace SanGuo.Tests
     {
         /// <summary>
         /// The start scene: GameEntry with its inspector values (one language), then ten seconds of frames;
-        /// the main city level as the Player builds it.
+        /// the levels as the Player builds them.
         /// </summary>
         internal static void Start()
         {
-            EngineHost.Levels[MainScene.NAME] = MainSceneLevel.Build;
+            Player.RegisterLevels();
             GameObject go = new GameObject("GameEntry");
             go.SetActive(false);
             GameEntry entry = go.AddComponent<GameEntry>();
@@ -22,8 +22,6 @@ namespace SanGuo.Tests
             entry.languageFonts = new List<UIFont> { new GameObject("Font_Chinese").AddComponent<UIFont>() };
             entry.commonFonts = new GameObject("Font_Common").AddComponent<UIFont>();
             go.SetActive(true);
-            EngineHost.Levels[TalentChooseCardScene.NAME] = EventLevels.BuildTalentChooseCard;
-            EngineHost.Levels[MagicalBoxScene.NAME] = EventLevels.BuildMagicalBox;
             EngineHost.RunFor(10f);
         }
 
