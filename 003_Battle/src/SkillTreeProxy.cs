@@ -304,6 +304,8 @@ public class SkillTreeProxy : NetProxy
         PlayerProxy player = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         RoleBase roleDB = ((DBStore)DBStore.instance).getRoleBase(41);
         RoleBase roleDB2 = ((DBStore)DBStore.instance).getRoleBase(42);
+        // The trees are kept by the lord's sex: that of the main role's hero (1 male, 2 female).
+        role = ((DBStore)DBStore.instance).getHero((int)player.mainRoleID).Male;
 
         eqSkillList = msg.eqSkills;
 
