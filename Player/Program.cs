@@ -51,7 +51,9 @@ public static class Player
                 return;
             case "click":
             case "type":
-                GameObject go = parts.Length > 1 ? EngineHost.FindByPath(parts[1]) : null;
+                // A click's path is the rest of the line: the game names some objects with a space ("Scroll View").
+                string path = parts[0] == "click" && parts.Length > 2 ? parts[1] + " " + parts[2] : parts.Length > 1 ? parts[1] : null;
+                GameObject go = path != null ? EngineHost.FindByPath(path) : null;
                 if (go == null)
                 {
                     Console.WriteLine("no active object at that path");

@@ -533,6 +533,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		{
 		case EmbattleProxy.EmbattleType.kMainFormId:
 			SetMainEmbattleHeroDic(heroSortList);
+			UIEventListener.Get(combatBtn).onClick = MSGSaveMain;
 			break;
 		case EmbattleProxy.EmbattleType.kTrialsFormId:
 			SetEmbattleHeroDic(proxy.TrialsEmbattle.heros);

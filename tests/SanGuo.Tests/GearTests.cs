@@ -6,6 +6,8 @@ namespace SanGuo.Tests
     public class GearTests : CityTest
     {
         const string SkillTree = Anchor + "SkillTreeWnd/SkillTreeWnd(Clone)_SanguoWnd/";
+        const string Embattle = Anchor + "EmbattleSceneWnd/EmbattleSceneWnd(Clone)_SanguoWnd/";
+        const string EmbattleHeroes = Embattle + "DefendWnd/Right/Scroll View/Items/";
 
         /// <summary>Job 29: the skill tree shows the seed's skills; learning one and the reset redraw it.</summary>
         [Fact]
@@ -40,6 +42,43 @@ namespace SanGuo.Tests
 
             Assert.Equal("计策点不足", Label(Anchor + "textTipsObj/contentLabel"));
             Assert.DoesNotContain("<- ReqUpdateRoleSkills", Log);
+        }
+    
+        /// <summary>Job 30: a hero placed in the main formation and saved; the saved lineup shows on reopening.</summary>
+        [Fact]
+        public void FormationPlacesAHeroAndSaves()
+        {
+            Click(MainCity + "emBattleBtn");
+            Wait(1f);
+            Assert.Equal("1/2", Label(Embattle + "sumLab"));
+
+            Click(EmbattleHeroes + "1/Item");
+            Assert.Equal("2/2", Label(Embattle + "sumLab"));
+            Click(EmbattleHeroes + "2/Item");
+            Assert.Equal("15级可上阵3人", Label(Anchor + "textTipsObj/contentLabel"));
+
+            Click(Embattle + "DefendWnd/Lift/CombatBtn");
+            Wait(1f);
+            Assert.Contains("<- ReqHeroSaveCamp", Log);
+            Click(MainCity + "emBattleBtn");
+            Wait(1f);
+            Assert.Equal("2/2", Label(Embattle + "sumLab"));
+            Assert.Equal("[b]10", Label(Embattle + "DefendWnd/Lift/Embattle_2/heroItem(Clone)/Btn/newLv"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 30: a formation emptied of its heroes tips on saving and sends nothing.</summary>
+        [Fact]
+        public void FormationWithNoHeroTipsAndSendsNothing()
+        {
+            Click(MainCity + "emBattleBtn");
+            Wait(1f);
+            Click(EmbattleHeroes + "0/Item");
+            Assert.Equal("0/2", Label(Embattle + "sumLab"));
+
+            Click(Embattle + "DefendWnd/Lift/CombatBtn");
+            Assert.Equal("阵上至少要有一名武将", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.DoesNotContain("<- ReqHeroSaveCamp", Log);
         }
     }
 }
