@@ -7,7 +7,7 @@ public class RelicsWnd : BaseWnd
 {
     public RelicsWndCpmponent mRelicsCpm;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 62978, 62980, 62982, 62984, 2097187 };
     public static string NAME = "RelicsWnd";
 
     public override IList<int> ListNotificationInterests()

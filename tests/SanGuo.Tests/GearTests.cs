@@ -7,6 +7,7 @@ namespace SanGuo.Tests
     {
         const string SkillTree = Anchor + "SkillTreeWnd/SkillTreeWnd(Clone)_SanguoWnd/";
         const string Embattle = Anchor + "EmbattleSceneWnd/EmbattleSceneWnd(Clone)_SanguoWnd/";
+        const string Relics = Anchor + "RelicsWnd/RelicsWnd(Clone)_SanguoWnd/";
         const string EmbattleHeroes = Embattle + "DefendWnd/Right/Scroll View/Items/";
 
         /// <summary>Job 29: the skill tree shows the seed's skills; learning one and the reset redraw it.</summary>
@@ -79,6 +80,46 @@ namespace SanGuo.Tests
             Click(Embattle + "DefendWnd/Lift/CombatBtn");
             Assert.Equal("阵上至少要有一名武将", Label(Anchor + "textTipsObj/contentLabel"));
             Assert.DoesNotContain("<- ReqHeroSaveCamp", Log);
+        }
+    
+        /// <summary>Job 27: the relics show; a strengthen, an advance and an unlock redraw them from the replies.</summary>
+        [Fact]
+        public void RelicsStrengthenAdvanceAndUnlock()
+        {
+            Click(MainCity + "artifactBtn");
+            Wait(1f);
+            Assert.Equal("1阶", Label(Relics + "relicsLevel"));
+            Assert.Equal("Lv1", Label(Relics + "strongGrid/2/Level"));
+
+            Click(Relics + "strongBtn");
+            Wait(1f);
+            Assert.Equal("Lv2", Label(Relics + "strongGrid/2/Level"));
+            Assert.Equal("[b]攻击+20", Label(Relics + "strongGrid/2/Name"));
+            Click(Relics + "gradeBtn");
+            Wait(1f);
+            Assert.Equal("2阶", Label(Relics + "relicsLevel"));
+
+            Click(Relics + "relicsGrid/2");
+            Assert.Equal("12/10", Label(Relics + "taskGrid/1/Num"));
+            Click(Relics + "unlockBtn");
+            Wait(1f);
+            Assert.Equal("0阶", Label(Relics + "relicsLevel"));
+            Assert.Contains("<- ReqRelicsStrong", Log);
+            Assert.Contains("<- ReqRelicsGrade", Log);
+            Assert.Contains("<- ReqRelicsUnlock", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 27: a relic whose slots are below the next grade's level tips on advancing and sends nothing.</summary>
+        [Fact]
+        public void RelicBelowTheGradeConditionTipsAndSendsNothing()
+        {
+            Click(MainCity + "artifactBtn");
+            Wait(1f);
+            Click(Relics + "gradeBtn");
+
+            Assert.Equal("未满足进阶条件", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.DoesNotContain("<- ReqRelicsGrade", Log);
         }
     }
 }
