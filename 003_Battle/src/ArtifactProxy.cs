@@ -46,9 +46,9 @@ public class ArtifactProxy : NetProxy
     #endregion
 
     #region 服务端数据
-    private Dictionary<int, EquipBase> allArtifactDic;
-    private Dictionary<ulong, EquipBase> heroArtifactDic;
-    private Dictionary<ulong, EquipBase> bagArtufactDic;
+    private Dictionary<int, EquipBase> allArtifactDic = new Dictionary<int, EquipBase>();
+    private Dictionary<ulong, EquipBase> heroArtifactDic = new Dictionary<ulong, EquipBase>();
+    private Dictionary<ulong, EquipBase> bagArtufactDic = new Dictionary<ulong, EquipBase>();
     private Dictionary<CommonDefine.HeroProperty, int> addProperty;
     private NGAckEquipCompound equipCompound;
     public string autoWashSet;

@@ -18,10 +18,12 @@ public class HeroSceneWnd : BaseWnd
     public HeroSceneWndComponent mHeroSceneWndComp;
 
     /// <summary>
-    /// This list is never filled in the code shown, so ListNotificationInterests returns whatever
-    /// it holds, possibly null.
+    /// The ids HandleNotification answers: hero list, level, breakthrough, star, fragment convert,
+    /// soul, fashion, artifact, equipment, skill, talent, awake, arms and rebirth replies.
     /// </summary>
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 45314, 45322, 45351, 45336, 53264, 45338, 45340, 45342, 45345,
+        56597, 56607, 56609, 56582, 56595, 56584, 56588, 56599, 45349, 45353, 46340, 46090, 46344, 56605, 46088, 45355,
+        45357, 45361, 45363, 45359 };
     public static string NAME = "HeroSceneWnd";
 
     public override IList<int> ListNotificationInterests()

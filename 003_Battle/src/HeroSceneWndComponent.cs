@@ -632,6 +632,12 @@ public class HeroSceneWndComponent : MonoBehaviour
 	
 	private void AddEventListener()
 	{
+        // Each tab button's UI_TypeBtn names the panel it opens; the prefab held these values.
+        skillTypeBtn.GetComponent<UI_TypeBtn>().type = HeroType.Skill;
+        equipTypeBtn.GetComponent<UI_TypeBtn>().type = HeroType.Equip;
+        artifactBtn.GetComponent<UI_TypeBtn>().type = HeroType.Artifact;
+        detailedBtn.GetComponent<UI_TypeBtn>().type = HeroType.Detailed;
+        talentBtn.GetComponent<UI_TypeBtn>().type = HeroType.Talent;
         UIEventListener.Get(fettersBtn).onClick = MSGHeroFettersWnd;
         UIEventListener.Get(heroJobTipsBtn).onClick = MSGShowHeroJobTipsWnd;
         UIEventListener.Get(heroDetailedBtn).onClick = MSGShowHeroDetailedWnd;

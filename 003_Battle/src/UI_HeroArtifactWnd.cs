@@ -23,6 +23,17 @@ public class UI_HeroArtifactWnd : MonoBehaviour
 
     public Dictionary<int, ArtifactProxy.EquipBase> equipDic = new Dictionary<int, ArtifactProxy.EquipBase>();
 
+    void Awake()
+    {
+        // The prefab holds the six slot objects, named by their wear position, as the handlers
+        // below read it from the tapped slot's name.
+        itemS = new GameObject[6];
+        for (int i = 0; i < itemS.Length; i++)
+        {
+            itemS[i] = transform.Find((i + 1).ToString()).gameObject;
+        }
+    }
+
     void Start()
     {
         UIEventListener.Get(autoEquipUpgrade).onClick = MSGAutoEquipUpgrade;

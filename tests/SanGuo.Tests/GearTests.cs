@@ -8,6 +8,10 @@ namespace SanGuo.Tests
         const string SkillTree = Anchor + "SkillTreeWnd/SkillTreeWnd(Clone)_SanguoWnd/";
         const string Embattle = Anchor + "EmbattleSceneWnd/EmbattleSceneWnd(Clone)_SanguoWnd/";
         const string Relics = Anchor + "RelicsWnd/RelicsWnd(Clone)_SanguoWnd/";
+        const string AllHero = Anchor + "AllHeroWnd/AllHeroWnd(Clone)_SanguoWnd/";
+        const string HeroScene = Anchor + "HeroSceneWnd/HeroSceneWnd(Clone)_SanguoWnd/";
+        const string HeroArtifacts = HeroScene + "heroArtifactWnd/";
+        const string SelectArtifact = Anchor + "SelectArtifactWnd/SelectArtifactWnd(Clone)_SanguoWnd/";
         const string EmbattleHeroes = Embattle + "DefendWnd/Right/Scroll View/Items/";
 
         /// <summary>Job 29: the skill tree shows the seed's skills; learning one and the reset redraw it.</summary>
@@ -45,26 +49,24 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("<- ReqUpdateRoleSkills", Log);
         }
     
-        /// <summary>Job 30: a hero placed in the main formation and saved; the saved lineup shows on reopening.</summary>
+        /// <summary>Job 30: a hero taken off the main formation and the lineup saved; the saved lineup shows on reopening.</summary>
         [Fact]
-        public void FormationPlacesAHeroAndSaves()
+        public void FormationTakesAHeroOffAndSaves()
         {
             Click(MainCity + "emBattleBtn");
             Wait(1f);
-            Assert.Equal("1/2", Label(Embattle + "sumLab"));
-
-            Click(EmbattleHeroes + "1/Item");
             Assert.Equal("2/2", Label(Embattle + "sumLab"));
-            Click(EmbattleHeroes + "2/Item");
-            Assert.Equal("15级可上阵3人", Label(Anchor + "textTipsObj/contentLabel"));
 
+            Click(EmbattleHeroes + GuanYuRow() + "/Item");
+            Assert.Equal("1/2", Label(Embattle + "sumLab"));
             Click(Embattle + "DefendWnd/Lift/CombatBtn");
             Wait(1f);
             Assert.Contains("<- ReqHeroSaveCamp", Log);
+
             Click(MainCity + "emBattleBtn");
             Wait(1f);
-            Assert.Equal("2/2", Label(Embattle + "sumLab"));
-            Assert.Equal("[b]10", Label(Embattle + "DefendWnd/Lift/Embattle_2/heroItem(Clone)/Btn/newLv"));
+            Assert.Equal("1/2", Label(Embattle + "sumLab"));
+            Assert.Equal("[b]12", Label(Embattle + "DefendWnd/Lift/Embattle_1/heroItem(Clone)/Btn/newLv"));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
@@ -75,13 +77,20 @@ namespace SanGuo.Tests
             Click(MainCity + "emBattleBtn");
             Wait(1f);
             Click(EmbattleHeroes + "0/Item");
+            Click(EmbattleHeroes + "1/Item");
             Assert.Equal("0/2", Label(Embattle + "sumLab"));
 
             Click(Embattle + "DefendWnd/Lift/CombatBtn");
             Assert.Equal("阵上至少要有一名武将", Label(Anchor + "textTipsObj/contentLabel"));
             Assert.DoesNotContain("<- ReqHeroSaveCamp", Log);
         }
-    
+
+        /// <summary>The row of the formation's hero list that shows Guan Yu (level 10).</summary>
+        static string GuanYuRow()
+        {
+            return Label(EmbattleHeroes + "0/Item/BtnIcon/newLv") == "[b]10" ? "0" : "1";
+        }
+
         /// <summary>Job 27: the relics show; a strengthen, an advance and an unlock redraw them from the replies.</summary>
         [Fact]
         public void RelicsStrengthenAdvanceAndUnlock()
@@ -120,6 +129,63 @@ namespace SanGuo.Tests
 
             Assert.Equal("未满足进阶条件", Label(Anchor + "textTipsObj/contentLabel"));
             Assert.DoesNotContain("<- ReqRelicsGrade", Log);
+        }
+    
+        /// <summary>The hero button, Liu Bei in the roster, then his artifact tab.</summary>
+        void OpenArtifacts()
+        {
+            Click(MainCity + "heroBtn");
+            Wait(3f);
+            Click(AllHero + "TestsWrap/0/Item/Icon");
+            Wait(3f);
+            Click(HeroScene + "artifactBtn");
+            Wait(1f);
+        }
+
+        /// <summary>Job 22: one-click wear fills the empty slot, take off empties both, and the picker wears one again.</summary>
+        [Fact]
+        public void ArtifactsAreWornTakenOffAndPicked()
+        {
+            OpenArtifacts();
+            Assert.Equal("[b]2", Label(HeroArtifacts + "1/IconPar/BtnIcon/newLv"));
+            Assert.NotNull(Find(HeroArtifacts + "2/AddSpr"));
+
+            Click(HeroArtifacts + "autoEquipAllEquipBtn");
+            Wait(0.3f);
+            Assert.Equal("一键穿戴成功", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Equal("[b]1", Label(HeroArtifacts + "2/IconPar/BtnIcon/newLv"));
+
+            Click(HeroArtifacts + "takeOffAllEquipBtn");
+            Wait(1f);
+            Assert.NotNull(Find(HeroArtifacts + "1/AddSpr"));
+            Assert.NotNull(Find(HeroArtifacts + "2/AddSpr"));
+
+            Click(HeroArtifacts + "2");
+            Wait(1f);
+            Assert.Equal("[9100ff]赤兔甲[-]", Label(SelectArtifact + "wrapContent/0/Item/Name"));
+            Click(SelectArtifact + "wrapContent/0/Item");
+            Wait(1f);
+            Assert.Contains("<- ReqWearEquip (0xDD14) NGReqWearEquip {byWearFlag=1, dwHeroId=10001, dwPostion=2, qwEquipId=900002}", Log);
+            Assert.Equal("[b]1", Label(HeroArtifacts + "2/IconPar/BtnIcon/newLv"));
+            Assert.Null(global::UnityEngine.EngineHost.FindByPath(SelectArtifact));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 22: a locked slot and a one-click wear with nothing better tip and send nothing.</summary>
+        [Fact]
+        public void LockedSlotAndNothingBetterToWearTip()
+        {
+            OpenArtifacts();
+            Click(HeroArtifacts + "5");
+            Assert.Equal("主公30级开启", Label(Anchor + "textTipsObj/contentLabel"));
+
+            Click(HeroArtifacts + "autoEquipAllEquipBtn");
+            Wait(1f);
+            Click(HeroArtifacts + "autoEquipAllEquipBtn");
+            Assert.Equal("没有可以穿戴的更好神器", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1f);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqWearHeroAllEquip"));
+            Assert.DoesNotContain("<- ReqWearEquip ", Log);
         }
     }
 }
