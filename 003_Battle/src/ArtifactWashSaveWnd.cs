@@ -39,6 +39,16 @@ public class ArtifactWashSaveWnd : MonoBehaviour
 
     int mtype;
 
+    void Awake()
+    {
+        // The prefab holds a row for each of the three washed properties.
+        propertyName = new UILabel[3];
+        for (int i = 0; i < propertyName.Length; i++)
+        {
+            propertyName[i] = transform.Find("property" + (i + 1)).GetComponent<UILabel>();
+        }
+    }
+
     void Start()
     {
     }

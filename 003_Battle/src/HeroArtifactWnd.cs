@@ -17,11 +17,17 @@ public class HeroArtifactWnd : BaseWnd
 		WEAPON = 1,
 	}
 
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int>
+	{
+		(int)AppNotification.ReceiveArtifactInherit,
+		(int)AppNotification.ArtifactBreakGradeSucess,
+		(int)AppNotification.ArtifactWashResult,
+		(int)AppNotification.RcHeroresetWashArtifactRecover,
+		(int)AppNotification.ReceiveArtifactInheritResult,
+	};
 
     /// <summary>
-    /// Returns the field as is; it is never filled here, so which notifications arrive depends on
-    /// the base window.
+    /// The artifact replies whose panels this window redraws.
     /// </summary>
     public override IList<int> ListNotificationInterests()
     {

@@ -12,6 +12,7 @@ namespace SanGuo.Tests
         const string HeroScene = Anchor + "HeroSceneWnd/HeroSceneWnd(Clone)_SanguoWnd/";
         const string HeroArtifacts = HeroScene + "heroArtifactWnd/";
         const string SelectArtifact = Anchor + "SelectArtifactWnd/SelectArtifactWnd(Clone)_SanguoWnd/";
+        const string ArtifactMain = Anchor + "HeroArtifactWnd/HeroArtifactWnd(Clone)_SanguoWnd/";
         const string EmbattleHeroes = Embattle + "DefendWnd/Right/Scroll View/Items/";
 
         /// <summary>Job 29: the skill tree shows the seed's skills; learning one and the reset redraw it.</summary>
@@ -186,6 +187,79 @@ namespace SanGuo.Tests
             Wait(1f);
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqWearHeroAllEquip"));
             Assert.DoesNotContain("<- ReqWearEquip ", Log);
+        }
+    
+        /// <summary>Job 23: the blade strengthened to level 3 and raised a star; the reply's level and the star window show.</summary>
+        [Fact]
+        public void ArtifactIsStrengthenedAndStarredUp()
+        {
+            OpenArtifacts();
+            Click(HeroArtifacts + "1");
+            Wait(1f);
+            Assert.Equal("[ff9400]青龙偃月刀[-]", Label(ArtifactMain + "mainWnd/name"));
+            Assert.Equal("Lv.2", Label(ArtifactMain + "mainWnd/level"));
+
+            Click(ArtifactMain + "mainWnd/intensifyBtn");
+            Click(ArtifactMain + "intensifyWnd/strengthBtn");
+            Wait(1f);
+            Assert.Equal("Lv.3", Label(ArtifactMain + "mainWnd/level"));
+
+            Click(ArtifactMain + "mainWnd/starBtn");
+            Click(ArtifactMain + "starWnd/starBtn");
+            Wait(1f);
+            Assert.Contains("<- ReqEquipStar (0xDD07) NGReqEquipStar {dwCurrentStar=1, dwStarType=2, qwEquipId=900001}", Log);
+            Assert.Equal("[b]96", Label(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/ArtifactStar/ValuePar/ValueName(Clone)/NValue"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 23: a strengthen above the lord's level and a star without its stones tip and send nothing.</summary>
+        [Fact]
+        public void StrengthenAboveTheLordsLevelAndStarWithoutStonesTip()
+        {
+            OpenArtifacts();
+            Click(HeroArtifacts + "1");
+            Wait(1f);
+            Click(ArtifactMain + "mainWnd/intensifyBtn");
+            Click(ArtifactMain + "intensifyWnd/strengthBtn");
+            Wait(1f);
+            Click(ArtifactMain + "intensifyWnd/strengthBtn");
+            Assert.Equal("主公等级不足，无法继续强化", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqEquipStrength"));
+
+            Click(ArtifactMain + "mainWnd/starBtn");
+            Click(ArtifactMain + "starWnd/starBtn");
+            Wait(1f);
+            Click(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/BG/BG");
+            Click(ArtifactMain + "starWnd/starBtn");
+            Assert.Equal("材料不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqEquipStar"));
+        }
+
+        /// <summary>Job 24: a wash rolls new values, saving them adds them to the blade; the auto wash lists its rounds.</summary>
+        [Fact]
+        public void ArtifactIsWashedSavedAndAutoWashed()
+        {
+            OpenArtifacts();
+            Click(HeroArtifacts + "1");
+            Wait(1f);
+            Click(ArtifactMain + "mainWnd/washBtn");
+            Click(ArtifactMain + "washWnd/washBtn");
+            Wait(2f);
+            const string SaveWash = Anchor + "HeroArtifactSaveWashWnd/HeroArtifactSaveWashWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[b][b]30(+[b]30)", Label(SaveWash + "property1/PropertyValue"));
+            Click(SaveWash + "saveBtn");
+            Wait(1f);
+            Assert.Contains("<- ReqEquipSaveWashProperty", Log);
+            Assert.Equal("[b]30", Label(ArtifactMain + "mainWnd/disPar/addProperty(Clone)/PropertyPar/propertyItem(Clone)/PropertyValue"));
+
+            Click(ArtifactMain + "washWnd/autoWashBtn");
+            Wait(1f);
+            const string AutoWash = Anchor + "ArtifactAutoWashWnd/ArtifactAutoWashWnd(Clone)_SanguoWnd/";
+            Click(AutoWash + "startBtn");
+            Wait(1f);
+            Assert.Equal("生命 200(+50) 攻击 40(+10) 防御 25(+5)", Label(AutoWash + "roundGrid/2/Property"));
+            Assert.Equal("已保留", Label(AutoWash + "roundGrid/2/State"));
+            Assert.DoesNotContain("[Exception]", Log);
         }
     }
 }

@@ -2,5 +2,7 @@ namespace SanGuo.Protocol
 {
     public class NGReqEquipAutoWash
     {
+        public uint dwWashType;
+        public ulong qwEquipId;
     }
 }
