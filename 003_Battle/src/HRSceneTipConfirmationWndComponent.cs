@@ -29,6 +29,10 @@ public class HRSceneTipConfirmationWndComponent : MonoBehaviour
         }
 
         InitData();
+        // The buttons InitData lays out answer like every collider above (a blank window only
+        // makes them as InitData asks for them).
+        UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "Btn1").gameObject).onClick = DealClickUIButton;
+        UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "CloseBtn").gameObject).onClick = DealClickUIButton;
 
 	}
 	

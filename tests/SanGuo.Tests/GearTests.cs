@@ -261,5 +261,37 @@ namespace SanGuo.Tests
             Assert.Equal("已保留", Label(AutoWash + "roundGrid/2/State"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+    
+        /// <summary>Job 25: the blade's levels pass to the twin swords for 200 diamonds; too few diamonds the second time ask to recharge and send nothing.</summary>
+        [Fact]
+        public void ArtifactLevelsAreInheritedUntilTheDiamondsRunOut()
+        {
+            OpenArtifacts();
+            Click(HeroArtifacts + "1");
+            Wait(1f);
+            Click(ArtifactMain + "mainWnd/inheritEqupBtn");
+            Wait(1f);
+            const string Switch = Anchor + "ArtifactSwitchWnd/ArtifactSwitchWnd(Clone)_SanguoWnd/";
+            const string Confirm = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[b]200", Label(Switch + "costLabel"));
+            Click(Switch + "toSelectItem");
+            Wait(1f);
+            Assert.Equal("[9100ff]雌雄双股剑[-]", Label(SelectArtifact + "wrapContent/0/Item/Name"));
+            Click(SelectArtifact + "wrapContent/0/Item");
+            Click(Switch + "switchBtn");
+            Wait(0.5f);
+            Assert.Equal("[F9F3C9][b]是否消耗200钻石进行继承？", Label(Confirm + "Text"));
+            Click(Confirm + "Btn1");
+            Wait(1f);
+            Assert.Contains("<- ReqEquipInherit (0xDD12) NGReqEquipInherit {qwEquipIdInHeritBefore=900001, qwEquipIdInheritAfter=900003}", Log);
+            Assert.Equal("Lv.1", Label(Switch + "fromInfoItem/level"));
+            Assert.Equal("Lv.2", Label(Switch + "toInfoItem/level"));
+
+            Click(Switch + "switchBtn");
+            Wait(0.5f);
+            Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(Confirm + "Text"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqEquipInherit"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
