@@ -208,6 +208,11 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 			UIEventListener listener = UIEventListener.Get (item.gameObject);
 			listener.onClick = DealClickUIButton;
 		}
+		// The tabs and the fuse button that the window lays out answer like every collider above
+		// (a blank window only makes them as it asks for them).
+		foreach (string path in new string[] { "PanelBg/BtnChoose1", "PanelBg/BtnChoose2", "PanelBg/BtnChoose3", "PanelBg/BtnChoose4", "PanelBg/WindegetBg1/BtnRefinery" }) {
+			UIEventListener.Get (PublicFunction.GetComponentByLocalPath<Transform> (gameObject, path).gameObject).onClick = DealClickUIButton;
+		}
 		mArtifactProxy = Facade.Instance.RetrieveProxy (ArtifactProxy.NAME) as ArtifactProxy;
 		mPlayerBagProxy = Facade.Instance.RetrieveProxy (PlayerBagProxy.NAME) as PlayerBagProxy;
 		if (pBagChooseId != 0) {

@@ -1,7 +1,7 @@
 /// <summary>
 /// Message ids (and the result and notification codes mixed in with them) under the names that
 /// ArtifactProxy uses. Wire ids come from NET_ID_DEFINE.ID, so each value is written in one place.
-/// Client-only codes (never on the wire) take 0x300A00+n, a range no other id uses.
+/// A changed equipment is the one-or-more equipment list reply (NGAckEquipListOneOrMore).
 /// </summary>
 public static class ProtoMsgConst
 {
@@ -18,5 +18,5 @@ public static class ProtoMsgConst
 	public const int CS_ACK_EQUIP_AUTO_STRENGTH = (int)NET_ID_DEFINE.ID.AckEquipAutoStrength;
 	public const int CS_ACK_TAKEOFFHEROEQUIP = (int)NET_ID_DEFINE.ID.AckTakeOffTheHeroEquip;
 	public const int CS_ACK_WEAR_HERO_ALL_EQUIP = (int)NET_ID_DEFINE.ID.AckWearHeroAllEquip;
-	public const int CS_ACK_CHANGE_EQUIP = 0x300A01;
+	public const int CS_ACK_CHANGE_EQUIP = (int)NET_ID_DEFINE.ID.AckEquipListOneOrMore;
 }

@@ -293,5 +293,33 @@ namespace SanGuo.Tests
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqEquipInherit"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+    
+        /// <summary>Job 26: two artifacts fused into a new one; a fuse short of artifacts tips and sends nothing.</summary>
+        [Fact]
+        public void ArtifactsAreFused()
+        {
+            OpenArtifacts();
+            Click(HeroArtifacts + "mergeEqupBtn");
+            Wait(1f);
+            const string Fuse = Anchor + "PlayerFuseWnd/PlayerFuseWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[9100ff]赤兔甲[-]", Label(Fuse + "wrap1/0/Item/Buy1/Name"));
+            Assert.Equal("[9100ff]雌雄双股剑[-]", Label(Fuse + "wrap1/0/Item0/Buy1/Name"));
+
+            Click(Fuse + "wrap1/0/Item/Buy1");
+            Click(Fuse + "PanelBg/WindegetBg1/BtnRefinery");
+            Assert.Equal("请选择2件神兵", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.DoesNotContain("<- ReqEquipCompound", Log);
+
+            Click(Fuse + "wrap1/0/Item0/Buy1");
+            Assert.Equal("3000", Label(Fuse + "PanelBg/WindegetBg1/BtnRefinery/Cost"));
+            Click(Fuse + "PanelBg/WindegetBg1/BtnRefinery");
+            Wait(0.5f);
+            Click(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1");
+            Wait(3f);
+            Assert.Contains("<- ReqEquipCompound (0xDD0D) NGReqEquipCompound {vecEquipId=[900002, 900003]}", Log);
+            Assert.Null(global::UnityEngine.EngineHost.FindByPath(Fuse + "wrap1/0"));
+            Assert.NotNull(Find(Anchor + "PlayerBagTipWnd/PlayerBagTipWnd(Clone)_SanguoWnd"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
