@@ -86,6 +86,16 @@ public class EquipmentSceneWndComponent : MonoBehaviour
     private List<PlayerBagProxy.PackItem> bagGem = new List<PlayerBagProxy.PackItem>();
     #region 组件方法
 
+    void Awake()
+    {
+        // The prefab holds the six part slots, named by their part number as MSGItem reads it.
+        itemS = new GameObject[6];
+        for (int i = 0; i < itemS.Length; i++)
+        {
+            itemS[i] = transform.Find((i + 1).ToString()).gameObject;
+        }
+    }
+
     void Start()
     {
 

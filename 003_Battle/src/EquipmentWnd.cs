@@ -13,7 +13,7 @@ public class EquipmentWnd : BaseWnd
 {
     public static string NAME = "EquipmentWnd";
     public EquipmentSceneWndComponent mEquipWndComp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { NotificationId.EquipRefreshEx, NotificationId.EquipUnloadAllGems };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;

@@ -1,6 +1,7 @@
 /// <summary>
-/// Notification ids of the equipment windows. Ids that pair only inside this holder take
-/// 0x302200+n, a range no other id uses.
+/// Notification ids of the equipment windows. A god-cast and a gem inlay are the replies that
+/// EquipmentProxy passes on; ids that pair only inside this holder take 0x302200+n, a range no
+/// other id uses.
 /// </summary>
 public static class NotificationId
 {
@@ -8,8 +9,8 @@ public static class NotificationId
 	public const int EquipAddGemFail = 0x302202;
 	public const int EquipChange = 0x302203;
 	public const int EquipRefresh = 0x302204;
-	public const int EquipRefreshEx = 0x302205;
-	public const int EquipUnloadAllGems = 0x302206;
+	public const int EquipRefreshEx = (int)NET_ID_ACK.NetAckEquipUpgrade;
+	public const int EquipUnloadAllGems = (int)NET_ID_ACK.NetAckEquipGemInsert;
 	public const int RefreshEquipList = 0x302207;
 	// Sent by EquipmentWnd when it opens; no receiver in the client.
 	public const int EquipmentWnd = 0x302208;

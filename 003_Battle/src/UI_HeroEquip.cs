@@ -20,6 +20,16 @@ public class UI_HeroEquip : MonoBehaviour
     private List<int> m_parts=new List<int>();
     private SanGuo.DB.Equip equipDB = new SanGuo.DB.Equip();
     private List<GemItem> gemS = new List<GemItem>();
+    void Awake()
+    {
+        // The prefab holds the six equipment slots, one a part.
+        equipItemS = new UI_EquipItem[6];
+        for (int i = 0; i < equipItemS.Length; i++)
+        {
+            equipItemS[i] = transform.Find((i + 1).ToString()).GetComponent<UI_EquipItem>();
+        }
+    }
+
     // Use this for initialization
     void Start()
     {

@@ -321,5 +321,53 @@ namespace SanGuo.Tests
             Assert.NotNull(Find(Anchor + "PlayerBagTipWnd/PlayerBagTipWnd(Clone)_SanguoWnd"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+    
+        /// <summary>The hero button, Liu Bei in the roster, his equipment tab, then the plate of the given part.</summary>
+        void OpenPlate(int part)
+        {
+            Click(MainCity + "heroBtn");
+            Wait(3f);
+            Click(AllHero + "TestsWrap/0/Item/Icon");
+            Wait(3f);
+            Click(HeroScene + "equipTypeBtn");
+            Click(HeroScene + "heroEquip/" + part);
+            Wait(1f);
+        }
+
+        /// <summary>Job 21: an attack gem set in the first plate and the plate god-cast to its next stage.</summary>
+        [Fact]
+        public void PlateTakesAGemAndIsGodCast()
+        {
+            OpenPlate(1);
+            const string Equipment = Anchor + "EquipmentWnd/EquipmentWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[029eff][b]青龙命格 +1[-]", Label(Equipment + "mainIcon/Name"));
+            Assert.Equal("[b]1000", Label(Equipment + "consume"));
+
+            Click(Equipment + "gem1");
+            Wait(1f);
+            Assert.Equal("攻击+20", Label(Equipment + "wrap/51001/PropertyValue"));
+            Click(Equipment + "wrap/51001");
+            Wait(1f);
+            Assert.Contains("<- ReqEquipGemInsert (0xB507) NGReqEquipGemInsert {gems=[{gemID=51001, index=0, part=1}], hero=10001}", Log);
+            Assert.Equal("[b][029eff]一级攻击宝石[-][-]", Label(Equipment + "gem1/name"));
+
+            Click(Equipment + "primBtn");
+            Wait(1f);
+            Assert.Contains("<- ReqEquipUpgrade (0xB503) NGReqEquipUpgrade {hero=10001, part=1}", Log);
+            Assert.Equal("[b]+1", Label(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/Equip/EquipItem_1/Grade"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 21: a plate whose god-cast needs a higher hero level tips and sends nothing.</summary>
+        [Fact]
+        public void PlateAboveTheHerosLevelTipsAndSendsNothing()
+        {
+            OpenPlate(2);
+            Click(Anchor + "EquipmentWnd/EquipmentWnd(Clone)_SanguoWnd/primBtn");
+
+            Assert.Equal("武将15级才能托造", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1f);
+            Assert.DoesNotContain("<- ReqEquipUpgrade", Log);
+        }
     }
 }
