@@ -269,8 +269,9 @@ public class MountProxy : NetProxy
 	
 	public void SendReqGetMount()
 	{
-		// Only clears the init flag; no request is sent from here.
+		// The window waits for the mount info the reply (46850) brings.
 		mMountBaseInfo.hasInit = false;
+		Game.GetNetManager().SendProtocolToGS(null, 46849, 4);
 	}
 	
 	//请求使用坐骑装备

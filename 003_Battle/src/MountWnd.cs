@@ -15,11 +15,9 @@ public class MountWnd : BaseWnd
 
     public override IList<int> ListNotificationInterests()
     {
-        // mListNotification is never filled in this class, so what it returns depends on whatever
-        // sets it elsewhere.
         return mListNotification;
     }
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { 46850, 46856, 46852, 46854, 46858, 46086, 46860, 46868, 46866 };
     public override void HandleNotification(INotification notification)
     {
          base.HandleNotification(notification);

@@ -369,5 +369,61 @@ namespace SanGuo.Tests
             Wait(1f);
             Assert.DoesNotContain("<- ReqEquipUpgrade", Log);
         }
+    
+        const string Mount = Anchor + "MountWnd/MountWnd(Clone)_SanguoWnd/";
+
+        /// <summary>The mount's link (ModuleJumpManager, as a task's or the city's mount building's jump reaches it).</summary>
+        void OpenMount()
+        {
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_MOUNT, null);
+            Wait(1f);
+        }
+
+        /// <summary>Job 28: the mount shows; the stirrups worn, a feed, a star and a skin change redraw it from the replies.</summary>
+        [Fact]
+        public void MountWearsFeedsStarsAndChangesSkin()
+        {
+            OpenMount();
+            Assert.Contains("<- ReqGetMount", Log);
+            Assert.Equal("的卢", Label(Mount + "mountName"));
+            Assert.Equal("1星", Label(Mount + "mountStar"));
+            Assert.Equal("40/100", Label(Mount + "mountGrow"));
+            Assert.Equal("已装备", Label(Mount + "equipGrid/1/State"));
+            Assert.Equal("可装备", Label(Mount + "equipGrid/2/State"));
+
+            Click(Mount + "equipGrid/2");
+            Wait(1f);
+            Assert.Contains("<- ReqUpMount", Log);
+            Assert.Equal("已装备", Label(Mount + "equipGrid/2/State"));
+
+            Click(Mount + "feedBtn");
+            Wait(1f);
+            Assert.Equal("60/100", Label(Mount + "mountGrow"));
+
+            Click(Mount + "starBtn");
+            Wait(1f);
+            Assert.Contains("<- ReqMountUpgradeStar", Log);
+            Assert.Equal("2星", Label(Mount + "mountStar"));
+
+            Click(Mount + "skinBtn");
+            Click(Mount + "skinGrid/70002");
+            Wait(1f);
+            Assert.Equal("赤兔", Label(Mount + "mountName"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 28: a slot above the lord's level and a grade rise with slots not worn tip and send nothing.</summary>
+        [Fact]
+        public void MountSlotAboveTheLordsLevelAndGradeTip()
+        {
+            OpenMount();
+            Click(Mount + "equipGrid/3");
+            Assert.Equal("主公等级不足，无法装备", Label(Anchor + "textTipsObj/contentLabel"));
+            Click(Mount + "gradeBtn");
+            Assert.Equal("装备未穿齐，无法升阶", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(1f);
+            Assert.DoesNotContain("<- ReqUpMount", Log);
+            Assert.DoesNotContain("<- ReqMountUpgradeGrade", Log);
+        }
     }
 }
