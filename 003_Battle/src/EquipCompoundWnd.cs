@@ -13,7 +13,7 @@ public class EquipCompoundWnd : BaseWnd
 {
     public static string NAME = "EquipCompoundWnd";
     public UI_EquipCompoundWndComponent m_EquipWndCmp;
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { NotificationId.EquipChange, NotificationId.RefreshEquipList };
 
     public override IList<int> ListNotificationInterests()
     {

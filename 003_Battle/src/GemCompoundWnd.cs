@@ -8,9 +8,9 @@ public class GemCompoundWnd : BaseWnd
     private UI_GemCompoundWndComponent mGemCompoundWndComp;
     public static string NAME = "GemCompoundWnd";
     /// <summary>
-    /// Never filled here, so the interest list depends on something outside this class.
+    /// The bag change PlayerBagProxy sends once the combined gems reach the bag.
     /// </summary>
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { (int)EC2GProtocalID.E_BAG_LIST };
     public override IList<int> ListNotificationInterests()
     {
         return this.mListNotification;
@@ -18,8 +18,8 @@ public class GemCompoundWnd : BaseWnd
     public override void HandleNotification(INotification notification)
     {
         base.HandleNotification(notification);
-        // 46086 redraws using the static gemID, and only while the root exists.
-        if (notification.ID == 46086 && this.WndRootGameobject != null)
+        // A bag change redraws using the static gemID, and only while the root exists.
+        if (notification.ID == (int)EC2GProtocalID.E_BAG_LIST && this.WndRootGameobject != null)
         {
             this.WndRootGameobject.SetActive(true);
             if (this.mGemCompoundWndComp != null)

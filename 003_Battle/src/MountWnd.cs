@@ -17,7 +17,7 @@ public class MountWnd : BaseWnd
     {
         return mListNotification;
     }
-    List<int> mListNotification = new List<int> { 46850, 46856, 46852, 46854, 46858, 46086, 46860, 46868, 46866 };
+    List<int> mListNotification = new List<int> { 46850, 46856, 46852, 46854, 46858, (int)EC2GProtocalID.E_BAG_LIST, 46860, 46868, 46866 };
     public override void HandleNotification(INotification notification)
     {
          base.HandleNotification(notification);
@@ -102,7 +102,7 @@ public class MountWnd : BaseWnd
 
          }
          //背包物品改变
-         if (notification.ID == 46086)
+         if (notification.ID == (int)EC2GProtocalID.E_BAG_LIST)
          {
              MountProxy _proxy = Facade.RetrieveProxy(MountProxy.NAME) as MountProxy;
              // The new instance is overwritten at once. A body of a different type makes the cast

@@ -412,12 +412,35 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
 
+        /// <summary>Job 28: a slot's equipment not in the bag is combined from its pieces in the compound window, and can then be worn.</summary>
+        [Fact]
+        public void MountEquipmentIsCombinedFromItsPieces()
+        {
+            OpenMount();
+            Assert.Equal("未获得", Label(Mount + "equipGrid/3/State"));
+            Click(Mount + "equipGrid/3");
+            Wait(1f);
+            const string Compound = Anchor + "EquipCompoundWnd/EquipCompoundWnd(Clone)_SanguoWnd/";
+            Assert.Equal("马铠", Label(Compound + "equipName"));
+            Assert.Equal("5/5", Label(Compound + "materialCount"));
+
+            Click(Compound + "compoundBtn");
+            Wait(1f);
+            Assert.Contains("<- ReqBagItemCombine", Log);
+            Assert.Equal("1", Label(Compound + "equipCount"));
+            Assert.Equal("0/5", Label(Compound + "materialCount"));
+            Click(Compound + "compoundBtn");
+            Assert.Equal("材料不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqBagItemCombine"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
         /// <summary>Job 28: a slot above the lord's level and a grade rise with slots not worn tip and send nothing.</summary>
         [Fact]
         public void MountSlotAboveTheLordsLevelAndGradeTip()
         {
             OpenMount();
-            Click(Mount + "equipGrid/3");
+            Click(Mount + "equipGrid/4");
             Assert.Equal("主公等级不足，无法装备", Label(Anchor + "textTipsObj/contentLabel"));
             Click(Mount + "gradeBtn");
             Assert.Equal("装备未穿齐，无法升阶", Label(Anchor + "textTipsObj/contentLabel"));
