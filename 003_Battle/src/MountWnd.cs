@@ -15,11 +15,9 @@ public class MountWnd : BaseWnd
 
     public override IList<int> ListNotificationInterests()
     {
-        // mListNotification is never filled in this class, so what it returns depends on whatever
-        // sets it elsewhere.
         return mListNotification;
     }
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { 46850, 46856, 46852, 46854, 46858, (int)EC2GProtocalID.E_BAG_LIST, 46860, 46868, 46866 };
     public override void HandleNotification(INotification notification)
     {
          base.HandleNotification(notification);
@@ -104,7 +102,7 @@ public class MountWnd : BaseWnd
 
          }
          //背包物品改变
-         if (notification.ID == 46086)
+         if (notification.ID == (int)EC2GProtocalID.E_BAG_LIST)
          {
              MountProxy _proxy = Facade.RetrieveProxy(MountProxy.NAME) as MountProxy;
              // The new instance is overwritten at once. A body of a different type makes the cast
