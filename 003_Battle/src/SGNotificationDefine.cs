@@ -20,7 +20,7 @@ public static class SGNotificationDefine
 	public const int NTF_LOGIN_UPDATE_FINISH = 0x30120D;
 	public const int NTF_LOGIN_UPDATE_OK = 0x30120E;
 	public const int NTF_LOGIN_UPDATE_RESOUCE = 0x30120F;
-	public const int NTF_RES_RESOLVE_FAILED = NotifyEnum.ShowTextTips;
+	public const int NTF_RES_RESOLVE_FAILED = 0x301210;
 	public const int NTF_SET_LOADING_PROCENT = 0x301211;
 	public const int NTF_GAMELOBBY_Ack_LoginLobby = (int)NET_ID_DEFINE.ID.AckMsgLoginLobby;
 	public const int NTF_Ack_RegisterAccount = (int)NET_ID_DEFINE.ID.AckMsgRegisterAccount;

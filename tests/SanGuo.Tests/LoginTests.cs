@@ -35,7 +35,7 @@ namespace SanGuo.Tests
         {
             Click(Login + "AccountWnd/okBtn");
 
-            Assert.Equal("请输入账号", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Equal("连接服务器失败，请重试", Label(Login + "TipsWnd/ContentLabel"));
             EngineHost.RunFor(2f);
             Assert.NotNull(EngineHost.FindByPath(Login + "AccountWnd"));
             Assert.DoesNotContain("/serverlist", Log);

@@ -1,0 +1,42 @@
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    /// <summary>
+    /// Program machinery (N5-N8, N11-N13, N16) from the main city, as the sample seed's player
+    /// meets it.
+    /// </summary>
+    public class MachineryTests : CityTest
+    {
+    }
+
+    /// <summary>
+    /// Program machinery met before the main city (N2, N12 on the login window), with the sample
+    /// seed or a seed of its own.
+    /// </summary>
+    public class MachineryLoginTests : StandInSession
+    {
+        public MachineryLoginTests() : base("seed.json")
+        {
+        }
+
+        [Fact]
+        public void AMaintenanceServersTipShowsAndTheLoginGoesOn()
+        {
+            Type(Login + "AccountWnd/accountInput", "tester01");
+            Click(Login + "AccountWnd/okBtn");
+            Wait(3f);
+            Click(Login + "LoginWnd/goBtnServerList");
+            Click(Login + "SeverSelectWnd/wrapList_interval/0/ServerInterval");
+            Click(Login + "SeverSelectWnd/gridServerSet/0000000002");
+
+            Click(Login + "LoginWnd/goBtnEnterGame");
+
+            Assert.Equal("Under maintenance", Label(Anchor + "textTipsObj/contentLabel"));
+            Wait(10f);
+            Assert.Equal("[b]Liu Bei", Label(MainCity + "name"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
+}
