@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Background music and UI sounds outside battle, and the player's sound and display switches
-/// (kept in PlayerPrefs). A sound id is a resource key; BattleSoundMgr loads its clip from the
+/// (kept by DjPlayerPrefs). A sound id is a resource key; BattleSoundMgr loads its clip from the
 /// client resources.
 /// </summary>
 public class AudioManager : MonoBehaviour
@@ -14,31 +14,10 @@ public class AudioManager : MonoBehaviour
         BT_SYS = 1002,
     }
 
-    private const string KeyMusic = "AudioManager_isPlayMusic";
-    private const string KeyEffect = "AudioManager_isPlayEffectAudio";
-    private const string KeyUIAudio = "AudioManager_isPlayUIAudio";
-    private const string KeyMaskPlayer = "AudioManager_isMaskPlayer";
-    private const string KeyWeather = "AudioManager_isWeather";
-
     private bool mInited = false;
     private AudioSource mMusicSource;
     private int mCurMusicID = 0;
     private Dictionary<int, AudioSource> mUIAudioDic = new Dictionary<int, AudioSource>();
-
-    private bool mPlayMusic = true;
-    private bool mPlayEffectAudio = true;
-    private bool mPlayUIAudio = true;
-    private bool mMaskPlayer = false;
-    private bool mWeather = true;
-
-    void Awake()
-    {
-        mPlayMusic = PlayerPrefs.GetInt(KeyMusic, 1) == 1;
-        mPlayEffectAudio = PlayerPrefs.GetInt(KeyEffect, 1) == 1;
-        mPlayUIAudio = PlayerPrefs.GetInt(KeyUIAudio, 1) == 1;
-        mMaskPlayer = PlayerPrefs.GetInt(KeyMaskPlayer, 0) == 1;
-        mWeather = PlayerPrefs.GetInt(KeyWeather, 1) == 1;
-    }
 
     public void Init()
     {
@@ -55,11 +34,11 @@ public class AudioManager : MonoBehaviour
     #region 开关
     public bool isPlayMusic
     {
-        get { return mPlayMusic; }
+        get { return DjPlayerPrefs.isPlayMusic; }
         set
         {
-            mPlayMusic = value;
-            SaveSwitch(KeyMusic, value);
+            DjPlayerPrefs.isPlayMusic = value;
+            PlayerPrefs.Save();
             if (!value)
             {
                 SetMusicStop();
@@ -75,17 +54,17 @@ public class AudioManager : MonoBehaviour
 
     public bool isPlayEffectAudio
     {
-        get { return mPlayEffectAudio; }
-        set { mPlayEffectAudio = value; SaveSwitch(KeyEffect, value); }
+        get { return DjPlayerPrefs.isPlayEffectAudio; }
+        set { DjPlayerPrefs.isPlayEffectAudio = value; PlayerPrefs.Save(); }
     }
 
     public bool isPlayUIAudio
     {
-        get { return mPlayUIAudio; }
+        get { return DjPlayerPrefs.isPlayUIAudio; }
         set
         {
-            mPlayUIAudio = value;
-            SaveSwitch(KeyUIAudio, value);
+            DjPlayerPrefs.isPlayUIAudio = value;
+            PlayerPrefs.Save();
             if (!value)
             {
                 SetUIAudioStop();
@@ -98,20 +77,14 @@ public class AudioManager : MonoBehaviour
     /// </summary>
     public bool isMaskPlayer
     {
-        get { return mMaskPlayer; }
-        set { mMaskPlayer = value; SaveSwitch(KeyMaskPlayer, value); }
+        get { return DjPlayerPrefs.isMaskPlayer; }
+        set { DjPlayerPrefs.isMaskPlayer = value; PlayerPrefs.Save(); }
     }
 
     public bool isWeather
     {
-        get { return mWeather; }
-        set { mWeather = value; SaveSwitch(KeyWeather, value); }
-    }
-
-    private void SaveSwitch(string key, bool value)
-    {
-        PlayerPrefs.SetInt(key, value ? 1 : 0);
-        PlayerPrefs.Save();
+        get { return DjPlayerPrefs.isWeather; }
+        set { DjPlayerPrefs.isWeather = value; PlayerPrefs.Save(); }
     }
     #endregion
 
@@ -130,7 +103,7 @@ public class AudioManager : MonoBehaviour
         mCurMusicID = musicID;
         mMusicSource.Stop();
         mMusicSource.clip = Battle.BattleSoundMgr.Instance.GetAudioClip(musicID);
-        if (mPlayMusic)
+        if (isPlayMusic)
         {
             mMusicSource.Play();
         }
@@ -146,7 +119,7 @@ public class AudioManager : MonoBehaviour
 
     public AudioSource PlayUIAudio(int audioID = (int)SoundIDUI.BT_COMMON, float delay = 0f)
     {
-        if (!mPlayUIAudio || audioID == 0)
+        if (!isPlayUIAudio || audioID == 0)
         {
             return null;
         }

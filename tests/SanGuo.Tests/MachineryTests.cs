@@ -9,6 +9,27 @@ namespace SanGuo.Tests
     /// </summary>
     public class MachineryTests : CityTest
     {
+        private const string Profile = Anchor + "PlayerInfoWnd/PlayerInfoWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void MusicSwitchedOffInTheSettingsIsKeptAndHeardByTheBattle()
+        {
+            Click(MainCity + "showRoleInfo");
+            Wait(1f);
+            Click(Profile + "systemSettingBtn");
+            Wait(1f);
+            Assert.Equal("背景音乐", Label(Profile + "setWnd/musicTog/togname"));
+            Assert.Equal("SG2_UI_BSet_kaiguan1", Find(Profile + "setWnd/musicTog/toggleSp").GetComponent<UISprite>().spriteName);
+
+            Click(Profile + "setWnd/musicTog");
+
+            Assert.Equal("SG2_UI_BSet_kaiguan2", Find(Profile + "setWnd/musicTog/toggleSp").GetComponent<UISprite>().spriteName);
+            Assert.False(DjPlayerPrefs.isPlayMusic);
+            Assert.True(DjPlayerPrefs.isPlayEffectAudio);
+            Assert.False(global::Battle.BattleAudioCfgMgr.Instance.IsTypeOn(global::Battle.AudioSourceType.BkgMusic));
+            Assert.True(global::Battle.BattleAudioCfgMgr.Instance.IsTypeOn(global::Battle.AudioSourceType.EffectSound));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 
     /// <summary>
