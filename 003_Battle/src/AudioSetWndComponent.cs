@@ -145,9 +145,9 @@ public class AudioSetWndComponent : MonoBehaviour {
     {
         Game.GetAudioManager().PlayUIAudio(1001);
         ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("LanguageSet1"), onClickSure);
-        // The index is read from the parent object's name, which must be an integer; it is set
-        // before the player answers the confirmation.
-        selectid =int.Parse(obj.transform.parent.name);
+        // The index is the one the item was shown with; it is set before the player answers the
+        // confirmation.
+        selectid = obj.GetComponent<LanguageSelectedComponent>().curIndex;
     }
     public void ShowToggle(List<NGTCodeBackItem> list)
     {

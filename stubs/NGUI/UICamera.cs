@@ -84,6 +84,18 @@ public class UICamera : MonoBehaviour
     /// game's own ray from its camera finds it (EngineHost.Tap).</summary>
     public static bool Click(GameObject go)
     {
+        // A button of a missing prefab that its window's collider scan could not see: the click
+        // reaches the handler that the scan hooked, as the prefab's button would have held it.
+        GameObject owner = EngineHost.ScannedButtonOwner(go);
+        if (owner != null && go.activeInHierarchy && go.GetComponents<UIEventListener>().Length == 0)
+        {
+            UIEventListener[] hooked = owner.GetComponents<UIEventListener>();
+            if (hooked.Length > 0 && hooked[0].onClick != null)
+            {
+                hooked[0].onClick(go);
+                return true;
+            }
+        }
         if (go != null && go.activeInHierarchy && !IsUI(go))
         {
             EngineHost.Tap(go);

@@ -69,6 +69,17 @@ namespace UnityEngine
             Physics.tapped = null;
         }
 
+        /// <summary>For a blank child of a missing prefab: the placeholder above it whose children a
+        /// behaviour scanned for colliders (to hook its buttons) before the child was there, so the
+        /// child stands for one of the prefab's buttons that the scan would have found; else null.</summary>
+        public static GameObject ScannedButtonOwner(GameObject go)
+        {
+            if (go == null || !go.placeholder) return null;
+            for (Transform t = go.transform.parent; t != null && t.gameObject.placeholder; t = t.parent)
+                if (t.gameObject.colliderScanned) return t.gameObject;
+            return null;
+        }
+
         /// <summary>The root GameObjects of the scene, in creation order.</summary>
         public static IList<GameObject> Roots { get { return Engine.Roots().Where(g => !g.destroyed).ToList(); } }
 

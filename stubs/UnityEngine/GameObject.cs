@@ -15,6 +15,7 @@ namespace UnityEngine
         internal bool activeSelfFlag = true;
         internal bool keepOnLoad;
         internal bool placeholder;
+        internal bool colliderScanned;
         internal int fillDepth;
         internal bool asset;
         Transform trans;
@@ -179,6 +180,14 @@ namespace UnityEngine
         {
             List<Component> list = new List<Component>();
             CollectInChildren(this, type, includeInactive, list);
+            // Inside a placeholder the buttons that a scan for colliders would find are not there
+            // yet: the placeholder's own collider stands for them (EngineHost.ScannedButtonOwner).
+            if (placeholder && typeof(Collider).IsAssignableFrom(type))
+            {
+                Component own = GetComponent(type);
+                if (own != null && !list.Contains(own)) list.Insert(0, own);
+                colliderScanned = true;
+            }
             return list.ToArray();
         }
 

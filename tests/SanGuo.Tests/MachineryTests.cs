@@ -30,6 +30,30 @@ namespace SanGuo.Tests
             Assert.True(global::Battle.BattleAudioCfgMgr.Instance.IsTypeOn(global::Battle.AudioSourceType.EffectSound));
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void EnglishChosenInTheSettingsShowsTheTextsInEnglish()
+        {
+            Click(MainCity + "showRoleInfo");
+            Wait(1f);
+            Click(Profile + "systemSettingBtn");
+            Wait(1f);
+            Assert.Equal("简体中文", Label(Profile + "setWnd/curLanguage"));
+            Click(Profile + "setWnd/curSpriteObj");
+            Assert.Equal("[b]English", Label(Profile + "setWnd/wrap/0/Item0/language"));
+
+            Click(Profile + "setWnd/wrap/0/Item0");
+            Wait(1f);
+            Click(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1");
+            Click(Profile + "playerInfoBtn");
+            Click(Profile + "systemSettingBtn");
+            Wait(1f);
+
+            Assert.Equal("English", Label(Profile + "setWnd/curLanguage"));
+            Assert.Equal("Music", Label(Profile + "setWnd/musicTog/togname"));
+            Assert.Equal((int)SystemLanguage.English, PlayerPrefs.GetInt(SanGuo.DB.DBStoreEx.PrefsLanKey));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 
     /// <summary>

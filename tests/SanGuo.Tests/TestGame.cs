@@ -9,15 +9,16 @@ namespace SanGuo.Tests
     internal static class TestGame
     {
         /// <summary>
-        /// The start scene: GameEntry with its inspector values (one language), then ten seconds of frames.
+        /// The start scene: GameEntry with its inspector values (Chinese and English, as the Player
+        /// offers them), then ten seconds of frames.
         /// </summary>
         internal static void Start()
         {
             GameObject go = new GameObject("GameEntry");
             go.SetActive(false);
             GameEntry entry = go.AddComponent<GameEntry>();
-            entry.languages = new List<SystemLanguage> { SystemLanguage.Chinese };
-            entry.languageFonts = new List<UIFont> { new GameObject("Font_Chinese").AddComponent<UIFont>() };
+            entry.languages = new List<SystemLanguage> { SystemLanguage.Chinese, SystemLanguage.English };
+            entry.languageFonts = new List<UIFont> { new GameObject("Font_Chinese").AddComponent<UIFont>(), new GameObject("Font_English").AddComponent<UIFont>() };
             entry.commonFonts = new GameObject("Font_Common").AddComponent<UIFont>();
             go.SetActive(true);
             EngineHost.RunFor(10f);
