@@ -71,7 +71,8 @@ public static class Player
     }
 
     /// <summary>
-    /// The start scene: GameEntry with its inspector values, the languages it offers and their fonts.
+    /// The start scene: GameEntry with its inspector values, the languages it offers and their fonts,
+    /// errors collected.
     /// </summary>
     private static void BuildStartScene()
     {
@@ -81,6 +82,7 @@ public static class Player
         entry.languages = new List<SystemLanguage> { SystemLanguage.Chinese, SystemLanguage.English };
         entry.languageFonts = new List<UIFont> { NewFont("Font_Chinese"), NewFont("Font_English") };
         entry.commonFonts = NewFont("Font_Common");
+        entry.isOpenCollectError = true;
         go.SetActive(true);
     }
 

@@ -31,6 +31,8 @@ public class ClientConfig{
 
     private string mADRecordURL;
 
+    private string mErrorLogURL;
+
     /// <summary>
     /// Defaults before any config is loaded; the other addresses stay null until LoadClientConfig
     /// runs.
@@ -72,6 +74,8 @@ public class ClientConfig{
                         mVersionCheckURL = CommonFunc.XmlGetValue<string>(child, "VersionCheckURL", string.Empty);
 
                         mADRecordURL = CommonFunc.XmlGetValue<string>(child, "ADRecordURL", string.Empty);
+
+                        mErrorLogURL = CommonFunc.XmlGetValue<string>(child, "ErrorLogURL", string.Empty);
                     }
                 }
             }
@@ -97,4 +101,9 @@ public class ClientConfig{
     public string versionCheckURL { get { return mVersionCheckURL; } }
 
     public string adRecordURL { get { return mADRecordURL; } }
+
+    /// <summary>
+    /// Where CollectError posts the collected error log.
+    /// </summary>
+    public string errorLogURL { get { return mErrorLogURL; } }
 }

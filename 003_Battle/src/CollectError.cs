@@ -7,7 +7,7 @@ public static class CollectError
 {
     public static bool isOpenCollectError = false;
 
-    private static string httpUrl = "http://203.0.113.10:8080/index.php?m=gm&c=index&a=logError";
+    private static string httpUrl { get { return ClientConfig.instance.errorLogURL; } }
 
     /// <summary>
     /// Also appends to the dated file. The PlayerPrefs copy is kept as Base64 text of the whole
@@ -100,6 +100,7 @@ public static class CollectError
         string errorInfos = GetLocalError();
         if (!string.IsNullOrEmpty(errorInfos))
         {
+            Game.GetNetManager().StartCoroutine(SendLocalErrorToServer(userId, account, gameServerType));
         }
     }
 }

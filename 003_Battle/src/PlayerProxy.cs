@@ -1385,6 +1385,7 @@ public class PlayerProxy : NetProxy
 				}
 			}
 			gameServerProxy.SendRecordDeviceInfo();
+			CollectError.SendLocalErrorToServerAsyn(playerBaseInfo.userID.ToString(), Game.GetSDKProxy().userID, (int)GameLobbyProxy.loginServerID);
 
 		}, null);
 

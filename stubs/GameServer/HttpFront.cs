@@ -1,6 +1,8 @@
 // Stand-in for the game's web servers: the URLs of the client config (Config.xml) on
 // http://127.0.0.1:<http port>/ - /serverlist (server list XML), /notice (login notice text),
-// /version (version check XML), /record (?a=getList: the account's roles as JSON; other a: "ok").
+// /version (version check XML), /record (?a=getList: the account's roles as JSON; other a: "ok"),
+// /index.php?a=logError (the client's error log, posted: "ok"), /res/... (the files of the seed's
+// resources folder: the resource list ResInfo.xml and the updated resources).
 // Everything else (pay, order checks, ...) answers 404, so the client takes its failure path.
 using System;
 using System.Collections.Generic;
@@ -56,7 +58,12 @@ namespace GameServer
             string path = ctx.Request.Url.AbsolutePath.TrimEnd('/').ToLowerInvariant();
             string posted = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
             string text = null;
+            byte[] file = null;
             string contentType = "text/plain";
+            if (path.StartsWith("/res/") && seed.Resources != null)
+            {
+                file = ResourceFile(ctx.Request.Url.AbsolutePath.Substring("/res/".Length));
+            }
             switch (path)
             {
                 case "/serverlist":
@@ -80,19 +87,31 @@ namespace GameServer
                         : new List<Dictionary<string, string>> { new Dictionary<string, string> { { "version", "" }, { "update", "false" }, { "force", "false" } } });
                     contentType = "text/xml";
                     break;
+                case "/index.php":
+                    if (ctx.Request.QueryString["a"] == "logError") text = "ok";
+                    break;
                 case "/record":
                     text = ctx.Request.QueryString["a"] == "getList" ? seed.UserServers : "ok";
                     contentType = "application/json";
                     break;
             }
+            bool found = text != null || file != null;
             StandIn.Log("http " + ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery
-                + (posted.Length > 0 ? " [" + posted + "]" : "") + " -> " + (text != null ? "200" : "404"));
-            byte[] bytes = Encoding.UTF8.GetBytes(text ?? "not found");
-            ctx.Response.StatusCode = text != null ? 200 : 404;
+                + (posted.Length > 0 ? " [" + posted + "]" : "") + " -> " + (found ? "200" : "404"));
+            byte[] bytes = file ?? Encoding.UTF8.GetBytes(text ?? "not found");
+            ctx.Response.StatusCode = found ? 200 : 404;
             ctx.Response.ContentType = contentType + "; charset=utf-8";
             ctx.Response.ContentLength64 = bytes.Length;
             ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
             ctx.Response.Close();
+        }
+
+        /// <summary>A file of the seed's resources folder, or null when it is not there (or outside it).</summary>
+        byte[] ResourceFile(string relative)
+        {
+            string root = Path.GetFullPath(seed.Resources) + Path.DirectorySeparatorChar;
+            string full = Path.GetFullPath(Path.Combine(root, Uri.UnescapeDataString(relative)));
+            return full.StartsWith(root, StringComparison.Ordinal) && File.Exists(full) ? File.ReadAllBytes(full) : null;
         }
 
         static string Xml(List<Dictionary<string, string>> rows)

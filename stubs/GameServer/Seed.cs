@@ -4,11 +4,15 @@
 // 0x75xx) with errno 0 and an empty message (or no body where no message class has that name).
 //
 // Seed (JSON, // comments allowed):
+//   base         another seed file (path from this one) that this one starts from: its entries
+//                stand unless this file gives the same key (a reply or push set by its id or name)
 //   ports        {"http", "lobby", "game"}  (command-line --http/--lobby/--game override them)
 //   serverList   rows of the server-list XML (CIndex, ServerType, status, text, IP, Port,
 //                HostAddresses, des, Channel, OpenDayCharge, SupportVersion); a row without
 //                address gets 127.0.0.1 and the lobby port
 //   notice       the login notice text;  versionCheck  rows (version, update, force)
+//   resources    a folder (path from this file) served under the client's resource address
+//                (/res/: ResInfo.xml, the resource list, and the files it names)
 //   userServers  the account's roles, [{sid, name, lv, vipLv}]
 //   requestTypes request id -> message class, where the id name does not give it
 //   replies      reply (or request) id or name -> entry, or an array of entries used in turn
@@ -45,6 +49,7 @@ namespace GameServer
         public List<Dictionary<string, string>> ServerList = new List<Dictionary<string, string>>();
         public List<Dictionary<string, string>> VersionCheck = new List<Dictionary<string, string>>();
         public string UserServers = "[]";
+        public string Resources;
 
         readonly Dictionary<int, JsonElement> replies = new Dictionary<int, JsonElement>();
         readonly Dictionary<string, JsonElement> pushes = new Dictionary<string, JsonElement>();
@@ -54,10 +59,13 @@ namespace GameServer
         public static Seed Load(string path)
         {
             Seed seed = new Seed();
+            string dir = Path.GetDirectoryName(Path.GetFullPath(path));
             using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
             {
                 JsonElement root = doc.RootElement.Clone();
                 JsonElement e;
+                if (root.TryGetProperty("base", out e)) seed = Load(Path.Combine(dir, e.GetString()));
+                if (root.TryGetProperty("resources", out e)) seed.Resources = Path.Combine(dir, e.GetString());
                 if (root.TryGetProperty("ports", out e))
                 {
                     JsonElement p;

@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -32,6 +33,30 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void LogoutSendsItAndTheNextLoginPostsTheErrorsCollected()
+        {
+            Debug.LogError("a collected error");
+            Assert.Contains("a collected error", File.ReadAllText(CollectError2.ErrorFileNamePath));
+            Assert.Contains("a collected error", CollectError.StringFromBase64String(CollectError.GetLocalError()));
+
+            Click(MainCity + "showRoleInfo");
+            Wait(1f);
+            Click(Profile + "roleInfocomp/backLoginBtn");
+            Wait(1f);
+            Click(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1");
+            Wait(3f);
+            Assert.Contains("<- ReqMsgLogoutGame (0x1251) NGReqMsgLogoutGame {userID=10001}", Log);
+            Assert.NotNull(Find(Login + "AccountWnd"));
+
+            EnterGame("tester01");
+            Wait(4f);
+
+            Assert.Contains("http POST /index.php?m=gm&c=index&a=logError", Log);
+            Assert.Contains("a+collected+error", Log);
+            Assert.Equal("", CollectError.GetLocalError());
+        }
+
+        [Fact]
         public void EnglishChosenInTheSettingsShowsTheTextsInEnglish()
         {
             Click(MainCity + "showRoleInfo");
@@ -52,6 +77,40 @@ namespace SanGuo.Tests
             Assert.Equal("English", Label(Profile + "setWnd/curLanguage"));
             Assert.Equal("Music", Label(Profile + "setWnd/musicTog/togname"));
             Assert.Equal((int)SystemLanguage.English, PlayerPrefs.GetInt(SanGuo.DB.DBStoreEx.PrefsLanKey));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
+
+    /// <summary>
+    /// Connection upkeep (N5) against a game server that drops the connection after the first
+    /// keep-alive and kicks the player at the second (stubs/GameServer/seed-connection.json).
+    /// </summary>
+    public class ConnectionTests : StandInSession
+    {
+        public ConnectionTests() : base("seed-connection.json")
+        {
+            EnterGame("tester01");
+        }
+
+        [Fact]
+        public void ALostConnectionLogsInAgainAndAKickReturnsToTheLoginWindow()
+        {
+            Wait(25f);
+
+            Assert.Contains("<- ReqMsgKeepAlive", Log);
+            Assert.Contains("<- ReqReloginGame", Log);
+            Assert.Equal("[b]08:00", Label(MainCity + "cstTime"));
+            Assert.NotNull(Find(MainCity + "name"));
+
+            for (int i = 0; i < 40 && EngineHost.FindByPath(Login) == null; i++)
+            {
+                Wait(1f);
+            }
+
+            Assert.Equal("账号已在其他地方登录", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.NotNull(Find(Login + "AccountWnd"));
+            Assert.Null(EngineHost.FindByPath(MainCity));
+            Assert.DoesNotContain("<- ReqMsgLogoutGame", Log);
             Assert.DoesNotContain("[Exception]", Log);
         }
     }

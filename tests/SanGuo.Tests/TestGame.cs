@@ -10,7 +10,7 @@ namespace SanGuo.Tests
     {
         /// <summary>
         /// The start scene: GameEntry with its inspector values (Chinese and English, as the Player
-        /// offers them), then ten seconds of frames.
+        /// offers them; errors collected), then ten seconds of frames.
         /// </summary>
         internal static void Start()
         {
@@ -20,6 +20,7 @@ namespace SanGuo.Tests
             entry.languages = new List<SystemLanguage> { SystemLanguage.Chinese, SystemLanguage.English };
             entry.languageFonts = new List<UIFont> { new GameObject("Font_Chinese").AddComponent<UIFont>(), new GameObject("Font_English").AddComponent<UIFont>() };
             entry.commonFonts = new GameObject("Font_Common").AddComponent<UIFont>();
+            entry.isOpenCollectError = true;
             go.SetActive(true);
             EngineHost.RunFor(10f);
         }
