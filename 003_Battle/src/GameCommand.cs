@@ -4,7 +4,11 @@
 /// </summary>
 public static class GameCommand
 {
-	public const int ALL_INIT_DATA_LOADED = 0x301501;
+	/// <summary>
+	/// The player's data is all in: the guide, which drops its step notices until then, shows its
+	/// step.
+	/// </summary>
+	public const int ALL_INIT_DATA_LOADED = GuideMediator.GUIDE_OPEN;
 	public const int LOGIN_INIT_DATA_LOADED = 0x301502;
 	public const int LOGIN_LOAD_UI = 0x301503;
 	public const int PLAYER_DIAMOND_CHANGE = 0x301504;

@@ -1,8 +1,10 @@
 /// <summary>
-/// Notification ids of the guide (GuideMediator is used only as this holder). Ids that pair only
-/// inside this holder take 0x303A00+n, a range no other id uses.
+/// Notification ids of the guide (GuideMediator is used only as this holder).
 /// </summary>
 public static class GuideMediator
 {
-	public const int GUIDE_OPEN = 0x303A01;
+	/// <summary>
+	/// The guide's current step changed or is due to show: GuideWnd's step-changed notice.
+	/// </summary>
+	public const int GUIDE_OPEN = 1310729;
 }

@@ -509,6 +509,12 @@ public partial class GuideWnd : BaseWnd
 	/// Child names must match the prefab exactly; if a child is missing, FindChild returns null and
 	/// the .gameObject access throws.
 	/// </summary>
+	public GuideWnd() : base(NAME)
+	{
+		mListNotification = new List<int> { GUIDE_STEP_CHANGED };
+		InitSubGuideStepDic();
+	}
+
 	protected override void OnOpen(object transData)
 	{
 		base.OnOpen(transData);

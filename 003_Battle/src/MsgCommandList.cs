@@ -17,7 +17,7 @@ public static class MsgCommandList
 	public const int GSActFriendTimeInfo = 0x30170B;
 	public const int GSNtyBarbarianInfo = 0x30170C;
 	public const int GSNtySnowManInfoResult = 0x30170D;
-	public const int GuideStepFinished = 0x30170E;
+	public const int GuideStepFinished = GuideMediator.GUIDE_OPEN;
 	public const int OpenJingjiYindao = 0x30170F;
 	public const int UIPveManager = 0x301710;
 	public const int CheckModulePrompt = 1179655;

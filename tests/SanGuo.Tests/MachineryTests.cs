@@ -116,6 +116,62 @@ namespace SanGuo.Tests
     }
 
     /// <summary>
+    /// The prologue fight of a first start (N8), as StartTests starts it.
+    /// </summary>
+    public class PrologueTests
+    {
+        [Fact]
+        public void ThePrologueNarratesItsFirstLine()
+        {
+            EngineHost.Reset();
+            EngineHost.PrintLog = false;
+            EngineHost.DataPath = null;
+            EngineHost.PersistentDataPath = Path.Combine(Path.GetTempPath(), "SanGuoPrologueTests-" + System.Guid.NewGuid().ToString("N"));
+            EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
+
+            TestGame.Start(2f);
+
+            GameObject narrator = EngineHost.FindByPath("Game/ScenesManager/InterCmdCtrl/BattleHudSys(Clone)/NarratorPanel/BottomAnchor/Label");
+            Assert.NotNull(narrator);
+            Assert.Equal("东汉末年，天下大乱，群雄并起。", narrator.GetComponent<UILabel>().text);
+            TestGame.Stop();
+        }
+    }
+
+    /// <summary>
+    /// A new role's guide (N8): the role created at level 1 (stubs/GameServer/seed-newrole.json).
+    /// </summary>
+    public class NewRoleGuideTests : StandInSession
+    {
+        private const string Guide = Anchor + "GuideWnd/GuideWnd(Clone)_SanguoWnd/";
+
+        public NewRoleGuideTests() : base("seed-newrole.json")
+        {
+            EnterGame("tester01");
+        }
+
+        [Fact]
+        public void TheFirstGuideStepShowsItsTipsPointsToTheCampaignAndIsSaved()
+        {
+            Assert.Equal("主公，欢迎来到三国！乱世已至，百姓流离。", Label(Guide + "UI_BottomTips/tipContent"));
+            Click(Guide + "UI_BottomTips/bgSprite");
+            Assert.Equal("先随我出城征战，平定黄巾之乱。", Label(Guide + "UI_BottomTips/tipContent"));
+            Click(Guide + "UI_BottomTips/bgSprite");
+            Wait(1f);
+            Assert.Equal("点击这里，前往征战", Label(Guide + "UI_HandTips/tipContent"));
+            Assert.DoesNotMatch(@"<- ReqRecordBuffByKey .*key=10000\}", Log);
+
+            Click(Guide + "UI_HandTips/clickArea");
+            Wait(1f);
+
+            Assert.Null(EngineHost.FindByPath(Guide + "UI_HandTips"));
+            Assert.NotNull(Find(Guide + "UI_ScreenCollider"));
+            Assert.Matches(@"<- ReqRecordBuffByKey \(0xD003\) NGReqKeyBuff \{buff=0x\w+, buffLen=\d+, key=10000\}", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
+
+    /// <summary>
     /// Program machinery met before the main city (N2, N12 on the login window), with the sample
     /// seed or a seed of its own.
     /// </summary>

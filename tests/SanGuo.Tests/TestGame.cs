@@ -10,9 +10,9 @@ namespace SanGuo.Tests
     {
         /// <summary>
         /// The start scene: GameEntry with its inspector values (Chinese and English, as the Player
-        /// offers them; errors collected), then ten seconds of frames.
+        /// offers them; errors collected), then ten seconds of frames (or the seconds given).
         /// </summary>
-        internal static void Start()
+        internal static void Start(float seconds = 10f)
         {
             GameObject go = new GameObject("GameEntry");
             go.SetActive(false);
@@ -22,7 +22,7 @@ namespace SanGuo.Tests
             entry.commonFonts = new GameObject("Font_Common").AddComponent<UIFont>();
             entry.isOpenCollectError = true;
             go.SetActive(true);
-            EngineHost.RunFor(10f);
+            EngineHost.RunFor(seconds);
         }
 
         /// <summary>
