@@ -172,6 +172,67 @@ namespace SanGuo.Tests
     }
 
     /// <summary>
+    /// The resource update (N2): a seed whose resource list offers a newer battle effect config
+    /// (stubs/GameServer/seed-update.json); entering the game downloads it and restarts the game.
+    /// </summary>
+    public class UpdateTests : StandInSession
+    {
+        public UpdateTests() : base("seed-update.json")
+        {
+            EngineHost.Levels["GameEntry"] = TestGame.BuildStartScene;
+        }
+
+        [Fact]
+        public void EnteringTheGameDownloadsTheUpdateRestartsAndThenLogsIn()
+        {
+            Type(Login + "AccountWnd/accountInput", "tester01");
+            Click(Login + "AccountWnd/okBtn");
+            Wait(3f);
+
+            Click(Login + "LoginWnd/goBtnEnterGame");
+
+            Assert.Equal("资源更新完成", Label(Login + "ResUpdateWnd/updateDescLabel"));
+            Assert.Contains("http GET /res/win32/Battle/ActorEffectCfg.dj", Log);
+            Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Battle/ActorEffectCfg.dj")));
+            Assert.DoesNotContain("ReqMsgLoginLobby", Log);
+            Wait(10f);
+
+            Assert.NotNull(Find(Login + "AccountWnd"));
+            Assert.False(Game.GetResourceManager().resInfoDic["ActorEffectCfg"].client);
+            EnterGame("tester01");
+            Assert.Equal("[b]Liu Bei", Label(MainCity + "name"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "GET /res/win32/"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
+
+    /// <summary>
+    /// A resource update whose file cannot be downloaded (N2; tests/SanGuo.Tests/Data/Machinery).
+    /// </summary>
+    public class FailedUpdateTests : StandInSession
+    {
+        public FailedUpdateTests() : base("Machinery/seed-update-fail.json")
+        {
+        }
+
+        [Fact]
+        public void AFailedDownloadAsksToRetryAndDoesNotLogIn()
+        {
+            Type(Login + "AccountWnd/accountInput", "tester01");
+            Click(Login + "AccountWnd/okBtn");
+            Wait(3f);
+
+            Click(Login + "LoginWnd/goBtnEnterGame");
+            Wait(1f);
+
+            Assert.Contains("http GET /res/win32/Battle/ActorEffectCfg.dj", Log);
+            Assert.Equal("资源更新失败，请重试", Label(Login + "TipsWnd/ContentLabel"));
+            Assert.DoesNotContain("ReqMsgLoginLobby", Log);
+            Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "ResInfo.xml")));
+        }
+    }
+
+    /// <summary>
     /// Program machinery met before the main city (N2, N12 on the login window), with the sample
     /// seed or a seed of its own.
     /// </summary>

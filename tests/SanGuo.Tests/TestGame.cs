@@ -9,10 +9,19 @@ namespace SanGuo.Tests
     internal static class TestGame
     {
         /// <summary>
-        /// The start scene: GameEntry with its inspector values (Chinese and English, as the Player
-        /// offers them; errors collected), then ten seconds of frames (or the seconds given).
+        /// The start scene, then ten seconds of frames (or the seconds given).
         /// </summary>
         internal static void Start(float seconds = 10f)
+        {
+            BuildStartScene();
+            EngineHost.RunFor(seconds);
+        }
+
+        /// <summary>
+        /// The start scene: GameEntry with its inspector values (Chinese and English, as the Player
+        /// offers them; errors collected), as the level "GameEntry" holds it.
+        /// </summary>
+        internal static void BuildStartScene()
         {
             GameObject go = new GameObject("GameEntry");
             go.SetActive(false);
@@ -22,7 +31,6 @@ namespace SanGuo.Tests
             entry.commonFonts = new GameObject("Font_Common").AddComponent<UIFont>();
             entry.isOpenCollectError = true;
             go.SetActive(true);
-            EngineHost.RunFor(seconds);
         }
 
         /// <summary>
