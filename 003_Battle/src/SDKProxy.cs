@@ -201,33 +201,48 @@ public class SDKProxy : MonoBehaviour
     }
     #endregion
 
-    #region 统计：只在原生端存在
+    #region 统计：原生端收到的上报记在日志里
+    /// <summary>
+    /// The native analytics side receives the report; here it is recorded as a log line.
+    /// </summary>
+    private void Report(string what)
+    {
+        Debug.Log("SDKProxy: " + what + ", account " + userID);
+    }
+
     public void UserInfo_EnterGame()
     {
+        Report("enter game");
     }
 
     public void TJUserInfo_Registuser()
     {
+        Report("register user");
     }
 
     public void TJUserInfo_Login()
     {
+        Report("login");
     }
 
     public void TJUserInfo_Logout()
     {
+        Report("logout");
     }
 
     public void TJUserInfo_CreateRole()
     {
+        Report("create role");
     }
 
     public void TJUserInfo_Buy(int useType, int count)
     {
+        Report("buy " + useType + " x" + count);
     }
 
     public void TJUserInfo_Pay(string payCount, string orderId, string itemId)
     {
+        Report("pay " + payCount + " for " + itemId + ", order " + orderId);
     }
     #endregion
 }

@@ -46,6 +46,7 @@ namespace SanGuo.Tests
             Click(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1");
             Wait(3f);
             Assert.Contains("<- ReqMsgLogoutGame (0x1251) NGReqMsgLogoutGame {userID=10001}", Log);
+            Assert.Contains("SDKProxy: logout, account tester01", Log);
             Assert.NotNull(Find(Login + "AccountWnd"));
 
             EnterGame("tester01");
@@ -54,6 +55,20 @@ namespace SanGuo.Tests
             Assert.Contains("http POST /index.php?m=gm&c=index&a=logError", Log);
             Assert.Contains("a+collected+error", Log);
             Assert.Equal("", CollectError.GetLocalError());
+        }
+
+        [Fact]
+        public void TheNewAccountsLoginIsReportedToTheAnalyticsAndTheSDK()
+        {
+            Assert.Contains("TalkingData: session start, app \"\", channel pc", Log);
+            Assert.Contains("SDKProxy: enter game, account tester01", Log);
+            Assert.Contains("TalkingData: mission completed NEW_USER", Log);
+            Assert.Contains("SDKProxy: register user, account tester01", Log);
+            Assert.Contains("SDKProxy: create role, account tester01", Log);
+            Assert.Contains("TalkingData: mission completed NEW_ROLE", Log);
+            Assert.Contains("TalkingData: account 10001 name Liu Bei", Log);
+            Assert.Contains("TalkingData: account 10001 level 12", Log);
+            Assert.Contains("SDKProxy: login, account tester01", Log);
         }
 
         [Fact]
