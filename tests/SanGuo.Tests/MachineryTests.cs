@@ -72,6 +72,49 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void EachModuleLinkOpensItsWindowAndTheMainCityLinkClosesThemAgain()
+        {
+            object[,] links =
+            {
+                { ModuleJumpManager.MODULE.ID_MODULE_HERO, null, AllHeroWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_ROLE_PIC, null, PlayerInfoWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_PVEMu, null, PVEUIWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_BAG, null, PlayerBagWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_MAIL, null, PlayerMailWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_SKILL, null, SkillTreeWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_SHOP, 1, PlayerShopWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_ARENA, null, ArenaWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_TRIALS, null, HeroTrialWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_VIP_GIFT, 1, PlayerVIPWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_CAMP, null, PlayerCampWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_RECRUIT, null, HeroRecruitWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_LEAGUE, null, GuildPreWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_EMBATTLE, null, EmbattleSceneWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_DAY_PAY_GIFT, null, PlayerFirstWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_TOPARENA, null, TopArenaMainWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_TOP_MATCH, null, PeakednessLobbyWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_WORLD_BOSS, null, PlayerWorldBossWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_BUY_LOTTERY, null, LotteryWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_SNOWMAN, null, SnowManWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_ACTIVETABLE, null, PlayerTurntableWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_GET_ARTIFACT, null, MagicalBoxWnd.NAME },
+                { ModuleJumpManager.MODULE.ID_MODULE_GET_TALENTCHOOSE, 1, TalentChooseCardWnd.NAME },
+            };
+            for (int i = 0; i < links.GetLength(0); i++)
+            {
+                Game.GetModuleJumpManager().JumpToModule((ModuleJumpManager.MODULE)links[i, 0], links[i, 1]);
+                Wait(2f);
+                Assert.True(Game.GetUIManager().IsWndOpen((string)links[i, 2]), links[i, 0] + " did not open " + links[i, 2]);
+
+                Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_MAIN);
+                Wait(2f);
+                Assert.False(Game.GetUIManager().IsWndOpen((string)links[i, 2]), "the main city link left " + links[i, 2] + " open");
+                Assert.True(Game.GetScenesManager().IsSceneLoaded(MainScene.NAME));
+                Assert.NotNull(Find(MainCity + "name"));
+            }
+        }
+
+        [Fact]
         public void EnglishChosenInTheSettingsShowsTheTextsInEnglish()
         {
             Click(MainCity + "showRoleInfo");
