@@ -58,6 +58,24 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void ALogoutDeclinedInItsConfirmationSendsNothing()
+        {
+            const string Confirm = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
+            Click(MainCity + "showRoleInfo");
+            Wait(1f);
+            Click(Profile + "roleInfocomp/backLoginBtn");
+            Wait(1f);
+            Assert.Equal("取消", Label(Confirm + "CloseBtn/Text"));
+
+            Click(Confirm + "CloseBtn");
+            Wait(1f);
+
+            Assert.Null(EngineHost.FindByPath(Confirm));
+            Assert.NotNull(Find(MainCity + "name"));
+            Assert.DoesNotContain("<- ReqMsgLogoutGame", Log);
+        }
+
+        [Fact]
         public void TheNewAccountsLoginIsReportedToTheAnalyticsAndTheSDK()
         {
             Assert.Contains("TalkingData: session start, app \"\", channel pc", Log);
