@@ -1,17 +1,17 @@
 /// <summary>
-/// Switches of the audio settings window, by the SysSwitch id that SetToggleComponent takes them
-/// under: the mask, music, effect and fight-picture toggles, the weather (20) and the voice chat
-/// channels (13 to 16).
+/// Switches of the audio settings window, by the switch id that SetToggleComponent acts on:
+/// 0 other players shown, 1 music, 2 sound effects, 3 battle effects, 13-16 the voice chat
+/// channels (one at a time), 20 weather.
 /// </summary>
 public enum AudioTogMsgId
 {
-	BattleEffect = 3,
-	Effect = 2,
 	MaskPlayer = 0,
 	Music = 1,
+	Effect = 2,
+	BattleEffect = 3,
+	YY = 13,
+	YYMIC = 14,
 	WORLDYY = 15,
 	WORLDYYMIC = 16,
 	Weather = 20,
-	YY = 13,
-	YYMIC = 14,
 }

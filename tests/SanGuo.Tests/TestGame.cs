@@ -9,20 +9,29 @@ namespace SanGuo.Tests
     internal static class TestGame
     {
         /// <summary>
-        /// The start scene: GameEntry with its inspector values (one language), then ten seconds of frames;
-        /// the levels as the Player builds them.
+        /// The start scene, then ten seconds of frames (or the seconds given).
         /// </summary>
-        internal static void Start()
+        internal static void Start(float seconds = 10f)
+        {
+            BuildStartScene();
+            EngineHost.RunFor(seconds);
+        }
+
+        /// <summary>
+        /// The start scene: GameEntry with its inspector values (Chinese and English, as the Player
+        /// offers them; errors collected), as the level "GameEntry" holds it.
+        /// </summary>
+        internal static void BuildStartScene()
         {
             Player.RegisterLevels();
             GameObject go = new GameObject("GameEntry");
             go.SetActive(false);
             GameEntry entry = go.AddComponent<GameEntry>();
-            entry.languages = new List<SystemLanguage> { SystemLanguage.Chinese };
-            entry.languageFonts = new List<UIFont> { new GameObject("Font_Chinese").AddComponent<UIFont>() };
+            entry.languages = new List<SystemLanguage> { SystemLanguage.Chinese, SystemLanguage.English };
+            entry.languageFonts = new List<UIFont> { new GameObject("Font_Chinese").AddComponent<UIFont>(), new GameObject("Font_English").AddComponent<UIFont>() };
             entry.commonFonts = new GameObject("Font_Common").AddComponent<UIFont>();
+            entry.isOpenCollectError = true;
             go.SetActive(true);
-            EngineHost.RunFor(10f);
         }
 
         /// <summary>
