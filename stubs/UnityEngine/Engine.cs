@@ -219,7 +219,6 @@ namespace UnityEngine
                 mb.started = true;
                 object r = Messages.CallMagic(mb, "Start");
                 if (r is IEnumerator) mb.StartCoroutine((IEnumerator)r);
-                Placeholders.GiveSweptHandlers();
             }
             List<MonoBehaviour> list = LiveBehaviours().Where(m => m.started).ToList();
             foreach (MonoBehaviour mb in list) if (Runs(mb)) Messages.CallMagic(mb, "FixedUpdate");
@@ -231,7 +230,6 @@ namespace UnityEngine
             Coroutines.Run(false);
             foreach (MonoBehaviour mb in list) if (Runs(mb)) Messages.CallMagic(mb, "LateUpdate");
             Coroutines.Run(true);
-            Placeholders.GiveSweptHandlers();
             RunDestroys();
             RunLevelLoad();
         }

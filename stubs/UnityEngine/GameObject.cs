@@ -180,9 +180,6 @@ namespace UnityEngine
 
         public Component[] GetComponentsInChildren(Type type, bool includeInactive)
         {
-            // Inside a placeholder, a sweep of all its colliders is a sweep of its prefab's buttons
-            // (see Placeholders.SweepButtons).
-            if (placeholder && includeInactive && (type == typeof(BoxCollider) || type == typeof(Collider))) Placeholders.SweepButtons(this);
             List<Component> list = new List<Component>();
             CollectInChildren(this, type, includeInactive, list);
             // Inside a placeholder the missing ones go on children named after their type (see

@@ -289,7 +289,6 @@ namespace UnityEngine
             child.fillDepth = parent.fillDepth;
             child.transform.AttachTo(parent.transform);
             Button(child, parent);
-            TakeSweptHandlers(child);
             CopyScanned(child);
             return child;
         }
@@ -310,77 +309,6 @@ namespace UnityEngine
             }
         }
 
-
-        // A behaviour that sweeps every collider of its prefab (GetComponentsInChildren<BoxCollider>
-        // (true)) gives each button there its handlers. The buttons of a missing prefab are blank
-        // objects made when a lookup asks for them, before or after the sweep, so the sweep also
-        // finds one hidden stand-in button under the swept object; the handlers given to it go,
-        // once the sweeping code has run, to the blank objects under that object that have none,
-        // and to those made there later, as they would have gone to the prefab's buttons.
-        const string SweptButton = "SweptButton";
-        static readonly List<GameObject> pendingSweeps = new List<GameObject>();
-
-        internal static void SweepButtons(GameObject go)
-        {
-            if (!pendingSweeps.Contains(go)) pendingSweeps.Add(go);
-            if (SweptButtonOf(go) != null) return;
-            GameObject button = new GameObject(SweptButton, false);
-            button.SetActive(false);
-            button.transform.AttachTo(go.transform);
-            button.AddComponent(typeof(BoxCollider));
-        }
-
-        /// <summary>The handlers of the sweeps done so far, to the blank objects already there.</summary>
-        internal static void GiveSweptHandlers()
-        {
-            if (pendingSweeps.Count == 0) return;
-            GameObject[] swept = pendingSweeps.ToArray();
-            pendingSweeps.Clear();
-            foreach (GameObject go in swept)
-            {
-                GameObject button = SweptButtonOf(go);
-                if (go.destroyed || button == null) continue;
-                foreach (Transform c in go.transform.children.ToArray())
-                    if (c.gameObject != button) GiveHandlers(button, c.gameObject, true);
-            }
-        }
-
-        static GameObject SweptButtonOf(GameObject go)
-        {
-            foreach (Transform c in go.transform.children)
-                if (c.name == SweptButton && !c.destroyed) return c.gameObject;
-            return null;
-        }
-
-        static void TakeSweptHandlers(GameObject child)
-        {
-            for (Transform p = child.transform.parent; p != null; p = p.parent)
-            {
-                GameObject button = SweptButtonOf(p.gameObject);
-                if (button == null) continue;
-                GiveHandlers(button, child, false);
-                return;
-            }
-        }
-
-        // The stand-in button's handler components, copied to a blank object that has none of that
-        // type (with its blank children too, when deep).
-        static void GiveHandlers(GameObject button, GameObject go, bool deep)
-        {
-            if (!go.placeholder || go.destroyed) return;
-            foreach (Component handlers in button.components.ToArray())
-            {
-                if (handlers.destroyed || handlers is Transform || handlers is Collider) continue;
-                if (go.GetComponents(handlers.GetType()).Length > 0) continue;
-                Component copy = go.AddComponent(handlers.GetType());
-                for (Type t = handlers.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        f.SetValue(copy, f.GetValue(handlers));
-            }
-            if (deep)
-                foreach (Transform c in go.transform.children.ToArray())
-                    if (c.name != SweptButton) GiveHandlers(button, c.gameObject, true);
-        }
 
         internal static Component AddMissing(GameObject go, Type type)
         {
