@@ -80,7 +80,7 @@ namespace UnityEngine
             GameObject go = new GameObject(name, false);
             go.placeholder = true;
             go.asset = true;
-            Placeholders.Button(go, null);
+            Placeholders.Button(go);
             return go;
         }
 

@@ -288,27 +288,17 @@ namespace UnityEngine
             child.placeholder = true;
             child.fillDepth = parent.fillDepth;
             child.transform.AttachTo(parent.transform);
-            Button(child, parent);
+            Button(child);
             CopyScanned(child);
             return child;
         }
 
-        // A blank part is touchable as a prefab's buttons are (a collider, so a window that wires
-        // the colliders it holds wires it), and it listens as its parent does: the handler that its
-        // window or list gave to the parts it had when it had them.
-        internal static void Button(GameObject go, GameObject parent)
+        // A blank part is touchable as a prefab's buttons are: a collider, so a window that wires
+        // the colliders it holds wires it.
+        internal static void Button(GameObject go)
         {
             go.AddComponent(typeof(BoxCollider));
-            if (parent == null) return;
-            foreach (Component c in parent.components.ToArray())
-            {
-                if (c.destroyed || c.GetType().Name != "UIEventListener") continue;
-                Component copy = go.AddComponent(c.GetType());
-                foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-                    if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(copy, f.GetValue(c));
-            }
         }
-
 
         internal static Component AddMissing(GameObject go, Type type)
         {
