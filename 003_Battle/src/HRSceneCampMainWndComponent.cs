@@ -517,8 +517,24 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Shows the ranking panel: id 1 the offices of the week (the titles list), 2 the scores; a
+    /// row for each ranked role whose show info has come.
+    /// </summary>
     public void OpenBtn1(int id, bool bol)
     {
+        mCampBtnType = id;
+        Dictionary<uint, RoleShowInfo> shown = id == 1 ? proxy.mWeekDicInfo1 : proxy.mWeekDicInfo2;
+        list1 = (id == 1 ? proxy.mWeekListInfo1 : proxy.mWeekListInfo2).FindAll(x => shown.ContainsKey(x.roleId));
+        Rank = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "Rank").gameObject;
+        Rank.SetActive(true);
+        PUIWrapContent rankWrap = PublicFunction.GetComponentByLocalPath<PUIWrapContent>(Rank, "wrap");
+        rankWrap.maxNum = list1.Count;
+        rankWrap.updateItemCallback = InitItem1Data;
+        for (int i = 0; i < list1.Count; i++)
+        {
+            InitItem1Data(PublicFunction.GetComponentByLocalPath<Transform>(rankWrap.gameObject, i.ToString()).gameObject, i);
+        }
     }
 
     public void OpenBtn2()

@@ -137,9 +137,9 @@ public class HRSceneCampWndComponent : MonoBehaviour
 
 
         Transform card = this.transform;
-        for (int i = 0; i < card.childCount; i++)
+        foreach (string part in new string[] { "1", "2", "3", "4", "Left" })
         {
-            GameObject go = card.GetChild(i).gameObject;
+            GameObject go = card.Find(part).gameObject;
             // A camp's background is looked up only if the server list mentions that camp.
             if (go.name == "1")
             {

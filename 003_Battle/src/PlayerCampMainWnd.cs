@@ -33,7 +33,7 @@ public class PlayerCampMainWnd : BaseWnd
     /// <summary>
     /// 界面的通知集合
     /// </summary>
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 45574, 50177, 50303, 50178, 25118, 50186, 50188, 50434, 51202 };
 
 
     /// <summary>
