@@ -102,6 +102,8 @@ public static class Player
         EngineHost.Levels[MainScene.NAME] = MainSceneLevel.Build;
         EngineHost.Levels[TalentChooseCardScene.NAME] = EventLevels.BuildTalentChooseCard;
         EngineHost.Levels[MagicalBoxScene.NAME] = EventLevels.BuildMagicalBox;
+        EngineHost.Levels[CampThroughScene.NAME] = CampLevels.BuildCampThrough;
+        EngineHost.Levels[CampGrainScene.NAME] = CampLevels.BuildCampGrain;
     }
 
     /// <summary>

@@ -12,7 +12,10 @@ public class CampGrainWnd : BaseWnd
 	public static string NAME = "CampGrainWnd";
 
 	private CampGrainWndComponent mCampGrainWndCmp;
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int> { NotifyCommand.NTY_CampGrainInfo, NtyCommand.NTY_CampGrainPrevBattle,
+		NtyCommand.NTY_CampGrainRobBattle, NtyCommand.NTY_CampGrainRobBegin, NtyCommand.NTY_CampGrainRobProgress,
+		NtyCommand.NTY_CampGrainTransportCar, NtyCommand.NTY_CampGrainVoucher, NtyCommand.RES_CampGrainCar,
+		NtyCommand.RES_CampGrainRanking, NtyCommand.RES_CampGrainSelfScore, NtyCommand.RES_CampRmTargActivityInfo };
 
 	protected override void OnOpen( object transData )
 	{
@@ -25,7 +28,30 @@ public class CampGrainWnd : BaseWnd
 			UIEventListener.Get(mCampGrainWndCmp.m_close).onClick = close;
 			UIEventListener.Get(mCampGrainWndCmp.mRuleButton).onClick = ruleButton;
 			UIEventListener.Get(mCampGrainWndCmp.mRankingButton).onClick = rankingButton;
+			UIEventListener.Get(mCampGrainWndCmp.m_transBtn).onClick = transButton;
+			GameObject otherCar = mCampGrainWndCmp.m_otherCar.gameObject;
+			UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(otherCar, "RobBtn").gameObject).onClick = robButton;
+			UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(otherCar, "CloseBtn").gameObject).onClick = otherCarClose;
+			// The cart cards start hidden, as the window's prefab holds them, until a cart is tapped.
+			mCampGrainWndCmp.m_trans.gameObject.SetActive(false);
+			mCampGrainWndCmp.m_selfCar.gameObject.SetActive(false);
+			otherCar.SetActive(false);
 		}
+	}
+
+	private void transButton(GameObject go)
+	{
+		mCampGrainWndCmp.OnClickTransGrain();
+	}
+
+	private void robButton(GameObject go)
+	{
+		mCampGrainWndCmp.m_otherCar.ClickRob();
+	}
+
+	private void otherCarClose(GameObject go)
+	{
+		mCampGrainWndCmp.m_otherCar.OnClose();
 	}
 
 	private void ruleButton(GameObject go)

@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
+using UnityEngine;
 
 /// <summary>
-/// Rules text of a game mode; transData is the CampSys entry.
+/// Rules text of a game mode; transData is the CampSys entry. The title and the rules are the
+/// language texts "CampInstructionTitle" and "CampInstructionText" followed by that entry.
 /// </summary>
 public class CampInstructionWnd : BaseWnd
 {
@@ -23,10 +25,20 @@ public class CampInstructionWnd : BaseWnd
     protected override void OnOpen(object transData)
     {
         base.OnOpen(transData);
+        int sys = transData is int ? (int)transData : 0;
+        PublicFunction.GetComponentByLocalPath<UILabel>(WndRootGameobject, "Title").text = Game.GetLanguageByKey("CampInstructionTitle" + sys);
+        PublicFunction.GetComponentByLocalPath<UILabel>(WndRootGameobject, "Text").text = Game.GetLanguageByKey("CampInstructionText" + sys);
+        UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(WndRootGameobject, "CloseBtn").gameObject).onClick = OnClickClose;
     }
 
     protected override void OnClose()
     {
         base.OnClose();
+    }
+
+    private void OnClickClose(GameObject obj)
+    {
+        Game.GetAudioManager().PlayUIAudio(700007);
+        Game.GetUIManager().CloseWnd(NAME);
     }
 }

@@ -5,9 +5,10 @@ using SanGuo.DB;
 using SanGuo.Protocol;
 
 /// <summary>
-/// The cards of the camp through scene. The window is shown through it once both its resources
-/// and the camp through info are in. It plays the card shuffle and the card turns of a start, then
-/// shows the stage result; passing a stage moves on to the next one.
+/// The cards of the camp through scene, its children "0" to "4" (a card's name is its slot). The
+/// window is shown through it once both its resources and the camp through info are in. A tap on
+/// a card goes to the window's card flip. It plays the card shuffle and the card turns of a start,
+/// then shows the stage result; passing a stage moves on to the next one.
 /// </summary>
 public class CampThroughSceneComp : MonoBehaviour
 {
@@ -19,6 +20,32 @@ public class CampThroughSceneComp : MonoBehaviour
 
     public bool isResLoad = false;
     public bool isCampThroughInfoBack = false;
+
+    void Start()
+    {
+        for (int i = 0; i < CARD_COUNT; i++)
+        {
+            Transform card = transform.Find(i.ToString());
+            if (card != null)
+            {
+                UI3DButton.Add(card.gameObject, OnClickCard);
+            }
+        }
+    }
+
+    void Update()
+    {
+        UI3DButton.Update();
+    }
+
+    private void OnClickCard(GameObject card)
+    {
+        NewCampThroughWnd campThroughWnd = GetCampThroughWnd();
+        if (campThroughWnd != null && campThroughWnd.mCampThroughWndComp != null)
+        {
+            campThroughWnd.mCampThroughWndComp.OnClickBGSprite(card);
+        }
+    }
 
     /// <summary>
     /// The cards are part of the level, so they are ready once it is loaded.

@@ -11,7 +11,8 @@ public class NewCampThroughWnd : BaseWnd
 	public NewCampThroughWndComponent mCampThroughWndComp;
     private List<int> mListNotification = new List<int>() {
 		CampThroughProxy.NOTIFICATION_START_CAMPTHROUGH_S,
-		CampThroughProxy.NOTIFTCATION_RESET_C_THROUGH_S
+		CampThroughProxy.NOTIFTCATION_RESET_C_THROUGH_S,
+		(int)MsgID.MSG_NOTIFY_UPDATE_ROLEINFO
 	};
 
     public override IList<int> ListNotificationInterests()

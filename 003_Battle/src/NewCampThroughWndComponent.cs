@@ -87,8 +87,12 @@ public class NewCampThroughWndComponent : MonoBehaviour {
 		UIEventListener.Get (returnBtn.gameObject).onClick = CloseCampThrough;
 		UIEventListener.Get (infoBtn.gameObject).onClick = ShowInfoWnd;
 		UIEventListener.Get (oneClickBtn.gameObject).onClick = OnClickOneClick;
+		UIEventListener.Get (resetBtn.gameObject).onClick = OnClickReset;
 
 		UIEventListener.Get (bgSprite.gameObject).onClick = OnClickBGSprite;
+		// The result popups start hidden, as the window's prefab holds them, until a flip shows one.
+		rewardWnd.SetActive (false);
+		campThroughOneLevelInfo.SetActive (false);
 	}
 	
 	/// <summary>

@@ -128,6 +128,7 @@ public class ScenesManager : MonoBehaviour
 		Register( mMainScene );
 		Register( mHeroTrialScene );
 		Register( mCampResScene );
+		Register( mCampGrainScene );
 		Register( mLegionWarScene );
 		Register( mGetStarScene );
 		Register( mTeamStrongholdScene );

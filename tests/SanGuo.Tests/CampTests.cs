@@ -16,6 +16,9 @@ namespace SanGuo.Tests
         private const string Choose = Anchor + "PlayerCampWnd/PlayerCampWnd(Clone)_SanguoWnd/";
         private const string Hall = Anchor + "PlayerCampMainWnd/PlayerCampMainWnd(Clone)_SanguoWnd/";
         private const string Confirm = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
+        private const string Through = Anchor + "NewCampThroughWnd/NewCampThroughWnd(Clone)_SanguoWnd/";
+        private const string Grain = Anchor + "CampGrainWnd/CampGrainWnd(Clone)_SanguoWnd/";
+        private const string Rank = Anchor + "CampRankWnd/CampRankWnd(Clone)_SanguoWnd/";
         private const string Tip = Anchor + "textTipsObj/contentLabel";
 
         [Fact]
@@ -64,6 +67,88 @@ namespace SanGuo.Tests
             Assert.Equal("活动尚未开启", Label(Tip));
             Assert.DoesNotContain("<- ReqCampTurnItems", Log);
             Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void ACampThroughCardFlippedPassesTheStage()
+        {
+            JoinCamp();
+            Click(Hall + "CampShow/0/Choose1");
+            Wait(4);
+            Assert.Equal("过关斩将", Label(Anchor + "CampInstructionWnd/CampInstructionWnd(Clone)_SanguoWnd/Title"));
+            Click(Anchor + "CampInstructionWnd/CampInstructionWnd(Clone)_SanguoWnd/CloseBtn");
+            Assert.Equal("第1/3关", Label(Through + "titleLabel"));
+            Assert.Equal("免费", Label(Through + "oneCardCostLabel"));
+            Assert.Equal("剩余次数：3", Label(Through + "remainTimeLabel"));
+            // A reset while flips are left tips and is not sent.
+            Click(Through + "resetBtn");
+            Assert.Equal("还有翻牌次数，无需重置", Label(Tip));
+
+            Click(Through + "infoWnd/rewardBtn");
+            Wait(2);
+            Click("CampThroughScene/2");
+            Wait(3);
+            Assert.Contains("<- ReqStartCampThrough (0xC803) NGReqStartCampThrough {pos=3, tollgateID=1, type=0}", Log);
+            Find(Through + "levelWinRewardAttachObj/20001");
+            Assert.Equal("[b]20", Label(Through + "nationContributeLabel"));
+            Assert.Equal("剩余次数：2", Label(Through + "remainTimeLabel"));
+            Click(Through + "levelWinGetRewardBtn");
+            Wait(1);
+            Assert.Equal("第2/3关", Label(Through + "titleLabel"));
+            Assert.Equal("消耗：10", Label(Through + "oneCardCostLabel"));
+            Assert.DoesNotContain("<- ReqResetCampThrough", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void AGrainCartIsRobbedInAFightAndTheRankingsShow()
+        {
+            JoinCamp();
+            Click(Hall + "CampShow/2/Choose1");
+            Wait(4);
+            Assert.Equal("剩余抢夺次数：1", Label(Grain + "MainWindow/TopLeft/LessTime"));
+
+            // Sun Quan's cart was robbed to its cap: a tip, nothing sent.
+            TapCart("Sun Quan");
+            Assert.Equal("[b]Sun Quan", Label(Grain + "m_otherCar/m_name"));
+            Click(Grain + "m_otherCar/RobBtn");
+            Assert.Equal("该粮车被抢次数已满", Label(Tip));
+            Click(Grain + "m_otherCar/CloseBtn");
+
+            TapCart("Cao Cao");
+            Assert.Equal("[b]5200", Label(Grain + "m_otherCar/m_fightValue"));
+            Click(Grain + "m_otherCar/RobBtn");
+            Wait(2);
+            Click(Anchor + "EmbattleSceneWnd/EmbattleSceneWnd(Clone)_SanguoWnd/DefendWnd/Lift/CombatBtn");
+            Wait(2);
+            Assert.Contains("<- ReqCampGrainRob (0xC609) NGReqCampGrainRob {costType=0, roleId=10002}", Log);
+            Find("Game/ScenesManager/InterCmdCtrl/BattleHudSys(Clone)");
+            Wait(12);
+            Assert.Single(Regex.Matches(Log, "<- ReqCampGrainRob"));
+
+            Click(Grain + "mRankingButton");
+            Wait(2);
+            Assert.Equal("[b]蜀", Label(Rank + "CampWrap/0/Item/Name"));
+            Assert.Equal("[b]Liu Bei", Label(Rank + "RoleWrap/0/Item/Name"));
+            Assert.Equal("[b]1", Label(Rank + "SelfRank"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>A tap on the grain road's cart whose label names its owner.</summary>
+        private void TapCart(string owner)
+        {
+            Transform carts = Find(Grain + "m_carsParent").transform;
+            for (int i = 0; i < carts.childCount; i++)
+            {
+                Transform cart = carts.GetChild(i);
+                if (cart.Find("m_name").GetComponent<UILabel>().text == "[b]" + owner)
+                {
+                    Assert.True(UICamera.Click(cart.gameObject));
+                    Wait(1);
+                    return;
+                }
+            }
+            Assert.Fail("no cart of " + owner);
         }
 
         private void OpenCampChoice()
