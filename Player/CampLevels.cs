@@ -5,10 +5,22 @@
 // (CampThroughScene finds it by its type; the window flips the card whose name the ray hits).
 // CampGrainScene.NAME: the road "CampGrainLines" with its start and end points and three lanes
 // (CampGrainWndComponent finds them by name and drives the carts along them), and "Main Camera".
+// CampResScene.NAME: the three mines "Res1" ... "Res3" (HRSceneCampNewResWndComponent finds them
+// by name and shows their look: free, held, sped up, upgrading).
 using UnityEngine;
 
 public static class CampLevels
 {
+    public static void BuildCampRes()
+    {
+        GameObject root = EngineHost.Placeholder("CampResScene");
+        for (int i = 1; i <= 3; i++)
+        {
+            Part(root.transform, "Res" + i, new Vector3(20f * i - 40f, 0f, 0f));
+        }
+        MainCamera(root.transform);
+    }
+
     public static void BuildCampGrain()
     {
         GameObject lines = EngineHost.Placeholder("CampGrainLines");

@@ -104,6 +104,7 @@ public static class Player
         EngineHost.Levels[MagicalBoxScene.NAME] = EventLevels.BuildMagicalBox;
         EngineHost.Levels[CampThroughScene.NAME] = CampLevels.BuildCampThrough;
         EngineHost.Levels[CampGrainScene.NAME] = CampLevels.BuildCampGrain;
+        EngineHost.Levels[CampResScene.NAME] = CampLevels.BuildCampRes;
     }
 
     /// <summary>

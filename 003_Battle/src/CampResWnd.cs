@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CALNEREN.Interfaces;
+using UnityEngine;
 
 /// <summary>
 /// Camp mines window, opened by CampResScene. The component asks for the mine list every 30
@@ -53,6 +54,11 @@ public class CampResWnd : BaseWnd
     {
         base.OnOpen(transData);
         mCampResWndCmp = WndRootGameobject.GetComponent<HRSceneCampNewResWndComponent>();
+        // The mine panels start hidden, as the window's prefab holds them, until a mine's menu opens one.
+        foreach (string panel in new string[] { "CampResEntry", "CampResUpLv", "CampResSpeed" })
+        {
+            PublicFunction.GetComponentByLocalPath<Transform>(WndRootGameobject, panel).gameObject.SetActive(false);
+        }
     }
 
     protected override void OnClose()

@@ -899,7 +899,7 @@ public class HRSceneCampNewResWndComponent : MonoBehaviour
     private  void InitDataOneRes(GameObject obj,uint sign,int type)//id为1.2.3 矿山id
     {
         UILabel level = PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "Name");
-        GameObject moveTest = PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "MoveTest").gameObject;
+        GameObject moveTest = PublicFunction.GetComponentByLocalPath<MoveTest>(obj.gameObject, "MoveTest").gameObject;
         GameObject btnCint = PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "BtnCollect").gameObject;
         GameObject btnInfo = PublicFunction.GetComponentByLocalPath<Transform>(obj.gameObject, "BtnInfo").gameObject;
         UILabel bntError = PublicFunction.GetComponentByLocalPath<UILabel>(obj.gameObject, "BtnError");

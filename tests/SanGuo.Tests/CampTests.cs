@@ -19,6 +19,7 @@ namespace SanGuo.Tests
         private const string Through = Anchor + "NewCampThroughWnd/NewCampThroughWnd(Clone)_SanguoWnd/";
         private const string Grain = Anchor + "CampGrainWnd/CampGrainWnd(Clone)_SanguoWnd/";
         private const string Rank = Anchor + "CampRankWnd/CampRankWnd(Clone)_SanguoWnd/";
+        private const string Mines = Anchor + "CampResWnd/CampResWnd(Clone)_SanguoWnd/";
         private const string Tip = Anchor + "textTipsObj/contentLabel";
 
         [Fact]
@@ -149,6 +150,48 @@ namespace SanGuo.Tests
                 }
             }
             Assert.Fail("no cart of " + owner);
+        }
+
+        [Fact]
+        public void TheMinesAreHarvestedTakenUpgradedAndSpedUp()
+        {
+            JoinCamp();
+            Click(Hall + "CampShow/1/Choose1");
+            Wait(4);
+            Assert.Equal("银矿 Lv.1", Label(Mines + "CampResMain/Mine/1/Text"));
+            Assert.Equal("30级开启", Label(Mines + "CampResMain/Mine/3/BtnError/Text"));
+            Click(Mines + "CampResMain/Mine/3/BtnError");
+            Assert.Equal("（30级开启）", Label(Tip));
+
+            Click(Mines + "CampResMain/Mine/1/Get");
+            Wait(2);
+            Assert.Contains("<- ReqMineHarvest (0xC705) NGReqMineHarvest {mineid=1}", Log);
+            Assert.Equal("x1", Label(Anchor + "PlayerBagTipWnd/PlayerBagTipWnd(Clone)_SanguoWnd/wrap/0/Item/Count"));
+            Click(Anchor + "PlayerBagTipWnd/PlayerBagTipWnd(Clone)_SanguoWnd/SureBtn");
+
+            Click(Mines + "CampResMain/Mine/2/BtnCollect");
+            Wait(1);
+            Assert.Equal("宝石矿 Lv.1", Label(Mines + "CampResMain/Mine/2/Text"));
+
+            Click(Mines + "CampResMain/Mine/1/MoveTest/BtnOpen");
+            Click(Mines + "CampResMain/Mine/1/MoveTest/Btn1");
+            Assert.Equal("每小时产出3000银币", Label(Mines + "CampResUpLv/Main/TexDate1"));
+            Click(Mines + "CampResUpLv/Main/BtnUpLv");
+            Wait(1);
+            Assert.Contains("<- ReqMineLevelUp (0xC707) NGReqMineLevelUp {mineid=1}", Log);
+
+            // The long speed-up costs 500 diamonds, more than the 300 held: the recharge dialog, nothing sent.
+            Click(Mines + "CampResMain/Mine/1/MoveTest/BtnOpen");
+            Click(Mines + "CampResMain/Mine/1/MoveTest/Btn2");
+            Click(Mines + "CampResSpeed/Main/BtnSpeed2");
+            Wait(1);
+            Assert.EndsWith("钻石不足，是否前往充值？", Label(Confirm + "Text"));
+            Assert.DoesNotContain("<- ReqMineSpeedUp", Log);
+            Click(Mines + "CampResSpeed/Main/BtnSpeed1");
+            Wait(1);
+            Assert.Contains("<- ReqMineSpeedUp (0xC709) NGReqMineSpeedUp {mineid=1, type=1}", Log);
+            Assert.Equal("银矿 Lv.1（加速中）", Label(Mines + "CampResMain/Mine/1/Text"));
+            Assert.DoesNotContain("[Exception]", Log);
         }
 
         private void OpenCampChoice()
