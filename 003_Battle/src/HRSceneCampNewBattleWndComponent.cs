@@ -109,10 +109,15 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
             temp.onClick = DealClickUIButton;
         }
 
-        for (int i = 0; i < NodesNew.childCount; i++)
+        // Snapshots node positions by name (the A* graph's nodes are the cities, each named after
+        // its city). InitDataMapPointData restores from this.
+        foreach (CampBattleSpot item in mCampBattleSpot.Values)
         {
-            // Snapshots node positions by name. InitDataMapPointData restores from this.
-            point[NodesNew.GetChild(i).name] = NodesNew.GetChild(i).position;
+            Transform node = NodesNew.Find(item.ID.ToString());
+            if (node != null)
+            {
+                point[node.name] = node.position;
+            }
         }
         FirstOpen = true;
         NGReqCampNewBattleInitData tNG = new NGReqCampNewBattleInitData();
@@ -634,19 +639,18 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
             PublicFunction.DestoryTargeAllChildren(mPaths.gameObject);
             foreach (CampBattleSpot item in mCampBattleSpot.Values)
             {
-                for (int i = 0; i < NodesNew.childCount; i++)
+                // The map's node of each city is the A* graph's child named after the city.
+                Transform node = NodesNew.Find(item.ID.ToString());
+                if (node != null)
                 {
-                    if (NodesNew.GetChild(i).name == item.ID.ToString())
-                    {
-                        GameObject obj = Instantiate(mCloneObj.gameObject) as GameObject;
-                        obj.transform.parent = mPaths.transform;
-                        obj.transform.localScale = mCloneObj.localScale;
-                        obj.transform.localEulerAngles = mCloneObj.localEulerAngles;
-                        obj.transform.position = NodesNew.GetChild(i).position;
-                        obj.name = NodesNew.GetChild(i).name;
-                        obj.gameObject.SetActive(true);
-                        SetOneBaseData(obj, item);
-                    }
+                    GameObject obj = Instantiate(mCloneObj.gameObject) as GameObject;
+                    obj.transform.parent = mPaths.transform;
+                    obj.transform.localScale = mCloneObj.localScale;
+                    obj.transform.localEulerAngles = mCloneObj.localEulerAngles;
+                    obj.transform.position = node.position;
+                    obj.name = node.name;
+                    obj.gameObject.SetActive(true);
+                    SetOneBaseData(obj, item);
                 }
             }
         }

@@ -20,6 +20,7 @@ namespace SanGuo.Tests
         private const string Grain = Anchor + "CampGrainWnd/CampGrainWnd(Clone)_SanguoWnd/";
         private const string Rank = Anchor + "CampRankWnd/CampRankWnd(Clone)_SanguoWnd/";
         private const string Mines = Anchor + "CampResWnd/CampResWnd(Clone)_SanguoWnd/";
+        private const string War = Anchor + "PlayerCampNewBattleWnd/PlayerCampNewBattleWnd(Clone)_SanguoWnd/";
         private const string Tip = Anchor + "textTipsObj/contentLabel";
 
         [Fact]
@@ -191,6 +192,35 @@ namespace SanGuo.Tests
             Wait(1);
             Assert.Contains("<- ReqMineSpeedUp (0xC709) NGReqMineSpeedUp {mineid=1, type=1}", Log);
             Assert.Equal("银矿 Lv.1（加速中）", Label(Mines + "CampResMain/Mine/1/Text"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheWarMapShowsItsCitiesAndTasks()
+        {
+            JoinCamp();
+            Click(Hall + "CampShow/3/Choose1");
+            Wait(3);
+            Assert.Contains("<- ReqCampNewBattleInitData (0xC915) NGReqCampNewBattleInitData {formid=[60, 61, 62]}", Log);
+            Assert.Equal("[b]许昌", Label(War + "PanelBg/Move/AStarPaths/2/Label"));
+            Assert.Equal("[b]1/25", Label(War + "PanelBg/TopRight/Num/Num"));
+
+            Click(War + "PanelBg/TopLeft/BtnTask");
+            Wait(1);
+            Assert.Equal("攻占许昌", Label(War + "PanelTask/Tips"));
+            Click(War + "PanelTask/PanelReward/Reward/BtnGetReward");
+            Wait(1);
+            Assert.Contains("<- ReqCampNewBattleNationalTaskGetGift", Log);
+
+            // Changing the own task costs 500 diamonds, more than the 300 held: the recharge dialog, nothing sent.
+            Click(War + "PanelTask/BtnCloseTask");
+            Click(War + "PanelBg/TopLeft/BtnSelfTask");
+            Wait(1);
+            Assert.Equal("攻占城池（1/3）", Label(War + "PanelTask/text"));
+            Click(War + "PanelTask/BtnGiveUpTask");
+            Wait(1);
+            Assert.EndsWith("钻石不足，是否前往充值？", Label(Confirm + "Text"));
+            Assert.DoesNotContain("<- ReqCampNewBattleSelfTaskGet ", Log);
             Assert.DoesNotContain("[Exception]", Log);
         }
 
