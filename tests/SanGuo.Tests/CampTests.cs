@@ -224,6 +224,25 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
 
+        [Fact]
+        public void TheMinesRankingListsTheCampsAndPlayers()
+        {
+            JoinCamp();
+            Click(Hall + "CampShow/1/Choose1");
+            Wait(4);
+            Click(Mines + "RankingButton");
+            Wait(2);
+            Assert.Contains("<- ReqCampActRoleRank (0xC40B) NGReqCampActRoleRank {actId=3, campId=2, version=0}", Log);
+            Assert.Equal("[b]魏", Label(Rank + "CampWrap/1/Item/Name"));
+            Assert.Equal("[b]900", Label(Rank + "CampWrap/1/Item/Score"));
+            Assert.Equal("[b]Sun Quan", Label(Rank + "RoleWrap/1/Item/Name"));
+            Assert.Equal("[b]300", Label(Rank + "SelfScore"));
+            Click(Rank + "CloseBtn");
+            Wait(1);
+            Assert.Null(EngineHost.FindByPath(Anchor + "CampRankWnd/CampRankWnd(Clone)_SanguoWnd"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
         private void OpenCampChoice()
         {
             Click(Notice + "sureBtn");
