@@ -381,7 +381,7 @@ public class ModuleJumpManager : MonoBehaviour
             {
                 PlayerProxy tplayerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                 CampProxy tCampProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
-                if(tCampProxy.IsOpenCampAct(2))
+                if(CampProxy.mTurnBol || tCampProxy.IsOpenCampAct(2))
                 {
                     if (tCampProxy != null)
                     {

@@ -22,6 +22,8 @@ namespace SanGuo.Tests
         private const string Mines = Anchor + "CampResWnd/CampResWnd(Clone)_SanguoWnd/";
         private const string War = Anchor + "PlayerCampNewBattleWnd/PlayerCampNewBattleWnd(Clone)_SanguoWnd/";
         private const string Tip = Anchor + "textTipsObj/contentLabel";
+        private const string Turntable = Anchor + "PlayerCampTurntableWnd/PlayerCampTurntableWnd(Clone)_SanguoWnd/";
+        private const string TaskRows = Anchor + "TaskWnd/TaskWnd(Clone)_SanguoWnd/m_taskMgr/m_resultWrapContent/";
 
         [Fact]
         public void TheRecommendedCampIsJoinedAndAFullOneRefused()
@@ -62,12 +64,31 @@ namespace SanGuo.Tests
             Wait(2);
             Assert.Contains("<- ReqShopDataGet (0xBD01) NGReqShopData {nShopType=6}", Log);
             Find(Anchor + "PlayerShopWnd/PlayerShopWnd(Clone)_SanguoWnd/wrap/0/Item/Name");
+            Assert.DoesNotContain("[Exception]", Log);
+        }
 
-            // The hall leaves the turntable out of the camp's activities: its link tips and asks nothing.
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_CAMP_TURN);
-            Wait(0.1f);
-            Assert.Equal("活动尚未开启", Label(Tip));
-            Assert.DoesNotContain("<- ReqCampTurnItems", Log);
+        [Fact]
+        public void TheTurntableTaskLeadsToTheTurntableWhichRolls()
+        {
+            // The hall leaves the turntable out of its activities; the daily task's link walks to
+            // the camp's NPC and opens the hall, then the turntable on it.
+            JoinCamp();
+            Click(Hall + "CloseBtn");
+            Click(MainCity + "taskBtn");
+            Wait(2);
+            Assert.Equal("国家转盘", Label(TaskRows + "2/Child0/m_taskName"));
+            Click(TaskRows + "2/Child0/m_goBtn");
+            Wait(8);
+            Assert.Contains("<- ReqCampTurnItems (0xC501) NGReqCampTurnItems {version=0}", Log);
+            Assert.Equal("[b]8", Label(Turntable + "ItemNum"));
+            Assert.Equal("01:00:00", Label(Turntable + "Time"));
+            Assert.Equal("SG_Item_20002", Find(Turntable + "wrap/1/Item/Icon/BtnIcon/icon").GetComponent<UISprite>().spriteName);
+
+            Click(Turntable + "RollBtn");
+            Wait(1);
+            Assert.Contains("<- ReqCampTurnRoll", Log);
+            Assert.Equal("[b]3", Label(Turntable + "TurnCount"));
+            Assert.Equal("[b]7", Label(Turntable + "ItemNum"));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
