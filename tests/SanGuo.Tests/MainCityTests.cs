@@ -26,11 +26,11 @@ namespace SanGuo.Tests
         public void ALockedBuildingTipsItsOpenLevelAndSendsNothing()
         {
             CloseNotice();
-            Click("MainScene/procedure_need_armyGroup");
-            Assert.Equal("军团（20级开启）", LastTip());
+            Click("MainScene/procedure_need_PeakArena");
+            Assert.Equal("巅峰对决（30级开启）", LastTip());
             Wait(1);
-            Assert.Null(EngineHost.FindByPath(Anchor + "GuildPreWnd"));
-            Assert.DoesNotContain("<- ReqProLeagueList", Log);
+            Assert.Null(EngineHost.FindByPath(Anchor + "TopArenaMainWnd"));
+            Assert.DoesNotContain("<- TopArenaReqSelfInfo", Log);
         }
 
         [Fact]
