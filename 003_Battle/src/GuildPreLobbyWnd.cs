@@ -57,6 +57,8 @@ public class GuildPreLobbyWnd : BaseWnd
                 break;
             case (int)ProtoMSG.MSG_ACK_LEAGUE_DONATE:
                 mGuildPreLobbyComp.ServerDonate(guildProxy.lobbyGuildInfo);
+                // The donation buttons, turned off while the request was out, take taps again.
+                mGuildPreLobbyComp.donateWnd.BtnBoxCollider(true);
                 break;
             case (int)ProtoMSG.MSG_ACK_LEAGUE_LOGLIST:
                 mGuildPreLobbyComp.ServerGuildLog(guildProxy.leagueLogDic);
