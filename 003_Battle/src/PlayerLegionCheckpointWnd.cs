@@ -12,10 +12,15 @@ public class PlayerLegionCheckpointWnd : BaseWnd
 	private HRSceneLegionCheckpointWndComponent mMainSceneWndComp;
 
 	/// <summary>
-	/// Stays empty in this class, so any notification routing here depends on
-	/// base.HandleNotification.
+	/// The replies of LegionCheckpointProxy that HandleNotification passes to the component.
 	/// </summary>
-	private List<int> mListNotification = new List<int>();
+	private List<int> mListNotification = new List<int>()
+	{
+		NotificationID.NG_ACK_PVEBOSS_BASE_INFO,
+		NotificationID.NG_ACK_OPEN_PVEBOSS,
+		NotificationID.NG_ACK_SAVE_SPOT_STARS,
+		NotificationID.NTY_LEAGUE_LEADER_RESET_PVEBOSS,
+	};
 	public static string NAME = "PlayerLegionCheckpointWnd";
 
 	public override IList<int> ListNotificationInterests ()

@@ -159,6 +159,93 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("<- ReqLeagueDonate", Log);
         }
 
+        private const string Checkpoint = Anchor + "PlayerLegionCheckpointWnd/PlayerLegionCheckpointWnd(Clone)_SanguoWnd/";
+        private const string Confirm = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1";
+
+        [Fact]
+        public void TheCheckpointOpensADifficultyFightsASpotAndSavesItsStars()
+        {
+            OpenCheckpoint();
+            Assert.Equal("黄巾营寨", Label(Checkpoint + "MainPanel/wrap/0/0/Spot"));
+            Assert.Equal("2", Label(Checkpoint + "MainPanel/wrap/0/0/Stars"));
+
+            Click(Checkpoint + "MainPanel/wrap/0/0");
+            Assert.Equal("[b]600", Label(Checkpoint + "BattleReadyPanel/PanelBg/fightNun"));
+            Click(Checkpoint + "BattleReadyPanel/battleBtn");
+            Wait(2);
+            Click(Anchor + "EmbattleSceneWnd/EmbattleSceneWnd(Clone)_SanguoWnd/AttackWnd/Lift/CombatBtn");
+            Wait(1);
+            Click(Confirm);
+            Wait(12);
+            Assert.Contains("<- ReqGetCommPveBattleGround (0xF205) NGReqGetCommPveBattleGround {heros={id1=10001, id2=10002, id3=0, id4=0, id5=0, id6=0}, spotid=101}", Log);
+            Assert.Contains("<- ReqCommitCommPveBattle", Log);
+            Assert.Equal("[b]2", Label(Anchor + "PVEResultWnd/PVEResultWnd(Clone)_SanguoWnd/rewardAttachObj/20001/quantity"));
+
+            Click(Anchor + "PVEResultWnd/PVEResultWnd(Clone)_SanguoWnd/nextCoustomBtn");
+            Wait(3);
+            Assert.Equal("3", Label(Checkpoint + "SavePanel/starsLabel"));
+            Click(Checkpoint + "SavePanel/saveBtn");
+            Wait(2);
+            Assert.Contains("<- ReqSaveSpotStars (0xF209) NGReqSaveSpotStars {spotid=101, stars=3}", Log);
+            Assert.Equal("3", Label(Checkpoint + "MainPanel/wrap/0/0/Stars"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheCheckpointBossTipsWithTodaysChallengeUsedAndAHardDifficultyIsLocked()
+        {
+            OpenHall();
+            Click(Hall + "guildTollgateBtn");
+            Wait(2);
+            Assert.Equal("30级开启", Label(Checkpoint + "EnterPanel/Difficult2/Difficult/ErrorLab"));
+            Assert.False(UICamera.IsTouchable(Find(Checkpoint + "EnterPanel/Difficult2/Difficult")));
+            Click(Checkpoint + "EnterPanel/Difficult1/Difficult");
+            Wait(1);
+            Click(Confirm);
+            Wait(2);
+
+            Click(Checkpoint + "MainPanel/bossBtn");
+            Assert.Equal("[b]3000/5000", Label(Checkpoint + "BossPanel/PanelBg/HP"));
+            Assert.Equal("[b]剩余挑战次数：0", Label(Checkpoint + "BossPanel/PanelBg/LessTime"));
+            Click(Checkpoint + "BossPanel/battleBtn");
+            Assert.Equal("今日挑战次数已用完", Label(Tip));
+            Wait(1);
+            Assert.Null(EngineHost.FindByPath(Anchor + "EmbattleSceneWnd"));
+            Assert.DoesNotContain("<- ReqFightPvebossBattleGround", Log);
+        }
+
+        [Fact]
+        public void TheGuildDungeonLinkOpensTheGuildListWithoutAGuildAndTheCheckpointWithOne()
+        {
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Wait(1);
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_LEAGUE_CARBON);
+            Wait(2);
+            Assert.Equal("桃园", Label(Row + "teamName"));
+            Assert.DoesNotContain("<- ReqPvebossBaseInfo", Log);
+
+            Click(Pre + "createGuildBtn");
+            Type(Create + "guildName", "蜀汉");
+            Click(Create + "createGuildBtn");
+            Wait(3);
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_LEAGUE_CARBON);
+            Wait(2);
+            Assert.Contains("<- ReqPvebossBaseInfo (0xF201)", Log);
+            Assert.Equal("[b]800", Label(Checkpoint + "EnterPanel/Difficult1/pow"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        private void OpenCheckpoint()
+        {
+            OpenHall();
+            Click(Hall + "guildTollgateBtn");
+            Wait(2);
+            Click(Checkpoint + "EnterPanel/Difficult1/Difficult");
+            Wait(1);
+            Click(Confirm);
+            Wait(2);
+        }
+
         private void OpenHall()
         {
             OpenGuild();
