@@ -102,6 +102,8 @@ public static class Player
         EngineHost.Levels[MainScene.NAME] = MainSceneLevel.Build;
         EngineHost.Levels[TalentChooseCardScene.NAME] = EventLevels.BuildTalentChooseCard;
         EngineHost.Levels[MagicalBoxScene.NAME] = EventLevels.BuildMagicalBox;
+        EngineHost.Levels[GuildWarMainScene.NAME] = GuildWarLevels.BuildMap;
+        EngineHost.Levels[LegionWarScene.NAME] = GuildWarLevels.BuildCity;
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 using CALNEREN.Interfaces;
 
 /// <summary>
@@ -51,6 +52,7 @@ public class GuildWarMainWnd : BaseWnd
     {
         base.OnOpen(transData);
         mMainSceneWndComp = WndRootGameobject.GetComponent<GuildWarMainWndComponent>();
+        SetCityLabels();
         LeagueFightProxy leagueFightProxy = Facade.RetrieveProxy(LeagueFightProxy.NAME) as LeagueFightProxy;
         if (leagueFightProxy.selfInfo != null)
         {
@@ -58,8 +60,36 @@ public class GuildWarMainWnd : BaseWnd
         }
     }
 
+    /// <summary>
+    /// The labels over the city models are the children of cityLabelPar, one a city of
+    /// GuildBattleCity named after its id, in the order of the models (scene1_guildbattle ...); a
+    /// tap on a label picks the city of its model.
+    /// </summary>
+    private void SetCityLabels()
+    {
+        List<GameObject> labels = new List<GameObject>();
+        foreach (int cityId in SanGuo.DB.DBStore.instance.GuildBattleCityDic().Keys)
+        {
+            GameObject label = mMainSceneWndComp.cityLabelPar.transform.Find(cityId.ToString()).gameObject;
+            string model = string.Format("scene{0}_guildbattle", labels.Count + 1);
+            UIEventListener.Get(label).onClick = delegate(GameObject go)
+            {
+                Game.GetAudioManager().PlayUIAudio(700039);
+                mMainSceneWndComp.MSGCityModel(model);
+            };
+            labels.Add(label);
+        }
+        mMainSceneWndComp.cityLabelS = labels.ToArray();
+    }
+
     protected override void OnClose()
     {
+        // The city labels follow the map's camera, which goes with the map's level: the closing
+        // window stops following it.
+        if (mMainSceneWndComp != null)
+        {
+            mMainSceneWndComp.enabled = false;
+        }
         base.OnClose();
     }
 }

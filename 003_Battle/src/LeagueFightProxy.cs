@@ -879,9 +879,11 @@ public class LeagueFightProxy : NetProxy
 				nGAckUserDead.strAttackName
 			});
         }
-        // reviveTimer must already exist at this point, since Stop is called before TimerCountdown
-        // creates one. The first death message after construction depends on that.
-        this.reviveTimer.Stop();
+        // The first death message comes before TimerCountdown has made a timer.
+        if (this.reviveTimer != null)
+        {
+            this.reviveTimer.Stop();
+        }
         this.TimerCountdown();
         base.SendNotification(56080);
     }
@@ -1492,18 +1494,21 @@ public class LeagueFightProxy : NetProxy
         CampProxy.SendRolesShowInfo(list, 56065u);
     }
     /// <summary>
-    /// Fills showInfo by matching roleId against user ids in the player list and in the rank list.
-    /// m_userInfo must be non-null, so this assumes a user list has been received first.
+    /// Fills showInfo by matching roleId against user ids in the player list, once one has been
+    /// received (the ranks can be asked for before any city), and in the rank list.
     /// </summary>
     private void SetUserRolesListData(NGAckRolesShowInfo info)
     {
-        for (int i = 0; i < this.m_userInfo.userInfo.Count; i++)
+        if (this.m_userInfo != null)
         {
-            for (int j = 0; j < info.roles.Count; j++)
+            for (int i = 0; i < this.m_userInfo.userInfo.Count; i++)
             {
-                if (this.m_userInfo.userInfo[i].info.dwUserId == info.roles[j].roleId)
+                for (int j = 0; j < info.roles.Count; j++)
                 {
-                    this.m_userInfo.userInfo[i].showInfo = info.roles[j];
+                    if (this.m_userInfo.userInfo[i].info.dwUserId == info.roles[j].roleId)
+                    {
+                        this.m_userInfo.userInfo[i].showInfo = info.roles[j];
+                    }
                 }
             }
         }

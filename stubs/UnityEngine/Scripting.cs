@@ -385,6 +385,9 @@ namespace UnityEngine
         internal static Component AddMissing(GameObject go, Type type)
         {
             if (type.IsInterface || !typeof(Component).IsAssignableFrom(type)) return null;
+            // A window's part holds its own window behaviour and no other window's: code that asks
+            // which window a part belongs to (GetComponent<OtherWnd>() != null) gets null there.
+            if (IsWindowBehaviour(type) && go.components.Any(c => !c.destroyed && c.GetType() != type && IsWindowBehaviour(c.GetType()))) return null;
             if (type.IsAbstract)
             {
                 if (type == typeof(Renderer)) type = typeof(MeshRenderer);
@@ -393,6 +396,13 @@ namespace UnityEngine
                 else return null;
             }
             return go.AddComponent(type);
+        }
+
+        // A window's behaviour, by the game's naming of them (LeagueCityWnd's UI_LeagueCityWnd,
+        // GuildWarMainWnd's GuildWarMainWndComponent, ...).
+        static bool IsWindowBehaviour(Type type)
+        {
+            return typeof(MonoBehaviour).IsAssignableFrom(type) && (type.Name.EndsWith("Wnd") || type.Name.EndsWith("WndComponent"));
         }
 
         // What a missing prefab holds of a type asked for all at once, added to those found: one

@@ -235,6 +235,64 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
 
+        private const string War = Anchor + "GuildWarMainWnd/GuildWarMainWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void TheGuildWarMapShowsItsCitiesRanksAndRecordsAndGivesTheDefenceAward()
+        {
+            OpenHall();
+            Click(Hall + "leagueFightBtn");
+            Wait(5);
+            Assert.Contains("<- LFReqSelfInfo (0xDB01)", Log);
+            Assert.Equal("许昌", Label(War + "cityLabelPar/1/CityName"));
+            Assert.Equal("攻城中", Label(War + "cityLabelPar/1/EmbattleType"));
+            Assert.Equal("[b]黄巾", Label(War + "cityLabelPar/1/LegionName"));
+            Assert.Equal("[b]蜀汉", Label(War + "cityLabelPar/3/LegionName"));
+
+            Click(War + "BottomRight/Anchor/Panel/Box");
+            Assert.Equal("城池守卫奖励", Label(War + "boxObj/titleLabel"));
+            Click(War + "getRewar");
+            Wait(2);
+            Assert.Contains("<- LFReqAwardDefend (0xDB34) NGLFReqAwardDefend {byCityId=3}", Log);
+            Assert.Null(EngineHost.FindByPath(War + "BottomRight/Anchor/Panel/Box"));
+
+            Click(War + "mUILegionWarCommonPart/RankingButton");
+            Wait(2);
+            Assert.Equal("[b]Cao Cao", Label(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/wrap/1/Item/m_name"));
+            Assert.Equal("[b]520", Label(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/wrap/1/Item/m_score"));
+            Click(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/m_close");
+            Click(War + "mUILegionWarCommonPart/RefleshButton");
+            Wait(2);
+            Assert.Equal("蜀汉攻占了许昌", Label(Anchor + "GuildWarRecordWnd/GuildWarRecordWnd(Clone)_SanguoWnd/wrap/0/Item/Text"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheHallShowsTheWarStorage()
+        {
+            OpenHall();
+            Click(Hall + "storageBtn");
+            Wait(2);
+            Assert.Contains("<- LFReqLeagueStore (0xDB24)", Log);
+            Assert.Equal("[b]10", Label(Anchor + "GuildStorageWnd/GuildStorageWnd(Clone)_SanguoWnd/wrap/0/Item/BtnIcon/quantity"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void ACityIsNotEnteredBeforeTheMapsCountdownEnds()
+        {
+            OpenHall();
+            Click(Hall + "leagueFightBtn");
+            for (float waited = 0f; waited < 5f && EngineHost.FindByPath(War + "cityLabelPar/1") == null; waited += EngineHost.FrameStep)
+            {
+                EngineHost.Step();
+            }
+            Click(War + "cityLabelPar/1");
+            Assert.Equal("1秒后才能进入城池", Label(Tip));
+            Wait(1);
+            Assert.DoesNotContain("<- LFReqCityInfo", Log);
+        }
+
         private void OpenCheckpoint()
         {
             OpenHall();

@@ -2,5 +2,7 @@ namespace SanGuo.Protocol
 {
     public class STLFIdCount
     {
+        public uint dwId;
+        public uint dwCount;
     }
 }
