@@ -105,6 +105,8 @@ public static class Player
         EngineHost.Levels[CampThroughScene.NAME] = CampLevels.BuildCampThrough;
         EngineHost.Levels[CampGrainScene.NAME] = CampLevels.BuildCampGrain;
         EngineHost.Levels[CampResScene.NAME] = CampLevels.BuildCampRes;
+        EngineHost.Levels[GuildWarMainScene.NAME] = GuildWarLevels.BuildMap;
+        EngineHost.Levels[LegionWarScene.NAME] = GuildWarLevels.BuildCity;
     }
 
     /// <summary>

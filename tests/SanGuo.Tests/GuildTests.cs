@@ -1,0 +1,324 @@
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    /// <summary>
+    /// Jobs 54-58: the guild list (find, apply, create), the guild hall (members, applications,
+    /// offices, donations, log), the guild checkpoint, the guild war and the guild dungeon, as the
+    /// sample seed's player reaches them from the city building.
+    /// </summary>
+    public class GuildTests : CityTest
+    {
+        private const string Tip = Anchor + "textTipsObj/contentLabel";
+        private const string Pre = Anchor + "GuildPreWnd/GuildPreWnd(Clone)_SanguoWnd/";
+        private const string Row = Pre + "findGuildWnd/guildListGrid/proItem/";
+        private const string Create = Pre + "createGuildWnd/";
+        private const string Hall = Anchor + "GuildPreLobbyWnd/GuildPreLobbyWnd(Clone)_SanguoWnd/";
+        private const string Members = Hall + "memberManage/";
+
+        [Fact]
+        public void TheGuildListAppliesFindsAndCreatesAGuild()
+        {
+            OpenGuild();
+            Assert.Equal("桃园", Label(Row + "teamName"));
+            Assert.Equal("[b]12/30", Label(Row + "num"));
+            Assert.Equal("无需审核", Label(Row + "condition"));
+            Click(Row + "addBtn");
+            Wait(1);
+            Assert.Contains("<- ReqLeagueMemberOP (0xCB15) NGReqLeagueMemberOP {leagueID=3001, operation=1}", Log);
+            Assert.Null(EngineHost.FindByPath(Row + "addBtn"));
+            Find(Row + "applyLabel");
+
+            Type(Pre + "findGuildWnd/inputFindName", "魏");
+            Click(Pre + "findGuildWnd/findBtn");
+            Wait(1);
+            Assert.Equal("魏武", Label(Row + "teamName"));
+            Assert.Equal("需要20级", Label(Row + "condition"));
+
+            Click(Pre + "createGuildBtn");
+            Assert.Equal("200", Label(Create + "createCostLabel"));
+            Click(Create + "editFlagBtn");
+            Wait(1);
+            Click(Anchor + "GuildFlagEditWnd/GuildFlagEditWnd(Clone)_SanguoWnd/m_puiWrap/0/Item2/3");
+            Assert.Equal("Flag004", Find(Create + "flagIcon").GetComponent<UISprite>().spriteName);
+            Type(Create + "guildName", "蜀汉");
+            Click(Create + "createGuildBtn");
+            Wait(2);
+            Assert.Contains("<- ReqCreateLeague (0xCB03) NGReqCreateLeague {autoAgree=1, flag={shape=3}, name=\"蜀汉\"}", Log);
+            Assert.Equal("[b]蜀汉[-]", Label(Hall + "guildName"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void AGuildIsNotCreatedUnderABadNameNorAppliedToBelowItsLevel()
+        {
+            OpenGuild();
+            Type(Pre + "findGuildWnd/inputFindName", "魏");
+            Click(Pre + "findGuildWnd/findBtn");
+            Wait(1);
+            Click(Row + "addBtn");
+            Assert.Equal("等级不足，无法申请加入该军团", Label(Tip));
+            Wait(1.5f);
+
+            Click(Pre + "createGuildBtn");
+            Click(Create + "createGuildBtn");
+            Assert.Equal("请输入军团名称", Label(Tip));
+            Wait(1.5f);
+            Type(Create + "guildName", "一二三四五六七八九十一二三");
+            Click(Create + "createGuildBtn");
+            Assert.Equal("姓名长度不能超过{0}个字符。", Label(Tip));
+            Wait(1.5f);
+            Type(Create + "guildName", "GM之家");
+            Click(Create + "createGuildBtn");
+            Assert.Equal("军团名称含有屏蔽字", Label(Tip));
+            Wait(1);
+            Assert.DoesNotContain("<- ReqLeagueMemberOP", Log);
+            Assert.DoesNotContain("<- ReqCreateLeague", Log);
+        }
+
+        [Fact]
+        public void TheHallShowsTheGuildAndItsLeaderAppointsExpelsAndAccepts()
+        {
+            OpenHall();
+            Assert.Equal("[b]LV1[-]", Label(Hall + "guildLevel"));
+            Assert.Equal("[b]3/30[-]", Label(Hall + "guildSum"));
+            Assert.Equal("[b]150/600[-]", Label(Hall + "guildExp"));
+            Assert.Equal("[b]兴复汉室[-]", Label(Hall + "guildBulletin"));
+
+            Click(Hall + "memberManageBtn");
+            Wait(1);
+            Assert.Equal("[b]Zhang Fei", Label(Members + "wrap/2/Member/Name"));
+            Assert.Equal("士兵", Label(Members + "wrap/2/Member/Oposition"));
+            Click(Members + "wrap/2/Member");
+            Click(Members + "guildMember/brainmanBtn");
+            Wait(2);
+            Assert.Contains("NGReqLeagueLeaderOP {autoAgree=0, condition={lmin=10, lmax=100, battle_power=0}, operation=4, reason=0, rights=1, uid=20002}", Log);
+
+            Click(Members + "wrap/2/Member");
+            Click(Members + "guildMember/expelBtn");
+            Assert.Equal("[b]Zhang Fei[-]", Label(Members + "affirmWnd/memberName"));
+            Assert.Equal("不参加军团活动", Label(Members + "affirmWnd/reasonGrid/2/Label"));
+            Click(Members + "affirmWnd/reasonGrid/2");
+            Click(Members + "affirmWnd/sureBtn");
+            Wait(2);
+            Assert.Contains("operation=3, reason=2, rights=0, uid=20002}", Log);
+            Assert.Null(EngineHost.FindByPath(Members + "wrap/2"));
+
+            Click(Members + "close");
+            Click(Hall + "memberApplyBtn");
+            Wait(1);
+            Assert.Equal("[b]Zhao Yun", Label(Members + "wrap/0/New/Name"));
+            Click(Members + "wrap/0/New/AcceptBtn");
+            Wait(2);
+            Assert.Contains("operation=1, reason=0, rights=0, uid=20003}", Log);
+            Click(Members + "close");
+            Click(Hall + "memberManageBtn");
+            Wait(1);
+            Assert.Equal("[b]Zhao Yun", Label(Members + "wrap/2/Member/Name"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheHallTakesASilverDonationAndShowsTheLog()
+        {
+            OpenHall();
+            Click(Hall + "guildBuildBtn");
+            Assert.Equal("[b]10000[-]", Label(Hall + "donateWnd/consumeMoney"));
+            Assert.Equal("[b]3/3[-]", Label(Hall + "donateWnd/moneyDonateBtnSum"));
+            Click(Hall + "donateWnd/moneyDonateBtn");
+            Wait(1);
+            Assert.Contains("<- ReqLeagueDonate (0xCB2C) NGReqLeagueDonate {type=2}", Log);
+            Assert.Equal("[b]2/3[-]", Label(Hall + "donateWnd/moneyDonateBtnSum"));
+            Assert.Equal("[b]600[-]", Label(Hall + "guildMoney"));
+
+            Click(Hall + "donateWnd/close");
+            Click(Hall + "guildLogBtn");
+            Wait(1);
+            Assert.Equal("创建了军团", Label(Hall + "logWnd/wrap/2/Content"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void NoExpelGoesWithoutAReasonNorADonationWithoutTheDiamonds()
+        {
+            OpenHall();
+            Click(Hall + "memberManageBtn");
+            Wait(1);
+            Click(Members + "wrap/2/Member");
+            Click(Members + "guildMember/expelBtn");
+            Click(Members + "affirmWnd/sureBtn");
+            Assert.Equal("请选择驱逐理由", Label(Tip));
+            Click(Members + "close");
+
+            Click(Hall + "guildBuildBtn");
+            Click(Hall + "donateWnd/goldDonateBtn");
+            Wait(1);
+            Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Text"));
+            Assert.DoesNotContain("operation=3", Log);
+            Assert.DoesNotContain("<- ReqLeagueDonate", Log);
+        }
+
+        private const string Checkpoint = Anchor + "PlayerLegionCheckpointWnd/PlayerLegionCheckpointWnd(Clone)_SanguoWnd/";
+        private const string Confirm = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1";
+
+        [Fact]
+        public void TheCheckpointOpensADifficultyFightsASpotAndSavesItsStars()
+        {
+            OpenCheckpoint();
+            Assert.Equal("黄巾营寨", Label(Checkpoint + "MainPanel/wrap/0/0/Spot"));
+            Assert.Equal("2", Label(Checkpoint + "MainPanel/wrap/0/0/Stars"));
+
+            Click(Checkpoint + "MainPanel/wrap/0/0");
+            Assert.Equal("[b]600", Label(Checkpoint + "BattleReadyPanel/PanelBg/fightNun"));
+            Click(Checkpoint + "BattleReadyPanel/battleBtn");
+            Wait(2);
+            Click(Anchor + "EmbattleSceneWnd/EmbattleSceneWnd(Clone)_SanguoWnd/AttackWnd/Lift/CombatBtn");
+            Wait(1);
+            Click(Confirm);
+            Wait(12);
+            Assert.Contains("<- ReqGetCommPveBattleGround (0xF205) NGReqGetCommPveBattleGround {heros={id1=10001, id2=10002, id3=0, id4=0, id5=0, id6=0}, spotid=101}", Log);
+            Assert.Contains("<- ReqCommitCommPveBattle", Log);
+            Assert.Equal("[b]2", Label(Anchor + "PVEResultWnd/PVEResultWnd(Clone)_SanguoWnd/rewardAttachObj/20001/quantity"));
+
+            Click(Anchor + "PVEResultWnd/PVEResultWnd(Clone)_SanguoWnd/nextCoustomBtn");
+            Wait(3);
+            Assert.Equal("3", Label(Checkpoint + "SavePanel/starsLabel"));
+            Click(Checkpoint + "SavePanel/saveBtn");
+            Wait(2);
+            Assert.Contains("<- ReqSaveSpotStars (0xF209) NGReqSaveSpotStars {spotid=101, stars=3}", Log);
+            Assert.Equal("3", Label(Checkpoint + "MainPanel/wrap/0/0/Stars"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheCheckpointBossTipsWithTodaysChallengeUsedAndAHardDifficultyIsLocked()
+        {
+            OpenHall();
+            Click(Hall + "guildTollgateBtn");
+            Wait(2);
+            Assert.Equal("30级开启", Label(Checkpoint + "EnterPanel/Difficult2/Difficult/ErrorLab"));
+            Assert.False(UICamera.IsTouchable(Find(Checkpoint + "EnterPanel/Difficult2/Difficult")));
+            Click(Checkpoint + "EnterPanel/Difficult1/Difficult");
+            Wait(1);
+            Click(Confirm);
+            Wait(2);
+
+            Click(Checkpoint + "MainPanel/bossBtn");
+            Assert.Equal("[b]3000/5000", Label(Checkpoint + "BossPanel/PanelBg/HP"));
+            Assert.Equal("[b]剩余挑战次数：0", Label(Checkpoint + "BossPanel/PanelBg/LessTime"));
+            Click(Checkpoint + "BossPanel/battleBtn");
+            Assert.Equal("今日挑战次数已用完", Label(Tip));
+            Wait(1);
+            Assert.Null(EngineHost.FindByPath(Anchor + "EmbattleSceneWnd"));
+            Assert.DoesNotContain("<- ReqFightPvebossBattleGround", Log);
+        }
+
+        [Fact]
+        public void TheGuildDungeonLinkOpensTheGuildListWithoutAGuildAndTheCheckpointWithOne()
+        {
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Wait(1);
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_LEAGUE_CARBON);
+            Wait(2);
+            Assert.Equal("桃园", Label(Row + "teamName"));
+            Assert.DoesNotContain("<- ReqPvebossBaseInfo", Log);
+
+            Click(Pre + "createGuildBtn");
+            Type(Create + "guildName", "蜀汉");
+            Click(Create + "createGuildBtn");
+            Wait(3);
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_LEAGUE_CARBON);
+            Wait(2);
+            Assert.Contains("<- ReqPvebossBaseInfo (0xF201)", Log);
+            Assert.Equal("[b]800", Label(Checkpoint + "EnterPanel/Difficult1/pow"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        private const string War = Anchor + "GuildWarMainWnd/GuildWarMainWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void TheGuildWarMapShowsItsCitiesRanksAndRecordsAndGivesTheDefenceAward()
+        {
+            OpenHall();
+            Click(Hall + "leagueFightBtn");
+            Wait(5);
+            Assert.Contains("<- LFReqSelfInfo (0xDB01)", Log);
+            Assert.Equal("许昌", Label(War + "cityLabelPar/1/CityName"));
+            Assert.Equal("攻城中", Label(War + "cityLabelPar/1/EmbattleType"));
+            Assert.Equal("[b]黄巾", Label(War + "cityLabelPar/1/LegionName"));
+            Assert.Equal("[b]蜀汉", Label(War + "cityLabelPar/3/LegionName"));
+
+            Click(War + "BottomRight/Anchor/Panel/Box");
+            Assert.Equal("城池守卫奖励", Label(War + "boxObj/titleLabel"));
+            Click(War + "getRewar");
+            Wait(2);
+            Assert.Contains("<- LFReqAwardDefend (0xDB34) NGLFReqAwardDefend {byCityId=3}", Log);
+            Assert.Null(EngineHost.FindByPath(War + "BottomRight/Anchor/Panel/Box"));
+
+            Click(War + "mUILegionWarCommonPart/RankingButton");
+            Wait(2);
+            Assert.Equal("[b]Cao Cao", Label(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/wrap/1/Item/m_name"));
+            Assert.Equal("[b]520", Label(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/wrap/1/Item/m_score"));
+            Click(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/m_close");
+            Click(War + "mUILegionWarCommonPart/RefleshButton");
+            Wait(2);
+            Assert.Equal("蜀汉攻占了许昌", Label(Anchor + "GuildWarRecordWnd/GuildWarRecordWnd(Clone)_SanguoWnd/wrap/0/Item/Text"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheHallShowsTheWarStorage()
+        {
+            OpenHall();
+            Click(Hall + "storageBtn");
+            Wait(2);
+            Assert.Contains("<- LFReqLeagueStore (0xDB24)", Log);
+            Assert.Equal("[b]10", Label(Anchor + "GuildStorageWnd/GuildStorageWnd(Clone)_SanguoWnd/wrap/0/Item/BtnIcon/quantity"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void ACityIsNotEnteredBeforeTheMapsCountdownEnds()
+        {
+            OpenHall();
+            Click(Hall + "leagueFightBtn");
+            for (float waited = 0f; waited < 5f && EngineHost.FindByPath(War + "cityLabelPar/1") == null; waited += EngineHost.FrameStep)
+            {
+                EngineHost.Step();
+            }
+            Click(War + "cityLabelPar/1");
+            Assert.Equal("1秒后才能进入城池", Label(Tip));
+            Wait(1);
+            Assert.DoesNotContain("<- LFReqCityInfo", Log);
+        }
+
+        private void OpenCheckpoint()
+        {
+            OpenHall();
+            Click(Hall + "guildTollgateBtn");
+            Wait(2);
+            Click(Checkpoint + "EnterPanel/Difficult1/Difficult");
+            Wait(1);
+            Click(Confirm);
+            Wait(2);
+        }
+
+        private void OpenHall()
+        {
+            OpenGuild();
+            Click(Pre + "createGuildBtn");
+            Type(Create + "guildName", "蜀汉");
+            Click(Create + "createGuildBtn");
+            Wait(3);
+        }
+
+        private void OpenGuild()
+        {
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Wait(1);
+            Click("MainScene/procedure_need_armyGroup");
+            Wait(2);
+        }
+    }
+}
