@@ -86,6 +86,42 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("<- ReqHeroSaveCamp", Log);
         }
 
+        /// <summary>Job 30: a friend's hero hired into a campaign fight's formation goes with the fight's start; the same hero twice, or a second friend, tips.</summary>
+        [Fact]
+        public void FriendsHeroIsHiredIntoTheFightsFormation()
+        {
+            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_PVEMu);
+            Wait(2f);
+            Click(Anchor + "PVEUIWnd/PVEUIWnd(Clone)_SanguoWnd/stateWnd/m_PUI/0/1/bgSprite");
+            Wait(2f);
+            Click(Anchor + "PVEUIWnd/PVEUIWnd(Clone)_SanguoWnd/chapterPointsWnd/mPointsAttachObj/ChpaterPoints101/points1/bigPointBtn");
+            Wait(2f);
+            Click(Anchor + "PVESceneWnd/PVESceneWnd(Clone)_SanguoWnd/chapterSceneWnd/battleBtn");
+            Wait(1f);
+            const string Friends = Embattle + "MainWnd/Right/FriendWnd/Scroll View/Items/0/";
+            Assert.Equal("[b]Cao Cao", Label(Friends + "Item/Name"));
+            Assert.Equal("[b]20", Label(Friends + "Item/Btn/newLv"));
+
+            // Cao Cao lends Liu Bei, who is on already.
+            Click(Friends + "Item");
+            Assert.Equal("阵上已有相同的武将", Label(Anchor + "textTipsObj/contentLabel"));
+            Click(Embattle + "MainWnd/Right/Scroll View/Items/" + (Label(Embattle + "MainWnd/Right/Scroll View/Items/0/Item/BtnIcon/newLv") == "[b]12" ? "0" : "1") + "/Item");
+            Assert.Equal("1/3", Label(Embattle + "sumLab"));
+            Click(Friends + "Item");
+            Assert.Equal("2/3", Label(Embattle + "sumLab"));
+            Wait(1f);
+            Assert.Equal("[b]20", Label(Embattle + "MainWnd/Lift/Embattle_1/heroItem(Clone)/Btn/newLv"));
+            Click(Friends + "Item0");
+            Assert.Equal("只能上阵一名好友武将", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Equal("2/3", Label(Embattle + "sumLab"));
+
+            Click(Embattle + "MainWnd/Lift/CombatBtn");
+            Wait(2f);
+            Assert.Contains("<- ReqEmployForm (0xEA06) NGReqEmployForm {mefs=[{heroID=10001, pos=0, uid=10002}], type=1}", Log);
+            Assert.Contains("<- ReqCarbonBattleGround", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
         /// <summary>The row of the formation's hero list that shows Guan Yu (level 10).</summary>
         static string GuanYuRow()
         {
@@ -301,7 +337,6 @@ namespace SanGuo.Tests
             OpenArtifacts();
             Click(HeroArtifacts + "mergeEqupBtn");
             Wait(1f);
-            const string Fuse = Anchor + "PlayerFuseWnd/PlayerFuseWnd(Clone)_SanguoWnd/";
             Assert.Equal("[9100ff]赤兔甲[-]", Label(Fuse + "wrap1/0/Item/Buy1/Name"));
             Assert.Equal("[9100ff]雌雄双股剑[-]", Label(Fuse + "wrap1/0/Item0/Buy1/Name"));
 
@@ -319,6 +354,69 @@ namespace SanGuo.Tests
             Assert.Contains("<- ReqEquipCompound (0xDD0D) NGReqEquipCompound {vecEquipId=[900002, 900003]}", Log);
             Assert.Null(global::UnityEngine.EngineHost.FindByPath(Fuse + "wrap1/0"));
             Assert.NotNull(Find(Anchor + "PlayerBagTipWnd/PlayerBagTipWnd(Clone)_SanguoWnd"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    
+        const string Fuse = Anchor + "PlayerFuseWnd/PlayerFuseWnd(Clone)_SanguoWnd/";
+
+        /// <summary>The artifact tab's fuse button, then the fuse window's tab of the given number.</summary>
+        void OpenFuseTab(int tab)
+        {
+            OpenArtifacts();
+            Click(HeroArtifacts + "mergeEqupBtn");
+            Wait(1f);
+            Click(Fuse + "PanelBg/BtnChoose" + tab);
+            Wait(1f);
+        }
+
+        /// <summary>Job 26: ten pieces combined into the blade's drawing; with the pieces gone a second combine tips and sends nothing.</summary>
+        [Fact]
+        public void DrawingPiecesAreCombinedUntilTheyRunShort()
+        {
+            OpenFuseTab(3);
+            Assert.Equal("[ff9400]青龙刀图纸[-]", Label(Fuse + "wrap3/0/Item/Buy3/Name"));
+            Assert.Equal("10/10", Label(Fuse + "wrap3/0/Item/Buy3/Gold"));
+
+            Click(Fuse + "wrap3/0/Item/Buy3");
+            Assert.Equal("已拥有1件", Label(Fuse + "PlayerTipWnd/Have"));
+            Click(Fuse + "PlayerTipWnd/BtnFuseTips");
+            Wait(1f);
+            Assert.Contains("<- ReqDrawingCombine (0xF909) NGReqDrawingCombine {drawid=60001}", Log);
+            Assert.Equal("[ff9400]青龙刀图纸[-]", Label(Anchor + "PlayerBagTipWnd/PlayerBagTipWnd(Clone)_SanguoWnd/wrap/0/Item/Name"));
+            Assert.Equal("0/10", Label(Fuse + "wrap3/0/Item/Buy3/Gold"));
+
+            Click(Fuse + "wrap3/0/Item/Buy3");
+            Click(Fuse + "PlayerTipWnd/BtnFuseTips");
+            Assert.Equal("图纸碎片不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqDrawingCombine"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 26: the drawing forges a new blade once its artifact slot is filled; with the slot empty it tips and sends nothing.</summary>
+        [Fact]
+        public void DrawingIsForgedOnceItsSlotsAreFilled()
+        {
+            OpenFuseTab(2);
+            Click(Fuse + "PanelBg/WindegetBg2/BtnChooseMap");
+            Assert.Equal("[ff9400]青龙刀图纸[-]", Label(Fuse + "wrap2/0/Item/Buy2/Name"));
+            Click(Fuse + "wrap2/0/Item/Buy2");
+            Assert.Equal("[b]2000", Label(Fuse + "PanelBg/WindegetBg2/Cost"));
+            Assert.Equal("3/1", Label(Fuse + "PanelBg/WindegetBg2/BtnMap0/Icon1/Icon1/BtnIcon/quantity"));
+            Click(Fuse + "PanelBg/WindegetBg2/BtnDoMap");
+            Assert.Equal("材料不足", Label(Anchor + "textTipsObj/contentLabel"));
+
+            Click(Fuse + "PanelBg/WindegetBg2/BtnMap1");
+            Assert.Equal("请选择一件紫色神兵", Label(Fuse + "PanelBg/WindegetBg2/Up/ChooseLabel"));
+            Assert.Equal("[9100ff]赤兔甲[-]", Label(Fuse + "wrap2/0/Item/Buy2/Name"));
+            Click(Fuse + "wrap2/0/Item/Buy2");
+            Assert.DoesNotContain("<- ReqForge", Log);
+            Click(Fuse + "PanelBg/WindegetBg2/BtnDoMap");
+            Wait(0.5f);
+            Click(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1");
+            Wait(1f);
+            Assert.Contains("<- ReqForge (0xF90B) NGReqForge {draw=60001, equiplist=[{cost=1, count=0, equipid=0}, {cost=2, count=1, equipid=900002}]}", Log);
+            Assert.Equal("[ff9400]青龙偃月刀[-]", Label(Anchor + "PlayerBagTipWnd/PlayerBagTipWnd(Clone)_SanguoWnd/wrap/0/Item/Name"));
+            Assert.Equal("[b]48000", Label(MainCity + "silver"));
             Assert.DoesNotContain("[Exception]", Log);
         }
     
@@ -355,6 +453,30 @@ namespace SanGuo.Tests
             Wait(1f);
             Assert.Contains("<- ReqEquipUpgrade (0xB503) NGReqEquipUpgrade {hero=10001, part=1}", Log);
             Assert.Equal("[b]+1", Label(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/Equip/EquipItem_1/Grade"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 21: three attack gems of the bag compounded into a level-2 gem; with one left a second compound tips and sends nothing.</summary>
+        [Fact]
+        public void GemsAreCompoundedUntilTooFewAreLeft()
+        {
+            const string Bag = Anchor + "PlayerBagWnd/PlayerBagWnd(Clone)_SanguoWnd/";
+            const string Compound = Anchor + "GemCompoundWnd/GemCompoundWnd(Clone)_SanguoWnd/";
+            Click(MainCity + "bagButton");
+            Wait(1f);
+            Click(Bag + "wrap/3/Item/BtnIcon");
+            Assert.Equal("拥有： 4", Label(Bag + "leftWnd/itemCount"));
+            Click(Bag + "leftWnd/gemCombineBtn");
+            Wait(1f);
+            Assert.Equal("4/3", Label(Compound + "gemCount"));
+
+            Click(Compound + "compoundBtn");
+            Wait(1f);
+            Assert.Contains("<- ReqBagItemCombine", Log);
+            Assert.Equal("1/3", Label(Compound + "gemCount"));
+            Click(Compound + "compoundBtn");
+            Assert.Equal("宝石数量不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqBagItemCombine"));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
