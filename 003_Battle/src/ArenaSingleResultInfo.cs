@@ -95,6 +95,11 @@ public class ArenaSingleResultInfo : MonoBehaviour
         }
         handleTimeStamp(ari.timeStamp);
         handleAboutResult(tmpResult);
+        // The row's replay button (SeeRecord) plays this record, as the row's prefab wires it.
+        UIEventListener.Get(PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "SeeRecord").gameObject).onClick = delegate(GameObject go)
+        {
+            ClickSeeResult();
+        };
     }
 
     private void handleTimeStamp(ulong timeStamp)

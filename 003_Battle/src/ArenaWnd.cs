@@ -14,7 +14,10 @@ public class ArenaWnd : BaseWnd
     // the component of ArenaWnd contains data in the scene;
     public ArenaWndComponent mArenaWndCmp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>() { (int)NOTICEENUM.RANK_READ, (int)NOTICEENUM.ARENAREPORT_READ,
+        (int)NOTICEENUM.ARENARANKS_READ, (int)NOTICEENUM.ARENABATTLE_READ, (int)NOTICEENUM.ARENABATTLELOSE_READ,
+        (int)NOTICEENUM.ARENASIXBATTLEREPORT_READ, (int)NOTICEENUM.ARENA_ADDRESS_PROMPT, (int)NOTICEENUM.ARENA_PARK,
+        (int)NOTICEENUM.MSG_TEST_EMBATTLE, (int)NOTICEENUM.ARENADEFENSE_INFO };
 
     // set NAME to window's name;
     public static string NAME = "ArenaWnd";

@@ -171,12 +171,13 @@ public class ArenaWndComponent : MonoBehaviour {
 
 	/// <summary>
 	/// Repeated clicks on the active tab are ignored. The arrow sprite, text colour and panel
-	/// visibility are derived only from the clicked object's name, so the tab objects must keep the
-	/// names "TypeBtn_Match", "TypeBtn_Zone" and "TypeBtn_Record".
+	/// visibility are derived only from the tab the clicked object stands for: "TypeBtn_Match",
+	/// "TypeBtn_Zone" or "TypeBtn_Record" (TabName).
 	/// </summary>
 	private void clickTab(GameObject go) {
-		if(!go.name.Equals(m_lastClickName)){
-			m_lastClickName = go.name;
+		string tab = TabName(go);
+		if(!tab.Equals(m_lastClickName)){
+			m_lastClickName = tab;
 			Color topTextColor = new Color (114.0f / 255.0f, 60.0f / 255.0f, 41.0f / 255.0f);
 			Color botTextColor = new Color (164.0f / 255.0f, 109.0f / 255.0f, 74.0f / 255.0f);
 			m_tabMatchBg.GetComponentInChildren<UISprite>().spriteName = m_lastClickName.Equals("TypeBtn_Match") ? "SG2_UI_Btoppvp_jiantou": string.Empty;
@@ -192,7 +193,7 @@ public class ArenaWndComponent : MonoBehaviour {
 			m_arenaZone.gameObject.SetActive(m_lastClickName.Equals("TypeBtn_Zone"));
 			m_arenaRecord.gameObject.SetActive(m_lastClickName.Equals("TypeBtn_Record"));
 		
-			if(go.name.Equals("TypeBtn_Match"))
+			if(tab.Equals("TypeBtn_Match"))
 			{
 				if(isStart)
 				{
@@ -202,13 +203,13 @@ public class ArenaWndComponent : MonoBehaviour {
 				m_rightObj.SetActive(true);
 				reqMatchList();
 			}
-			else if(go.name.Equals("TypeBtn_Zone"))
+			else if(tab.Equals("TypeBtn_Zone"))
 			{
 				Game.GetAudioManager().PlayUIAudio((int)WndID.WND_ID_PVP_ARENA);
 				m_rightObj.SetActive(false);
 				initZone();
 			}
-			else if(go.name.Equals("TypeBtn_Record"))
+			else if(tab.Equals("TypeBtn_Record"))
 			{
 				Game.GetAudioManager().PlayUIAudio((int)WndID.WND_ID_PVP_ARENA);
 				m_rightObj.SetActive(true);
@@ -218,6 +219,18 @@ public class ArenaWndComponent : MonoBehaviour {
 				recordType.SetActive(false);
 			}
 		}
+	}
+
+	/// <summary>
+	/// The tab a button stands for: the name that its object has in the window's prefab, which
+	/// clickTab compares.
+	/// </summary>
+	private string TabName(GameObject go)
+	{
+		if (go == m_tabMatchBg) return "TypeBtn_Match";
+		if (go == m_tabZoneBg) return "TypeBtn_Zone";
+		if (go == m_tabRecordBg) return "TypeBtn_Record";
+		return go.name;
 	}
 
 	private void reqMatchList() {

@@ -266,17 +266,20 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	private void ShowFriendPanel(bool bl)
 	{
+		// The bench's sliding holder (the scroll view's parent) tweens in the window's prefab; a
+		// window without that holder has no tween to set.
+		TweenPosition slide = this.wrapContent.transform.parent.parent.GetComponent<TweenPosition>();
 		if (bl)
 		{
 			this.wrapContent.transform.parent.GetComponent<UIPanel>().baseClipRegion = new UnityEngine.Vector4(0f, 0f, 105f, 830f);
 			this.wrapContent.transform.parent.parent.transform.localPosition = new UnityEngine.Vector3(23f, -271f);
-			this.wrapContent.transform.parent.parent.GetComponent<TweenPosition>().to = new UnityEngine.Vector3(23f, -271f);
+			if (slide != null) slide.to = new UnityEngine.Vector3(23f, -271f);
 		}
 		else
 		{
 			this.wrapContent.transform.parent.GetComponent<UIPanel>().baseClipRegion = new UnityEngine.Vector4(0f, 0f, 105f, 875f);
 			this.wrapContent.transform.parent.parent.transform.localPosition = new UnityEngine.Vector3(0f, -271f);
-			this.wrapContent.transform.parent.parent.GetComponent<TweenPosition>().to = new UnityEngine.Vector3(0f, -271f);
+			if (slide != null) slide.to = new UnityEngine.Vector3(0f, -271f);
 		}
 	}
 

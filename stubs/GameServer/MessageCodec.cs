@@ -204,13 +204,14 @@ namespace GameServer
             }
         }
 
-        /// <summary>A scalar from text: numbers (also 0x..), "$now" (unix seconds), a dotted IPv4 for a uint (as IPAddress(long) reads it), enum names.</summary>
+        /// <summary>A scalar from text: numbers (also 0x..), "$now" (unix seconds; "$now-60" a minute before), a dotted IPv4 for a uint (as IPAddress(long) reads it), enum names.</summary>
         static object FromText(string text, Type t)
         {
             if (t == typeof(string)) return text;
             if (t.IsEnum) return Enum.Parse(t, text);
             if (t == typeof(bool)) return text == "1" || text.Equals("true", StringComparison.OrdinalIgnoreCase);
-            if (text == "$now") text = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString(CultureInfo.InvariantCulture);
+            if (text.StartsWith("$now", StringComparison.Ordinal))
+                text = (DateTimeOffset.UtcNow.ToUnixTimeSeconds() + (text.Length > 4 ? long.Parse(text.Substring(4), CultureInfo.InvariantCulture) : 0)).ToString(CultureInfo.InvariantCulture);
             IPAddress ip;
             if (t == typeof(uint) && text.Count(c => c == '.') == 3 && IPAddress.TryParse(text, out ip))
                 return BitConverter.ToUInt32(ip.GetAddressBytes(), 0);
@@ -301,7 +302,11 @@ namespace GameServer
                 MemberInfo m = request != null ? Member(request.GetType(), p.Name) : null;
                 object v = m != null ? GetMember(request, m) : null;
                 string want = p.Value.ValueKind == JsonValueKind.String ? p.Value.GetString() : p.Value.GetRawText();
-                if (v == null || Convert.ToString(v, CultureInfo.InvariantCulture) != want) return false;
+                // A list field matches its items joined by commas ("10003,10001").
+                string have = v is IEnumerable && !(v is string)
+                    ? string.Join(",", ((IEnumerable)v).Cast<object>().Select(x => Convert.ToString(x, CultureInfo.InvariantCulture)))
+                    : Convert.ToString(v, CultureInfo.InvariantCulture);
+                if (v == null || have != want) return false;
             }
             return true;
         }

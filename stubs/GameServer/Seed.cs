@@ -14,12 +14,13 @@
 //   requestTypes request id -> message class, where the id name does not give it
 //   replies      reply (or request) id or name -> entry, or an array of entries used in turn
 //                (the last one from then on); of an array whose first entry has "when" (request
-//                field -> value), the first entry whose "when" the request matches. Entry: errno (number or error-enum member name,
+//                field -> value; a list field's items joined by commas), the first entry whose
+//                "when" the request matches. Entry: errno (number or error-enum member name,
 //                e.g. "LobbyError.ERROR_LOGIN_RESID_USER_NOTEXIST"), type (message class),
 //                fields (values by field name; nested objects and arrays; a byte blob as text, as
-//                an array of bytes or as an encoded message {"type", "fields"}; "$now" = unix time;
-//                a dotted IPv4 for a uint field; "$req.<field>" = that field of the request, at
-//                the top level), id (answer with another id), push (an array of
+//                an array of bytes or as an encoded message {"type", "fields"}; "$now" = unix time,
+//                "$now-7200" two hours before; a dotted IPv4 for a uint field; "$req.<field>" = that
+//                field of the request, at the top level), id (answer with another id), push (an array of
 //                entries with their id, or the name of a set in "pushes", sent right after),
 //                close (true: close the connection after answering). A message with the fields
 //                gameServerIP/gameServerPort (the lobby's login reply) points at this stand-in's

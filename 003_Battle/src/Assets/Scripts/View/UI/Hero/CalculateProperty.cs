@@ -35,7 +35,8 @@ namespace Assets.Scripts.View.UI.Hero {
 
 		#region 合计
 		/// <summary>
-		/// Final values of a map (flat value raised by its percent) and their power under Fight.
+		/// Final values of a map (flat value raised by its percent), speed among them, and their
+		/// power under Fight.
 		/// </summary>
 		public Dictionary<CommonDefine.HeroProperty, int> CalculateHeroProperty (Dictionary<CommonDefine.HeroProperty, HeroPropertyData> property) {
 			Dictionary<CommonDefine.HeroProperty, int> result = new Dictionary<CommonDefine.HeroProperty, int> ();
@@ -46,6 +47,11 @@ namespace Assets.Scripts.View.UI.Hero {
 					}
 					result[kv.Key] = (int)((long)kv.Value.value * (1000 + kv.Value.percent) / 1000);
 				}
+			}
+			// The formations sum their heroes' speed by index, so a hero with no source of speed
+			// has speed 0.
+			if (!result.ContainsKey (CommonDefine.HeroProperty.Speed)) {
+				result[CommonDefine.HeroProperty.Speed] = 0;
 			}
 			result[CommonDefine.HeroProperty.Fight] = CommonDefine.ComputeFight (result);
 			return result;

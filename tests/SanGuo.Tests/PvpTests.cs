@@ -1,0 +1,94 @@
+using UnityEngine;
+using Xunit;
+
+namespace SanGuo.Tests
+{
+    /// <summary>Jobs 44-46: the arena, the top arena and the peakedness cup.</summary>
+    public class PvpTests : CityTest
+    {
+        private const string Arena = Anchor + "ArenaWnd/ArenaWnd(Clone)_SanguoWnd/";
+        private const string Rivals = Arena + "m_arenaMatch/m_apponentWrapContent/";
+        private const string Confirm = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
+        private const string Result = Anchor + "PVEResultWnd/PVEResultWnd(Clone)_SanguoWnd/";
+        private const string Tip = Anchor + "textTipsObj/contentLabel";
+
+        /// <summary>The login notice closed, the city's arena building tapped.</summary>
+        private void OpenArena()
+        {
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Click("MainScene/procedure_need_arena");
+            Wait(3);
+        }
+
+        private static string Sprite(string path)
+        {
+            return Find(path).GetComponent<UISprite>().spriteName;
+        }
+
+        [Fact]
+        public void ArenaChallengeIsBoughtFirstThenItsFightRaisesTheRank()
+        {
+            OpenArena();
+            Assert.Equal("[b]Cao Cao", Label(Rivals + "0/Child0/m_name"));
+            Assert.Equal("[b]3", Label(Rivals + "0/Child0/m_ranking"));
+            Assert.Equal("[b]5", Label(Rivals + "2/Child0/m_ranking"));
+            Assert.Equal("[b]1200", Label(Arena + "m_shengwang"));
+            Assert.Equal("剩余挑战次数：[-][5e2e09]0", Label(Arena + "m_promotedValue"));
+
+            // No challenge left: buying one is asked first and nothing is sent.
+            Click(Rivals + "0/Child0/m_fightButton");
+            Wait(1);
+            Assert.Equal("[F9F3C9][b]是否花费20钻石购买1次挑战次数？", Label(Confirm + "Text"));
+            Assert.Null(EngineHost.FindByPath(Anchor + "AttackEmbattleWnd"));
+            Assert.DoesNotContain("<- ReqPayFighttimes", Log);
+            Click(Confirm + "Btn1");
+            Wait(1);
+            Assert.Contains("<- ReqPayFighttimes (0xBE13) NGReqAckPayFighttimes {times=1}", Log);
+            Assert.Equal("剩余挑战次数：[-][5e2e09]1", Label(Arena + "m_promotedValue"));
+
+            Click(Rivals + "0/Child0/m_fightButton");
+            Wait(2);
+            Assert.Equal("[b]Cao Cao[-]", Label(Anchor + "AttackEmbattleWnd/AttackEmbattleWnd(Clone)_SanguoWnd/defendObj/Name"));
+            Click(Anchor + "AttackEmbattleWnd/AttackEmbattleWnd(Clone)_SanguoWnd/challengeBtn");
+            Wait(12);
+            Assert.Contains("<- ReqArenaBattle (0xBE05) NGReqArenaBattle {costType=0, rank=3, userID=10002}", Log);
+            Assert.Equal("[b]700", Label(Result + "rewardAttachObj/2/quantity"));
+
+            // Back in the arena: the player took Cao Cao's place.
+            Click(Result + "nextCoustomBtn");
+            Wait(4);
+            Assert.Equal("[b]Liu Bei", Label(Rivals + "0/Child0/m_name"));
+            Assert.Equal("[b]3", Label(Rivals + "0/Child0/m_ranking"));
+            Assert.Equal("[b]1250", Label(Arena + "m_shengwang"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void ArenaRecordReplaysAndAZoneRanksWithItsRewards()
+        {
+            OpenArena();
+            Click(Arena + "m_tabRecordBg");
+            Wait(1);
+            const string Record = Arena + "m_arenaRecord/m_resultWrapContent/0/Child0/";
+            Assert.Equal("[b]Sun Quan", Label(Record + "m_name"));
+            Assert.Equal("[b]2小时前", Label(Record + "m_timeTip"));
+            Assert.Equal("Sanguo_UI_Bleitai_down", Sprite(Record + "m_UpDownMask"));
+            Click(Record + "SeeRecord");
+            Wait(2);
+            Assert.Contains("<- ReqArenaSingleRecordReport (0xBE09) NGReqSingleRecordReport {reportID=9002}", Log);
+            Assert.NotNull(Find("Game/ScenesManager/InterCmdCtrl/BattleHudSys(Clone)"));
+
+            // A replay gives no result of its own: it ends back in the arena.
+            Wait(12);
+            Click(Arena + "m_tabZoneBg");
+            Click(Arena + "m_arenaZone/m_zones2");
+            Wait(2);
+            const string Ranks = Arena + "m_arenaZone/m_arenaZoneMore/";
+            Assert.Equal("[b]名将赛区", Label(Ranks + "m_title"));
+            Assert.Equal("[b]Cao Cao", Label(Ranks + "m_rankWrapContent/0/Child0/m_name"));
+            Assert.Equal("[b]8000", Label(Ranks + "m_rankWrapContent/0/Child0/m_goldValue"));
+            Assert.Equal("[b]6000", Label(Ranks + "m_rankWrapContent/2/Child0/m_goldValue"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
+}
