@@ -94,8 +94,9 @@ public static class Player
     public static void RegisterLevels()
     {
         // The battle level (the prologue plays in it) holds its art under a root named "Scene"
-        // (BattleSceneSys.Init); the PVE levels hold theirs under the roots their windows find.
-        EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
+        // and its scene containers under "SceneResMgr" (BattleSceneSys.Init); the PVE levels hold
+        // theirs under the roots their windows find.
+        EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); new GameObject("SceneResMgr"); };
         EngineHost.Levels[GetStarScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
         EngineHost.Levels[HeroTrialScene.NAME] = delegate { EngineHost.Placeholder("KEY_spotGrp1"); };
         EngineHost.Levels[TeamStrongholdScene.NAME] = delegate { EngineHost.Placeholder("SceneMainTeamStronghold"); };

@@ -126,6 +126,9 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         embattleOne = new Dictionary<uint, TopArenaOneTeam>();
         embattleThree = new Dictionary<uint, TopArenaOneTeam>();
         embattleSix = new Dictionary<uint, TopArenaOneTeam>();
+        oneEmbattlePosDic = new Dictionary<uint, ulong[]>();
+        threeEmbattlePosDic = new Dictionary<uint, ulong[]>();
+        sixEmbattlePosDic = new Dictionary<uint, ulong[]>();
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         currentEmbattlePos = new Dictionary<uint, ulong[]>();
         if (pattern == EmbattleType.Attack)
@@ -199,9 +202,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                 {
                     for (int i = 0; i < Arena.Value.vecTeams.Count; i++)
                     {
-                        // Dictionary.Add throws on a duplicate dwFormId. It would also throw if
-                        // this method ran twice on the same instance, because the three
-                        // *EmbattlePosDic fields are not recreated above.
+                        // Dictionary.Add throws on a duplicate dwFormId.
                         embattleOne.Add(Arena.Value.vecTeams[i].dwFormId, Arena.Value.vecTeams[i]);
                         oneEmbattlePosDic.Add(Arena.Value.vecTeams[i].dwFormId, new ulong[] { Arena.Value.vecTeams[i].vecTeamHero.id1, Arena.Value.vecTeams[i].vecTeamHero.id2, Arena.Value.vecTeams[i].vecTeamHero.id3, Arena.Value.vecTeams[i].vecTeamHero.id4, Arena.Value.vecTeams[i].vecTeamHero.id5, Arena.Value.vecTeams[i].vecTeamHero.id6 });
                     }

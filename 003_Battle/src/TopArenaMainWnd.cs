@@ -43,6 +43,11 @@ public class TopArenaMainWnd : BaseWnd
     {
         base.OnOpen(transData);
         mTopArenaMainWnd = WndRootGameobject.GetComponent<TopArenaMainWndComponent>();
+        UIEventListener.Get(mTopArenaMainWnd.close).onClick = delegate(UnityEngine.GameObject go)
+        {
+            Game.GetAudioManager().PlayUIAudio(700007, 0f);
+            Game.GetUIManager().CloseWnd(NAME, false);
+        };
     }
 
     protected override void OnClose()

@@ -41,6 +41,11 @@ public class TopPVPRankWnd : BaseWnd
         base.OnOpen(transData);
         mTopPVPRankWndComp = WndRootGameobject.GetComponent<TopPVPRankWndComponent>();
         zoneID = (int)transData;
+        UIEventListener.Get(mTopPVPRankWndComp.m_closeBtn).onClick = delegate(UnityEngine.GameObject go)
+        {
+            Game.GetAudioManager().PlayUIAudio(700007, 0f);
+            Game.GetUIManager().CloseWnd(NAME, false);
+        };
     }
 
     protected override void OnClose()

@@ -11,7 +11,8 @@ public class TopPVPRecordWnd : BaseWnd {
 
     private TopPVPRecordWndComponent topPVPRecordWndComponent;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>() { (int)SMsgID.SCE_GET_PROXY_ARENA_REPORT,
+        (int)SMsgID.SCE_GET_RESERVES_RANK_UP_REPORT, (int)SMsgID.SCE_VOLUME_BATTLE_KILLREPORT };
 
     /// <summary>
     /// transData picks the record type: 0 for arena reports, 1 for rank-up reports and 2 for kill

@@ -12,7 +12,8 @@ public class TopPVPRivalWnd : BaseWnd
 {
 
 	public TopPVPRivalWndComponent topPVPRivalWndWndComp;
-	private List<int> mListNotification;
+	//56328 对手信息返回, 56323 对手阵容返回
+	private List<int> mListNotification = new List<int>() { 56328, 56323 };
 
     // 这里是类名 用的时候能点出来
     public static string NAME = "TopPVPRivalWnd";

@@ -470,7 +470,8 @@ namespace UnityEngine
 
         // As the prefab's serialized references would be: each reference field left null gets a
         // blank child named after the field (or that child's component of the field's type); an
-        // array or list of references gets a numbered set of them ("spriteArr0", "spriteArr1", ...).
+        // array or list of references gets a numbered set of them ("spriteArr0", "spriteArr1", ...;
+        // "moreEmbattleS1_0" of a set whose name ends in a number).
         internal static void FillFields(Component c)
         {
             GameObject go = c.gameObject;
@@ -507,9 +508,13 @@ namespace UnityEngine
         {
             bool refs = t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t);
             Array set = Array.CreateInstance(t, refs && go.fillDepth < MaxFillDepth ? NumberedCount : 0);
+            // A set named with a number of its own ("moreEmbattleS1", beside the set
+            // "moreEmbattleS") numbers its items after an underscore ("moreEmbattleS1_0"), so the
+            // two sets hold different parts, as in the prefab.
+            string prefix = char.IsDigit(name[name.Length - 1]) ? name + "_" : name;
             for (int i = 0; i < set.Length; i++)
             {
-                GameObject child = go.transform.Find(name + i).gameObject;
+                GameObject child = go.transform.Find(prefix + i).gameObject;
                 child.fillDepth = Math.Max(child.fillDepth, go.fillDepth + 1);
                 set.SetValue(t == typeof(GameObject) ? child : t == typeof(Transform) ? (object)child.transform : child.GetComponent(t), i);
             }

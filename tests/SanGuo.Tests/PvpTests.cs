@@ -90,5 +90,89 @@ namespace SanGuo.Tests
             Assert.Equal("[b]6000", Label(Ranks + "m_rankWrapContent/2/Child0/m_goldValue"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        private const string Top = Anchor + "TopArenaMainWnd/TopArenaMainWnd(Clone)_SanguoWnd/";
+
+        /// <summary>The login notice closed, the city's top arena building tapped.</summary>
+        private void OpenTopArena()
+        {
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Click("MainScene/procedure_need_PeakArena");
+            Wait(3);
+        }
+
+        [Fact]
+        public void TopArenaChallengeOfARivalPlaysItsRoundsAndRaisesTheRank()
+        {
+            OpenTopArena();
+            Assert.Equal("普通赛区", Label(Top + "zoneName"));
+            Assert.Equal("[b]8", Label(Top + "rankNum"));
+            Assert.Equal("每小时收益：30", Label(Top + "earnings"));
+            Assert.Equal("[b]3", Label(Top + "fightCount"));
+            Assert.Equal("[b]12", Label(Top + "oneEmbattleS0/IconPar/IconThick(Clone)/newLv"));
+
+            Click(Top + "challengeBtn");
+            Wait(2);
+            const string Rival = Anchor + "TopPVPRivalWnd/TopPVPRivalWnd(Clone)_SanguoWnd/m_puiWrap/0/Item/";
+            Assert.Equal("[b]Cao Cao", Label(Rival + "m_name"));
+            Assert.Equal("[b]5", Label(Rival + "m_rank"));
+            Assert.Equal("[b]12", Label(Rival + "m_wins"));
+            Click(Rival + "m_challenge");
+            Wait(2);
+            Assert.Equal("[b]Cao Cao", Label(Anchor + "TopArenaBattleEmbattleWnd/TopArenaBattleEmbattleWnd(Clone)_SanguoWnd/enemyName"));
+            Click(Anchor + "TopArenaBattleEmbattleWnd/TopArenaBattleEmbattleWnd(Clone)_SanguoWnd/combatBtn");
+            Wait(10);
+            Assert.Contains("<- TopArenaReqFightTarget (0xDC09) NGTopArenaReqFightTarget {dwTargetRank=5, dwTargetUserId=10002, byUpgradeFight=1", Log);
+            const string Round = Anchor + "TopBattleOneEndWnd/TopBattleOneEndWnd(Clone)_SanguoWnd/";
+            Assert.Equal("Sanguo_UI_Bleitai_win", Sprite(Round + "Result"));
+
+            // The fight over, a tap leaves it for the top arena: the new rank and the fight's result.
+            Click(Anchor + "TopBattleOneEndWnd/TopBattleOneEndWnd(Clone)_SanguoWnd");
+            Wait(4);
+            Assert.Equal("[b]5", Label(Top + "rankNum"));
+            Assert.Equal("[b]2", Label(Top + "fightCount"));
+            Assert.Equal("[b]X20", Label(Anchor + "TopArenaEndWnd/TopArenaEndWnd(Clone)_SanguoWnd/reultS0/Num"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TopArenaRanksLogAndHeroCoinsShowAndAnEmptyTeamCannotBeSwapped()
+        {
+            OpenTopArena();
+            // Three of the five teams are empty: swapping is refused and nothing is saved.
+            Click(Top + "cutBtn");
+            Assert.Equal("有阵容为空，无法调整阵容顺序", Label(Tip));
+            Assert.DoesNotContain("<- TopArenaReqSaveTeamInfo", Log);
+
+            Assert.Equal("[b]120", Label(Top + "severEarnings"));
+            Click(Top + "getBtn");
+            Wait(1);
+            Assert.Contains("<- TopArenaReqHeroCoin", Log);
+            Assert.Equal("[b]0", Label(Top + "severEarnings"));
+
+            Click(Top + "rankBtn");
+            Wait(2);
+            const string Rank = Anchor + "TopPVPRankWnd/TopPVPRankWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[b]Zhou Yu", Label(Rank + "m_puiWarp/0/Item/m_name"));
+            Assert.Equal("[b]8", Label(Rank + "m_myrank/m_rank"));
+            Click(Rank + "m_closeBtn");
+
+            Click(Top + "fightLogBtn");
+            Wait(2);
+            const string Log0 = Anchor + "TopPVPRecordWnd/TopPVPRecordWnd(Clone)_SanguoWnd/m_puiwarp1/0/Item/";
+            Assert.Equal("[b]Sun Quan", Label(Log0 + "m_name"));
+            Assert.Equal("[b]1小时前", Label(Log0 + "m_timeTip"));
+            Click(Log0 + "m_seeresult");
+            Wait(2);
+            Assert.Contains("<- TopArenaReqFightReport (0xDC13) NGTopArenaReqFightReport {dwIndex=7001}", Log);
+            Assert.NotNull(Find("Game/ScenesManager/InterCmdCtrl/BattleHudSys(Clone)"));
+
+            // The replay over, a tap leaves it for the top arena again.
+            Wait(10);
+            Click(Anchor + "TopBattleOneEndWnd/TopBattleOneEndWnd(Clone)_SanguoWnd");
+            Wait(4);
+            Assert.Equal("普通赛区", Label(Top + "zoneName"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
