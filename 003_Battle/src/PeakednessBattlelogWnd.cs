@@ -63,7 +63,7 @@ public class PeakednessBattlelogWnd : BaseWnd
 
 	private PeakednessBattleLogWndComponent mPeakednessWndComp;
 
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int>() { 60174 };
 
 	public override IList<int> ListNotificationInterests()
 	{

@@ -11,7 +11,7 @@ public class PeakednessBetInfoWnd : BaseWnd
 
 	private PeakednessBetInfoComponent mBetInfo;
 
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int>() { 60178, 60180, 60182, 60242 };
 
 	public override IList<int> ListNotificationInterests()
 	{

@@ -80,7 +80,7 @@ public class PeakednessBetWnd : BaseWnd
 
 	private PeakednessBetWndComponent mBetInfo;
 
-	private List<int> mListNotification;
+	private List<int> mListNotification = new List<int>() { 60170, 60178, 60182 };
 
 	public override IList<int> ListNotificationInterests()
 	{

@@ -12,10 +12,11 @@ public class PeakednessLobbyWnd : BaseWnd
 
     PeakednessLobbyWndComponent peakednessLobby;
     /// <summary>
-    /// Never assigned in this class, so the interest list is only what BaseWnd or other code
-    /// supplies.
+    /// The replies PeakednessArenaProxy passes on under their ids: sign-up 60164, progress 60162,
+    /// summary 60166, last info 60168, first-round rank 60170, group info 60172, user log 60174,
+    /// and the rank players' show info 60242.
     /// </summary>
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int>() { 60164, 60162, 60166, 60170, 60242, 60172, 60174, 60168 };
 
     public override IList<int> ListNotificationInterests()
     {

@@ -174,5 +174,71 @@ namespace SanGuo.Tests
             Assert.Equal("普通赛区", Label(Top + "zoneName"));
             Assert.DoesNotContain("[Exception]", Log);
         }
+        private const string Cup = Anchor + "PeakednessLobbyWnd/PeakednessLobbyWnd(Clone)_SanguoWnd/";
+
+        /// <summary>The login notice closed, the main screen's peakedness cup button tapped.</summary>
+        private void OpenCup()
+        {
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Click(MainCity + "topMatchBtn");
+            Wait(3);
+        }
+
+        [Fact]
+        public void PeakednessCupBetIsPlacedAndABetAboveTheSilverIsNot()
+        {
+            OpenCup();
+            Assert.Equal("竞猜阶段，距离比赛开始：", Label(Cup + "BG/Top/Tips"));
+            Click(Cup + "GroupWnd/Bottom/Bet");
+            Wait(2);
+            const string Bets = Anchor + "PeakednessBetInfoWnd/PeakednessBetInfoWnd(Clone)_SanguoWnd/Logbuch/";
+            Assert.Equal("[b][4e320d]Cao Cao", Label(Bets + "1/Name"));
+            Assert.Equal("[b][905f34]5000", Label(Bets + "1/CoinNum"));
+
+            Click(Bets + "2/IconPar");
+            Wait(2);
+            const string Rival = Anchor + "PeakednessBetWnd/PeakednessBetWnd(Clone)_SanguoWnd/Bet/BetPanel/Grid/0/Item0/";
+            Assert.Equal("[b][673e25]Sun Quan", Label(Rival + "Name"));
+            Assert.Equal("[b][ff3131]60000", Label(Rival + "Down/Big"));
+            // The big stake is above the 50000 silver held: the silver purchase is offered instead.
+            Click(Rival + "Down/BigBtn");
+            Wait(1);
+            Assert.DoesNotContain("<- ReqBetDo", Log);
+            Assert.NotNull(Find(Anchor + "CoinBuyUseTipsWnd/CoinBuyUseTipsWnd(Clone)_SanguoWnd"));
+
+            Click(Rival + "Down/LittleBtn");
+            Wait(2);
+            Assert.Contains("<- ReqBetDo (0xEB11) NGReqBetDo {betlevel=0, bettype=1, uid=10003}", Log);
+            Assert.Equal("[b][4e320d]Sun Quan", Label(Bets + "2/Name"));
+            Assert.Equal("[b]45000", Label(MainCity + "silver"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void PeakednessCupSignUpSendsTheLineupAndTheBattleLogReplays()
+        {
+            OpenCup();
+            Click(Cup + "GroupWnd/BottomLeft/Embattle");
+            Wait(2);
+            const string Lineup = Anchor + "PeakednessEmbattleWnd/PeakednessEmbattleWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[b]12", Label(Lineup + "efpOne0/heroItem(Clone)/Btn/newLv"));
+            Click(Lineup + "saveBtn");
+            Wait(2);
+            Assert.Contains("<- ReqSingUp (0xEB03) NGReqSignUp {forms=[{id1=0, id2=10001, id3=0, id4=0, id5=0, id6=0}, {id1=0, id2=10002,", Log);
+            Assert.Null(EngineHost.FindByPath(Anchor + "PeakednessEmbattleWnd"));
+
+            Click(Cup + "GroupWnd/BottomRight/MyGameBtn");
+            Wait(2);
+            const string Battle = Cup + "MyBattle/Logbuch/LogbuchPanel/Grid/0/";
+            Assert.Equal("[b]Sun Quan", Label(Battle + "Item/PlayerPar/Def/Name"));
+            Assert.Equal("[b]1:0", Label(Battle + "Item/PlayerPar/Win"));
+            Click(Battle + "Item0/LogPar/Video");
+            Wait(1);
+            Assert.Contains("<- ReqFightReport (0xEB0F) NGReqPeakednessFightReport {reportid=301}", Log);
+            Assert.NotNull(Find("Game/ScenesManager/InterCmdCtrl/BattleHudSys(Clone)"));
+            Wait(10);
+            Assert.Equal("[b]Sun Quan", Label(Battle + "Item/PlayerPar/Def/Name"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
