@@ -136,7 +136,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TopArenaRanksLogAndHeroCoinsShowAndAnEmptyTeamCannotBeSwapped()
+        public void TopArenaSwapsNoEmptyTeamAndBuysAChallengeOnlyOnceItsPriceIsConfirmed()
         {
             OpenTopArena();
             // Three of the five teams are empty: swapping is refused and nothing is saved.
@@ -144,6 +144,22 @@ namespace SanGuo.Tests
             Assert.Equal("有阵容为空，无法调整阵容顺序", Label(Tip));
             Assert.DoesNotContain("<- TopArenaReqSaveTeamInfo", Log);
 
+            // The first challenge bought costs the first row of its price table, asked first.
+            Click(Top + "buySumBtn");
+            Wait(1);
+            Assert.Equal("[F9F3C9][b]是否花费20钻石购买1次挑战次数？", Label(Confirm + "Text"));
+            Assert.DoesNotContain("<- ReqTopArenaBuyFightCount", Log);
+            Click(Confirm + "Btn1");
+            Wait(1);
+            Assert.Contains("<- ReqTopArenaBuyFightCount", Log);
+            Assert.Equal("[b]4", Label(Top + "fightCount"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TopArenaRanksLogAndHeroCoinsShow()
+        {
+            OpenTopArena();
             Assert.Equal("[b]120", Label(Top + "severEarnings"));
             Click(Top + "getBtn");
             Wait(1);
