@@ -10,7 +10,12 @@ public class LeagueCityWnd : BaseWnd {
     public static string NAME = "LeagueCityWnd";
 
     public UI_LeagueCityWnd m_league;
-    private List<int> mListNotification = null;
+    private List<int> mListNotification = new List<int>() {
+        NotifyConst.RES_LF_CITY_INFO, NotifyConst.RES_LF_ATT_MEM_INFO, NotifyConst.RES_LF_CHALLENGE_CITY_START, 56097, 56123,
+        NotifyConst.RES_DEF_TIMES, NotifyConst.NOTIFY_EXIT_LG_WAR_CHAT_ROLE, NotifyConst.NOTIFY_EXIT_LG_WAR_CHAT,
+        NotifyConst.NOTIFY_ADD_LG_WAR_CHAT, NotifyConst.NOTIFY_UPDATE_LG_WAR_CHAT, NotifyConst.NOTIFY_UPDATE_LG_WAR_CHAT_ROLE,
+        NotifyConst.RefreshLegionCampPoint,
+    };
 
     public override IList<int> ListNotificationInterests() {
         return mListNotification;

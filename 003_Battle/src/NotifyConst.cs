@@ -16,7 +16,7 @@ public static class NotifyConst
 	public const int OnTrialBattleOver = 0x30130A;
 	public const int OnTrialEnemyHeroDataUpdate = 0x30130B;
 	public const int RES_DEF_TIMES = 0x30130C;
-	public const int RES_LF_ATT_MEM_INFO = 0x30130D;
+	public const int RES_LF_ATT_MEM_INFO = (int)NET_ID_DEFINE.ID.LFAckUserList;
 	public const int RES_LF_CHALLENGE_CITY_START = 0x30130E;
 	public const int RES_UPGRADE_LEVEL = 0x30130F;
 	public const int RefreshLegionCampPoint = 0x301310;

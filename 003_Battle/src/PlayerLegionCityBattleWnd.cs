@@ -14,6 +14,7 @@ public class PlayerLegionCityBattleWnd : BaseWnd
     private List<int> mListNotification = new List<int>()
     {
         56072,
+        NotifyConst.RES_LF_ATT_MEM_INFO,
         56109,
         56097,
         56123,
@@ -43,6 +44,9 @@ public class PlayerLegionCityBattleWnd : BaseWnd
         {
             case 56072://内城信息
                 mMainSceneWndComp.InitData1();
+                break;
+            case NotifyConst.RES_LF_ATT_MEM_INFO://a building's players: its panel opens
+                mMainSceneWndComp.InitDataMainScene(false);
                 break;
             case 56109://复活
             case NotifyConst.RES_LF_CHALLENGE_CITY_START:

@@ -293,6 +293,57 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("<- LFReqCityInfo", Log);
         }
 
+        private const string Gate = Anchor + "LeagueCityWnd/LeagueCityWnd(Clone)_SanguoWnd/";
+        private const string Inner = Anchor + "PlayerLegionCityBattleWnd/PlayerLegionCityBattleWnd(Clone)_SanguoWnd/";
+        private const string Fight = Anchor + "LeagueBattleWnd/LeagueBattleWnd(Clone)_SanguoWnd/";
+
+        [Fact]
+        public void AFightAtACitysGateRunsToItsResultAndClearsTheDefender()
+        {
+            OpenHall();
+            Click(Hall + "leagueFightBtn");
+            Wait(5);
+            Click(War + "cityLabelPar/1");
+            Wait(5);
+            Assert.Equal("[b]6000/10000", Label(Gate + "gateObj/CityHP"));
+            Assert.Equal("[b]Sun Quan", Label(Gate + "offensiveWrap/0/NPC/Name"));
+
+            Click(Gate + "offensiveWrap/0/NPC/Buy");
+            Wait(3);
+            Assert.Contains("<- LFReqFightTarget (0xDB1C) NGReqFightTarget {byCityId=1, byCityStep=1, byStrongPointId=0, dwMonsterId=0, dwTargetCopyId=0, dwTargetUserId=10003}", Log);
+            Assert.Equal("[b]Liu Bei", Label(Fight + "MainWnd/Attack/ValuePar/Name"));
+            Assert.Equal("[b]Sun Quan", Label(Fight + "MainWnd/Defend/ValuePar/Name"));
+            Assert.Equal("胜利", Label(Fight + "Flag/Name"));
+            Assert.Equal("[b]X3", Label(Fight + "Flag/AwardSpr/AwardNum"));
+            Click(Fight + "BG");
+            Wait(1);
+            Find(Gate + "offensiveWrap/0/Occupation");
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void InsideACityABuildingsDefenderIsFought()
+        {
+            OpenHall();
+            Click(Hall + "leagueFightBtn");
+            Wait(5);
+            Click(War + "cityLabelPar/2");
+            Wait(5);
+            Assert.Contains("<- LFReqInnerCityInfo (0xDB07) NGReqInnerCityInfo {byCityId=2}", Log);
+            Assert.Equal("魏武驻守4人", Label(Inner + "MainPanel/Doorplate/procedure_need_neifu/LabelGong"));
+
+            Click("Build/SG_Env_neifu");
+            Wait(2);
+            Assert.Contains("<- LFReqUserList (0xDB05) NGReqUserList {byCityId=2, byPage=0, byStrongPoint=3}", Log);
+            Assert.Equal("大殿", Label(Inner + "MainPanel/popPanel/BG/Label"));
+            Assert.Equal("[b][FF4238]Sun Quan", Label(Inner + "wrap/0/NPC/Name"));
+            Click(Inner + "wrap/0/NPC/Buy");
+            Wait(3);
+            Assert.Contains("NGReqFightTarget {byCityId=2, byCityStep=3, byStrongPointId=3, dwMonsterId=0, dwTargetCopyId=0, dwTargetUserId=10003}", Log);
+            Assert.Equal("胜利", Label(Fight + "Flag/Name"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
         private void OpenCheckpoint()
         {
             OpenHall();
