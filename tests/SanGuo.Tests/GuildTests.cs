@@ -69,6 +69,10 @@ namespace SanGuo.Tests
             Click(Create + "createGuildBtn");
             Assert.Equal("姓名长度不能超过{0}个字符。", Label(Tip));
             Wait(1.5f);
+            Type(Create + "guildName", "蜀汉!");
+            Click(Create + "createGuildBtn");
+            Assert.Equal("军团名称只能由文字和数字组成", Label(Tip));
+            Wait(1.5f);
             Type(Create + "guildName", "GM之家");
             Click(Create + "createGuildBtn");
             Assert.Equal("军团名称含有屏蔽字", Label(Tip));
@@ -90,10 +94,12 @@ namespace SanGuo.Tests
             Wait(1);
             Assert.Equal("[b]Zhang Fei", Label(Members + "wrap/2/Member/Name"));
             Assert.Equal("士兵", Label(Members + "wrap/2/Member/Oposition"));
+            Assert.Equal("团长", Label(Members + "wrap/0/Member/Office"));
             Click(Members + "wrap/2/Member");
             Click(Members + "guildMember/brainmanBtn");
             Wait(2);
             Assert.Contains("NGReqLeagueLeaderOP {autoAgree=0, condition={lmin=10, lmax=100, battle_power=0}, operation=4, reason=0, rights=1, uid=20002}", Log);
+            Assert.Equal("智囊", Label(Members + "wrap/2/Member/Office"));
 
             Click(Members + "wrap/2/Member");
             Click(Members + "guildMember/expelBtn");
@@ -140,9 +146,13 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void NoExpelGoesWithoutAReasonNorADonationWithoutTheDiamonds()
+        public void NoExpelGoesWithoutAReasonNorADonationWithoutTheDiamondsNorTheLeaderLeavesHisMembers()
         {
             OpenHall();
+            Click(Hall + "exitBtn");
+            Assert.Equal("军团还有其他成员，团长不能退出", Label(Tip));
+            Wait(1.5f);
+
             Click(Hall + "memberManageBtn");
             Wait(1);
             Click(Members + "wrap/2/Member");
@@ -157,6 +167,7 @@ namespace SanGuo.Tests
             Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Text"));
             Assert.DoesNotContain("operation=3", Log);
             Assert.DoesNotContain("<- ReqLeagueDonate", Log);
+            Assert.DoesNotContain("<- ReqLeagueMemberOP", Log);
         }
 
         private const string Checkpoint = Anchor + "PlayerLegionCheckpointWnd/PlayerLegionCheckpointWnd(Clone)_SanguoWnd/";
@@ -279,7 +290,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void ACityIsNotEnteredBeforeTheMapsCountdownEnds()
+        public void ACityIsNotEnteredBeforeTheMapsCountdownEndsNorItsListRefreshedTooSoon()
         {
             OpenHall();
             Click(Hall + "leagueFightBtn");
@@ -291,6 +302,14 @@ namespace SanGuo.Tests
             Assert.Equal("1秒后才能进入城池", Label(Tip));
             Wait(1);
             Assert.DoesNotContain("<- LFReqCityInfo", Log);
+
+            Wait(4);
+            Click(War + "cityLabelPar/1");
+            Wait(5);
+            Click(Gate + "refreshBtn");
+            Assert.Equal("刷新太频繁，请稍后再试", Label(Tip));
+            Wait(1);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- LFReqUserList"));
         }
 
         private const string Gate = Anchor + "LeagueCityWnd/LeagueCityWnd(Clone)_SanguoWnd/";
