@@ -97,7 +97,7 @@ public static class Player
         // (BattleSceneSys.Init); the PVE levels hold theirs under the roots their windows find.
         EngineHost.Levels[BattleScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
         EngineHost.Levels[GetStarScene.NAME] = delegate { EngineHost.Placeholder("Scene"); };
-        EngineHost.Levels[HeroTrialScene.NAME] = delegate { EngineHost.Placeholder("KEY_spotGrp1"); };
+        EngineHost.Levels[HeroTrialScene.NAME] = TrialLevel.Build;
         EngineHost.Levels[TeamStrongholdScene.NAME] = delegate { EngineHost.Placeholder("SceneMainTeamStronghold"); };
         EngineHost.Levels[MainScene.NAME] = MainSceneLevel.Build;
         EngineHost.Levels[TalentChooseCardScene.NAME] = EventLevels.BuildTalentChooseCard;

@@ -227,7 +227,8 @@ public class HeroTrialProxy : NetProxy {
         (int)NET_ID_DEFINE.ID.AckTrialsStoreData,
         (int)NET_ID_DEFINE.ID.AckTrialsItemDetail,
         (int)NET_ID_DEFINE.ID.AckTrialsSetCamp,
-        (int)NET_ID_DEFINE.ID.AckTrialsBattleGround,
+        // The fight's report goes to BattleScene (NotiConst.ACK_TRIALS_FIGHT); this one answers nothing.
+        (int)Cmd.MSG_TRIALS_BATTLE_GROUND,
         (int)NET_ID_DEFINE.ID.AckGetTRialsCampHistoryList,
         (int)Cmd.MSG_GET_CAMP_MODEL,
         (int)NET_ID_DEFINE.ID.AckBuyRelive,
@@ -330,7 +331,7 @@ public class HeroTrialProxy : NetProxy {
                 SendNotification((int)Cmd.MSG_TRIALACOUNTREST, 4);
             }
         }
-        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckTrialsBattleGround)
+        else if (notification.ID == (int)Cmd.MSG_TRIALS_BATTLE_GROUND)
         {
             if (evt.head.uMsgErrno != 0)
                 return;

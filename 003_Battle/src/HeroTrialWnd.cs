@@ -13,11 +13,11 @@ public class HeroTrialWnd : BaseWnd {
 
     public UI_HeroTrailWndComponent mHeroTrailWndComp = null;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int>() { NotifyConst.OnResHeroTrialScene, NotifyConst.OnTrialEnemyHeroDataUpdate,
+        NotifyConst.OnTrialBattleOver, NotifyConst.OnResTrialHeroChallengeRepayVip, NotifyConst.OnResTrialHeroChallengeSweeprobotic };
 
     /// <summary>
-    /// Returns mListNotification, which this class never assigns, so the value is whatever the base
-    /// or framework leaves there.
+    /// The trial's notifications that HeroTrialProxy sends after its replies.
     /// </summary>
     public override IList<int> ListNotificationInterests() {
         return mListNotification;

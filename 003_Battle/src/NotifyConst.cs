@@ -10,11 +10,12 @@ public static class NotifyConst
 	public const int NOTIFY_UPDATE_LG_WAR_CHAT = 0x301304;
 	public const int NOTIFY_UPDATE_LG_WAR_CHAT_ROLE = 0x301305;
 	public const int ON_GUIDE_FORCE_COUNTINUE = 0x301306;
-	public const int OnResHeroTrialScene = 0x301307;
-	public const int OnResTrialHeroChallengeRepayVip = 0x301308;
-	public const int OnResTrialHeroChallengeSweeprobotic = 0x301309;
-	public const int OnTrialBattleOver = 0x30130A;
-	public const int OnTrialEnemyHeroDataUpdate = 0x30130B;
+	// The hero trial's window hears what HeroTrialProxy sends after each reply, under the request's id.
+	public const int OnResHeroTrialScene = (int)MsgID.MSG_TRIALS;
+	public const int OnResTrialHeroChallengeRepayVip = (int)MsgID.MSG_TRIALS_RELIVE_HERO;
+	public const int OnResTrialHeroChallengeSweeprobotic = (int)MsgID.MSG_TRIALS_SWEET;
+	public const int OnTrialBattleOver = (int)MsgID.MSG_TRIALACOUNTREST;
+	public const int OnTrialEnemyHeroDataUpdate = (int)MsgID.MSG_TRIALS_ITEM_DETAIL;
 	public const int RES_DEF_TIMES = 0x30130C;
 	public const int RES_LF_ATT_MEM_INFO = 0x30130D;
 	public const int RES_LF_CHALLENGE_CITY_START = 0x30130E;

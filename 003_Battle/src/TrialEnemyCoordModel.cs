@@ -35,6 +35,7 @@ public class TrialEnemyCoordModel : MonoBehaviour
     public GameObject moveTilesComClone;
 
     private bool mMoving;
+    private int mFightPos = -1;
     private float mMoveTime;
     private bool mMoveModel;
     private Vector3 mModelFrom;
@@ -80,6 +81,7 @@ public class TrialEnemyCoordModel : MonoBehaviour
     /// </summary>
     public void MoveModel(int pos)
     {
+        mFightPos = pos;
         StartMove(true, enemyCoord[pos].transform.position);
     }
 
@@ -160,6 +162,13 @@ public class TrialEnemyCoordModel : MonoBehaviour
             if (mMoveModel)
             {
                 PlayAnim("Idle");
+                // The walk ends at the enemy chosen on the formation: its fight starts.
+                if (mFightPos >= 0)
+                {
+                    ulong uid = enemyCoord[mFightPos].uid;
+                    mFightPos = -1;
+                    Game.GetScenesManager().GetBattleScene().EnterTrialsBattle(uid);
+                }
             }
         }
     }

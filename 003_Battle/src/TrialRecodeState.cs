@@ -3,6 +3,7 @@
 /// </summary>
 public enum TrialRecodeState
 {
-	ERS_ONFIGHT = 1,
-	ERS_DIE = 2,
+	// Beaten: HeroTrialProxy.TrialTollgate takes the first record not in state 1 as the enemy to fight.
+	ERS_DIE = 1,
+	ERS_ONFIGHT = 2,
 }

@@ -46,6 +46,7 @@ public class UI_ActivityWndComponent : MonoBehaviour {
 		fightMainWnd.gameObject.SetActive(true);
 		activityEmbattleWnd.gameObject.SetActive(false);
 		actFightWnd.gameObject.SetActive(false);
+		fightWnd.gameObject.SetActive(false);
 		ActivityProxy proxy = Facade.Instance.RetrieveProxy(ActivityProxy.NAME) as ActivityProxy;
 		activityWnd.SetActivityData(proxy.ActivityCurrentBaseDic);
 		// When several activities are open, the last one in the list sets the timer.

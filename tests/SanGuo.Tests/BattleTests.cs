@@ -201,5 +201,30 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("<- ReqRoomJoin", Log);
             Assert.DoesNotContain("[Exception]", Log);
         }
+
+        [Fact]
+        public void HeroTrialShowsItsRoundFromTheSeedAndTheTappedEnemyIsAskedFor()
+        {
+            const string Trial = Anchor + "HeroTrialWnd/HeroTrialWnd(Clone)_SanguoWnd/";
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Click("MainScene/procedure_need_trial");
+            Wait(5);
+            Assert.Equal("第1轮", Label(Trial + "degree"));
+            Assert.Equal("[b]0/5[-]", Label(Trial + "resurgenceNum"));
+            // The first enemy is beaten: the second is the one to fight.
+            Assert.Equal("[b]Zhang Jiao[-]", Label(Trial + "trailEnemyName/enemyName1"));
+            Assert.Equal("第2关", Label(Trial + "trailEnemyName/enemyNum1"));
+
+            // No reset left today: the tip, nothing sent.
+            Click(Trial + "resetBtn");
+            Assert.Equal("今日重置次数已用完", Label(Tip));
+            Assert.DoesNotContain("<- ReqTrialsRest", Log);
+
+            Click("KEY_spotGrp1/enemyCoord1");
+            Wait(2);
+            Assert.Contains("<- ReqTrialsItemDetail (0xBF03) NGReqTrialsItemDetail {unEnemyUserID=30002}", Log);
+            Assert.Contains("<- ReqRolesFormInfo", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     }
 }
