@@ -107,12 +107,14 @@ namespace SanGuo.Tests
 
             Click(Act + "actFightWnd/embattleBtn");
             Wait(1);
-            // Both heroes owned go on, so the fight starts without asking.
+            // One hero of two on: the fight is confirmed first, and the activity window under the
+            // confirmation refreshes as it closes.
             Click(Embattle + "MainWnd/Right/Scroll View/Items/0/Item");
-            Click(Embattle + "MainWnd/Right/Scroll View/Items/1/Item");
             Click(Embattle + "MainWnd/Lift/CombatBtn");
+            Wait(1);
+            Click(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1");
             Wait(12);
-            Assert.Contains("<- ReqAcitivityBattleGround (0xD505) NGReqAcitivityBattleGround {form=[10001, 10002, 0, 0, 0, 0], unActID=1, unFightID=11}", Log);
+            Assert.Contains("<- ReqAcitivityBattleGround (0xD505) NGReqAcitivityBattleGround {form=[10001, 0, 0, 0, 0, 0], unActID=1, unFightID=11}", Log);
             Assert.Contains("<- ReqAcitivityBattleSubmit", Log);
             Assert.Equal("[b]800", Label(Result + "rewardAttachObj/2/quantity"));
             Assert.DoesNotContain("[Exception]", Log);
@@ -224,6 +226,40 @@ namespace SanGuo.Tests
             Wait(2);
             Assert.Contains("<- ReqTrialsItemDetail (0xBF03) NGReqTrialsItemDetail {unEnemyUserID=30002}", Log);
             Assert.Contains("<- ReqRolesFormInfo", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TeamRoomCreatedOpensItsRoomWhereTheLeaderStarts()
+        {
+            const string Lobby = Anchor + "TeamPVERoomLobbyWnd/TeamPVERoomLobbyWnd(Clone)_SanguoWnd/";
+            const string Room = Anchor + "PrepareRoomWnd/PrepareRoomWnd(Clone)_SanguoWnd/";
+            Click(MainCity + "teamPVEBtn");
+            Wait(3);
+            Click(Lobby + "Btns/AddRoom");
+            Wait(2);
+            Click(Anchor + "TeamEstablishRoomWnd/TeamEstablishRoomWnd(Clone)_SanguoWnd/Information/EstablishBtn");
+            Wait(3);
+            Assert.Contains("<- ReqRoomCreate", Log);
+            Assert.Equal("[b]Liu Bei", Label(Room + "ItemPar/ItemGrid/1/HavePlayer/Name"));
+            // The leader's start: ready sent.
+            Click(Room + "BG/BottomRight/Ready");
+            Assert.Contains("<- ReqRoomReady", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TeamRoomJoinedShowsItsMembers()
+        {
+            const string Room = Anchor + "PrepareRoomWnd/PrepareRoomWnd(Clone)_SanguoWnd/ItemPar/ItemGrid/";
+            Click(MainCity + "teamPVEBtn");
+            Wait(3);
+            Click(Anchor + "TeamPVERoomLobbyWnd/TeamPVERoomLobbyWnd(Clone)_SanguoWnd/RoomWnd/RoomWndPanel/Grid/0/Item/AddBtn");
+            Wait(3);
+            Assert.Contains("<- ReqRoomJoin (0xF805) NGReqRoomJoin {bossid=0, roomId=501}", Log);
+            Assert.Equal("[b]Zhang Fei", Label(Room + "1/HavePlayer/Name"));
+            Assert.Equal("[b]Liu Bei", Label(Room + "2/HavePlayer/Name"));
+            Assert.Equal("[b]900", Label(Room + "2/HavePlayer/Pwor"));
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
