@@ -184,6 +184,11 @@ namespace SanGuo.Tests
             Assert.Equal("[b][i]5000", Label(Result + "worldBossDemageLabel"));
             Assert.Equal("[b]2", Label(Result + "rewardAttachObj/20001/quantity"));
             Assert.Contains("<- ReqFightwbossBattleCommit", Log);
+            // The fight's statistics: the hero's damage dealt and taken.
+            Click(Result + "statisticsBtn");
+            Wait(1);
+            Assert.Equal("[b]5000", Label(Result + "statisticsPanel/selfList/itemPrefab/Atk"));
+            Assert.Equal("[b]400", Label(Result + "statisticsPanel/selfList/itemPrefab/Hurt"));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
@@ -260,6 +265,19 @@ namespace SanGuo.Tests
             Assert.Equal("[b]Zhang Fei", Label(Room + "1/HavePlayer/Name"));
             Assert.Equal("[b]Liu Bei", Label(Room + "2/HavePlayer/Name"));
             Assert.Equal("[b]900", Label(Room + "2/HavePlayer/Pwor"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void BarbarianInvasionOutOfItsHoursShowsTheTimeToItsOpening()
+        {
+            const string Closed = Anchor + "PlayerBreakoutWnd/PlayerBreakoutWnd(Clone)_SanguoWnd/PanelBg/State/Close/";
+            Click(MainCity + "barbarianBreakoutBtn");
+            Wait(3);
+            Assert.Contains("<- ReqInvadeStatus", Log);
+            Assert.Equal("距离蛮族入侵还有", Label(Closed + "TopLeft/sign"));
+            Assert.Matches(@"^\d+:\d\d:\d\d:\d\d$", Label(Closed + "LessTime"));
+            Assert.DoesNotContain("<- ReqInvadeBasicInfo", Log);
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
