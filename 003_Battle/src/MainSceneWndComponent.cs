@@ -2639,7 +2639,8 @@ public class MainSceneWndComponent : MonoBehaviour
             return;
         foreach (var temp in CameraWay.MainSceneNPCWay.Keys)
         {
-            if (clickBtn.name.Equals(temp))
+            // The main menu's recruit button is the recruit NPC's in the window's prefab.
+            if ((clickBtn == recruitBtn ? AgentLocomotion.EnumNPCChoose.NPC5.ToString() : clickBtn.name).Equals(temp))
             {
                 Dictionary<int, SanGuo.DB.FunctionOpen> FunctionOpenDic = DB.DBStore.instance.FunctionOpenDic();
                 foreach (SanGuo.DB.FunctionOpen item in FunctionOpenDic.Values)

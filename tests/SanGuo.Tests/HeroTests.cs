@@ -351,13 +351,62 @@ namespace SanGuo.Tests
             Wait(3);
             Assert.Contains("<- ReqRecruit (0xCA03) NGReqHeroRecruit {ten=0}", Log);
             Assert.Equal("[b]张飞碎片X5", Label(Recruit + "one/Item/name"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
 
-            Click(Recruit + "one/sureBtn");
-            Wait(1);
+        [Fact]
+        public void TenRecruitsSpendTheVoucherAndThenWantDiamonds()
+        {
+            const string Recruit = Anchor + "HeroRecruitWnd/HeroRecruitWnd(Clone)_SanguoWnd/";
+            // The main menu's recruit button walks to the recruit NPC, which opens the window.
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Click(MainCity + "recruitBtn");
+            Wait(8);
+            Assert.Equal("[b][FFFFFF]1", Label(Recruit + "diaUseTen"));
+            Click(Recruit + "tenBtn");
+            Wait(10);
+            Assert.Contains("<- ReqRecruit (0xCA03) NGReqHeroRecruit {ten=1}", Log);
+            var cards = new System.Collections.Generic.List<string>();
+            for (int i = 0; i < 10; i++)
+            {
+                cards.Add(Label(Recruit + "ten/infoPosList" + i + "/InfoItem/name"));
+            }
+            Assert.Contains("[b]张飞碎片X5", cards);
+            Assert.Contains("[b]武将经验X10", cards);
+            Assert.Equal(10, new System.Collections.Generic.HashSet<string>(cards).Count);
+
+            // The voucher is spent and 500 diamonds are more than the 300 held.
+            Click(Recruit + "ten/retureBtn");
+            Wait(2);
             Click(Recruit + "tenBtn");
             Wait(1);
             Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Text"));
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqRecruit "));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheLegendRecruitGivesItsCardAndWithoutDiamondsAsksToRecharge()
+        {
+            const string Limit = Anchor + "HeroRecruitWnd/HeroRecruitWnd(Clone)_SanguoWnd/limitRecruitWnd/";
+            Click(MainCity + "starPavilionBtn");
+            Wait(3);
+            Assert.Contains("<- ID_GSTReqLegendRecruitInfo", Log);
+            Assert.Equal("张飞限时招募", Label(Limit + "m_title"));
+            Assert.Equal("[b][ffdb00]100", Label(Limit + "diaUseOne"));
+            Assert.Equal("[b][ff0000]900", Label(Limit + "diaUseTen"));
+            Assert.Equal("再招募10次必得张飞", Label(Limit + "purpleTimeLable"));
+            Click(Limit + "oneBtn");
+            Wait(3);
+            Assert.Contains("<- ID_GSTReqLegendRecruit (0xD72B) GSTReqLegendRecruit {type=1}", Log);
+            Assert.Equal("[b]张飞碎片X5", Label(Limit + "one/Item/name"));
+            Assert.Equal("当前招募次数：1", Label(Limit + "m_curTime"));
+
+            // Ten recruits cost 900 diamonds and 200 are left.
+            Click(Limit + "tenBtn");
+            Wait(1);
+            Assert.Equal("[F9F3C9][b]钻石不足，是否前往充值？", Label(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Text"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ID_GSTReqLegendRecruit "));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
