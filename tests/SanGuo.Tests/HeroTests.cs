@@ -97,11 +97,17 @@ namespace SanGuo.Tests
             Assert.Contains("<- ReqHeroStarUp (0xB117) NGReqHeroStarUp {uid=10002}", Log);
             Assert.Equal("[b]5/30", Label(Info + "starLab"));
             Assert.Equal("[b]49000", Label(HeroScene + "sliver/Sliver"));
+            // The star flies to its place, then the star-up popup shows the growth.
+            Wait(8);
+            Assert.Equal("武将升星", Label(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/BG/Name"));
+            Click(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/BG/BG");
 
             Click(Info + "starBtn");
             Wait(1);
             Assert.Equal("[b]关羽碎片", Label(Anchor + "ItemCoinGetWnd/ItemCoinGetWnd(Clone)_SanguoWnd/nameLabel"));
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqHeroStarUp"));
+            Assert.DoesNotContain("[Exception]", Log);
+            Assert.DoesNotContain("Not find", Log);
         }
 
         [Fact]
