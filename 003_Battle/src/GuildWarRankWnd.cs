@@ -15,7 +15,7 @@ public class GuildWarRankWnd:BaseWnd
     public static int type = -1;
     private GuildWarRankWndComponent guildWarRankWndComp;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { 56105, 61458, 61706, 61970 };
 
     protected override void OnOpen(object transData)
     {

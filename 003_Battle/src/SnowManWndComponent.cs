@@ -7,7 +7,7 @@ using SanGuo.Protocol;
 /// and the time left; the start button asks the next question of the set (the first while none is
 /// answered), its four answer buttons answer it, and each answer's result is shown before the quiz
 /// is asked for again. When the time runs out the quiz is closed: no question can be started or
-/// answered.
+/// answered. The rank button shows the snowman star rank.
 /// </summary>
 public class SnowManWndComponent : MonoBehaviour
 {
@@ -20,6 +20,7 @@ public class SnowManWndComponent : MonoBehaviour
     public UILabel score;
     public UILabel remainTime;
     public GameObject startBtn;
+    public GameObject rankBtn;
     public GameObject questionPanel;
     public UILabel result;
 
@@ -44,6 +45,7 @@ public class SnowManWndComponent : MonoBehaviour
     void Start()
     {
         UIEventListener.Get(startBtn).onClick = OnClickStart;
+        UIEventListener.Get(rankBtn).onClick = OnClickRank;
         for (int i = 0; i < answers.Length; i++)
         {
             UIEventListener.Get(answers[i]).onClick = OnClickAnswer;
@@ -123,6 +125,16 @@ public class SnowManWndComponent : MonoBehaviour
         SnowManProxy proxy = Facade.Instance.RetrieveProxy(SnowManProxy.NAME) as SnowManProxy;
         proxy.curAnsQuesID = NextQuestion(proxy.SnowBaseInfo);
         SnowManProxy.SendReqSnowStartQuestion(proxy.curAnsQuesID);
+    }
+
+    /// <summary>
+    /// The snowman star rank: the rank window, filled when the rank and its players' lineups arrive.
+    /// </summary>
+    private void OnClickRank(GameObject go)
+    {
+        Game.GetAudioManager().PlayUIAudio(1001);
+        Game.GetUIManager().OpenWnd(GuildWarRankWnd.NAME, true, true, null, EUILayer.MaxLayer);
+        SnowManProxy.SendReqSnowRank(0);
     }
 
     /// <summary>

@@ -14,6 +14,8 @@ namespace SanGuo.Tests
         const string TalentCard = Anchor + "TalentChooseCardWnd/TalentChooseCardWnd(Clone)_SanguoWnd/";
         const string MagicalBox = Anchor + "MagicalBoxWnd/MagicalBoxWnd(Clone)_SanguoWnd/";
         const string Confirmation = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
+        const string MagicalBook = Anchor + "MagicalBookWnd/MagicalBookWnd(Clone)_SanguoWnd/";
+        const string Rank = Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/";
 
         [Fact]
         public void PromotionsListTheEventsAndClaimTheDailyLoginGift()
@@ -47,6 +49,23 @@ namespace SanGuo.Tests
 
             Assert.Equal("道具不足，无法兑换", Label(Anchor + "textTipsObj/contentLabel"));
             Assert.DoesNotContain("<- ReqExchangeItem", Log);
+        }
+
+        /// <summary>The recharge total's tier not reached links to the recharge list.</summary>
+        [Fact]
+        public void ARechargeTierNotReachedLinksToTheRechargeList()
+        {
+            Click(MainCity + "promotionsBtn");
+            Wait(1f);
+            Click(Promotions + "wrapContent/0/1");
+            Wait(1f);
+            Assert.Equal("[b]60/300", Label(Promotions + "prepaidWrapContent/1/Schedule/Sum"));
+
+            Click(Promotions + "prepaidWrapContent/1/PrepaidBtn");
+            Wait(1f);
+
+            Find(Anchor + "PlayerVIPWnd/PlayerVIPWnd(Clone)_SanguoWnd/VIPRecharge/1/Item");
+            Assert.DoesNotContain("[Exception]", Log);
         }
 
         [Fact]
@@ -119,6 +138,23 @@ namespace SanGuo.Tests
             Assert.Equal("回答正确，积分+10", Label(SnowMan + "result"));
             Assert.Equal("第1/10题", Label(SnowMan + "progress"));
             Assert.Equal("积分：10", Label(SnowMan + "score"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void TheSnowmanRankListsItsPlayers()
+        {
+            new ModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_SNOWMAN);
+            Wait(1f);
+
+            Click(SnowMan + "rankBtn");
+            Wait(1f);
+
+            Assert.Contains("<- ReqSnowRank (0xF109)", Log);
+            Assert.Equal("[b]Cao Cao", Label(Rank + "wrap/0/Item/m_name"));
+            Assert.Equal("[b][ff7e00]90 [-][4f392c]积分", Label(Rank + "wrap/0/Item/m_jifen"));
+            Assert.Equal("[b]Sun Quan", Label(Rank + "wrap/1/Item/m_name"));
+            Assert.Equal("[b]--", Label(Rank + "selfItem/m_norank"));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
@@ -204,6 +240,20 @@ namespace SanGuo.Tests
 
             Assert.Equal("今日开启次数不足", Label(Anchor + "textTipsObj/contentLabel"));
             Assert.DoesNotContain("<- ReqMagicalBox (", Log);
+        }
+
+        [Fact]
+        public void TheMagicalBookShowsTheArtifacts()
+        {
+            OpenMagicalBox();
+
+            Click(MagicalBox + "m_bag");
+            Wait(1f);
+
+            Assert.Equal("[ff9400]青龙偃月刀[-]", Label(MagicalBook + "m_itemDetail/name"));
+            Assert.Equal("武器", Label(MagicalBook + "m_itemDetail/artifactType"));
+            Find(MagicalBook + "wrap/2/Item");
+            Assert.DoesNotContain("[Exception]", Log);
         }
 
         private void OpenMagicalBox()
