@@ -46,6 +46,54 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void AChooseBoxGivesThePickedReward()
+        {
+            string choose = Bag + "leftWnd/mUIItemOpenChoose/";
+            Click(MainCity + "bagButton");
+            Wait(1f);
+            Click(Bag + "wrap/3/Item/BtnIcon");
+            Click(Bag + "leftWnd/useCountBtn");
+            Assert.Equal("[b][9100ff]活动兑换券[-]", Label(choose + "Grid/1/Label"));
+
+            Click(choose + "Grid/1/BtnCloose");
+            Click(choose + "BboxUse");
+            Wait(1f);
+
+            Assert.Contains("<- ReqOpenBoxN (0xF907) NGReqOpenBoxN {boxid=40000010, boxindex=1, count=1}", Log);
+            string gift = Anchor + "PlayerShowGetGiftAllWnd/PlayerShowGetGiftAllWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[9100ff]活动兑换券[-]", Label(gift + "wrap/0/Item/Name"));
+            Assert.Equal("x2", Label(gift + "wrap/0/Item/Count"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void SellingAnArtifactOfTheBagTakesItAndGivesItsSilver()
+        {
+            string top = Bag + "ArtifactObject/PanelBG/TopNode/";
+            Click(MainCity + "bagButton");
+            Wait(1f);
+            Click(Bag + "ArtifactBtn");
+            Wait(1f);
+            Assert.Equal("[9100ff]雌雄双股剑[-]", Label(top + "Name"));
+            Assert.Equal("[b]2000", Label(top + "Sell/Sell"));
+
+            Click(top + "BtnSell");
+            Wait(1f);
+            string confirmation = Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[F9F3C9][b]史诗/传说神器，是否确定出售？", Label(confirmation + "Text"));
+            Click(confirmation + "Btn1");
+            Wait(1f);
+
+            Assert.Contains("<- ReqEquipSell (0xDD18) NGReqEquipSell {vecEquipId=[900003]}", Log);
+            Assert.Equal("[9100ff]赤兔甲[-]", Label(top + "Name"));
+            Assert.Equal("神器：1/100", Label(top + "Max"));
+            Assert.Equal("[b]52000", Label(MainCity + "silver"));
+            Assert.DoesNotContain("[Exception]", Log);
+            // Closed, the bag opens on its items again (the tab is the window's static state).
+            Click(Bag + "closeBtn");
+        }
+
+        [Fact]
         public void ExpShopFromTheProfileBuysAndShowsTheNewCount()
         {
             const string Exp = Anchor + "ExpChangeWnd/ExpChangeWnd(Clone)_SanguoWnd/";
