@@ -213,6 +213,8 @@ public class LoginWndComponent : MonoBehaviour
             }
             else
             {
+                // The chosen server's switch of the daily charge (the login-pay gifts) holds for the game.
+                Game.Instance().OpenDayCharge = nowShowServer.OpenDayCharge;
                 // For maintenance or not-open servers the status text is shown, but the enter
                 // protocol is still sent afterwards.
                 if (nowShowServer.ServerStatus == (int)ServerOption.EServerStatus.ESS_MAINTAIN || nowShowServer.ServerStatus == (int)ServerOption.EServerStatus.ESS_NOOPEN)

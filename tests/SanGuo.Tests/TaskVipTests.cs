@@ -119,6 +119,22 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
 
+        /// <summary>Job 69: the VIP page's daily gift is claimed.</summary>
+        [Fact]
+        public void VipDailyGift()
+        {
+            Click(MainCity + "tVIPBtn");
+            Wait(2f);
+
+            Click(Vip + "VIPShow/1/Side4/GetDayGift");
+            Wait(0.3f);
+
+            Assert.Contains("<- ReqGetVipDayGift (0xC203)", Log);
+            Assert.Equal("成功领取VIP1每日礼包", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.NotNull(Find(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
         /// <summary>Job 69: a recharge makes its order at the pay center and goes to the store, which does not pay: the window says so.</summary>
         [Fact]
         public void RechargeIsOrderedButNotPaid()
@@ -204,6 +220,24 @@ namespace SanGuo.Tests
             Wait(0.3f);
             Assert.Contains("NGReqActGetLevelGift {Index=10, type=3}", Log);
             Assert.Equal("[b]350", Label(MainCity + "diamond"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        /// <summary>Job 71: the server's daily charge switch shows the login-pay tab; the reached sum is claimed.</summary>
+        [Fact]
+        public void LoginPaySumClaimed()
+        {
+            Click(MainCity + "ChatWndComponent/tTGift2");
+            Wait(2f);
+            Click(Gift + "PanelBg/WindegetBg/GameObject1/Grid/Typ5");
+            Assert.Equal("累计充值60钻石", Label(Gift + "mGameObjectItems/0/Item/Text"));
+            Assert.Equal("[b]60/300", Label(Gift + "mGameObjectItems/0/Item0/BuyAn/Sum"));
+
+            Click(Gift + "mGameObjectItems/0/Item/Buy");
+            Wait(0.3f);
+
+            Assert.Contains("NGReqGetLoginPaySumReward {id=60}", Log);
+            Assert.NotNull(Find(Anchor + "itemAndCoinCollectTipsObj/IconFine(Clone)"));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
