@@ -109,6 +109,8 @@ namespace SanGuo.Tests
             Assert.Contains("<- ReqModNick (0xB113) NGReqModNick {newName=\"关羽\"}", Log);
             Assert.Null(EngineHost.FindByPath(Anchor + "ChangeNameWnd"));
             Assert.Equal("[b]关羽", Label(MainCity + "name"));
+            Assert.Equal("[b]关羽", Label(Profile + "roleInfocomp/name"));
+            Assert.Equal("[b]200", Label(MainCity + "diamond"));
 
             Click(Profile + "roleInfocomp/changeNameBtn");
             Wait(1);
