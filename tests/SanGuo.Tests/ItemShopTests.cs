@@ -51,7 +51,7 @@ namespace SanGuo.Tests
             string choose = Bag + "leftWnd/mUIItemOpenChoose/";
             Click(MainCity + "bagButton");
             Wait(1f);
-            Click(Bag + "wrap/3/Item/BtnIcon");
+            Click(Bag + "wrap/2/Item/BtnIcon");
             Click(Bag + "leftWnd/useCountBtn");
             Assert.Equal("[b][9100ff]活动兑换券[-]", Label(choose + "Grid/1/Label"));
 
