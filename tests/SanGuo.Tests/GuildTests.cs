@@ -226,12 +226,14 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void TheGuildDungeonLinkOpensTheGuildListWithoutAGuildAndTheCheckpointWithOne()
+        public void TheGuildDungeonTaskOpensTheGuildListWithoutAGuildAndTheCheckpointWithOne()
         {
             Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
             Wait(1);
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_LEAGUE_CARBON);
-            Wait(2);
+            OpenGrowthTasks();
+            Assert.Equal("军团副本", Label(TaskRows + "2/Child0/m_taskName"));
+            Click(TaskRows + "2/Child0/m_goBtn");
+            Wait(8);
             Assert.Equal("桃园", Label(Row + "teamName"));
             Assert.DoesNotContain("<- ReqPvebossBaseInfo", Log);
 
@@ -239,13 +241,23 @@ namespace SanGuo.Tests
             Type(Create + "guildName", "蜀汉");
             Click(Create + "createGuildBtn");
             Wait(3);
-            Game.GetModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_LEAGUE_CARBON);
-            Wait(2);
+            OpenGrowthTasks();
+            Click(TaskRows + "2/Child0/m_goBtn");
+            Wait(8);
             Assert.Contains("<- ReqPvebossBaseInfo (0xF201)", Log);
             Assert.Equal("[b]800", Label(Checkpoint + "EnterPanel/Difficult1/pow"));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
+        private const string TaskRows = Anchor + "TaskWnd/TaskWnd(Clone)_SanguoWnd/m_taskMgr/m_resultWrapContent/";
+
+        private void OpenGrowthTasks()
+        {
+            Click(MainCity + "taskBtn");
+            Wait(2);
+            Click(Anchor + "TaskWnd/TaskWnd(Clone)_SanguoWnd/taskBtn");
+            Wait(1);
+        }
         private const string War = Anchor + "GuildWarMainWnd/GuildWarMainWnd(Clone)_SanguoWnd/";
 
         [Fact]
