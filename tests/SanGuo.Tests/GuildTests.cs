@@ -279,6 +279,28 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheWarShopListsItsGoodsAndSellsOneForMerits()
+        {
+            const string Shop = Anchor + "PlayerShopLegionWnd/PlayerShopLegionWnd(Clone)_SanguoWnd/";
+            OpenHall();
+            Click(Hall + "leagueFightBtn");
+            Wait(5);
+            Click(War + "shopBtn");
+            Wait(3);
+            Assert.Equal("[9100ff][b]精炼石[-]", Label(Shop + "mGameObjectItems/0/Item/Icon/Label"));
+            Assert.Equal("[b]每日限购5次", Label(Shop + "mGameObjectItems/0/Item/Gold/Text"));
+            Assert.Equal("[b]300", Label(Shop + "mLabelShowGold"));
+
+            Click(Shop + "mGameObjectItems/0/Item/Buy");
+            Click(Shop + "mPanelBuy/Yes");
+            Wait(2);
+            Assert.Contains("<- 0xBD09 (0xBD09) NGReqShoping {nBuyCount=1, nShopType=8, unItemID=20005}", Log);
+            Assert.Equal("[b]200", Label(Shop + "mLabelShowGold"));
+            Assert.Equal("[b]每日限购4次", Label(Shop + "mGameObjectItems/0/Item/Gold/Text"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
         public void TheHallShowsTheWarStorage()
         {
             OpenHall();

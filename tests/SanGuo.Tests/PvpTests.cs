@@ -125,6 +125,8 @@ namespace SanGuo.Tests
             Assert.Contains("<- TopArenaReqFightTarget (0xDC09) NGTopArenaReqFightTarget {dwTargetRank=5, dwTargetUserId=10002, byUpgradeFight=1", Log);
             const string Round = Anchor + "TopBattleOneEndWnd/TopBattleOneEndWnd(Clone)_SanguoWnd/";
             Assert.Equal("Sanguo_UI_Bleitai_win", Sprite(Round + "Result"));
+            // The fight's player plates: the player's portrait is an official avatar, no hero, and his plate still shows him.
+            Assert.Equal("[b][b]Liu Bei", Label("Game/ScenesManager/InterCmdCtrl/BattleHudSys(Clone)/mHeroInfoForTopArenaLeft/Name"));
 
             // The fight over, a tap leaves it for the top arena: the new rank and the fight's result.
             Click(Anchor + "TopBattleOneEndWnd/TopBattleOneEndWnd(Clone)_SanguoWnd");

@@ -777,16 +777,20 @@ namespace Battle
                 Hero hero = DBStore.instance.getHero((int)playerProxy.playerBaseInfo.playerPicID);
                 trans = mHeroInfoForTopArenaLeft.transform.Find("HeroIconBG/HeroIcon");
                 UISprite icon = trans.gameObject.GetComponent<UISprite>();
-                icon.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
-                // Player-portrait heroes of type 1 take a title-based icon from the camp rank, and
-                // others use the hero's own icon.
-                if (campProxy != null && hero != null && hero.HeroType == 1)
+                // A portrait that is no hero (an official avatar of RoleAvatar) leaves the hero icon as it is.
+                if (hero != null)
                 {
-                    icon.spriteName = MountProxy.GetRoleIconByTitleID((int)playerProxy.playerBaseInfo.playerPicID, CampProxy.mLastSelfRank);
-                }
-                else
-                {
-                    icon.spriteName = hero.Icon;
+                    icon.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
+                    // Player-portrait heroes of type 1 take a title-based icon from the camp rank, and
+                    // others use the hero's own icon.
+                    if (campProxy != null && hero.HeroType == 1)
+                    {
+                        icon.spriteName = MountProxy.GetRoleIconByTitleID((int)playerProxy.playerBaseInfo.playerPicID, CampProxy.mLastSelfRank);
+                    }
+                    else
+                    {
+                        icon.spriteName = hero.Icon;
+                    }
                 }
                 trans = mHeroInfoForTopArenaLeft.transform.Find("Name");
                 UILabel name = trans.gameObject.GetComponent<UILabel>();
@@ -799,14 +803,17 @@ namespace Battle
                 trans = mHeroInfoForTopArenaRight.transform.Find("HeroIconBG/HeroIcon");
                 icon = trans.gameObject.GetComponent<UISprite>();
                 hero = DBStore.instance.getHero((int)topArenaProxy.CurrentPlayerData.showInfo.avatarId);
-                icon.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
-                if (hero != null && hero.HeroType == 1)
+                if (hero != null)
                 {
-                    icon.spriteName = MountProxy.GetRoleIconByTitleID((int)topArenaProxy.CurrentPlayerData.showInfo.avatarId, topArenaProxy.CurrentPlayerData.showInfo.campTitle);
-                }
-                else
-                {
-                    icon.spriteName = hero.Icon;
+                    icon.atlas = Game.GetResourceManager().GetIconAtlasByKey(hero.Icon);
+                    if (hero.HeroType == 1)
+                    {
+                        icon.spriteName = MountProxy.GetRoleIconByTitleID((int)topArenaProxy.CurrentPlayerData.showInfo.avatarId, topArenaProxy.CurrentPlayerData.showInfo.campTitle);
+                    }
+                    else
+                    {
+                        icon.spriteName = hero.Icon;
+                    }
                 }
 
                 trans = mHeroInfoForTopArenaRight.transform.Find("Name");
