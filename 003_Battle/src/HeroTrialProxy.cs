@@ -231,6 +231,7 @@ public class HeroTrialProxy : NetProxy {
         (int)Cmd.MSG_TRIALS_BATTLE_GROUND,
         (int)NET_ID_DEFINE.ID.AckGetTRialsCampHistoryList,
         (int)Cmd.MSG_GET_CAMP_MODEL,
+        (int)Cmd.MSG_QUERY_ROLES_FORM_INFO,
         (int)NET_ID_DEFINE.ID.AckBuyRelive,
         (int)NET_ID_DEFINE.ID.AckTrialsReliveHero,
         (int)NET_ID_DEFINE.ID.AckTrialsSweet
@@ -357,6 +358,9 @@ public class HeroTrialProxy : NetProxy {
             NGAckRolesFormInfo Info = new NGAckRolesFormInfo();
 
             CommonFunc.ReadMSGByStream<NGAckRolesFormInfo>(Info, evt.buf);
+            // The reply serves every line-up request: the trial's carries session 1.
+            if (Info.sessionId != 1)
+                return;
 
             HandleTrialEnemyDataHeroList(Info);
             

@@ -8,6 +8,8 @@ public enum MessageTypeID
 	MSG_GS_EMBATTLE_SAVE = (int)NET_ID_DEFINE.ID.AckHeroSaveCamp,
 	MSG_GS_MATRIX_INFO = (int)NET_ID_DEFINE.ID.AckMatrixForm,
 	MSG_GS_Camp_INFO = (int)NET_ID_DEFINE.ID.AckTrialsStoreData,
-	MSG_GS_Camp_SAVE = (int)NET_ID_DEFINE.ID.AckTrialsSetCamp,
+	// The contest's form save reply (an NGAckSaveForm); no wire id carries it: the trial's camp
+	// reply (AckTrialsSetCamp) is empty and goes to HeroTrialProxy.
+	MSG_GS_Camp_SAVE = 0x300F02,
 	MSG_GS_EMBATTLE_ADD = 0x300F01,
 }

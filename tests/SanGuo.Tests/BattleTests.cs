@@ -210,7 +210,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void HeroTrialShowsItsRoundFromTheSeedAndTheTappedEnemyIsAskedFor()
+        public void HeroTrialShowsItsRoundAndTheTappedEnemysFightAdvancesTheFloor()
         {
             const string Trial = Anchor + "HeroTrialWnd/HeroTrialWnd(Clone)_SanguoWnd/";
             Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
@@ -231,6 +231,22 @@ namespace SanGuo.Tests
             Wait(2);
             Assert.Contains("<- ReqTrialsItemDetail (0xBF03) NGReqTrialsItemDetail {unEnemyUserID=30002}", Log);
             Assert.Contains("<- ReqRolesFormInfo", Log);
+
+            // The enemy's side on the formation; one hero of two on, so the confirmation first.
+            const string Attack = Anchor + "AttackEmbattleWnd/AttackEmbattleWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[b]Zhang Jiao[-]", Label(Attack + "defendObj/Name"));
+            Click(Attack + "challengeBtn");
+            Wait(1);
+            Click(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1");
+            Wait(12);
+            Assert.Contains("<- ReqTrialsBattleGround (0xBF15) NGReqTrialsBattleGround {unEnemyUserID=30002}", Log);
+            Assert.Contains("<- ReqTrialsBattleSubmit", Log);
+            Assert.Equal("[b]600", Label(Result + "rewardAttachObj/2/quantity"));
+            // Back in the trial: Zhang Jiao beaten, Dong Zhuo (the third floor) next.
+            Click(Result + "nextCoustomBtn");
+            Wait(5);
+            Assert.Equal("[b]Dong Zhuo[-]", Label(Trial + "trailEnemyName/enemyName2"));
+            Assert.Equal("第3关", Label(Trial + "trailEnemyName/enemyNum2"));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
