@@ -27,7 +27,8 @@ public class HeroTrialProxy : NetProxy {
 
     private Dictionary<ulong, TrialOneselfHero>     mTrialOneselfHeroList = new Dictionary<ulong, TrialOneselfHero>();
 
-    private TrialEnemyHero                          mTrialEnemyHero;
+    // Empty until a trial enemy's details arrive: the invasion's formation reads it as well.
+    private TrialEnemyHero                          mTrialEnemyHero = new TrialEnemyHero();
 
     private Dictionary<ulong, TTrialsAttr>          trialEnemyHeroList = new Dictionary<ulong, TTrialsAttr>();
 

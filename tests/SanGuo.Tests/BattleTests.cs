@@ -297,4 +297,49 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
+
+    /// <summary>
+    /// The barbarian invasion while it is open (stubs/GameServer/seed-invasion.json): its map from
+    /// the seed, a wave's monster fought through the attack formation to its result.
+    /// </summary>
+    public class OpenInvasionTests : StandInSession
+    {
+        private const string Breakout = Anchor + "PlayerBreakoutWnd/PlayerBreakoutWnd(Clone)_SanguoWnd/";
+        private const string Result = Anchor + "PVEResultWnd/PVEResultWnd(Clone)_SanguoWnd/";
+
+        public OpenInvasionTests() : base("seed-invasion.json")
+        {
+            EnterGame("tester01");
+        }
+
+        [Fact]
+        public void AWavesMonsterIsFoughtToItsResultAndTheMapShowsAgain()
+        {
+            Click(MainCity + "barbarianBreakoutBtn");
+            Wait(3);
+            Assert.Contains("<- ReqInvadeBasicInfo", Log);
+            Assert.Equal("第1/1波", Label(Breakout + "PanelBg/TopLeft/Num"));
+            Assert.Equal("[b]2", Label(Breakout + "PanelBg/TopLeft/Board/Data1"));
+
+            // The wave marching on the first lane: its monsters.
+            Click(Breakout + "PanelBg/Move/List/1/0/busf/OnClick");
+            Wait(2);
+            Assert.Contains("<- ReqInvadeWaveInfo (0xFB0B) NGReqInvadeWaveInfo {line=1, waveid=1}", Log);
+            Assert.Equal("[b]Meng Huo", Label(Breakout + "PanelNPC/popPanel/PanelShow/Items/0/Item/Name"));
+
+            Click(Breakout + "PanelNPC/popPanel/PanelShow/Items/0/Item/Atk");
+            Wait(2);
+            Assert.Contains("<- ReqInvadePreBattle (0xFB0D) NGReqInvadePreBattle {mid=11}", Log);
+            Click(Anchor + "AttackEmbattleWnd/AttackEmbattleWnd(Clone)_SanguoWnd/challengeBtn");
+            Wait(15);
+            Assert.Contains("<- ReqInvadeGetGround", Log);
+            Assert.Contains("<- ReqInvadeCommitGround", Log);
+            Assert.Equal("[b]700", Label(Result + "rewardAttachObj/2/quantity"));
+
+            Click(Result + "nextCoustomBtn");
+            Wait(5);
+            Assert.Equal("第1/1波", Label(Breakout + "PanelBg/TopLeft/Num"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
 }

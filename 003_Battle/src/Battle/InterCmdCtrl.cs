@@ -112,9 +112,33 @@ namespace Battle
 
             mMaxRound = ReadRoleBaseInt(79);
 
+            // A fight entered on its server reply (invasion, team, legion boss) starts while the
+            // battle level still loads: its field is set up once the level is in.
+            if (!Game.GetScenesManager().GetBattleScene().sceneIsLoad)
+            {
+                StartCoroutine(StartWhenLevelLoaded());
+                return;
+            }
+            StartBattle();
+        }
+
+        private System.Collections.IEnumerator StartWhenLevelLoaded()
+        {
+            while (!Game.GetScenesManager().GetBattleScene().sceneIsLoad)
+            {
+                yield return null;
+            }
+            StartBattle();
+        }
+
+        /// <summary>
+        /// Builds the field and the huds in the loaded battle level, then starts the first ground.
+        /// </summary>
+        private void StartBattle()
+        {
             mBattleSceneSys = BattleSceneSys.CreateInstance();
             mBattleSceneSys.transform.parent = transform;
-            mBattleSceneSys.Init(bdc.needPlot);
+            mBattleSceneSys.Init(mBdc.needPlot);
 
             BattleHudSys.LoadAsset();
             Object hudAsset = Resources.Load("Prefabs/Battle/BattleHud/BattleHudSys");
