@@ -27,7 +27,8 @@ public class HeroTrialProxy : NetProxy {
 
     private Dictionary<ulong, TrialOneselfHero>     mTrialOneselfHeroList = new Dictionary<ulong, TrialOneselfHero>();
 
-    private TrialEnemyHero                          mTrialEnemyHero;
+    // Empty until a trial enemy's details arrive: the invasion's formation reads it as well.
+    private TrialEnemyHero                          mTrialEnemyHero = new TrialEnemyHero();
 
     private Dictionary<ulong, TTrialsAttr>          trialEnemyHeroList = new Dictionary<ulong, TTrialsAttr>();
 
@@ -231,6 +232,7 @@ public class HeroTrialProxy : NetProxy {
         (int)Cmd.MSG_TRIALS_BATTLE_GROUND,
         (int)NET_ID_DEFINE.ID.AckGetTRialsCampHistoryList,
         (int)Cmd.MSG_GET_CAMP_MODEL,
+        (int)Cmd.MSG_QUERY_ROLES_FORM_INFO,
         (int)NET_ID_DEFINE.ID.AckBuyRelive,
         (int)NET_ID_DEFINE.ID.AckTrialsReliveHero,
         (int)NET_ID_DEFINE.ID.AckTrialsSweet
@@ -357,6 +359,9 @@ public class HeroTrialProxy : NetProxy {
             NGAckRolesFormInfo Info = new NGAckRolesFormInfo();
 
             CommonFunc.ReadMSGByStream<NGAckRolesFormInfo>(Info, evt.buf);
+            // The reply serves every line-up request: the trial's carries session 1.
+            if (Info.sessionId != 1)
+                return;
 
             HandleTrialEnemyDataHeroList(Info);
             

@@ -210,7 +210,7 @@ namespace SanGuo.Tests
         }
 
         [Fact]
-        public void HeroTrialShowsItsRoundFromTheSeedAndTheTappedEnemyIsAskedFor()
+        public void HeroTrialShowsItsRoundAndTheTappedEnemysFightAdvancesTheFloor()
         {
             const string Trial = Anchor + "HeroTrialWnd/HeroTrialWnd(Clone)_SanguoWnd/";
             Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
@@ -231,6 +231,22 @@ namespace SanGuo.Tests
             Wait(2);
             Assert.Contains("<- ReqTrialsItemDetail (0xBF03) NGReqTrialsItemDetail {unEnemyUserID=30002}", Log);
             Assert.Contains("<- ReqRolesFormInfo", Log);
+
+            // The enemy's side on the formation; one hero of two on, so the confirmation first.
+            const string Attack = Anchor + "AttackEmbattleWnd/AttackEmbattleWnd(Clone)_SanguoWnd/";
+            Assert.Equal("[b]Zhang Jiao[-]", Label(Attack + "defendObj/Name"));
+            Click(Attack + "challengeBtn");
+            Wait(1);
+            Click(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1");
+            Wait(12);
+            Assert.Contains("<- ReqTrialsBattleGround (0xBF15) NGReqTrialsBattleGround {unEnemyUserID=30002}", Log);
+            Assert.Contains("<- ReqTrialsBattleSubmit", Log);
+            Assert.Equal("[b]600", Label(Result + "rewardAttachObj/2/quantity"));
+            // Back in the trial: Zhang Jiao beaten, Dong Zhuo (the third floor) next.
+            Click(Result + "nextCoustomBtn");
+            Wait(5);
+            Assert.Equal("[b]Dong Zhuo[-]", Label(Trial + "trailEnemyName/enemyName2"));
+            Assert.Equal("第3关", Label(Trial + "trailEnemyName/enemyNum2"));
             Assert.DoesNotContain("[Exception]", Log);
         }
 
@@ -278,6 +294,51 @@ namespace SanGuo.Tests
             Assert.Equal("距离蛮族入侵还有", Label(Closed + "TopLeft/sign"));
             Assert.Matches(@"^\d+:\d\d:\d\d:\d\d$", Label(Closed + "LessTime"));
             Assert.DoesNotContain("<- ReqInvadeBasicInfo", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
+
+    /// <summary>
+    /// The barbarian invasion while it is open (stubs/GameServer/seed-invasion.json): its map from
+    /// the seed, a wave's monster fought through the attack formation to its result.
+    /// </summary>
+    public class OpenInvasionTests : StandInSession
+    {
+        private const string Breakout = Anchor + "PlayerBreakoutWnd/PlayerBreakoutWnd(Clone)_SanguoWnd/";
+        private const string Result = Anchor + "PVEResultWnd/PVEResultWnd(Clone)_SanguoWnd/";
+
+        public OpenInvasionTests() : base("seed-invasion.json")
+        {
+            EnterGame("tester01");
+        }
+
+        [Fact]
+        public void AWavesMonsterIsFoughtToItsResultAndTheMapShowsAgain()
+        {
+            Click(MainCity + "barbarianBreakoutBtn");
+            Wait(3);
+            Assert.Contains("<- ReqInvadeBasicInfo", Log);
+            Assert.Equal("第1/1波", Label(Breakout + "PanelBg/TopLeft/Num"));
+            Assert.Equal("[b]2", Label(Breakout + "PanelBg/TopLeft/Board/Data1"));
+
+            // The wave marching on the first lane: its monsters.
+            Click(Breakout + "PanelBg/Move/List/1/0/busf/OnClick");
+            Wait(2);
+            Assert.Contains("<- ReqInvadeWaveInfo (0xFB0B) NGReqInvadeWaveInfo {line=1, waveid=1}", Log);
+            Assert.Equal("[b]Meng Huo", Label(Breakout + "PanelNPC/popPanel/PanelShow/Items/0/Item/Name"));
+
+            Click(Breakout + "PanelNPC/popPanel/PanelShow/Items/0/Item/Atk");
+            Wait(2);
+            Assert.Contains("<- ReqInvadePreBattle (0xFB0D) NGReqInvadePreBattle {mid=11}", Log);
+            Click(Anchor + "AttackEmbattleWnd/AttackEmbattleWnd(Clone)_SanguoWnd/challengeBtn");
+            Wait(15);
+            Assert.Contains("<- ReqInvadeGetGround", Log);
+            Assert.Contains("<- ReqInvadeCommitGround", Log);
+            Assert.Equal("[b]700", Label(Result + "rewardAttachObj/2/quantity"));
+
+            Click(Result + "nextCoustomBtn");
+            Wait(5);
+            Assert.Equal("第1/1波", Label(Breakout + "PanelBg/TopLeft/Num"));
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
