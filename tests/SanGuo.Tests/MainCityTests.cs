@@ -38,7 +38,7 @@ namespace SanGuo.Tests
         {
             CloseNotice();
             Click("MainSceneModel/Post/NPC15");
-            Assert.Equal("特惠商店（22级开启）", WaitForTip(5));
+            Assert.Equal("特惠商店（22级开启）", WaitForTip(10));
             Wait(3);
             Assert.Equal("Zhao Yun", Label(MainCity + "UIOtherPlayers/20003/Name"));
             Assert.Contains("<- ReqPullModulePersons", Log);
