@@ -401,8 +401,7 @@ public class MountProxy : NetProxy
 		}
 		
 		
-		// Rebuilds every slot, keeping only the equipped item; the open, compound and level flags
-		// go back to their defaults.
+		// Rebuilds every slot, keeping the equipped item with its open, compound and level flags.
 		Dictionary<int,MountBaseInfo.MountEquipData> temp = new Dictionary<int, MountBaseInfo.MountEquipData> ();
 		foreach(KeyValuePair<int,MountBaseInfo.MountEquipData> dic in mMountBaseInfo.mountEquip)
 		{
@@ -410,6 +409,9 @@ public class MountProxy : NetProxy
 			{
 				MountBaseInfo.MountEquipData newData = new MountBaseInfo.MountEquipData();
 				newData.equip = dic.Value.equip;
+				newData.openBl = dic.Value.openBl;
+				newData.compoundBl = dic.Value.compoundBl;
+				newData.lvBl = dic.Value.lvBl;
 				temp.Add(dic.Key,newData);
 			}
 			else if(dic.Key > DBStore.instance.getMounts(tid).EquipCount)

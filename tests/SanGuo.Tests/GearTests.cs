@@ -521,6 +521,7 @@ namespace SanGuo.Tests
             Click(Mount + "feedBtn");
             Wait(1f);
             Assert.Equal("60/100", Label(Mount + "mountGrow"));
+            Assert.Equal("已装备", Label(Mount + "equipGrid/2/State"));
 
             Click(Mount + "starBtn");
             Wait(1f);
