@@ -37,6 +37,7 @@ namespace SanGuo.Tests
         public void ATappedNpcIsWalkedToAndOtherPlayersGatherThere()
         {
             CloseNotice();
+            Wait(1);
             Click("MainSceneModel/Post/NPC15");
             Assert.Equal("特惠商店（22级开启）", WaitForTip(10));
             Wait(3);
