@@ -38,7 +38,7 @@ public static class CampLevels
         GameObject root = EngineHost.Placeholder("CampThroughScene");
         for (int i = 0; i < CampThroughSceneComp.CARD_COUNT; i++)
         {
-            Tappable(root.transform, i.ToString(), new Vector3(3f * i - 6f, 0f, 10f));
+            MainSceneLevel.Tappable(root.transform, i.ToString(), new Vector3(3f * i - 6f, 0f, 10f));
         }
         root.AddComponent<CampThroughSceneComp>();
         MainCamera(root.transform);
@@ -58,16 +58,6 @@ public static class CampLevels
         GameObject go = EngineHost.Placeholder(name);
         go.transform.parent = parent;
         go.transform.localPosition = position;
-        return go;
-    }
-
-    // A blank part of the level at a place, with the collider that a tap's ray hits.
-    private static GameObject Tappable(Transform parent, string name, Vector3 position)
-    {
-        GameObject go = EngineHost.Placeholder(name);
-        go.transform.parent = parent;
-        go.transform.localPosition = position;
-        go.AddComponent<BoxCollider>();
         return go;
     }
 }

@@ -43,7 +43,7 @@ public static class GuildWarLevels
 
         for (int i = 1; i <= CityCount; i++)
         {
-            Tappable(null, "scene" + i + "_guildbattle", new Vector3(12f * i - 36f, 0f, 20f));
+            MainSceneLevel.Tappable(null, "scene" + i + "_guildbattle", new Vector3(12f * i - 36f, 0f, 20f));
         }
     }
 
@@ -52,7 +52,7 @@ public static class GuildWarLevels
         GameObject build = new GameObject("Build");
         for (int i = 0; i < Buildings.Length; i++)
         {
-            Tappable(build.transform, Buildings[i], new Vector3(10f * i - 15f, 0f, 30f)).AddComponent<MajorShowSelected>();
+            MainSceneLevel.Tappable(build.transform, Buildings[i], new Vector3(10f * i - 15f, 0f, 30f)).AddComponent<MajorShowSelected>();
         }
 
         GameObject cameras = EngineHost.Placeholder("AllCameras");
@@ -84,18 +84,5 @@ public static class GuildWarLevels
             rig.gameObject.SetActive(false);
         }
         cameras.SetActive(true);
-    }
-
-    // A blank part of the level at a place, with the collider that a tap's ray hits.
-    private static GameObject Tappable(Transform parent, string name, Vector3 position)
-    {
-        GameObject go = EngineHost.Placeholder(name);
-        if (parent != null)
-        {
-            go.transform.parent = parent;
-        }
-        go.transform.localPosition = position;
-        go.AddComponent<BoxCollider>();
-        return go;
     }
 }

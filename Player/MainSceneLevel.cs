@@ -89,8 +89,9 @@ public static class MainSceneLevel
         scene.SetActive(true);
     }
 
-    // A blank part of the city at a place, with the collider that a tap's ray hits.
-    private static GameObject Tappable(Transform parent, string name, Vector3 position)
+    // A blank part of a level at a place, with the collider that a tap's ray hits (the city's and
+    // the other levels' parts alike).
+    internal static GameObject Tappable(Transform parent, string name, Vector3 position)
     {
         GameObject go = EngineHost.Placeholder(name);
         go.transform.parent = parent;
