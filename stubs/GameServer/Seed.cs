@@ -30,6 +30,7 @@
 //                gameServerIP/gameServerPort (the lobby's login reply) points at this stand-in's
 //                game socket unless the seed sets them.
 //   pushes       name -> array of entries with id
+// A reply or push of NtyChargeSuccess (a completed charge) is never sent: the log says so.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,6 +45,7 @@ namespace GameServer
     {
         /// <summary>The eMsgType of every game message (NETMSG_COMMON).</summary>
         const int MSG_TYPE_COMMON = 4;
+        static readonly int ChargeSuccess = MessageCodec.ResolveId("NtyChargeSuccess");
 
         public int HttpPort = 8080;
         public int LobbyPort = 9001;
@@ -135,7 +137,7 @@ namespace GameServer
                 log.Add("(no reply pairs with it)");
                 return frames;
             }
-            frames.Add(Build(replyId, seeded ? entry : default(JsonElement), log, request));
+            Add(frames, replyId, seeded ? entry : default(JsonElement), log, request);
             JsonElement push;
             if (seeded && entry.TryGetProperty("push", out push))
             {
@@ -143,9 +145,23 @@ namespace GameServer
                 if (push.ValueKind == JsonValueKind.String && !pushes.TryGetValue(push.GetString(), out list))
                     throw new InvalidDataException("seed: no push set named " + push.GetString());
                 foreach (JsonElement one in list.EnumerateArray())
-                    frames.Add(Build(MessageCodec.ResolveId(one.GetProperty("id").ToString()), one, log, request));
+                    Add(frames, MessageCodec.ResolveId(one.GetProperty("id").ToString()), one, log, request);
             }
             return frames;
+        }
+
+        /// <summary>
+        /// The frame of one reply or push, but never a completed charge: only a store pays, and this
+        /// machine has none, so a seed's NtyChargeSuccess is logged and not sent.
+        /// </summary>
+        void Add(List<byte[]> frames, int id, JsonElement entry, List<string> log, object request)
+        {
+            if (id == ChargeSuccess)
+            {
+                log.Add("-> NtyChargeSuccess not sent: a seed completes no charge");
+                return;
+            }
+            frames.Add(Build(id, entry, log, request));
         }
 
         /// <summary>

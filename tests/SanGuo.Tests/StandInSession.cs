@@ -27,12 +27,27 @@ namespace SanGuo.Tests
         {
             TestGame.Stop();
             Seed seed = Seed.Load(Path.Combine(AppContext.BaseDirectory, "Data", seedPath));
-            seed.HttpPort = FreePort();
-            seed.LobbyPort = FreePort();
-            seed.GamePort = FreePort();
             Console.SetOut(TextWriter.Synchronized(log));
-            server = new StandIn(seed);
-            server.Start();
+            for (int tries = 1; ; tries++)
+            {
+                // Three free ports held at once, so they differ; one taken between the pick and the
+                // bind is picked again.
+                TcpListener[] held = { FreePort(), FreePort(), FreePort() };
+                seed.HttpPort = ((IPEndPoint)held[0].LocalEndpoint).Port;
+                seed.LobbyPort = ((IPEndPoint)held[1].LocalEndpoint).Port;
+                seed.GamePort = ((IPEndPoint)held[2].LocalEndpoint).Port;
+                foreach (TcpListener one in held) one.Stop();
+                server = new StandIn(seed);
+                try
+                {
+                    server.Start();
+                    break;
+                }
+                catch (Exception e) when (tries < 5 && (e is SocketException || e is HttpListenerException))
+                {
+                    server.Stop();
+                }
+            }
 
             // The client config points at the stand-in's HTTP port.
             EngineHost.DataPath = null;
@@ -105,13 +120,11 @@ namespace SanGuo.Tests
             return Find(path).GetComponent<UILabel>().text;
         }
 
-        private static int FreePort()
+        private static TcpListener FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            return listener;
         }
 
         private static void CopyFolder(string from, string to)
