@@ -119,11 +119,12 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
 
-        /// <summary>The snowman in the city (procedure_need_Snowman) opens it as this link does.</summary>
+        /// <summary>The snowman in the city, once the login notice is closed (a link opens it the same way).</summary>
         [Fact]
         public void TheSnowmanQuizAsksAndAnswersItsFirstQuestion()
         {
-            new ModuleJumpManager().JumpToModule(ModuleJumpManager.MODULE.ID_MODULE_SNOWMAN);
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Click("MainScene/procedure_need_Snowman");
             Wait(1f);
             Assert.Equal("第0/10题", Label(SnowMan + "progress"));
             Assert.Equal("积分：0", Label(SnowMan + "score"));

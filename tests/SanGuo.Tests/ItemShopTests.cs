@@ -244,8 +244,8 @@ namespace SanGuo.Tests
         public void RecyclingSellsTheChosenItemsAndShowsWhatTheyGave()
         {
             const string Recycling = Anchor + "PlayerRecyclingWnd/PlayerRecyclingWnd(Clone)_SanguoWnd/";
-            // As the city's refining building (procedure_need_refiningAndChemicals) opens it.
-            Game.GetUIManager().OpenWnd(PlayerRecyclingWnd.NAME, true, true, null);
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Click("MainScene/procedure_need_refiningAndChemicals");
             Wait(1f);
             Assert.Equal("[4bff00]招贤令[-]", Label(Recycling + "wrap/0/Item/Name"));
             Assert.Equal("1200", Label(Recycling + "wrap/0/Item/Value"));
@@ -258,6 +258,21 @@ namespace SanGuo.Tests
             Assert.Equal("[b]1200", Label(Anchor + "PlayerRecyclingTIPWnd/PlayerRecyclingTIPWnd(Clone)_SanguoWnd/wrap/0/Item/Icon/BtnIcon/quantity"));
             Assert.Equal("[029eff]铜钱袋[-]", Label(Recycling + "wrap/0/Item/Name"));
             Assert.Equal("[b]51200", Label(Recycling + "silverLabel"));
+
+            // The fragments tab, after the tip is closed (as its CloseBtn, the prefab's, does).
+            Game.GetUIManager().CloseWnd(PlayerRecyclingTIPWnd.NAME);
+            Wait(1f);
+            Click(Recycling + "fragBtn");
+            Assert.Equal("[9100ff]刘备碎片[-]", Label(Recycling + "wrap/0/Item/Name"));
+            Assert.Equal("200", Label(Recycling + "wrap/0/Item/Value"));
+            Click(Recycling + "wrap/0/Item");
+            Click(Recycling + "sellBtn");
+            Wait(1f);
+
+            Assert.Contains("<- ReqSellItem (0xC301) NGReqSellItem {len=[{unItemID=21001, nBuyCount=10}]}", Log);
+            Assert.Equal("[b]200", Label(Anchor + "PlayerRecyclingTIPWnd/PlayerRecyclingTIPWnd(Clone)_SanguoWnd/wrap/0/Item/Icon/BtnIcon/quantity"));
+            Assert.Null(UnityEngine.EngineHost.FindByPath(Recycling + "wrap/0/Item"));
+            Assert.Equal("[b]51400", Label(Recycling + "silverLabel"));
             Assert.DoesNotContain("[Exception]", Log);
         }
     }

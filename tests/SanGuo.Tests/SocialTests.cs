@@ -207,11 +207,11 @@ namespace SanGuo.Tests
 
         private const string Ranking = Anchor + "PlayerRankingWnd/PlayerRankingWnd(Clone)_SanguoWnd/";
 
-        // The rank building (MajorCityClick, procedure_need_rank) and NPC12 open the window so; they
-        // stand in the main city level.
+        // The city's rank building (NPC12 the same), once the login notice is closed.
         private static void OpenRanking()
         {
-            Game.GetUIManager().OpenWnd(PlayerRankingWnd.NAME, true, false, null);
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Click("MainScene/procedure_need_rank");
             Wait(1);
         }
 
