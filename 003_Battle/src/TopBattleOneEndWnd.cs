@@ -37,9 +37,9 @@ public class TopBattleOneEndWnd : BaseWnd
     private TopBattleEndInfo mInfo;
 
     /// <summary>
-    /// Shows the round (its caption, as the battle HUD names it) and whether it was won; the fight
-    /// goes on beneath it. A tap closes it, and once the fight has ended (its last round, or a
-    /// round whose window stayed open until then) the tap leaves the fight for the top arena.
+    /// Shows the round (its caption, as the battle HUD names it) and whether it was won. A tap
+    /// closes it and plays the next round; once the fight has ended (its last round, or a jump)
+    /// the tap leaves the fight for the top arena.
     /// </summary>
     protected override void OnOpen(object transData)
     {
@@ -67,6 +67,10 @@ public class TopBattleOneEndWnd : BaseWnd
                 Battle.BattleDataTable.Instance.destoryDelegate();
             }
             SendNotification(NotiConst.TOP_LOADING_BEGIN_LOADING, new TopLoadingWnd.SceneLoadingFadeInEnd(BackToTopArena));
+        }
+        else
+        {
+            Battle.InterCmdCtrl.sInstance.NextRound();
         }
     }
 

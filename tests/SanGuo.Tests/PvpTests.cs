@@ -124,9 +124,15 @@ namespace SanGuo.Tests
             Wait(10);
             Assert.Contains("<- TopArenaReqFightTarget (0xDC09) NGTopArenaReqFightTarget {dwTargetRank=5, dwTargetUserId=10002, byUpgradeFight=1", Log);
             const string Round = Anchor + "TopBattleOneEndWnd/TopBattleOneEndWnd(Clone)_SanguoWnd/";
+            Assert.Equal("第一场", Label(Round + "Round"));
             Assert.Equal("Sanguo_UI_Bleitai_win", Sprite(Round + "Result"));
             // The fight's player plates: the player's portrait is an official avatar, no hero, and his plate still shows him.
             Assert.Equal("[b][b]Liu Bei", Label("Game/ScenesManager/InterCmdCtrl/BattleHudSys(Clone)/mHeroInfoForTopArenaLeft/Name"));
+
+            // A tap on round one's window plays round two, with its own window.
+            Click(Anchor + "TopBattleOneEndWnd/TopBattleOneEndWnd(Clone)_SanguoWnd");
+            Wait(5);
+            Assert.Equal("第二场", Label(Round + "Round"));
 
             // The fight over, a tap leaves it for the top arena: the new rank and the fight's result.
             Click(Anchor + "TopBattleOneEndWnd/TopBattleOneEndWnd(Clone)_SanguoWnd");
@@ -185,8 +191,10 @@ namespace SanGuo.Tests
             Assert.Contains("<- TopArenaReqFightReport (0xDC13) NGTopArenaReqFightReport {dwIndex=7001}", Log);
             Assert.NotNull(Find("Game/ScenesManager/InterCmdCtrl/BattleHudSys(Clone)"));
 
-            // The replay over, a tap leaves it for the top arena again.
+            // The replay's two rounds, a tap on each round's window; the last leaves it for the top arena again.
             Wait(10);
+            Click(Anchor + "TopBattleOneEndWnd/TopBattleOneEndWnd(Clone)_SanguoWnd");
+            Wait(5);
             Click(Anchor + "TopBattleOneEndWnd/TopBattleOneEndWnd(Clone)_SanguoWnd");
             Wait(4);
             Assert.Equal("普通赛区", Label(Top + "zoneName"));

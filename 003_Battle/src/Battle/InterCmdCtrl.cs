@@ -46,6 +46,13 @@ namespace Battle
         private int mStoryPlotIdx = -1;
         private float mTimeScaleBeforePause = 1f;
         private Queue<IBattleSource> mNextTurnSourceQueue = new Queue<IBattleSource>();
+        // The results of the fights played so far, over the grounds of joined reports (the top
+        // arena's rounds); their count is the battle's index of the fight playing.
+        private List<bool> mFightResults = new List<bool>();
+        // The current ground's fight playing.
+        private int mReportIdx;
+        // The top arena's next round, started when the round's window is closed.
+        private Event mNextRoundEvt;
 
         /// <summary>
         /// Calls back when the event it hangs on happens.
@@ -449,7 +456,8 @@ namespace Battle
         /// </summary>
         private void StartReport(int reportIdx)
         {
-            BattleGlobal.curReportIdx = reportIdx;
+            mReportIdx = reportIdx;
+            BattleGlobal.curReportIdx = mFightResults.Count;
             SanGuo.Battle.Form selfForm = mBattleSource.GetSelfForm();
             SanGuo.Battle.Form enemyForm = mBattleSource.GetEnemyForm();
             mUnitExInfo.FillFormationData_UpdateCurReportUnitData(selfForm, enemyForm, reportIdx);
@@ -468,10 +476,7 @@ namespace Battle
             {
                 // The top arena HUD shows which round this is and how the rounds went.
                 TopArenaBattleUI topArenaUI = new TopArenaBattleUI();
-                foreach (Fight fight in mGround.fights)
-                {
-                    topArenaUI.mFightResultList.Add(fight.win);
-                }
+                topArenaUI.mFightResultList.AddRange(mFightResults);
                 evt.AddTriggeredAction(topArenaUI);
                 evt = topArenaUI.GetEndEvent();
             }
@@ -695,11 +700,8 @@ namespace Battle
 
         private void OneFightEnd(bool win)
         {
-            int reportIdx = BattleGlobal.curReportIdx;
-            if (PVEProxyModule() == SERVER_MODULE_ID.ID_MODULE_TOPARENA && mBdc.calculateAccountDel != null)
-            {
-                mBdc.calculateAccountDel(win, CreateFightStats(), false);
-            }
+            int reportIdx = mReportIdx;
+            mFightResults.Add(win);
             Event rootEvt = new Event();
             Event evt = CreateStoryLineActionTree(rootEvt, reportIdx, false);
             if (mBattleSource.GetGroundInfo() != mGround)
@@ -711,7 +713,22 @@ namespace Battle
             {
                 evt.AddTriggeredAction(new StepEndAction(delegate(Event e) { StartReport(reportIdx + 1); }));
             }
+            if (PVEProxyModule() == SERVER_MODULE_ID.ID_MODULE_TOPARENA && mBdc.calculateAccountDel != null)
+            {
+                // The round's window opens; the next round waits for the tap that closes it.
+                mNextRoundEvt = rootEvt;
+                mBdc.calculateAccountDel(win, CreateFightStats(), false);
+                return;
+            }
             rootEvt.Happen();
+        }
+
+        /// <summary>
+        /// The top arena's round window is closed: the next round is played.
+        /// </summary>
+        public void NextRound()
+        {
+            mNextRoundEvt.Happen();
         }
 
         private void RestartWithCurrentGround()
@@ -728,6 +745,7 @@ namespace Battle
             {
                 // A later turn of this fight has come in meanwhile; it goes on with its ground.
                 mBattleSource = mNextTurnSourceQueue.Dequeue();
+                mFightResults.Clear();
                 RestartWithCurrentGround();
                 return;
             }
@@ -897,7 +915,7 @@ namespace Battle
             do
             {
                 nextActionType = mBattleSource.TryGetNextAction(out data);
-                if (nextActionType == NextActionType.kNextActionType_OneFightEnd && mBattleSource.GetGroundInfo() == mGround)
+                if (nextActionType == NextActionType.kNextActionType_OneFightEnd)
                 {
                     BattleGlobal.curReportIdx++;
                 }
@@ -1025,6 +1043,7 @@ namespace Battle
             }
             StopPlaying();
             mNextTurnSourceQueue.Clear();
+            mFightResults.Clear();
             mFinished = false;
             BattleGlobal.FightEnd = false;
             mBattleSource = new BattleSourceImpl(BattleSourceImpl.MODE_REPLAY, impl.GetReport());
