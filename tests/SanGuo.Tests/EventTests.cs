@@ -263,4 +263,30 @@ namespace SanGuo.Tests
             Wait(5f);
         }
     }
+
+    /// <summary>Job 79 at level 20 (Data/Event/seed-level20.json): the city's artifact building opens, and the box looks up its ten-box voucher (item 30002).</summary>
+    public class MagicalBoxAtLevel20Tests : StandInSession
+    {
+        const string MagicalBox = Anchor + "MagicalBoxWnd/MagicalBoxWnd(Clone)_SanguoWnd/";
+
+        public MagicalBoxAtLevel20Tests() : base("Event/seed-level20.json")
+        {
+            EnterGame("tester01");
+        }
+
+        [Fact]
+        public void TheCitysArtifactBuildingOpensTheMagicalBox()
+        {
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Click("MainScene/procedure_need_Artifact");
+            Wait(5f);
+            Assert.Equal("[b]10000", Label(MagicalBox + "m_oneUseN"));
+
+            Click(MagicalBox + "m_tenR");
+            Wait(3f);
+
+            Assert.Contains("<- ReqMagicalBox (0xDE03) NGReqMagicalBox {type=5, useItem=0}", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
 }

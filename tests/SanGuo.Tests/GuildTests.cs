@@ -303,6 +303,12 @@ namespace SanGuo.Tests
             Assert.Equal("[b]每日限购5次", Label(Shop + "mGameObjectItems/0/Item/Gold/Text"));
             Assert.Equal("[b]300", Label(Shop + "mLabelShowGold"));
 
+            // Five of them (500) are beyond the merits held: a tip and nothing sent; then one.
+            Click(Shop + "mGameObjectItems/0/Item/Buy");
+            Click(Shop + "PanelBuy/PanelBuy/Add5");
+            Click(Shop + "mPanelBuy/Yes");
+            Assert.Equal("功勋不足", Label(Tip));
+            Assert.DoesNotContain("<- 0xBD09", Log);
             Click(Shop + "mGameObjectItems/0/Item/Buy");
             Click(Shop + "mPanelBuy/Yes");
             Wait(2);

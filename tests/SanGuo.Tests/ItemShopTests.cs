@@ -124,6 +124,7 @@ namespace SanGuo.Tests
             Assert.Equal("剩余 10", Label(Shop + "wrap/0/Item/m_leftCount"));
 
             Click(Shop + "wrap/0/Item");
+            Assert.Equal("购买", Label(Shop + "buyWnd/m_sureBuy/UILabel"));
             Click(Shop + "buyWnd/m_sureBuy");
             Wait(1f);
 
