@@ -213,12 +213,17 @@ namespace UnityEngine
         internal static void Frame()
         {
             Time.Advance(EngineHost.FrameStep);
-            foreach (MonoBehaviour mb in LiveBehaviours())
+            // Behaviours made during a Start (an Instantiate there) start in the same frame too.
+            List<MonoBehaviour> starting;
+            while ((starting = LiveBehaviours().Where(m => !m.started && Runs(m)).ToList()).Count > 0)
             {
-                if (mb.started || !Runs(mb)) continue;
-                mb.started = true;
-                object r = Messages.CallMagic(mb, "Start");
-                if (r is IEnumerator) mb.StartCoroutine((IEnumerator)r);
+                foreach (MonoBehaviour mb in starting)
+                {
+                    if (mb.started || !Runs(mb)) continue;
+                    mb.started = true;
+                    object r = Messages.CallMagic(mb, "Start");
+                    if (r is IEnumerator) mb.StartCoroutine((IEnumerator)r);
+                }
             }
             List<MonoBehaviour> list = LiveBehaviours().Where(m => m.started).ToList();
             foreach (MonoBehaviour mb in list) if (Runs(mb)) Messages.CallMagic(mb, "FixedUpdate");

@@ -501,7 +501,7 @@ namespace SanGuo.Tests
             Wait(1f);
         }
 
-        /// <summary>Job 28: the mount shows; the stirrups worn, a feed, a star and a skin change redraw it from the replies.</summary>
+        /// <summary>Job 28: the mount shows; the stirrups worn, a feed, two stars (to the top one, past which a tap tips) and a skin change redraw it from the replies.</summary>
         [Fact]
         public void MountWearsFeedsStarsAndChangesSkin()
         {
@@ -527,6 +527,12 @@ namespace SanGuo.Tests
             Wait(1f);
             Assert.Contains("<- ReqMountUpgradeStar", Log);
             Assert.Equal("2星", Label(Mount + "mountStar"));
+            Click(Mount + "starBtn");
+            Wait(1f);
+            Assert.Equal("3星", Label(Mount + "mountStar"));
+            Click(Mount + "starBtn");
+            Assert.Equal("升星材料不足", Label(Anchor + "textTipsObj/contentLabel"));
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(Log, "<- ReqMountUpgradeStar").Count);
 
             Click(Mount + "skinBtn");
             Click(Mount + "skinGrid/70002");

@@ -71,6 +71,11 @@ namespace SanGuo.Tests
             Wait(1);
             Assert.Contains("<- ReqModPic (0xB111) NGReqModPic {tid=2}", Log);
             Assert.Equal("Avatar_2", Find(Profile + "roleInfocomp/icon").GetComponent<UISprite>().spriteName);
+            // The close restores the city's avatar in the chosen avatar's model (the notice still up).
+            Click(Profile + "spaceClose");
+            Wait(1);
+            Assert.Null(EngineHost.FindByPath(Profile));
+            Assert.Equal("Model1034(Clone)", Find("MainScene/Player/Player").transform.GetChild(0).name);
             Assert.DoesNotContain("[Exception]", Log);
         }
 
