@@ -117,8 +117,8 @@ namespace SanGuo.Protocol{
       return obj;
     }
     /// <summary>
-    /// Writes a 16-bit item count and then each relic base entry. A null list writes nothing at
-    /// all, not even the count.
+    /// Writes a 16-bit item count and then each relic base entry. A null list writes a count of 0
+    /// and no entries.
     /// </summary>
     private static void WriteNGAckRelicsBaseInfo(NGAckRelicsBaseInfo obj, ProtoWriter writer){
       if ((object)obj.GetType() != typeof(NGAckRelicsBaseInfo)){
@@ -126,6 +126,7 @@ namespace SanGuo.Protocol{
       }
       global::System.Collections.Generic.List<TRelicsBase> relicsBaseList = obj.relicsBaseList;
       if (relicsBaseList == null) {
+        ProtoWriter.WriteUInt16((ushort)0, writer);
       } else {
         global::System.Collections.Generic.List<TRelicsBase> items = relicsBaseList;
         int count;
@@ -590,9 +591,11 @@ namespace SanGuo.Protocol{
       ProtoWriter.WriteUInt32(obj.bossid, writer);
       ProtoWriter.WriteUInt32(obj.leaderID, writer);
       ProtoWriter.WriteUInt32(obj.limitlv, writer);
-      // Each list is written as a 16-bit count and then its entries. A null list adds no bytes.
+      // Each list is written as a 16-bit count and then its entries. A null list is written as a
+      // count of 0.
       global::System.Collections.Generic.List<MemberInfo> members = obj.members;
       if (members == null) {
+        ProtoWriter.WriteUInt16((ushort)0, writer);
       } else {
         global::System.Collections.Generic.List<MemberInfo> memberItems = members;
         int memberCount;
@@ -605,6 +608,7 @@ namespace SanGuo.Protocol{
       // The dead monster list always follows the members, whatever either one holds.
       global::System.Collections.Generic.List<MonsterDead> momsterdead = obj.momsterdead;
       if (momsterdead == null) {
+        ProtoWriter.WriteUInt16((ushort)0, writer);
       } else {
         global::System.Collections.Generic.List<MonsterDead> deadItems = momsterdead;
         int deadCount;
@@ -616,6 +620,7 @@ namespace SanGuo.Protocol{
       }
       global::System.Collections.Generic.List<MonsterLock> monsterlock = obj.monsterlock;
       if (monsterlock == null) {
+        ProtoWriter.WriteUInt16((ushort)0, writer);
       } else {
         global::System.Collections.Generic.List<MonsterLock> lockItems = monsterlock;
         int lockCount;
@@ -627,6 +632,7 @@ namespace SanGuo.Protocol{
       }
       global::System.Collections.Generic.List<MonsterHP> monsterhp = obj.monsterhp;
       if (monsterhp == null) {
+        ProtoWriter.WriteUInt16((ushort)0, writer);
       } else {
         global::System.Collections.Generic.List<MonsterHP> hpItems = monsterhp;
         int hpCount;
