@@ -67,6 +67,7 @@ namespace SanGuo.Protocol {
             List<NGTMailAttach> val = instance.attachs;
             if (val == null) {
                 val = new List<NGTMailAttach>();
+                instance.attachs = val;
             }
 
             // The count is an unsigned 16-bit value, so one list holds at most 65,535 entries. A
@@ -103,10 +104,10 @@ namespace SanGuo.Protocol {
             if (instance.GetType() != typeof(NGTMailParameter))
                  TypeModel.ThrowUnexpectedSubtype(typeof(NGTMailParameter), instance.GetType());
 
-            // A null string is skipped and writes no bytes at all.
+            // A null name is written as an empty string. A null value is skipped and writes no bytes at all.
             string val = instance.name;
             if (val == null) {
-                // do nothing
+                ProtoWriter.WriteString(string.Empty, writer);
             } else {
                 ProtoWriter.WriteString(val, writer);
             }
@@ -208,6 +209,7 @@ namespace SanGuo.Protocol {
             List<NGTMailParameter> val = instance.parameters;
             if (val == null) {
                 val = new List<NGTMailParameter>();
+                instance.parameters = val;
             }
 
             // The count is 16 bits and must match the value written by WriteUInt16 on the other
@@ -358,10 +360,10 @@ namespace SanGuo.Protocol {
             if (instance.GetType() != typeof(NGTopArenaAckFightLog))
                  TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaAckFightLog), instance.GetType());
 
-            // A null list writes nothing here, not even a count.
+            // A null list writes only a count of zero.
             List<TopArenaFightLog> val = instance.vecFightLog;
             if (val == null) {
-                // do nothing
+                ProtoWriter.WriteUInt16(0, writer);
             } else {
                 List<TopArenaFightLog> val1 = val;
                 int length = val1.Count;
@@ -390,6 +392,7 @@ namespace SanGuo.Protocol {
             List<TopArenaFightLog> val = instance.vecFightLog;
             if (val == null) {
                 val = new List<TopArenaFightLog>();
+                instance.vecFightLog = val;
             }
 
             ushort length = reader.ReadUInt16();
@@ -443,6 +446,7 @@ namespace SanGuo.Protocol {
             List<byte[]> val = instance.reports;
             if (val == null) {
                 val = new List<byte[]>();
+                instance.reports = val;
             }
 
             ushort length = reader.ReadUInt16();
@@ -534,6 +538,7 @@ namespace SanGuo.Protocol {
             List<byte[]> val = instance.reports;
             if (val == null) {
                 val = new List<byte[]>();
+                instance.reports = val;
             }
 
             ushort length = reader.ReadUInt16();
@@ -613,6 +618,7 @@ namespace SanGuo.Protocol {
             List<TopArenaTargetInfo> val = instance.vecRankInfo;
             if (val == null) {
                 val = new List<TopArenaTargetInfo>();
+                instance.vecRankInfo = val;
             }
 
             ushort length = reader.ReadUInt16();
@@ -741,6 +747,7 @@ namespace SanGuo.Protocol {
             List<TopArenaOneTeam> val0 = instance.vecTeams;
             if (val0 == null) {
                 val0 = new List<TopArenaOneTeam>();
+                instance.vecTeams = val0;
             }
 
             // The team count is 16 bits. Each team is read in full before the next one starts.
@@ -825,6 +832,7 @@ namespace SanGuo.Protocol {
             List<TopArenaTargetInfo> val = instance.vecTargetList;
             if (val == null) {
                 val = new List<TopArenaTargetInfo>();
+                instance.vecTargetList = val;
             }
 
             ushort length = reader.ReadUInt16();
@@ -877,6 +885,7 @@ namespace SanGuo.Protocol {
             List<TopArenaType> val = instance.vecTeamInfo;
             if (val == null) {
                 val = new List<TopArenaType>();
+                instance.vecTeamInfo = val;
             }
 
             ushort length = reader.ReadUInt16();
