@@ -52,9 +52,9 @@ namespace SanGuo.Protocol
             // anything is written, so a rejected object leaves no partial output.
             if (((object)instanceA).GetType() != typeof(SanGuo.Protocol.RoleFormInfo)) global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SanGuo.Protocol.RoleFormInfo), ((object)instanceA).GetType());
             // The nested show info is written inline with no length or presence marker of its own.
-            SanGuo.Protocol.RoleShowInfo sourceVar4 = instanceA.showInfo;
-            // When showInfo is null, nothing at all is emitted for it, and the heros count follows
-            // directly.
+            SanGuo.Protocol.RoleShowInfo sourceVar4 = instanceA.showInfo ?? new SanGuo.Protocol.RoleShowInfo();
+            // When showInfo is null, an empty RoleShowInfo is written in its place, so the reader
+            // always finds a show info before the heros count.
             if (!((sourceVar4 == null)))
             {
                 WriteRoleShowInfo(sourceVar4, destinationB);
@@ -133,6 +133,7 @@ namespace SanGuo.Protocol
             if (tmp19 == null)
             {
                 tmp19 = new global::System.Collections.Generic.List<SanGuo.Protocol.CampHeroShowInfo>();
+                instanceA.heros = tmp19;
             }
             // The 16-bit count read here decides how many elements follow. A count of 0 reads
             // nothing further for this list.
@@ -157,6 +158,7 @@ namespace SanGuo.Protocol
             if (tmp24 == null)
             {
                 tmp24 = new global::System.Collections.Generic.List<uint>();
+                instanceA.form = tmp24;
             }
             // The count is unsigned 16-bit, so a single list read never loops more than 65535
             // times.
@@ -258,6 +260,7 @@ namespace SanGuo.Protocol
             if (tmp9 == null)
             {
                 tmp9 = new global::System.Collections.Generic.List<SanGuo.Protocol.HeroShowInfo>();
+                instanceA.heros = tmp9;
             }
             // A count of 0 leaves the hero list untouched and goes straight on to the form count.
             var hoistedTag12 = sourceB.ReadUInt16();
@@ -278,6 +281,7 @@ namespace SanGuo.Protocol
             if (tmp14 == null)
             {
                 tmp14 = new global::System.Collections.Generic.List<uint>();
+                instanceA.form = tmp14;
             }
             var hoistedTag17 = sourceB.ReadUInt16();
             while(hoistedTag17 != 0)
@@ -363,6 +367,7 @@ namespace SanGuo.Protocol
             if (tmp9 == null)
             {
                 tmp9 = new global::System.Collections.Generic.List<uint>();
+                instanceA.vecForms = tmp9;
             }
             // The 16-bit count limits this list to at most 65535 ids per read.
             var hoistedTag12 = sourceB.ReadUInt16();
@@ -389,9 +394,8 @@ namespace SanGuo.Protocol
             if (((object)instanceA).GetType() != typeof(SanGuo.Protocol.RoleShowInfo)) global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(SanGuo.Protocol.RoleShowInfo), ((object)instanceA).GetType());
             uint sourceVar4 = instanceA.roleId;
             global::OneBuf.ProtoWriter.WriteUInt32(sourceVar4, destinationB);
-            // When roleName is null, nothing is written for it, and level follows the role id
-            // directly.
-            string sourceVar9 = instanceA.roleName;
+            // When roleName is null, an empty string is written in its place.
+            string sourceVar9 = instanceA.roleName ?? string.Empty;
             if ((sourceVar9 != null))
             {
                 global::OneBuf.ProtoWriter.WriteString(sourceVar9, destinationB);
@@ -417,9 +421,9 @@ namespace SanGuo.Protocol
             global::OneBuf.ProtoWriter.WriteUInt32(instanceVar26, destinationB);
             uint sourceVar30 = instanceA.leagueId;
             global::OneBuf.ProtoWriter.WriteUInt32(sourceVar30, destinationB);
-            // leagueName follows the same rule as roleName: it is written only when it is
-            // non-null.
-            string sourceVar35 = instanceA.leagueName;
+            // leagueName follows the same rule as roleName: a null name is written as an empty
+            // string.
+            string sourceVar35 = instanceA.leagueName ?? string.Empty;
             if ((sourceVar35 != null))
             {
                 global::OneBuf.ProtoWriter.WriteString(sourceVar35, destinationB);
@@ -776,6 +780,7 @@ namespace SanGuo.Protocol
             if (tmp24 == null)
             {
                 tmp24 = new global::System.Collections.Generic.List<SanGuo.Protocol.MemberSummary>();
+                instanceA.members = tmp24;
             }
             // A member count of 0 goes straight on to advanceID.
             var hoistedTag27 = sourceB.ReadUInt16();
@@ -952,6 +957,7 @@ namespace SanGuo.Protocol
             if (tmp35 == null)
             {
                 tmp35 = new global::System.Collections.Generic.List<SanGuo.Protocol.IDCCampRes>();
+                instanceA.vecCost = tmp35;
             }
             // The first count belongs to vecCost. The second, read below, belongs to vecItemCost.
             var hoistedTag38 = sourceB.ReadUInt16();
@@ -970,6 +976,7 @@ namespace SanGuo.Protocol
             if (tmp40 == null)
             {
                 tmp40 = new global::System.Collections.Generic.List<SanGuo.Protocol.IDCCampRes>();
+                instanceA.vecItemCost = tmp40;
             }
             // vecItemCost is read only after every vecCost element has been consumed.
             var hoistedTag43 = sourceB.ReadUInt16();
@@ -1059,6 +1066,7 @@ namespace SanGuo.Protocol
             if (tmp22 == null)
             {
                 tmp22 = new global::System.Collections.Generic.List<SanGuo.Protocol.RoleFormInfoWithPowerStar>();
+                instanceA.vecFormDetial = tmp22;
             }
             var hoistedTag25 = sourceB.ReadUInt16();
             while(hoistedTag25 != 0)
