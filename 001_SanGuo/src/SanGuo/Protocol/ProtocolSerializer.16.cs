@@ -109,6 +109,8 @@ value.remainfightnum = source.ReadUInt16();
                 foreach(IdCount vIdCount in list)
                     WriteIdCount(vIdCount, dest);
             }
+            else
+                ProtoWriter.WriteUInt16((ushort) 0, dest);
         }
         /// <summary>
         /// Mirrors WriteTLegendRankAward: rank first, then a 16-bit count and that many IdCount
@@ -122,6 +124,7 @@ value.remainfightnum = source.ReadUInt16();
             if(value == null) { TLegendRankAward newObj = new TLegendRankAward(); ProtoReader.NoteObject(newObj, source); value = newObj; }
             {
                 List<IdCount> list = value.award ?? new List<IdCount>();
+                value.award = list;
                 // A count of zero reads no entries, so an empty list costs only the two prefix
                 // bytes.
                 ushort items = source.ReadUInt16();
@@ -197,6 +200,7 @@ value.type = source.ReadUInt32();
             if(value == null) { TLegendRecruitBox newObj = new TLegendRecruitBox(); ProtoReader.NoteObject(newObj, source); value = newObj; }
             {
                 List<IdCount> list = value.rewards ?? new List<IdCount>();
+                value.rewards = list;
                 ushort items = source.ReadUInt16();
                 while(items-- > 0)
                     list.Add(ReadIdCount(null, source));
