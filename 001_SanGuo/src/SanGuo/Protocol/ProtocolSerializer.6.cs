@@ -54,7 +54,7 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<THeroCard> list5 = (a).heroList;
         if (list5 == null)
         {
-            list5 = new System.Collections.Generic.List<THeroCard>();
+            (a).heroList = list5 = new System.Collections.Generic.List<THeroCard>();
         }
         // The count is read first, so it must come before the items. Its range is 0 to 65535.
         System.UInt16 count5 = b.ReadUInt16();
@@ -168,7 +168,7 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<NGTRecruitHero> list5 = (a).len;
         if (list5 == null)
         {
-            list5 = new System.Collections.Generic.List<NGTRecruitHero>();
+            (a).len = list5 = new System.Collections.Generic.List<NGTRecruitHero>();
         }
         // The count comes first and can be 0 to 65535. A count of 0 reads no entries.
         System.UInt16 count5 = b.ReadUInt16();
@@ -401,7 +401,7 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<STLeagueRank> list61 = (a).wRank;
         if (list61 == null)
         {
-            list61 = new System.Collections.Generic.List<STLeagueRank>();
+            (a).wRank = list61 = new System.Collections.Generic.List<STLeagueRank>();
         }
         // The rank count comes first; a value of 0 skips straight to the strong point count.
         System.UInt16 count61 = b.ReadUInt16();
@@ -417,7 +417,7 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<STStrongPointInfo> list62 = (a).wStrongPoint;
         if (list62 == null)
         {
-            list62 = new System.Collections.Generic.List<STStrongPointInfo>();
+            (a).wStrongPoint = list62 = new System.Collections.Generic.List<STStrongPointInfo>();
         }
         // This second count must be read only after every rank entry has been consumed.
         System.UInt16 count62 = b.ReadUInt16();
@@ -502,7 +502,7 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<InvadeWaveInfo> list17 = (a).wave;
         if (list17 == null)
         {
-            list17 = new System.Collections.Generic.List<InvadeWaveInfo>();
+            (a).wave = list17 = new System.Collections.Generic.List<InvadeWaveInfo>();
         }
         // All wave entries must be consumed before waveidx is read.
         System.UInt16 count17 = b.ReadUInt16();
