@@ -83,7 +83,7 @@ namespace SanGuo.Protocol
                 value = new NGAckMailInfo();
                 OneBuf.ProtoReader.NoteObject(value, reader);
             }
-            List<NGTMailEntity> mails = value.mails ?? new List<NGTMailEntity>();
+            List<NGTMailEntity> mails = value.mails ?? (value.mails = new List<NGTMailEntity>());
             // Counts down from the prefix read off the stream. A prefix of zero reads no entries
             // and leaves the stream positioned after the count.
             for (ushort count = reader.ReadUInt16(); count != 0; count--)
@@ -121,7 +121,7 @@ namespace SanGuo.Protocol
                 value = new NGAckMailList();
                 OneBuf.ProtoReader.NoteObject(value, reader);
             }
-            List<ulong> mailIds = value.mailsID ?? new List<ulong>();
+            List<ulong> mailIds = value.mailsID ?? (value.mailsID = new List<ulong>());
             for (ushort count = reader.ReadUInt16(); count != 0; count--)
             {
                 // Each id takes eight bytes, matching WriteUInt64 in the writer.
@@ -166,7 +166,7 @@ namespace SanGuo.Protocol
             value.bossid = reader.ReadUInt32();
             value.leaderid = reader.ReadUInt32();
             value.limitlv = reader.ReadUInt32();
-            List<MemberInfo> members = value.members ?? new List<MemberInfo>();
+            List<MemberInfo> members = value.members ?? (value.members = new List<MemberInfo>());
             for (ushort count = reader.ReadUInt16(); count != 0; count--)
             {
                 members.Add(ReadMemberInfo(null, reader));
@@ -256,12 +256,12 @@ namespace SanGuo.Protocol
             value.mineid = reader.ReadUInt32();
             // Coins are read first, matching the writer; swapping these two loops would assign
             // entries to the wrong list.
-            List<IdCount> coins = value.coin ?? new List<IdCount>();
+            List<IdCount> coins = value.coin ?? (value.coin = new List<IdCount>());
             for (ushort count = reader.ReadUInt16(); count != 0; count--)
             {
                 coins.Add(ReadIdCount(null, reader));
             }
-            List<IdCount> items = value.list ?? new List<IdCount>();
+            List<IdCount> items = value.list ?? (value.list = new List<IdCount>());
             for (ushort count = reader.ReadUInt16(); count != 0; count--)
             {
                 items.Add(ReadIdCount(null, reader));
@@ -323,7 +323,7 @@ namespace SanGuo.Protocol
                 value = new NGAckMineList();
                 OneBuf.ProtoReader.NoteObject(value, reader);
             }
-            List<NewCampResData> mines = value.list ?? new List<NewCampResData>();
+            List<NewCampResData> mines = value.list ?? (value.list = new List<NewCampResData>());
             for (ushort count = reader.ReadUInt16(); count != 0; count--)
             {
                 mines.Add(ReadNewCampResData(null, reader));
@@ -410,7 +410,7 @@ namespace SanGuo.Protocol
                 OneBuf.ProtoReader.NoteObject(value, reader);
             }
             value.monsterID = reader.ReadUInt32();
-            List<HeroHP> heros = value.heros ?? new List<HeroHP>();
+            List<HeroHP> heros = value.heros ?? (value.heros = new List<HeroHP>());
             for (ushort count = reader.ReadUInt16(); count != 0; count--)
             {
                 heros.Add(ReadHeroHP(null, reader));
@@ -486,7 +486,7 @@ namespace SanGuo.Protocol
             value.leftFightTimes = reader.ReadUInt32();
             value.payTimes = reader.ReadUInt32();
             value.byRankDown = reader.ReadByte();
-            List<NGTArenaRankUid> targets = value.targets ?? new List<NGTArenaRankUid>();
+            List<NGTArenaRankUid> targets = value.targets ?? (value.targets = new List<NGTArenaRankUid>());
             for (ushort count = reader.ReadUInt16(); count != 0; count--)
             {
                 targets.Add(ReadNGTArenaRankUid(null, reader));
@@ -528,7 +528,7 @@ namespace SanGuo.Protocol
             }
             value.zoneId = reader.ReadUInt32();
             value.version = reader.ReadUInt32();
-            List<uint> roles = value.roles ?? new List<uint>();
+            List<uint> roles = value.roles ?? (value.roles = new List<uint>());
             for (ushort count = reader.ReadUInt16(); count != 0; count--)
             {
                 roles.Add(reader.ReadUInt32());
