@@ -35,6 +35,7 @@ namespace SanGuo.Protocol
 			if (list == null)
 			{
 				list = new System.Collections.Generic.List<officelist>();
+				value.officiallist = list;
 			}
 			// The element count is an unsigned 16-bit prefix, so one list holds at most 65535
 			// entries. A count of 0 reads no elements.
@@ -284,6 +285,7 @@ namespace SanGuo.Protocol
 			if (list == null)
 			{
 				list = new System.Collections.Generic.List<TOnlineRewardRecord>();
+				value.RecordList = list;
 			}
 			ushort count = reader.ReadUInt16();
 			while (count != 0)
@@ -402,6 +404,7 @@ namespace SanGuo.Protocol
 			if (list == null)
 			{
 				list = new System.Collections.Generic.List<IdCount>();
+				value.boxdroplist = list;
 			}
 			ushort count = reader.ReadUInt16();
 			while (count != 0)
@@ -517,6 +520,7 @@ namespace SanGuo.Protocol
 			if (list == null)
 			{
 				list = new System.Collections.Generic.List<ulong>();
+				value.mails = list;
 			}
 			ushort count = reader.ReadUInt16();
 			while (count != 0)
@@ -556,6 +560,10 @@ namespace SanGuo.Protocol
 					WriteIdCount(enumerator.Current, writer);
 				}
 			}
+			else
+			{
+				OneBuf.ProtoWriter.WriteUInt16(0, writer);
+			}
 			OneBuf.ProtoWriter.WriteUInt32(value.friendtimes, writer);
 		}
 
@@ -587,6 +595,7 @@ namespace SanGuo.Protocol
 			if (list == null)
 			{
 				list = new System.Collections.Generic.List<IdCount>();
+				value.advanceAward = list;
 			}
 			ushort count = reader.ReadUInt16();
 			while (count != 0)
@@ -683,6 +692,7 @@ namespace SanGuo.Protocol
 			if (list == null)
 			{
 				list = new System.Collections.Generic.List<TChargeStatus>();
+				value.data = list;
 			}
 			ushort count = reader.ReadUInt16();
 			while (count != 0)
@@ -756,6 +766,7 @@ namespace SanGuo.Protocol
 			if (list == null)
 			{
 				list = new System.Collections.Generic.List<TPaySumDaySta>();
+				value.rewardlist = list;
 			}
 			ushort count = reader.ReadUInt16();
 			while (count != 0)
@@ -818,6 +829,7 @@ namespace SanGuo.Protocol
 			if (list == null)
 			{
 				list = new System.Collections.Generic.List<IdCount>();
+				value.statuslist = list;
 			}
 			ushort count = reader.ReadUInt16();
 			while (count != 0)
