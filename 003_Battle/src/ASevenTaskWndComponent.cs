@@ -518,6 +518,10 @@ public class ASevenTaskWndComponent : MonoBehaviour
             if (tempID <= curDay)
             {
                 curClickDayID = tempID;
+                if (curClickTitleID > taskData[curClickDayID].titles.Count)
+                {
+                    curClickTitleID = 1;
+                }
                 taskProxy.ChangeATaskDayOrTitle(curClickDayID, curClickTitleID);
                 RefreshHotDot();
                 refreshDayData();
