@@ -635,7 +635,11 @@ public class AgentLocomotion : MonoBehaviour
 		{
 			// The RoleAvatar table takes precedence over the Hero table for the same picture id.
 			// An unknown id passes "0" so the coroutine resolves it once the data arrives.
-			if (RoleAvatarDic.ContainsKey((int)mPlayerProxy.playerBaseInfo.playerPicID))
+			if (mPlayerProxy == null || mPlayerProxy.playerBaseInfo == null)
+			{
+				StartCoroutine(ChangeTransfiguration(false, "0"));
+			}
+			else if (RoleAvatarDic.ContainsKey((int)mPlayerProxy.playerBaseInfo.playerPicID))
 			{
 				StartCoroutine(ChangeTransfiguration(false, RoleAvatarDic[(int)mPlayerProxy.playerBaseInfo.playerPicID].Model));
 			}
