@@ -17,7 +17,11 @@ public class AllHeroWnd : BaseWnd
 
     public static string NAME = "AllHeroWnd";
 
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int>()
+    {
+        (int)EAllProtocolDefine.PID_HERO_BONUS_POINT_UPGRADE_SC,
+        (int)EAllProtocolDefine.PID_HERO_LEVELUP_SC
+    };
     public override IList<int> ListNotificationInterests()
     {
         return mListNotification;
