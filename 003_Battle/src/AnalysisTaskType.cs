@@ -101,7 +101,7 @@ public class AnalysisTaskType
                         // Live progress is shown when the task is not yet done, when there are too
                         // few parameters, or for the two listed task IDs. Otherwise the third
                         // table parameter is shown as the target.
-                        if (task.status == 0 || parameters.Count < 2 || task.taskID == 401002 || task.taskID == 402002)
+                        if (task.status == 0 || parameters.Count < 3 || task.taskID == 401002 || task.taskID == 402002)
                         {
                             describe = describe.Replace(maskStr, task.count.ToString());
                         }
