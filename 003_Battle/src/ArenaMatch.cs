@@ -101,10 +101,12 @@ public class ArenaMatch : MonoBehaviour {
 
         ari.Init(arenaProxy.ArenaApponents[index], this, showPingming, promotionBl, topArena);
 
-        // Index 0 is kept so ClickFristPK can challenge the first opponent. It stays null until
-        // that row has been filled in.
+        // Index 0 is kept so ClickFristPK can challenge the first opponent. It is null while
+        // that row is not filled in or its object shows another opponent.
         if (index == 0) {
             fristAri = ari;
+        } else if (fristAri == ari) {
+            fristAri = null;
         }
     }
     // 前端发协议!
