@@ -246,8 +246,8 @@ public class ArenaProxy : NetProxy
 
         m_sendReqArenaResultList_version = ngAckArenaResult.version;
 
-        // New reports are appended, the oldest in the list are dropped past the saved limit, then
-        // everything is sorted newest first.
+        // New reports are appended, everything is sorted newest first, then the oldest in the list
+        // are dropped past the saved limit.
         if (ngAckArenaResult.arenaResults.Count > 0)
         {
         for (int i = 0; i < ngAckArenaResult.arenaResults.Count; i++)
@@ -255,12 +255,6 @@ public class ArenaProxy : NetProxy
                 NGTArenaResult result = ngAckArenaResult.arenaResults[i];
                 m_arenaResults.Add(result);
             }
-            while (m_arenaResults.Count > SaveArenaReportNum)
-            {
-                m_arenaResults.RemoveAt(0);
-            }
-
-
             if (m_arenaResults.Count > 1)
             {
                 m_arenaResults.Sort((NGTArenaResult v1, NGTArenaResult v2) =>
@@ -269,6 +263,10 @@ public class ArenaProxy : NetProxy
                     // the two timestamps are within int range.
                     return (int)(v2.timeStamp - v1.timeStamp);
                 });
+            }
+            while (m_arenaResults.Count > SaveArenaReportNum)
+            {
+                m_arenaResults.RemoveAt(m_arenaResults.Count - 1);
             }
         }
 
