@@ -81,6 +81,7 @@ public class ArenaSingleMatchInfo : MonoBehaviour
         else
         {
             labelGo.GetComponent<UILabel>().text = Game.GetLanguageByKey("Arena00000012");       
+            m_fightButton.gameObject.SetActive(true);
             m_name.text = string.Format("[b]{0}", player.showInfo.roleName);
             m_level.text = "[b]" + player.showInfo.level;
             m_fighting.text = string.Format("[b]{0}", player.showInfo.mainFormPower);
