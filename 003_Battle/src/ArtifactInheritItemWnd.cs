@@ -731,17 +731,19 @@ public class ArtifactInheritItemWnd : MonoBehaviour
         if (info.ServerEquipInfo.vecSteelInfo.Count > 0)
         {
             GameObject obj = Instantiate(addProperty.gameObject) as GameObject;
+            obj.SetActive(true);
             Transform trapar = PublicFunction.GetComponentByLocalPath<Transform>(obj, "PropertyPar");
 
             obj.transform.parent = disPar.transform;
             obj.transform.localScale = Vector3.one;
-            obj.transform.localScale = new Vector3(0,index*30 + 20); 
+            obj.transform.localPosition = new Vector3(0,index*30 + 20); 
             // index is reset so the steel rows count from 0 and stack upward at 30 each.
             index = 0;
             for (int i = 0; i < info.ServerEquipInfo.vecSteelInfo.Count; i++)
             {
                 
                 GameObject clone = Instantiate(propertyItem.gameObject) as GameObject;
+                clone.SetActive(true);
  
                 UILabel lpName = PublicFunction.GetComponentByLocalPath<UILabel>(clone, "PropertyName");
                 UILabel lpVaule = PublicFunction.GetComponentByLocalPath<UILabel>(clone, "PropertyValue");
@@ -779,6 +781,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
                     UILabel lpVaule = PublicFunction.GetComponentByLocalPath<UILabel>(obj, "Desc");
 
                     lpName.text = string.Format("[b]{0} {1}{2}", Game.GetLanguageByKey(sl.NameID), Game.GetLanguageByKey("Upgrade000002"), sl.SkillLevel);
+                    lpVaule.text = Game.GetLanguageByKey(sl.DescID);
 
                     labelList.Add(obj);
                 }
