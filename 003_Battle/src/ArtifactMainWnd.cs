@@ -634,16 +634,18 @@ public class ArtifactMainWnd : MonoBehaviour
         if (info.ServerEquipInfo.vecSteelInfo.Count > 0)
         {
             GameObject addItemObj = Instantiate(addProperty.gameObject) as GameObject;
+            addItemObj.SetActive(true);
             
             Transform addValueObj = PublicFunction.GetComponentByLocalPath<Transform>(addItemObj, "PropertyPar");
             addItemObj.transform.parent = disPar.transform;
             addItemObj.transform.localScale = Vector3.one;
 
-            addItemObj.transform.localScale = new Vector3(0, labelNumber*30+20);
+            addItemObj.transform.localPosition = new Vector3(0, labelNumber*30+20);
             labelNumber = 0;
             for (int i = 0; i < info.ServerEquipInfo.vecSteelInfo.Count; i++)
             {
                 GameObject addItem = Instantiate(propertyItem.gameObject) as GameObject;
+                addItem.SetActive(true);
             
                 UILabel name = PublicFunction.GetComponentByLocalPath<UILabel>(addItem, "PropertyName");
                 UILabel value = PublicFunction.GetComponentByLocalPath<UILabel>(addItem, "PropertyValue");
