@@ -628,9 +628,9 @@ public class ArtifactProxy : NetProxy
             string key = string.Format("{0}{1}{2}", msg.vecEquipList[j].dwItemId, msg.vecEquipList[j].dwStrength,
                 msg.vecEquipList[j].dwStar);
             var temp = new EquipBase();
-            // Only items without rerolled stats use the template cache. Items with rerolled stats
-            // always get a full calculation.
-            if (msg.vecEquipList[j].vecSteelInfo.Count == 0)
+            // Only bagged items without rerolled stats use the template cache. Worn items and items
+            // with rerolled stats always get a full calculation.
+            if (msg.vecEquipList[j].vecSteelInfo.Count == 0 && msg.vecEquipList[j].dwHeroId == 0)
             {
                 if (propertyTemplateDic.ContainsKey(key))
                 {
@@ -738,6 +738,7 @@ public class ArtifactProxy : NetProxy
                     isChange = true;
                     if (msg.vecEquipList[i].dwHeroId != 0)
                     {
+                        this.DelHeroArtifact(this.heroArtifactDic[msg.vecEquipList[i].qwEquipId]);
                         this.heroArtifactDic[msg.vecEquipList[i].qwEquipId] = new EquipBase(msg.vecEquipList[i]);
                         // A second instance is built for the hero binding, so the hero holds a
                         // different object from the worn map.
@@ -1233,8 +1234,7 @@ public class ArtifactProxy : NetProxy
     #endregion
     #region 英雄一键脱装备
     /// <summary>
-    /// The reply is acted on only when its hero matches the last wear-all request. Otherwise it
-    /// only sends the notification.
+    /// The reply is acted on for any recruited hero. The notification is sent in every case.
     /// </summary>
     private void HandleAckTakeOffHeroEquip(NetEventData data)
     {
@@ -1244,7 +1244,7 @@ public class ArtifactProxy : NetProxy
             CommonFunc.ReadMSGByStream(msg,data.buf);
             var heroProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             var playerProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            if (heroProxy != null && this.lastWearHeroAllEquipInfo != null && msg.heroID == this.lastWearHeroAllEquipInfo.heroID)
+            if (heroProxy != null)
             {
                 if (heroProxy.HeroDataDic.ContainsKey(msg.heroID))
                 {
