@@ -124,7 +124,8 @@ public class ArtifactSelectWnd : MonoBehaviour
         // 去掉当前已装备的装备
         for (int i = equipList.Count - 1; i >= 0; i--)
         {
-            if (equipList[i].ServerEquipInfo.qwEquipId == mArtifactID)
+            if (equipList[i].ServerEquipInfo.qwEquipId == mArtifactID
+                || (!isFrist && artifactProxy.HeroArtifactDic.ContainsKey(equipList[i].ServerEquipInfo.qwEquipId) != (type == ArtifactProxy.EquipBase.EuBagIndex.euBagWear)))
             {
                 equipList.RemoveAt(i);
             }
@@ -532,6 +533,10 @@ public class ArtifactSelectWnd : MonoBehaviour
         else if (x == null && y != null)
         {
             return 1;
+        }
+        else if (x == null && y == null)
+        {
+            return 0;
         }
         else if (x.ItemColor == y.ItemColor)
         {
