@@ -404,9 +404,9 @@ public class ArtifactStarWnd : MonoBehaviour
         Game.GetAudioManager().PlayUIAudio(1007);
         PlayerBagProxy playerBagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
 
-        // Needs a next-star row. At the top star tmpDbInfo is null, and the field accesses below
-        // would throw.
+        // Needs a next-star row. At the top star tmpDbInfo is null, and nothing is sent.
         ArtifactStar tmpDbInfo = DBStore.instance.getArtifactStarbyTypeAndStar(mEquipBase.Artifact.StarId, (int)mEquipBase.ServerEquipInfo.dwStar + 1);
+        if (tmpDbInfo == null) return;
         //国家等级判断
         if (!CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UP_NEWEQUIP_STAR))
         {
@@ -498,6 +498,7 @@ public class ArtifactStarWnd : MonoBehaviour
         Game.GetAudioManager().PlayUIAudio(1007);
         PlayerBagProxy playerBagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
         ArtifactStar tmpDbInfo = DBStore.instance.getArtifactStarbyTypeAndStar(mEquipBase.Artifact.StarId, (int)mEquipBase.ServerEquipInfo.dwStar + 1);
+        if (tmpDbInfo == null) return;
 
         if (mEquipBase.ServerEquipInfo.dwStrength >= tmpDbInfo.RequiredStrengthenLevel)
         {
