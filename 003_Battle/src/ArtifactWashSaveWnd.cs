@@ -132,6 +132,11 @@ public class ArtifactWashSaveWnd : MonoBehaviour
 
     void MoveValueTo(int nValue, int cValue, int index)
     {
+        if (index >= propertyName.Length)
+        {
+            SelectPropertyValue(index + 1);
+            return;
+        }
         UILabel labelv = PublicFunction.GetComponentByLocalPath<UILabel>(propertyName[index].gameObject, "PropertyValue");
         // Green for a rise, red for equal or lower.
         if (nValue > cValue)
