@@ -152,9 +152,9 @@ public class ArtifactWashWnd : MonoBehaviour
             consumeIconPar1.gameObject.SetActive(false);
         }
 
-        // All three tiers are gated on WashId1 having entries while reading WashId2 and WashId3,
-        // so those lists are read only when WashId1 is non-empty.
-        if (info.Artifact.WashId1.Count > 0)
+        // Each tier is gated on its own WashId list having entries,
+        // so a list is read only when it is non-empty.
+        if (info.Artifact.WashId2.Count > 0)
         {
             var itemInfo = DBStore.instance.getArtifactWash(info.Artifact.WashId2[0].count);
             if (itemInfo.CostItem.Count > 0)
@@ -190,7 +190,7 @@ public class ArtifactWashWnd : MonoBehaviour
         }
 
         //3
-        if (info.Artifact.WashId1.Count > 0)
+        if (info.Artifact.WashId3.Count > 0)
         {
             var itemInfo = DBStore.instance.getArtifactWash(info.Artifact.WashId3[0].count);
             if (itemInfo.CostItem.Count > 0)
