@@ -249,8 +249,7 @@ namespace Assets.Scripts.View.UI.Hero
                 this.AwakeID = hero.AwakeID;
                 this.awakeDB = DBStore.instance.getAwakebyAwakeIDAndAwakeLv(hero.AwakeID, awakeLevel);
                 // Upgrade checks look at the next awakening row. If there is none, this level is
-                // the cap, and IsAwakeUpgrade is not reset, so it keeps whatever value it had
-                // before.
+                // the cap, and IsAwakeUpgrade is cleared.
                 if (DBStore.instance.getAwakebyAwakeIDAndAwakeLv(hero.AwakeID, awakeLevel + 1) != null)
                 {
                     // AwakeUpgradeBool reads AwakeLevel and TalentLevel, so AwakeLevel is set
@@ -260,6 +259,7 @@ namespace Assets.Scripts.View.UI.Hero
                 }
                 else
                 {
+                    this.IsAwakeUpgrade = false;
                     this.IsAwakeMax = true;
                 }
             }
