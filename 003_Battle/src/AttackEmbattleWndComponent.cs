@@ -2754,7 +2754,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			}
 			else if (this.friendEmbattleHeros[i] != 0uL)
 			{
-				SanGuo.DB.Hero hero2 = DBStore.instance.getHero((int)this.friendEmbattleHeros[i]);
+				SanGuo.Protocol.NGTEmployHero friendHero = this.GainFriendHero((uint)this.friendEmbattleHeros[i]);
+				SanGuo.DB.Hero hero2 = (friendHero != null) ? DBStore.instance.getHero((int)friendHero.heroid) : null;
 				if (hero2 != null && hero2.Job == type && hero2.HeroID != tid)
 				{
 					count++;
