@@ -135,8 +135,9 @@ public class AudioSetWndComponent : MonoBehaviour {
 
     private void InitItem(GameObject item, int index)
     {
-        // Runs each time an item is initialized, so a reused item can carry more than one click
-        // handler.
+        // Runs each time an item is initialized, so the click handler is detached before it is
+        // attached and a reused item keeps only one.
+        UIEventListener.Get(item).onClick -= OnclickSelectedLanguageBtn;
         UIEventListener.Get(item).onClick += OnclickSelectedLanguageBtn;
         item.GetComponent<LanguageSelectedComponent>().ShowItemDetails(languageList[index], index);
     }
