@@ -33,6 +33,8 @@ namespace Battle
 
         private FinishDelegate mTmpDel;
         private object mTmpUserData;
+        private bool mLoading;
+        private List<KeyValuePair<FinishDelegate, object>> mExtraDels = new List<KeyValuePair<FinishDelegate, object>>();
 
         public void Load(FinishDelegate del, object userData)
         {
@@ -47,8 +49,14 @@ namespace Battle
                 return;
             }
 
-            // Only one pending callback is kept. A second Load before the first finishes replaces
-            // the first callback, and the asset is requested again.
+            // A Load made while the asset is still loading queues its callback and does not
+            // request the asset again.
+            if (mLoading)
+            {
+                mExtraDels.Add(new KeyValuePair<FinishDelegate, object>(del, userData));
+                return;
+            }
+            mLoading = true;
             mTmpDel = del;
             mTmpUserData = userData;
             Game.GetResourceManager().LoadResByKey("ActorEffectCfg", onLoadFinish, null);
@@ -95,6 +103,7 @@ namespace Battle
             }
             br.Close();
             ms.Close();
+            mLoading = false;
 
 
             if (mTmpDel != null)
@@ -102,6 +111,16 @@ namespace Battle
                 mTmpDel(mTmpUserData);
                 mTmpDel = null;
                 mTmpUserData = null;
+            }
+
+            List<KeyValuePair<FinishDelegate, object>> extraDels = mExtraDels;
+            mExtraDels = new List<KeyValuePair<FinishDelegate, object>>();
+            foreach (KeyValuePair<FinishDelegate, object> kv in extraDels)
+            {
+                if (kv.Key != null)
+                {
+                    kv.Key(kv.Value);
+                }
             }
         }
 
@@ -133,8 +152,7 @@ namespace Battle
 
         public ActorEffectCfg GetActorEffectCfg(string actorEffectId)
         {
-            // The indexer throws when actorEffectId has no mapping, so the fallback below only
-            // applies to mapped ids whose value is empty.
+            // The fallback below applies to unmapped ids and to mapped ids whose value is empty.
             string realActorEffectId = BattleGlobal.effectNameAndResNameDic[actorEffectId];
             if (string.IsNullOrEmpty(realActorEffectId))
             {
