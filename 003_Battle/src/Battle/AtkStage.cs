@@ -867,7 +867,7 @@ namespace Battle
 								curDestTimeEvt = atkAnimAc.GetTimeEvent(timeEvtNamePrefix + (i + 1));
 								break;
 							case HitTimePoint.TriggeredByAtkEffectArriveEvent:
-								curDestTimeEvt = ppFlyTimeDic[i + 1];
+								curDestTimeEvt = ppFlyTimeDic != null ? ppFlyTimeDic[i + 1] : atkAnimAc.GetTimeEvent(timeEvtNamePrefix + (i + 1));
 								break;
 						}
 					}
