@@ -2076,7 +2076,7 @@ namespace Battle
 					mCachedAnimOnMeshNode[mAnimName].speed = 0f;
 				}
 				
-				if(mMountAnimation != null)
+				if(mMountAnimation != null && mMountAnimation[mAnimName] != null)
 				{
 					mMountAnimation[mAnimName].speed = 0f;
 				}
@@ -2092,7 +2092,7 @@ namespace Battle
 					mCachedAnimOnMeshNode[mAnimName].speed = 1f;
 				}
 				
-				if(mMountAnimation != null)
+				if(mMountAnimation != null && mMountAnimation[mAnimName] != null)
 				{
 					mMountAnimation[mAnimName].speed = 1f;
 				}
