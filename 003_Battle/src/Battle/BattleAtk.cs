@@ -613,10 +613,10 @@ namespace Battle
 			
 			foreach (Guard guard in atk.guards)
 			{
-				// A guarded unit is replaced by its guarder as the receiver. Add throws if the
-				// guarder is already a key, or if two targets share an id.
+				// A guarded unit is replaced by its guarder as the receiver. A guarder that is
+				// already a key keeps a single entry. Add above throws if two targets share an id.
 				damageResult.Remove(guard.unit);
-				damageResult.Add(guard.guarder, new List<Damage>());
+				damageResult[guard.guarder] = new List<Damage>();
 			}
 			
 			List<Damage> damageList;
