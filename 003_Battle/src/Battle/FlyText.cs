@@ -55,12 +55,8 @@ namespace Battle
             {
                 mFlyTextWorld.fontSize = frontCustomSize;
             }
-            // Any style other than BoldAndItalic is changed to Normal, so Bold and Italic are
-            // never kept.
-            if(fontStyle != FontStyle.BoldAndItalic)
-            {
-                mFlyTextWorld.fontStyle = FontStyle.Normal;
-            }
+            // The requested style is always applied to the label.
+            mFlyTextWorld.fontStyle = fontStyle;
 
             // The custom gradient and stroke are only applied when requested; otherwise the values
             // from the previous use stay on the label.
