@@ -196,6 +196,8 @@ namespace Battle {
 		if(atkTimeEventArr.Length<=this.multiAtkHitIndex)
 		{
 			Debug.LogError(string.Format("Model = {0} , multiAtkHitIndex = {1}",battleSceneSys.GetActorName(atkActorId),this.multiAtkHitIndex));
+			onActorJumpFinish();
+			return;
 		}
 			// An impulse below 0.0001 counts as none. The jump is skipped and the action ends at
 			// once.
