@@ -797,7 +797,7 @@ public class BattleAction {
                         setBuffIconActiveActionP0.active = false;
                         rootEvt.AddTriggeredAction(setBuffIconActiveActionP0);
                     }
-                    else if (unit.unitType == UnitEX.UnitType.Hero || unit.unitType == UnitEX.UnitType.Npc)
+                    if (unit.unitType == UnitEX.UnitType.Hero || unit.unitType == UnitEX.UnitType.Npc)
                     {
                         if (unit.isSelf)
                         {
