@@ -98,6 +98,7 @@ public class BattleCameraWay : MonoBehaviour
         mGo.transform.position = position;
         mGo.transform.eulerAngles = eulerAngles;
         pBattleCameraWay.fla = 0;
+        bool wasOut = CameraMoveBack;
         CameraMoveBack = true;
         CameraMoveSign = false;
         // With a BattleRotate object, the target pose is expressed in the camera parent's local
@@ -132,12 +133,13 @@ public class BattleCameraWay : MonoBehaviour
             BattleRotate_Camera_.transform.position = BattleRotate_Camera_Position;
             BattleRotate_Camera_.transform.eulerAngles = BattleRotate_Camera_EulerAngles;
 
-            // The local pose captured before the swap is passed as the pose to return to.
-            pBattleCameraWay.DoCameraMoveSign(mBattleRotate_Camera_Localposition, mBattleRotate_Camera_LocalEulerAngles, BattleRotate_Camera_Localposition, BattleRotate_Camera_LocalEulerAngles);
+            // The local pose captured before the swap is passed as the pose to return to, unless
+            // the camera is still out from an earlier move, which keeps its saved pose.
+            pBattleCameraWay.DoCameraMoveSign(mBattleRotate_Camera_Localposition, mBattleRotate_Camera_LocalEulerAngles, wasOut ? pBattleCameraWay.SelfCameraPosition : BattleRotate_Camera_Localposition, wasOut ? pBattleCameraWay.SelfCameraEulerAngles : BattleRotate_Camera_LocalEulerAngles);
         }
         else
         {
-            pBattleCameraWay.DoCameraMoveSign(mGo.transform.localPosition, mGo.transform.localEulerAngles, pBattleCameraWay.transform.parent.localPosition, pBattleCameraWay.transform.parent.localEulerAngles);
+            pBattleCameraWay.DoCameraMoveSign(mGo.transform.localPosition, mGo.transform.localEulerAngles, wasOut ? pBattleCameraWay.SelfCameraPosition : pBattleCameraWay.transform.parent.localPosition, wasOut ? pBattleCameraWay.SelfCameraEulerAngles : pBattleCameraWay.transform.parent.localEulerAngles);
         }
         // obj is only a pose marker. It is destroyed after 1 s, whichever branch ran.
         GameObject.Destroy(mGo.gameObject, 1f);
@@ -164,16 +166,15 @@ public class BattleCameraWay : MonoBehaviour
         SelfCameraPosition = Position;
         SelfCameraEulerAngles = EulerAngles;
 
-        // This only removes tweens found on this object. The tweens themselves are added to the
-        // parent.
-        if (gameObject.GetComponent<TweenPosition>() != null)
+        // This removes all tweens found on the parent, where the tweens are added.
+        while (transform.parent.gameObject.GetComponent<TweenPosition>() != null)
         {
-            DestroyImmediate(gameObject.GetComponent<TweenPosition>());
+            DestroyImmediate(transform.parent.gameObject.GetComponent<TweenPosition>());
         }
 
-        if (gameObject.GetComponent<TweenRotation>() != null)
+        while (transform.parent.gameObject.GetComponent<TweenRotation>() != null)
         {
-            DestroyImmediate(gameObject.GetComponent<TweenRotation>());
+            DestroyImmediate(transform.parent.gameObject.GetComponent<TweenRotation>());
         }
         Keyframe[] keyframe = new Keyframe[2];
         // The curve starts with slope 2 and ends with slope 0, so motion starts fast and eases
@@ -234,6 +235,7 @@ public class BattleCameraWay : MonoBehaviour
         tweenRotation.duration = pBattleCameraWay.lifeTime;
         tweenRotation.delay = 0f;
         tweenRotation.ignoreTimeScale = false;
+        tweenRotation.to = tweenRotation.from + new Vector3(Mathf.DeltaAngle(tweenRotation.from.x, tweenRotation.to.x), Mathf.DeltaAngle(tweenRotation.from.y, tweenRotation.to.y), Mathf.DeltaAngle(tweenRotation.from.z, tweenRotation.to.z));
     }
 
     /// <summary>
@@ -304,5 +306,6 @@ public class BattleCameraWay : MonoBehaviour
         tweenRotation.duration = pBattleCameraWay.lifeTime;
         tweenRotation.delay = 0f;
         tweenRotation.ignoreTimeScale = false;
+        tweenRotation.to = tweenRotation.from + new Vector3(Mathf.DeltaAngle(tweenRotation.from.x, tweenRotation.to.x), Mathf.DeltaAngle(tweenRotation.from.y, tweenRotation.to.y), Mathf.DeltaAngle(tweenRotation.from.z, tweenRotation.to.z));
     }
 }
