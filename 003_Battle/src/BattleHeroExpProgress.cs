@@ -123,9 +123,8 @@ public class BattleHeroExpProgress : MonoBehaviour {
 				}
                 if (mIsLeader && curProgressLabel != null && mExpInfo != null)
                 {
-                    // On the last pass the current value is still scaled by the previous level's
-                    // maximum, but the total shown is the new maximum.
-                    curProgressLabel.text = string.Format("[b]{0}/{1}", Mathf.FloorToInt((float)mExpInfo.lastMaxExp * progressBar.value), mExpInfo.curMaxExp);
+                    // On the last pass both the current value and the total use the new maximum.
+                    curProgressLabel.text = string.Format("[b]{0}/{1}", Mathf.FloorToInt((float)mExpInfo.curMaxExp * progressBar.value), mExpInfo.curMaxExp);
                 }
 			}
 
