@@ -925,7 +925,7 @@ public class BattleScene : SceneBase
         {
             ms.Write(reports[i], 0, reports[i].Length);
         }
-        byte[] data = ms.GetBuffer();
+        byte[] data = ms.ToArray();
 
         this.StartCoroutine(EnterStarFightReportWait(data));
     }
@@ -1276,7 +1276,7 @@ public class BattleScene : SceneBase
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
             ms.Seek(0, System.IO.SeekOrigin.Begin);
             ms.Write(pkg_content.buf, 0, pkg_content.buf.Length);
-            byte[] data1 = ms.GetBuffer();
+            byte[] data1 = ms.ToArray();
 
             //--开始战斗过程--
             fightReportData = new NetEventData();
@@ -2254,7 +2254,7 @@ public class BattleScene : SceneBase
             {
                 ms.Write(reports[i], 0, reports[i].Length);
             }
-            byte[] data = ms.GetBuffer();
+            byte[] data = ms.ToArray();
             EnterPVP(data, selfIsAttacker, false);
         }
     }
