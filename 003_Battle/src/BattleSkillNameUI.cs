@@ -79,9 +79,8 @@ public class BattleSkillNameUI : MonoBehaviour {
             m_skillLeftNameLabel.text = "[b]" + Game.GetLanguageByKey(nameKey);
             m_skillLeftNameLabelT.localPosition = m_leftNameInitPos.localPosition;
             StopCoroutine("skillNameLeftLabelBgHandle");
-            // Clearing and refilling the list is fine because the coroutine above has already
-            // copied it into a local at its first step.
-            parameter.Clear();
+            // A new list is used because the coroutine above keeps a reference to the first one.
+            parameter = new List<float>();
             parameter.Add(labelSpreadTime);
             parameter.Add(labelStayTime);
             parameter.Add(labelShrinkTime);
@@ -102,7 +101,7 @@ public class BattleSkillNameUI : MonoBehaviour {
             m_skillRightNameLabel.text = "[b]" + Game.GetLanguageByKey(nameKey);
             m_skillRightNameLabelT.localPosition = m_rightNameInitPos.localPosition;
             StopCoroutine("skillNameRightLabelBgHandle");
-            parameter.Clear();
+            parameter = new List<float>();
             parameter.Add(labelSpreadTime);
             parameter.Add(labelStayTime);
             parameter.Add(labelShrinkTime);
