@@ -262,6 +262,7 @@ public class BufHud : MonoBehaviour
         mIconStack.Clear();
         foreach (var item in iconArr)
         {
+            NGUITools.SetActiveSelf(item.cachedGameObject, false);
             mIconStack.Push(item);
         }
 
