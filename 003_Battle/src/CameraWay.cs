@@ -300,9 +300,9 @@ public class CameraWay : MonoBehaviour {
 					            	break;
 			              }
 			              if(_renderer.gameObject.name != "SG_Env_MainScene_Snow")  {
-			                  	// Only the first faded renderer is recorded, so later ones are
-			                  	// never restored by the loops below.
-			                  	if(colliderObject.Count == 0)   {
+			                  	// Each faded renderer is recorded once, so the loops below can
+			                  	// restore it.
+			                  	if(!colliderObject.Contains(_renderer))   {
 			                       colliderObject.Add(_renderer);
 			                   	}
 			                    SetMaterialsColor(_renderer,0.5f);
