@@ -145,7 +145,10 @@ public class CampGrainWnd : BaseWnd
 		// 获取阵型表里的其他玩家数据
 		if (notification.ID == NtyCommand.NTY_CampGrainInfo)
 		{
-			mCampGrainWndCmp.CampPlayerLegion();
+			if (mCampGrainWndCmp != null)
+			{
+				mCampGrainWndCmp.CampPlayerLegion();
+			}
 		}
 		// 重置交易粮草商船界面
 		else if (notification.ID == NtyCommand.NTY_CampGrainTransportCar)
