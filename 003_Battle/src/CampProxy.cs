@@ -1260,10 +1260,9 @@ public class CampProxy : NetProxy
 						stream.Write(info.reports[i],0,info.reports[i].Length);
 					}
 
-					// GetBuffer returns the stream's whole internal array, which can be longer
-					// than the bytes written. Any reader of rep past the written length sees zero
-					// padding.
-					rep = stream.GetBuffer();
+					// ToArray copies only the bytes written, so rep holds exactly the joined
+					// reports.
+					rep = stream.ToArray();
 				}
 
 				this.SendNotification ((int)CMDGS.ACK_CAMP_FIGHT_TARGET);
