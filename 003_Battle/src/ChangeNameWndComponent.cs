@@ -89,6 +89,7 @@ public class ChangeNameWndComponent : MonoBehaviour
     public void ShowWnd(bool isGuide)
     {
         proxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        this.isGuide = isGuide;
 
         if (isGuide)
         {
@@ -174,8 +175,7 @@ public class ChangeNameWndComponent : MonoBehaviour
             }
             else if (CommonFunc.IsValidNameString(name.value))
             {
-                // isGuide is only set where it is declared, not from ShowWnd's parameter, so this
-                // call gets false unless set elsewhere.
+                // isGuide is set from ShowWnd's parameter each time the window is shown.
                 SureChangeName(isGuide);
             }
             else
