@@ -46,14 +46,14 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
         this.gameObject.SetActive(false);
     }
     /// <summary>
-    /// Claims by the prize box's DropboxID, so mBoxInfo must be set through ShowReward before this
-    /// button is clickable.
+    /// Claims by the prize box's DropboxID, or by the scene's ExBox for a scene reward, so mBoxInfo
+    /// or mScene must be set through ShowReward or ShowSceneReward before this button is clickable.
     /// </summary>
     public void OnClickGetBtn(GameObject obj)
     {
         Game.GetAudioManager().PlayUIAudio(1001);
         PVEProxy pveProxy = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
-        uint boxId = (uint)this.mBoxInfo.box.DropboxID;
+        uint boxId = isSceneBox ? (uint)mScene.scene.ExBox : (uint)this.mBoxInfo.box.DropboxID;
         pveProxy.SendOpenChapterBox(boxId);
     }
 
@@ -110,13 +110,15 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
 
         // Marks the chest claimed locally so the map shows PASS without waiting for fresh data;
         // this line runs even when the animation branch above is skipped.
-        mBoxInfo.openSate = PVEProxy.ChapterPrizeBox.OpenSate.PASS;
+        if (!isSceneBox && mBoxInfo != null)
+            mBoxInfo.openSate = PVEProxy.ChapterPrizeBox.OpenSate.PASS;
         this.gameObject.SetActive(false);
     }
 
     public void ShowSceneReward(PVEProxy.ChapterScene scene, List<IDCount> rewards, ChapterPointBoxComponent pointBoxComp)
     {
         mScene = scene;
+        isSceneBox = true;
         mRewards = rewards;
         mPointBoxComp = pointBoxComp;
 
@@ -234,6 +236,7 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
 
 
         this.mBoxInfo = boxInfo;
+        isSceneBox = false;
         BetterList<Transform> item = gridItemSet.GetChildList();
         foreach (var child in item)
         {
