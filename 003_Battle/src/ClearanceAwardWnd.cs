@@ -142,10 +142,10 @@ public class ClearanceAwardWnd : MonoBehaviour
 
     void InitAward(int num)
     {
-        // Unlike the wrap path, a missing reward entry is not checked here and would fail on
-        // tcReward.Reward.
+        // Unlike the wrap path, a missing reward entry empties the grid here rather than keeping
+        // the previous rewards.
         TeamChallengeReward tcReward = DBStore.instance.getTeamChallengeRewardbyLevelIdAndPlayerNum(bossLevel, num);        
-        InitAwardGrid(tcReward.Reward, awardPar);
+        InitAwardGrid(tcReward != null ? tcReward.Reward : new List<IDCount>(), awardPar);
         SetBtnSpr(num);
     }
 
