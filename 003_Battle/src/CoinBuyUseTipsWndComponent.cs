@@ -442,6 +442,7 @@ public class CoinBuyUseTipsWndComponent : MonoBehaviour
 		int allCost = 0;
 		CoinPurchase sp=null;
 		int curC=curCount;
+		int tierCost=oneBuyCost;
 		for(int i = 0;i < buyCount; i++)
 		{
 			curC++;
@@ -455,9 +456,9 @@ public class CoinBuyUseTipsWndComponent : MonoBehaviour
 			}
 			if(sp!=null)
 			{
-				oneBuyCost=sp.Cost;
+				tierCost=sp.Cost;
 			}
-			allCost += oneBuyCost;
+			allCost += tierCost;
 		}
 		return allCost;
 	}
