@@ -632,6 +632,10 @@ public class CommonDefine
         {
             return -1;
         }
+        if (GuideProxy.inHeroGuide && b.HeroDB.HeroID == 10020004 && a.HeroDB.HeroID != 10020004)
+        {
+            return 1;
+        }
         if (a.MaxFight != b.MaxFight)
         {
             // Descending order by MaxFight, then Star, Grade, Level and HeroID. The results are
@@ -1335,11 +1339,9 @@ public class CommonDefine
                 for (int i = 0; i < itemMode.CombineRequire.Count; i++)
                 {
                     // Example: a shortfall of 2 with a recipe needing 3 of item X asks for 6 of X.
-                    // On the first sub-item that cannot be made, the call is evaluated again with
-                    // the same arguments and its result is returned. That second run adds the
-                    // costs into the shared dictionaries once more.
+                    // On the first sub-item that cannot be made, false is returned.
                     if (!JudgeMountEquip(itemMode.CombineRequire[i].id, count0 * itemMode.CombineRequire[i].count, itemDic, moneyDic))
-                        return JudgeMountEquip(itemMode.CombineRequire[i].id, count0 * itemMode.CombineRequire[i].count, itemDic, moneyDic);
+                        return false;
                 }
                 return true;
             }
