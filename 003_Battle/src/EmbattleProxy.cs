@@ -275,9 +275,10 @@ public class EmbattleProxy : NetProxy
                 int tempFight = 0;
                 foreach (KeyValuePair<ulong, RecruitHero> item in hp.HeroDataDic)
                 {
+                    if (item.Value.ServerInfo.pos != 0)
+                        tempFight += item.Value.MaxFight;
                 }
-                // tempFight is never changed, so this sets the player's battle power to 0 whenever
-                // this message succeeds.
+                // tempFight is the sum of the battle power of every hero that still holds a position.
                 playerProxy.playerBaseInfo.battlePower = (uint)tempFight;
 			}
         }
