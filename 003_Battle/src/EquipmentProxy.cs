@@ -493,9 +493,14 @@ public class EquipmentProxy : NetProxy
 
             HeroQuenchesData heroQuenches = new HeroQuenchesData();
             heroQuenches.hero = (uint)heroItem.Key;
+            HeroQuenchesData cached;
+            if (heroQuenchesData.TryGetValue((ulong)heroItem.Key, out cached) && cached.quencheDatas.Count > 0)
+            {
+                heroQuenches.quencheDatas.AddRange(cached.quencheDatas);
+                heroHaveData = true;
+            }
 
-            // heroHaveData is never set to true, so no hero entry is added and the recorded blob
-            // is an empty NGTHeroQuench.
+            // Only heroes with cached quench data get an entry in the recorded blob.
             if (heroHaveData)
             {
                 quench.heroQuenchsData.Add(heroQuenches);
