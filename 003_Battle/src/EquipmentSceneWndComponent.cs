@@ -249,7 +249,7 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         {
             this.part = index;
 
-            for (int i = 0; i < equipList.Count; i++)
+            for (int i = 0; i < equipList.Count && i < itemS.Length; i++)
             {
                 UISprite BG = PublicFunction.GetComponentByLocalPath<UISprite>(itemS[i].gameObject, "BG");
                 UI_EquipItem icon = PublicFunction.GetComponentByLocalPath<UI_EquipItem>(itemS[i].gameObject, "EquipItem");
@@ -258,9 +258,8 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                     itemS[i].transform.localScale = Vector3.one * 0.9f;
                     icon.transform.localScale = Vector3.one;
                     BG.transform.localScale = Vector3.one * 1.2f;
-                    // Unlike the matching test above, this indexes equipList by the slot number,
-                    // so it relies on the sorted Pos values equalling their list positions.
-                    currentEquip = equipList[index];
+                    // Takes the piece whose Pos matched the clicked slot number.
+                    currentEquip = equipList[i];
                     ShowEquipData(currentEquip);
                     BG.gameObject.SetActive(true);
                 }
