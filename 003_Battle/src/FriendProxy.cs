@@ -502,8 +502,8 @@ public class FriendProxy : NetProxy
                          
                             frHero.use = false;
                             // Depends on m_empolyData set by an earlier employ-data ack; if none
-                            // has arrived, this is null and throws.
-                            if (m_empolyData.employees.Count > 0)
+                            // has arrived, the hero stays unused.
+                            if (m_empolyData != null && m_empolyData.employees.Count > 0)
                             {
                                 for (int k = 0; k < m_empolyData.employees.Count; ++k)
                                 {
