@@ -108,7 +108,10 @@ public class GameLobbyProxy : NetProxy
     {
         byte[] fixedBytes = new byte[fixedLen];
         byte[] strBytes = Encoding.UTF8.GetBytes(str);
-        Buffer.BlockCopy(strBytes, 0, fixedBytes, 0, strBytes.Length);
+        int copyLen = Math.Min(strBytes.Length, fixedLen - 1);
+        while (copyLen > 0 && copyLen < strBytes.Length && (strBytes[copyLen] & 0xC0) == 0x80)
+            copyLen--;
+        Buffer.BlockCopy(strBytes, 0, fixedBytes, 0, copyLen);
         return fixedBytes;
     }
 
