@@ -10,10 +10,9 @@ public class GetStarSweepWnd : BaseWnd
     private GetStarSweepWndComponent getStarSweepWndComp;
     public static string NAME = "GetStarSweepWnd";
     /// <summary>
-    /// Starts empty and nothing adds to it, so 61444 only arrives if interests are registered
-    /// somewhere else.
+    /// Registers 61444 so the icon list is redrawn when it arrives.
     /// </summary>
-    private List<int> mListNotification = new List<int>();
+    private List<int> mListNotification = new List<int> { 61444 };
     public GetStarSweepWnd() : base(GetStarSweepWnd.NAME)
     {
     }
