@@ -660,6 +660,18 @@ public class GuideProxy : NetProxy
 
             }
         }
+        ArrayList arrayFightSkillList = guideDataTable[fightSkillsGuideStrKey] as ArrayList;
+        if (null != arrayFightSkillList)
+        {
+            foreach (string fightSkillStr in arrayFightSkillList)
+            {
+                uint fightSkill = Convert.ToUInt32(fightSkillStr);
+                if (!nGTGuideData.fightSkills.Contains(fightSkill))
+                {
+                    nGTGuideData.fightSkills.Add(fightSkill);
+                }
+            }
+        }
         MemoryStream retStream = CommonFunc.GetMSGStream(nGTGuideData);
         byte[] buff = new byte[retStream.Length];
         retStream.Seek(0,SeekOrigin.Begin);
