@@ -100,7 +100,8 @@ public class GuildPreWndComponent : MonoBehaviour {
        // Pages are zero-based: with a totalPage of 3, pages 0 to 2 can be requested.
        if (curPage < guildProxy.totalPage-1)
        {
-            guildProxy.SendReqGuildList(curPage+1);
+            curPage++;
+            guildProxy.SendReqGuildList(curPage);
        }
    }
 
@@ -210,9 +211,9 @@ public class GuildPreWndComponent : MonoBehaviour {
        }
        else
        {
-           // Only the first row of a page sends the request: with num 10, index 20 asks for page
-           // 2.
-           if (index % num == 0)
+           // The first row of a page to be shown sends the request for the whole page: with num 10,
+           // index 20 asks for page 2.
+           if (!proxy.guildPages.ContainsKey((uint)(index - index % num + 1)))
            {
                proxy.SendReqGuildList((uint)(index / num));
            }
@@ -220,9 +221,9 @@ public class GuildPreWndComponent : MonoBehaviour {
            // request again.
            for (int i = 0; i < num; i++)
            {
-               if (!proxy.guildPages.ContainsKey((uint)(index - i + 1)))
+               if (!proxy.guildPages.ContainsKey((uint)(index - index % num + i + 1)))
                {
-                   proxy.guildPages.Add((uint)(index - i + 1), null);
+                   proxy.guildPages.Add((uint)(index - index % num + i + 1), null);
                }
            }
 
