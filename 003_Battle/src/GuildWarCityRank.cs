@@ -89,11 +89,12 @@ public class GuildWarCityRank : MonoBehaviour
     void handleData()
     {
         data.Clear();
+        selfdata = null;
         PlayerProxy playerProxy = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
         uint leagueId = 0;
         leagueId = (uint)playerProxy.playerBaseInfo.leagueID;
         LeagueFightProxy leagueFightProxy = (LeagueFightProxy)Facade.Instance.RetrieveProxy(LeagueFightProxy.NAME);
-        // With an empty ranking, data and selfdata are left as they were and only cityID is
+        // With an empty ranking, data and selfdata stay empty and only cityID is
         // updated.
         if (leagueFightProxy.cityInfo.wRank.Count > 0)
         {
@@ -104,9 +105,9 @@ public class GuildWarCityRank : MonoBehaviour
                     selfdata = item;
                 }
             }
-            // This keeps a reference to the proxy's list rather than copying it, so the sort below
-            // reorders the list held by LeagueFightProxy.
-            data = leagueFightProxy.cityInfo.wRank;
+            // This copies the proxy's list, so the sort below leaves the list held by
+            // LeagueFightProxy untouched.
+            data = new List<Protocol.STLeagueRank>(leagueFightProxy.cityInfo.wRank);
             data.Sort(sortData);
         }
         cityID = leagueFightProxy.cityInfo.byCityId;
@@ -116,6 +117,7 @@ public class GuildWarCityRank : MonoBehaviour
     void handleData1()
     {
         data.Clear();
+        selfdata = null;
         PlayerProxy playerProxy = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
         uint leagueId = 0;
         leagueId = (uint)playerProxy.playerBaseInfo.leagueID;
