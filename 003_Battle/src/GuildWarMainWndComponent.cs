@@ -182,6 +182,10 @@ public class GuildWarMainWndComponent : MonoBehaviour
         // not have more than five elements.
         for (int i = 0; i < cityLabelS.Length; i++)
         {
+            if (cityModelList[i] == null)
+            {
+                continue;
+            }
             Vector2 tmp = Util.CaculateNguiPos(m_mainCamera, cityModelList[i].transform, modelPos, Game.GetUIRootSize().y);
             Vector3 newpos = new Vector3(tmp.x, tmp.y, 0);
             cityLabelS[i].transform.localPosition = newpos;
