@@ -463,7 +463,7 @@ public class GuildWarRankItem : MonoBehaviour
 				m_rank.text = "[b]" + rank.ToString();
 			}
 			m_layer.text = "[b]" + data.roleRank.score;
-			m_name.text = "[b]" + data.roleform.showInfo.roleName;
+			m_name.text = "[b]" + (data.roleform.showInfo != null ? data.roleform.showInfo.roleName : string.Empty);
 
 			if (data.roleform.showInfo != null)
 			{
@@ -564,7 +564,7 @@ public class GuildWarRankItem : MonoBehaviour
                 m_rank.text = "[b]" + rank.ToString();
             }
             m_damage.text = "[b]" + data.roleRank.score;
-            m_name.text = "[b]" + data.roleform.showInfo.roleName;
+            m_name.text = "[b]" + (data.roleform.showInfo != null ? data.roleform.showInfo.roleName : string.Empty);
             if (data.roleform.showInfo != null)
             {
                 ShowIcon(m_icon, (int)data.roleform.showInfo.avatarId, IconType.HeroIcon, 0);
@@ -680,7 +680,7 @@ public class GuildWarRankItem : MonoBehaviour
             }
             // The score is coloured orange and followed by a localized unit text in brown.
             m_jifen.text = string.Format("[b][ff7e00]{0} [-][4f392c]",  data.roleRank.score) + Game.GetLanguageByKey("GuildBattleTitle00040");
-            m_name.text = "[b]" + data.roleform.showInfo.roleName;
+            m_name.text = "[b]" + (data.roleform.showInfo != null ? data.roleform.showInfo.roleName : string.Empty);
             if (data.roleform.showInfo != null)
             {
                 ShowIcon(m_icon, (int)data.roleform.showInfo.avatarId, IconType.HeroIcon, 0);
