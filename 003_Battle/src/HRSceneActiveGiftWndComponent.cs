@@ -70,6 +70,14 @@ public class HRSceneActiveGiftWndComponent : MonoBehaviour
     public void InitPropsList()
     {
         idcountlist.Clear();
+        foreach (GameObject obj in objlist)
+        {
+            if (obj != null)
+            {
+                obj.transform.parent = null;
+                Destroy(obj);
+            }
+        }
         objlist.Clear();
         mBtnGetGift.GetComponent<BoxCollider>().enabled = true;
 
