@@ -914,9 +914,9 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
             mIntOutTime = 0;
         }
 
-        // CancelInvoke with no argument stops every repeating invoke on this component, including
-        // the closed-state countdown "oneOneRun", not only OneDoBoardOutTime.
-        CancelInvoke();
+        // Only OneDoBoardOutTime is cancelled, so the closed-state countdown "oneOneRun" keeps
+        // running.
+        CancelInvoke("OneDoBoardOutTime");
 
         // Once the current wave index reaches the number of table rows, no next wave exists, so
         // the countdown stays hidden and is not restarted.
@@ -1393,9 +1393,10 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
             for (int j = 0; j < Case.childCount; j++)
             {
                 // ShowGift drives box i's visibility and sprite from Case children named by index.
-                // The lookup GetFightAwardDic[ChallengeNum] throws if the server has not yet
-                // reported that tier. ChooseGift checks ContainsKey first, but this loop does not.
-                if (mBarbarianTimesAwardList.Count > int.Parse(Case.GetChild(j).name) && mBarbarianTimesAwardList[i].ChallengeNum == mBarbarianTimesAwardList[int.Parse(Case.GetChild(j).name)].ChallengeNum)
+                // A tier the server has not yet reported is skipped, as ChooseGift checks
+                // ContainsKey before the GetFightAwardDic[ChallengeNum] lookup.
+                if (mBarbarianTimesAwardList.Count > int.Parse(Case.GetChild(j).name) && mBarbarianTimesAwardList[i].ChallengeNum == mBarbarianTimesAwardList[int.Parse(Case.GetChild(j).name)].ChallengeNum
+                    && mInvadeProxy.GetInvadeData.GetFightAwardDic.ContainsKey(mBarbarianTimesAwardList[i].ChallengeNum))
                 {
                     InvadeProxy.InvadeData.FightAwardEnum sta = mInvadeProxy.GetInvadeData.GetFightAwardDic[mBarbarianTimesAwardList[i].ChallengeNum];
 
