@@ -403,6 +403,7 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
         }
         else
         {
+            PublicFunction.GetComponentByLocalPath<BoxCollider>(item.gameObject, "Choose1").enabled = true;
             mGuang.SetActive(false);
         }
 
