@@ -688,7 +688,10 @@ public class HRSceneCampNewResWndComponent : MonoBehaviour
         {
             NewCampResData MineData = proxy.mNewCampResDataDic[1];
             
-            DoNewCampResDataFormDat(1, MineData,Res1,  mText1,  mObjSingleMine1);
+            if (Res1 != null)
+            {
+                DoNewCampResDataFormDat(1, MineData,Res1,  mText1,  mObjSingleMine1);
+            }
         }
         else
         {
@@ -707,7 +710,10 @@ public class HRSceneCampNewResWndComponent : MonoBehaviour
         {
             NewCampResData MineData = proxy.mNewCampResDataDic[2];
             
-            DoNewCampResDataFormDat(2, MineData, Res2, mText2, mObjSingleMine2);
+            if (Res2 != null)
+            {
+                DoNewCampResDataFormDat(2, MineData, Res2, mText2, mObjSingleMine2);
+            }
         }
         else
         {
@@ -723,7 +729,10 @@ public class HRSceneCampNewResWndComponent : MonoBehaviour
         {
             NewCampResData MineData = proxy.mNewCampResDataDic[3];
            
-            DoNewCampResDataFormDat(3, MineData, Res3, mText3, mObjSingleMine3);
+            if (Res3 != null)
+            {
+                DoNewCampResDataFormDat(3, MineData, Res3, mText3, mObjSingleMine3);
+            }
         }
         else
         {
