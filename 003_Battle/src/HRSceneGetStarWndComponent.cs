@@ -583,7 +583,8 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         {
             UISprite Icon = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}", i + 1));
             Icon.gameObject.SetActive(true);
-            SetPic(Icon.gameObject, tower.WinAward[i].id, 20, tower.WinAward[i].count).AddComponent<UIDragScrollView>();
+            GameObject giftIcon = SetPic(Icon.gameObject, tower.WinAward[i].id, 20, tower.WinAward[i].count);
+            if (giftIcon.GetComponent<UIDragScrollView>() == null) giftIcon.AddComponent<UIDragScrollView>();
         }
         // Status 0 shows the text label, 1 shows the claim button, and 2 shows the claimed mark.
         // Any other value leaves the previous row state.
