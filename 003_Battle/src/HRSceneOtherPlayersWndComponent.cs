@@ -43,11 +43,13 @@ public class HRSceneOtherPlayersWndComponent : MonoBehaviour {
 		if(mMallProxy.mClientPersonInfoDic.ContainsKey(uint.Parse(PlayerOtherPlayersWnd.mOnClickOtherPlayerName))){
 			mPersonInfo = mMallProxy.mClientPersonInfoDic[uint.Parse(PlayerOtherPlayersWnd.mOnClickOtherPlayerName)].Info;
 		}
+		if(mPersonInfo != null){
 		//名字
 		PublicFunction.GetComponentByLocalPath<UILabel>(PanelWnd1.gameObject,"Name").text = string.Format("[b]{0}",mPersonInfo.name);
 		PublicFunction.GetComponentByLocalPath<UILabel>(PanelWnd2.gameObject,"Name").text = string.Format("[b]{0}",mPersonInfo.name);
 		//id
 		PublicFunction.GetComponentByLocalPath<UILabel>(PanelWnd2.gameObject,"ID").text = string.Format("[b]ID: {0}",mPersonInfo.uid);
+		}
 		this.name = null;
 	}
 	
