@@ -516,20 +516,20 @@ public class HRSceneRankingWndComponent : MonoBehaviour
             }
             else
             {
-                // Only the row at the start of a page sends the request, for page index / pageSum.
+                // The first row seen in a page sends the request, for page index / pageSum.
                 // With pageSum 10, rows 0 to 9 share page 0 and row 20 asks for page 2.
-                if (index % pageSum == 0)
+                if (proxy.guildPages.ContainsKey((uint)(index - index % pageSum + 1)) == false)
                 {
                     proxy.SendReqGuildList((uint)(index / pageSum));
                 }
 
-                // The nearby slots are marked as pending so that rows sharing this page show the
+                // The slots of this page are marked as pending so that rows sharing this page show the
                 // placeholder and do not send requests of their own.
                 for (int i = 0; i < pageSum;i++)
                 {
-                    if (proxy.guildPages.ContainsKey((uint)(index + 1 - i)) == false)
+                    if (proxy.guildPages.ContainsKey((uint)(index - index % pageSum + 1 + i)) == false)
                     {
-                        proxy.guildPages.Add((uint)(index + 1 - i), null);
+                        proxy.guildPages.Add((uint)(index - index % pageSum + 1 + i), null);
                     }
                 }
 
@@ -594,7 +594,7 @@ public class HRSceneRankingWndComponent : MonoBehaviour
         {
             herotextrue.gameObject.SetActive(true);
             hasSetHreo = false;
-            avatarId = (int)data.avatarId;
+            avatarId = mNowChoose == 15 ? (int)proxy.GetRankDatas(mNowChoose, (uint)(index + 1)).ud : (int)data.avatarId;
             HeroName.transform.localPosition = new Vector3(HeroName.transform.localPosition.x, -150, HeroName.transform.localPosition.z);
             HeroName.text = string.Format("[b]{0}", data.roleName);
             HeroLv.text = string.Format("[b]{0}", data.level);
@@ -913,7 +913,7 @@ public class HRSceneRankingWndComponent : MonoBehaviour
             }
             else
             {
-                if (!PanelShowUnionList.activeSelf)
+                if (!PanelShowUnionList.activeSelf || objlist.Contains(clickBtn))
                 {
                     PanelShowUnionList.SetActive(false);
                     unionList.SetActive(true);
