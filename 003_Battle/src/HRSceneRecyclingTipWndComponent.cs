@@ -30,7 +30,7 @@ public class HRSceneRecyclingTipWndComponent : MonoBehaviour
 	}
     /// <summary>
     /// Parameters are swapped (b first, a second), so the sort is by ItemColor descending.
-    /// Dictionary indexing throws if a tid is in neither table, so every tid must exist in ItemDic.
+    /// Dictionary indexing throws if a tid is in neither table, so every tid must exist in ItemDic or HeroDic.
     /// </summary>
     int CompareList(HeroBaseInfo.RecycleItem b, HeroBaseInfo.RecycleItem a)
     {
@@ -40,7 +40,7 @@ public class HRSceneRecyclingTipWndComponent : MonoBehaviour
         hitemDic = DBStore.instance.HeroDic();
         int ba = 0;
         int bb = 0;
-        if (itemDic[a.tid] != null)
+        if (itemDic.ContainsKey(a.tid) && itemDic[a.tid] != null)
         {
             ba = itemDic[a.tid].ItemColor;
         }
@@ -48,7 +48,7 @@ public class HRSceneRecyclingTipWndComponent : MonoBehaviour
         {
             ba = hitemDic[a.tid].ItemColor;
         }
-        if (itemDic[b.tid] != null)
+        if (itemDic.ContainsKey(b.tid) && itemDic[b.tid] != null)
         {
             bb = itemDic[b.tid].ItemColor;
         }
