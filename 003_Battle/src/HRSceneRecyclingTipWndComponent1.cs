@@ -74,7 +74,8 @@ public class HRSceneRecyclingTipWndComponent1 : MonoBehaviour
         mListData = proxy.mRecyclingGoodsList;
         lable_t.text = proxy.mRecyclingGoodsTips;
         numm = mListData.Count;
-        EachTypeNum = wrap.EachPageNum;
+        // Each wrap index draws a single entry, so every row counts as one entry.
+        EachTypeNum = 1;
         EachTypeSpacing = wrap.EachPageSpacing;
         // Guards the division: with no page size each entry gets its own row.
         if (EachTypeNum != 0)
