@@ -938,8 +938,8 @@ public class HRSceneVIPWndComponent : MonoBehaviour
 
 
 
-        // Only counts of 2 and 3 trim the slots. Any other count keeps all four, and each slot
-        // then reads Items[i].
+        // Only counts of 2 and 3 trim the slots here. For any other count, slots past the last
+        // item are hidden in the loop below.
         if (DBStore.instance.DropboxDic()[mVIPGiftDic[mNowData.Level].DailyGiftID].Items.Count == 3)
         {
             mRewardList.Remove(PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Side1/Icon4"));
@@ -956,6 +956,11 @@ public class HRSceneVIPWndComponent : MonoBehaviour
 
         for (int i = 0; i < mRewardList.Count; i++)
         {
+            if (DBStore.instance.DropboxDic()[mVIPGiftDic[mNowData.Level].DailyGiftID].Items.Count - 1 < i)
+            {
+                mRewardList[i].gameObject.SetActive(false);
+                continue;
+            }
             int mItemID = DBStore.instance.DropboxDic()[mVIPGiftDic[mNowData.Level].DailyGiftID].Items[i].id;
             int mItemNum = DBStore.instance.DropboxDic()[mVIPGiftDic[mNowData.Level].DailyGiftID].Items[i].count;
 
