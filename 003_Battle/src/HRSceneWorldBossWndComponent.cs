@@ -233,6 +233,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour {
         Transform _BottomRight = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelBg");
         Transform _BottomLeft = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "PanelReady");
         ReadyLab = PublicFunction.GetComponentByLocalPath<UILabel>(_BottomLeft.gameObject, "ReadyLab");
+        this.CancelInvoke("oneOneRun");
 
 
         // A positive remaining time from the server wins over the local clock: a countdown is
@@ -241,8 +242,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour {
         {
             //活动开始中
             opentime = (int)sNGAckWBossBaseInfo.remainTimeSec;
-            // InvokeRepeating is called on every InitData without being cancelled, so repeated
-            // updates can stack tickers.
+            // Any earlier ticker is cancelled above, so only one runs at a time.
             this.InvokeRepeating("oneOneRun", 0f, 1f);
             _BottomRight.gameObject.SetActive(false);
             _BottomLeft.gameObject.SetActive(true);
