@@ -67,8 +67,11 @@ public class HeroAwakeWndComponent : MonoBehaviour {
 		RecruitHero hero = heroProxy.GetRecruitHero ((ulong)heroID);
 		talentData = hero.HeroTalentData;
 		InitObj ();
-		// Shows the next level (current + 1). The row is used without a null check.
+		// Shows the next level (current + 1); with no row for it the window is left as it is.
 		SanGuo.DB.Awake awake = SanGuo.DB.DBStore.instance.getAwakebyAwakeIDAndAwakeLv (talentData.AwakeID, talentData.AwakeLevel + 1);
+		if (awake == null) {
+			return;
+		}
 		InitDesc (awake.SkillDes, awake.Effect);
 		InitLimit (awake.TalentLv);
 		InitConsumeItem (awake.Material);
@@ -183,7 +186,9 @@ public class HeroAwakeWndComponent : MonoBehaviour {
 		if (children.size > 0) {
 			for (int i = 0; i < children.size; i++) {
 				children[i].parent = null;
-				Destroy (children [i].gameObject);
+				if (i >= item.Count || i >= children.size - 1) {
+					Destroy (children [i].gameObject);
+				}
 			}
 		}
 		PlayerBagProxy packProxy = Facade.Instance.RetrieveProxy (PlayerBagProxy.NAME) as PlayerBagProxy;
