@@ -31,7 +31,7 @@ public class HeroFettersSkill : MonoBehaviour
         currentSkill.text = text;
         // Height grows with the label: a 100-pixel-tall text gives a 137-pixel-tall frame; width
         // stays at 295.
-        bg.SetDimensions(37 + (int)currentSkill.localSize.y, 295);
+        bg.SetDimensions(295, 37 + (int)currentSkill.localSize.y);
     }
 
     public void ShowTalent(string text, int giftID)
