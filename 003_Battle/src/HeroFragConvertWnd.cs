@@ -41,10 +41,16 @@ public class HeroFragConvertWnd : BaseWnd
             HeroProxy hModel = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             if (hModel.GetRecruitHero((ulong)heroID) != null)
             {
-                // The window is only made visible when the hero is recruited; otherwise it stays
-                // as it was.
-                heroFragCmp.Refresh(hModel.GetRecruitHero((ulong)heroID), false);
-                WndRootGameobject.gameObject.SetActive(true);
+                // The window is only made visible when the hero is recruited and the panel
+                // refreshes; a panel that cannot be filled closes the window.
+                if (heroFragCmp.Refresh(hModel.GetRecruitHero((ulong)heroID), false))
+                {
+                    WndRootGameobject.gameObject.SetActive(true);
+                }
+                else
+                {
+                    Game.GetUIManager().CloseWnd(NAME, false);
+                }
             }
         }
     }
