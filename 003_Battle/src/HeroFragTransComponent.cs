@@ -66,9 +66,8 @@ public class HeroFragTransComponent : MonoBehaviour
         int convert = 0;
         bool findDestIcon = false;
         bool fullStar = false;
-        // Read before the null check below, so a missing star row throws here instead of reaching
-        // the 0/0 branch.
-        var giftItemClient = heroStarDB.GiftItemClient;
+        // A missing star row leaves this null and reaches the 0/0 branch below.
+        var giftItemClient = heroStarDB != null ? heroStarDB.GiftItemClient : null;
 
         if (heroStarDB != null)
         {
@@ -154,9 +153,14 @@ public class HeroFragTransComponent : MonoBehaviour
             UnityEngine.Object.Destroy(destIcon);
             destIcon = null;
         }
+        if (giftItemClient == null || giftItemClient.Count == 0)
+        {
+            this.gameObject.SetActive(false);
+            return false;
+        }
         if (findDestIcon)
         {
-            // Every path reaching here indexes GiftItemClient[0], so an empty list throws here.
+            // Every path reaching here has a non-empty GiftItemClient.
             destIcon = Game.GetResourceManager().GetIconByKey(destIcon, heroStarDB.GiftItemClient[0].id, IconType.HeroDebrisIcon, 10, IconSize.Thick);
         }
         else
