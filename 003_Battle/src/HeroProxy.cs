@@ -880,12 +880,11 @@ public class HeroProxy : NetProxy
 		}
 		recruitHero = this.mHeroDataDic[id];
 		recruitHero.UpHeroStar(id, star);
-		// The call below sets battle power correctly, and the next assignment then stores this
-		// value over it.
+		// The call below sets battle power correctly, and the local then records that value.
 		int battlePower = 0;
 		this.EmbattlePower();
 		PlayerProxy playerProxy = this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-		playerProxy.playerBaseInfo.battlePower = (uint)battlePower;
+		battlePower = (int)playerProxy.playerBaseInfo.battlePower;
 		string format = string.Format("{0}_{1}", 5, id);
 	}
 
