@@ -145,7 +145,7 @@ public class HeroRecruitProxy : NetProxy
                 heroRec = receive.len;
                 // Marks the free recruit as used. Any non-zero value stops CheckRecruitUpdate from
                 // counting it until QMSG_HERORECRUIT_INFO is answered again and last_time is
-                // reloaded.
+                // reloaded, or until the pending cooldown callback sets it to zero.
                 heroRecInfo.last_time = 99999;
                 SendNotification((int)EGMSG.QMSG_HERORECRUIT + 1, receive);
                 // 没有招募的引导
@@ -481,6 +481,7 @@ public class HeroRecruitProxy : NetProxy
 
     private void ReruitCallBack()
     {
+        heroRecInfo.last_time = 0;
         SetRecruitPrompt();
     }
 
@@ -567,7 +568,7 @@ public class HeroRecruitProxy : NetProxy
             if (magicalBoxInfo != null)
             {
                 // Either free timer at zero or below lights up the badge. The values are those of
-                // the last info reply; the timers only re-run this check and do not change them.
+                // the last info reply; each timer sets its own value to zero before re-running this check.
                 if (magicalBoxInfo.freeSilverSeconds <= 0)
                 {
                     return true;
@@ -583,11 +584,13 @@ public class HeroRecruitProxy : NetProxy
 
     private void MagicalSilverTimerTick()
     {
+        magicalBoxInfo.freeSilverSeconds = 0;
         SetMagicalBoxPrompt();
     }
 
     private void MagicalDiamTimerTick()
     {
+        magicalBoxInfo.freeDiamSeconds = 0;
         SetMagicalBoxPrompt();
     }
 
