@@ -155,7 +155,7 @@ public class HeroSceneWndComponent : MonoBehaviour
         SelectHero(currentIndex);
         // This uses the skin currently worn by the selected hero, so the skin button reflects that
         // hero.
-        SelectHeroSkinList(currentID, (int)heroProxy.GetRecruitHero((ulong)currentID).SkinID);
+        SelectHeroSkinList((int)this.currentID, (int)heroProxy.GetRecruitHero(this.currentID).SkinID);
     }
     /// <summary>
     /// Sorting runs in descending ItemSequence order of each hero's fragment item.
@@ -1089,28 +1089,33 @@ public class HeroSceneWndComponent : MonoBehaviour
 
             else if (buyInfo.vecFashionHas.Count > 0)
             {
-                // This loop runs once per owned fashion entry, so with several entries the wear
-                // request or the redraw can happen more than once on a single close.
+                // This loop only checks whether any owned fashion entry matches the preview, so
+                // the wear request or the redraw happens once on a single close.
+                bool owned = false;
                 for (int i = 0; i < buyInfo.vecFashionHas.Count; i++)
                 {
-                    if (skinID != cSkinID)
+                    if (buyInfo.vecFashionHas[i].dwFashionId == (uint)skinID)
                     {
+                        owned = true;
+                    }
+                }
+                if (skinID != cSkinID)
+                {
 
-                        // The wear request is sent only if this entry owns the previewed skin; any
-                        // entry that does not match triggers a redraw instead.
-                        if (buyInfo.vecFashionHas[i].dwFashionId == (uint)skinID)
-                        {
-                            HeroProxy.SendReqWearHeroFashion((uint)currentID, (uint)skinID);
-                        }
-                        else
-                        {
-                            RefreshHeroSkin();
-                        }
+                    // The wear request is sent only if an entry owns the previewed skin; otherwise
+                    // the screen is redrawn instead.
+                    if (owned)
+                    {
+                        HeroProxy.SendReqWearHeroFashion((uint)currentID, (uint)skinID);
                     }
                     else
                     {
                         RefreshHeroSkin();
                     }
+                }
+                else
+                {
+                    RefreshHeroSkin();
                 }
             }
             else
