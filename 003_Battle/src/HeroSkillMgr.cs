@@ -331,8 +331,11 @@ public class HeroSkillMgr
                 {
                     UnityEngine.Debug.Log("开始释放技能" + info.mHeroID);
                 }
-                // No duplicate check; selecting twice queues the hero twice.
-                HeroSkillMgr.Instance.GetListSelectedHeroSkillInfo.Add(info);
+                // A hero already queued is not queued a second time.
+                if (!HeroSkillMgr.Instance.GetListSelectedHeroSkillInfo.Contains(info))
+                {
+                    HeroSkillMgr.Instance.GetListSelectedHeroSkillInfo.Add(info);
+                }
                 info.mStatus |= HeroSkillItemStatus.Selected;
             }
             else
@@ -424,8 +427,8 @@ public class HeroSkillMgr
     public void NotifyHeroStartSkill(uint UID, Attack.eType type)
     {
         HeroSkillInfo mHeroSkillInfo = GetHeroSkillInfoByUID(UID);
-        // Throws if the UID is unknown, because the info is used without a null check.
-        if (HeroSkillMgr.Instance.GetListSelectedHeroSkillInfo.Count > 0 && HeroSkillMgr.Instance.GetListSelectedHeroSkillInfo[0].mHeroID == mHeroSkillInfo.mHeroID)
+        // An unknown UID is ignored.
+        if (mHeroSkillInfo != null && HeroSkillMgr.Instance.GetListSelectedHeroSkillInfo.Count > 0 && HeroSkillMgr.Instance.GetListSelectedHeroSkillInfo[0].mHeroID == mHeroSkillInfo.mHeroID)
         {
             // Snapshots are only recorded during live play, never while replaying.
             if (Instance.SkillOperatorMode != SkillOperatorMode.RePlay)
