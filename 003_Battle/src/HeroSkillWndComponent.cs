@@ -240,7 +240,7 @@ public class HeroSkillWndComponent : MonoBehaviour
             HeroEvolutionColor evolution = DBStore.instance.getHeroEvolutionColor(heroSkill.HeroGiftDB.Need);
             if (evolution != null)
             {
-                if (!evolution.Addition.Contains(string.Empty))
+                if (!string.IsNullOrEmpty(evolution.Addition))
                 {
                     stipulate.text = Game.GetLanguageByKey("HeroUI001001", string.Format("{0}+{1}", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(evolution.Color).colorName), evolution.Addition));
                 }
