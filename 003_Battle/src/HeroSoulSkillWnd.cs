@@ -178,8 +178,7 @@ public class HeroSoulSkillWnd : MonoBehaviour
 
     public void InitHeroSkill(HeroSkill skill)
     {
-        // For an opened gift only the current description is shown, but the code below still sets
-        // next-level text and may resize the background again.
+        // For an opened gift only the current description is shown.
         if (skill.ISOpen)
         {
             name.text = Game.GetLanguageByKey(skill.HeroGiftDB.SkillName);
@@ -208,7 +207,7 @@ public class HeroSoulSkillWnd : MonoBehaviour
         {
             nextSkillDB = DBStore.instance.getHeroGiftSkillbyGiftSkillIDAndSkillLevel(skill.HeroGiftDB.GiftSkillID, skill.Level + 1);
         }
-        if (nextSkillDB != null)
+        if (nextSkillDB != null && !skill.ISOpen)
         {
             object[] obj2 = nextSkillDB.Effect.ToArray();
 
