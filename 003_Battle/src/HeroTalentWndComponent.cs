@@ -1045,7 +1045,7 @@ public class HeroTalentWndComponent : MonoBehaviour
             // When the top level is reached, addTalent itself is shown. Otherwise addTalent is the
             // level still being filled, so the reached level is one below it.
             Talent tt = DBStore.instance.getTalentbyTalentTypeAndTalentLv(talentData.TalentID, addTalent.TalentLv);
-            if (addTalent.TalentLv > currentTalent.TalentLv)
+            if (maxbl || addTalent.TalentLv > currentTalent.TalentLv)
             {
                 if (maxbl)
                 {
@@ -1063,7 +1063,7 @@ public class HeroTalentWndComponent : MonoBehaviour
             }
             if (currentTalent != null)
             {
-                if (addTalent.TalentLv > currentTalent.TalentLv)
+                if (maxbl || addTalent.TalentLv > currentTalent.TalentLv)
                 {
                     AddProperty(tt);
                     AddTalentSkill(tt);
@@ -1284,7 +1284,7 @@ public class HeroTalentWndComponent : MonoBehaviour
                         {
                             addbl = true;
                             property = PublicFunction.GetComponentByLocalPath<UILabel>(propertyList[j].gameObject, "PropertyName");
-                            propertylab = PublicFunction.GetComponentByLocalPath<UILabel>(propertyList[j].gameObject, "Value");
+                            propertylab = PublicFunction.GetComponentByLocalPath<UILabel>(propertyList[j].gameObject, "Value/Value");
                             propertyspr = PublicFunction.GetComponentByLocalPath<UISprite>(propertyList[j].gameObject, "Sprite");
                             addpropertylab = PublicFunction.GetComponentByLocalPath<UILabel>(propertyList[j].gameObject, "AddValue");
                             bgspr = PublicFunction.GetComponentByLocalPath<UISprite>(propertyList[j].gameObject, "BG");
