@@ -9,7 +9,7 @@ public class HeroUpgradeWnd : BaseWnd {
 
     public UI_HeroUpgradeWnd mHeroUpgrade = null;
 
-    private List<int> mListNotification;
+    private List<int> mListNotification = new List<int> { NotifyConst.RES_UPGRADE_LEVEL };
 
     public override IList<int> ListNotificationInterests() {
         return mListNotification;
