@@ -8,6 +8,7 @@ public class LegionCameraMap : MonoBehaviour
 {
     public GameObject m_majorSelectObject;
     public float m_time;
+    private bool m_moveFinished = false;
 
     void Start()
     {
@@ -54,15 +55,16 @@ public class LegionCameraMap : MonoBehaviour
     void adjustComplete()
     {
         Debug.Log("Move Over!");
+        m_moveFinished = true;
         ToLegionSceneFadeInSceneLoadingEnd();
     }
 
     //主界面镜头跑完后点击完成动画。
     void myOnMouseDown1()
     {
-        // Only skips when z is exactly -5; in practice a tap during or after the flight jumps
+        // Only skips while the flight has not yet finished; a tap during the flight jumps
         // straight to the end pose and finishes the transition.
-        if (m_majorSelectObject.transform.localEulerAngles.z != -5)
+        if (!m_moveFinished)
         {
             m_majorSelectObject.GetComponent<TweenRotation>().enabled = false;
             if (m_majorSelectObject.GetComponent<iTween>() != null)
