@@ -638,8 +638,8 @@ public class LimitRecruitWndComponent : MonoBehaviour
     /// <summary>
     /// Maps the total pick count onto the slider piecewise: each gap between two box thresholds
     /// gets an equal share of 1/(Count-1), whatever its width. With thresholds 10, 30, 60 and a
-    /// count of 45, the share is 0.5 and the value is 0.5 + 0.5 × (15/30) = 0.75. Index 5 is read,
-    /// so at least six boxes are needed to pass the count beyond the fifth threshold.
+    /// count of 45, the share is 0.5 and the value is 0.5 + 0.5 × (15/30) = 0.75. Every gap is
+    /// walked in order, however many boxes there are.
     /// </summary>
     private void HandleBoxSliderState(GSTAckLegendRecruitInfo data)
     {
@@ -649,29 +649,21 @@ public class LimitRecruitWndComponent : MonoBehaviour
         {
             m_slider.value = 0;
         }
-        else if ((float)data.totalPickCount <= (float)activeReward[1].boxid)
-        {
-            m_slider.value = sCun * (((float)data.totalPickCount - sCount) / ((float)activeReward[1].boxid - sCount));
-        }
-        else if ((float)data.totalPickCount <= (float)activeReward[2].boxid)
-        {
-            m_slider.value = sCun * 1 + sCun * (((float)data.totalPickCount - (float)activeReward[1].boxid) / ((float)activeReward[2].boxid - (float)activeReward[1].boxid));
-        }
-        else if ((float)data.totalPickCount <= (float)activeReward[3].boxid)
-        {
-            m_slider.value = sCun * 2 + sCun * (((float)data.totalPickCount - (float)activeReward[2].boxid) / ((float)activeReward[3].boxid - (float)activeReward[2].boxid));
-        }
-        else if ((float)data.totalPickCount <= (float)activeReward[4].boxid)
-        {
-            m_slider.value = sCun * 3 + sCun * (((float)data.totalPickCount - (float)activeReward[3].boxid) / ((float)activeReward[4].boxid - (float)activeReward[3].boxid));
-        }
-        else if ((float)data.totalPickCount <= (float)activeReward[5].boxid)
-        {
-            m_slider.value = sCun * 4 + sCun * (((float)data.totalPickCount - (float)activeReward[4].boxid) / ((float)activeReward[5].boxid - (float)activeReward[4].boxid));
-        }
         else if ((float)data.totalPickCount >= maxCount)
         {
             m_slider.value = 1;
+        }
+        else
+        {
+            for (int k = 1; k < activeReward.Count; k++)
+            {
+                if ((float)data.totalPickCount <= (float)activeReward[k].boxid)
+                {
+                    float prev = (float)activeReward[k - 1].boxid;
+                    m_slider.value = sCun * (k - 1) + sCun * (((float)data.totalPickCount - prev) / ((float)activeReward[k].boxid - prev));
+                    break;
+                }
+            }
         }
     }
 
