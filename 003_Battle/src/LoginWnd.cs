@@ -353,6 +353,8 @@ public class LoginWnd : BaseWnd
         {
             return;
         }
+        loginTimeDown = false;
+        loginCurTime = 0.0f;
         SanGuo.Protocol.NLAckMsgLoginLobby nLAckMsgLoginLobby =
         new SanGuo.Protocol.NLAckMsgLoginLobby();
         CommonFunc.ReadMSGByStream<SanGuo.Protocol.NLAckMsgLoginLobby>
