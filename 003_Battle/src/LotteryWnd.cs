@@ -20,17 +20,16 @@ public class LotteryWnd : BaseWnd
         base.OnOpen( transData );
 
         lotteryWndComp = WndRootGameobject.GetComponent<LotteryWndComponent>();
-        // ComponentInit runs before isLogin is copied below, so ComponentAwake reads the flag left
-        // from any earlier open when choosing its table.
+        // transData must be a boxed bool; any other payload throws here.
+        isLogin = (bool)transData;
+        lotteryWndComp.isLogin = isLogin;
+        // isLogin is copied before ComponentInit, so ComponentAwake reads the flag for this open
+        // when choosing its table.
         lotteryWndComp.ComponentInit();
         if ( lotteryWndComp != null )
         {
             UIEventListener.Get( lotteryWndComp.m_close ).onClick = this.onClose;
         }
-
-        // transData must be a boxed bool; any other payload throws here.
-        isLogin = (bool)transData;
-        lotteryWndComp.isLogin = isLogin;
 
         LotteryProxy lotteryProxy = (LotteryProxy)Facade.RetrieveProxy( LotteryProxy.NAME );
 
