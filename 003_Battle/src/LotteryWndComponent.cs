@@ -326,18 +326,18 @@ public class LotteryWndComponent : MonoBehaviour
             }
         }
 
-        // Both branches hide both backgrounds and only resize one; a type matching neither leaves
-        // them untouched.
+        // Each branch shows only its own background and resizes it; a type matching neither
+        // leaves them untouched.
         if ( advert_type == (int)TypeName.Day )
         {
-            bg_day.gameObject.SetActive( false );
+            bg_day.gameObject.SetActive( true );
             bg_night.gameObject.SetActive( false );
             bg_day.SetDimensions( (int)size.x + 8 , (int)size.y + 8 );
         }
         else if ( advert_type == (int)TypeName.Night )
         {
             bg_day.gameObject.SetActive( false );
-            bg_night.gameObject.SetActive( false );
+            bg_night.gameObject.SetActive( true );
             bg_night.SetDimensions( (int)size.x + 8 , (int)size.y + 8 );
         }
     }
