@@ -726,6 +726,8 @@ public class MagicalBoxWndComponent : MonoBehaviour
 		if (isDiamFirst)
 		{
 			HeroRecruitProxy.SendReqMagicalBox(BoxRareTenFirstFree, 0);
+			isDiamFirst = false;
+			sendNews = true;
 		}
 		else if (GetBagNum() > 0)
 		{
