@@ -21,6 +21,8 @@ public class MainSceneNPCSpeaking : MonoBehaviour {
 		// callback.
 		data.Add("oncomplete", "hide");
 		data.Add("oncompletetarget", gameObject);
+		data.Add("onupdate", "onSpeakingUpdate");
+		data.Add("onupdatetarget", gameObject);
 		data.Add("easetype", iTween.EaseType.easeInCubic);
 		data.Add("looptype", iTween.LoopType.none);
 		iTween.ValueTo(gameObject, data);
@@ -31,5 +33,7 @@ public class MainSceneNPCSpeaking : MonoBehaviour {
 		talkLabel.gameObject.transform.localScale = Vector3.zero;
 		typewriterEffectScript.enabled = false;
 		gameObject.SetActive(false);
+	}
+	private void onSpeakingUpdate(float value) {
 	}
 }
