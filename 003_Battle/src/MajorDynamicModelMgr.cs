@@ -85,11 +85,12 @@ public class MajorDynamicModelMgr : MonoBehaviour
             Game.GetResourceManager().LoadResByKey(tSkin.Model,
                                                    delegate (string id, Object obj, object userData)
              {
-                 if (obj == null)
+                 if (obj == null || this == null || mountId != m_lastMountId)
                  {
                      return;
                  }
                  
+                 GameObject.Destroy(mountObj);
                  mountObj = Instantiate(obj) as GameObject;
                  NGUITools.SetLayer(mountObj, LayerMask.NameToLayer("Default"));
                  
