@@ -319,9 +319,8 @@ public class MallProxy : NetProxy
 
             if (msg.nShopType != (int)EnumShopTypes.Mystical)
             {
-                // No clone here: the Count overwrite below writes straight into the shared table
-                // rows.
-                mShopDatas = DBStore.instance.ShopitemDic();
+                // Works on a clone so the Count overwrite below leaves the shared table untouched.
+                mShopDatas = PublicFunction.Clone(DBStore.instance.ShopitemDic());//Clone
             }
 
             if (msg.nShopType == (int)EnumShopTypes.Mystical)
@@ -582,8 +581,8 @@ public class MallProxy : NetProxy
         uint otherplayernum = 0;
         foreach (ClientPersonInfo Info in mClientPersonInfoDic.Values)
         {
-            // Matches on ChooseNPCName, which SetInfoDic fills from npc.Name, while
-            // GetNameFromNPCId returns NpcKey; counts agree only where those two fields agree.
+            // Matches on ChooseNPCName, which holds the NPC's NpcKey (its object name), as
+            // GetNameFromNPCId returns.
             if (Info.ChooseNPCName == GetNameFromNPCId(id))
             {
                 otherplayernum++;
@@ -702,7 +701,7 @@ public class MallProxy : NetProxy
             {
                 // With no table entry for the module, ChooseNPCName stays null and the player is
                 // counted against no character.
-                cpi.ChooseNPCName = npc.Name;
+                cpi.ChooseNPCName = npc.NpcKey;
             }
             cpi.Info = msg.PersonInfolist[i];
             // Indexer assignment, not Add, so a player seen again is re-tied to the newest
@@ -747,7 +746,7 @@ public class MallProxy : NetProxy
                             }
                             ClientPersonInfo cpi = new ClientPersonInfo();
                             cpi.id = mOfflinePlayerList[dada].uid;
-                            cpi.ChooseNPCName = npc.Name;
+                            cpi.ChooseNPCName = npc.NpcKey;
                             cpi.Info = mOfflinePlayerList[dada];
                             mClientPersonInfoDic[mOfflinePlayerList[dada].uid] = cpi;
                         }
