@@ -322,6 +322,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			{
 				return -1;
 			}
+			if (b.HeroDB.HeroID == 10020004 && a.HeroDB.HeroID != 10020004)
+			{
+				return 1;
+			}
 		}
 		if (mineEmbattleHeros.Contains (a.Uid) && mineEmbattleHeros.Contains (b.Uid))
 		{
@@ -1194,6 +1198,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 	{
 		HeroProxy hero = Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
 		PlayerProxy proxy = Facade.Instance.RetrieveProxy (PlayerProxy.NAME) as PlayerProxy;
+		sum = 0;
+		allSum = 0;
 		string str = string.Format ("{0}{1}", proxy.playerBaseInfo.userID, mData.value1);
 		string positionStr = PlayerPrefs.GetString (str);
 		if (positionStr != string.Empty) 
@@ -2477,6 +2483,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 				}
 			}
 		}
+		if(embattleType == EmbattleProxy.EmbattleType.Activity)
+		{
+			SelectActrictHero(friendHeroList,mData.value1);
+		}
 		if(friendHeroList.Count > 0)
 		{
 			noHero.gameObject.SetActive(false);
@@ -2860,10 +2870,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		if (sum >= MaxSum || allSum >= 6) 
 		{
 			Game.GetAudioManager().PlayUIAudio (1002);
-			// When the limit is hit, both counters are forced to MaxSum before any message is
-			// chosen.
-			sum = MaxSum;
-			allSum = MaxSum;
+			// When the limit is hit, the message is chosen from MaxSum and allSum.
 			if(MaxSum == 6 || allSum == 6)
 			{
 				Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormEro000003"));
