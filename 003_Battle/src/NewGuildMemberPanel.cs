@@ -97,6 +97,7 @@ public class NewGuildMemberPanel : MonoBehaviour
 				Member ();
 			}
 		} else {
+			brainmanBtn.gameObject.SetActive (false);
 			deputyHeadBtn.gameObject.SetActive (false);
 			memberBtn.gameObject.SetActive (false);
 			expelBtn.gameObject.SetActive (true);
