@@ -1448,7 +1448,7 @@ public class PVEProxy : NetProxy
         }
         // Fight and reset counts are filled only for stages that have a diamond reset cost. Other
         // stages keep 0.
-        if (scene.scene.FightResetDiamond.Count > 0)
+        if (scene.scene != null && scene.scene.FightResetDiamond.Count > 0)
         {
             if (mSceneResetInfo.ContainsKey((uint)sceneID))
             {
