@@ -938,6 +938,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
                 expProgress.InitAnim(null, (int)info.leader.lastLevel, oldExp, newExp, (int)(info.leader.curLevel - info.leader.lastLevel), maxOldExp, maxNewExp, true, this, info.leader);
 
                 leaderProgress = expProgress;
+                leaderHeroExpProgress = expProgress;
                 // A level-up locks the buttons. ShowHeroLevelUpWnd sets canClickBtn back to true.
                 if (info.leader.curLevel > info.leader.lastLevel)
                 {
