@@ -283,9 +283,9 @@ public class PVEWorldMapMoveComponent : MonoBehaviour
 			{
 				x = max_x2;
 			}
-			// Only the lower-bound check has an else, so a position past max_x2 gets the momentum
-			// taken off max_x2 instead of stopping exactly on it.
-			if (mainCamera.gameObject.transform.localPosition.x < max_x1)
+			// A position past either bound stops exactly on it; only a position inside the range
+			// keeps the momentum.
+			else if (mainCamera.gameObject.transform.localPosition.x < max_x1)
 			{
 				x = max_x1;
 			}
