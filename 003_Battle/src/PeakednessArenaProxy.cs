@@ -622,14 +622,19 @@ public class PeakednessArenaProxy : NetProxy
                 // and more than one.
                 if (!members.Contains(1) && members.Count >= group.members.Count / 2 && members.Count != 1)
                 {
-                    // Later rounds pair neighbours (0,1), (2,3) and so on, and expect an even
-                    // number of winners. Indexes keep counting on from the earlier round. With 8
-                    // members, round two uses indexes 5 and 6 and round three uses 7.
+                    // Later rounds pair neighbours (0,1), (2,3) and so on. With an odd number of
+                    // winners the last one meets an empty slot. Indexes keep counting on from the
+                    // earlier round. With 8 members, round two uses indexes 5 and 6 and round
+                    // three uses 7.
                     for (int i = 0; i < members.Count; i += 2)
                     {
                         index++;
                         uint atk = members[i];
-                        uint dif = members[i + 1];
+                        uint dif = 0;
+                        if (i + 1 < members.Count)
+                        {
+                            dif = members[i + 1];
+                        }
                         gMembers.Add((uint)SelectEmbattleEmbattle(group, atk, dif, index, dataDic));
                     }
                     gameRounds = GameType.two;
