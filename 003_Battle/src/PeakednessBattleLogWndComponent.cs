@@ -169,7 +169,8 @@ public class PeakednessBattleLogWndComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// Substring match, not equality, so "2_3" also matches a key such as "12_34".
+    /// The key itself or the key with the player's own suffix ("2_3_292"), so "2_3" does not
+    /// match a key such as "12_34".
     /// </summary>
     bool DicKey(string key)
     {
@@ -178,7 +179,7 @@ public class PeakednessBattleLogWndComponent : MonoBehaviour
         {
             for (int i = 0; i < list.Count; i++)
             {
-                if (list[i].Contains(key))
+                if (list[i] == key || list[i].StartsWith(key + "_"))
                 {
                     return true;
                 }
@@ -188,8 +189,7 @@ public class PeakednessBattleLogWndComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// If several keys contain the value, the last matching key's logs are returned; an empty list
-    /// means no match.
+    /// Returns the logs stored under the key, as DicKey matches it; an empty list means no match.
     /// </summary>
     List<PeakednessArenaProxy.PeakednessLobby.FightLog> reportDic(string key)
     {
@@ -199,7 +199,7 @@ public class PeakednessBattleLogWndComponent : MonoBehaviour
         {
             for (int i = 0; i < tempkey.Count; i++)
             {
-                if (tempkey[i].Contains(key))
+                if (tempkey[i] == key || tempkey[i].StartsWith(key + "_"))
                 {
                     list = new List<PeakednessArenaProxy.PeakednessLobby.FightLog>(peakednessLobby.GetReportDic[tempkey[i]].Values);
                 }
