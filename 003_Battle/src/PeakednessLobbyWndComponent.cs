@@ -2795,8 +2795,9 @@ public class PeakednessLobbyWndComponent : MonoBehaviour
 
             Transform playerFour = PublicFunction.GetComponentByLocalPath<Transform>(playerTran.gameObject, "Attack");
             Transform playerFive = PublicFunction.GetComponentByLocalPath<Transform>(playerTran.gameObject, "Def");
-            // The player always takes the Attack column. The attacker data carries the attacker
-            // flag, so ShowLogPlayer can match the result.
+            // The player always takes the Attack column. Qualifying headers count by role, so the
+            // attacker data carries the attacker flag; group headers count from the player's side,
+            // so the player's column carries it.
             if (data.GetAtkID == (uint)playerpro.playerBaseInfo.userID)
             {
                 ShowLogPlayer(playerFour, data.GetAtkID, data.GetAtkFight, bl,true);
@@ -2804,8 +2805,8 @@ public class PeakednessLobbyWndComponent : MonoBehaviour
             }
             else
             {
-                ShowLogPlayer(playerFive, data.GetAtkID, data.GetAtkFight, bl, true);
-                ShowLogPlayer(playerFour, data.GetDefID, data.GetDefFight, bl);
+                ShowLogPlayer(playerFive, data.GetAtkID, data.GetAtkFight, bl, data.GetBattleType != 6);
+                ShowLogPlayer(playerFour, data.GetDefID, data.GetDefFight, bl, data.GetBattleType == 6);
             }
         } 
     }
@@ -3097,9 +3098,10 @@ public class PeakednessLobbyWndComponent : MonoBehaviour
         heroPlayer.Clear();
         if(offseasonUid.Count > 0)
         {
-            heroPlayer.Add(offseasonUid[0]);
-            heroPlayer.Add(offseasonUid[1]);
-            heroPlayer.Add(offseasonUid[2]);
+            for (int i = 0; i < offseasonUid.Count && i < 3; i++)
+            {
+                heroPlayer.Add(offseasonUid[i]);
+            }
         }
        
 
@@ -3245,7 +3247,7 @@ public class PeakednessLobbyWndComponent : MonoBehaviour
                     Object.Destroy(modelpar.GetChild(k).gameObject);
                 }
             }
-            if (peakednessLobby.RaceRankPlayer.ContainsKey(heroPlayer[i]))
+            if (i < heroPlayer.Count && peakednessLobby.RaceRankPlayer.ContainsKey(heroPlayer[i]))
             {
                 nameLabel.text = string.Format("[b]{0}", peakednessLobby.RaceRankPlayer[heroPlayer[i]].roleName);
                 Game.GetResourceManager().LoadResByKey(GetModel((int)peakednessLobby.RaceRankPlayer[heroPlayer[i]].avatarId), SetHeroModel, heroPlayer[i]);
