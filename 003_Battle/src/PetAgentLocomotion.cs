@@ -57,16 +57,19 @@ public class PetAgentLocomotion : MonoBehaviour
         {
             agent.speed = 12;
             agent.SetDestination(player.transform.localPosition);
+            agent.Resume();
         }
         else if (GetDistance(this.gameObject.transform.localPosition, player.transform.localPosition) > 3.5)
         {
             agent.speed = 10;
             agent.SetDestination(player.transform.localPosition);
+            agent.Resume();
         }
         else if (GetDistance(this.gameObject.transform.localPosition, player.transform.localPosition) > 1.5)
         {
             agent.speed = 6;
             agent.SetDestination(player.transform.localPosition);
+            agent.Resume();
         }
         else
         {
