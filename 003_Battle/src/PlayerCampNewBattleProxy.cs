@@ -1046,10 +1046,10 @@ public class PlayerCampNewBattleProxy : NetProxy
                     // type is the fraction of the line travelled. For example, 4 of 10 gives 0.4,
                     // and the result is 40% of the way from start to destination.
                     float type = ((float)hasgo / (float)x.count);
-                    // This assignment moves the start transform itself to the computed point, so
-                    // mnow's position changes on every completed pair.
+                    // The computed point is offset from the start transform, which itself stays
+                    // where it is.
                     outvec = mnow.transform.position
-                    += new Vector3(
+                    + new Vector3(
                         (type *
                         (addpos(mnext.position.x) - addpos(mnow.position.x)))
                       , (type *
