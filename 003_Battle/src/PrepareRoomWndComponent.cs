@@ -249,7 +249,7 @@ public class PrepareRoomWndComponent : MonoBehaviour
                     {
                         for (int j = 0; j < memberList.Count; j++)
                         {
-                            if (memberList[j].MemberInfo.uid == int.Parse(ItemList[i].GetComponent<UILabel>().text))
+                            if (memberList[j].MemberInfo.uid == memberID)
                             {
                                 HeroID = (int)memberList[j].MemberInfo.pic;
                             }
