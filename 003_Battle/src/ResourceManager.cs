@@ -964,6 +964,7 @@ public class ResourceManager : MonoBehaviour
         if (www.error != null)
         {
             Debug.LogError("LoadTexture Failed!+" + ID + "//" + www.error);
+            info.isLoadEnd = true;
         }
         else
         {
@@ -1052,9 +1053,10 @@ public class ResourceManager : MonoBehaviour
                         string loadPath = "file:///" + Application.persistentDataPath + "/" + info.path + djResPostfix;
                         WWW www = new WWW(loadPath);
                         yield return www;
-                        objs.Add(key, www.assetBundle.mainAsset);
+                        AssetBundle bundle = www.error == null ? www.assetBundle : null;
+                        objs.Add(key, bundle != null ? bundle.mainAsset : null);
 
-                        www.assetBundle.Unload(false);
+                        if (bundle != null) bundle.Unload(false);
                     }
                 }
             }
@@ -1073,16 +1075,17 @@ public class ResourceManager : MonoBehaviour
                 Debug.Log("start _loadResByPath"+loadPath);
                 WWW www = new WWW(loadPath);
                 yield return www;
+                AssetBundle bundle = www.error == null ? www.assetBundle : null;
 
-                if (www.error == null && www.assetBundle.mainAsset != null)
+                if (bundle != null && bundle.mainAsset != null)
                 {
                     Debug.Log("end _loadResByPath" + loadPath);
                 }
 
-                oneResLoadInfo.resObj = www.assetBundle.mainAsset;
+                oneResLoadInfo.resObj = bundle != null ? bundle.mainAsset : null;
                 oneResLoadInfo.isLoadEnd = true;
 
-                www.assetBundle.Unload(false);
+                if (bundle != null) bundle.Unload(false);
                 www = null;
             }
             else
@@ -1105,16 +1108,17 @@ public class ResourceManager : MonoBehaviour
             Debug.Log("start _loadResByPath" + loadPath);
             WWW www = new WWW(loadPath);
             yield return www;
+            AssetBundle bundle = www.error == null ? www.assetBundle : null;
 
-            if (www.error == null && www.assetBundle.mainAsset != null)
+            if (bundle != null && bundle.mainAsset != null)
             {
                 Debug.Log("end _loadResByPath" + loadPath);
             }
 
-            oneResLoadInfo.resObj = www.assetBundle.mainAsset;
+            oneResLoadInfo.resObj = bundle != null ? bundle.mainAsset : null;
             oneResLoadInfo.isLoadEnd = true;
 
-            www.assetBundle.Unload(false);
+            if (bundle != null) bundle.Unload(false);
             www = null;
         }
     }
