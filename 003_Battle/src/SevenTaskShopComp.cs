@@ -71,8 +71,8 @@ public class SevenTaskShopComp : MonoBehaviour
             DestroyImmediate(child.gameObject);
         }
 
-        // sdb is read here even when the lookup above returned null.
-        for (int i = 0; i < sdb.Item.Count; i++)
+        // sdb is read here only when the lookup above found a row.
+        for (int i = 0; sdb != null && i < sdb.Item.Count; i++)
         {
             GameObject obj = Instantiate(m_item) as GameObject;
             obj.transform.parent = m_grid.transform;
@@ -121,7 +121,7 @@ public class SevenTaskShopComp : MonoBehaviour
 
         // Checked after the buy/collected branch so it overrides the label and collider; a
         // VIP-locked bundle shows the level text and cannot be clicked.
-        if (sdb.RequiredVipLevel > 0)
+        if (sdb != null && sdb.RequiredVipLevel > 0)
         {
             PlayerProxy  playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy ;
             if (playerProxy.playerBaseInfo.vipLevel < sdb.RequiredVipLevel)
