@@ -147,7 +147,7 @@ public class ShowOneHeroWndComponent : MonoBehaviour
         purpleComp.texture.SetRect(-size.x / 2.0f, -6755f - size.y / 2.0f, size.x, size.y);
         // A new RenderTexture is made on every rare reveal and shared by the purple view's texture
         // and camera.
-        RenderTexture rex = new RenderTexture((int)size.x, (int)size.y, LayerMask.GetMask("Player"));
+        RenderTexture rex = new RenderTexture((int)size.x, (int)size.y, 24);
         rex.name = "PurpleRecruit";
         purpleComp.texture.mainTexture = rex;
         purpleComp.camera.targetTexture = rex;
