@@ -80,7 +80,7 @@ public class ShowPurpleHeroInfo : MonoBehaviour
         // The display quad is sized to the whole UI root, so the render texture needs the same
         // pixel size.
         this.texture.SetRect(-size.x / 2, -6755 - size.y / 2, size.x, size.y);
-        RenderTexture r = new RenderTexture((int)size.x, (int)size.y, LayerMask.GetMask("Player"));
+        RenderTexture r = new RenderTexture((int)size.x, (int)size.y, 24);
         r.name = "PurpleRecruit";
         this.texture.mainTexture = r;
         this.camera.targetTexture = r;
@@ -386,6 +386,7 @@ public class ShowPurpleHeroInfo : MonoBehaviour
             flyStar.GetComponent<FlyStarAnimComponent>().Show(heroInfo.StartStar);
             congratulation.gameObject.SetActive(true);
             congratulation.text = "[b]" + Game.GetLanguageByKey("RecruitUI00000013");
+            this.InvokeRepeating("CheckTime", 0.0f, 0.03f);
         }
         else
         {
@@ -412,7 +413,7 @@ public class ShowPurpleHeroInfo : MonoBehaviour
             NGUITools.SetActive(flyStar, true);
             flyStar.GetComponent<FlyStarAnimComponent>().Show(heroInfo.StartStar);
 
-            // Only this branch polls CheckTime every 0.03 s. It switches the model to Idle once
+            // CheckTime is polled every 0.03 s. It switches the model to Idle once
             // the special idle ends and starts the timeout.
             this.InvokeRepeating("CheckTime", 0.0f, 0.03f);
         }
