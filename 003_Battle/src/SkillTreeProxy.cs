@@ -250,9 +250,8 @@ public class SkillTreeProxy : NetProxy
                     CommonFunc.ReadMSGByStream<NGReqAckSkillShare>(msg, data.buf);
                     if (msg.giftType == giftType)
                     {
-                        // A refresh re-requests the skill list with the default gift type of 0,
-                        // not the active giftType.
-                        SendReqRoleSkills();
+                        // A refresh re-requests the skill list with the active giftType.
+                        SendReqRoleSkills(giftType);
                         SendNotification((int)GSCmdID.NGACK_REFRESHSKILL);
                     }
                 }
