@@ -129,9 +129,13 @@ public class SnowManProxy : NetProxy
                                 // run from 11000001 to 11000000 + (question table size - 1). For
                                 // example, a 50-entry table gives ids 11000001 to 11000049.
                                 uint ques = (uint)(UnityEngine.Random.Range(1, DBStore.instance.mSnowmanQuestionDic.Count) + 11000000);
-                                // A drawn id that is already in the list is not added again, so
-                                // the list can end up with fewer than count entries.
-                                while (!msnowQuesList.Contains(ques))
+                                // A drawn id that is already in the list is drawn again, until it
+                                // is new or the table has no unused ids left.
+                                while (msnowQuesList.Contains(ques) && msnowQuesList.Count < DBStore.instance.mSnowmanQuestionDic.Count - 1)
+                                {
+                                    ques = (uint)(UnityEngine.Random.Range(1, DBStore.instance.mSnowmanQuestionDic.Count) + 11000000);
+                                }
+                                if (!msnowQuesList.Contains(ques))
                                 {
                                     msnowQuesList.Add(ques);
                                 }
@@ -156,8 +160,8 @@ public class SnowManProxy : NetProxy
                             }
                             // Status is derived from that position and the server status. If the
                             // current id is not found, or only the first question is reached
-                            // without status 2, the result is 1. Position 10 with status 2 gives
-                            // 3, and anything else gives 2.
+                            // without status 2, the result is 1. The last position with status 2
+                            // gives 3, and anything else gives 2.
                             if (index == 0)
                             {
                                 m_snowBaseInfo.status = 1;
@@ -166,7 +170,7 @@ public class SnowManProxy : NetProxy
                             {
                                 m_snowBaseInfo.status = 1;
                             }
-                            else if (index == 10 && m_snowBaseInfo.status == 2)
+                            else if (index == m_snowBaseInfo.ques.Count && m_snowBaseInfo.status == 2)
                             {
                                 m_snowBaseInfo.status = 3;
                             }
