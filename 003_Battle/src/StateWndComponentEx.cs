@@ -178,9 +178,9 @@ public class StateWndComponentEx : MonoBehaviour
 							transform3.renderer.material.SetFloat("_L", -0.15f);
 						}
 						// Takes the model before the first locked region, so it pulses as the next
-						// region to play. If region 1 is locked, j - 1 is -1 and the array index
-						// throws.
-						if (transform2 == null)
+						// region to play. If region 1 is locked, there is no model before it and
+						// none is taken.
+						if (transform2 == null && j > 0)
 						{
 							transform2 = majorDoorplate.m_modelTransforms[j - 1];
 						}
