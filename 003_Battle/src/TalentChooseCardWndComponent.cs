@@ -803,20 +803,28 @@ public class TalentChooseCardWndComponent : MonoBehaviour
             }
             else
             {
-                // If there are fewer vouchers than shots, all vouchers are spent and the remaining
-                // count drops only by their number. No diamonds are charged in this branch.
+                // If there are fewer vouchers than shots, all vouchers are spent and diamonds pay
+                // for the shots they do not cover, so every shot is used.
                 if (vouchersCount != 0)
                 {
-                    main.SetActive(false);
-                    remainingShootingCount -= vouchersCount;
-                    vouchersCount = 0;
-                    talentProxy.SendReqChooseCard(2, curSpecialitemID);
+                    int temp = talentChooseCardOnceDrawConsume.Value2 * (remainingShootingCount - vouchersCount);
+                    if (playerProxy.diamond >= temp)
+                    {
+                        main.SetActive(false);
+                        remainingShootingCount = 0;
+                        vouchersCount = 0;
+                        playerProxy.SetDiamondUse(PlayerProxy.DiamondUse.CAMP_TALENTCHOOSECARD_CONTINUS, 1, temp);
+                        talentProxy.SendReqChooseCard(2, curSpecialitemID);
+                    }
+                    else
+                    {
+                        ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, temp, false);
+                    }
                 }
                 else
                 {
-                    // Diamonds are charged locally only when there are no vouchers at all. The
-                    // recorded amount is continuousConsume, which RefreshShootingCost last worked
-                    // out.
+                    // With no vouchers at all, the recorded amount is continuousConsume, which
+                    // RefreshShootingCost last worked out.
                     if (playerProxy.diamond >= continuousConsume)
                     {
                         main.SetActive(false);
