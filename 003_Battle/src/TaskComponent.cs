@@ -107,7 +107,7 @@ public class TaskComponent : MonoBehaviour {
                     // Seconds left until the next daily reset, with the day taken as starting
                     // 18000 s (5 h) after the server time's day boundary. For example, a remaining
                     // time of 20000 gives (20000-18000)%86400 = 2000, so 84400 s are left.
-                    this.dayTaskCountDowm = 86400 - (Game.GetTimeManager().serverRemainTime() - 18000) % 86400;
+                    this.dayTaskCountDowm = 86400 - ((Game.GetTimeManager().serverRemainTime() - 18000) % 86400 + 86400) % 86400;
                     // This guard keeps a second timer from starting when the tab is shown again,
                     // which would make the countdown fall by two or more each second.
                     if (!this.IsInvoking("DayTaskResetCutdown"))
