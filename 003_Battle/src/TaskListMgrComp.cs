@@ -282,6 +282,15 @@ public class TaskListMgrComp : MonoBehaviour {
                         }
                         m_taskCmt.ShowGetRewardAni(false);
                     }
+
+                    else if (TaskWnd.s_taskType == TaskProxy.TaskType.ASevenDayTask)
+                    {
+                        if (taskProxy.curASevenTaskList.ContainsKey(m_lastClickTaskID))
+                        {
+                            taskProxy.curASevenTaskList.Remove(m_lastClickTaskID);
+                        }
+                        m_taskCmt.ShowGetRewardAni(false);
+                    }
                 }
             }
         }
