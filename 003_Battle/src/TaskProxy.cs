@@ -299,12 +299,13 @@ public class TaskProxy : NetProxy {
     /// </summary>
     public int GetAHotDot()
     {
+        if (aHotDot != null)
         foreach (KeyValuePair<int, Dictionary<int, bool>> item in aHotDot)
         {
             ASevenDayTask a = DBStore.instance.getASevenDayTask(item.Key);
             // Tasks of days beyond today give no dot. Any claimable score box (count 1) also
             // lights the dot.
-            if (a.Day <= aSevenBaseInfo.today)
+            if (a != null && a.Day <= aSevenBaseInfo.today)
             {
                 foreach (KeyValuePair<int, bool> kv in item.Value)
                 {
