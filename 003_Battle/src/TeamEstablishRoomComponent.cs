@@ -381,6 +381,7 @@ public class TeamEstablishRoomComponent : MonoBehaviour {
 		// the end of the frame.
 		if(childs.size>0){
 			for(int i=0;i<childs.size;i++){
+				childs[i].parent=null;
 				Destroy(childs[i].gameObject);
 			}
 		}
@@ -514,7 +515,7 @@ public class TeamEstablishRoomComponent : MonoBehaviour {
 			for(int i=0;i<percious.Count;i++){
 				GameObject icon=null;
 				// Reuses existing icon children in order and creates new ones only past their
-				// count. Extra old icons are left as they are.
+				// count. Extra old icons are hidden.
 				if(i<gos.Count){
 					icon=gos[i].gameObject;
 				}
@@ -524,7 +525,11 @@ public class TeamEstablishRoomComponent : MonoBehaviour {
 				icon.transform.localScale=Vector3.one*0.45f;
 				icon.GetComponent<UIIconManager>().SetIconCount(percious[i].count);
 				UIEventListener.Get(icon.gameObject).onClick=MSGItem;
+				icon.SetActive(true);
 			}
+		}
+		for(int i=percious.Count;i<gos.Count;i++){
+			gos[i].gameObject.SetActive(false);
 		}
 		go.Reposition();
 	}
