@@ -12,9 +12,9 @@ public class TeamPVERewardsWnd : BaseWnd
     public static string NAME = "TeamPVERewardsWnd";
 
     /// <summary>
-    /// This list is never assigned, so the interests returned are null.
+    /// Notification ids this window listens for.
     /// </summary>
-    List<int> mListNotification;
+    List<int> mListNotification = new List<int> { MsgCSId.GG_ACK_GETAWARD };
 
     public TeamPVERewardsWnd():base(NAME)
     {
@@ -30,7 +30,7 @@ public class TeamPVERewardsWnd : BaseWnd
         base.HandleNotification(notification);
 
         //领取奖励的返回，显示领取动画
-        if (WndRootGameobject != null && notification.ID == (int)UI_Event_Enum.TEAM_PVE_GET_REWARDS)
+        if (WndRootGameobject != null && notification.ID == MsgCSId.GG_ACK_GETAWARD)
         {
             // This depends on OnOpen having found the component. If it was missing, this line
             // throws.
