@@ -130,7 +130,8 @@ public class TipsConsumWndComponent : MonoBehaviour
     void TipsItem(TipsConsumWnd.TipsConsumData data)
     {
         this.ShowItemTips(data.name);
-        this.ShowText(data.test);
+        UILabel textLabel = PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject, "MainItem/Text");
+        textLabel.text = string.Format("[b]{0}", data.test);
         grid = PublicFunction.GetComponentByLocalPath<UIGrid>(this.gameObject, "MainItem/GameObject/Grid");
         // Item mode does not check isShowConsum; the grid is always shown.
         this.ShowItemList(data.consum);
