@@ -65,7 +65,7 @@ public class TopArenaEndWndComponent : MonoBehaviour
             // Any id other than 1 or 2 leaves both textures in whatever state they already had.
             if (ad == 1)
             {
-                night.gameObject.SetActive(false);
+                night.gameObject.SetActive(true);
                 day.gameObject.SetActive(false);
                 // Stretches the texture over the whole UI root, centred on the origin. For a
                 // 1280x720 root the rect is (-640, -360, 1280, 720).
