@@ -52,6 +52,8 @@ public class TopPVPRecordItemGetStar : MonoBehaviour
     public void Init(GetStarProxy.GetStarFightLog data, uint monsterID)
     {       
         dataInfo = data;
+        m_record1.GetComponent<BoxCollider>().enabled = true;
+        m_record2.GetComponent<BoxCollider>().enabled = true;
         if (data != null)
         {
             m_labelParent.SetActive(true);
@@ -113,7 +115,7 @@ public class TopPVPRecordItemGetStar : MonoBehaviour
         {
             mGetStarProxy.SendAckGetStarBattleReport(dataInfo.lowpower.unLayer, dataInfo.lowpower.unMonster, dataInfo.lowpower.unID, dataInfo.lowpower.unType);
             // Disabling the collider stops repeat clicks from sending the same report request
-            // twice; nothing here turns it back on.
+            // twice; Init turns it back on when the row is bound again.
             obj.GetComponent<BoxCollider>().enabled = false;
         }
         else if (obj.name == "SeeRecord2")
@@ -364,8 +366,8 @@ public class TopPVPRecordWndComponent : MonoBehaviour
         if(record != null)
         {
             // Keys run from Count-1 down to 0, so index 0 in the list shows the last received
-            // entry. Keys are overwritten, not cleared, so a shorter later list leaves older high
-            // keys in dicdata.
+            // entry. dicdata is cleared first so a shorter later list leaves no older high keys.
+            dicdata.Clear();
             int keyindex = record.SpotLogList.Count - 1;
             foreach(var item in record.SpotLogList)
             {
