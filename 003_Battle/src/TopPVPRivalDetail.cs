@@ -233,7 +233,7 @@ public class TopPVPRivalDetail : MonoBehaviour {
                 InstanIcon(iconList,iconObj, out icon, out hideObj, k, sum2);
                 UISprite sprite = PublicFunction.GetComponentByLocalPath<UISprite>(hideObj.gameObject, "Icon");
                 UISprite bgKuang = PublicFunction.GetComponentByLocalPath<UISprite>(hideObj.gameObject, "BG");
-                icon.gameObject.SetActive(false);
+                sprite.gameObject.SetActive(false);
                 bgKuang.spriteName = "SG2_UI_Meiwujiang";
                 hideObj.gameObject.SetActive(true);  
             }
