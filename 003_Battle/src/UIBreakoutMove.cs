@@ -106,6 +106,7 @@ public class UIBreakoutMove : MonoBehaviour
             {
                 if (Input.touchCount > 1)
                 {
+                    Draydetber = false;
                     if (Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(1).phase == TouchPhase.Moved)
                     {
                         Vector3 tempPosition1 = Input.GetTouch(0).position;
