@@ -34,7 +34,7 @@ public class UICHILUN : MonoBehaviour
     {
         // The clone is destroyed just before the run ends plus one second, e.g. with sLife 10 it
         // lives 10.7 seconds.
-        GameObject _go = (GameObject)Instantiate(leftandright,leftandright.transform.localPosition,Quaternion.identity);
+        GameObject _go = (GameObject)Instantiate(leftandright,leftandright.transform.position,Quaternion.identity);
         _go.transform.parent = leftandright.transform.parent;
         _go.transform.localScale = leftandright.transform.localScale;
         _go.SetActive(true);
