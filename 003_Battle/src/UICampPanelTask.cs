@@ -242,6 +242,7 @@ public class UICampPanelTask : MonoBehaviour
 			return;
 		}
 
+		CampBattlePersonalTask lastPersonalTask = mCampBattlePersonalTask;
 		mCampBattlePersonalTask = DBStore.instance.CampBattlePersonalTaskDic()[(int)dat.taskid];
 		// The status is raised from 1 to 2 on the client when both progress values reach their
 		// targets, so the claim button is enabled before the server reports completion.
@@ -332,7 +333,7 @@ public class UICampPanelTask : MonoBehaviour
 		{
 			text_mTips.transform.localPosition = new Vector3(0, 170, 0);
 		}
-		if(isfirst)
+		if(isfirst || lastPersonalTask != mCampBattlePersonalTask)
 		{
 			PublicFunction.SetPUIWrapContent(wrap1, false, mCampBattlePersonalTask.Reward.Count, 2, mHRSceneCampNewBattleWndComponent.DealClickUIButton, InitDataItemSelf);
 		}
