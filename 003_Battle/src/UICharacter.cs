@@ -96,6 +96,11 @@ public class UICharacter : MonoBehaviour
 			tp.Pause();
 			mAnimation.CrossFade("Idle");
 			Holoville.HOTween.HOTween.Kill(transform);
+			sign = 0;
+			if(seq != null)
+			{
+				seq.Kill();
+			}
 		}
 
 		public void StartMove()
