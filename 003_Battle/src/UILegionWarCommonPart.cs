@@ -664,6 +664,10 @@ public class UILegionWarCommonPart : MonoBehaviour
         {
             this.ShowGuilBattleItem(i, infoList[i]);
         }
+        for (int j = infoList.Count; j < this.guildBattleItem.Length; j++)
+        {
+            this.guildBattleItem[j].SetActive(false);
+        }
     }
 
     private void ShowGuilBattleItem(int index, STCityInfo info)
