@@ -46,6 +46,11 @@ public class UIMoveCars : MonoBehaviour
     /// </summary>
     int moniTime;
 
+    double CurrentTime()
+    {
+        return Game.GetTimeManager() == null ? moniTime : Game.GetTimeManager().serverTime;
+    }
+
     public UIAtlas UIAtlas1;
     public UIAtlas UIAtlas2;
 
@@ -89,7 +94,7 @@ public class UIMoveCars : MonoBehaviour
 
                         // Unit j sets off j*Pace seconds after the wave is born. Units that have
                         // not set off yet keep their default tweens.
-                        if (Game.GetTimeManager().serverTime - mMapEnemyData.GetBronTime - j * flo < 0)
+                        if (CurrentTime() - mMapEnemyData.GetBronTime - j * flo < 0)
                         {
                             continue;
                         }
@@ -113,7 +118,7 @@ public class UIMoveCars : MonoBehaviour
 
         // mdata is filled in by GetHaveRunWay inside the tween loop above, so this line relies on
         // that loop having run.
-        Setlifetime(mdata.GetDieTime - Game.GetTimeManager().serverTime);
+        Setlifetime(mdata.GetDieTime - CurrentTime());
     }
 
     void SetAtlas(string typename)
@@ -166,6 +171,7 @@ public class UIMoveCars : MonoBehaviour
         // progress = (now - born - offset + hasgoTime) / (die - born). For example, born 100, die
         // 400, now 250, offset 30 gives 120/300 = 0.4. If die equals born, the result divides by
         // zero.
+        mdata = data;
         if (Game.GetTimeManager() == null)
         {
             return (moniTime - data.GetBronTime - flo+ hasgoTime) / (data.GetDieTime - data.GetBronTime);
@@ -215,7 +221,7 @@ public class UIMoveCars : MonoBehaviour
         // never written.
         if (mTime != null && lifetime > 0)
         {
-            lifetime =mdata.GetDieTime-Game.GetTimeManager().serverTime;
+            lifetime =mdata.GetDieTime-CurrentTime();
             if (lifetime <= 0)
             {
                 lifetime = 0;
