@@ -39,7 +39,7 @@ public class UIOneTeamStrongholdHero : MonoBehaviour
             return;
         }
 
-        if(HowIsEnemy != null)
+        if(HowIsEnemy != null && HowIsEnemy.HowIsEnemy != this)
         {
             HowIsEnemy.DoDie();
             return;
@@ -101,7 +101,7 @@ public class UIOneTeamStrongholdHero : MonoBehaviour
                 anim.CrossFade("Die");
                 // The default clip is set back to Idle, so only the CrossFade shows the Die pose.
                 anim.clip = anim.GetClip("Idle");
-                if(HowIsEnemy != null)
+                if(HowIsEnemy != null && HowIsEnemy.state != HeroState.Win)
                 {
                     // The opponent's reaction follows from this state: dying makes the opponent
                     // win.
@@ -117,7 +117,10 @@ public class UIOneTeamStrongholdHero : MonoBehaviour
                 // Winning forces the opponent into Die.
                 if (HowIsEnemy != null)
                 {
-                    HowIsEnemy.Dostate(HeroState.Die);
+                    if (HowIsEnemy.state != HeroState.Die)
+                    {
+                        HowIsEnemy.Dostate(HeroState.Die);
+                    }
                 }
                 else
                 {
