@@ -254,6 +254,11 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
                     SetEmbattlePosData(j, heroPro.GetRecruitHero(SaveEmbatle[j]));
                     totalForce += heroPro.GetRecruitHero(SaveEmbatle[j]).MaxFight;
                 }
+                else
+                {
+                    SaveEmbatle[j] = 0;
+                    embattleTid[j] = 0;
+                }
             }
         }
         for (int j = 0; j < info.Count; j++)
@@ -285,6 +290,10 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         ShowNoIcon();
         for (int j = 0; j < heroSortList.Count; j++)
         {
+            if (heroSortList[j].Uid != 0)
+            {
+                continue;
+            }
             heroSortList.Remove(heroSortList[j]);
             j--;
             break;
