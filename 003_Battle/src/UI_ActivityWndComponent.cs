@@ -65,8 +65,9 @@ public class UI_ActivityWndComponent : MonoBehaviour {
 		}else {
 			name.text = Game.GetLanguageByKey("IngameUI0041");
 		}
-		// Each call adds another one-second repeat and cancels none, so opening this again makes
-		// the countdown run faster.
+		// Each call cancels any earlier repeat before adding a new one-second repeat, so only one
+		// countdown runs.
+		CancelInvoke("ActivityCountdown");
 		InvokeRepeating("ActivityCountdown", 0, 1);
 	}
 	//打开活动战斗
