@@ -354,6 +354,7 @@ public class UI_AllHeroWnd : MonoBehaviour
             HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             ShowIHHero(heroProxy.HeroDataDic);
             ShowFragmentHero(heroProxy.DRecruitHeroDic);
+            UpdateRowCounts();
 
             TestsWrap.Reset(false);
             if (Long1 == 0 && TestsWrap.maxNum == 4)
@@ -370,6 +371,23 @@ public class UI_AllHeroWnd : MonoBehaviour
             }
             heroFragmentWnd.Refresh();
         }
+    }
+
+    private void UpdateRowCounts()
+    {
+        switch (typeId)
+        {
+            case AllHeroType.All: Long1 = heroSortList.Count; Long2 = fragmentSortList.Count; break;
+            case AllHeroType.Assist: Long1 = assistHeroList.Count; Long2 = assistFragmentList.Count; break;
+            case AllHeroType.Atk: Long1 = atkHeroList.Count; Long2 = atkFragmentList.Count; break;
+            case AllHeroType.Defense: Long1 = defenseHeroList.Count; Long2 = defenseFragmentList.Count; break;
+            case AllHeroType.MAtk: Long1 = mAtkHeroList.Count; Long2 = mAtkFragmentList.Count; break;
+            case AllHeroType.Snipe: Long1 = snipeHeroList.Count; Long2 = snipeFragmentList.Count; break;
+        }
+        EachTypeNumT = TestsWrap.EachPageNum;
+        int rows1 = (Long1 + EachTypeNumT - 1) / EachTypeNumT;
+        int rows2 = (Long2 + EachTypeNumT - 1) / EachTypeNumT;
+        TestsWrap.maxNum = Mathf.Max(rows1, 1) + rows2;
     }
 
     private void MSGFragmentIcon(GameObject go)
