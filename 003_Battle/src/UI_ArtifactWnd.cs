@@ -37,8 +37,9 @@ public class UI_ArtifactWnd : MonoBehaviour {
         mPos = pos;
 
         HeroProxy proxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-        // Scans every artifact of the hero; if none sits at pos, equipBase keeps its previous
-        // value, and if several do, the last one enumerated wins.
+        // Scans every artifact of the hero; if none sits at pos, equipBase stays
+        // null, and if several do, the last one enumerated wins.
+        equipBase = null;
         Dictionary<ulong, ArtifactProxy.EquipBase>.Enumerator itEnum = proxy.GetRecruitHero((ulong)heroID).ArtifactBaseDic.GetEnumerator();
         while (itEnum.MoveNext()) {
             if (itEnum.Current.Value.ServerEquipInfo.dwWearPosition == pos) {
