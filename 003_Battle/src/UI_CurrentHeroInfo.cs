@@ -651,9 +651,8 @@ public class UI_CurrentHeroInfo : MonoBehaviour
             // parents, converting into Eff3's local space.
             pos.to = starS[star].transform.localPosition + starS[star].transform.parent.localPosition + starS[star].transform.parent.parent.localPosition - Eff3.transform.parent.transform.localPosition - Eff3.transform.parent.parent.transform.localPosition;
             pos.PlayForward();
-            // The callback is added on every flight, so later flights call MoveOver more than
-            // once.
-            pos.onFinished.Add(del);
+            // The callback is added only once, so each flight calls MoveOver a single time.
+            EventDelegate.Add(pos.onFinished, del);
         }
         else
         {
