@@ -217,7 +217,10 @@ public class UI_EquipGem :MonoBehaviour
         }
         // The BG object is turned back on here after being hidden above, so a locked slot always
         // shows its background.
-        gemBG.gameObject.SetActive(true);
+        if (gemBG != null)
+        {
+            gemBG.gameObject.SetActive(true);
+        }
 
         Add.spriteName = "SG2_UI_BGeneral_Lock";
         Add.MakePixelPerfect();
