@@ -86,7 +86,7 @@ public class UI_EquipGodCast :MonoBehaviour {
             gemPropertyObj.gameObject.SetActive(false);
             equipPropertyObj.gameObject.SetActive(true);
             property.text = string.Format("[b]{0}[-]", Game.GetLanguageByKey(CommonDefine.PropertyType(equip.PropID[0]).equipName));
-            value.text = string.Format("[b]{0}[-]", equip.LevelValue[0]);
+            value.text = string.Format("[b]{0}[-]", equip.PropValue[0] + (equip.LevelValue[0] * lv));
             addValue.gameObject.SetActive(false);
             spr.gameObject.SetActive(false);
         }
