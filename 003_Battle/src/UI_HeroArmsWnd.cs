@@ -497,8 +497,9 @@ public class UI_HeroArmsWnd : MonoBehaviour {
                     // A skill from the max-level list is chosen when this prop level has unlocked
                     // it, it has the same ArmType as the current skill, and its Level is higher.
                     // Because curArmsSkill is updated as the loop goes, the highest such skill
-                    // wins. Both skill lookups are used without null checks.
-                    if (armsskill.UnlockLevel <= prop.Level && curArmsSkill.ArmType == armsskill.ArmType && curArmsSkill.Level < armsskill.Level) {
+                    // wins. Nothing is chosen when there is no current skill; the max-level skill
+                    // lookup is used without a null check.
+                    if (curArmsSkill != null && armsskill.UnlockLevel <= prop.Level && curArmsSkill.ArmType == armsskill.ArmType && curArmsSkill.Level < armsskill.Level) {
                         atuoIsUnlockSkill = true;
                         curArmsSkill = armsskill;
                     }
