@@ -36,8 +36,8 @@ public class UI_HeroEquip : MonoBehaviour
         UIEventListener.Get(breakBtn).onClick = MSGHeroBreak;
         UIEventListener.Get(autoBtn).onClick = AutoEquipUpgrade;
         UIEventListener.Get(autoUnGem).onClick = AutoUnGem;
-        // This button may be left unassigned in the scene, so it is guarded here. InitEquip uses
-        // it without a check.
+        // This button may be left unassigned in the scene, so it is guarded here and in
+        // InitEquip.
         if (autoGemEquipBtn != null)
         {
             UIEventListener.Get(autoGemEquipBtn).onClick = MSGAutoEqupGem;
@@ -119,14 +119,17 @@ public class UI_HeroEquip : MonoBehaviour
 
         // Remove-all is offered only when at least one slot holds a gem.
         autoUnGem.gameObject.SetActive(IsGemAuto(hero.HeroEquipList));
-        autoGemEquipBtn.gameObject.SetActive(IsShowAutoEquipGem(hero.HeroEquipList));
-        if(CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UP_NEWEQUIP_GEM))
+        if (autoGemEquipBtn != null)
         {
-            autoGemEquipBtn.gameObject.SetActive(true);
-        }
-        else
-        {
-            autoGemEquipBtn.gameObject.SetActive(false);
+            autoGemEquipBtn.gameObject.SetActive(IsShowAutoEquipGem(hero.HeroEquipList));
+            if(CommonDefine.PlayerLevelSatisfy(UpdateSytemType.UP_NEWEQUIP_GEM))
+            {
+                autoGemEquipBtn.gameObject.SetActive(true);
+            }
+            else
+            {
+                autoGemEquipBtn.gameObject.SetActive(false);
+            }
         }
     }
 
