@@ -374,9 +374,8 @@ public class UI_HeroExceed : MonoBehaviour {
 		
 		
 		GameObject copperNum1 = PublicFunction.GetComponentByLocalPath<Transform>(starCopper, "Num").gameObject;
-		// heroStar is used here before the null check below, so a missing star row fails at this
-		// line.
-		if (heroStar.Cost.Count > 0)
+		// A missing star row is treated as having no cost.
+		if (heroStar != null && heroStar.Cost.Count > 0)
 		{
 			copperNum1.GetComponent<UILabel>().text = string.Format("[b]{0}", heroStar.Cost[0].count);
 			starCopper.SetActive(true);
@@ -483,7 +482,7 @@ public class UI_HeroExceed : MonoBehaviour {
 							}
 							else
 							{
-								SetHeroSoul((int)info.heroUid);
+								SetHeroSoul((int)info.tid);
 								heroStarWnd.SetActive(false);
 								heroSoulWnd.SetActive(true);
 							}
@@ -553,7 +552,7 @@ public class UI_HeroExceed : MonoBehaviour {
 							}
 							else
 							{
-								SetHeroSoul((int)info.heroUid);
+								SetHeroSoul((int)info.tid);
 								heroStarWnd.SetActive(false);
 								heroSoulWnd.SetActive(true);
 							}
@@ -593,8 +592,8 @@ public class UI_HeroExceed : MonoBehaviour {
 		// MSGHeroStar.
 		StarBl = info.HeroStarUpgrade(info.Star, (int)info.tid,99);
 		HeroStar heroStar1 = DBStore.instance.getHeroStarbyHeroIDAndStar((int)info.tid, (int)info.Star);
-		// heroStar1 is the same row as heroStar above and is not null-checked either.
-		if (heroStar1.Cost.Count > 0)
+		// heroStar1 is the same row as heroStar above.
+		if (heroStar1 != null && heroStar1.Cost.Count > 0)
 		{
 			costBl = playerProxy.silver < heroStar1.Cost[0].count ? false : true;
 		}
