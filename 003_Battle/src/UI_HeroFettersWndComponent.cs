@@ -97,9 +97,9 @@ public class UI_HeroFettersWndComponent : MonoBehaviour {
 		SetStar(starObj, fetters.FettersStar, 15);
 		for (int i = 0; i < starObj.Count; i++)
 		{
-			// Uses i > FettersStar, so FettersStar + 1 sprites stay visible, e.g. a value of 2
-			// shows three.
-			if (i > fetters.FettersStar)
+			// Uses i >= FettersStar, so FettersStar sprites stay visible, e.g. a value of 2
+			// shows two.
+			if (i >= fetters.FettersStar)
 			{
 				starObj[i].gameObject.SetActive(false);
 			}
