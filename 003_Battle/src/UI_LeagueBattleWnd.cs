@@ -366,9 +366,10 @@ public class UI_LeagueBattleWnd : MonoBehaviour {
 		todispear.duration = 0.2f;
 		todispear.from =(float)orValue/(float)maxValue;
 		todispear.to =(float)finVlaue/(float)maxValue;
+		todispear.PlayForward();
 		// The finish callback checks slider.value instead of finVlaue, so the defeat effect runs
 		// only if the bar really ended at zero.
-		todispear.AddOnFinished(new EventDelegate(()=>
+		todispear.SetOnFinished(new EventDelegate(()=>
 				{	
 					if(slider.value == 0)
 					{
