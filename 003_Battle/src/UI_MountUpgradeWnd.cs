@@ -126,8 +126,8 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
         light.gameObject.SetActive(true);
 
         // Choose is played only when the clip exists and is not already playing. Only then is
-        // CutAnimation scheduled, and that is where the close handler gets wired.
-        if (!mountObj.transform.FindChild("Mesh").GetComponent<Animation>().IsPlaying("Choose") && mountObj != null && mountObj.transform.FindChild("Mesh").GetComponent<Animation>().GetClip("Choose") != null)
+        // CutAnimation scheduled to wire the close handler; otherwise it is wired at once.
+        if (mountObj != null && !mountObj.transform.FindChild("Mesh").GetComponent<Animation>().IsPlaying("Choose") && mountObj.transform.FindChild("Mesh").GetComponent<Animation>().GetClip("Choose") != null)
         {
             mountObj.transform.FindChild("Mesh").GetComponent<Animation>().CrossFade("Choose");
             float aniTime1 = mountObj.transform.FindChild("Mesh").GetComponent<Animation>().GetClip("Choose").length;
@@ -138,6 +138,10 @@ public class UI_MountUpgradeWnd : MonoBehaviour {
             }
             // Returns to Idle once Choose has run its full clip length.
             Invoke("CutAnimation", aniTime1);
+        }
+        else
+        {
+            UIEventListener.Get(bg).onClick = OnCloseUpgradeWnd;
         }
         ShowStar(DB.DBStore.instance.getMounts(mountId).Star);
         name.text = Game.GetLanguageByKey(DB.DBStore.instance.getSkin(skinId).Language);
