@@ -239,6 +239,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 		// Clears both the list and the slots before rebuilding from the server lineup, so nothing
 		// stale is left.
 		mineEmbattleHeros=new List<ulong>(){0ul,0ul,0ul,0ul,0ul,0ul};
+		friendEmbattleHeros=new List<ulong>(){0ul,0ul,0ul,0ul,0ul,0ul};
 		heroSortDic.Clear();
 		sum=0;//刷新的时候重置布阵英雄个数
 		totalForce=0;//刷新是重设属性，
@@ -1216,8 +1217,8 @@ public class UI_TrialFightWnd:MonoBehaviour {
 				if(hero!=null && hero.Job==type && hero.HeroID!=tid){
 					count++;
 				}
-			}else if(friendEmbattleHeros[i]!=0){
-				Hero hero=DBStore.instance.getHero((int)friendEmbattleHeros[i]);
+			}else if(friendEmbattleHeros[i]!=0 && GainFriendHero((uint)friendEmbattleHeros[i])!=null){
+				Hero hero=DBStore.instance.getHero((int)GainFriendHero((uint)friendEmbattleHeros[i]).heroid);
 				if(hero!=null && hero.Job==type && hero.HeroID!=tid){
 					count++;
 				}
