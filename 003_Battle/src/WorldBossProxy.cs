@@ -401,11 +401,12 @@ public class WorldBossProxy :NetProxy
                 CommonFunc.ReadMSGByStream(tNGAckRoleFormsInfo, data.buf);
                 if (tNGAckRoleFormsInfo.dwSessionId == 64000)   //伤害排名信息
                 {   
-                    SelfWorldBossRankInfo.info = tNGAckRoleFormsInfo.vecShowInfoWithForms[0].showInfo;
-                    tNGAckRoleFormsInfo.vecShowInfoWithForms.RemoveAt(0);
                     tNGAckRoleFormsInfo.vecShowInfoWithForms.ForEach(delegate(ShowInfoWithFormsList x)
                     {
-                        mWorldBossRankInfoDic[x.dwUserId].info = x.showInfo;
+                        if (SelfWorldBossRankInfo != null && SelfWorldBossRankInfo.Id == x.dwUserId)
+                            SelfWorldBossRankInfo.info = x.showInfo;
+                        else
+                            mWorldBossRankInfoDic[x.dwUserId].info = x.showInfo;
                     });
                     SendNotification(64009);
                 }
