@@ -36,6 +36,7 @@ public class DynamicResLoad
     {
         if (_newThread != null)
             return;
+        _newThreadEnd = false;
         _newThread = new System.Threading.Thread
             (new System.Threading.ThreadStart(_ThreadCallback));
         _newThread.IsBackground = true;
@@ -45,7 +46,7 @@ public class DynamicResLoad
     {
         while (true)
         {
-            if (_newThreadEnd)
+            if (_newThreadEnd || _newThread != System.Threading.Thread.CurrentThread)
             {
                 break;
             }
@@ -180,8 +181,10 @@ public class DynamicResLoad
     public void LoadEnd()
     {
         _newThreadEnd = true;
+        _newThread = null;
         _requestState = WebRequestState.NONE;
         _loadList.Clear();
+        _loadDic.Clear();
         _webRequest = null;
         _webResponse = null;
     }
