@@ -146,7 +146,8 @@ public class GameServerProxy : NetProxy
 
     #region 发送消息
     /// <summary>
-    /// Same padding rule as GameLobbyProxy.StringToFixedBytes: overlong or null input throws.
+    /// Pads with zeros to fixedLen; overlong or null input throws (GameLobbyProxy.StringToFixedBytes
+    /// cuts overlong input instead).
     /// </summary>
     private byte[] StringToFixedBytes(string str, int fixedLen)
     {
