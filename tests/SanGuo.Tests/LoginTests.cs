@@ -31,6 +31,16 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void AccountLongerThanItsFieldStillLogsIn()
+        {
+            // The account panel takes up to 200 letters; the lobby field holds 64 bytes of them.
+            EnterGame(new string('a', 70));
+
+            Assert.Contains("<- ReqMsgLoginLobby", Log);
+            Assert.Equal("[b]Cao Cao", Label(MainCity + "name"));
+        }
+
+        [Fact]
         public void EmptyAccountShowsItsTipAndSendsNothing()
         {
             Click(Login + "AccountWnd/okBtn");
