@@ -31,6 +31,8 @@ namespace Battle
 
         private FinishDelegate mLoadFinishDel;
         private object mLoadFinishUserData;
+        private bool mLoading;
+        private List<KeyValuePair<FinishDelegate, object>> mExtraDels = new List<KeyValuePair<FinishDelegate, object>>();
 
         public void Load(FinishDelegate del, object userData)
         {
@@ -42,7 +44,14 @@ namespace Battle
                 }
                 return;
             }
-            // Only one pending callback is kept, as in the other config managers.
+            // A Load made while the asset is still loading queues its callback and does not
+            // request it again, as in the other config managers.
+            if (mLoading)
+            {
+                mExtraDels.Add(new KeyValuePair<FinishDelegate, object>(del, userData));
+                return;
+            }
+            mLoading = true;
             mLoadFinishDel = del;
             mLoadFinishUserData = userData;
             Game.GetResourceManager().LoadResByKey("BattleCameraCfg", onLoadFinish, null);
@@ -76,11 +85,22 @@ namespace Battle
                 Debug.LogError("BattleCameraCfg not loaded");
             }
 
+            mLoading = false;
             if (mLoadFinishDel != null)
             {
                 mLoadFinishDel(mLoadFinishUserData);
                 mLoadFinishDel = null;
                 mLoadFinishUserData = null;
+            }
+
+            List<KeyValuePair<FinishDelegate, object>> extraDels = mExtraDels;
+            mExtraDels = new List<KeyValuePair<FinishDelegate, object>>();
+            foreach (KeyValuePair<FinishDelegate, object> kv in extraDels)
+            {
+                if (kv.Key != null)
+                {
+                    kv.Key(kv.Value);
+                }
             }
         }
 

@@ -30,6 +30,8 @@ namespace Battle
 
         private FinishDelegate mLoadFinishDel;
         private object mLoadFinishUserData;
+        private bool mLoading;
+        private List<KeyValuePair<FinishDelegate, object>> mExtraDels = new List<KeyValuePair<FinishDelegate, object>>();
         
         public void Load(FinishDelegate del, object userData)
         {
@@ -42,8 +44,14 @@ namespace Battle
                 }
                 return;
             }
-            // Only one pending callback is stored, so a second Load made before the first finishes
-            // replaces the first callback.
+            // A Load made while the styles are still loading queues its callback and does not
+            // request them again.
+            if (mLoading)
+            {
+                mExtraDels.Add(new KeyValuePair<FinishDelegate, object>(del, userData));
+                return;
+            }
+            mLoading = true;
             mLoadFinishDel = del;
             mLoadFinishUserData = userData;
 
@@ -80,11 +88,22 @@ namespace Battle
                 mMultiSegmentFlyDict.Add(itemGameObj.name, item);
             }
 
+            mLoading = false;
             if (mLoadFinishDel != null)
             {
                 mLoadFinishDel(mLoadFinishUserData);
                 mLoadFinishDel = null;
                 mLoadFinishUserData = null;
+            }
+
+            List<KeyValuePair<FinishDelegate, object>> extraDels = mExtraDels;
+            mExtraDels = new List<KeyValuePair<FinishDelegate, object>>();
+            foreach (KeyValuePair<FinishDelegate, object> kv in extraDels)
+            {
+                if (kv.Key != null)
+                {
+                    kv.Key(kv.Value);
+                }
             }
         }
 
