@@ -52,6 +52,8 @@ namespace SanGuo.Tests
             // The stars won, and the level the submit's reply raised in the level-up popup.
             Assert.True(Find("BattleResultWin(Clone)/starRoot/Star3").activeSelf);
             Assert.Equal("[b]13", Label(Anchor + "UpgradeWnd/UpgradeWnd(Clone)_SanguoWnd/Player/Level"));
+            // The leader's bar ends on the new level's exp over its new maximum.
+            Assert.Equal("[b]300/1500", Label(Result + "leaderAttachObj/leaderExpProgressObj/curProgressLabel"));
 
             Click(Result + "nextCoustomBtn");
             Wait(2);
