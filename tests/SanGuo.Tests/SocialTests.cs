@@ -335,6 +335,12 @@ namespace SanGuo.Tests
             Wait(1);
             Assert.Contains("<- ReqLeagueList", Log);
             Assert.Equal("[b]Wei Lords", Label(Ranking + "WrapUnion/0/Item/Item/LabelName"));
+
+            // Back on a players' board the guilds' panel goes and the players' layout returns.
+            Click(Ranking + "PanelLeft/Button/2");
+            Wait(1);
+            Assert.Null(EngineHost.FindByPath(Ranking + "PanelShowUnionList"));
+            Find(Ranking + "panelShowObj");
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
