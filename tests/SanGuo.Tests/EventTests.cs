@@ -76,6 +76,7 @@ namespace SanGuo.Tests
             Assert.Equal("[b]1", Label(Lottery + "m_day"));
             Assert.Equal("[b][FFFFFF]100", Label(Lottery + "m_needDiam"));
             Assert.Equal("[b]Cao Cao", Label(Lottery + "m_rollview/1/nameLabel"));
+            Assert.NotNull(EngineHost.FindByPath(Lottery + "bg_day"));
 
             Click(Lottery + "m_lotteryBtn");
             Wait(6f);
