@@ -3565,9 +3565,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			}
 			else if (friendEmbattleHeros[i] != 0)
 			{
-				// friendEmbattleHeros holds the lender's uid, but it is looked up here as a hero
-				// table id.
-				Hero HeroDB = DBStore.instance.getHero((int)friendEmbattleHeros[i]);
+				NGTEmployHero friendHero = GainFriendHero((uint)friendEmbattleHeros[i]);
+				Hero HeroDB = (friendHero != null) ? DBStore.instance.getHero((int)friendHero.heroid) : null;
 				if(HeroDB != null)
 				{
 					if(HeroDB.Job == type && HeroDB.HeroID != tid)
