@@ -676,6 +676,7 @@ public class ArtifactMainWnd : MonoBehaviour
                     UILabel skillName = PublicFunction.GetComponentByLocalPath<UILabel>(skillObj, "Name");
                     UILabel skillDes = PublicFunction.GetComponentByLocalPath<UILabel>(skillObj, "Desc");
                     skillName.text = string.Format("[b]{0} {1}{2}", Game.GetLanguageByKey(skill.NameID), Game.GetLanguageByKey("Upgrade000002"), skill.SkillLevel);
+                    skillDes.text = Game.GetLanguageByKey(skill.DescID);
                     labelList.Add(skillObj);
                 }
             }
