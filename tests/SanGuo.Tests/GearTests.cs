@@ -208,6 +208,17 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
 
+        /// <summary>Job 22: take off all with no one-click wear before it empties the blade's slot.</summary>
+        [Fact]
+        public void TakeOffAllWithoutAWearAllEmptiesTheSlots()
+        {
+            OpenArtifacts();
+            Click(HeroArtifacts + "takeOffAllEquipBtn");
+            Wait(1f);
+            Assert.NotNull(Find(HeroArtifacts + "1/AddSpr"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
         /// <summary>Job 22: a locked slot and a one-click wear with nothing better tip and send nothing.</summary>
         [Fact]
         public void LockedSlotAndNothingBetterToWearTip()
