@@ -301,7 +301,7 @@ public class ShowTenHeroWndComponent : MonoBehaviour {
         // purple camera's render target; x centres it horizontally.
         com.texture.SetRect(-clientSize.x / 2.0f, -6755f - clientSize.y / 2.0f, clientSize.x, clientSize.y);
         // A new RenderTexture is created on every rare card and never released here.
-        RenderTexture rt = new RenderTexture((int)clientSize.x, (int)clientSize.y, LayerMask.GetMask("Player"));
+        RenderTexture rt = new RenderTexture((int)clientSize.x, (int)clientSize.y, 24);
         rt.name = "PurpleRecruit";
         com.texture.mainTexture = rt;
         com.camera.targetTexture = rt;
