@@ -277,7 +277,7 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 		compoent.texture.SetRect (-size.x / 2, -size.y / 2-6755, size.x, size.y);
 		// The third RenderTexture argument is the depth-buffer bit count, but here it is filled
 		// with a layer mask value.
-		RenderTexture tex = new RenderTexture ((int)size.x, (int)size.y, LayerMask.GetMask ("Player"));
+		RenderTexture tex = new RenderTexture ((int)size.x, (int)size.y, 24);
 		tex.name = "PurpleRecruit";
 		compoent.texture.mainTexture = tex;
 		compoent.camera.targetTexture = tex;

@@ -61,7 +61,7 @@ public class LotteryEffectWnd : MonoBehaviour
         Vector2 size = Game.GetUIManager().GetUIRootSize();
         m_texture.SetRect( -size.x / 2 , -size.y / 2 , size.x , size.y );
         // A new RenderTexture sized to the UI root is made on every call.
-        RenderTexture rt = new RenderTexture( (int)size.x , (int)size.y , LayerMask.NameToLayer( "Player" ) );
+        RenderTexture rt = new RenderTexture( (int)size.x , (int)size.y , 24 );
         rt.name = "HerorecruitThreeD";
         m_texture.mainTexture = rt;
         m_camera.targetTexture = rt;
