@@ -34,7 +34,6 @@ namespace Battle
         private FinishDelegate mTmpDel;
         private object mTmpUserData;
         private bool mLoading;
-        private List<KeyValuePair<FinishDelegate, object>> mExtraDels = new List<KeyValuePair<FinishDelegate, object>>();
 
         public void Load(FinishDelegate del, object userData)
         {
@@ -49,11 +48,17 @@ namespace Battle
                 return;
             }
 
-            // A Load made while the asset is still loading queues its callback and does not
-            // request the asset again.
+            // A Load made while the asset is still loading joins its callback to the pending
+            // one and does not request the asset again.
             if (mLoading)
             {
-                mExtraDels.Add(new KeyValuePair<FinishDelegate, object>(del, userData));
+                FinishDelegate pendingDel = mTmpDel;
+                object pendingUserData = mTmpUserData;
+                mTmpDel = delegate(object unused)
+                {
+                    if (pendingDel != null) pendingDel(pendingUserData);
+                    if (del != null) del(userData);
+                };
                 return;
             }
             mLoading = true;
@@ -111,16 +116,6 @@ namespace Battle
                 mTmpDel(mTmpUserData);
                 mTmpDel = null;
                 mTmpUserData = null;
-            }
-
-            List<KeyValuePair<FinishDelegate, object>> extraDels = mExtraDels;
-            mExtraDels = new List<KeyValuePair<FinishDelegate, object>>();
-            foreach (KeyValuePair<FinishDelegate, object> kv in extraDels)
-            {
-                if (kv.Key != null)
-                {
-                    kv.Key(kv.Value);
-                }
             }
         }
 

@@ -32,7 +32,6 @@ namespace Battle
         private FinishDelegate mLoadFinishDel;
         private object mLoadFinishUserData;
         private bool mLoading;
-        private List<KeyValuePair<FinishDelegate, object>> mExtraDels = new List<KeyValuePair<FinishDelegate, object>>();
 
         public void Load(FinishDelegate del, object userData)
         {
@@ -44,11 +43,17 @@ namespace Battle
                 }
                 return;
             }
-            // A Load made while the asset is still loading queues its callback and does not
-            // request it again, as in the other config managers.
+            // A Load made while the asset is still loading joins its callback to the pending
+            // one and does not request it again, as in the other config managers.
             if (mLoading)
             {
-                mExtraDels.Add(new KeyValuePair<FinishDelegate, object>(del, userData));
+                FinishDelegate pendingDel = mLoadFinishDel;
+                object pendingUserData = mLoadFinishUserData;
+                mLoadFinishDel = delegate(object unused)
+                {
+                    if (pendingDel != null) pendingDel(pendingUserData);
+                    if (del != null) del(userData);
+                };
                 return;
             }
             mLoading = true;
@@ -91,16 +96,6 @@ namespace Battle
                 mLoadFinishDel(mLoadFinishUserData);
                 mLoadFinishDel = null;
                 mLoadFinishUserData = null;
-            }
-
-            List<KeyValuePair<FinishDelegate, object>> extraDels = mExtraDels;
-            mExtraDels = new List<KeyValuePair<FinishDelegate, object>>();
-            foreach (KeyValuePair<FinishDelegate, object> kv in extraDels)
-            {
-                if (kv.Key != null)
-                {
-                    kv.Key(kv.Value);
-                }
             }
         }
 
