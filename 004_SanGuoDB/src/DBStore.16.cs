@@ -2,6 +2,7 @@ namespace SanGuo.DB
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Reflection;
     using System.Security;
@@ -481,7 +482,7 @@ namespace SanGuo.DB
                             {
                                 float num5 = 0f;
                                 // A bad float silently becomes 0.
-                                flag = float.TryParse(str, out num5);
+                                flag = float.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out num5);
                                 MethodInfo info6 = info4.GetSetMethod();
                                 info6.Invoke(item, new object[] { num5 });
                             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using SanGuo.DB;
@@ -35,6 +36,21 @@ namespace SanGuo.Tests
             Assert.Empty(store.getWorldBoss(2).BuffHeroList);
             Assert.Equal(string.Empty, store.getWorldBoss(2).BossDes);
             Assert.Null(store.getWorldBoss(3));
+
+            // A device whose locale writes 1,5 (and 1.000) still reads the table's 1.5.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.NumberFormat.NumberGroupSeparator = ".";
+            CultureInfo.CurrentCulture = comma;
+            try
+            {
+                Assert.Equal(1.5f, NewStore(TestAssets).getWorldBoss(1).Zoom);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
