@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.IO;
 using System.Collections.Generic;
@@ -741,11 +742,11 @@ public class CommonDefine
             int.TryParse(b[0], out level);
             string[] f = b[1].Split(',');
             float c = 0;
-            float.TryParse(f[0], out c);
+            float.TryParse(f[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out c);
             factor1 = c / 100000f;
-            float.TryParse(f[1], out c);
+            float.TryParse(f[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out c);
             factor2 = c / 100000f;
-            float.TryParse(f[2], out c);
+            float.TryParse(f[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out c);
             factor3 = c / 100000f;
         }
         public EquipIntensifyData()

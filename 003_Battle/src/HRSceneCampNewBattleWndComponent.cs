@@ -5,6 +5,7 @@ using SanGuo.DB;
 using CALNEREN.Patterns;
 using Pathfinding;
 using System;
+using System.Globalization;
 using System.Linq;
 
 public class HRSceneCampNewBattleWndComponent : MonoBehaviour
@@ -986,8 +987,8 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
 
             if (data.status == 1 && data.totalhp < 100000)
             {
-                float a = float.Parse(DBStore.instance.getCampBase(207).Value);
-                float b = float.Parse(DBStore.instance.getCampBase(208).Value);
+                float a = float.Parse(DBStore.instance.getCampBase(207).Value, CultureInfo.InvariantCulture);
+                float b = float.Parse(DBStore.instance.getCampBase(208).Value, CultureInfo.InvariantCulture);
                 // Regen time is missing hp divided by the rate b / a per second. With a = 60, b =
                 // 1000 (about 16.7 per second) and totalhp 50000, it shows 3000 seconds.
                 float SetTime = (100000 - (float)data.totalhp) / ((b / a));
@@ -1010,7 +1011,7 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
                 // below config 209.
                 if (!HpTime.gameObject.activeSelf)
                 {
-                    if ((float)data.totalhp < float.Parse(DBStore.instance.getCampBase(209).Value))
+                    if ((float)data.totalhp < float.Parse(DBStore.instance.getCampBase(209).Value, CultureInfo.InvariantCulture))
                     {
                         mUICampNewBattleFly.mIconList.Add((int)GetCityInfoTeamData(data.formid).avatarid);
                         mUICampNewBattleFly.mStringList.Add(string.Format(Game.GetLanguageByKey("CampTaskDes00060"), GetNameFromFormid(data.formid)));

@@ -2,6 +2,7 @@ using UnityEngine;
 using SanGuo.Protocol;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Screen for picking or switching a faction: suggests the least-populated one, highlights the
@@ -520,9 +521,9 @@ public class HRSceneCampWndComponent : MonoBehaviour
                             // Refused only when the camp has more than 10 members and exceeds the
                             // share of the total set by base value 235 divided by 100000; e.g. 0.3
                             // with 1000 total refuses a camp above 300.
-                            if (list[i].score>10&&list[i].score > ((float)maxnpc) * (float.Parse(SanGuo.DB.DBStore.instance.getCampBase(235).Value) / 100000))
+                            if (list[i].score>10&&list[i].score > ((float)maxnpc) * (float.Parse(SanGuo.DB.DBStore.instance.getCampBase(235).Value, CultureInfo.InvariantCulture) / 100000))
                             {
-                                UnityEngine.Debug.LogWarning("当前人数：" + list[i].score+ "总人数：" + maxnpc+ "系数：" + float.Parse(SanGuo.DB.DBStore.instance.getCampBase(235).Value) / 100000);
+                                UnityEngine.Debug.LogWarning("当前人数：" + list[i].score+ "总人数：" + maxnpc+ "系数：" + float.Parse(SanGuo.DB.DBStore.instance.getCampBase(235).Value, CultureInfo.InvariantCulture) / 100000);
                                 CALNEREN.Patterns.Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("CampTaskDes00056"));
                                 return;
                             }

@@ -3,6 +3,7 @@ using CALNEREN.Patterns;
 using SanGuo.DB;
 using SanGuo.Protocol;
 using System;
+using System.Globalization;
 using UnityEngine;
 /// <summary>
 /// Panel for choosing a mine's production mode (Single_1 / Single_2) or paying diamonds to speed it
@@ -64,8 +65,8 @@ public class HRUICampResEntry : MonoBehaviour
         Lb_Time1.text = string.Format(Game.GetLanguageByKey("CampMineTitle00029"), (int)((DBStore.instance.MineSpeedDic()[1].LastTime) / 3600f));
         Lb_Time2.text = string.Format(Game.GetLanguageByKey("CampMineTitle00029"), (int)(DBStore.instance.MineSpeedDic()[2].LastTime / 3600f));
         // Campbase 99 is stored as a string scaled by 1000, so "1500" displays as 1.5.
-        RemainCount1.text = string.Format(Game.GetLanguageByKey("CampMineTitle00030"), float.Parse(DBStore.instance.getCampBase(99).Value) / 1000);
-        RemainCount2.text = string.Format(Game.GetLanguageByKey("CampMineTitle00030"), float.Parse(DBStore.instance.getCampBase(99).Value) / 1000);
+        RemainCount1.text = string.Format(Game.GetLanguageByKey("CampMineTitle00030"), float.Parse(DBStore.instance.getCampBase(99).Value, CultureInfo.InvariantCulture) / 1000);
+        RemainCount2.text = string.Format(Game.GetLanguageByKey("CampMineTitle00030"), float.Parse(DBStore.instance.getCampBase(99).Value, CultureInfo.InvariantCulture) / 1000);
         mMainType = type;
         // The count is copied when the panel opens, so later changes in the proxy are not
         // reflected until InitData runs again.

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using Assets.Scripts.View.UI.Hero;
 using CALNEREN.Patterns;
@@ -287,7 +288,7 @@ public class HeroData
         RoleBase rate = DBStore.instance.getRoleBase(62);
         float expPerSoul = 0f;
         if (hero == null || player == null || player.playerBaseInfo == null || heroProxy == null || rate == null
-            || !float.TryParse(rate.Value, out expPerSoul) || expPerSoul <= 0f)
+            || !float.TryParse(rate.Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out expPerSoul) || expPerSoul <= 0f)
         {
             return false;
         }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
@@ -426,7 +427,7 @@ public class HeroSkillWndComponent : MonoBehaviour
             for (int i = 0; i < hgs.ShowEffect.Count; i++)
             {
                 float e = 0;
-                float.TryParse(hgs.ShowEffect[i], out e);
+                float.TryParse(hgs.ShowEffect[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out e);
                 if (i < eff.Count)
                 {
                     eff[i] += e;

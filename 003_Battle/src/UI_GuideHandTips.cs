@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using SanGuo.DB;
 
@@ -61,8 +62,8 @@ public class UI_GuideHandTips : MonoBehaviour
     private void PlaceHand(GuideSubStep subGuideStep, bool flip, Vector2 offset)
     {
         string[] posAndSize = subGuideStep.HandPosAndSize.Split(',');
-        float x = float.Parse(posAndSize[0]) + offset.x;
-        float y = float.Parse(posAndSize[1]) + offset.y;
+        float x = float.Parse(posAndSize[0], CultureInfo.InvariantCulture) + offset.x;
+        float y = float.Parse(posAndSize[1], CultureInfo.InvariantCulture) + offset.y;
         hand.transform.localPosition = new Vector3(x, y, 0f);
         hand.transform.localScale = new Vector3(flip ? -1f : 1f, 1f, 1f);
         clickArea.transform.localPosition = new Vector3(x, y, 0f);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using CALNEREN.Patterns;
 using SanGuo.DB;
@@ -191,7 +192,7 @@ public class UI_HeroUpgradeWnd : MonoBehaviour {
         // Soul cost is the hero's exp gap divided by the rate in role base entry 62, rounded up; a
         // gap of 250 at rate 100 costs 3 soul. The rate is parsed from text, so a non-numeric
         // value throws here.
-        ShowConsume(pPlayer.soul, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value))));
+        ShowConsume(pPlayer.soul, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value, CultureInfo.InvariantCulture))));
         SetStar(heroInfo.Star);
         // The player's level is passed as the hero's maximum level.
         SetLevel((int)heroInfo.Level, (int)pPlayer.level);
@@ -278,7 +279,7 @@ public class UI_HeroUpgradeWnd : MonoBehaviour {
 
         // PlayerInfoCheck decides whether the request is sent; its false result only plays the
         // failure sound here.
-        if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_SOUL, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value))))) {
+        if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_SOUL, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value, CultureInfo.InvariantCulture))))) {
             Game.GetAudioManager().PlayUIAudio(CommonDefine.AudioUIFurnace);
             HeroProxy.SendReqHeroLevelUp(heroInfo.Uid, 0);
         }
@@ -296,7 +297,7 @@ public class UI_HeroUpgradeWnd : MonoBehaviour {
             return;
         }
 
-        if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_SOUL, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value))))) {
+        if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_SOUL, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value, CultureInfo.InvariantCulture))))) {
             Game.GetAudioManager().PlayUIAudio(CommonDefine.AudioUIFurnace);
             HeroProxy.SendReqHeroLevelUp(heroInfo.Uid, 1);
         }

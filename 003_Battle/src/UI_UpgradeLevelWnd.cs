@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using CALNEREN.Patterns;
 using SanGuo.DB;
@@ -54,7 +55,7 @@ public class UI_UpgradeLevelWnd : MonoBehaviour {
         ShowHeroName(Game.GetLanguageByKey(hero.NAMEID), (int)hero.HeroEvolution.EvolutionLv);
         ShowLevel((int)hero.Level, (int)pPlayer.level);
         // Same soul cost rule as the upgrade window: exp gap over role base entry 62, rounded up.
-        ShowConsume(pPlayer.soul, (int)Math.Ceiling((double)(hero.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value))));
+        ShowConsume(pPlayer.soul, (int)Math.Ceiling((double)(hero.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value, CultureInfo.InvariantCulture))));
         AddEvent();//添加事件
     }
 
@@ -123,7 +124,7 @@ public class UI_UpgradeLevelWnd : MonoBehaviour {
             return;
         }
 
-        if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_SOUL, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value))))){
+        if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_SOUL, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value, CultureInfo.InvariantCulture))))){
             Game.GetAudioManager().PlayUIAudio(CommonDefine.AudioUIFurnace);
             HeroProxy.SendReqHeroLevelUp(heroInfo.Uid, 1);
         }
@@ -142,7 +143,7 @@ public class UI_UpgradeLevelWnd : MonoBehaviour {
             return;
         }
 
-        if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_SOUL, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value))))) {
+        if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_SOUL, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value, CultureInfo.InvariantCulture))))) {
             Game.GetAudioManager().PlayUIAudio(CommonDefine.AudioUIFurnace);
             HeroProxy.SendReqHeroLevelUp(heroInfo.Uid, 0);
         }
