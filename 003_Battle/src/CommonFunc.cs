@@ -73,6 +73,19 @@ public static class CommonFunc
     }
 
     /// <summary>
+    /// One callback that calls first with firstData, then then with thenData; a config manager
+    /// joins a Load made during its pending load this way.
+    /// </summary>
+    public static Battle.FinishDelegate JoinFinish(Battle.FinishDelegate first, object firstData, Battle.FinishDelegate then, object thenData)
+    {
+        return delegate(object unused)
+        {
+            if (first != null) first(firstData);
+            if (then != null) then(thenData);
+        };
+    }
+
+    /// <summary>
     /// Splits val at separator and appends each non-empty part, converted to T, to list.
     /// "1,2,,3" gives 1, 2, 3. A part that is not a T throws a FormatException.
     /// </summary>

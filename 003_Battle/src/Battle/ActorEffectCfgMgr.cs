@@ -52,13 +52,7 @@ namespace Battle
             // one and does not request the asset again.
             if (mLoading)
             {
-                FinishDelegate pendingDel = mTmpDel;
-                object pendingUserData = mTmpUserData;
-                mTmpDel = delegate(object unused)
-                {
-                    if (pendingDel != null) pendingDel(pendingUserData);
-                    if (del != null) del(userData);
-                };
+                mTmpDel = CommonFunc.JoinFinish(mTmpDel, mTmpUserData, del, userData);
                 return;
             }
             mLoading = true;

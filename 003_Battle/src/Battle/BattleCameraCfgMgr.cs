@@ -47,13 +47,7 @@ namespace Battle
             // one and does not request it again, as in the other config managers.
             if (mLoading)
             {
-                FinishDelegate pendingDel = mLoadFinishDel;
-                object pendingUserData = mLoadFinishUserData;
-                mLoadFinishDel = delegate(object unused)
-                {
-                    if (pendingDel != null) pendingDel(pendingUserData);
-                    if (del != null) del(userData);
-                };
+                mLoadFinishDel = CommonFunc.JoinFinish(mLoadFinishDel, mLoadFinishUserData, del, userData);
                 return;
             }
             mLoading = true;

@@ -47,13 +47,7 @@ namespace Battle
             // one and does not request them again.
             if (mLoading)
             {
-                FinishDelegate pendingDel = mLoadFinishDel;
-                object pendingUserData = mLoadFinishUserData;
-                mLoadFinishDel = delegate(object unused)
-                {
-                    if (pendingDel != null) pendingDel(pendingUserData);
-                    if (del != null) del(userData);
-                };
+                mLoadFinishDel = CommonFunc.JoinFinish(mLoadFinishDel, mLoadFinishUserData, del, userData);
                 return;
             }
             mLoading = true;
