@@ -67,11 +67,11 @@ namespace UnityEngine
 
         static string repoAssets;
 
-        // The repo's 003_Battle/src/Assets, looked for upward from the program and the working folder.
+        // The repo's src/Assets, looked for upward from the program and the working folder.
         static string RepoAssets()
         {
             if (repoAssets != null) return repoAssets;
-            string rel = Path.Combine("003_Battle", "src", "Assets");
+            string rel = Path.Combine("src", "Assets");
             foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
             {
                 for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)

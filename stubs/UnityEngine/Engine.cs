@@ -16,7 +16,7 @@ namespace UnityEngine
         /// <summary>Virtual seconds a frame lasts (Time.deltaTime at timeScale 1).</summary>
         public static float FrameStep = 1f / 30f;
 
-        /// <summary>Overrides Application.dataPath (else env SANGUO_DATA_PATH, else the repo's 003_Battle/src/Assets).</summary>
+        /// <summary>Overrides Application.dataPath (else env SANGUO_DATA_PATH, else the repo's src/Assets).</summary>
         public static string DataPath;
 
         /// <summary>Overrides Application.persistentDataPath (else env SANGUO_PERSISTENT_PATH, else a folder under the system temp).</summary>
