@@ -13,23 +13,23 @@ namespace SanGuo.DB
 		/// </summary>
 		public Arms getArms( int id )
 		{
-			Arms t = null;
+			Arms item = null;
 			// The load trigger is an empty dictionary, not a loaded flag. If a table has no rows
 			// after loading, every call runs its loader again.
 			if( mArmsDic.Count == 0 )
 			{
 				LoadArms() ;
 			}
-            // The return value of TryGetValue is ignored. On a miss it sets t to null, so the null
+            // The return value of TryGetValue is ignored. On a miss it sets item to null, so the null
             // check below covers both a missing key and a key stored with a null value.
-            mArmsDic.TryGetValue(id, out t);
-            if (t == null)
+            mArmsDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 // The warning is logged on every miss, with no throttling, so repeated lookups of
                 // an absent id log once per call.
                 Debug.LogWarning(string.Format("Not find id = {0}  in Arms", id));
             }
-            return t;
+            return item;
 		}
 		/// <summary>
 		/// Same pattern for ArmsProp. Its table loads separately from Arms, so a loaded Arms table
@@ -37,31 +37,31 @@ namespace SanGuo.DB
 		/// </summary>
 		public ArmsProp getArmsProp( int id )
 		{
-			ArmsProp t = null;
+			ArmsProp item = null;
 			if( mArmsPropDic.Count == 0 )
 			{
 				LoadArmsProp() ;
 			}
-            mArmsPropDic.TryGetValue(id, out t);
-            if (t == null)
+            mArmsPropDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ArmsProp", id));
             }
-            return t;
+            return item;
 		}
 		public ArmsSkill getArmsSkill( int id )
 		{
-			ArmsSkill t = null;
+			ArmsSkill item = null;
 			if( mArmsSkillDic.Count == 0 )
 			{
 				LoadArmsSkill() ;
 			}
-            mArmsSkillDic.TryGetValue(id, out t);
-            if (t == null)
+            mArmsSkillDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ArmsSkill", id));
             }
-            return t;
+            return item;
 		}
 		/// <summary>
 		/// The Artifact tables (Artifact, ArtifactSlot, ArtifactStar, ArtifactStrengthen,
@@ -70,143 +70,143 @@ namespace SanGuo.DB
 		/// </summary>
 		public Artifact getArtifact( int id )
 		{
-			Artifact t = null;
+			Artifact item = null;
 			if( mArtifactDic.Count == 0 )
 			{
 				LoadArtifact() ;
 			}
-            mArtifactDic.TryGetValue(id, out t);
-            if (t == null)
+            mArtifactDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Artifact", id));
             }
-            return t;
+            return item;
 		}
 		public ArtifactSlot getArtifactSlot( int id )
 		{
-			ArtifactSlot t = null;
+			ArtifactSlot item = null;
 			if( mArtifactSlotDic.Count == 0 )
 			{
 				LoadArtifactSlot() ;
 			}
-            mArtifactSlotDic.TryGetValue(id, out t);
-            if (t == null)
+            mArtifactSlotDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ArtifactSlot", id));
             }
-            return t;
+            return item;
 		}
 		public ArtifactStar getArtifactStar( int id )
 		{
-			ArtifactStar t = null;
+			ArtifactStar item = null;
 			if( mArtifactStarDic.Count == 0 )
 			{
 				LoadArtifactStar() ;
 			}
-            mArtifactStarDic.TryGetValue(id, out t);
-            if (t == null)
+            mArtifactStarDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ArtifactStar", id));
             }
-            return t;
+            return item;
 		}
 		public ArtifactStrengthen getArtifactStrengthen( int id )
 		{
-			ArtifactStrengthen t = null;
+			ArtifactStrengthen item = null;
 			if( mArtifactStrengthenDic.Count == 0 )
 			{
 				LoadArtifactStrengthen() ;
 			}
-            mArtifactStrengthenDic.TryGetValue(id, out t);
-            if (t == null)
+            mArtifactStrengthenDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ArtifactStrengthen", id));
             }
-            return t;
+            return item;
 		}
 		public ArtifactUpgrade getArtifactUpgrade( int id )
 		{
-			ArtifactUpgrade t = null;
+			ArtifactUpgrade item = null;
 			if( mArtifactUpgradeDic.Count == 0 )
 			{
 				LoadArtifactUpgrade() ;
 			}
-            mArtifactUpgradeDic.TryGetValue(id, out t);
-            if (t == null)
+            mArtifactUpgradeDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ArtifactUpgrade", id));
             }
-            return t;
+            return item;
 		}
 		public ArtifactWash getArtifactWash( int id )
 		{
-			ArtifactWash t = null;
+			ArtifactWash item = null;
 			if( mArtifactWashDic.Count == 0 )
 			{
 				LoadArtifactWash() ;
 			}
-            mArtifactWashDic.TryGetValue(id, out t);
-            if (t == null)
+            mArtifactWashDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ArtifactWash", id));
             }
-            return t;
+            return item;
 		}
 		public Awake getAwake( int id )
 		{
-			Awake t = null;
+			Awake item = null;
 			if( mAwakeDic.Count == 0 )
 			{
 				LoadAwake() ;
 			}
-            mAwakeDic.TryGetValue(id, out t);
-            if (t == null)
+            mAwakeDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Awake", id));
             }
-            return t;
+            return item;
 		}
 		public BackGift getBackGift( int id )
 		{
-			BackGift t = null;
+			BackGift item = null;
 			if( mBackGiftDic.Count == 0 )
 			{
 				LoadBackGift() ;
 			}
-            mBackGiftDic.TryGetValue(id, out t);
-            if (t == null)
+            mBackGiftDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BackGift", id));
             }
-            return t;
+            return item;
 		}
 		public BackLogin getBackLogin( int id )
 		{
-			BackLogin t = null;
+			BackLogin item = null;
 			if( mBackLoginDic.Count == 0 )
 			{
 				LoadBackLogin() ;
 			}
-            mBackLoginDic.TryGetValue(id, out t);
-            if (t == null)
+            mBackLoginDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BackLogin", id));
             }
-            return t;
+            return item;
 		}
 		public BackPay getBackPay( int id )
 		{
-			BackPay t = null;
+			BackPay item = null;
 			if( mBackPayDic.Count == 0 )
 			{
 				LoadBackPay() ;
 			}
-            mBackPayDic.TryGetValue(id, out t);
-            if (t == null)
+            mBackPayDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BackPay", id));
             }
-            return t;
+            return item;
 		}
 		/// <summary>
 		/// The Barbarian tables follow the same pattern. Each of the related tables below loads
@@ -214,129 +214,129 @@ namespace SanGuo.DB
 		/// </summary>
 		public Barbarian getBarbarian( int id )
 		{
-			Barbarian t = null;
+			Barbarian item = null;
 			if( mBarbarianDic.Count == 0 )
 			{
 				LoadBarbarian() ;
 			}
-            mBarbarianDic.TryGetValue(id, out t);
-            if (t == null)
+            mBarbarianDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Barbarian", id));
             }
-            return t;
+            return item;
 		}
 		public BarbarianBase getBarbarianBase( int id )
 		{
-			BarbarianBase t = null;
+			BarbarianBase item = null;
 			if( mBarbarianBaseDic.Count == 0 )
 			{
 				LoadBarbarianBase() ;
 			}
-            mBarbarianBaseDic.TryGetValue(id, out t);
-            if (t == null)
+            mBarbarianBaseDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BarbarianBase", id));
             }
-            return t;
+            return item;
 		}
 		public BarbarianEvent getBarbarianEvent( int id )
 		{
-			BarbarianEvent t = null;
+			BarbarianEvent item = null;
 			if( mBarbarianEventDic.Count == 0 )
 			{
 				LoadBarbarianEvent() ;
 			}
-            mBarbarianEventDic.TryGetValue(id, out t);
-            if (t == null)
+            mBarbarianEventDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BarbarianEvent", id));
             }
-            return t;
+            return item;
 		}
 		public BarbarianMonster getBarbarianMonster( int id )
 		{
-			BarbarianMonster t = null;
+			BarbarianMonster item = null;
 			if( mBarbarianMonsterDic.Count == 0 )
 			{
 				LoadBarbarianMonster() ;
 			}
-            mBarbarianMonsterDic.TryGetValue(id, out t);
-            if (t == null)
+            mBarbarianMonsterDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BarbarianMonster", id));
             }
-            return t;
+            return item;
 		}
 		public BarbarianRank getBarbarianRank( int id )
 		{
-			BarbarianRank t = null;
+			BarbarianRank item = null;
 			if( mBarbarianRankDic.Count == 0 )
 			{
 				LoadBarbarianRank() ;
 			}
-            mBarbarianRankDic.TryGetValue(id, out t);
-            if (t == null)
+            mBarbarianRankDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BarbarianRank", id));
             }
-            return t;
+            return item;
 		}
 		public BarbarianTimesAward getBarbarianTimesAward( int id )
 		{
-			BarbarianTimesAward t = null;
+			BarbarianTimesAward item = null;
 			if( mBarbarianTimesAwardDic.Count == 0 )
 			{
 				LoadBarbarianTimesAward() ;
 			}
-            mBarbarianTimesAwardDic.TryGetValue(id, out t);
-            if (t == null)
+            mBarbarianTimesAwardDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BarbarianTimesAward", id));
             }
-            return t;
+            return item;
 		}
 		public BossDrop getBossDrop( int id )
 		{
-			BossDrop t = null;
+			BossDrop item = null;
 			if( mBossDropDic.Count == 0 )
 			{
 				LoadBossDrop() ;
 			}
-            mBossDropDic.TryGetValue(id, out t);
-            if (t == null)
+            mBossDropDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BossDrop", id));
             }
-            return t;
+            return item;
 		}
 		public BoxN getBoxN( int id )
 		{
-			BoxN t = null;
+			BoxN item = null;
 			if( mBoxNDic.Count == 0 )
 			{
 				LoadBoxN() ;
 			}
-            mBoxNDic.TryGetValue(id, out t);
-            if (t == null)
+            mBoxNDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BoxN", id));
             }
-            return t;
+            return item;
 		}
 		public BuffList getBuffList( int id )
 		{
-			BuffList t = null;
+			BuffList item = null;
 			if( mBuffListDic.Count == 0 )
 			{
 				LoadBuffList() ;
 			}
-            mBuffListDic.TryGetValue(id, out t);
-            if (t == null)
+            mBuffListDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in BuffList", id));
             }
-            return t;
+            return item;
 		}
 		/// <summary>
 		/// The Camp tables follow the same pattern. The first call to each getter pays for that
@@ -344,381 +344,381 @@ namespace SanGuo.DB
 		/// </summary>
 		public CampActOpen getCampActOpen( int id )
 		{
-			CampActOpen t = null;
+			CampActOpen item = null;
 			if( mCampActOpenDic.Count == 0 )
 			{
 				LoadCampActOpen() ;
 			}
-            mCampActOpenDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampActOpenDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampActOpen", id));
             }
-            return t;
+            return item;
 		}
 		public CampBase getCampBase( int id )
 		{
-			CampBase t = null;
+			CampBase item = null;
 			if( mCampBaseDic.Count == 0 )
 			{
 				LoadCampBase() ;
 			}
-            mCampBaseDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampBaseDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampBase", id));
             }
-            return t;
+            return item;
 		}
 		public CampBattlePersonalTask getCampBattlePersonalTask( int id )
 		{
-			CampBattlePersonalTask t = null;
+			CampBattlePersonalTask item = null;
 			if( mCampBattlePersonalTaskDic.Count == 0 )
 			{
 				LoadCampBattlePersonalTask() ;
 			}
-            mCampBattlePersonalTaskDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampBattlePersonalTaskDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampBattlePersonalTask", id));
             }
-            return t;
+            return item;
 		}
 		public CampBattleSlot getCampBattleSlot( int id )
 		{
-			CampBattleSlot t = null;
+			CampBattleSlot item = null;
 			if( mCampBattleSlotDic.Count == 0 )
 			{
 				LoadCampBattleSlot() ;
 			}
-            mCampBattleSlotDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampBattleSlotDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampBattleSlot", id));
             }
-            return t;
+            return item;
 		}
 		public CampBattleSpot getCampBattleSpot( int id )
 		{
-			CampBattleSpot t = null;
+			CampBattleSpot item = null;
 			if( mCampBattleSpotDic.Count == 0 )
 			{
 				LoadCampBattleSpot() ;
 			}
-            mCampBattleSpotDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampBattleSpotDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampBattleSpot", id));
             }
-            return t;
+            return item;
 		}
 		public CampBattleSpotLine getCampBattleSpotLine( int id )
 		{
-			CampBattleSpotLine t = null;
+			CampBattleSpotLine item = null;
 			if( mCampBattleSpotLineDic.Count == 0 )
 			{
 				LoadCampBattleSpotLine() ;
 			}
-            mCampBattleSpotLineDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampBattleSpotLineDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampBattleSpotLine", id));
             }
-            return t;
+            return item;
 		}
 		public CampBattleTask getCampBattleTask( int id )
 		{
-			CampBattleTask t = null;
+			CampBattleTask item = null;
 			if( mCampBattleTaskDic.Count == 0 )
 			{
 				LoadCampBattleTask() ;
 			}
-            mCampBattleTaskDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampBattleTaskDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampBattleTask", id));
             }
-            return t;
+            return item;
 		}
 		public CampBattleTaskOpen getCampBattleTaskOpen( int id )
 		{
-			CampBattleTaskOpen t = null;
+			CampBattleTaskOpen item = null;
 			if( mCampBattleTaskOpenDic.Count == 0 )
 			{
 				LoadCampBattleTaskOpen() ;
 			}
-            mCampBattleTaskOpenDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampBattleTaskOpenDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampBattleTaskOpen", id));
             }
-            return t;
+            return item;
 		}
 		public CampGrain getCampGrain( int id )
 		{
-			CampGrain t = null;
+			CampGrain item = null;
 			if( mCampGrainDic.Count == 0 )
 			{
 				LoadCampGrain() ;
 			}
-            mCampGrainDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampGrainDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampGrain", id));
             }
-            return t;
+            return item;
 		}
 		public CampMine getCampMine( int id )
 		{
-			CampMine t = null;
+			CampMine item = null;
 			if( mCampMineDic.Count == 0 )
 			{
 				LoadCampMine() ;
 			}
-            mCampMineDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampMineDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampMine", id));
             }
-            return t;
+            return item;
 		}
 		public CampMineProduction getCampMineProduction( int id )
 		{
-			CampMineProduction t = null;
+			CampMineProduction item = null;
 			if( mCampMineProductionDic.Count == 0 )
 			{
 				LoadCampMineProduction() ;
 			}
-            mCampMineProductionDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampMineProductionDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampMineProduction", id));
             }
-            return t;
+            return item;
 		}
 		public CampMineUnlock getCampMineUnlock( int id )
 		{
-			CampMineUnlock t = null;
+			CampMineUnlock item = null;
 			if( mCampMineUnlockDic.Count == 0 )
 			{
 				LoadCampMineUnlock() ;
 			}
-            mCampMineUnlockDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampMineUnlockDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampMineUnlock", id));
             }
-            return t;
+            return item;
 		}
 		public CampMineUpgrade getCampMineUpgrade( int id )
 		{
-			CampMineUpgrade t = null;
+			CampMineUpgrade item = null;
 			if( mCampMineUpgradeDic.Count == 0 )
 			{
 				LoadCampMineUpgrade() ;
 			}
-            mCampMineUpgradeDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampMineUpgradeDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampMineUpgrade", id));
             }
-            return t;
+            return item;
 		}
 		public CampOfficeRank getCampOfficeRank( int id )
 		{
-			CampOfficeRank t = null;
+			CampOfficeRank item = null;
 			if( mCampOfficeRankDic.Count == 0 )
 			{
 				LoadCampOfficeRank() ;
 			}
-            mCampOfficeRankDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampOfficeRankDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampOfficeRank", id));
             }
-            return t;
+            return item;
 		}
 		public CampOfficeRight getCampOfficeRight( int id )
 		{
-			CampOfficeRight t = null;
+			CampOfficeRight item = null;
 			if( mCampOfficeRightDic.Count == 0 )
 			{
 				LoadCampOfficeRight() ;
 			}
-            mCampOfficeRightDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampOfficeRightDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampOfficeRight", id));
             }
-            return t;
+            return item;
 		}
 		public CampReward getCampReward( int id )
 		{
-			CampReward t = null;
+			CampReward item = null;
 			if( mCampRewardDic.Count == 0 )
 			{
 				LoadCampReward() ;
 			}
-            mCampRewardDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampRewardDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampReward", id));
             }
-            return t;
+            return item;
 		}
 		public CampRoleReward getCampRoleReward( int id )
 		{
-			CampRoleReward t = null;
+			CampRoleReward item = null;
 			if( mCampRoleRewardDic.Count == 0 )
 			{
 				LoadCampRoleReward() ;
 			}
-            mCampRoleRewardDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampRoleRewardDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampRoleReward", id));
             }
-            return t;
+            return item;
 		}
 		public CampThrough getCampThrough( int id )
 		{
-			CampThrough t = null;
+			CampThrough item = null;
 			if( mCampThroughDic.Count == 0 )
 			{
 				LoadCampThrough() ;
 			}
-            mCampThroughDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampThroughDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampThrough", id));
             }
-            return t;
+            return item;
 		}
 		public CampThroughItem getCampThroughItem( int id )
 		{
-			CampThroughItem t = null;
+			CampThroughItem item = null;
 			if( mCampThroughItemDic.Count == 0 )
 			{
 				LoadCampThroughItem() ;
 			}
-            mCampThroughItemDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampThroughItemDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampThroughItem", id));
             }
-            return t;
+            return item;
 		}
 		public CampTurntable getCampTurntable( int id )
 		{
-			CampTurntable t = null;
+			CampTurntable item = null;
 			if( mCampTurntableDic.Count == 0 )
 			{
 				LoadCampTurntable() ;
 			}
-            mCampTurntableDic.TryGetValue(id, out t);
-            if (t == null)
+            mCampTurntableDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CampTurntable", id));
             }
-            return t;
+            return item;
 		}
 		public ChannelBase getChannelBase( int id )
 		{
-			ChannelBase t = null;
+			ChannelBase item = null;
 			if( mChannelBaseDic.Count == 0 )
 			{
 				LoadChannelBase() ;
 			}
-            mChannelBaseDic.TryGetValue(id, out t);
-            if (t == null)
+            mChannelBaseDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ChannelBase", id));
             }
-            return t;
+            return item;
 		}
 		public Chapter getChapter( int id )
 		{
-			Chapter t = null;
+			Chapter item = null;
 			if( mChapterDic.Count == 0 )
 			{
 				LoadChapter() ;
 			}
-            mChapterDic.TryGetValue(id, out t);
-            if (t == null)
+            mChapterDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Chapter", id));
             }
-            return t;
+            return item;
 		}
 		public ChatBase getChatBase( int id )
 		{
-			ChatBase t = null;
+			ChatBase item = null;
 			if( mChatBaseDic.Count == 0 )
 			{
 				LoadChatBase() ;
 			}
-            mChatBaseDic.TryGetValue(id, out t);
-            if (t == null)
+            mChatBaseDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ChatBase", id));
             }
-            return t;
+            return item;
 		}
 		public ChatNotice getChatNotice( int id )
 		{
-			ChatNotice t = null;
+			ChatNotice item = null;
 			if( mChatNoticeDic.Count == 0 )
 			{
 				LoadChatNotice() ;
 			}
-            mChatNoticeDic.TryGetValue(id, out t);
-            if (t == null)
+            mChatNoticeDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ChatNotice", id));
             }
-            return t;
+            return item;
 		}
 		public Coin getCoin( int id )
 		{
-			Coin t = null;
+			Coin item = null;
 			if( mCoinDic.Count == 0 )
 			{
 				LoadCoin() ;
 			}
-            mCoinDic.TryGetValue(id, out t);
-            if (t == null)
+            mCoinDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Coin", id));
             }
-            return t;
+            return item;
 		}
 		public CoinLevel getCoinLevel( int id )
 		{
-			CoinLevel t = null;
+			CoinLevel item = null;
 			if( mCoinLevelDic.Count == 0 )
 			{
 				LoadCoinLevel() ;
 			}
-            mCoinLevelDic.TryGetValue(id, out t);
-            if (t == null)
+            mCoinLevelDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CoinLevel", id));
             }
-            return t;
+            return item;
 		}
 		public CoinPurchase getCoinPurchase( int id )
 		{
-			CoinPurchase t = null;
+			CoinPurchase item = null;
 			if( mCoinPurchaseDic.Count == 0 )
 			{
 				LoadCoinPurchase() ;
 			}
-            mCoinPurchaseDic.TryGetValue(id, out t);
-            if (t == null)
+            mCoinPurchaseDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in CoinPurchase", id));
             }
-            return t;
+            return item;
 		}
 		/// <summary>
 		/// This is the only getter here keyed by string instead of int. Dictionary.TryGetValue
@@ -727,175 +727,175 @@ namespace SanGuo.DB
 		/// </summary>
 		public CommitLike getCommitLike( string id )
 		{
-			CommitLike t = null;
+			CommitLike item = null;
 			// The loader runs before the key is used, so even a call that is going to throw still
 			// triggers the CommitLike load first.
 			if( mCommitLikeDic.Count == 0 )
 			{
 				LoadCommitLike() ;
 			}
-            mCommitLikeDic.TryGetValue(id, out t);
-            if (t == null)
+            mCommitLikeDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 // string.Format prints a null id as an empty string, but the lookup above would
                 // already have thrown before this line runs.
                 Debug.LogWarning(string.Format("Not find id = {0}  in CommitLike", id));
             }
-            return t;
+            return item;
 		}
 		public DailySumPayReward getDailySumPayReward( int id )
 		{
-			DailySumPayReward t = null;
+			DailySumPayReward item = null;
 			if( mDailySumPayRewardDic.Count == 0 )
 			{
 				LoadDailySumPayReward() ;
 			}
-            mDailySumPayRewardDic.TryGetValue(id, out t);
-            if (t == null)
+            mDailySumPayRewardDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in DailySumPayReward", id));
             }
-            return t;
+            return item;
 		}
 		public DailyTask getDailyTask( int id )
 		{
-			DailyTask t = null;
+			DailyTask item = null;
 			if( mDailyTaskDic.Count == 0 )
 			{
 				LoadDailyTask() ;
 			}
-            mDailyTaskDic.TryGetValue(id, out t);
-            if (t == null)
+            mDailyTaskDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in DailyTask", id));
             }
-            return t;
+            return item;
 		}
 		public DepreFactor getDepreFactor( int id )
 		{
-			DepreFactor t = null;
+			DepreFactor item = null;
 			if( mDepreFactorDic.Count == 0 )
 			{
 				LoadDepreFactor() ;
 			}
-            mDepreFactorDic.TryGetValue(id, out t);
-            if (t == null)
+            mDepreFactorDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in DepreFactor", id));
             }
-            return t;
+            return item;
 		}
 		public Drawing getDrawing( int id )
 		{
-			Drawing t = null;
+			Drawing item = null;
 			if( mDrawingDic.Count == 0 )
 			{
 				LoadDrawing() ;
 			}
-            mDrawingDic.TryGetValue(id, out t);
-            if (t == null)
+            mDrawingDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Drawing", id));
             }
-            return t;
+            return item;
 		}
 		public Dropbox getDropbox( int id )
 		{
-			Dropbox t = null;
+			Dropbox item = null;
 			if( mDropboxDic.Count == 0 )
 			{
 				LoadDropbox() ;
 			}
-            mDropboxDic.TryGetValue(id, out t);
-            if (t == null)
+            mDropboxDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Dropbox", id));
             }
-            return t;
+            return item;
 		}
 		public Email getEmail( int id )
 		{
-			Email t = null;
+			Email item = null;
 			if( mEmailDic.Count == 0 )
 			{
 				LoadEmail() ;
 			}
-            mEmailDic.TryGetValue(id, out t);
-            if (t == null)
+            mEmailDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Email", id));
             }
-            return t;
+            return item;
 		}
 		public Equip getEquip( int id )
 		{
-			Equip t = null;
+			Equip item = null;
 			if( mEquipDic.Count == 0 )
 			{
 				LoadEquip() ;
 			}
-            mEquipDic.TryGetValue(id, out t);
-            if (t == null)
+            mEquipDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Equip", id));
             }
-            return t;
+            return item;
 		}
 		public EquipBase getEquipBase( int id )
 		{
-			EquipBase t = null;
+			EquipBase item = null;
 			if( mEquipBaseDic.Count == 0 )
 			{
 				LoadEquipBase() ;
 			}
-            mEquipBaseDic.TryGetValue(id, out t);
-            if (t == null)
+            mEquipBaseDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in EquipBase", id));
             }
-            return t;
+            return item;
 		}
 		public EquipCoinCost getEquipCoinCost( int id )
 		{
-			EquipCoinCost t = null;
+			EquipCoinCost item = null;
 			if( mEquipCoinCostDic.Count == 0 )
 			{
 				LoadEquipCoinCost() ;
 			}
-            mEquipCoinCostDic.TryGetValue(id, out t);
-            if (t == null)
+            mEquipCoinCostDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in EquipCoinCost", id));
             }
-            return t;
+            return item;
 		}
 		public EquipMaterialGroup getEquipMaterialGroup( int id )
 		{
-			EquipMaterialGroup t = null;
+			EquipMaterialGroup item = null;
 			if( mEquipMaterialGroupDic.Count == 0 )
 			{
 				LoadEquipMaterialGroup() ;
 			}
-            mEquipMaterialGroupDic.TryGetValue(id, out t);
-            if (t == null)
+            mEquipMaterialGroupDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in EquipMaterialGroup", id));
             }
-            return t;
+            return item;
 		}
 		public EquipRecycle getEquipRecycle( int id )
 		{
-			EquipRecycle t = null;
+			EquipRecycle item = null;
 			if( mEquipRecycleDic.Count == 0 )
 			{
 				LoadEquipRecycle() ;
 			}
-            mEquipRecycleDic.TryGetValue(id, out t);
-            if (t == null)
+            mEquipRecycleDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in EquipRecycle", id));
             }
-            return t;
+            return item;
 		}
 		/// <summary>
 		/// Errorcode lookups follow the same miss rule. A code that is absent from the table yields
@@ -903,258 +903,258 @@ namespace SanGuo.DB
 		/// </summary>
 		public Errorcode getErrorcode( int id )
 		{
-			Errorcode t = null;
+			Errorcode item = null;
 			if( mErrorcodeDic.Count == 0 )
 			{
 				LoadErrorcode() ;
 			}
-            mErrorcodeDic.TryGetValue(id, out t);
-            if (t == null)
+            mErrorcodeDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Errorcode", id));
             }
-            return t;
+            return item;
 		}
 		public EventRecruit getEventRecruit( int id )
 		{
-			EventRecruit t = null;
+			EventRecruit item = null;
 			if( mEventRecruitDic.Count == 0 )
 			{
 				LoadEventRecruit() ;
 			}
-            mEventRecruitDic.TryGetValue(id, out t);
-            if (t == null)
+            mEventRecruitDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in EventRecruit", id));
             }
-            return t;
+            return item;
 		}
 		public Exchange getExchange( int id )
 		{
-			Exchange t = null;
+			Exchange item = null;
 			if( mExchangeDic.Count == 0 )
 			{
 				LoadExchange() ;
 			}
-            mExchangeDic.TryGetValue(id, out t);
-            if (t == null)
+            mExchangeDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Exchange", id));
             }
-            return t;
+            return item;
 		}
 		public ExchangeBase getExchangeBase( int id )
 		{
-			ExchangeBase t = null;
+			ExchangeBase item = null;
 			if( mExchangeBaseDic.Count == 0 )
 			{
 				LoadExchangeBase() ;
 			}
-            mExchangeBaseDic.TryGetValue(id, out t);
-            if (t == null)
+            mExchangeBaseDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in ExchangeBase", id));
             }
-            return t;
+            return item;
 		}
 		/// <summary>
 		/// Same pattern for FemaleFirstName, keyed by a numeric id and not by the name text.
 		/// </summary>
 		public FemaleFirstName getFemaleFirstName( int id )
 		{
-			FemaleFirstName t = null;
+			FemaleFirstName item = null;
 			if( mFemaleFirstNameDic.Count == 0 )
 			{
 				LoadFemaleFirstName() ;
 			}
-            mFemaleFirstNameDic.TryGetValue(id, out t);
-            if (t == null)
+            mFemaleFirstNameDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in FemaleFirstName", id));
             }
-            return t;
+            return item;
 		}
 		public FightBorn getFightBorn( int id )
 		{
-			FightBorn t = null;
+			FightBorn item = null;
 			if( mFightBornDic.Count == 0 )
 			{
 				LoadFightBorn() ;
 			}
-            mFightBornDic.TryGetValue(id, out t);
-            if (t == null)
+            mFightBornDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in FightBorn", id));
             }
-            return t;
+            return item;
 		}
 		public FightGuide getFightGuide( int id )
 		{
-			FightGuide t = null;
+			FightGuide item = null;
 			if( mFightGuideDic.Count == 0 )
 			{
 				LoadFightGuide() ;
 			}
-            mFightGuideDic.TryGetValue(id, out t);
-            if (t == null)
+            mFightGuideDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in FightGuide", id));
             }
-            return t;
+            return item;
 		}
 		public FightSet getFightSet( int id )
 		{
-			FightSet t = null;
+			FightSet item = null;
 			if( mFightSetDic.Count == 0 )
 			{
 				LoadFightSet() ;
 			}
-            mFightSetDic.TryGetValue(id, out t);
-            if (t == null)
+            mFightSetDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in FightSet", id));
             }
-            return t;
+            return item;
 		}
 		public Forge getForge( int id )
 		{
-			Forge t = null;
+			Forge item = null;
 			if( mForgeDic.Count == 0 )
 			{
 				LoadForge() ;
 			}
-            mForgeDic.TryGetValue(id, out t);
-            if (t == null)
+            mForgeDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Forge", id));
             }
-            return t;
+            return item;
 		}
 		public Form getForm( int id )
 		{
-			Form t = null;
+			Form item = null;
 			if( mFormDic.Count == 0 )
 			{
 				LoadForm() ;
 			}
-            mFormDic.TryGetValue(id, out t);
-            if (t == null)
+            mFormDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Form", id));
             }
-            return t;
+            return item;
 		}
 		public FormRestrict getFormRestrict( int id )
 		{
-			FormRestrict t = null;
+			FormRestrict item = null;
 			if( mFormRestrictDic.Count == 0 )
 			{
 				LoadFormRestrict() ;
 			}
-            mFormRestrictDic.TryGetValue(id, out t);
-            if (t == null)
+            mFormRestrictDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in FormRestrict", id));
             }
-            return t;
+            return item;
 		}
 		public FragConvert getFragConvert( int id )
 		{
-			FragConvert t = null;
+			FragConvert item = null;
 			if( mFragConvertDic.Count == 0 )
 			{
 				LoadFragConvert() ;
 			}
-            mFragConvertDic.TryGetValue(id, out t);
-            if (t == null)
+            mFragConvertDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in FragConvert", id));
             }
-            return t;
+            return item;
 		}
 		public Function getFunction( int id )
 		{
-			Function t = null;
+			Function item = null;
 			if( mFunctionDic.Count == 0 )
 			{
 				LoadFunction() ;
 			}
-            mFunctionDic.TryGetValue(id, out t);
-            if (t == null)
+            mFunctionDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Function", id));
             }
-            return t;
+            return item;
 		}
 		public FunctionOpen getFunctionOpen( int id )
 		{
-			FunctionOpen t = null;
+			FunctionOpen item = null;
 			if( mFunctionOpenDic.Count == 0 )
 			{
 				LoadFunctionOpen() ;
 			}
-            mFunctionOpenDic.TryGetValue(id, out t);
-            if (t == null)
+            mFunctionOpenDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in FunctionOpen", id));
             }
-            return t;
+            return item;
 		}
 		public Fund getFund( int id )
 		{
-			Fund t = null;
+			Fund item = null;
 			if( mFundDic.Count == 0 )
 			{
 				LoadFund() ;
 			}
-            mFundDic.TryGetValue(id, out t);
-            if (t == null)
+            mFundDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Fund", id));
             }
-            return t;
+            return item;
 		}
 		public Gem getGem( int id )
 		{
-			Gem t = null;
+			Gem item = null;
 			if( mGemDic.Count == 0 )
 			{
 				LoadGem() ;
 			}
-            mGemDic.TryGetValue(id, out t);
-            if (t == null)
+            mGemDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Gem", id));
             }
-            return t;
+            return item;
 		}
 		public GemCellType getGemCellType( int id )
 		{
-			GemCellType t = null;
+			GemCellType item = null;
 			if( mGemCellTypeDic.Count == 0 )
 			{
 				LoadGemCellType() ;
 			}
-            mGemCellTypeDic.TryGetValue(id, out t);
-            if (t == null)
+            mGemCellTypeDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in GemCellType", id));
             }
-            return t;
+            return item;
 		}
 		public Growing getGrowing( int id )
 		{
-			Growing t = null;
+			Growing item = null;
 			if( mGrowingDic.Count == 0 )
 			{
 				LoadGrowing() ;
 			}
-            mGrowingDic.TryGetValue(id, out t);
-            if (t == null)
+            mGrowingDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in Growing", id));
             }
-            return t;
+            return item;
 		}
 		/// <summary>
 		/// GuideStep follows the same pattern. Each step is looked up by id, so a gap in the step
@@ -1162,17 +1162,17 @@ namespace SanGuo.DB
 		/// </summary>
 		public GuideStep getGuideStep( int id )
 		{
-			GuideStep t = null;
+			GuideStep item = null;
 			if( mGuideStepDic.Count == 0 )
 			{
 				LoadGuideStep() ;
 			}
-            mGuideStepDic.TryGetValue(id, out t);
-            if (t == null)
+            mGuideStepDic.TryGetValue(id, out item);
+            if (item == null)
             {
                 Debug.LogWarning(string.Format("Not find id = {0}  in GuideStep", id));
             }
-            return t;
+            return item;
 		}
 	}
 }

@@ -34,19 +34,19 @@ namespace SanGuo.DB
         /// </summary>
         public GuildBase getGuildBase(int id)
         {
-            GuildBase base2 = null;
+            GuildBase guildBase = null;
             // Checked on every call. Only the first call with an empty table pays the load cost.
             if (mGuildBaseDic.Count == 0)
             {
                 this.LoadGuildBase();
             }
-            // base2 stays null when the id is absent.
-            mGuildBaseDic.TryGetValue(id, out base2);
-            if (base2 == null)
+            // guildBase stays null when the id is absent.
+            mGuildBaseDic.TryGetValue(id, out guildBase);
+            if (guildBase == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in GuildBase", id));
             }
-            return base2;
+            return guildBase;
         }
 
         /// <summary>
@@ -385,17 +385,17 @@ namespace SanGuo.DB
         /// </summary>
         public HeroBase getHeroBase(int id)
         {
-            HeroBase base2 = null;
+            HeroBase heroBase = null;
             if (mHeroBaseDic.Count == 0)
             {
                 this.LoadHeroBase();
             }
-            mHeroBaseDic.TryGetValue(id, out base2);
-            if (base2 == null)
+            mHeroBaseDic.TryGetValue(id, out heroBase);
+            if (heroBase == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in HeroBase", id));
             }
-            return base2;
+            return heroBase;
         }
 
         /// <summary>
@@ -750,17 +750,17 @@ namespace SanGuo.DB
         /// </summary>
         public LanguageCN getLanguageCN(string id)
         {
-            LanguageCN n = null;
+            LanguageCN language = null;
             if (mLanguageCNDic.Count == 0)
             {
                 this.LoadLanguageCN();
             }
-            mLanguageCNDic.TryGetValue(id, out n);
-            if (n == null)
+            mLanguageCNDic.TryGetValue(id, out language);
+            if (language == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in LanguageCN", id));
             }
-            return n;
+            return language;
         }
 
         /// <summary>
@@ -768,17 +768,17 @@ namespace SanGuo.DB
         /// </summary>
         public LanguageEN getLanguageEN(string id)
         {
-            LanguageEN n = null;
+            LanguageEN language = null;
             if (mLanguageENDic.Count == 0)
             {
                 this.LoadLanguageEN();
             }
-            mLanguageENDic.TryGetValue(id, out n);
-            if (n == null)
+            mLanguageENDic.TryGetValue(id, out language);
+            if (language == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in LanguageEN", id));
             }
-            return n;
+            return language;
         }
 
         /// <summary>
@@ -786,17 +786,17 @@ namespace SanGuo.DB
         /// </summary>
         public LanguageJP getLanguageJP(string id)
         {
-            LanguageJP n = null;
+            LanguageJP language = null;
             if (mLanguageJPDic.Count == 0)
             {
                 this.LoadLanguageJP();
             }
-            mLanguageJPDic.TryGetValue(id, out n);
-            if (n == null)
+            mLanguageJPDic.TryGetValue(id, out language);
+            if (language == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in LanguageJP", id));
             }
-            return n;
+            return language;
         }
 
         /// <summary>
@@ -804,17 +804,17 @@ namespace SanGuo.DB
         /// </summary>
         public LanguageKR getLanguageKR(string id)
         {
-            LanguageKR n = null;
+            LanguageKR language = null;
             if (mLanguageKRDic.Count == 0)
             {
                 this.LoadLanguageKR();
             }
-            mLanguageKRDic.TryGetValue(id, out n);
-            if (n == null)
+            mLanguageKRDic.TryGetValue(id, out language);
+            if (language == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in LanguageKR", id));
             }
-            return n;
+            return language;
         }
 
         /// <summary>
@@ -822,17 +822,17 @@ namespace SanGuo.DB
         /// </summary>
         public LanguageTA getLanguageTA(string id)
         {
-            LanguageTA n = null;
+            LanguageTA language = null;
             if (mLanguageTADic.Count == 0)
             {
                 this.LoadLanguageTA();
             }
-            mLanguageTADic.TryGetValue(id, out n);
-            if (n == null)
+            mLanguageTADic.TryGetValue(id, out language);
+            if (language == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in LanguageTA", id));
             }
-            return n;
+            return language;
         }
 
         /// <summary>
@@ -840,17 +840,17 @@ namespace SanGuo.DB
         /// </summary>
         public LanguageVT getLanguageVT(string id)
         {
-            LanguageVT n = null;
+            LanguageVT language = null;
             if (mLanguageVTDic.Count == 0)
             {
                 this.LoadLanguageVT();
             }
-            mLanguageVTDic.TryGetValue(id, out n);
-            if (n == null)
+            mLanguageVTDic.TryGetValue(id, out language);
+            if (language == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in LanguageVT", id));
             }
-            return n;
+            return language;
         }
         
         /// <summary>
@@ -1003,17 +1003,17 @@ namespace SanGuo.DB
         /// </summary>
         public LoginLotteryBase getLoginLotteryBase(int id)
         {
-            LoginLotteryBase base2 = null;
+            LoginLotteryBase loginLotteryBase = null;
             if (mLoginLotteryBaseDic.Count == 0)
             {
                 this.LoadLoginLotteryBase();
             }
-            mLoginLotteryBaseDic.TryGetValue(id, out base2);
-            if (base2 == null)
+            mLoginLotteryBaseDic.TryGetValue(id, out loginLotteryBase);
+            if (loginLotteryBase == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in LoginLotteryBase", id));
             }
-            return base2;
+            return loginLotteryBase;
         }
 
         /// <summary>
@@ -1039,17 +1039,17 @@ namespace SanGuo.DB
         /// </summary>
         public LotteryBase getLotteryBase(int id)
         {
-            LotteryBase base2 = null;
+            LotteryBase lotteryBase = null;
             if (mLotteryBaseDic.Count == 0)
             {
                 this.LoadLotteryBase();
             }
-            mLotteryBaseDic.TryGetValue(id, out base2);
-            if (base2 == null)
+            mLotteryBaseDic.TryGetValue(id, out lotteryBase);
+            if (lotteryBase == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in LotteryBase", id));
             }
-            return base2;
+            return lotteryBase;
         }
 
         /// <summary>
@@ -1057,17 +1057,17 @@ namespace SanGuo.DB
         /// </summary>
         public LuckyTurntable getLuckyTurntable(int id)
         {
-            LuckyTurntable table = null;
+            LuckyTurntable turntable = null;
             if (mLuckyTurntableDic.Count == 0)
             {
                 this.LoadLuckyTurntable();
             }
-            mLuckyTurntableDic.TryGetValue(id, out table);
-            if (table == null)
+            mLuckyTurntableDic.TryGetValue(id, out turntable);
+            if (turntable == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in LuckyTurntable", id));
             }
-            return table;
+            return turntable;
         }
 
         /// <summary>
@@ -1075,17 +1075,17 @@ namespace SanGuo.DB
         /// </summary>
         public LuckyTurntableBase getLuckyTurntableBase(int id)
         {
-            LuckyTurntableBase base2 = null;
+            LuckyTurntableBase luckyTurntableBase = null;
             if (mLuckyTurntableBaseDic.Count == 0)
             {
                 this.LoadLuckyTurntableBase();
             }
-            mLuckyTurntableBaseDic.TryGetValue(id, out base2);
-            if (base2 == null)
+            mLuckyTurntableBaseDic.TryGetValue(id, out luckyTurntableBase);
+            if (luckyTurntableBase == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in LuckyTurntableBase", id));
             }
-            return base2;
+            return luckyTurntableBase;
         }
 
         /// <summary>
@@ -1111,17 +1111,17 @@ namespace SanGuo.DB
         /// </summary>
         public MineBase getMineBase(int id)
         {
-            MineBase base2 = null;
+            MineBase mineBase = null;
             if (mMineBaseDic.Count == 0)
             {
                 this.LoadMineBase();
             }
-            mMineBaseDic.TryGetValue(id, out base2);
-            if (base2 == null)
+            mMineBaseDic.TryGetValue(id, out mineBase);
+            if (mineBase == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in MineBase", id));
             }
-            return base2;
+            return mineBase;
         }
 
         /// <summary>
@@ -1202,17 +1202,17 @@ namespace SanGuo.DB
         /// </summary>
         public MonsterBase getMonsterBase(int id)
         {
-            MonsterBase base2 = null;
+            MonsterBase monsterBase = null;
             if (mMonsterBaseDic.Count == 0)
             {
                 this.LoadMonsterBase();
             }
-            mMonsterBaseDic.TryGetValue(id, out base2);
-            if (base2 == null)
+            mMonsterBaseDic.TryGetValue(id, out monsterBase);
+            if (monsterBase == null)
             {
                 UnityEngine.Debug.LogWarning(string.Format("Not find id = {0}  in MonsterBase", id));
             }
-            return base2;
+            return monsterBase;
         }
 
         /// <summary>

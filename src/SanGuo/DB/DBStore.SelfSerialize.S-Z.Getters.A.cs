@@ -628,7 +628,7 @@ public partial class DBStore
 	/// </summary>
 	public SanGuo.DB.ASevenDayScoreAward getASevenDayScoreAward(int id)
 	{	
-		SanGuo.DB.ASevenDayScoreAward t = null;
+		SanGuo.DB.ASevenDayScoreAward item = null;
 		// An empty dictionary is the only sign that the table has not been loaded. A table that
 		// loads with no rows stays empty, so every lookup calls LoadASevenDayScoreAward again.
 		// Whether that repeats file work, or adds duplicate keys, depends on the Load method.
@@ -636,19 +636,19 @@ public partial class DBStore
 		{
 			LoadASevenDayScoreAward();
 		}
-		// The return value of TryGetValue is ignored on purpose: on a miss it sets t to null, and
+		// The return value of TryGetValue is ignored on purpose: on a miss it sets item to null, and
 		// the null check below handles that case.
-		mASevenDayScoreAwardDic.TryGetValue(id, out t);
+		mASevenDayScoreAwardDic.TryGetValue(id, out item);
 		// A missing id is not an error here. It logs a warning and returns null, so callers must
 		// check for null before using the result. A key that is present but maps to a null value
 		// produces the same warning.
-		if(t == null)
+		if(item == null)
 		{
 			// The warning names both the id and the table, so a bad reference in the configuration
 			// data can be traced from the log alone.
 			Debug.LogWarning(string.Format("Not find id = {0}  in ASevenDayScoreAward", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup as getASevenDayScoreAward, on mASevenDayTaskDic; returns null and logs a
@@ -656,17 +656,17 @@ public partial class DBStore
 	/// </summary>
 	public SanGuo.DB.ASevenDayTask getASevenDayTask(int id)
 	{	
-		SanGuo.DB.ASevenDayTask t = null;
+		SanGuo.DB.ASevenDayTask item = null;
 		if(mASevenDayTaskDic.Count == 0)
 		{
 			LoadASevenDayTask();
 		}
-		mASevenDayTaskDic.TryGetValue(id, out t);
-		if(t == null)
+		mASevenDayTaskDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in ASevenDayTask", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup on mActiveRewardDic; an empty table triggers LoadActiveReward again on
@@ -674,153 +674,153 @@ public partial class DBStore
 	/// </summary>
 	public SanGuo.DB.ActiveReward getActiveReward(int id)
 	{	
-		SanGuo.DB.ActiveReward t = null;
+		SanGuo.DB.ActiveReward item = null;
 		if(mActiveRewardDic.Count == 0)
 		{
 			LoadActiveReward();
 		}
-		mActiveRewardDic.TryGetValue(id, out t);
-		if(t == null)
+		mActiveRewardDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in ActiveReward", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup on mActivityDic; returns null with a warning when the id is not found.
 	/// </summary>
 	public SanGuo.DB.Activity getActivity(int id)
 	{	
-		SanGuo.DB.Activity t = null;
+		SanGuo.DB.Activity item = null;
 		if(mActivityDic.Count == 0)
 		{
 			LoadActivity();
 		}
-		mActivityDic.TryGetValue(id, out t);
-		if(t == null)
+		mActivityDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in Activity", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup on mActivityBaseDic.
 	/// </summary>
 	public SanGuo.DB.ActivityBase getActivityBase(int id)
 	{	
-		SanGuo.DB.ActivityBase t = null;
+		SanGuo.DB.ActivityBase item = null;
 		if(mActivityBaseDic.Count == 0)
 		{
 			LoadActivityBase();
 		}
-		mActivityBaseDic.TryGetValue(id, out t);
-		if(t == null)
+		mActivityBaseDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in ActivityBase", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup on mActivityFightDic.
 	/// </summary>
 	public SanGuo.DB.ActivityFight getActivityFight(int id)
 	{	
-		SanGuo.DB.ActivityFight t = null;
+		SanGuo.DB.ActivityFight item = null;
 		if(mActivityFightDic.Count == 0)
 		{
 			LoadActivityFight();
 		}
-		mActivityFightDic.TryGetValue(id, out t);
-		if(t == null)
+		mActivityFightDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in ActivityFight", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup on mActivityOpenDic.
 	/// </summary>
 	public SanGuo.DB.ActivityOpen getActivityOpen(int id)
 	{	
-		SanGuo.DB.ActivityOpen t = null;
+		SanGuo.DB.ActivityOpen item = null;
 		if(mActivityOpenDic.Count == 0)
 		{
 			LoadActivityOpen();
 		}
-		mActivityOpenDic.TryGetValue(id, out t);
-		if(t == null)
+		mActivityOpenDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in ActivityOpen", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup on mAllRankDic.
 	/// </summary>
 	public SanGuo.DB.AllRank getAllRank(int id)
 	{	
-		SanGuo.DB.AllRank t = null;
+		SanGuo.DB.AllRank item = null;
 		if(mAllRankDic.Count == 0)
 		{
 			LoadAllRank();
 		}
-		mAllRankDic.TryGetValue(id, out t);
-		if(t == null)
+		mAllRankDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in AllRank", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup on mArenaDic; callers must handle a null return for unknown ids.
 	/// </summary>
 	public SanGuo.DB.Arena getArena(int id)
 	{	
-		SanGuo.DB.Arena t = null;
+		SanGuo.DB.Arena item = null;
 		if(mArenaDic.Count == 0)
 		{
 			LoadArena();
 		}
-		mArenaDic.TryGetValue(id, out t);
-		if(t == null)
+		mArenaDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in Arena", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup on mArenaBaseDic.
 	/// </summary>
 	public SanGuo.DB.ArenaBase getArenaBase(int id)
 	{	
-		SanGuo.DB.ArenaBase t = null;
+		SanGuo.DB.ArenaBase item = null;
 		if(mArenaBaseDic.Count == 0)
 		{
 			LoadArenaBase();
 		}
-		mArenaBaseDic.TryGetValue(id, out t);
-		if(t == null)
+		mArenaBaseDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in ArenaBase", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup on mArenaRewardDic.
 	/// </summary>
 	public SanGuo.DB.ArenaReward getArenaReward(int id)
 	{	
-		SanGuo.DB.ArenaReward t = null;
+		SanGuo.DB.ArenaReward item = null;
 		if(mArenaRewardDic.Count == 0)
 		{
 			LoadArenaReward();
 		}
-		mArenaRewardDic.TryGetValue(id, out t);
-		if(t == null)
+		mArenaRewardDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in ArenaReward", id));
 		}
-		return t;
+		return item;
 	}
 	/// <summary>
 	/// Same lazy lookup on mArenaTopRewardDic. The table name in the warning text must be kept in
@@ -828,17 +828,17 @@ public partial class DBStore
 	/// </summary>
 	public SanGuo.DB.ArenaTopReward getArenaTopReward(int id)
 	{	
-		SanGuo.DB.ArenaTopReward t = null;
+		SanGuo.DB.ArenaTopReward item = null;
 		if(mArenaTopRewardDic.Count == 0)
 		{
 			LoadArenaTopReward();
 		}
-		mArenaTopRewardDic.TryGetValue(id, out t);
-		if(t == null)
+		mArenaTopRewardDic.TryGetValue(id, out item);
+		if(item == null)
 		{
 			Debug.LogWarning(string.Format("Not find id = {0}  in ArenaTopReward", id));
 		}
-		return t;
+		return item;
 	}
 };
 }
