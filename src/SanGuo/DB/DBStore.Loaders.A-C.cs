@@ -14,7 +14,7 @@ namespace SanGuo.DB
         {
             // The path is dbPath followed directly by the table name, with no separator added. Any
             // separator or extension must already be part of dbPath or be handled by LoadCommon.
-            string           str  = dbPath + "ActivityOpen";
+            string           fileName  = dbPath + "ActivityOpen";
             // The dictionary is cleared before the source is chosen, so calling this again drops
             // every earlier row, even when the new load returns false. Readers of mActivityOpenDic
             // see an empty table between this line and the return.
@@ -27,7 +27,7 @@ namespace SanGuo.DB
                 // The generic arguments, the dictionary, the list and the typeof must all name the
                 // same row type. Copying a loader and changing only some of them would put one
                 // table's rows under another table's name.
-                return LoadCommon<int, ActivityOpen>( str, mActivityOpenDic, dbStoreList.listActivityOpen, typeof( ActivityOpen ) );
+                return LoadCommon<int, ActivityOpen>( fileName, mActivityOpenDic, dbStoreList.listActivityOpen, typeof( ActivityOpen ) );
             }
             else
             {
@@ -49,11 +49,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadAllRank()
         {
-            string           str  = dbPath + "AllRank";
+            string           fileName  = dbPath + "AllRank";
             mAllRankDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, AllRank>( str, mAllRankDic, dbStoreList.listAllRank, typeof( AllRank ) );
+                return LoadCommon<int, AllRank>( fileName, mAllRankDic, dbStoreList.listAllRank, typeof( AllRank ) );
             }
             else
             {
@@ -70,11 +70,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArena()
         {
-            string           str  = dbPath + "Arena";
+            string           fileName  = dbPath + "Arena";
             mArenaDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, Arena>( str, mArenaDic, dbStoreList.listArena, typeof( Arena ) );
+                return LoadCommon<int, Arena>( fileName, mArenaDic, dbStoreList.listArena, typeof( Arena ) );
             }
             else
             {
@@ -90,11 +90,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArenaBase()
         {
-            string           str  = dbPath + "ArenaBase";
+            string           fileName  = dbPath + "ArenaBase";
             mArenaBaseDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, ArenaBase>( str, mArenaBaseDic, dbStoreList.listArenaBase, typeof( ArenaBase ) );
+                return LoadCommon<int, ArenaBase>( fileName, mArenaBaseDic, dbStoreList.listArenaBase, typeof( ArenaBase ) );
             }
             else
             {
@@ -110,11 +110,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArenaReward()
         {
-            string           str  = dbPath + "ArenaReward";
+            string           fileName  = dbPath + "ArenaReward";
             mArenaRewardDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, ArenaReward>( str, mArenaRewardDic, dbStoreList.listArenaReward, typeof( ArenaReward ) );
+                return LoadCommon<int, ArenaReward>( fileName, mArenaRewardDic, dbStoreList.listArenaReward, typeof( ArenaReward ) );
             }
             else
             {
@@ -130,11 +130,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArenaTopReward()
         {
-            string           str  = dbPath + "ArenaTopReward";
+            string           fileName  = dbPath + "ArenaTopReward";
             mArenaTopRewardDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, ArenaTopReward>( str, mArenaTopRewardDic, dbStoreList.listArenaTopReward, typeof( ArenaTopReward ) );
+                return LoadCommon<int, ArenaTopReward>( fileName, mArenaTopRewardDic, dbStoreList.listArenaTopReward, typeof( ArenaTopReward ) );
             }
             else
             {
@@ -149,11 +149,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArms()
         {
-            string           str  = dbPath + "Arms";
+            string           fileName  = dbPath + "Arms";
             mArmsDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, Arms>( str, mArmsDic, dbStoreList.listArms, typeof( Arms ) );
+                return LoadCommon<int, Arms>( fileName, mArmsDic, dbStoreList.listArms, typeof( Arms ) );
             }
             else
             {
@@ -169,11 +169,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArmsProp()
         {
-            string           str  = dbPath + "ArmsProp";
+            string           fileName  = dbPath + "ArmsProp";
             mArmsPropDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, ArmsProp>( str, mArmsPropDic, dbStoreList.listArmsProp, typeof( ArmsProp ) );
+                return LoadCommon<int, ArmsProp>( fileName, mArmsPropDic, dbStoreList.listArmsProp, typeof( ArmsProp ) );
             }
             else
             {
@@ -189,11 +189,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArmsSkill()
         {
-            string           str  = dbPath + "ArmsSkill";
+            string           fileName  = dbPath + "ArmsSkill";
             mArmsSkillDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, ArmsSkill>( str, mArmsSkillDic, dbStoreList.listArmsSkill, typeof( ArmsSkill ) );
+                return LoadCommon<int, ArmsSkill>( fileName, mArmsSkillDic, dbStoreList.listArmsSkill, typeof( ArmsSkill ) );
             }
             else
             {
@@ -209,11 +209,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArtifact()
         {
-            string           str  = dbPath + "Artifact";
+            string           fileName  = dbPath + "Artifact";
             mArtifactDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, Artifact>( str, mArtifactDic, dbStoreList.listArtifact, typeof( Artifact ) );
+                return LoadCommon<int, Artifact>( fileName, mArtifactDic, dbStoreList.listArtifact, typeof( Artifact ) );
             }
             else
             {
@@ -228,11 +228,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArtifactSlot()
         {
-            string           str  = dbPath + "ArtifactSlot";
+            string           fileName  = dbPath + "ArtifactSlot";
             mArtifactSlotDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, ArtifactSlot>( str, mArtifactSlotDic, dbStoreList.listArtifactSlot, typeof( ArtifactSlot ) );
+                return LoadCommon<int, ArtifactSlot>( fileName, mArtifactSlotDic, dbStoreList.listArtifactSlot, typeof( ArtifactSlot ) );
             }
             else
             {
@@ -247,11 +247,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArtifactStar()
         {
-            string           str  = dbPath + "ArtifactStar";
+            string           fileName  = dbPath + "ArtifactStar";
             mArtifactStarDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, ArtifactStar>( str, mArtifactStarDic, dbStoreList.listArtifactStar, typeof( ArtifactStar ) );
+                return LoadCommon<int, ArtifactStar>( fileName, mArtifactStarDic, dbStoreList.listArtifactStar, typeof( ArtifactStar ) );
             }
             else
             {
@@ -266,11 +266,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArtifactStrengthen()
         {
-            string           str  = dbPath + "ArtifactStrengthen";
+            string           fileName  = dbPath + "ArtifactStrengthen";
             mArtifactStrengthenDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, ArtifactStrengthen>( str, mArtifactStrengthenDic, dbStoreList.listArtifactStrengthen, typeof( ArtifactStrengthen ) );
+                return LoadCommon<int, ArtifactStrengthen>( fileName, mArtifactStrengthenDic, dbStoreList.listArtifactStrengthen, typeof( ArtifactStrengthen ) );
             }
             else
             {
@@ -285,11 +285,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArtifactUpgrade()
         {
-            string           str  = dbPath + "ArtifactUpgrade";
+            string           fileName  = dbPath + "ArtifactUpgrade";
             mArtifactUpgradeDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, ArtifactUpgrade>( str, mArtifactUpgradeDic, dbStoreList.listArtifactUpgrade, typeof( ArtifactUpgrade ) );
+                return LoadCommon<int, ArtifactUpgrade>( fileName, mArtifactUpgradeDic, dbStoreList.listArtifactUpgrade, typeof( ArtifactUpgrade ) );
             }
             else
             {
@@ -304,11 +304,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadArtifactWash()
         {
-            string           str  = dbPath + "ArtifactWash";
+            string           fileName  = dbPath + "ArtifactWash";
             mArtifactWashDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, ArtifactWash>( str, mArtifactWashDic, dbStoreList.listArtifactWash, typeof( ArtifactWash ) );
+                return LoadCommon<int, ArtifactWash>( fileName, mArtifactWashDic, dbStoreList.listArtifactWash, typeof( ArtifactWash ) );
             }
             else
             {
@@ -323,11 +323,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadAwake()
         {
-            string           str  = dbPath + "Awake";
+            string           fileName  = dbPath + "Awake";
             mAwakeDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, Awake>( str, mAwakeDic, dbStoreList.listAwake, typeof( Awake ) );
+                return LoadCommon<int, Awake>( fileName, mAwakeDic, dbStoreList.listAwake, typeof( Awake ) );
             }
             else
             {
@@ -342,11 +342,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBackGift()
         {
-            string           str  = dbPath + "BackGift";
+            string           fileName  = dbPath + "BackGift";
             mBackGiftDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BackGift>( str, mBackGiftDic, dbStoreList.listBackGift, typeof( BackGift ) );
+                return LoadCommon<int, BackGift>( fileName, mBackGiftDic, dbStoreList.listBackGift, typeof( BackGift ) );
             }
             else
             {
@@ -361,11 +361,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBackLogin()
         {
-            string           str  = dbPath + "BackLogin";
+            string           fileName  = dbPath + "BackLogin";
             mBackLoginDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BackLogin>( str, mBackLoginDic, dbStoreList.listBackLogin, typeof( BackLogin ) );
+                return LoadCommon<int, BackLogin>( fileName, mBackLoginDic, dbStoreList.listBackLogin, typeof( BackLogin ) );
             }
             else
             {
@@ -380,11 +380,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBackPay()
         {
-            string           str  = dbPath + "BackPay";
+            string           fileName  = dbPath + "BackPay";
             mBackPayDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BackPay>( str, mBackPayDic, dbStoreList.listBackPay, typeof( BackPay ) );
+                return LoadCommon<int, BackPay>( fileName, mBackPayDic, dbStoreList.listBackPay, typeof( BackPay ) );
             }
             else
             {
@@ -400,11 +400,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBarbarian()
         {
-            string           str  = dbPath + "Barbarian";
+            string           fileName  = dbPath + "Barbarian";
             mBarbarianDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, Barbarian>( str, mBarbarianDic, dbStoreList.listBarbarian, typeof( Barbarian ) );
+                return LoadCommon<int, Barbarian>( fileName, mBarbarianDic, dbStoreList.listBarbarian, typeof( Barbarian ) );
             }
             else
             {
@@ -419,11 +419,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBarbarianBase()
         {
-            string           str  = dbPath + "BarbarianBase";
+            string           fileName  = dbPath + "BarbarianBase";
             mBarbarianBaseDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BarbarianBase>( str, mBarbarianBaseDic, dbStoreList.listBarbarianBase, typeof( BarbarianBase ) );
+                return LoadCommon<int, BarbarianBase>( fileName, mBarbarianBaseDic, dbStoreList.listBarbarianBase, typeof( BarbarianBase ) );
             }
             else
             {
@@ -438,11 +438,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBarbarianEvent()
         {
-            string           str  = dbPath + "BarbarianEvent";
+            string           fileName  = dbPath + "BarbarianEvent";
             mBarbarianEventDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BarbarianEvent>( str, mBarbarianEventDic, dbStoreList.listBarbarianEvent, typeof( BarbarianEvent ) );
+                return LoadCommon<int, BarbarianEvent>( fileName, mBarbarianEventDic, dbStoreList.listBarbarianEvent, typeof( BarbarianEvent ) );
             }
             else
             {
@@ -457,11 +457,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBarbarianMonster()
         {
-            string           str  = dbPath + "BarbarianMonster";
+            string           fileName  = dbPath + "BarbarianMonster";
             mBarbarianMonsterDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BarbarianMonster>( str, mBarbarianMonsterDic, dbStoreList.listBarbarianMonster, typeof( BarbarianMonster ) );
+                return LoadCommon<int, BarbarianMonster>( fileName, mBarbarianMonsterDic, dbStoreList.listBarbarianMonster, typeof( BarbarianMonster ) );
             }
             else
             {
@@ -476,11 +476,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBarbarianRank()
         {
-            string           str  = dbPath + "BarbarianRank";
+            string           fileName  = dbPath + "BarbarianRank";
             mBarbarianRankDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BarbarianRank>( str, mBarbarianRankDic, dbStoreList.listBarbarianRank, typeof( BarbarianRank ) );
+                return LoadCommon<int, BarbarianRank>( fileName, mBarbarianRankDic, dbStoreList.listBarbarianRank, typeof( BarbarianRank ) );
             }
             else
             {
@@ -495,11 +495,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBarbarianTimesAward()
         {
-            string           str  = dbPath + "BarbarianTimesAward";
+            string           fileName  = dbPath + "BarbarianTimesAward";
             mBarbarianTimesAwardDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BarbarianTimesAward>( str, mBarbarianTimesAwardDic, dbStoreList.listBarbarianTimesAward, typeof( BarbarianTimesAward ) );
+                return LoadCommon<int, BarbarianTimesAward>( fileName, mBarbarianTimesAwardDic, dbStoreList.listBarbarianTimesAward, typeof( BarbarianTimesAward ) );
             }
             else
             {
@@ -514,11 +514,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBossDrop()
         {
-            string           str  = dbPath + "BossDrop";
+            string           fileName  = dbPath + "BossDrop";
             mBossDropDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BossDrop>( str, mBossDropDic, dbStoreList.listBossDrop, typeof( BossDrop ) );
+                return LoadCommon<int, BossDrop>( fileName, mBossDropDic, dbStoreList.listBossDrop, typeof( BossDrop ) );
             }
             else
             {
@@ -533,11 +533,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBoxN()
         {
-            string           str  = dbPath + "BoxN";
+            string           fileName  = dbPath + "BoxN";
             mBoxNDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BoxN>( str, mBoxNDic, dbStoreList.listBoxN, typeof( BoxN ) );
+                return LoadCommon<int, BoxN>( fileName, mBoxNDic, dbStoreList.listBoxN, typeof( BoxN ) );
             }
             else
             {
@@ -553,11 +553,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadBuffList()
         {
-            string           str  = dbPath + "BuffList";
+            string           fileName  = dbPath + "BuffList";
             mBuffListDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, BuffList>( str, mBuffListDic, dbStoreList.listBuffList, typeof( BuffList ) );
+                return LoadCommon<int, BuffList>( fileName, mBuffListDic, dbStoreList.listBuffList, typeof( BuffList ) );
             }
             else
             {
@@ -572,11 +572,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampActOpen()
         {
-            string           str  = dbPath + "CampActOpen";
+            string           fileName  = dbPath + "CampActOpen";
             mCampActOpenDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampActOpen>( str, mCampActOpenDic, dbStoreList.listCampActOpen, typeof( CampActOpen ) );
+                return LoadCommon<int, CampActOpen>( fileName, mCampActOpenDic, dbStoreList.listCampActOpen, typeof( CampActOpen ) );
             }
             else
             {
@@ -591,11 +591,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampBase()
         {
-            string           str  = dbPath + "CampBase";
+            string           fileName  = dbPath + "CampBase";
             mCampBaseDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampBase>( str, mCampBaseDic, dbStoreList.listCampBase, typeof( CampBase ) );
+                return LoadCommon<int, CampBase>( fileName, mCampBaseDic, dbStoreList.listCampBase, typeof( CampBase ) );
             }
             else
             {
@@ -611,11 +611,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampBattlePersonalTask()
         {
-            string           str  = dbPath + "CampBattlePersonalTask";
+            string           fileName  = dbPath + "CampBattlePersonalTask";
             mCampBattlePersonalTaskDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampBattlePersonalTask>( str, mCampBattlePersonalTaskDic, dbStoreList.listCampBattlePersonalTask, typeof( CampBattlePersonalTask ) );
+                return LoadCommon<int, CampBattlePersonalTask>( fileName, mCampBattlePersonalTaskDic, dbStoreList.listCampBattlePersonalTask, typeof( CampBattlePersonalTask ) );
             }
             else
             {
@@ -630,11 +630,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampBattleSlot()
         {
-            string           str  = dbPath + "CampBattleSlot";
+            string           fileName  = dbPath + "CampBattleSlot";
             mCampBattleSlotDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampBattleSlot>( str, mCampBattleSlotDic, dbStoreList.listCampBattleSlot, typeof( CampBattleSlot ) );
+                return LoadCommon<int, CampBattleSlot>( fileName, mCampBattleSlotDic, dbStoreList.listCampBattleSlot, typeof( CampBattleSlot ) );
             }
             else
             {
@@ -649,11 +649,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampBattleSpot()
         {
-            string           str  = dbPath + "CampBattleSpot";
+            string           fileName  = dbPath + "CampBattleSpot";
             mCampBattleSpotDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampBattleSpot>( str, mCampBattleSpotDic, dbStoreList.listCampBattleSpot, typeof( CampBattleSpot ) );
+                return LoadCommon<int, CampBattleSpot>( fileName, mCampBattleSpotDic, dbStoreList.listCampBattleSpot, typeof( CampBattleSpot ) );
             }
             else
             {
@@ -669,11 +669,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampBattleSpotLine()
         {
-            string           str  = dbPath + "CampBattleSpotLine";
+            string           fileName  = dbPath + "CampBattleSpotLine";
             mCampBattleSpotLineDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampBattleSpotLine>( str, mCampBattleSpotLineDic, dbStoreList.listCampBattleSpotLine, typeof( CampBattleSpotLine ) );
+                return LoadCommon<int, CampBattleSpotLine>( fileName, mCampBattleSpotLineDic, dbStoreList.listCampBattleSpotLine, typeof( CampBattleSpotLine ) );
             }
             else
             {
@@ -688,11 +688,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampBattleTask()
         {
-            string           str  = dbPath + "CampBattleTask";
+            string           fileName  = dbPath + "CampBattleTask";
             mCampBattleTaskDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampBattleTask>( str, mCampBattleTaskDic, dbStoreList.listCampBattleTask, typeof( CampBattleTask ) );
+                return LoadCommon<int, CampBattleTask>( fileName, mCampBattleTaskDic, dbStoreList.listCampBattleTask, typeof( CampBattleTask ) );
             }
             else
             {
@@ -707,11 +707,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampBattleTaskOpen()
         {
-            string           str  = dbPath + "CampBattleTaskOpen";
+            string           fileName  = dbPath + "CampBattleTaskOpen";
             mCampBattleTaskOpenDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampBattleTaskOpen>( str, mCampBattleTaskOpenDic, dbStoreList.listCampBattleTaskOpen, typeof( CampBattleTaskOpen ) );
+                return LoadCommon<int, CampBattleTaskOpen>( fileName, mCampBattleTaskOpenDic, dbStoreList.listCampBattleTaskOpen, typeof( CampBattleTaskOpen ) );
             }
             else
             {
@@ -726,11 +726,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampGrain()
         {
-            string           str  = dbPath + "CampGrain";
+            string           fileName  = dbPath + "CampGrain";
             mCampGrainDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampGrain>( str, mCampGrainDic, dbStoreList.listCampGrain, typeof( CampGrain ) );
+                return LoadCommon<int, CampGrain>( fileName, mCampGrainDic, dbStoreList.listCampGrain, typeof( CampGrain ) );
             }
             else
             {
@@ -746,11 +746,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampMine()
         {
-            string           str  = dbPath + "CampMine";
+            string           fileName  = dbPath + "CampMine";
             mCampMineDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampMine>( str, mCampMineDic, dbStoreList.listCampMine, typeof( CampMine ) );
+                return LoadCommon<int, CampMine>( fileName, mCampMineDic, dbStoreList.listCampMine, typeof( CampMine ) );
             }
             else
             {
@@ -765,11 +765,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampMineProduction()
         {
-            string           str  = dbPath + "CampMineProduction";
+            string           fileName  = dbPath + "CampMineProduction";
             mCampMineProductionDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampMineProduction>( str, mCampMineProductionDic, dbStoreList.listCampMineProduction, typeof( CampMineProduction ) );
+                return LoadCommon<int, CampMineProduction>( fileName, mCampMineProductionDic, dbStoreList.listCampMineProduction, typeof( CampMineProduction ) );
             }
             else
             {
@@ -784,11 +784,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampMineUnlock()
         {
-            string           str  = dbPath + "CampMineUnlock";
+            string           fileName  = dbPath + "CampMineUnlock";
             mCampMineUnlockDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampMineUnlock>( str, mCampMineUnlockDic, dbStoreList.listCampMineUnlock, typeof( CampMineUnlock ) );
+                return LoadCommon<int, CampMineUnlock>( fileName, mCampMineUnlockDic, dbStoreList.listCampMineUnlock, typeof( CampMineUnlock ) );
             }
             else
             {
@@ -803,11 +803,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampMineUpgrade()
         {
-            string           str  = dbPath + "CampMineUpgrade";
+            string           fileName  = dbPath + "CampMineUpgrade";
             mCampMineUpgradeDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampMineUpgrade>( str, mCampMineUpgradeDic, dbStoreList.listCampMineUpgrade, typeof( CampMineUpgrade ) );
+                return LoadCommon<int, CampMineUpgrade>( fileName, mCampMineUpgradeDic, dbStoreList.listCampMineUpgrade, typeof( CampMineUpgrade ) );
             }
             else
             {
@@ -822,11 +822,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampOfficeRank()
         {
-            string           str  = dbPath + "CampOfficeRank";
+            string           fileName  = dbPath + "CampOfficeRank";
             mCampOfficeRankDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampOfficeRank>( str, mCampOfficeRankDic, dbStoreList.listCampOfficeRank, typeof( CampOfficeRank ) );
+                return LoadCommon<int, CampOfficeRank>( fileName, mCampOfficeRankDic, dbStoreList.listCampOfficeRank, typeof( CampOfficeRank ) );
             }
             else
             {
@@ -841,11 +841,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampOfficeRight()
         {
-            string           str  = dbPath + "CampOfficeRight";
+            string           fileName  = dbPath + "CampOfficeRight";
             mCampOfficeRightDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampOfficeRight>( str, mCampOfficeRightDic, dbStoreList.listCampOfficeRight, typeof( CampOfficeRight ) );
+                return LoadCommon<int, CampOfficeRight>( fileName, mCampOfficeRightDic, dbStoreList.listCampOfficeRight, typeof( CampOfficeRight ) );
             }
             else
             {
@@ -860,11 +860,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampReward()
         {
-            string           str  = dbPath + "CampReward";
+            string           fileName  = dbPath + "CampReward";
             mCampRewardDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampReward>( str, mCampRewardDic, dbStoreList.listCampReward, typeof( CampReward ) );
+                return LoadCommon<int, CampReward>( fileName, mCampRewardDic, dbStoreList.listCampReward, typeof( CampReward ) );
             }
             else
             {
@@ -879,11 +879,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampRoleReward()
         {
-            string           str  = dbPath + "CampRoleReward";
+            string           fileName  = dbPath + "CampRoleReward";
             mCampRoleRewardDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampRoleReward>( str, mCampRoleRewardDic, dbStoreList.listCampRoleReward, typeof( CampRoleReward ) );
+                return LoadCommon<int, CampRoleReward>( fileName, mCampRoleRewardDic, dbStoreList.listCampRoleReward, typeof( CampRoleReward ) );
             }
             else
             {
@@ -899,11 +899,11 @@ namespace SanGuo.DB
         /// </summary>
         public    bool    LoadCampThrough()
         {
-            string           str  = dbPath + "CampThrough";
+            string           fileName  = dbPath + "CampThrough";
             mCampThroughDic.Clear();
             if ( loadFromXML )
             {
-                return LoadCommon<int, CampThrough>( str, mCampThroughDic, dbStoreList.listCampThrough, typeof( CampThrough ) );
+                return LoadCommon<int, CampThrough>( fileName, mCampThroughDic, dbStoreList.listCampThrough, typeof( CampThrough ) );
             }
             else
             {

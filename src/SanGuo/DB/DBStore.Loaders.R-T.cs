@@ -14,17 +14,17 @@ namespace SanGuo.DB
         {
          // Only the LoadCommon branch reads this path. The other branch passes the bare table name
          // to LoadXMLData instead.
-         string pbPath = dbPath + "RelicsStrength";
+         string fileName = dbPath + "RelicsStrength";
          // Cleared before either branch, so rows from an earlier call are gone before the table is
          // read again. Calling this twice rebuilds the dictionary rather than adding to it.
          mRelicsStrengthDic.Clear();
-         // When loadFromXML is true, the table goes through LoadCommon with pbPath. When it is
+         // When loadFromXML is true, the table goes through LoadCommon with fileName. When it is
          // false, the list is filled by LoadXMLData and the dictionary is built from that list.
          if(loadFromXML)
          {
                 // The int key type here must match the key the rows are indexed by. SkillSound is
                 // the only table in this file keyed by string.
-                return LoadCommon<int, RelicsStrength>(pbPath,mRelicsStrengthDic,dbStoreList.listRelicsStrength,typeof(RelicsStrength));
+                return LoadCommon<int, RelicsStrength>(fileName,mRelicsStrengthDic,dbStoreList.listRelicsStrength,typeof(RelicsStrength));
          }
          else
          {
@@ -46,11 +46,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadRelicsTask()
         {
-         string pbPath = dbPath + "RelicsTask";
+         string fileName = dbPath + "RelicsTask";
          mRelicsTaskDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, RelicsTask>(pbPath,mRelicsTaskDic,dbStoreList.listRelicsTask,typeof(RelicsTask));
+                return LoadCommon<int, RelicsTask>(fileName,mRelicsTaskDic,dbStoreList.listRelicsTask,typeof(RelicsTask));
          }
          else
          {
@@ -67,11 +67,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadRelicsUpgrade()
         {
-         string pbPath = dbPath + "RelicsUpgrade";
+         string fileName = dbPath + "RelicsUpgrade";
          mRelicsUpgradeDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, RelicsUpgrade>(pbPath,mRelicsUpgradeDic,dbStoreList.listRelicsUpgrade,typeof(RelicsUpgrade));
+                return LoadCommon<int, RelicsUpgrade>(fileName,mRelicsUpgradeDic,dbStoreList.listRelicsUpgrade,typeof(RelicsUpgrade));
          }
          else
          {
@@ -87,11 +87,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadRising()
         {
-         string pbPath = dbPath + "Rising";
+         string fileName = dbPath + "Rising";
          mRisingDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, Rising>(pbPath,mRisingDic,dbStoreList.listRising,typeof(Rising));
+                return LoadCommon<int, Rising>(fileName,mRisingDic,dbStoreList.listRising,typeof(Rising));
          }
          else
          {
@@ -108,11 +108,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadRoleAvatar()
         {
-         string pbPath = dbPath + "RoleAvatar";
+         string fileName = dbPath + "RoleAvatar";
          mRoleAvatarDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, RoleAvatar>(pbPath,mRoleAvatarDic,dbStoreList.listRoleAvatar,typeof(RoleAvatar));
+                return LoadCommon<int, RoleAvatar>(fileName,mRoleAvatarDic,dbStoreList.listRoleAvatar,typeof(RoleAvatar));
          }
          else
          {
@@ -129,11 +129,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadRoleBase()
         {
-         string pbPath = dbPath + "RoleBase";
+         string fileName = dbPath + "RoleBase";
          mRoleBaseDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, RoleBase>(pbPath,mRoleBaseDic,dbStoreList.listRoleBase,typeof(RoleBase));
+                return LoadCommon<int, RoleBase>(fileName,mRoleBaseDic,dbStoreList.listRoleBase,typeof(RoleBase));
          }
          else
          {
@@ -149,11 +149,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadRoleExp()
         {
-         string pbPath = dbPath + "RoleExp";
+         string fileName = dbPath + "RoleExp";
          mRoleExpDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, RoleExp>(pbPath,mRoleExpDic,dbStoreList.listRoleExp,typeof(RoleExp));
+                return LoadCommon<int, RoleExp>(fileName,mRoleExpDic,dbStoreList.listRoleExp,typeof(RoleExp));
          }
          else
          {
@@ -170,11 +170,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadRoleModel()
         {
-         string pbPath = dbPath + "RoleModel";
+         string fileName = dbPath + "RoleModel";
          mRoleModelDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, RoleModel>(pbPath,mRoleModelDic,dbStoreList.listRoleModel,typeof(RoleModel));
+                return LoadCommon<int, RoleModel>(fileName,mRoleModelDic,dbStoreList.listRoleModel,typeof(RoleModel));
          }
          else
          {
@@ -191,11 +191,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadRoleNameBase()
         {
-         string pbPath = dbPath + "RoleNameBase";
+         string fileName = dbPath + "RoleNameBase";
          mRoleNameBaseDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, RoleNameBase>(pbPath,mRoleNameBaseDic,dbStoreList.listRoleNameBase,typeof(RoleNameBase));
+                return LoadCommon<int, RoleNameBase>(fileName,mRoleNameBaseDic,dbStoreList.listRoleNameBase,typeof(RoleNameBase));
          }
          else
          {
@@ -211,11 +211,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadRules()
         {
-         string pbPath = dbPath + "Rules";
+         string fileName = dbPath + "Rules";
          mRulesDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, Rules>(pbPath,mRulesDic,dbStoreList.listRules,typeof(Rules));
+                return LoadCommon<int, Rules>(fileName,mRulesDic,dbStoreList.listRules,typeof(Rules));
          }
          else
          {
@@ -232,11 +232,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadRulesAward()
         {
-         string pbPath = dbPath + "RulesAward";
+         string fileName = dbPath + "RulesAward";
          mRulesAwardDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, RulesAward>(pbPath,mRulesAwardDic,dbStoreList.listRulesAward,typeof(RulesAward));
+                return LoadCommon<int, RulesAward>(fileName,mRulesAwardDic,dbStoreList.listRulesAward,typeof(RulesAward));
          }
          else
          {
@@ -252,11 +252,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadScene()
         {
-         string pbPath = dbPath + "Scene";
+         string fileName = dbPath + "Scene";
          mSceneDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, Scene>(pbPath,mSceneDic,dbStoreList.listScene,typeof(Scene));
+                return LoadCommon<int, Scene>(fileName,mSceneDic,dbStoreList.listScene,typeof(Scene));
          }
          else
          {
@@ -273,11 +273,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSevenDayShop()
         {
-         string pbPath = dbPath + "SevenDayShop";
+         string fileName = dbPath + "SevenDayShop";
          mSevenDayShopDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SevenDayShop>(pbPath,mSevenDayShopDic,dbStoreList.listSevenDayShop,typeof(SevenDayShop));
+                return LoadCommon<int, SevenDayShop>(fileName,mSevenDayShopDic,dbStoreList.listSevenDayShop,typeof(SevenDayShop));
          }
          else
          {
@@ -294,11 +294,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSevenDayTask()
         {
-         string pbPath = dbPath + "SevenDayTask";
+         string fileName = dbPath + "SevenDayTask";
          mSevenDayTaskDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SevenDayTask>(pbPath,mSevenDayTaskDic,dbStoreList.listSevenDayTask,typeof(SevenDayTask));
+                return LoadCommon<int, SevenDayTask>(fileName,mSevenDayTaskDic,dbStoreList.listSevenDayTask,typeof(SevenDayTask));
          }
          else
          {
@@ -315,11 +315,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadShareBase()
         {
-         string pbPath = dbPath + "ShareBase";
+         string fileName = dbPath + "ShareBase";
          mShareBaseDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, ShareBase>(pbPath,mShareBaseDic,dbStoreList.listShareBase,typeof(ShareBase));
+                return LoadCommon<int, ShareBase>(fileName,mShareBaseDic,dbStoreList.listShareBase,typeof(ShareBase));
          }
          else
          {
@@ -336,11 +336,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadShieldWord()
         {
-         string pbPath = dbPath + "ShieldWord";
+         string fileName = dbPath + "ShieldWord";
          mShieldWordDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, ShieldWord>(pbPath,mShieldWordDic,dbStoreList.listShieldWord,typeof(ShieldWord));
+                return LoadCommon<int, ShieldWord>(fileName,mShieldWordDic,dbStoreList.listShieldWord,typeof(ShieldWord));
          }
          else
          {
@@ -357,11 +357,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadShopReset()
         {
-         string pbPath = dbPath + "ShopReset";
+         string fileName = dbPath + "ShopReset";
          mShopResetDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, ShopReset>(pbPath,mShopResetDic,dbStoreList.listShopReset,typeof(ShopReset));
+                return LoadCommon<int, ShopReset>(fileName,mShopResetDic,dbStoreList.listShopReset,typeof(ShopReset));
          }
          else
          {
@@ -379,11 +379,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadShopitem()
         {
-         string pbPath = dbPath + "Shopitem";
+         string fileName = dbPath + "Shopitem";
          mShopitemDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, Shopitem>(pbPath,mShopitemDic,dbStoreList.listShopitem,typeof(Shopitem));
+                return LoadCommon<int, Shopitem>(fileName,mShopitemDic,dbStoreList.listShopitem,typeof(Shopitem));
          }
          else
          {
@@ -400,11 +400,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadShopturn()
         {
-         string pbPath = dbPath + "Shopturn";
+         string fileName = dbPath + "Shopturn";
          mShopturnDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, Shopturn>(pbPath,mShopturnDic,dbStoreList.listShopturn,typeof(Shopturn));
+                return LoadCommon<int, Shopturn>(fileName,mShopturnDic,dbStoreList.listShopturn,typeof(Shopturn));
          }
          else
          {
@@ -420,11 +420,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSignPay()
         {
-         string pbPath = dbPath + "SignPay";
+         string fileName = dbPath + "SignPay";
          mSignPayDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SignPay>(pbPath,mSignPayDic,dbStoreList.listSignPay,typeof(SignPay));
+                return LoadCommon<int, SignPay>(fileName,mSignPayDic,dbStoreList.listSignPay,typeof(SignPay));
          }
          else
          {
@@ -441,11 +441,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSignReward()
         {
-         string pbPath = dbPath + "SignReward";
+         string fileName = dbPath + "SignReward";
          mSignRewardDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SignReward>(pbPath,mSignRewardDic,dbStoreList.listSignReward,typeof(SignReward));
+                return LoadCommon<int, SignReward>(fileName,mSignRewardDic,dbStoreList.listSignReward,typeof(SignReward));
          }
          else
          {
@@ -461,11 +461,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSkill()
         {
-         string pbPath = dbPath + "Skill";
+         string fileName = dbPath + "Skill";
          mSkillDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, Skill>(pbPath,mSkillDic,dbStoreList.listSkill,typeof(Skill));
+                return LoadCommon<int, Skill>(fileName,mSkillDic,dbStoreList.listSkill,typeof(Skill));
          }
          else
          {
@@ -482,11 +482,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSkillBase()
         {
-         string pbPath = dbPath + "SkillBase";
+         string fileName = dbPath + "SkillBase";
          mSkillBaseDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SkillBase>(pbPath,mSkillBaseDic,dbStoreList.listSkillBase,typeof(SkillBase));
+                return LoadCommon<int, SkillBase>(fileName,mSkillBaseDic,dbStoreList.listSkillBase,typeof(SkillBase));
          }
          else
          {
@@ -503,11 +503,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSkillElement()
         {
-         string pbPath = dbPath + "SkillElement";
+         string fileName = dbPath + "SkillElement";
          mSkillElementDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SkillElement>(pbPath,mSkillElementDic,dbStoreList.listSkillElement,typeof(SkillElement));
+                return LoadCommon<int, SkillElement>(fileName,mSkillElementDic,dbStoreList.listSkillElement,typeof(SkillElement));
          }
          else
          {
@@ -524,11 +524,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSkillGift()
         {
-         string pbPath = dbPath + "SkillGift";
+         string fileName = dbPath + "SkillGift";
          mSkillGiftDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SkillGift>(pbPath,mSkillGiftDic,dbStoreList.listSkillGift,typeof(SkillGift));
+                return LoadCommon<int, SkillGift>(fileName,mSkillGiftDic,dbStoreList.listSkillGift,typeof(SkillGift));
          }
          else
          {
@@ -545,11 +545,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSkillPoint()
         {
-         string pbPath = dbPath + "SkillPoint";
+         string fileName = dbPath + "SkillPoint";
          mSkillPointDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SkillPoint>(pbPath,mSkillPointDic,dbStoreList.listSkillPoint,typeof(SkillPoint));
+                return LoadCommon<int, SkillPoint>(fileName,mSkillPointDic,dbStoreList.listSkillPoint,typeof(SkillPoint));
          }
          else
          {
@@ -566,13 +566,13 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSkillSound()
         {
-         string pbPath = dbPath + "SkillSound";
+         string fileName = dbPath + "SkillSound";
          mSkillSoundDic.Clear();
          if(loadFromXML)
          {
                 // The string key type must match mSkillSoundDic's declared key type. Copying the
                 // int form used by the other tables would not fit this dictionary.
-                return LoadCommon<string, SkillSound>(pbPath,mSkillSoundDic,dbStoreList.listSkillSound,typeof(SkillSound));
+                return LoadCommon<string, SkillSound>(fileName,mSkillSoundDic,dbStoreList.listSkillSound,typeof(SkillSound));
          }
          else
          {
@@ -590,11 +590,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSkillTree()
         {
-         string pbPath = dbPath + "SkillTree";
+         string fileName = dbPath + "SkillTree";
          mSkillTreeDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SkillTree>(pbPath,mSkillTreeDic,dbStoreList.listSkillTree,typeof(SkillTree));
+                return LoadCommon<int, SkillTree>(fileName,mSkillTreeDic,dbStoreList.listSkillTree,typeof(SkillTree));
          }
          else
          {
@@ -610,11 +610,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSkin()
         {
-         string pbPath = dbPath + "Skin";
+         string fileName = dbPath + "Skin";
          mSkinDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, Skin>(pbPath,mSkinDic,dbStoreList.listSkin,typeof(Skin));
+                return LoadCommon<int, Skin>(fileName,mSkinDic,dbStoreList.listSkin,typeof(Skin));
          }
          else
          {
@@ -631,11 +631,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSnowmanBase()
         {
-         string pbPath = dbPath + "SnowmanBase";
+         string fileName = dbPath + "SnowmanBase";
          mSnowmanBaseDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SnowmanBase>(pbPath,mSnowmanBaseDic,dbStoreList.listSnowmanBase,typeof(SnowmanBase));
+                return LoadCommon<int, SnowmanBase>(fileName,mSnowmanBaseDic,dbStoreList.listSnowmanBase,typeof(SnowmanBase));
          }
          else
          {
@@ -652,11 +652,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSnowmanQuestion()
         {
-         string pbPath = dbPath + "SnowmanQuestion";
+         string fileName = dbPath + "SnowmanQuestion";
          mSnowmanQuestionDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SnowmanQuestion>(pbPath,mSnowmanQuestionDic,dbStoreList.listSnowmanQuestion,typeof(SnowmanQuestion));
+                return LoadCommon<int, SnowmanQuestion>(fileName,mSnowmanQuestionDic,dbStoreList.listSnowmanQuestion,typeof(SnowmanQuestion));
          }
          else
          {
@@ -673,11 +673,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSoulCost()
         {
-         string pbPath = dbPath + "SoulCost";
+         string fileName = dbPath + "SoulCost";
          mSoulCostDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SoulCost>(pbPath,mSoulCostDic,dbStoreList.listSoulCost,typeof(SoulCost));
+                return LoadCommon<int, SoulCost>(fileName,mSoulCostDic,dbStoreList.listSoulCost,typeof(SoulCost));
          }
          else
          {
@@ -694,11 +694,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSoulSkill()
         {
-         string pbPath = dbPath + "SoulSkill";
+         string fileName = dbPath + "SoulSkill";
          mSoulSkillDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SoulSkill>(pbPath,mSoulSkillDic,dbStoreList.listSoulSkill,typeof(SoulSkill));
+                return LoadCommon<int, SoulSkill>(fileName,mSoulSkillDic,dbStoreList.listSoulSkill,typeof(SoulSkill));
          }
          else
          {
@@ -715,11 +715,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSound()
         {
-         string pbPath = dbPath + "Sound";
+         string fileName = dbPath + "Sound";
          mSoundDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, Sound>(pbPath,mSoundDic,dbStoreList.listSound,typeof(Sound));
+                return LoadCommon<int, Sound>(fileName,mSoundDic,dbStoreList.listSound,typeof(Sound));
          }
          else
          {
@@ -736,11 +736,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSoundGroup()
         {
-         string pbPath = dbPath + "SoundGroup";
+         string fileName = dbPath + "SoundGroup";
          mSoundGroupDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SoundGroup>(pbPath,mSoundGroupDic,dbStoreList.listSoundGroup,typeof(SoundGroup));
+                return LoadCommon<int, SoundGroup>(fileName,mSoundGroupDic,dbStoreList.listSoundGroup,typeof(SoundGroup));
          }
          else
          {
@@ -756,11 +756,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSpeBase()
         {
-         string pbPath = dbPath + "SpeBase";
+         string fileName = dbPath + "SpeBase";
          mSpeBaseDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SpeBase>(pbPath,mSpeBaseDic,dbStoreList.listSpeBase,typeof(SpeBase));
+                return LoadCommon<int, SpeBase>(fileName,mSpeBaseDic,dbStoreList.listSpeBase,typeof(SpeBase));
          }
          else
          {
@@ -777,11 +777,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSpeRefCost()
         {
-         string pbPath = dbPath + "SpeRefCost";
+         string fileName = dbPath + "SpeRefCost";
          mSpeRefCostDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SpeRefCost>(pbPath,mSpeRefCostDic,dbStoreList.listSpeRefCost,typeof(SpeRefCost));
+                return LoadCommon<int, SpeRefCost>(fileName,mSpeRefCostDic,dbStoreList.listSpeRefCost,typeof(SpeRefCost));
          }
          else
          {
@@ -798,11 +798,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSpiritPurchase()
         {
-         string pbPath = dbPath + "SpiritPurchase";
+         string fileName = dbPath + "SpiritPurchase";
          mSpiritPurchaseDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SpiritPurchase>(pbPath,mSpiritPurchaseDic,dbStoreList.listSpiritPurchase,typeof(SpiritPurchase));
+                return LoadCommon<int, SpiritPurchase>(fileName,mSpiritPurchaseDic,dbStoreList.listSpiritPurchase,typeof(SpiritPurchase));
          }
          else
          {
@@ -819,11 +819,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadStaminaPurchase()
         {
-         string pbPath = dbPath + "StaminaPurchase";
+         string fileName = dbPath + "StaminaPurchase";
          mStaminaPurchaseDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, StaminaPurchase>(pbPath,mStaminaPurchaseDic,dbStoreList.listStaminaPurchase,typeof(StaminaPurchase));
+                return LoadCommon<int, StaminaPurchase>(fileName,mStaminaPurchaseDic,dbStoreList.listStaminaPurchase,typeof(StaminaPurchase));
          }
          else
          {
@@ -840,11 +840,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadStaminaReward()
         {
-         string pbPath = dbPath + "StaminaReward";
+         string fileName = dbPath + "StaminaReward";
          mStaminaRewardDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, StaminaReward>(pbPath,mStaminaRewardDic,dbStoreList.listStaminaReward,typeof(StaminaReward));
+                return LoadCommon<int, StaminaReward>(fileName,mStaminaRewardDic,dbStoreList.listStaminaReward,typeof(StaminaReward));
          }
          else
          {
@@ -861,11 +861,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadStarCondition()
         {
-         string pbPath = dbPath + "StarCondition";
+         string fileName = dbPath + "StarCondition";
          mStarConditionDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, StarCondition>(pbPath,mStarConditionDic,dbStoreList.listStarCondition,typeof(StarCondition));
+                return LoadCommon<int, StarCondition>(fileName,mStarConditionDic,dbStoreList.listStarCondition,typeof(StarCondition));
          }
          else
          {
@@ -882,11 +882,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadSysSwitch()
         {
-         string pbPath = dbPath + "SysSwitch";
+         string fileName = dbPath + "SysSwitch";
          mSysSwitchDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, SysSwitch>(pbPath,mSysSwitchDic,dbStoreList.listSysSwitch,typeof(SysSwitch));
+                return LoadCommon<int, SysSwitch>(fileName,mSysSwitchDic,dbStoreList.listSysSwitch,typeof(SysSwitch));
          }
          else
          {
@@ -902,11 +902,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadTalent()
         {
-         string pbPath = dbPath + "Talent";
+         string fileName = dbPath + "Talent";
          mTalentDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, Talent>(pbPath,mTalentDic,dbStoreList.listTalent,typeof(Talent));
+                return LoadCommon<int, Talent>(fileName,mTalentDic,dbStoreList.listTalent,typeof(Talent));
          }
          else
          {
@@ -923,11 +923,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadTalentBase()
         {
-         string pbPath = dbPath + "TalentBase";
+         string fileName = dbPath + "TalentBase";
          mTalentBaseDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, TalentBase>(pbPath,mTalentBaseDic,dbStoreList.listTalentBase,typeof(TalentBase));
+                return LoadCommon<int, TalentBase>(fileName,mTalentBaseDic,dbStoreList.listTalentBase,typeof(TalentBase));
          }
          else
          {
@@ -944,11 +944,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadTalentDrawChooseItem()
         {
-         string pbPath = dbPath + "TalentDrawChooseItem";
+         string fileName = dbPath + "TalentDrawChooseItem";
          mTalentDrawChooseItemDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, TalentDrawChooseItem>(pbPath,mTalentDrawChooseItemDic,dbStoreList.listTalentDrawChooseItem,typeof(TalentDrawChooseItem));
+                return LoadCommon<int, TalentDrawChooseItem>(fileName,mTalentDrawChooseItemDic,dbStoreList.listTalentDrawChooseItem,typeof(TalentDrawChooseItem));
          }
          else
          {
@@ -965,11 +965,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadTalentDrawFirst()
         {
-         string pbPath = dbPath + "TalentDrawFirst";
+         string fileName = dbPath + "TalentDrawFirst";
          mTalentDrawFirstDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, TalentDrawFirst>(pbPath,mTalentDrawFirstDic,dbStoreList.listTalentDrawFirst,typeof(TalentDrawFirst));
+                return LoadCommon<int, TalentDrawFirst>(fileName,mTalentDrawFirstDic,dbStoreList.listTalentDrawFirst,typeof(TalentDrawFirst));
          }
          else
          {
@@ -986,11 +986,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadTalentSkill()
         {
-         string pbPath = dbPath + "TalentSkill";
+         string fileName = dbPath + "TalentSkill";
          mTalentSkillDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, TalentSkill>(pbPath,mTalentSkillDic,dbStoreList.listTalentSkill,typeof(TalentSkill));
+                return LoadCommon<int, TalentSkill>(fileName,mTalentSkillDic,dbStoreList.listTalentSkill,typeof(TalentSkill));
          }
          else
          {
@@ -1007,11 +1007,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadTask()
         {
-         string pbPath = dbPath + "Task";
+         string fileName = dbPath + "Task";
          mTaskDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, Task>(pbPath,mTaskDic,dbStoreList.listTask,typeof(Task));
+                return LoadCommon<int, Task>(fileName,mTaskDic,dbStoreList.listTask,typeof(Task));
          }
          else
          {
@@ -1028,11 +1028,11 @@ namespace SanGuo.DB
         /// </summary>
         public bool LoadTaskType()
         {
-         string pbPath = dbPath + "TaskType";
+         string fileName = dbPath + "TaskType";
          mTaskTypeDic.Clear();
          if(loadFromXML)
          {
-                return LoadCommon<int, TaskType>(pbPath,mTaskTypeDic,dbStoreList.listTaskType,typeof(TaskType));
+                return LoadCommon<int, TaskType>(fileName,mTaskTypeDic,dbStoreList.listTaskType,typeof(TaskType));
          }
          else
          {
