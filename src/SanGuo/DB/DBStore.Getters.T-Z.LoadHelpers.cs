@@ -349,17 +349,17 @@ namespace SanGuo.DB
         /// of itemType must carry a ProtoMember attribute, or indexing customAttributes[0] throws
         /// before the try block. Always returns true.
         /// </summary>
-        protected bool GenDicFromList<T1, T2>(Dictionary<T1, T2> t1, List<T2> t2list, Type itemType)
+        protected bool GenDicFromList<T1, T2>(Dictionary<T1, T2> dic, List<T2> list, Type itemType)
         {
             int i;
             PropertyInfo[] properties = itemType.GetProperties();
-            PropertyInfo info = null;
+            PropertyInfo keyProperty = null;
             // There is no break here, so if several properties have tag 1, the last one becomes
             // the key.
             for (i = 0; i < properties.Length; i++)
             {
-                PropertyInfo info2 = properties[i];
-                object[] customAttributes = info2.GetCustomAttributes(typeof(ProtoBuf.ProtoMemberAttribute), false);
+                PropertyInfo property = properties[i];
+                object[] customAttributes = property.GetCustomAttributes(typeof(ProtoBuf.ProtoMemberAttribute), false);
                 ProtoBuf.ProtoMemberAttribute attribute = (ProtoBuf.ProtoMemberAttribute) customAttributes[0];
                 if (attribute == null)
                 {
@@ -369,26 +369,26 @@ namespace SanGuo.DB
                 {
                     if (attribute.Tag == 1)
                     {
-                        info = info2;
+                        keyProperty = property;
                     }
                 }
             }
             try
             {
                 // With no tag-1 property, nothing is indexed and no error is logged.
-                if (info != null)
+                if (keyProperty != null)
                 {
-                    for (i = 0; i < t2list.Count; i++)
+                    for (i = 0; i < list.Count; i++)
                     {
                         // A key that cannot be cast to T1 throws, which stops indexing of all
                         // remaining items.
-                        MethodInfo getMethod = info.GetGetMethod();
-                        T1 key = (T1) getMethod.Invoke(t2list[i], null);
+                        MethodInfo getMethod = keyProperty.GetGetMethod();
+                        T1 key = (T1) getMethod.Invoke(list[i], null);
                         // On duplicate keys the first item wins and later ones are silently
                         // dropped.
-                        if (!t1.ContainsKey(key))
+                        if (!dic.ContainsKey(key))
                         {
-                            t1.Add(key, t2list[i]);
+                            dic.Add(key, list[i]);
                         }
                     }
                 }
@@ -401,27 +401,27 @@ namespace SanGuo.DB
         }
 
         /// <summary>
-        /// Parses an XML table into t2list and indexes it by its tag-1 property. Returns false only
+        /// Parses an XML table into list and indexes it by its tag-1 property. Returns false only
         /// when the file is not found; row-level problems are logged and loading continues.
         /// </summary>
-        protected bool LoadCommon<T1, T2>(string file, Dictionary<T1, T2> t1, List<T2> t2list, Type itemType)
+        protected bool LoadCommon<T1, T2>(string file, Dictionary<T1, T2> dic, List<T2> list, Type itemType)
         {
             int i;
             SecurityElement rootElement = CXmlRead.GetRootElement(file);
-            int num = 0;
+            int rowNumber = 0;
             if (rootElement == null)
             {
                 UnityEngine.Debug.Log("config xml file=" + file + " not find");
                 return false;
             }
             PropertyInfo[] properties = itemType.GetProperties();
-            PropertyInfo info = null;
+            PropertyInfo keyProperty = null;
             // Unlike GenDicFromList, this breaks on the first tag-1 property, so the first one
             // found is the key.
             for (i = 0; i < properties.Length; i++)
             {
-                PropertyInfo info2 = properties[i];
-                object[] customAttributes = info2.GetCustomAttributes(typeof(ProtoBuf.ProtoMemberAttribute), false);
+                PropertyInfo property = properties[i];
+                object[] customAttributes = property.GetCustomAttributes(typeof(ProtoBuf.ProtoMemberAttribute), false);
                 ProtoBuf.ProtoMemberAttribute attribute = (ProtoBuf.ProtoMemberAttribute) customAttributes[0];
                 if (attribute == null)
                 {
@@ -431,7 +431,7 @@ namespace SanGuo.DB
                 {
                     if (attribute.Tag == 1)
                     {
-                        info = info2;
+                        keyProperty = property;
                         break;
                     }
                 }
@@ -439,118 +439,118 @@ namespace SanGuo.DB
             for (i = 0; i < rootElement.Children.Count; i++)
             {
                 SecurityElement child = (SecurityElement) rootElement.Children[i];
-                // Only children named "row" become items. num is the 1-based row count used in log
+                // Only children named "row" become items. rowNumber is the 1-based row count used in log
                 // messages.
                 if (child.Tag == "row")
                 {
-                    num++;
+                    rowNumber++;
                     object item = Activator.CreateInstance(itemType);
                     for (int j = 0; j < properties.Length; j++)
                     {
-                        bool flag;
-                        PropertyInfo info4 = properties[j];
-                        string str = child.Attribute(info4.Name);
+                        bool parsed;
+                        PropertyInfo property = properties[j];
+                        string value = child.Attribute(property.Name);
                         // A missing or empty attribute falls through to the log below and leaves
                         // the property at its default.
-                        if ((str != string.Empty) && (str != null))
+                        if ((value != string.Empty) && (value != null))
                         {
                             // Property types are matched by FullName. Any type not listed here is
                             // never set from XML.
-                            if (info4.PropertyType.FullName.Equals(typeof(int).FullName))
+                            if (property.PropertyType.FullName.Equals(typeof(int).FullName))
                             {
-                                int num3 = 0;
+                                int intValue = 0;
                                 // Convert.ToInt32 with base 16 accepts the 0x prefix, so "0x1A"
                                 // gives 26. Bad hex throws and aborts the whole load.
-                                if (str.ToLower().StartsWith("0x"))
+                                if (value.ToLower().StartsWith("0x"))
                                 {
-                                    num3 = Convert.ToInt32(str, 0x10);
+                                    intValue = Convert.ToInt32(value, 0x10);
                                 }
-                                else if (string.Compare(str.ToLower(), "null") != 0)
+                                else if (string.Compare(value.ToLower(), "null") != 0)
                                 {
-                                    flag = int.TryParse(str, out num3);
-                                    // On failure the value stays 0 and the row is still kept. The
+                                    parsed = int.TryParse(value, out intValue);
+                                    // On failure intValue stays 0 and the row is still kept. The
                                     // text "null" also gives 0, without a log.
-                                    if (!flag)
+                                    if (!parsed)
                                     {
-                                        UnityEngine.Debug.Log(string.Concat(new object[] { "wrong config xml format file=", file, "key=", info4.Name, "  row=", num }));
+                                        UnityEngine.Debug.Log(string.Concat(new object[] { "wrong config xml format file=", file, "key=", property.Name, "  row=", rowNumber }));
                                     }
                                 }
-                                MethodInfo setMethod = info4.GetSetMethod();
-                                setMethod.Invoke(item, new object[] { num3 });
+                                MethodInfo setMethod = property.GetSetMethod();
+                                setMethod.Invoke(item, new object[] { intValue });
                             }
-                            if (info4.PropertyType.FullName.Equals(typeof(float).FullName))
+                            if (property.PropertyType.FullName.Equals(typeof(float).FullName))
                             {
-                                float num5 = 0f;
+                                float floatValue = 0f;
                                 // A bad float silently becomes 0.
-                                flag = float.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out num5);
-                                MethodInfo info6 = info4.GetSetMethod();
-                                info6.Invoke(item, new object[] { num5 });
+                                parsed = float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out floatValue);
+                                MethodInfo setMethod = property.GetSetMethod();
+                                setMethod.Invoke(item, new object[] { floatValue });
                             }
-                            if (info4.PropertyType.FullName.Equals(typeof(List<float>).FullName))
+                            if (property.PropertyType.FullName.Equals(typeof(List<float>).FullName))
                             {
                                 // List properties are filled in place through the getter, so the
                                 // item type must create its lists itself or the split will receive
                                 // null. The text "null" leaves the list empty.
-                                MethodInfo info7 = info4.GetGetMethod();
-                                List<float> propertyValueList = (List<float>) info7.Invoke(item, null);
-                                if (string.Compare(str.ToLower(), "null") != 0)
+                                MethodInfo getMethod = property.GetGetMethod();
+                                List<float> propertyValueList = (List<float>) getMethod.Invoke(item, null);
+                                if (string.Compare(value.ToLower(), "null") != 0)
                                 {
-                                    CommonFunc.StringSplitListValue<float>(str, propertyValueList, ',');
+                                    CommonFunc.StringSplitListValue<float>(value, propertyValueList, ',');
                                 }
                             }
-                            if (info4.PropertyType.FullName.Equals(typeof(string).FullName))
+                            if (property.PropertyType.FullName.Equals(typeof(string).FullName))
                             {
                                 // The literal "null" in any letter case becomes an empty string.
-                                if (string.Compare(str.ToLower(), "null") == 0)
+                                if (string.Compare(value.ToLower(), "null") == 0)
                                 {
-                                    str = string.Empty;
+                                    value = string.Empty;
                                 }
-                                MethodInfo info8 = info4.GetSetMethod();
-                                info8.Invoke(item, new object[] { str });
+                                MethodInfo setMethod = property.GetSetMethod();
+                                setMethod.Invoke(item, new object[] { value });
                             }
-                            if (info4.PropertyType.FullName.Equals(typeof(List<int>).FullName))
+                            if (property.PropertyType.FullName.Equals(typeof(List<int>).FullName))
                             {
-                                MethodInfo info9 = info4.GetGetMethod();
-                                List<int> list2 = (List<int>) info9.Invoke(item, null);
-                                if (string.Compare(str.ToLower(), "null") != 0)
+                                MethodInfo getMethod = property.GetGetMethod();
+                                List<int> intValues = (List<int>) getMethod.Invoke(item, null);
+                                if (string.Compare(value.ToLower(), "null") != 0)
                                 {
-                                    CommonFunc.StringSplitListValue<int>(str, list2, ',');
-                                }
-                            }
-                            if (info4.PropertyType.FullName.Equals(typeof(List<string>).FullName))
-                            {
-                                MethodInfo info10 = info4.GetGetMethod();
-                                List<string> list3 = (List<string>) info10.Invoke(item, null);
-                                if (string.Compare(str.ToLower(), "null") != 0)
-                                {
-                                    CommonFunc.StringSplitListValue<string>(str, list3, ',');
+                                    CommonFunc.StringSplitListValue<int>(value, intValues, ',');
                                 }
                             }
-                            if (info4.PropertyType.FullName.Equals(typeof(List<IDCount>).FullName))
+                            if (property.PropertyType.FullName.Equals(typeof(List<string>).FullName))
                             {
-                                MethodInfo info11 = info4.GetGetMethod();
-                                List<IDCount> values = (List<IDCount>) info11.Invoke(item, null);
-                                if (string.Compare(str.ToLower(), "null") != 0)
+                                MethodInfo getMethod = property.GetGetMethod();
+                                List<string> stringValues = (List<string>) getMethod.Invoke(item, null);
+                                if (string.Compare(value.ToLower(), "null") != 0)
                                 {
-                                    StringSplitIDCountListValue(str, values);
+                                    CommonFunc.StringSplitListValue<string>(value, stringValues, ',');
+                                }
+                            }
+                            if (property.PropertyType.FullName.Equals(typeof(List<IDCount>).FullName))
+                            {
+                                MethodInfo getMethod = property.GetGetMethod();
+                                List<IDCount> values = (List<IDCount>) getMethod.Invoke(item, null);
+                                if (string.Compare(value.ToLower(), "null") != 0)
+                                {
+                                    StringSplitIDCountListValue(value, values);
                                 }
                             }
                             continue;
                         }
-                        UnityEngine.Debug.Log(string.Concat(new object[] { "wrong config xml format file=", file, " key=", info4.Name, "  row=", num }));
+                        UnityEngine.Debug.Log(string.Concat(new object[] { "wrong config xml format file=", file, " key=", property.Name, "  row=", rowNumber }));
                     }
                     // Every row is added to the list, even one whose key duplicates an earlier
                     // row. Only the dictionary keeps just the first occurrence.
                     try
                     {
-                        t2list.Add((T2) item);
-                        if (info != null)
+                        list.Add((T2) item);
+                        if (keyProperty != null)
                         {
-                            MethodInfo info12 = info.GetGetMethod();
-                            T1 local = (T1) info12.Invoke(item, null);
-                            if (!t1.ContainsKey(local))
+                            MethodInfo getMethod = keyProperty.GetGetMethod();
+                            T1 key = (T1) getMethod.Invoke(item, null);
+                            if (!dic.ContainsKey(key))
                             {
-                                t1.Add(local, (T2) item);
+                                dic.Add(key, (T2) item);
                             }
                         }
                     }
@@ -580,22 +580,22 @@ namespace SanGuo.DB
                 CommonFunc.StringSplitListValue<string>(val, list, ',');
                 for (int i = 0; i < list.Count; i++)
                 {
-                    string[] strArray = list[i].Split(new char[] { ' ', ':' });
+                    string[] parts = list[i].Split(new char[] { ' ', ':' });
                     // Entries that do not split into exactly two parts are skipped without a log.
-                    if (strArray.Length == 2)
+                    if (parts.Length == 2)
                     {
                         try
                         {
                             IDCount item = new IDCount();
-                            if (strArray[0].ToLower().StartsWith("0x"))
+                            if (parts[0].ToLower().StartsWith("0x"))
                             {
-                                item.id = Convert.ToInt32(strArray[0], 0x10);
+                                item.id = Convert.ToInt32(parts[0], 0x10);
                             }
                             else
                             {
-                                item.id = int.Parse(strArray[0]);
+                                item.id = int.Parse(parts[0]);
                             }
-                            item.count = int.Parse(strArray[1]);
+                            item.count = int.Parse(parts[1]);
                             values.Add(item);
                             continue;
                         }
@@ -620,33 +620,33 @@ namespace SanGuo.DB
             if (dic.Values != null)
             {
                 PropertyInfo[] properties = type.GetProperties();
-                PropertyInfo info = null;
-                PropertyInfo info2 = null;
+                PropertyInfo keyProperty = null;
+                PropertyInfo innerKeyProperty = null;
                 for (int i = 0; i < properties.Length; i++)
                 {
-                    PropertyInfo info3 = properties[i];
-                    if (info3.Name == strKey1)
+                    PropertyInfo property = properties[i];
+                    if (property.Name == strKey1)
                     {
-                        info = info3;
+                        keyProperty = property;
                     }
-                    if (info3.Name == strKey2)
+                    if (property.Name == strKey2)
                     {
-                        info2 = info3;
+                        innerKeyProperty = property;
                     }
                 }
-                if ((info != null) && (info2 != null))
+                if ((keyProperty != null) && (innerKeyProperty != null))
                 {
-                    foreach (T2 local in dic.Values)
+                    foreach (T2 item in dic.Values)
                     {
-                        T1 key = (T1) info.GetValue(local, null);
-                        T1 local4 = (T1) info2.GetValue(local, null);
+                        T1 key = (T1) keyProperty.GetValue(item, null);
+                        T1 innerKey = (T1) innerKeyProperty.GetValue(item, null);
                         if (!outDic.ContainsKey(key))
                         {
                             outDic.Add(key, new Dictionary<T1, T2>());
                         }
-                        if (!outDic[key].ContainsKey(local4))
+                        if (!outDic[key].ContainsKey(innerKey))
                         {
-                            outDic[key].Add(local4, local);
+                            outDic[key].Add(innerKey, item);
                         }
                     }
                 }
@@ -669,9 +669,9 @@ namespace SanGuo.DB
         /// <summary>
         /// Deserializes one table from the shared blob. The table is located by offset and size in
         /// xmlProtoInfos. Reads instance.dbBytes, not this object's, so the shared instance must
-        /// hold the loaded blob. An unknown name leaves t1list unchanged and still returns true.
+        /// hold the loaded blob. An unknown name leaves list unchanged and still returns true.
         /// </summary>
-        public bool LoadXMLData<T1>(string xmlName, List<T1> t1list)
+        public bool LoadXMLData<T1>(string xmlName, List<T1> list)
         {
             if (this.xmlProtoInfos.ContainsKey(xmlName))
             {
@@ -679,7 +679,7 @@ namespace SanGuo.DB
                 byte[] buffer = new byte[info.size];
                 // offset + size must lie within dbBytes, or BlockCopy throws.
                 Buffer.BlockCopy(instance.dbBytes, info.offset, buffer, 0, info.size);
-                CommonFunc.ReadMSGByStream<List<T1>>(t1list, buffer);
+                CommonFunc.ReadMSGByStream<List<T1>>(list, buffer);
                 buffer = null;
             }
             return true;
