@@ -23,18 +23,18 @@ namespace SanGuo.DB
         {
             // Only Chinese is supported unless the list is replaced. It is also the fallback, as
             // the first entry.
-            List<SystemLanguage> list = new List<SystemLanguage>();
-            list.Add(SystemLanguage.Chinese);
-            this.languages = list;
+            List<SystemLanguage> defaultLanguages = new List<SystemLanguage>();
+            defaultLanguages.Add(SystemLanguage.Chinese);
+            this.languages = defaultLanguages;
             this.languageFonts = new List<UIFont>();
-            Dictionary<SystemLanguage, HandleLanguageLoad> dictionary = new Dictionary<SystemLanguage, HandleLanguageLoad>();
-            dictionary.Add(SystemLanguage.Chinese, new HandleLanguageLoad(this.LoadLanguageCN));
-            dictionary.Add(SystemLanguage.English, new HandleLanguageLoad(this.LoadLanguageEN));
-            dictionary.Add(SystemLanguage.Thai, new HandleLanguageLoad(this.LoadLanguageTA));
-            dictionary.Add(SystemLanguage.Vietnamese, new HandleLanguageLoad(this.LoadLanguageVT));
-            dictionary.Add(SystemLanguage.Korean, new HandleLanguageLoad(this.LoadLanguageKR));
-            dictionary.Add(SystemLanguage.Japanese, new HandleLanguageLoad(this.LoadLanguageJP));
-            this.mHandleLanguageLoadDic = dictionary;
+            Dictionary<SystemLanguage, HandleLanguageLoad> loadHandlers = new Dictionary<SystemLanguage, HandleLanguageLoad>();
+            loadHandlers.Add(SystemLanguage.Chinese, new HandleLanguageLoad(this.LoadLanguageCN));
+            loadHandlers.Add(SystemLanguage.English, new HandleLanguageLoad(this.LoadLanguageEN));
+            loadHandlers.Add(SystemLanguage.Thai, new HandleLanguageLoad(this.LoadLanguageTA));
+            loadHandlers.Add(SystemLanguage.Vietnamese, new HandleLanguageLoad(this.LoadLanguageVT));
+            loadHandlers.Add(SystemLanguage.Korean, new HandleLanguageLoad(this.LoadLanguageKR));
+            loadHandlers.Add(SystemLanguage.Japanese, new HandleLanguageLoad(this.LoadLanguageJP));
+            this.mHandleLanguageLoadDic = loadHandlers;
         }
 
         /// <summary>
@@ -63,19 +63,19 @@ namespace SanGuo.DB
         private void LoadLanguageCN(string pfile, int curLanguage)
         {
             base.LoadLanguageCN();
-            Dictionary<string, LanguageCN> dictionary = base.LanguageCNDic();
-            List<string> list = new List<string>(dictionary.Keys);
-            for (int i = 0; i < list.Count; i++)
+            Dictionary<string, LanguageCN> table = base.LanguageCNDic();
+            List<string> keys = new List<string>(table.Keys);
+            for (int i = 0; i < keys.Count; i++)
             {
-                string key = list[i];
+                string key = keys[i];
                 Language item = new Language {
-                    Value = dictionary[key].Value
+                    Value = table[key].Value
                 };
                 item.Key = key;
                 this.mLanguageDic.Add(key, item);
             }
-            dictionary.Clear();
-            dictionary = null;
+            table.Clear();
+            table = null;
         }
 
         /// <summary>
@@ -84,19 +84,19 @@ namespace SanGuo.DB
         private void LoadLanguageEN(string pfile, int curLanguage)
         {
             base.LoadLanguageEN();
-            Dictionary<string, LanguageEN> dictionary = base.LanguageENDic();
-            List<string> list = new List<string>(dictionary.Keys);
-            for (int i = 0; i < list.Count; i++)
+            Dictionary<string, LanguageEN> table = base.LanguageENDic();
+            List<string> keys = new List<string>(table.Keys);
+            for (int i = 0; i < keys.Count; i++)
             {
-                string key = list[i];
+                string key = keys[i];
                 Language item = new Language {
-                    Value = dictionary[key].Value
+                    Value = table[key].Value
                 };
                 item.Key = key;
                 this.mLanguageDic.Add(key, item);
             }
-            dictionary.Clear();
-            dictionary = null;
+            table.Clear();
+            table = null;
         }
 
         /// <summary>
@@ -105,19 +105,19 @@ namespace SanGuo.DB
         private void LoadLanguageJP(string pfile, int curLanguage)
         {
             base.LoadLanguageJP();
-            Dictionary<string, LanguageJP> dictionary = base.LanguageJPDic();
-            List<string> list = new List<string>(dictionary.Keys);
-            for (int i = 0; i < list.Count; i++)
+            Dictionary<string, LanguageJP> table = base.LanguageJPDic();
+            List<string> keys = new List<string>(table.Keys);
+            for (int i = 0; i < keys.Count; i++)
             {
-                string key = list[i];
+                string key = keys[i];
                 Language item = new Language {
-                    Value = dictionary[key].Value
+                    Value = table[key].Value
                 };
                 item.Key = key;
                 this.mLanguageDic.Add(key, item);
             }
-            dictionary.Clear();
-            dictionary = null;
+            table.Clear();
+            table = null;
         }
 
         /// <summary>
@@ -126,19 +126,19 @@ namespace SanGuo.DB
         private void LoadLanguageKR(string pfile, int curLanguage)
         {
             base.LoadLanguageKR();
-            Dictionary<string, LanguageKR> dictionary = base.LanguageKRDic();
-            List<string> list = new List<string>(dictionary.Keys);
-            for (int i = 0; i < list.Count; i++)
+            Dictionary<string, LanguageKR> table = base.LanguageKRDic();
+            List<string> keys = new List<string>(table.Keys);
+            for (int i = 0; i < keys.Count; i++)
             {
-                string key = list[i];
+                string key = keys[i];
                 Language item = new Language {
-                    Value = dictionary[key].Value
+                    Value = table[key].Value
                 };
                 item.Key = key;
                 this.mLanguageDic.Add(key, item);
             }
-            dictionary.Clear();
-            dictionary = null;
+            table.Clear();
+            table = null;
         }
 
         /// <summary>
@@ -147,19 +147,19 @@ namespace SanGuo.DB
         private void LoadLanguageTA(string pfile, int curLanguage)
         {
             base.LoadLanguageTA();
-            Dictionary<string, LanguageTA> dictionary = base.LanguageTADic();
-            List<string> list = new List<string>(dictionary.Keys);
-            for (int i = 0; i < list.Count; i++)
+            Dictionary<string, LanguageTA> table = base.LanguageTADic();
+            List<string> keys = new List<string>(table.Keys);
+            for (int i = 0; i < keys.Count; i++)
             {
-                string key = list[i];
+                string key = keys[i];
                 Language item = new Language {
-                    Value = dictionary[key].Value
+                    Value = table[key].Value
                 };
                 item.Key = key;
                 this.mLanguageDic.Add(key, item);
             }
-            dictionary.Clear();
-            dictionary = null;
+            table.Clear();
+            table = null;
         }
 
         /// <summary>
@@ -168,19 +168,19 @@ namespace SanGuo.DB
         private void LoadLanguageVT(string pfile, int curLanguage)
         {
             base.LoadLanguageVT();
-            Dictionary<string, LanguageVT> dictionary = base.LanguageVTDic();
-            List<string> list = new List<string>(dictionary.Keys);
-            for (int i = 0; i < list.Count; i++)
+            Dictionary<string, LanguageVT> table = base.LanguageVTDic();
+            List<string> keys = new List<string>(table.Keys);
+            for (int i = 0; i < keys.Count; i++)
             {
-                string key = list[i];
+                string key = keys[i];
                 Language item = new Language {
-                    Value = dictionary[key].Value
+                    Value = table[key].Value
                 };
                 item.Key = key;
                 this.mLanguageDic.Add(key, item);
             }
-            dictionary.Clear();
-            dictionary = null;
+            table.Clear();
+            table = null;
         }
 
         /// <summary>
