@@ -1080,10 +1080,10 @@ namespace SanGuo.DB
 		public void SelfSerializeASevenDayScoreAward()
 		{
 			// This returns the folder path that the file name is appended to with a forward slash.
-			string strFilePath = CheckDBTempDir();
+			string dir = CheckDBTempDir();
 			// FileMode.Create truncates an existing file, so a shorter table leaves no stale bytes
 			// behind from an earlier, longer write.
-			FileStream fStream = File.Open(strFilePath + "/ASevenDayScoreAward.pro", FileMode.Create);
+			FileStream fStream = File.Open(dir + "/ASevenDayScoreAward.pro", FileMode.Create);
 			// The table is read through instance rather than through this object, so the file
 			// holds the shared store's data even when this method is called on another DBStore.
 			MemoryStream stream = CommonFunc.GetMSGStream(instance.dbStoreList.listASevenDayScoreAward);
