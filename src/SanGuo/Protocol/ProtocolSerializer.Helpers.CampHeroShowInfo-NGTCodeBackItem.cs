@@ -33,71 +33,71 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				CampHeroShowInfo tmp1 = new CampHeroShowInfo();
-				ProtoReader.NoteObject(tmp1, source);
-				obj = tmp1;
+				CampHeroShowInfo created = new CampHeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				CampHeroShowInfo tmp2 = new CampHeroShowInfo();
-				ProtoReader.NoteObject(tmp2, source);
-				obj = tmp2;
+				CampHeroShowInfo created = new CampHeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp3 = source.ReadUInt32();
-			obj.iconId = tmp3;
+			uint iconId = source.ReadUInt32();
+			obj.iconId = iconId;
 			if (obj == null)
 			{
-				CampHeroShowInfo tmp4 = new CampHeroShowInfo();
-				ProtoReader.NoteObject(tmp4, source);
-				obj = tmp4;
+				CampHeroShowInfo created = new CampHeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp5 = source.ReadUInt32();
-			obj.level = tmp5;
+			uint level = source.ReadUInt32();
+			obj.level = level;
 			if (obj == null)
 			{
-				CampHeroShowInfo tmp6 = new CampHeroShowInfo();
-				ProtoReader.NoteObject(tmp6, source);
-				obj = tmp6;
+				CampHeroShowInfo created = new CampHeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp7 = source.ReadUInt32();
-			obj.star = tmp7;
+			uint star = source.ReadUInt32();
+			obj.star = star;
 			if (obj == null)
 			{
-				CampHeroShowInfo tmp8 = new CampHeroShowInfo();
-				ProtoReader.NoteObject(tmp8, source);
-				obj = tmp8;
+				CampHeroShowInfo created = new CampHeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp9 = source.ReadUInt32();
-			obj.evolveid = tmp9;
+			uint evolveid = source.ReadUInt32();
+			obj.evolveid = evolveid;
 			if (obj == null)
 			{
-				CampHeroShowInfo tmp10 = new CampHeroShowInfo();
-				ProtoReader.NoteObject(tmp10, source);
-				obj = tmp10;
+				CampHeroShowInfo created = new CampHeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp11 = source.ReadUInt32();
-			obj.awakeLv = tmp11;
+			uint awakeLv = source.ReadUInt32();
+			obj.awakeLv = awakeLv;
 			if (obj == null)
 			{
-				CampHeroShowInfo tmp12 = new CampHeroShowInfo();
-				ProtoReader.NoteObject(tmp12, source);
-				obj = tmp12;
+				CampHeroShowInfo created = new CampHeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp13 = source.ReadUInt32();
-			obj.armsLv = tmp13;
+			uint armsLv = source.ReadUInt32();
+			obj.armsLv = armsLv;
 			if (obj == null)
 			{
-				CampHeroShowInfo tmp14 = new CampHeroShowInfo();
-				ProtoReader.NoteObject(tmp14, source);
-				obj = tmp14;
+				CampHeroShowInfo created = new CampHeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp15 = source.ReadUInt32();
-			obj.dwFashionId = tmp15;
+			uint dwFashionId = source.ReadUInt32();
+			obj.dwFashionId = dwFashionId;
 			if (obj == null)
 			{
-				CampHeroShowInfo tmp16 = new CampHeroShowInfo();
-				ProtoReader.NoteObject(tmp16, source);
-				obj = tmp16;
+				CampHeroShowInfo created = new CampHeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -124,10 +124,10 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(EquipKV), obj.GetType());
 			}
 			ProtoWriter.WriteUInt32(obj.pos, dest);
-			Equipment tmp17 = obj.equipment;
-			if (tmp17 != null)
+			Equipment equipment = obj.equipment;
+			if (equipment != null)
 			{
-				WriteEquipment(tmp17, dest);
+				WriteEquipment(equipment, dest);
 			}
 		}
 		/// <summary>
@@ -137,34 +137,34 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				EquipKV tmp18 = new EquipKV();
-				ProtoReader.NoteObject(tmp18, source);
-				obj = tmp18;
+				EquipKV created = new EquipKV();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				EquipKV tmp19 = new EquipKV();
-				ProtoReader.NoteObject(tmp19, source);
-				obj = tmp19;
+				EquipKV created = new EquipKV();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp20 = source.ReadUInt32();
-			obj.pos = tmp20;
+			uint pos = source.ReadUInt32();
+			obj.pos = pos;
 			if (obj == null)
 			{
-				EquipKV tmp21 = new EquipKV();
-				ProtoReader.NoteObject(tmp21, source);
-				obj = tmp21;
+				EquipKV created = new EquipKV();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			Equipment tmp22 = ReadEquipment(obj.equipment, source);
-			if (tmp22 != null)
+			Equipment equipment = ReadEquipment(obj.equipment, source);
+			if (equipment != null)
 			{
-				obj.equipment = tmp22;
+				obj.equipment = equipment;
 			}
 			if (obj == null)
 			{
-				EquipKV tmp23 = new EquipKV();
-				ProtoReader.NoteObject(tmp23, source);
-				obj = tmp23;
+				EquipKV created = new EquipKV();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -180,26 +180,26 @@ namespace SanGuo.Protocol
 			}
 			ProtoWriter.WriteUInt32(obj.tid, dest);
 			ProtoWriter.WriteUInt32(obj.level, dest);
-			List<Quenches> tmp24 = obj.quenches;
-			if (tmp24 != null)
+			List<Quenches> quenches = obj.quenches;
+			if (quenches != null)
 			{
-				List<Quenches> tmp25 = tmp24;
-				int tmp26 = tmp25.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp26, dest);
-				foreach (Quenches tmp27 in tmp25)
+				List<Quenches> items = quenches;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (Quenches item in items)
 				{
-					WriteQuenches(tmp27, dest);
+					WriteQuenches(item, dest);
 				}
 			}
-			List<uint> tmp28 = obj.stones;
-			if (tmp28 != null)
+			List<uint> stones = obj.stones;
+			if (stones != null)
 			{
-				List<uint> tmp29 = tmp28;
-				int tmp30 = tmp29.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp30, dest);
-				foreach (uint tmp31 in tmp29)
+				List<uint> items = stones;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (uint item in items)
 				{
-					ProtoWriter.WriteUInt32(tmp31, dest);
+					ProtoWriter.WriteUInt32(item, dest);
 				}
 			}
 		}
@@ -210,65 +210,65 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				Equipment tmp32 = new Equipment();
-				ProtoReader.NoteObject(tmp32, source);
-				obj = tmp32;
+				Equipment created = new Equipment();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				Equipment tmp33 = new Equipment();
-				ProtoReader.NoteObject(tmp33, source);
-				obj = tmp33;
+				Equipment created = new Equipment();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp34 = source.ReadUInt32();
-			obj.tid = tmp34;
+			uint tid = source.ReadUInt32();
+			obj.tid = tid;
 			if (obj == null)
 			{
-				Equipment tmp35 = new Equipment();
-				ProtoReader.NoteObject(tmp35, source);
-				obj = tmp35;
+				Equipment created = new Equipment();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp36 = source.ReadUInt32();
-			obj.level = tmp36;
+			uint level = source.ReadUInt32();
+			obj.level = level;
 			if (obj == null)
 			{
-				Equipment tmp37 = new Equipment();
-				ProtoReader.NoteObject(tmp37, source);
-				obj = tmp37;
+				Equipment created = new Equipment();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<Quenches> tmp38 = obj.quenches;
-			if (tmp38 == null)
+			List<Quenches> quenches = obj.quenches;
+			if (quenches == null)
 			{
-				tmp38 = new List<Quenches>();
+				quenches = new List<Quenches>();
 			}
-			ushort tmp39 = source.ReadUInt16();
-			while (tmp39 != 0)
+			ushort quenchesCount = source.ReadUInt16();
+			while (quenchesCount != 0)
 			{
-				tmp38.Add(ReadQuenches(null, source));
-				tmp39 -= (ushort)1;
-			}
-			if (obj == null)
-			{
-				Equipment tmp40 = new Equipment();
-				ProtoReader.NoteObject(tmp40, source);
-				obj = tmp40;
-			}
-			List<uint> tmp41 = obj.stones;
-			if (tmp41 == null)
-			{
-				tmp41 = new List<uint>();
-			}
-			ushort tmp42 = source.ReadUInt16();
-			while (tmp42 != 0)
-			{
-				tmp41.Add(source.ReadUInt32());
-				tmp42 -= (ushort)1;
+				quenches.Add(ReadQuenches(null, source));
+				quenchesCount -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				Equipment tmp43 = new Equipment();
-				ProtoReader.NoteObject(tmp43, source);
-				obj = tmp43;
+				Equipment created = new Equipment();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			List<uint> stones = obj.stones;
+			if (stones == null)
+			{
+				stones = new List<uint>();
+			}
+			ushort stonesCount = source.ReadUInt16();
+			while (stonesCount != 0)
+			{
+				stones.Add(source.ReadUInt32());
+				stonesCount -= (ushort)1;
+			}
+			if (obj == null)
+			{
+				Equipment created = new Equipment();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -292,31 +292,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				EquipPartResInfo tmp44 = new EquipPartResInfo();
-				ProtoReader.NoteObject(tmp44, source);
-				obj = tmp44;
+				EquipPartResInfo created = new EquipPartResInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				EquipPartResInfo tmp45 = new EquipPartResInfo();
-				ProtoReader.NoteObject(tmp45, source);
-				obj = tmp45;
+				EquipPartResInfo created = new EquipPartResInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp46 = source.ReadUInt32();
-			obj.partID = tmp46;
+			uint partID = source.ReadUInt32();
+			obj.partID = partID;
 			if (obj == null)
 			{
-				EquipPartResInfo tmp47 = new EquipPartResInfo();
-				ProtoReader.NoteObject(tmp47, source);
-				obj = tmp47;
+				EquipPartResInfo created = new EquipPartResInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp48 = source.ReadUInt32();
-			obj.tid = tmp48;
+			uint tid = source.ReadUInt32();
+			obj.tid = tid;
 			if (obj == null)
 			{
-				EquipPartResInfo tmp49 = new EquipPartResInfo();
-				ProtoReader.NoteObject(tmp49, source);
-				obj = tmp49;
+				EquipPartResInfo created = new EquipPartResInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -332,16 +332,16 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(FightRecord), obj.GetType());
 			}
 			ProtoWriter.WriteUInt32(obj.attackerId, dest);
-			string tmp50 = obj.attackerName;
-			if (tmp50 != null)
+			string attackerName = obj.attackerName;
+			if (attackerName != null)
 			{
-				ProtoWriter.WriteString(tmp50, dest);
+				ProtoWriter.WriteString(attackerName, dest);
 			}
 			ProtoWriter.WriteUInt32(obj.defenderId, dest);
-			string tmp51 = obj.defenderName;
-			if (tmp51 != null)
+			string defenderName = obj.defenderName;
+			if (defenderName != null)
 			{
-				ProtoWriter.WriteString(tmp51, dest);
+				ProtoWriter.WriteString(defenderName, dest);
 			}
 			ProtoWriter.WriteByte(obj.win, dest);
 		}
@@ -353,61 +353,61 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				FightRecord tmp52 = new FightRecord();
-				ProtoReader.NoteObject(tmp52, source);
-				obj = tmp52;
+				FightRecord created = new FightRecord();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				FightRecord tmp53 = new FightRecord();
-				ProtoReader.NoteObject(tmp53, source);
-				obj = tmp53;
+				FightRecord created = new FightRecord();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp54 = source.ReadUInt32();
-			obj.attackerId = tmp54;
+			uint attackerId = source.ReadUInt32();
+			obj.attackerId = attackerId;
 			if (obj == null)
 			{
-				FightRecord tmp55 = new FightRecord();
-				ProtoReader.NoteObject(tmp55, source);
-				obj = tmp55;
+				FightRecord created = new FightRecord();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			string tmp56 = source.ReadString();
-			if (tmp56 != null)
+			string attackerName = source.ReadString();
+			if (attackerName != null)
 			{
-				obj.attackerName = tmp56;
-			}
-			if (obj == null)
-			{
-				FightRecord tmp57 = new FightRecord();
-				ProtoReader.NoteObject(tmp57, source);
-				obj = tmp57;
-			}
-			uint tmp58 = source.ReadUInt32();
-			obj.defenderId = tmp58;
-			if (obj == null)
-			{
-				FightRecord tmp59 = new FightRecord();
-				ProtoReader.NoteObject(tmp59, source);
-				obj = tmp59;
-			}
-			string tmp60 = source.ReadString();
-			if (tmp60 != null)
-			{
-				obj.defenderName = tmp60;
+				obj.attackerName = attackerName;
 			}
 			if (obj == null)
 			{
-				FightRecord tmp61 = new FightRecord();
-				ProtoReader.NoteObject(tmp61, source);
-				obj = tmp61;
+				FightRecord created = new FightRecord();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp62 = source.ReadByte();
-			obj.win = tmp62;
+			uint defenderId = source.ReadUInt32();
+			obj.defenderId = defenderId;
 			if (obj == null)
 			{
-				FightRecord tmp63 = new FightRecord();
-				ProtoReader.NoteObject(tmp63, source);
-				obj = tmp63;
+				FightRecord created = new FightRecord();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			string defenderName = source.ReadString();
+			if (defenderName != null)
+			{
+				obj.defenderName = defenderName;
+			}
+			if (obj == null)
+			{
+				FightRecord created = new FightRecord();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			byte win = source.ReadByte();
+			obj.win = win;
+			if (obj == null)
+			{
+				FightRecord created = new FightRecord();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -423,15 +423,15 @@ namespace SanGuo.Protocol
 			}
 			ProtoWriter.WriteUInt32(obj.uid, dest);
 			ProtoWriter.WriteUInt32(obj.formid, dest);
-			List<HeroShowInfo> tmp64 = obj.info;
-			if (tmp64 != null)
+			List<HeroShowInfo> info = obj.info;
+			if (info != null)
 			{
-				List<HeroShowInfo> tmp65 = tmp64;
-				int tmp66 = tmp65.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp66, dest);
-				foreach (HeroShowInfo tmp67 in tmp65)
+				List<HeroShowInfo> items = info;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (HeroShowInfo item in items)
 				{
-					WriteHeroShowInfo(tmp67, dest);
+					WriteHeroShowInfo(item, dest);
 				}
 			}
 		}
@@ -442,48 +442,48 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				FormInfo tmp68 = new FormInfo();
-				ProtoReader.NoteObject(tmp68, source);
-				obj = tmp68;
+				FormInfo created = new FormInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				FormInfo tmp69 = new FormInfo();
-				ProtoReader.NoteObject(tmp69, source);
-				obj = tmp69;
+				FormInfo created = new FormInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp70 = source.ReadUInt32();
-			obj.uid = tmp70;
+			uint uid = source.ReadUInt32();
+			obj.uid = uid;
 			if (obj == null)
 			{
-				FormInfo tmp71 = new FormInfo();
-				ProtoReader.NoteObject(tmp71, source);
-				obj = tmp71;
+				FormInfo created = new FormInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp72 = source.ReadUInt32();
-			obj.formid = tmp72;
+			uint formid = source.ReadUInt32();
+			obj.formid = formid;
 			if (obj == null)
 			{
-				FormInfo tmp73 = new FormInfo();
-				ProtoReader.NoteObject(tmp73, source);
-				obj = tmp73;
+				FormInfo created = new FormInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<HeroShowInfo> tmp74 = obj.info;
-			if (tmp74 == null)
+			List<HeroShowInfo> info = obj.info;
+			if (info == null)
 			{
-				tmp74 = new List<HeroShowInfo>();
+				info = new List<HeroShowInfo>();
 			}
-			ushort tmp75 = source.ReadUInt16();
-			while (tmp75 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp74.Add(ReadHeroShowInfo(null, source));
-				tmp75 -= (ushort)1;
+				info.Add(ReadHeroShowInfo(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				FormInfo tmp76 = new FormInfo();
-				ProtoReader.NoteObject(tmp76, source);
-				obj = tmp76;
+				FormInfo created = new FormInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -508,39 +508,39 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				GroupInfoFight tmp77 = new GroupInfoFight();
-				ProtoReader.NoteObject(tmp77, source);
-				obj = tmp77;
+				GroupInfoFight created = new GroupInfoFight();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				GroupInfoFight tmp78 = new GroupInfoFight();
-				ProtoReader.NoteObject(tmp78, source);
-				obj = tmp78;
+				GroupInfoFight created = new GroupInfoFight();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp79 = source.ReadUInt32();
-			obj.atk = tmp79;
+			uint atk = source.ReadUInt32();
+			obj.atk = atk;
 			if (obj == null)
 			{
-				GroupInfoFight tmp80 = new GroupInfoFight();
-				ProtoReader.NoteObject(tmp80, source);
-				obj = tmp80;
+				GroupInfoFight created = new GroupInfoFight();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp81 = source.ReadUInt32();
-			obj.def = tmp81;
+			uint def = source.ReadUInt32();
+			obj.def = def;
 			if (obj == null)
 			{
-				GroupInfoFight tmp82 = new GroupInfoFight();
-				ProtoReader.NoteObject(tmp82, source);
-				obj = tmp82;
+				GroupInfoFight created = new GroupInfoFight();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp83 = source.ReadUInt32();
-			obj.winCount = tmp83;
+			uint winCount = source.ReadUInt32();
+			obj.winCount = winCount;
 			if (obj == null)
 			{
-				GroupInfoFight tmp84 = new GroupInfoFight();
-				ProtoReader.NoteObject(tmp84, source);
-				obj = tmp84;
+				GroupInfoFight created = new GroupInfoFight();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -574,95 +574,95 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				GroupLog tmp85 = new GroupLog();
-				ProtoReader.NoteObject(tmp85, source);
-				obj = tmp85;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				GroupLog tmp86 = new GroupLog();
-				ProtoReader.NoteObject(tmp86, source);
-				obj = tmp86;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp87 = source.ReadUInt32();
-			obj.id = tmp87;
+			uint id = source.ReadUInt32();
+			obj.id = id;
 			if (obj == null)
 			{
-				GroupLog tmp88 = new GroupLog();
-				ProtoReader.NoteObject(tmp88, source);
-				obj = tmp88;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp89 = source.ReadUInt32();
-			obj.groupid = tmp89;
+			uint groupid = source.ReadUInt32();
+			obj.groupid = groupid;
 			if (obj == null)
 			{
-				GroupLog tmp90 = new GroupLog();
-				ProtoReader.NoteObject(tmp90, source);
-				obj = tmp90;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp91 = source.ReadUInt32();
-			obj.groupsize = tmp91;
+			uint groupsize = source.ReadUInt32();
+			obj.groupsize = groupsize;
 			if (obj == null)
 			{
-				GroupLog tmp92 = new GroupLog();
-				ProtoReader.NoteObject(tmp92, source);
-				obj = tmp92;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp93 = source.ReadUInt32();
-			obj.atkuid = tmp93;
+			uint atkuid = source.ReadUInt32();
+			obj.atkuid = atkuid;
 			if (obj == null)
 			{
-				GroupLog tmp94 = new GroupLog();
-				ProtoReader.NoteObject(tmp94, source);
-				obj = tmp94;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp95 = source.ReadUInt32();
-			obj.atkform = tmp95;
+			uint atkform = source.ReadUInt32();
+			obj.atkform = atkform;
 			if (obj == null)
 			{
-				GroupLog tmp96 = new GroupLog();
-				ProtoReader.NoteObject(tmp96, source);
-				obj = tmp96;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp97 = source.ReadUInt32();
-			obj.atkpower = tmp97;
+			uint atkpower = source.ReadUInt32();
+			obj.atkpower = atkpower;
 			if (obj == null)
 			{
-				GroupLog tmp98 = new GroupLog();
-				ProtoReader.NoteObject(tmp98, source);
-				obj = tmp98;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp99 = source.ReadUInt32();
-			obj.defuid = tmp99;
+			uint defuid = source.ReadUInt32();
+			obj.defuid = defuid;
 			if (obj == null)
 			{
-				GroupLog tmp100 = new GroupLog();
-				ProtoReader.NoteObject(tmp100, source);
-				obj = tmp100;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp101 = source.ReadUInt32();
-			obj.defform = tmp101;
+			uint defform = source.ReadUInt32();
+			obj.defform = defform;
 			if (obj == null)
 			{
-				GroupLog tmp102 = new GroupLog();
-				ProtoReader.NoteObject(tmp102, source);
-				obj = tmp102;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp103 = source.ReadUInt32();
-			obj.defpower = tmp103;
+			uint defpower = source.ReadUInt32();
+			obj.defpower = defpower;
 			if (obj == null)
 			{
-				GroupLog tmp104 = new GroupLog();
-				ProtoReader.NoteObject(tmp104, source);
-				obj = tmp104;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp105 = source.ReadByte();
-			obj.win = tmp105;
+			byte win = source.ReadByte();
+			obj.win = win;
 			if (obj == null)
 			{
-				GroupLog tmp106 = new GroupLog();
-				ProtoReader.NoteObject(tmp106, source);
-				obj = tmp106;
+				GroupLog created = new GroupLog();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -695,87 +695,87 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				HeroHP tmp107 = new HeroHP();
-				ProtoReader.NoteObject(tmp107, source);
-				obj = tmp107;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				HeroHP tmp108 = new HeroHP();
-				ProtoReader.NoteObject(tmp108, source);
-				obj = tmp108;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp109 = source.ReadUInt32();
-			obj.hid = tmp109;
+			uint hid = source.ReadUInt32();
+			obj.hid = hid;
 			if (obj == null)
 			{
-				HeroHP tmp110 = new HeroHP();
-				ProtoReader.NoteObject(tmp110, source);
-				obj = tmp110;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp111 = source.ReadUInt32();
-			obj.hp = tmp111;
+			uint hp = source.ReadUInt32();
+			obj.hp = hp;
 			if (obj == null)
 			{
-				HeroHP tmp112 = new HeroHP();
-				ProtoReader.NoteObject(tmp112, source);
-				obj = tmp112;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp113 = source.ReadUInt32();
-			obj.maxhp = tmp113;
+			uint maxhp = source.ReadUInt32();
+			obj.maxhp = maxhp;
 			if (obj == null)
 			{
-				HeroHP tmp114 = new HeroHP();
-				ProtoReader.NoteObject(tmp114, source);
-				obj = tmp114;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp115 = source.ReadUInt32();
-			obj.anger = tmp115;
+			uint anger = source.ReadUInt32();
+			obj.anger = anger;
 			if (obj == null)
 			{
-				HeroHP tmp116 = new HeroHP();
-				ProtoReader.NoteObject(tmp116, source);
-				obj = tmp116;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp117 = source.ReadUInt32();
-			obj.level = tmp117;
+			uint level = source.ReadUInt32();
+			obj.level = level;
 			if (obj == null)
 			{
-				HeroHP tmp118 = new HeroHP();
-				ProtoReader.NoteObject(tmp118, source);
-				obj = tmp118;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp119 = source.ReadUInt32();
-			obj.evolveid = tmp119;
+			uint evolveid = source.ReadUInt32();
+			obj.evolveid = evolveid;
 			if (obj == null)
 			{
-				HeroHP tmp120 = new HeroHP();
-				ProtoReader.NoteObject(tmp120, source);
-				obj = tmp120;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp121 = source.ReadUInt32();
-			obj.awakeLv = tmp121;
+			uint awakeLv = source.ReadUInt32();
+			obj.awakeLv = awakeLv;
 			if (obj == null)
 			{
-				HeroHP tmp122 = new HeroHP();
-				ProtoReader.NoteObject(tmp122, source);
-				obj = tmp122;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp123 = source.ReadUInt32();
-			obj.armsLv = tmp123;
+			uint armsLv = source.ReadUInt32();
+			obj.armsLv = armsLv;
 			if (obj == null)
 			{
-				HeroHP tmp124 = new HeroHP();
-				ProtoReader.NoteObject(tmp124, source);
-				obj = tmp124;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp125 = source.ReadUInt32();
-			obj.pos = tmp125;
+			uint pos = source.ReadUInt32();
+			obj.pos = pos;
 			if (obj == null)
 			{
-				HeroHP tmp126 = new HeroHP();
-				ProtoReader.NoteObject(tmp126, source);
-				obj = tmp126;
+				HeroHP created = new HeroHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -806,71 +806,71 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				HeroShowInfo tmp127 = new HeroShowInfo();
-				ProtoReader.NoteObject(tmp127, source);
-				obj = tmp127;
+				HeroShowInfo created = new HeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				HeroShowInfo tmp128 = new HeroShowInfo();
-				ProtoReader.NoteObject(tmp128, source);
-				obj = tmp128;
+				HeroShowInfo created = new HeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp129 = source.ReadUInt32();
-			obj.tid = tmp129;
+			uint tid = source.ReadUInt32();
+			obj.tid = tid;
 			if (obj == null)
 			{
-				HeroShowInfo tmp130 = new HeroShowInfo();
-				ProtoReader.NoteObject(tmp130, source);
-				obj = tmp130;
+				HeroShowInfo created = new HeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ushort tmp131 = source.ReadUInt16();
-			obj.level = tmp131;
+			ushort level = source.ReadUInt16();
+			obj.level = level;
 			if (obj == null)
 			{
-				HeroShowInfo tmp132 = new HeroShowInfo();
-				ProtoReader.NoteObject(tmp132, source);
-				obj = tmp132;
+				HeroShowInfo created = new HeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp133 = source.ReadByte();
-			obj.star = tmp133;
+			byte star = source.ReadByte();
+			obj.star = star;
 			if (obj == null)
 			{
-				HeroShowInfo tmp134 = new HeroShowInfo();
-				ProtoReader.NoteObject(tmp134, source);
-				obj = tmp134;
+				HeroShowInfo created = new HeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp135 = source.ReadUInt32();
-			obj.evolveid = tmp135;
+			uint evolveid = source.ReadUInt32();
+			obj.evolveid = evolveid;
 			if (obj == null)
 			{
-				HeroShowInfo tmp136 = new HeroShowInfo();
-				ProtoReader.NoteObject(tmp136, source);
-				obj = tmp136;
+				HeroShowInfo created = new HeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp137 = source.ReadUInt32();
-			obj.awakeLv = tmp137;
+			uint awakeLv = source.ReadUInt32();
+			obj.awakeLv = awakeLv;
 			if (obj == null)
 			{
-				HeroShowInfo tmp138 = new HeroShowInfo();
-				ProtoReader.NoteObject(tmp138, source);
-				obj = tmp138;
+				HeroShowInfo created = new HeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp139 = source.ReadUInt32();
-			obj.armsLv = tmp139;
+			uint armsLv = source.ReadUInt32();
+			obj.armsLv = armsLv;
 			if (obj == null)
 			{
-				HeroShowInfo tmp140 = new HeroShowInfo();
-				ProtoReader.NoteObject(tmp140, source);
-				obj = tmp140;
+				HeroShowInfo created = new HeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp141 = source.ReadUInt32();
-			obj.dwFashionId = tmp141;
+			uint dwFashionId = source.ReadUInt32();
+			obj.dwFashionId = dwFashionId;
 			if (obj == null)
 			{
-				HeroShowInfo tmp142 = new HeroShowInfo();
-				ProtoReader.NoteObject(tmp142, source);
-				obj = tmp142;
+				HeroShowInfo created = new HeroShowInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -894,31 +894,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				IDCCampRes tmp143 = new IDCCampRes();
-				ProtoReader.NoteObject(tmp143, source);
-				obj = tmp143;
+				IDCCampRes created = new IDCCampRes();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				IDCCampRes tmp144 = new IDCCampRes();
-				ProtoReader.NoteObject(tmp144, source);
-				obj = tmp144;
+				IDCCampRes created = new IDCCampRes();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp145 = source.ReadUInt32();
-			obj.id = tmp145;
+			uint id = source.ReadUInt32();
+			obj.id = id;
 			if (obj == null)
 			{
-				IDCCampRes tmp146 = new IDCCampRes();
-				ProtoReader.NoteObject(tmp146, source);
-				obj = tmp146;
+				IDCCampRes created = new IDCCampRes();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp147 = source.ReadUInt32();
-			obj.count = tmp147;
+			uint count = source.ReadUInt32();
+			obj.count = count;
 			if (obj == null)
 			{
-				IDCCampRes tmp148 = new IDCCampRes();
-				ProtoReader.NoteObject(tmp148, source);
-				obj = tmp148;
+				IDCCampRes created = new IDCCampRes();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -942,31 +942,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				IdCount tmp149 = new IdCount();
-				ProtoReader.NoteObject(tmp149, source);
-				obj = tmp149;
+				IdCount created = new IdCount();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				IdCount tmp150 = new IdCount();
-				ProtoReader.NoteObject(tmp150, source);
-				obj = tmp150;
+				IdCount created = new IdCount();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp151 = source.ReadUInt32();
-			obj.id = tmp151;
+			uint id = source.ReadUInt32();
+			obj.id = id;
 			if (obj == null)
 			{
-				IdCount tmp152 = new IdCount();
-				ProtoReader.NoteObject(tmp152, source);
-				obj = tmp152;
+				IdCount created = new IdCount();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp153 = source.ReadUInt32();
-			obj.count = tmp153;
+			uint count = source.ReadUInt32();
+			obj.count = count;
 			if (obj == null)
 			{
-				IdCount tmp154 = new IdCount();
-				ProtoReader.NoteObject(tmp154, source);
-				obj = tmp154;
+				IdCount created = new IdCount();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -996,10 +996,10 @@ namespace SanGuo.Protocol
 			}
 			ProtoWriter.WriteUInt32(obj.mid, dest);
 			ProtoWriter.WriteUInt32(obj.fightid, dest);
-			string tmp155 = obj.name;
-			if (tmp155 != null)
+			string name = obj.name;
+			if (name != null)
 			{
-				ProtoWriter.WriteString(tmp155, dest);
+				ProtoWriter.WriteString(name, dest);
 			}
 			ProtoWriter.WriteUInt32(obj.level, dest);
 			ProtoWriter.WriteUInt32(obj.pic, dest);
@@ -1016,39 +1016,39 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				MonsterHP tmp156 = new MonsterHP();
-				ProtoReader.NoteObject(tmp156, source);
-				obj = tmp156;
+				MonsterHP created = new MonsterHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				MonsterHP tmp157 = new MonsterHP();
-				ProtoReader.NoteObject(tmp157, source);
-				obj = tmp157;
+				MonsterHP created = new MonsterHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp158 = source.ReadUInt32();
-			obj.monsterID = tmp158;
+			uint monsterID = source.ReadUInt32();
+			obj.monsterID = monsterID;
 			if (obj == null)
 			{
-				MonsterHP tmp159 = new MonsterHP();
-				ProtoReader.NoteObject(tmp159, source);
-				obj = tmp159;
+				MonsterHP created = new MonsterHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp160 = source.ReadUInt32();
-			obj.hp = tmp160;
+			uint hp = source.ReadUInt32();
+			obj.hp = hp;
 			if (obj == null)
 			{
-				MonsterHP tmp161 = new MonsterHP();
-				ProtoReader.NoteObject(tmp161, source);
-				obj = tmp161;
+				MonsterHP created = new MonsterHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp162 = source.ReadUInt32();
-			obj.maxHp = tmp162;
+			uint maxHp = source.ReadUInt32();
+			obj.maxHp = maxHp;
 			if (obj == null)
 			{
-				MonsterHP tmp163 = new MonsterHP();
-				ProtoReader.NoteObject(tmp163, source);
-				obj = tmp163;
+				MonsterHP created = new MonsterHP();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1075,47 +1075,47 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				MonsterLock tmp164 = new MonsterLock();
-				ProtoReader.NoteObject(tmp164, source);
-				obj = tmp164;
+				MonsterLock created = new MonsterLock();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				MonsterLock tmp165 = new MonsterLock();
-				ProtoReader.NoteObject(tmp165, source);
-				obj = tmp165;
+				MonsterLock created = new MonsterLock();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp166 = source.ReadUInt32();
-			obj.monsterID = tmp166;
+			uint monsterID = source.ReadUInt32();
+			obj.monsterID = monsterID;
 			if (obj == null)
 			{
-				MonsterLock tmp167 = new MonsterLock();
-				ProtoReader.NoteObject(tmp167, source);
-				obj = tmp167;
+				MonsterLock created = new MonsterLock();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp168 = source.ReadUInt32();
-			obj.uid = tmp168;
+			uint uid = source.ReadUInt32();
+			obj.uid = uid;
 			if (obj == null)
 			{
-				MonsterLock tmp169 = new MonsterLock();
-				ProtoReader.NoteObject(tmp169, source);
-				obj = tmp169;
+				MonsterLock created = new MonsterLock();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp170 = source.ReadUInt32();
-			obj.pic = tmp170;
+			uint pic = source.ReadUInt32();
+			obj.pic = pic;
 			if (obj == null)
 			{
-				MonsterLock tmp171 = new MonsterLock();
-				ProtoReader.NoteObject(tmp171, source);
-				obj = tmp171;
+				MonsterLock created = new MonsterLock();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp172 = source.ReadUInt32();
-			obj.lockTime = tmp172;
+			uint lockTime = source.ReadUInt32();
+			obj.lockTime = lockTime;
 			if (obj == null)
 			{
-				MonsterLock tmp173 = new MonsterLock();
-				ProtoReader.NoteObject(tmp173, source);
-				obj = tmp173;
+				MonsterLock created = new MonsterLock();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1139,31 +1139,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				MSGGift tmp174 = new MSGGift();
-				ProtoReader.NoteObject(tmp174, source);
-				obj = tmp174;
+				MSGGift created = new MSGGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				MSGGift tmp175 = new MSGGift();
-				ProtoReader.NoteObject(tmp175, source);
-				obj = tmp175;
+				MSGGift created = new MSGGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp176 = source.ReadUInt32();
-			obj.dwGiftId = tmp176;
+			uint dwGiftId = source.ReadUInt32();
+			obj.dwGiftId = dwGiftId;
 			if (obj == null)
 			{
-				MSGGift tmp177 = new MSGGift();
-				ProtoReader.NoteObject(tmp177, source);
-				obj = tmp177;
+				MSGGift created = new MSGGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp178 = source.ReadUInt32();
-			obj.dwGiftLv = tmp178;
+			uint dwGiftLv = source.ReadUInt32();
+			obj.dwGiftLv = dwGiftLv;
 			if (obj == null)
 			{
-				MSGGift tmp179 = new MSGGift();
-				ProtoReader.NoteObject(tmp179, source);
-				obj = tmp179;
+				MSGGift created = new MSGGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1192,55 +1192,55 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NewCampResData tmp180 = new NewCampResData();
-				ProtoReader.NoteObject(tmp180, source);
-				obj = tmp180;
+				NewCampResData created = new NewCampResData();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NewCampResData tmp181 = new NewCampResData();
-				ProtoReader.NoteObject(tmp181, source);
-				obj = tmp181;
+				NewCampResData created = new NewCampResData();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp182 = source.ReadUInt32();
-			obj.id = tmp182;
+			uint id = source.ReadUInt32();
+			obj.id = id;
 			if (obj == null)
 			{
-				NewCampResData tmp183 = new NewCampResData();
-				ProtoReader.NoteObject(tmp183, source);
-				obj = tmp183;
+				NewCampResData created = new NewCampResData();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp184 = source.ReadUInt32();
-			obj.leve = tmp184;
+			uint leve = source.ReadUInt32();
+			obj.leve = leve;
 			if (obj == null)
 			{
-				NewCampResData tmp185 = new NewCampResData();
-				ProtoReader.NoteObject(tmp185, source);
-				obj = tmp185;
+				NewCampResData created = new NewCampResData();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp186 = source.ReadUInt32();
-			obj.harvesttime = tmp186;
+			uint harvesttime = source.ReadUInt32();
+			obj.harvesttime = harvesttime;
 			if (obj == null)
 			{
-				NewCampResData tmp187 = new NewCampResData();
-				ProtoReader.NoteObject(tmp187, source);
-				obj = tmp187;
+				NewCampResData created = new NewCampResData();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp188 = source.ReadUInt32();
-			obj.leveluptime = tmp188;
+			uint leveluptime = source.ReadUInt32();
+			obj.leveluptime = leveluptime;
 			if (obj == null)
 			{
-				NewCampResData tmp189 = new NewCampResData();
-				ProtoReader.NoteObject(tmp189, source);
-				obj = tmp189;
+				NewCampResData created = new NewCampResData();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp190 = source.ReadUInt32();
-			obj.speedtime = tmp190;
+			uint speedtime = source.ReadUInt32();
+			obj.speedtime = speedtime;
 			if (obj == null)
 			{
-				NewCampResData tmp191 = new NewCampResData();
-				ProtoReader.NoteObject(tmp191, source);
-				obj = tmp191;
+				NewCampResData created = new NewCampResData();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1266,47 +1266,47 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGBattleHero tmp192 = new NGBattleHero();
-				ProtoReader.NoteObject(tmp192, source);
-				obj = tmp192;
+				NGBattleHero created = new NGBattleHero();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGBattleHero tmp193 = new NGBattleHero();
-				ProtoReader.NoteObject(tmp193, source);
-				obj = tmp193;
+				NGBattleHero created = new NGBattleHero();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp194 = source.ReadUInt32();
-			obj.tid = tmp194;
+			uint tid = source.ReadUInt32();
+			obj.tid = tid;
 			if (obj == null)
 			{
-				NGBattleHero tmp195 = new NGBattleHero();
-				ProtoReader.NoteObject(tmp195, source);
-				obj = tmp195;
+				NGBattleHero created = new NGBattleHero();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp196 = source.ReadUInt32();
-			obj.level = tmp196;
+			uint level = source.ReadUInt32();
+			obj.level = level;
 			if (obj == null)
 			{
-				NGBattleHero tmp197 = new NGBattleHero();
-				ProtoReader.NoteObject(tmp197, source);
-				obj = tmp197;
+				NGBattleHero created = new NGBattleHero();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp198 = source.ReadUInt32();
-			obj.exp = tmp198;
+			uint exp = source.ReadUInt32();
+			obj.exp = exp;
 			if (obj == null)
 			{
-				NGBattleHero tmp199 = new NGBattleHero();
-				ProtoReader.NoteObject(tmp199, source);
-				obj = tmp199;
+				NGBattleHero created = new NGBattleHero();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp200 = source.ReadByte();
-			obj.leader = tmp200;
+			byte leader = source.ReadByte();
+			obj.leader = leader;
 			if (obj == null)
 			{
-				NGBattleHero tmp201 = new NGBattleHero();
-				ProtoReader.NoteObject(tmp201, source);
-				obj = tmp201;
+				NGBattleHero created = new NGBattleHero();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1331,39 +1331,39 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGCampInfo tmp202 = new NGCampInfo();
-				ProtoReader.NoteObject(tmp202, source);
-				obj = tmp202;
+				NGCampInfo created = new NGCampInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGCampInfo tmp203 = new NGCampInfo();
-				ProtoReader.NoteObject(tmp203, source);
-				obj = tmp203;
+				NGCampInfo created = new NGCampInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ushort tmp204 = source.ReadUInt16();
-			obj.campId = tmp204;
+			ushort campId = source.ReadUInt16();
+			obj.campId = campId;
 			if (obj == null)
 			{
-				NGCampInfo tmp205 = new NGCampInfo();
-				ProtoReader.NoteObject(tmp205, source);
-				obj = tmp205;
+				NGCampInfo created = new NGCampInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp206 = source.ReadUInt32();
-			obj.roleCount = tmp206;
+			uint roleCount = source.ReadUInt32();
+			obj.roleCount = roleCount;
 			if (obj == null)
 			{
-				NGCampInfo tmp207 = new NGCampInfo();
-				ProtoReader.NoteObject(tmp207, source);
-				obj = tmp207;
+				NGCampInfo created = new NGCampInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp208 = source.ReadUInt32();
-			obj.score = tmp208;
+			uint score = source.ReadUInt32();
+			obj.score = score;
 			if (obj == null)
 			{
-				NGCampInfo tmp209 = new NGCampInfo();
-				ProtoReader.NoteObject(tmp209, source);
-				obj = tmp209;
+				NGCampInfo created = new NGCampInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1380,26 +1380,26 @@ namespace SanGuo.Protocol
 			}
 			ProtoWriter.WriteUInt32(obj.role_exp, dest);
 			ProtoWriter.WriteUInt32(obj.hero_exp, dest);
-			List<NGTPVEDrop> tmp210 = obj.drops;
-			if (tmp210 != null)
+			List<NGTPVEDrop> drops = obj.drops;
+			if (drops != null)
 			{
-				List<NGTPVEDrop> tmp211 = tmp210;
-				int tmp212 = tmp211.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp212, dest);
-				foreach (NGTPVEDrop tmp213 in tmp211)
+				List<NGTPVEDrop> items = drops;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (NGTPVEDrop item in items)
 				{
-					WriteNGTPVEDrop(tmp213, dest);
+					WriteNGTPVEDrop(item, dest);
 				}
 			}
-			List<NGTPVEDrop> tmp214 = obj.coinDrops;
-			if (tmp214 != null)
+			List<NGTPVEDrop> coinDrops = obj.coinDrops;
+			if (coinDrops != null)
 			{
-				List<NGTPVEDrop> tmp215 = tmp214;
-				int tmp216 = tmp215.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp216, dest);
-				foreach (NGTPVEDrop tmp217 in tmp215)
+				List<NGTPVEDrop> items = coinDrops;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (NGTPVEDrop item in items)
 				{
-					WriteNGTPVEDrop(tmp217, dest);
+					WriteNGTPVEDrop(item, dest);
 				}
 			}
 		}
@@ -1410,65 +1410,65 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGPVEDropItem tmp218 = new NGPVEDropItem();
-				ProtoReader.NoteObject(tmp218, source);
-				obj = tmp218;
+				NGPVEDropItem created = new NGPVEDropItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGPVEDropItem tmp219 = new NGPVEDropItem();
-				ProtoReader.NoteObject(tmp219, source);
-				obj = tmp219;
+				NGPVEDropItem created = new NGPVEDropItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp220 = source.ReadUInt32();
-			obj.role_exp = tmp220;
+			uint role_exp = source.ReadUInt32();
+			obj.role_exp = role_exp;
 			if (obj == null)
 			{
-				NGPVEDropItem tmp221 = new NGPVEDropItem();
-				ProtoReader.NoteObject(tmp221, source);
-				obj = tmp221;
+				NGPVEDropItem created = new NGPVEDropItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp222 = source.ReadUInt32();
-			obj.hero_exp = tmp222;
+			uint hero_exp = source.ReadUInt32();
+			obj.hero_exp = hero_exp;
 			if (obj == null)
 			{
-				NGPVEDropItem tmp223 = new NGPVEDropItem();
-				ProtoReader.NoteObject(tmp223, source);
-				obj = tmp223;
+				NGPVEDropItem created = new NGPVEDropItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<NGTPVEDrop> tmp224 = obj.drops;
-			if (tmp224 == null)
+			List<NGTPVEDrop> drops = obj.drops;
+			if (drops == null)
 			{
-				tmp224 = new List<NGTPVEDrop>();
+				drops = new List<NGTPVEDrop>();
 			}
-			ushort tmp225 = source.ReadUInt16();
-			while (tmp225 != 0)
+			ushort dropsCount = source.ReadUInt16();
+			while (dropsCount != 0)
 			{
-				tmp224.Add(ReadNGTPVEDrop(null, source));
-				tmp225 -= (ushort)1;
-			}
-			if (obj == null)
-			{
-				NGPVEDropItem tmp226 = new NGPVEDropItem();
-				ProtoReader.NoteObject(tmp226, source);
-				obj = tmp226;
-			}
-			List<NGTPVEDrop> tmp227 = obj.coinDrops;
-			if (tmp227 == null)
-			{
-				tmp227 = new List<NGTPVEDrop>();
-			}
-			ushort tmp228 = source.ReadUInt16();
-			while (tmp228 != 0)
-			{
-				tmp227.Add(ReadNGTPVEDrop(null, source));
-				tmp228 -= (ushort)1;
+				drops.Add(ReadNGTPVEDrop(null, source));
+				dropsCount -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGPVEDropItem tmp229 = new NGPVEDropItem();
-				ProtoReader.NoteObject(tmp229, source);
-				obj = tmp229;
+				NGPVEDropItem created = new NGPVEDropItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			List<NGTPVEDrop> coinDrops = obj.coinDrops;
+			if (coinDrops == null)
+			{
+				coinDrops = new List<NGTPVEDrop>();
+			}
+			ushort coinDropsCount = source.ReadUInt16();
+			while (coinDropsCount != 0)
+			{
+				coinDrops.Add(ReadNGTPVEDrop(null, source));
+				coinDropsCount -= (ushort)1;
+			}
+			if (obj == null)
+			{
+				NGPVEDropItem created = new NGPVEDropItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1497,63 +1497,63 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGReqSaveCamp tmp230 = new NGReqSaveCamp();
-				ProtoReader.NoteObject(tmp230, source);
-				obj = tmp230;
+				NGReqSaveCamp created = new NGReqSaveCamp();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGReqSaveCamp tmp231 = new NGReqSaveCamp();
-				ProtoReader.NoteObject(tmp231, source);
-				obj = tmp231;
+				NGReqSaveCamp created = new NGReqSaveCamp();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp232 = source.ReadUInt64();
-			obj.id1 = tmp232;
+			ulong id1 = source.ReadUInt64();
+			obj.id1 = id1;
 			if (obj == null)
 			{
-				NGReqSaveCamp tmp233 = new NGReqSaveCamp();
-				ProtoReader.NoteObject(tmp233, source);
-				obj = tmp233;
+				NGReqSaveCamp created = new NGReqSaveCamp();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp234 = source.ReadUInt64();
-			obj.id2 = tmp234;
+			ulong id2 = source.ReadUInt64();
+			obj.id2 = id2;
 			if (obj == null)
 			{
-				NGReqSaveCamp tmp235 = new NGReqSaveCamp();
-				ProtoReader.NoteObject(tmp235, source);
-				obj = tmp235;
+				NGReqSaveCamp created = new NGReqSaveCamp();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp236 = source.ReadUInt64();
-			obj.id3 = tmp236;
+			ulong id3 = source.ReadUInt64();
+			obj.id3 = id3;
 			if (obj == null)
 			{
-				NGReqSaveCamp tmp237 = new NGReqSaveCamp();
-				ProtoReader.NoteObject(tmp237, source);
-				obj = tmp237;
+				NGReqSaveCamp created = new NGReqSaveCamp();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp238 = source.ReadUInt64();
-			obj.id4 = tmp238;
+			ulong id4 = source.ReadUInt64();
+			obj.id4 = id4;
 			if (obj == null)
 			{
-				NGReqSaveCamp tmp239 = new NGReqSaveCamp();
-				ProtoReader.NoteObject(tmp239, source);
-				obj = tmp239;
+				NGReqSaveCamp created = new NGReqSaveCamp();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp240 = source.ReadUInt64();
-			obj.id5 = tmp240;
+			ulong id5 = source.ReadUInt64();
+			obj.id5 = id5;
 			if (obj == null)
 			{
-				NGReqSaveCamp tmp241 = new NGReqSaveCamp();
-				ProtoReader.NoteObject(tmp241, source);
-				obj = tmp241;
+				NGReqSaveCamp created = new NGReqSaveCamp();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp242 = source.ReadUInt64();
-			obj.id6 = tmp242;
+			ulong id6 = source.ReadUInt64();
+			obj.id6 = id6;
 			if (obj == null)
 			{
-				NGReqSaveCamp tmp243 = new NGReqSaveCamp();
-				ProtoReader.NoteObject(tmp243, source);
-				obj = tmp243;
+				NGReqSaveCamp created = new NGReqSaveCamp();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1576,23 +1576,23 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTArenaRankUid tmp244 = new NGTArenaRankUid();
-				ProtoReader.NoteObject(tmp244, source);
-				obj = tmp244;
+				NGTArenaRankUid created = new NGTArenaRankUid();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTArenaRankUid tmp245 = new NGTArenaRankUid();
-				ProtoReader.NoteObject(tmp245, source);
-				obj = tmp245;
+				NGTArenaRankUid created = new NGTArenaRankUid();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp246 = source.ReadUInt32();
-			obj.roleId = tmp246;
+			uint roleId = source.ReadUInt32();
+			obj.roleId = roleId;
 			if (obj == null)
 			{
-				NGTArenaRankUid tmp247 = new NGTArenaRankUid();
-				ProtoReader.NoteObject(tmp247, source);
-				obj = tmp247;
+				NGTArenaRankUid created = new NGTArenaRankUid();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1608,15 +1608,15 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(NGTArenaResult), obj.GetType());
 			}
 			ProtoWriter.WriteBoolean(obj.win, dest);
-			RoleFormInfo tmp248 = obj.attacker;
-			if (tmp248 != null)
+			RoleFormInfo attacker = obj.attacker;
+			if (attacker != null)
 			{
-				WriteRoleFormInfo(tmp248, dest);
+				WriteRoleFormInfo(attacker, dest);
 			}
-			RoleFormInfo tmp249 = obj.defender;
-			if (tmp249 != null)
+			RoleFormInfo defender = obj.defender;
+			if (defender != null)
 			{
-				WriteRoleFormInfo(tmp249, dest);
+				WriteRoleFormInfo(defender, dest);
 			}
 			ProtoWriter.WriteUInt64(obj.reportID, dest);
 			ProtoWriter.WriteUInt64(obj.timeStamp, dest);
@@ -1629,61 +1629,61 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTArenaResult tmp250 = new NGTArenaResult();
-				ProtoReader.NoteObject(tmp250, source);
-				obj = tmp250;
+				NGTArenaResult created = new NGTArenaResult();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTArenaResult tmp251 = new NGTArenaResult();
-				ProtoReader.NoteObject(tmp251, source);
-				obj = tmp251;
+				NGTArenaResult created = new NGTArenaResult();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			bool tmp252 = source.ReadBoolean();
-			obj.win = tmp252;
+			bool win = source.ReadBoolean();
+			obj.win = win;
 			if (obj == null)
 			{
-				NGTArenaResult tmp253 = new NGTArenaResult();
-				ProtoReader.NoteObject(tmp253, source);
-				obj = tmp253;
+				NGTArenaResult created = new NGTArenaResult();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			RoleFormInfo tmp254 = ReadRoleFormInfo(obj.attacker, source);
-			if (tmp254 != null)
+			RoleFormInfo attacker = ReadRoleFormInfo(obj.attacker, source);
+			if (attacker != null)
 			{
-				obj.attacker = tmp254;
-			}
-			if (obj == null)
-			{
-				NGTArenaResult tmp255 = new NGTArenaResult();
-				ProtoReader.NoteObject(tmp255, source);
-				obj = tmp255;
-			}
-			RoleFormInfo tmp256 = ReadRoleFormInfo(obj.defender, source);
-			if (tmp256 != null)
-			{
-				obj.defender = tmp256;
+				obj.attacker = attacker;
 			}
 			if (obj == null)
 			{
-				NGTArenaResult tmp257 = new NGTArenaResult();
-				ProtoReader.NoteObject(tmp257, source);
-				obj = tmp257;
+				NGTArenaResult created = new NGTArenaResult();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp258 = source.ReadUInt64();
-			obj.reportID = tmp258;
+			RoleFormInfo defender = ReadRoleFormInfo(obj.defender, source);
+			if (defender != null)
+			{
+				obj.defender = defender;
+			}
 			if (obj == null)
 			{
-				NGTArenaResult tmp259 = new NGTArenaResult();
-				ProtoReader.NoteObject(tmp259, source);
-				obj = tmp259;
+				NGTArenaResult created = new NGTArenaResult();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp260 = source.ReadUInt64();
-			obj.timeStamp = tmp260;
+			ulong reportID = source.ReadUInt64();
+			obj.reportID = reportID;
 			if (obj == null)
 			{
-				NGTArenaResult tmp261 = new NGTArenaResult();
-				ProtoReader.NoteObject(tmp261, source);
-				obj = tmp261;
+				NGTArenaResult created = new NGTArenaResult();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			ulong timeStamp = source.ReadUInt64();
+			obj.timeStamp = timeStamp;
+			if (obj == null)
+			{
+				NGTArenaResult created = new NGTArenaResult();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1699,10 +1699,10 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(NGTCampGrainCar), obj.GetType());
 			}
 			ProtoWriter.WriteUInt32(obj.roleId, dest);
-			string tmp262 = obj.roleName;
-			if (tmp262 != null)
+			string roleName = obj.roleName;
+			if (roleName != null)
 			{
-				ProtoWriter.WriteString(tmp262, dest);
+				ProtoWriter.WriteString(roleName, dest);
 			}
 			ProtoWriter.WriteUInt32(obj.level, dest);
 			ProtoWriter.WriteUInt32(obj.battlePower, dest);
@@ -1710,15 +1710,15 @@ namespace SanGuo.Protocol
 			ProtoWriter.WriteUInt16(obj.carId, dest);
 			ProtoWriter.WriteUInt32(obj.timeOut, dest);
 			ProtoWriter.WriteUInt16(obj.robbedCount, dest);
-			List<CampHeroShowInfo> tmp263 = obj.heros;
-			if (tmp263 != null)
+			List<CampHeroShowInfo> heros = obj.heros;
+			if (heros != null)
 			{
-				List<CampHeroShowInfo> tmp264 = tmp263;
-				int tmp265 = tmp264.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp265, dest);
-				foreach (CampHeroShowInfo tmp266 in tmp264)
+				List<CampHeroShowInfo> items = heros;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (CampHeroShowInfo item in items)
 				{
-					WriteCampHeroShowInfo(tmp266, dest);
+					WriteCampHeroShowInfo(item, dest);
 				}
 			}
 		}
@@ -1730,99 +1730,99 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTCampGrainCar tmp267 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp267, source);
-				obj = tmp267;
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTCampGrainCar tmp268 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp268, source);
-				obj = tmp268;
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp269 = source.ReadUInt32();
-			obj.roleId = tmp269;
+			uint roleId = source.ReadUInt32();
+			obj.roleId = roleId;
 			if (obj == null)
 			{
-				NGTCampGrainCar tmp270 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp270, source);
-				obj = tmp270;
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			string tmp271 = source.ReadString();
-			if (tmp271 != null)
+			string roleName = source.ReadString();
+			if (roleName != null)
 			{
-				obj.roleName = tmp271;
-			}
-			if (obj == null)
-			{
-				NGTCampGrainCar tmp272 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp272, source);
-				obj = tmp272;
-			}
-			uint tmp273 = source.ReadUInt32();
-			obj.level = tmp273;
-			if (obj == null)
-			{
-				NGTCampGrainCar tmp274 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp274, source);
-				obj = tmp274;
-			}
-			uint tmp275 = source.ReadUInt32();
-			obj.battlePower = tmp275;
-			if (obj == null)
-			{
-				NGTCampGrainCar tmp276 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp276, source);
-				obj = tmp276;
-			}
-			ushort tmp277 = source.ReadUInt16();
-			obj.campId = tmp277;
-			if (obj == null)
-			{
-				NGTCampGrainCar tmp278 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp278, source);
-				obj = tmp278;
-			}
-			ushort tmp279 = source.ReadUInt16();
-			obj.carId = tmp279;
-			if (obj == null)
-			{
-				NGTCampGrainCar tmp280 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp280, source);
-				obj = tmp280;
-			}
-			uint tmp281 = source.ReadUInt32();
-			obj.timeOut = tmp281;
-			if (obj == null)
-			{
-				NGTCampGrainCar tmp282 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp282, source);
-				obj = tmp282;
-			}
-			ushort tmp283 = source.ReadUInt16();
-			obj.robbedCount = tmp283;
-			if (obj == null)
-			{
-				NGTCampGrainCar tmp284 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp284, source);
-				obj = tmp284;
-			}
-			List<CampHeroShowInfo> tmp285 = obj.heros;
-			if (tmp285 == null)
-			{
-				tmp285 = new List<CampHeroShowInfo>();
-			}
-			ushort tmp286 = source.ReadUInt16();
-			while (tmp286 != 0)
-			{
-				tmp285.Add(ReadCampHeroShowInfo(null, source));
-				tmp286 -= (ushort)1;
+				obj.roleName = roleName;
 			}
 			if (obj == null)
 			{
-				NGTCampGrainCar tmp287 = new NGTCampGrainCar();
-				ProtoReader.NoteObject(tmp287, source);
-				obj = tmp287;
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			uint level = source.ReadUInt32();
+			obj.level = level;
+			if (obj == null)
+			{
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			uint battlePower = source.ReadUInt32();
+			obj.battlePower = battlePower;
+			if (obj == null)
+			{
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			ushort campId = source.ReadUInt16();
+			obj.campId = campId;
+			if (obj == null)
+			{
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			ushort carId = source.ReadUInt16();
+			obj.carId = carId;
+			if (obj == null)
+			{
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			uint timeOut = source.ReadUInt32();
+			obj.timeOut = timeOut;
+			if (obj == null)
+			{
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			ushort robbedCount = source.ReadUInt16();
+			obj.robbedCount = robbedCount;
+			if (obj == null)
+			{
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			List<CampHeroShowInfo> heros = obj.heros;
+			if (heros == null)
+			{
+				heros = new List<CampHeroShowInfo>();
+			}
+			ushort count = source.ReadUInt16();
+			while (count != 0)
+			{
+				heros.Add(ReadCampHeroShowInfo(null, source));
+				count -= (ushort)1;
+			}
+			if (obj == null)
+			{
+				NGTCampGrainCar created = new NGTCampGrainCar();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1844,15 +1844,15 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTCampMineZoneState tmp288 = new NGTCampMineZoneState();
-				ProtoReader.NoteObject(tmp288, source);
-				obj = tmp288;
+				NGTCampMineZoneState created = new NGTCampMineZoneState();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTCampMineZoneState tmp289 = new NGTCampMineZoneState();
-				ProtoReader.NoteObject(tmp289, source);
-				obj = tmp289;
+				NGTCampMineZoneState created = new NGTCampMineZoneState();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1874,15 +1874,15 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTCampRobbedEvent tmp290 = new NGTCampRobbedEvent();
-				ProtoReader.NoteObject(tmp290, source);
-				obj = tmp290;
+				NGTCampRobbedEvent created = new NGTCampRobbedEvent();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTCampRobbedEvent tmp291 = new NGTCampRobbedEvent();
-				ProtoReader.NoteObject(tmp291, source);
-				obj = tmp291;
+				NGTCampRobbedEvent created = new NGTCampRobbedEvent();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1906,31 +1906,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTCodeBackItem tmp292 = new NGTCodeBackItem();
-				ProtoReader.NoteObject(tmp292, source);
-				obj = tmp292;
+				NGTCodeBackItem created = new NGTCodeBackItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTCodeBackItem tmp293 = new NGTCodeBackItem();
-				ProtoReader.NoteObject(tmp293, source);
-				obj = tmp293;
+				NGTCodeBackItem created = new NGTCodeBackItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp294 = source.ReadUInt32();
-			obj.tid = tmp294;
+			uint tid = source.ReadUInt32();
+			obj.tid = tid;
 			if (obj == null)
 			{
-				NGTCodeBackItem tmp295 = new NGTCodeBackItem();
-				ProtoReader.NoteObject(tmp295, source);
-				obj = tmp295;
+				NGTCodeBackItem created = new NGTCodeBackItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp296 = source.ReadUInt32();
-			obj.count = tmp296;
+			uint count = source.ReadUInt32();
+			obj.count = count;
 			if (obj == null)
 			{
-				NGTCodeBackItem tmp297 = new NGTCodeBackItem();
-				ProtoReader.NoteObject(tmp297, source);
-				obj = tmp297;
+				NGTCodeBackItem created = new NGTCodeBackItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}

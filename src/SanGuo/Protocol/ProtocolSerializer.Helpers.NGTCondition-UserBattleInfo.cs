@@ -28,39 +28,39 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTCondition tmp1 = new NGTCondition();
-				ProtoReader.NoteObject(tmp1, source);
-				obj = tmp1;
+				NGTCondition created = new NGTCondition();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTCondition tmp2 = new NGTCondition();
-				ProtoReader.NoteObject(tmp2, source);
-				obj = tmp2;
+				NGTCondition created = new NGTCondition();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp3 = source.ReadUInt32();
-			obj.lmin = tmp3;
+			uint lmin = source.ReadUInt32();
+			obj.lmin = lmin;
 			if (obj == null)
 			{
-				NGTCondition tmp4 = new NGTCondition();
-				ProtoReader.NoteObject(tmp4, source);
-				obj = tmp4;
+				NGTCondition created = new NGTCondition();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp5 = source.ReadUInt32();
-			obj.lmax = tmp5;
+			uint lmax = source.ReadUInt32();
+			obj.lmax = lmax;
 			if (obj == null)
 			{
-				NGTCondition tmp6 = new NGTCondition();
-				ProtoReader.NoteObject(tmp6, source);
-				obj = tmp6;
+				NGTCondition created = new NGTCondition();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp7 = source.ReadUInt32();
-			obj.battle_power = tmp7;
+			uint battle_power = source.ReadUInt32();
+			obj.battle_power = battle_power;
 			if (obj == null)
 			{
-				NGTCondition tmp8 = new NGTCondition();
-				ProtoReader.NoteObject(tmp8, source);
-				obj = tmp8;
+				NGTCondition created = new NGTCondition();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -84,31 +84,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTDrop tmp9 = new NGTDrop();
-				ProtoReader.NoteObject(tmp9, source);
-				obj = tmp9;
+				NGTDrop created = new NGTDrop();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTDrop tmp10 = new NGTDrop();
-				ProtoReader.NoteObject(tmp10, source);
-				obj = tmp10;
+				NGTDrop created = new NGTDrop();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp11 = source.ReadUInt32();
-			obj.tid = tmp11;
+			uint tid = source.ReadUInt32();
+			obj.tid = tid;
 			if (obj == null)
 			{
-				NGTDrop tmp12 = new NGTDrop();
-				ProtoReader.NoteObject(tmp12, source);
-				obj = tmp12;
+				NGTDrop created = new NGTDrop();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp13 = source.ReadUInt32();
-			obj.count = tmp13;
+			uint count = source.ReadUInt32();
+			obj.count = count;
 			if (obj == null)
 			{
-				NGTDrop tmp14 = new NGTDrop();
-				ProtoReader.NoteObject(tmp14, source);
-				obj = tmp14;
+				NGTDrop created = new NGTDrop();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -133,31 +133,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTExpShopItem tmp15 = new NGTExpShopItem();
-				ProtoReader.NoteObject(tmp15, source);
-				obj = tmp15;
+				NGTExpShopItem created = new NGTExpShopItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTExpShopItem tmp16 = new NGTExpShopItem();
-				ProtoReader.NoteObject(tmp16, source);
-				obj = tmp16;
+				NGTExpShopItem created = new NGTExpShopItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp17 = source.ReadUInt32();
-			obj.shopitemid = tmp17;
+			uint shopitemid = source.ReadUInt32();
+			obj.shopitemid = shopitemid;
 			if (obj == null)
 			{
-				NGTExpShopItem tmp18 = new NGTExpShopItem();
-				ProtoReader.NoteObject(tmp18, source);
-				obj = tmp18;
+				NGTExpShopItem created = new NGTExpShopItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp19 = source.ReadUInt32();
-			obj.hadbuycount = tmp19;
+			uint hadbuycount = source.ReadUInt32();
+			obj.hadbuycount = hadbuycount;
 			if (obj == null)
 			{
-				NGTExpShopItem tmp20 = new NGTExpShopItem();
-				ProtoReader.NoteObject(tmp20, source);
-				obj = tmp20;
+				NGTExpShopItem created = new NGTExpShopItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -181,31 +181,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTGift tmp21 = new NGTGift();
-				ProtoReader.NoteObject(tmp21, source);
-				obj = tmp21;
+				NGTGift created = new NGTGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTGift tmp22 = new NGTGift();
-				ProtoReader.NoteObject(tmp22, source);
-				obj = tmp22;
+				NGTGift created = new NGTGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp23 = source.ReadUInt32();
-			obj.level = tmp23;
+			uint level = source.ReadUInt32();
+			obj.level = level;
 			if (obj == null)
 			{
-				NGTGift tmp24 = new NGTGift();
-				ProtoReader.NoteObject(tmp24, source);
-				obj = tmp24;
+				NGTGift created = new NGTGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp25 = source.ReadByte();
-			obj.status = tmp25;
+			byte status = source.ReadByte();
+			obj.status = status;
 			if (obj == null)
 			{
-				NGTGift tmp26 = new NGTGift();
-				ProtoReader.NoteObject(tmp26, source);
-				obj = tmp26;
+				NGTGift created = new NGTGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -240,23 +240,23 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTLeagueFlagInfo tmp27 = new NGTLeagueFlagInfo();
-				ProtoReader.NoteObject(tmp27, source);
-				obj = tmp27;
+				NGTLeagueFlagInfo created = new NGTLeagueFlagInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTLeagueFlagInfo tmp28 = new NGTLeagueFlagInfo();
-				ProtoReader.NoteObject(tmp28, source);
-				obj = tmp28;
+				NGTLeagueFlagInfo created = new NGTLeagueFlagInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp29 = source.ReadByte();
-			obj.shape = tmp29;
+			byte shape = source.ReadByte();
+			obj.shape = shape;
 			if (obj == null)
 			{
-				NGTLeagueFlagInfo tmp30 = new NGTLeagueFlagInfo();
-				ProtoReader.NoteObject(tmp30, source);
-				obj = tmp30;
+				NGTLeagueFlagInfo created = new NGTLeagueFlagInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -272,31 +272,31 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(NGTLeagueSummary), obj.GetType());
 			}
 			ProtoWriter.WriteUInt32(obj.id, dest);
-			string tmp31 = obj.name;
-			if (tmp31 != null)
+			string name = obj.name;
+			if (name != null)
 			{
-				ProtoWriter.WriteString(tmp31, dest);
+				ProtoWriter.WriteString(name, dest);
 			}
 			ProtoWriter.WriteUInt32(obj.level, dest);
 			ProtoWriter.WriteUInt16(obj.count, dest);
 			ProtoWriter.WriteUInt16(obj.max_count, dest);
 			ProtoWriter.WriteUInt32(obj.power, dest);
 			ProtoWriter.WriteUInt32(obj.rank, dest);
-			string tmp32 = obj.leaderName;
-			if (tmp32 != null)
+			string leaderName = obj.leaderName;
+			if (leaderName != null)
 			{
-				ProtoWriter.WriteString(tmp32, dest);
+				ProtoWriter.WriteString(leaderName, dest);
 			}
 			ProtoWriter.WriteUInt32(obj.autoAgree, dest);
-			NGTCondition tmp33 = obj.condition;
-			if (tmp33 != null)
+			NGTCondition condition = obj.condition;
+			if (condition != null)
 			{
-				WriteNGTCondition(tmp33, dest);
+				WriteNGTCondition(condition, dest);
 			}
-			NGTLeagueFlagInfo tmp34 = obj.leagueFlag;
-			if (tmp34 != null)
+			NGTLeagueFlagInfo leagueFlag = obj.leagueFlag;
+			if (leagueFlag != null)
 			{
-				WriteNGTLeagueFlagInfo(tmp34, dest);
+				WriteNGTLeagueFlagInfo(leagueFlag, dest);
 			}
 		}
 		/// <summary>
@@ -307,115 +307,115 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTLeagueSummary tmp35 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp35, source);
-				obj = tmp35;
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTLeagueSummary tmp36 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp36, source);
-				obj = tmp36;
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp37 = source.ReadUInt32();
-			obj.id = tmp37;
+			uint id = source.ReadUInt32();
+			obj.id = id;
 			if (obj == null)
 			{
-				NGTLeagueSummary tmp38 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp38, source);
-				obj = tmp38;
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			string tmp39 = source.ReadString();
-			if (tmp39 != null)
+			string name = source.ReadString();
+			if (name != null)
 			{
-				obj.name = tmp39;
-			}
-			if (obj == null)
-			{
-				NGTLeagueSummary tmp40 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp40, source);
-				obj = tmp40;
-			}
-			uint tmp41 = source.ReadUInt32();
-			obj.level = tmp41;
-			if (obj == null)
-			{
-				NGTLeagueSummary tmp42 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp42, source);
-				obj = tmp42;
-			}
-			ushort tmp43 = source.ReadUInt16();
-			obj.count = tmp43;
-			if (obj == null)
-			{
-				NGTLeagueSummary tmp44 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp44, source);
-				obj = tmp44;
-			}
-			ushort tmp45 = source.ReadUInt16();
-			obj.max_count = tmp45;
-			if (obj == null)
-			{
-				NGTLeagueSummary tmp46 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp46, source);
-				obj = tmp46;
-			}
-			uint tmp47 = source.ReadUInt32();
-			obj.power = tmp47;
-			if (obj == null)
-			{
-				NGTLeagueSummary tmp48 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp48, source);
-				obj = tmp48;
-			}
-			uint tmp49 = source.ReadUInt32();
-			obj.rank = tmp49;
-			if (obj == null)
-			{
-				NGTLeagueSummary tmp50 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp50, source);
-				obj = tmp50;
-			}
-			string tmp51 = source.ReadString();
-			if (tmp51 != null)
-			{
-				obj.leaderName = tmp51;
+				obj.name = name;
 			}
 			if (obj == null)
 			{
-				NGTLeagueSummary tmp52 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp52, source);
-				obj = tmp52;
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp53 = source.ReadUInt32();
-			obj.autoAgree = tmp53;
+			uint level = source.ReadUInt32();
+			obj.level = level;
 			if (obj == null)
 			{
-				NGTLeagueSummary tmp54 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp54, source);
-				obj = tmp54;
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			NGTCondition tmp55 = ReadNGTCondition(obj.condition, source);
-			if (tmp55 != null)
+			ushort count = source.ReadUInt16();
+			obj.count = count;
+			if (obj == null)
 			{
-				obj.condition = tmp55;
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			ushort max_count = source.ReadUInt16();
+			obj.max_count = max_count;
+			if (obj == null)
+			{
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			uint power = source.ReadUInt32();
+			obj.power = power;
+			if (obj == null)
+			{
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			uint rank = source.ReadUInt32();
+			obj.rank = rank;
+			if (obj == null)
+			{
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			string leaderName = source.ReadString();
+			if (leaderName != null)
+			{
+				obj.leaderName = leaderName;
 			}
 			if (obj == null)
 			{
-				NGTLeagueSummary tmp56 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp56, source);
-				obj = tmp56;
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			NGTLeagueFlagInfo tmp57 = ReadNGTLeagueFlagInfo(obj.leagueFlag, source);
-			if (tmp57 != null)
+			uint autoAgree = source.ReadUInt32();
+			obj.autoAgree = autoAgree;
+			if (obj == null)
 			{
-				obj.leagueFlag = tmp57;
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			NGTCondition condition = ReadNGTCondition(obj.condition, source);
+			if (condition != null)
+			{
+				obj.condition = condition;
 			}
 			if (obj == null)
 			{
-				NGTLeagueSummary tmp58 = new NGTLeagueSummary();
-				ProtoReader.NoteObject(tmp58, source);
-				obj = tmp58;
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			NGTLeagueFlagInfo leagueFlag = ReadNGTLeagueFlagInfo(obj.leagueFlag, source);
+			if (leagueFlag != null)
+			{
+				obj.leagueFlag = leagueFlag;
+			}
+			if (obj == null)
+			{
+				NGTLeagueSummary created = new NGTLeagueSummary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -439,31 +439,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTMailAttach tmp59 = new NGTMailAttach();
-				ProtoReader.NoteObject(tmp59, source);
-				obj = tmp59;
+				NGTMailAttach created = new NGTMailAttach();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTMailAttach tmp60 = new NGTMailAttach();
-				ProtoReader.NoteObject(tmp60, source);
-				obj = tmp60;
+				NGTMailAttach created = new NGTMailAttach();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp61 = source.ReadUInt32();
-			obj.tid = tmp61;
+			uint tid = source.ReadUInt32();
+			obj.tid = tid;
 			if (obj == null)
 			{
-				NGTMailAttach tmp62 = new NGTMailAttach();
-				ProtoReader.NoteObject(tmp62, source);
-				obj = tmp62;
+				NGTMailAttach created = new NGTMailAttach();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp63 = source.ReadUInt32();
-			obj.count = tmp63;
+			uint count = source.ReadUInt32();
+			obj.count = count;
 			if (obj == null)
 			{
-				NGTMailAttach tmp64 = new NGTMailAttach();
-				ProtoReader.NoteObject(tmp64, source);
-				obj = tmp64;
+				NGTMailAttach created = new NGTMailAttach();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -482,20 +482,20 @@ namespace SanGuo.Protocol
 			ProtoWriter.WriteUInt32(obj.type, dest);
 			ProtoWriter.WriteUInt32(obj.tag, dest);
 			ProtoWriter.WriteUInt64(obj.time, dest);
-			byte[] tmp65 = obj.info;
-			if (tmp65 != null)
+			byte[] info = obj.info;
+			if (info != null)
 			{
-				ProtoWriter.WriteBytes(tmp65, dest);
+				ProtoWriter.WriteBytes(info, dest);
 			}
-			List<NGTMailAttach> tmp66 = obj.attachs;
-			if (tmp66 != null)
+			List<NGTMailAttach> attachs = obj.attachs;
+			if (attachs != null)
 			{
-				List<NGTMailAttach> tmp67 = tmp66;
-				int tmp68 = tmp67.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp68, dest);
-				foreach (NGTMailAttach tmp69 in tmp67)
+				List<NGTMailAttach> items = attachs;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (NGTMailAttach item in items)
 				{
-					WriteNGTMailAttach(tmp69, dest);
+					WriteNGTMailAttach(item, dest);
 				}
 			}
 			ProtoWriter.WriteUInt32(obj.status, dest);
@@ -523,47 +523,47 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGTTaskItem tmp70 = new NGTTaskItem();
-				ProtoReader.NoteObject(tmp70, source);
-				obj = tmp70;
+				NGTTaskItem created = new NGTTaskItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGTTaskItem tmp71 = new NGTTaskItem();
-				ProtoReader.NoteObject(tmp71, source);
-				obj = tmp71;
+				NGTTaskItem created = new NGTTaskItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp72 = source.ReadUInt32();
-			obj.taskID = tmp72;
+			uint taskID = source.ReadUInt32();
+			obj.taskID = taskID;
 			if (obj == null)
 			{
-				NGTTaskItem tmp73 = new NGTTaskItem();
-				ProtoReader.NoteObject(tmp73, source);
-				obj = tmp73;
+				NGTTaskItem created = new NGTTaskItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp74 = source.ReadUInt32();
-			obj.subType = tmp74;
+			uint subType = source.ReadUInt32();
+			obj.subType = subType;
 			if (obj == null)
 			{
-				NGTTaskItem tmp75 = new NGTTaskItem();
-				ProtoReader.NoteObject(tmp75, source);
-				obj = tmp75;
+				NGTTaskItem created = new NGTTaskItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ushort tmp76 = source.ReadUInt16();
-			obj.count = tmp76;
+			ushort count = source.ReadUInt16();
+			obj.count = count;
 			if (obj == null)
 			{
-				NGTTaskItem tmp77 = new NGTTaskItem();
-				ProtoReader.NoteObject(tmp77, source);
-				obj = tmp77;
+				NGTTaskItem created = new NGTTaskItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp78 = source.ReadByte();
-			obj.status = tmp78;
+			byte status = source.ReadByte();
+			obj.status = status;
 			if (obj == null)
 			{
-				NGTTaskItem tmp79 = new NGTTaskItem();
-				ProtoReader.NoteObject(tmp79, source);
-				obj = tmp79;
+				NGTTaskItem created = new NGTTaskItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -576,90 +576,90 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				STCityInfo tmp80 = new STCityInfo();
-				ProtoReader.NoteObject(tmp80, source);
-				obj = tmp80;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				STCityInfo tmp81 = new STCityInfo();
-				ProtoReader.NoteObject(tmp81, source);
-				obj = tmp81;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp82 = source.ReadByte();
-			obj.byCityId = tmp82;
+			byte byCityId = source.ReadByte();
+			obj.byCityId = byCityId;
 			if (obj == null)
 			{
-				STCityInfo tmp83 = new STCityInfo();
-				ProtoReader.NoteObject(tmp83, source);
-				obj = tmp83;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp84 = source.ReadByte();
-			obj.byCityStep = tmp84;
+			byte byCityStep = source.ReadByte();
+			obj.byCityStep = byCityStep;
 			if (obj == null)
 			{
-				STCityInfo tmp85 = new STCityInfo();
-				ProtoReader.NoteObject(tmp85, source);
-				obj = tmp85;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp86 = source.ReadUInt32();
-			obj.dwUserNum = tmp86;
+			uint dwUserNum = source.ReadUInt32();
+			obj.dwUserNum = dwUserNum;
 			if (obj == null)
 			{
-				STCityInfo tmp87 = new STCityInfo();
-				ProtoReader.NoteObject(tmp87, source);
-				obj = tmp87;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp88 = source.ReadUInt32();
-			obj.dwDefendLegueId = tmp88;
+			uint dwDefendLegueId = source.ReadUInt32();
+			obj.dwDefendLegueId = dwDefendLegueId;
 			if (obj == null)
 			{
-				STCityInfo tmp89 = new STCityInfo();
-				ProtoReader.NoteObject(tmp89, source);
-				obj = tmp89;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp90 = source.ReadByte();
-			obj.byHasDefendAward = tmp90;
+			byte byHasDefendAward = source.ReadByte();
+			obj.byHasDefendAward = byHasDefendAward;
 			if (obj == null)
 			{
-				STCityInfo tmp91 = new STCityInfo();
-				ProtoReader.NoteObject(tmp91, source);
-				obj = tmp91;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp92 = source.ReadByte();
-			obj.byInnerCity = tmp92;
+			byte byInnerCity = source.ReadByte();
+			obj.byInnerCity = byInnerCity;
 			if (obj == null)
 			{
-				STCityInfo tmp93 = new STCityInfo();
-				ProtoReader.NoteObject(tmp93, source);
-				obj = tmp93;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			string tmp94 = source.ReadString();
-			if (tmp94 != null)
+			string wLeagueName = source.ReadString();
+			if (wLeagueName != null)
 			{
-				obj.wLeagueName = tmp94;
+				obj.wLeagueName = wLeagueName;
 			}
 			if (obj == null)
 			{
-				STCityInfo tmp95 = new STCityInfo();
-				ProtoReader.NoteObject(tmp95, source);
-				obj = tmp95;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp96 = source.ReadUInt32();
-			obj.dwGateMaxHp = tmp96;
+			uint dwGateMaxHp = source.ReadUInt32();
+			obj.dwGateMaxHp = dwGateMaxHp;
 			if (obj == null)
 			{
-				STCityInfo tmp97 = new STCityInfo();
-				ProtoReader.NoteObject(tmp97, source);
-				obj = tmp97;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp98 = source.ReadUInt32();
-			obj.dwGateCurrenHp = tmp98;
+			uint dwGateCurrenHp = source.ReadUInt32();
+			obj.dwGateCurrenHp = dwGateCurrenHp;
 			if (obj == null)
 			{
-				STCityInfo tmp99 = new STCityInfo();
-				ProtoReader.NoteObject(tmp99, source);
-				obj = tmp99;
+				STCityInfo created = new STCityInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -683,31 +683,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				StEquipIdCount tmp100 = new StEquipIdCount();
-				ProtoReader.NoteObject(tmp100, source);
-				obj = tmp100;
+				StEquipIdCount created = new StEquipIdCount();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				StEquipIdCount tmp101 = new StEquipIdCount();
-				ProtoReader.NoteObject(tmp101, source);
-				obj = tmp101;
+				StEquipIdCount created = new StEquipIdCount();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp102 = source.ReadUInt32();
-			obj.dwId = tmp102;
+			uint dwId = source.ReadUInt32();
+			obj.dwId = dwId;
 			if (obj == null)
 			{
-				StEquipIdCount tmp103 = new StEquipIdCount();
-				ProtoReader.NoteObject(tmp103, source);
-				obj = tmp103;
+				StEquipIdCount created = new StEquipIdCount();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp104 = source.ReadUInt32();
-			obj.dwCount = tmp104;
+			uint dwCount = source.ReadUInt32();
+			obj.dwCount = dwCount;
 			if (obj == null)
 			{
-				StEquipIdCount tmp105 = new StEquipIdCount();
-				ProtoReader.NoteObject(tmp105, source);
-				obj = tmp105;
+				StEquipIdCount created = new StEquipIdCount();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -723,10 +723,10 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(STLeagueRank), obj.GetType());
 			}
 			ProtoWriter.WriteUInt32(obj.dwLeagueId, dest);
-			string tmp106 = obj.wLeagueName;
-			if (tmp106 != null)
+			string wLeagueName = obj.wLeagueName;
+			if (wLeagueName != null)
 			{
-				ProtoWriter.WriteString(tmp106, dest);
+				ProtoWriter.WriteString(wLeagueName, dest);
 			}
 			ProtoWriter.WriteUInt32(obj.dwScore, dest);
 			ProtoWriter.WriteUInt32(obj.wRank, dest);
@@ -738,50 +738,50 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				STLeagueRank tmp107 = new STLeagueRank();
-				ProtoReader.NoteObject(tmp107, source);
-				obj = tmp107;
+				STLeagueRank created = new STLeagueRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				STLeagueRank tmp108 = new STLeagueRank();
-				ProtoReader.NoteObject(tmp108, source);
-				obj = tmp108;
+				STLeagueRank created = new STLeagueRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp109 = source.ReadUInt32();
-			obj.dwLeagueId = tmp109;
+			uint dwLeagueId = source.ReadUInt32();
+			obj.dwLeagueId = dwLeagueId;
 			if (obj == null)
 			{
-				STLeagueRank tmp110 = new STLeagueRank();
-				ProtoReader.NoteObject(tmp110, source);
-				obj = tmp110;
+				STLeagueRank created = new STLeagueRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			string tmp111 = source.ReadString();
-			if (tmp111 != null)
+			string wLeagueName = source.ReadString();
+			if (wLeagueName != null)
 			{
-				obj.wLeagueName = tmp111;
+				obj.wLeagueName = wLeagueName;
 			}
 			if (obj == null)
 			{
-				STLeagueRank tmp112 = new STLeagueRank();
-				ProtoReader.NoteObject(tmp112, source);
-				obj = tmp112;
+				STLeagueRank created = new STLeagueRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp113 = source.ReadUInt32();
-			obj.dwScore = tmp113;
+			uint dwScore = source.ReadUInt32();
+			obj.dwScore = dwScore;
 			if (obj == null)
 			{
-				STLeagueRank tmp114 = new STLeagueRank();
-				ProtoReader.NoteObject(tmp114, source);
-				obj = tmp114;
+				STLeagueRank created = new STLeagueRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp115 = source.ReadUInt32();
-			obj.wRank = tmp115;
+			uint wRank = source.ReadUInt32();
+			obj.wRank = wRank;
 			if (obj == null)
 			{
-				STLeagueRank tmp116 = new STLeagueRank();
-				ProtoReader.NoteObject(tmp116, source);
-				obj = tmp116;
+				STLeagueRank created = new STLeagueRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -815,10 +815,10 @@ namespace SanGuo.Protocol
 			}
 			ProtoWriter.WriteByte(obj.byPointID, dest);
 			ProtoWriter.WriteUInt32(obj.dwDefendLegueId, dest);
-			string tmp117 = obj.wLeague;
-			if (tmp117 != null)
+			string wLeague = obj.wLeague;
+			if (wLeague != null)
 			{
-				ProtoWriter.WriteString(tmp117, dest);
+				ProtoWriter.WriteString(wLeague, dest);
 			}
 			ProtoWriter.WriteUInt32(obj.dwDefendNum, dest);
 		}
@@ -830,50 +830,50 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				STStrongPointInfo tmp118 = new STStrongPointInfo();
-				ProtoReader.NoteObject(tmp118, source);
-				obj = tmp118;
+				STStrongPointInfo created = new STStrongPointInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				STStrongPointInfo tmp119 = new STStrongPointInfo();
-				ProtoReader.NoteObject(tmp119, source);
-				obj = tmp119;
+				STStrongPointInfo created = new STStrongPointInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp120 = source.ReadByte();
-			obj.byPointID = tmp120;
+			byte byPointID = source.ReadByte();
+			obj.byPointID = byPointID;
 			if (obj == null)
 			{
-				STStrongPointInfo tmp121 = new STStrongPointInfo();
-				ProtoReader.NoteObject(tmp121, source);
-				obj = tmp121;
+				STStrongPointInfo created = new STStrongPointInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp122 = source.ReadUInt32();
-			obj.dwDefendLegueId = tmp122;
+			uint dwDefendLegueId = source.ReadUInt32();
+			obj.dwDefendLegueId = dwDefendLegueId;
 			if (obj == null)
 			{
-				STStrongPointInfo tmp123 = new STStrongPointInfo();
-				ProtoReader.NoteObject(tmp123, source);
-				obj = tmp123;
+				STStrongPointInfo created = new STStrongPointInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			string tmp124 = source.ReadString();
-			if (tmp124 != null)
+			string wLeague = source.ReadString();
+			if (wLeague != null)
 			{
-				obj.wLeague = tmp124;
+				obj.wLeague = wLeague;
 			}
 			if (obj == null)
 			{
-				STStrongPointInfo tmp125 = new STStrongPointInfo();
-				ProtoReader.NoteObject(tmp125, source);
-				obj = tmp125;
+				STStrongPointInfo created = new STStrongPointInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp126 = source.ReadUInt32();
-			obj.dwDefendNum = tmp126;
+			uint dwDefendNum = source.ReadUInt32();
+			obj.dwDefendNum = dwDefendNum;
 			if (obj == null)
 			{
-				STStrongPointInfo tmp127 = new STStrongPointInfo();
-				ProtoReader.NoteObject(tmp127, source);
-				obj = tmp127;
+				STStrongPointInfo created = new STStrongPointInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -897,31 +897,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TBackGift tmp128 = new TBackGift();
-				ProtoReader.NoteObject(tmp128, source);
-				obj = tmp128;
+				TBackGift created = new TBackGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TBackGift tmp129 = new TBackGift();
-				ProtoReader.NoteObject(tmp129, source);
-				obj = tmp129;
+				TBackGift created = new TBackGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp130 = source.ReadUInt32();
-			obj.ID = tmp130;
+			uint id = source.ReadUInt32();
+			obj.ID = id;
 			if (obj == null)
 			{
-				TBackGift tmp131 = new TBackGift();
-				ProtoReader.NoteObject(tmp131, source);
-				obj = tmp131;
+				TBackGift created = new TBackGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp132 = source.ReadUInt32();
-			obj.status = tmp132;
+			uint status = source.ReadUInt32();
+			obj.status = status;
 			if (obj == null)
 			{
-				TBackGift tmp133 = new TBackGift();
-				ProtoReader.NoteObject(tmp133, source);
-				obj = tmp133;
+				TBackGift created = new TBackGift();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -945,31 +945,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TChargeStatus tmp134 = new TChargeStatus();
-				ProtoReader.NoteObject(tmp134, source);
-				obj = tmp134;
+				TChargeStatus created = new TChargeStatus();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TChargeStatus tmp135 = new TChargeStatus();
-				ProtoReader.NoteObject(tmp135, source);
-				obj = tmp135;
+				TChargeStatus created = new TChargeStatus();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp136 = source.ReadUInt32();
-			obj.tid = tmp136;
+			uint tid = source.ReadUInt32();
+			obj.tid = tid;
 			if (obj == null)
 			{
-				TChargeStatus tmp137 = new TChargeStatus();
-				ProtoReader.NoteObject(tmp137, source);
-				obj = tmp137;
+				TChargeStatus created = new TChargeStatus();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp138 = source.ReadUInt32();
-			obj.left = tmp138;
+			uint left = source.ReadUInt32();
+			obj.left = left;
 			if (obj == null)
 			{
-				TChargeStatus tmp139 = new TChargeStatus();
-				ProtoReader.NoteObject(tmp139, source);
-				obj = tmp139;
+				TChargeStatus created = new TChargeStatus();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -981,39 +981,39 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TGetStarRank tmp140 = new TGetStarRank();
-				ProtoReader.NoteObject(tmp140, source);
-				obj = tmp140;
+				TGetStarRank created = new TGetStarRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TGetStarRank tmp141 = new TGetStarRank();
-				ProtoReader.NoteObject(tmp141, source);
-				obj = tmp141;
+				TGetStarRank created = new TGetStarRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp142 = source.ReadUInt32();
-			obj.uid = tmp142;
+			uint uid = source.ReadUInt32();
+			obj.uid = uid;
 			if (obj == null)
 			{
-				TGetStarRank tmp143 = new TGetStarRank();
-				ProtoReader.NoteObject(tmp143, source);
-				obj = tmp143;
+				TGetStarRank created = new TGetStarRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp144 = source.ReadUInt32();
-			obj.rank = tmp144;
+			uint rank = source.ReadUInt32();
+			obj.rank = rank;
 			if (obj == null)
 			{
-				TGetStarRank tmp145 = new TGetStarRank();
-				ProtoReader.NoteObject(tmp145, source);
-				obj = tmp145;
+				TGetStarRank created = new TGetStarRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp146 = source.ReadUInt32();
-			obj.score = tmp146;
+			uint score = source.ReadUInt32();
+			obj.score = score;
 			if (obj == null)
 			{
-				TGetStarRank tmp147 = new TGetStarRank();
-				ProtoReader.NoteObject(tmp147, source);
-				obj = tmp147;
+				TGetStarRank created = new TGetStarRank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1045,48 +1045,48 @@ namespace SanGuo.Protocol
 			ProtoWriter.WriteUInt32(obj.talentLv, dest);
 			ProtoWriter.WriteUInt32(obj.talentExp, dest);
 			ProtoWriter.WriteUInt32(obj.dwFashionId, dest);
-			List<EquipKV> tmp148 = obj.equips;
-			if (tmp148 != null)
+			List<EquipKV> equips = obj.equips;
+			if (equips != null)
 			{
-				List<EquipKV> tmp149 = tmp148;
-				int tmp150 = tmp149.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp150, dest);
-				foreach (EquipKV tmp151 in tmp149)
+				List<EquipKV> items = equips;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (EquipKV item in items)
 				{
-					WriteEquipKV(tmp151, dest);
+					WriteEquipKV(item, dest);
 				}
 			}
-			List<IDCCampRes> tmp152 = obj.gifts;
-			if (tmp152 != null)
+			List<IDCCampRes> gifts = obj.gifts;
+			if (gifts != null)
 			{
-				List<IDCCampRes> tmp153 = tmp152;
-				int tmp154 = tmp153.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp154, dest);
-				foreach (IDCCampRes tmp155 in tmp153)
+				List<IDCCampRes> items = gifts;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (IDCCampRes item in items)
 				{
-					WriteIDCCampRes(tmp155, dest);
+					WriteIDCCampRes(item, dest);
 				}
 			}
-			List<IDCCampRes> tmp156 = obj.fetters;
-			if (tmp156 != null)
+			List<IDCCampRes> fetters = obj.fetters;
+			if (fetters != null)
 			{
-				List<IDCCampRes> tmp157 = tmp156;
-				int tmp158 = tmp157.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp158, dest);
-				foreach (IDCCampRes tmp159 in tmp157)
+				List<IDCCampRes> items = fetters;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (IDCCampRes item in items)
 				{
-					WriteIDCCampRes(tmp159, dest);
+					WriteIDCCampRes(item, dest);
 				}
 			}
-			List<IdCount> tmp160 = obj.umapSkillLevel;
-			if (tmp160 != null)
+			List<IdCount> umapSkillLevel = obj.umapSkillLevel;
+			if (umapSkillLevel != null)
 			{
-				List<IdCount> tmp161 = tmp160;
-				int tmp162 = tmp161.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp162, dest);
-				foreach (IdCount tmp163 in tmp161)
+				List<IdCount> items = umapSkillLevel;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (IdCount item in items)
 				{
-					WriteIdCount(tmp163, dest);
+					WriteIdCount(item, dest);
 				}
 			}
 		}
@@ -1099,211 +1099,211 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				THeroCard tmp164 = new THeroCard();
-				ProtoReader.NoteObject(tmp164, source);
-				obj = tmp164;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				THeroCard tmp165 = new THeroCard();
-				ProtoReader.NoteObject(tmp165, source);
-				obj = tmp165;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp166 = source.ReadUInt64();
-			obj.uuid = tmp166;
+			ulong uuid = source.ReadUInt64();
+			obj.uuid = uuid;
 			if (obj == null)
 			{
-				THeroCard tmp167 = new THeroCard();
-				ProtoReader.NoteObject(tmp167, source);
-				obj = tmp167;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp168 = source.ReadUInt32();
-			obj.tid = tmp168;
+			uint tid = source.ReadUInt32();
+			obj.tid = tid;
 			if (obj == null)
 			{
-				THeroCard tmp169 = new THeroCard();
-				ProtoReader.NoteObject(tmp169, source);
-				obj = tmp169;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp170 = source.ReadByte();
-			obj.level = tmp170;
+			byte level = source.ReadByte();
+			obj.level = level;
 			if (obj == null)
 			{
-				THeroCard tmp171 = new THeroCard();
-				ProtoReader.NoteObject(tmp171, source);
-				obj = tmp171;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp172 = source.ReadUInt32();
-			obj.exp = tmp172;
+			uint exp = source.ReadUInt32();
+			obj.exp = exp;
 			if (obj == null)
 			{
-				THeroCard tmp173 = new THeroCard();
-				ProtoReader.NoteObject(tmp173, source);
-				obj = tmp173;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp174 = source.ReadUInt32();
-			obj.star = tmp174;
+			uint star = source.ReadUInt32();
+			obj.star = star;
 			if (obj == null)
 			{
-				THeroCard tmp175 = new THeroCard();
-				ProtoReader.NoteObject(tmp175, source);
-				obj = tmp175;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp176 = source.ReadUInt32();
-			obj.evolveid = tmp176;
+			uint evolveid = source.ReadUInt32();
+			obj.evolveid = evolveid;
 			if (obj == null)
 			{
-				THeroCard tmp177 = new THeroCard();
-				ProtoReader.NoteObject(tmp177, source);
-				obj = tmp177;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp178 = source.ReadByte();
-			obj.pos = tmp178;
+			byte pos = source.ReadByte();
+			obj.pos = pos;
 			if (obj == null)
 			{
-				THeroCard tmp179 = new THeroCard();
-				ProtoReader.NoteObject(tmp179, source);
-				obj = tmp179;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			bool tmp180 = source.ReadBoolean();
-			obj.state = tmp180;
+			bool state = source.ReadBoolean();
+			obj.state = state;
 			if (obj == null)
 			{
-				THeroCard tmp181 = new THeroCard();
-				ProtoReader.NoteObject(tmp181, source);
-				obj = tmp181;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp182 = source.ReadByte();
-			obj.is_leader = tmp182;
+			byte is_leader = source.ReadByte();
+			obj.is_leader = is_leader;
 			if (obj == null)
 			{
-				THeroCard tmp183 = new THeroCard();
-				ProtoReader.NoteObject(tmp183, source);
-				obj = tmp183;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp184 = source.ReadUInt32();
-			obj.awakeLv = tmp184;
+			uint awakeLv = source.ReadUInt32();
+			obj.awakeLv = awakeLv;
 			if (obj == null)
 			{
-				THeroCard tmp185 = new THeroCard();
-				ProtoReader.NoteObject(tmp185, source);
-				obj = tmp185;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp186 = source.ReadUInt32();
-			obj.armsSkill = tmp186;
+			uint armsSkill = source.ReadUInt32();
+			obj.armsSkill = armsSkill;
 			if (obj == null)
 			{
-				THeroCard tmp187 = new THeroCard();
-				ProtoReader.NoteObject(tmp187, source);
-				obj = tmp187;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp188 = source.ReadUInt32();
-			obj.armslevel = tmp188;
+			uint armslevel = source.ReadUInt32();
+			obj.armslevel = armslevel;
 			if (obj == null)
 			{
-				THeroCard tmp189 = new THeroCard();
-				ProtoReader.NoteObject(tmp189, source);
-				obj = tmp189;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp190 = source.ReadUInt32();
-			obj.quenchCount = tmp190;
+			uint quenchCount = source.ReadUInt32();
+			obj.quenchCount = quenchCount;
 			if (obj == null)
 			{
-				THeroCard tmp191 = new THeroCard();
-				ProtoReader.NoteObject(tmp191, source);
-				obj = tmp191;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp192 = source.ReadUInt32();
-			obj.talentLv = tmp192;
+			uint talentLv = source.ReadUInt32();
+			obj.talentLv = talentLv;
 			if (obj == null)
 			{
-				THeroCard tmp193 = new THeroCard();
-				ProtoReader.NoteObject(tmp193, source);
-				obj = tmp193;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp194 = source.ReadUInt32();
-			obj.talentExp = tmp194;
+			uint talentExp = source.ReadUInt32();
+			obj.talentExp = talentExp;
 			if (obj == null)
 			{
-				THeroCard tmp195 = new THeroCard();
-				ProtoReader.NoteObject(tmp195, source);
-				obj = tmp195;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp196 = source.ReadUInt32();
-			obj.dwFashionId = tmp196;
+			uint dwFashionId = source.ReadUInt32();
+			obj.dwFashionId = dwFashionId;
 			if (obj == null)
 			{
-				THeroCard tmp197 = new THeroCard();
-				ProtoReader.NoteObject(tmp197, source);
-				obj = tmp197;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<EquipKV> tmp198 = obj.equips;
-			if (tmp198 == null)
+			List<EquipKV> equips = obj.equips;
+			if (equips == null)
 			{
-				tmp198 = new List<EquipKV>();
+				equips = new List<EquipKV>();
 			}
-			ushort tmp199 = source.ReadUInt16();
-			while (tmp199 != 0)
+			ushort equipsCount = source.ReadUInt16();
+			while (equipsCount != 0)
 			{
-				tmp198.Add(ReadEquipKV(null, source));
-				tmp199 -= (ushort)1;
-			}
-			if (obj == null)
-			{
-				THeroCard tmp200 = new THeroCard();
-				ProtoReader.NoteObject(tmp200, source);
-				obj = tmp200;
-			}
-			List<IDCCampRes> tmp201 = obj.gifts;
-			if (tmp201 == null)
-			{
-				tmp201 = new List<IDCCampRes>();
-			}
-			ushort tmp202 = source.ReadUInt16();
-			while (tmp202 != 0)
-			{
-				tmp201.Add(ReadIDCCampRes(null, source));
-				tmp202 -= (ushort)1;
+				equips.Add(ReadEquipKV(null, source));
+				equipsCount -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				THeroCard tmp203 = new THeroCard();
-				ProtoReader.NoteObject(tmp203, source);
-				obj = tmp203;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<IDCCampRes> tmp204 = obj.fetters;
-			if (tmp204 == null)
+			List<IDCCampRes> gifts = obj.gifts;
+			if (gifts == null)
 			{
-				tmp204 = new List<IDCCampRes>();
+				gifts = new List<IDCCampRes>();
 			}
-			ushort tmp205 = source.ReadUInt16();
-			while (tmp205 != 0)
+			ushort giftsCount = source.ReadUInt16();
+			while (giftsCount != 0)
 			{
-				tmp204.Add(ReadIDCCampRes(null, source));
-				tmp205 -= (ushort)1;
-			}
-			if (obj == null)
-			{
-				THeroCard tmp206 = new THeroCard();
-				ProtoReader.NoteObject(tmp206, source);
-				obj = tmp206;
-			}
-			List<IdCount> tmp207 = obj.umapSkillLevel;
-			if (tmp207 == null)
-			{
-				tmp207 = new List<IdCount>();
-			}
-			ushort tmp208 = source.ReadUInt16();
-			while (tmp208 != 0)
-			{
-				tmp207.Add(ReadIdCount(null, source));
-				tmp208 -= (ushort)1;
+				gifts.Add(ReadIDCCampRes(null, source));
+				giftsCount -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				THeroCard tmp209 = new THeroCard();
-				ProtoReader.NoteObject(tmp209, source);
-				obj = tmp209;
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			List<IDCCampRes> fetters = obj.fetters;
+			if (fetters == null)
+			{
+				fetters = new List<IDCCampRes>();
+			}
+			ushort fettersCount = source.ReadUInt16();
+			while (fettersCount != 0)
+			{
+				fetters.Add(ReadIDCCampRes(null, source));
+				fettersCount -= (ushort)1;
+			}
+			if (obj == null)
+			{
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
+			}
+			List<IdCount> umapSkillLevel = obj.umapSkillLevel;
+			if (umapSkillLevel == null)
+			{
+				umapSkillLevel = new List<IdCount>();
+			}
+			ushort umapSkillLevelCount = source.ReadUInt16();
+			while (umapSkillLevelCount != 0)
+			{
+				umapSkillLevel.Add(ReadIdCount(null, source));
+				umapSkillLevelCount -= (ushort)1;
+			}
+			if (obj == null)
+			{
+				THeroCard created = new THeroCard();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1318,15 +1318,15 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(TopArenaType), obj.GetType());
 			}
 			ProtoWriter.WriteByte(obj.byFightType, dest);
-			List<TopArenaOneTeam> tmp210 = obj.vecTeams;
-			if (tmp210 != null)
+			List<TopArenaOneTeam> vecTeams = obj.vecTeams;
+			if (vecTeams != null)
 			{
-				List<TopArenaOneTeam> tmp211 = tmp210;
-				int tmp212 = tmp211.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp212, dest);
-				foreach (TopArenaOneTeam tmp213 in tmp211)
+				List<TopArenaOneTeam> items = vecTeams;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (TopArenaOneTeam item in items)
 				{
-					WriteTopArenaOneTeam(tmp213, dest);
+					WriteTopArenaOneTeam(item, dest);
 				}
 			}
 		}
@@ -1337,40 +1337,40 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TopArenaType tmp214 = new TopArenaType();
-				ProtoReader.NoteObject(tmp214, source);
-				obj = tmp214;
+				TopArenaType created = new TopArenaType();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TopArenaType tmp215 = new TopArenaType();
-				ProtoReader.NoteObject(tmp215, source);
-				obj = tmp215;
+				TopArenaType created = new TopArenaType();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp216 = source.ReadByte();
-			obj.byFightType = tmp216;
+			byte byFightType = source.ReadByte();
+			obj.byFightType = byFightType;
 			if (obj == null)
 			{
-				TopArenaType tmp217 = new TopArenaType();
-				ProtoReader.NoteObject(tmp217, source);
-				obj = tmp217;
+				TopArenaType created = new TopArenaType();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<TopArenaOneTeam> tmp218 = obj.vecTeams;
-			if (tmp218 == null)
+			List<TopArenaOneTeam> vecTeams = obj.vecTeams;
+			if (vecTeams == null)
 			{
-				tmp218 = new List<TopArenaOneTeam>();
+				vecTeams = new List<TopArenaOneTeam>();
 			}
-			ushort tmp219 = source.ReadUInt16();
-			while (tmp219 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp218.Add(ReadTopArenaOneTeam(null, source));
-				tmp219 -= (ushort)1;
+				vecTeams.Add(ReadTopArenaOneTeam(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				TopArenaType tmp220 = new TopArenaType();
-				ProtoReader.NoteObject(tmp220, source);
-				obj = tmp220;
+				TopArenaType created = new TopArenaType();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1394,31 +1394,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TPackItem tmp221 = new TPackItem();
-				ProtoReader.NoteObject(tmp221, source);
-				obj = tmp221;
+				TPackItem created = new TPackItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TPackItem tmp222 = new TPackItem();
-				ProtoReader.NoteObject(tmp222, source);
-				obj = tmp222;
+				TPackItem created = new TPackItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp223 = source.ReadUInt32();
-			obj.tid = tmp223;
+			uint tid = source.ReadUInt32();
+			obj.tid = tid;
 			if (obj == null)
 			{
-				TPackItem tmp224 = new TPackItem();
-				ProtoReader.NoteObject(tmp224, source);
-				obj = tmp224;
+				TPackItem created = new TPackItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp225 = source.ReadUInt32();
-			obj.count = tmp225;
+			uint count = source.ReadUInt32();
+			obj.count = count;
 			if (obj == null)
 			{
-				TPackItem tmp226 = new TPackItem();
-				ProtoReader.NoteObject(tmp226, source);
-				obj = tmp226;
+				TPackItem created = new TPackItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1435,15 +1435,15 @@ namespace SanGuo.Protocol
 			}
 			ProtoWriter.WriteUInt32(obj.days, dest);
 			ProtoWriter.WriteUInt32(obj.status, dest);
-			List<MemberCount> tmp227 = obj.rewardlist;
-			if (tmp227 != null)
+			List<MemberCount> rewardlist = obj.rewardlist;
+			if (rewardlist != null)
 			{
-				List<MemberCount> tmp228 = tmp227;
-				int tmp229 = tmp228.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp229, dest);
-				foreach (MemberCount tmp230 in tmp228)
+				List<MemberCount> items = rewardlist;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (MemberCount item in items)
 				{
-					WriteMemberCount(tmp230, dest);
+					WriteMemberCount(item, dest);
 				}
 			}
 		}
@@ -1454,48 +1454,48 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TPaySumDaySta tmp231 = new TPaySumDaySta();
-				ProtoReader.NoteObject(tmp231, source);
-				obj = tmp231;
+				TPaySumDaySta created = new TPaySumDaySta();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TPaySumDaySta tmp232 = new TPaySumDaySta();
-				ProtoReader.NoteObject(tmp232, source);
-				obj = tmp232;
+				TPaySumDaySta created = new TPaySumDaySta();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp233 = source.ReadUInt32();
-			obj.days = tmp233;
+			uint days = source.ReadUInt32();
+			obj.days = days;
 			if (obj == null)
 			{
-				TPaySumDaySta tmp234 = new TPaySumDaySta();
-				ProtoReader.NoteObject(tmp234, source);
-				obj = tmp234;
+				TPaySumDaySta created = new TPaySumDaySta();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp235 = source.ReadUInt32();
-			obj.status = tmp235;
+			uint status = source.ReadUInt32();
+			obj.status = status;
 			if (obj == null)
 			{
-				TPaySumDaySta tmp236 = new TPaySumDaySta();
-				ProtoReader.NoteObject(tmp236, source);
-				obj = tmp236;
+				TPaySumDaySta created = new TPaySumDaySta();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<MemberCount> tmp237 = obj.rewardlist;
-			if (tmp237 == null)
+			List<MemberCount> rewardlist = obj.rewardlist;
+			if (rewardlist == null)
 			{
-				tmp237 = new List<MemberCount>();
+				rewardlist = new List<MemberCount>();
 			}
-			ushort tmp238 = source.ReadUInt16();
-			while (tmp238 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp237.Add(ReadMemberCount(null, source));
-				tmp238 -= (ushort)1;
+				rewardlist.Add(ReadMemberCount(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				TPaySumDaySta tmp239 = new TPaySumDaySta();
-				ProtoReader.NoteObject(tmp239, source);
-				obj = tmp239;
+				TPaySumDaySta created = new TPaySumDaySta();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1519,31 +1519,31 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TPVEBossSpot tmp240 = new TPVEBossSpot();
-				ProtoReader.NoteObject(tmp240, source);
-				obj = tmp240;
+				TPVEBossSpot created = new TPVEBossSpot();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TPVEBossSpot tmp241 = new TPVEBossSpot();
-				ProtoReader.NoteObject(tmp241, source);
-				obj = tmp241;
+				TPVEBossSpot created = new TPVEBossSpot();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp242 = source.ReadUInt32();
-			obj.spotid = tmp242;
+			uint spotid = source.ReadUInt32();
+			obj.spotid = spotid;
 			if (obj == null)
 			{
-				TPVEBossSpot tmp243 = new TPVEBossSpot();
-				ProtoReader.NoteObject(tmp243, source);
-				obj = tmp243;
+				TPVEBossSpot created = new TPVEBossSpot();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp244 = source.ReadUInt32();
-			obj.stars = tmp244;
+			uint stars = source.ReadUInt32();
+			obj.stars = stars;
 			if (obj == null)
 			{
-				TPVEBossSpot tmp245 = new TPVEBossSpot();
-				ProtoReader.NoteObject(tmp245, source);
-				obj = tmp245;
+				TPVEBossSpot created = new TPVEBossSpot();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1569,47 +1569,47 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TRankItem tmp246 = new TRankItem();
-				ProtoReader.NoteObject(tmp246, source);
-				obj = tmp246;
+				TRankItem created = new TRankItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TRankItem tmp247 = new TRankItem();
-				ProtoReader.NoteObject(tmp247, source);
-				obj = tmp247;
+				TRankItem created = new TRankItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp248 = source.ReadUInt32();
-			obj.rank = tmp248;
+			uint rank = source.ReadUInt32();
+			obj.rank = rank;
 			if (obj == null)
 			{
-				TRankItem tmp249 = new TRankItem();
-				ProtoReader.NoteObject(tmp249, source);
-				obj = tmp249;
+				TRankItem created = new TRankItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp250 = source.ReadUInt32();
-			obj.uid = tmp250;
+			uint uid = source.ReadUInt32();
+			obj.uid = uid;
 			if (obj == null)
 			{
-				TRankItem tmp251 = new TRankItem();
-				ProtoReader.NoteObject(tmp251, source);
-				obj = tmp251;
+				TRankItem created = new TRankItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp252 = source.ReadUInt32();
-			obj.score = tmp252;
+			uint score = source.ReadUInt32();
+			obj.score = score;
 			if (obj == null)
 			{
-				TRankItem tmp253 = new TRankItem();
-				ProtoReader.NoteObject(tmp253, source);
-				obj = tmp253;
+				TRankItem created = new TRankItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp254 = source.ReadUInt32();
-			obj.ud = tmp254;
+			uint ud = source.ReadUInt32();
+			obj.ud = ud;
 			if (obj == null)
 			{
-				TRankItem tmp255 = new TRankItem();
-				ProtoReader.NoteObject(tmp255, source);
-				obj = tmp255;
+				TRankItem created = new TRankItem();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1627,15 +1627,15 @@ namespace SanGuo.Protocol
 			ProtoWriter.WriteUInt32(obj.relicsid, dest);
 			ProtoWriter.WriteUInt32(obj.grade, dest);
 			ProtoWriter.WriteUInt32(obj.state, dest);
-			List<TRelicsSub> tmp256 = obj.relicsSubList;
-			if (tmp256 != null)
+			List<TRelicsSub> relicsSubList = obj.relicsSubList;
+			if (relicsSubList != null)
 			{
-				List<TRelicsSub> tmp257 = tmp256;
-				int tmp258 = tmp257.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp258, dest);
-				foreach (TRelicsSub tmp259 in tmp257)
+				List<TRelicsSub> items = relicsSubList;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (TRelicsSub item in items)
 				{
-					WriteTRelicsSub(tmp259, dest);
+					WriteTRelicsSub(item, dest);
 				}
 			}
 		}
@@ -1646,56 +1646,56 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TRelicsBase tmp260 = new TRelicsBase();
-				ProtoReader.NoteObject(tmp260, source);
-				obj = tmp260;
+				TRelicsBase created = new TRelicsBase();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TRelicsBase tmp261 = new TRelicsBase();
-				ProtoReader.NoteObject(tmp261, source);
-				obj = tmp261;
+				TRelicsBase created = new TRelicsBase();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp262 = source.ReadUInt32();
-			obj.relicsid = tmp262;
+			uint relicsid = source.ReadUInt32();
+			obj.relicsid = relicsid;
 			if (obj == null)
 			{
-				TRelicsBase tmp263 = new TRelicsBase();
-				ProtoReader.NoteObject(tmp263, source);
-				obj = tmp263;
+				TRelicsBase created = new TRelicsBase();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp264 = source.ReadUInt32();
-			obj.grade = tmp264;
+			uint grade = source.ReadUInt32();
+			obj.grade = grade;
 			if (obj == null)
 			{
-				TRelicsBase tmp265 = new TRelicsBase();
-				ProtoReader.NoteObject(tmp265, source);
-				obj = tmp265;
+				TRelicsBase created = new TRelicsBase();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp266 = source.ReadUInt32();
-			obj.state = tmp266;
+			uint state = source.ReadUInt32();
+			obj.state = state;
 			if (obj == null)
 			{
-				TRelicsBase tmp267 = new TRelicsBase();
-				ProtoReader.NoteObject(tmp267, source);
-				obj = tmp267;
+				TRelicsBase created = new TRelicsBase();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<TRelicsSub> tmp268 = obj.relicsSubList;
-			if (tmp268 == null)
+			List<TRelicsSub> relicsSubList = obj.relicsSubList;
+			if (relicsSubList == null)
 			{
-				tmp268 = new List<TRelicsSub>();
+				relicsSubList = new List<TRelicsSub>();
 			}
-			ushort tmp269 = source.ReadUInt16();
-			while (tmp269 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp268.Add(ReadTRelicsSub(null, source));
-				tmp269 -= (ushort)1;
+				relicsSubList.Add(ReadTRelicsSub(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				TRelicsBase tmp270 = new TRelicsBase();
-				ProtoReader.NoteObject(tmp270, source);
-				obj = tmp270;
+				TRelicsBase created = new TRelicsBase();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1720,39 +1720,39 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TRelicsSub tmp271 = new TRelicsSub();
-				ProtoReader.NoteObject(tmp271, source);
-				obj = tmp271;
+				TRelicsSub created = new TRelicsSub();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TRelicsSub tmp272 = new TRelicsSub();
-				ProtoReader.NoteObject(tmp272, source);
-				obj = tmp272;
+				TRelicsSub created = new TRelicsSub();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp273 = source.ReadUInt32();
-			obj.relicsSlotID = tmp273;
+			uint relicsSlotID = source.ReadUInt32();
+			obj.relicsSlotID = relicsSlotID;
 			if (obj == null)
 			{
-				TRelicsSub tmp274 = new TRelicsSub();
-				ProtoReader.NoteObject(tmp274, source);
-				obj = tmp274;
+				TRelicsSub created = new TRelicsSub();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp275 = source.ReadUInt32();
-			obj.level = tmp275;
+			uint level = source.ReadUInt32();
+			obj.level = level;
 			if (obj == null)
 			{
-				TRelicsSub tmp276 = new TRelicsSub();
-				ProtoReader.NoteObject(tmp276, source);
-				obj = tmp276;
+				TRelicsSub created = new TRelicsSub();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp277 = source.ReadUInt32();
-			obj.curexp = tmp277;
+			uint curexp = source.ReadUInt32();
+			obj.curexp = curexp;
 			if (obj == null)
 			{
-				TRelicsSub tmp278 = new TRelicsSub();
-				ProtoReader.NoteObject(tmp278, source);
-				obj = tmp278;
+				TRelicsSub created = new TRelicsSub();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1799,87 +1799,87 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TTrialsAttr tmp279 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp279, source);
-				obj = tmp279;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TTrialsAttr tmp280 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp280, source);
-				obj = tmp280;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp281 = source.ReadUInt32();
-			obj.unHeroTid = tmp281;
+			uint unHeroTid = source.ReadUInt32();
+			obj.unHeroTid = unHeroTid;
 			if (obj == null)
 			{
-				TTrialsAttr tmp282 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp282, source);
-				obj = tmp282;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ushort tmp283 = source.ReadUInt16();
-			obj.nLevel = tmp283;
+			ushort nLevel = source.ReadUInt16();
+			obj.nLevel = nLevel;
 			if (obj == null)
 			{
-				TTrialsAttr tmp284 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp284, source);
-				obj = tmp284;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp285 = source.ReadByte();
-			obj.npos = tmp285;
+			byte npos = source.ReadByte();
+			obj.npos = npos;
 			if (obj == null)
 			{
-				TTrialsAttr tmp286 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp286, source);
-				obj = tmp286;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp287 = source.ReadUInt32();
-			obj.nCurHp = tmp287;
+			uint nCurHp = source.ReadUInt32();
+			obj.nCurHp = nCurHp;
 			if (obj == null)
 			{
-				TTrialsAttr tmp288 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp288, source);
-				obj = tmp288;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp289 = source.ReadUInt32();
-			obj.nOriHp = tmp289;
+			uint nOriHp = source.ReadUInt32();
+			obj.nOriHp = nOriHp;
 			if (obj == null)
 			{
-				TTrialsAttr tmp290 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp290, source);
-				obj = tmp290;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp291 = source.ReadUInt32();
-			obj.nAnger = tmp291;
+			uint nAnger = source.ReadUInt32();
+			obj.nAnger = nAnger;
 			if (obj == null)
 			{
-				TTrialsAttr tmp292 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp292, source);
-				obj = tmp292;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp293 = source.ReadUInt32();
-			obj.nevolvoid = tmp293;
+			uint nevolvoid = source.ReadUInt32();
+			obj.nevolvoid = nevolvoid;
 			if (obj == null)
 			{
-				TTrialsAttr tmp294 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp294, source);
-				obj = tmp294;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp295 = source.ReadUInt32();
-			obj.awakeLv = tmp295;
+			uint awakeLv = source.ReadUInt32();
+			obj.awakeLv = awakeLv;
 			if (obj == null)
 			{
-				TTrialsAttr tmp296 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp296, source);
-				obj = tmp296;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp297 = source.ReadUInt32();
-			obj.armsLv = tmp297;
+			uint armsLv = source.ReadUInt32();
+			obj.armsLv = armsLv;
 			if (obj == null)
 			{
-				TTrialsAttr tmp298 = new TTrialsAttr();
-				ProtoReader.NoteObject(tmp298, source);
-				obj = tmp298;
+				TTrialsAttr created = new TTrialsAttr();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1905,39 +1905,39 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				TTrialsCampHistory tmp299 = new TTrialsCampHistory();
-				ProtoReader.NoteObject(tmp299, source);
-				obj = tmp299;
+				TTrialsCampHistory created = new TTrialsCampHistory();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				TTrialsCampHistory tmp300 = new TTrialsCampHistory();
-				ProtoReader.NoteObject(tmp300, source);
-				obj = tmp300;
+				TTrialsCampHistory created = new TTrialsCampHistory();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp301 = source.ReadUInt64();
-			obj.unHeroID = tmp301;
+			ulong unHeroID = source.ReadUInt64();
+			obj.unHeroID = unHeroID;
 			if (obj == null)
 			{
-				TTrialsCampHistory tmp302 = new TTrialsCampHistory();
-				ProtoReader.NoteObject(tmp302, source);
-				obj = tmp302;
+				TTrialsCampHistory created = new TTrialsCampHistory();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp303 = source.ReadUInt32();
-			obj.unCurHP = tmp303;
+			uint unCurHP = source.ReadUInt32();
+			obj.unCurHP = unCurHP;
 			if (obj == null)
 			{
-				TTrialsCampHistory tmp304 = new TTrialsCampHistory();
-				ProtoReader.NoteObject(tmp304, source);
-				obj = tmp304;
+				TTrialsCampHistory created = new TTrialsCampHistory();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp305 = source.ReadUInt32();
-			obj.unAnger = tmp305;
+			uint unAnger = source.ReadUInt32();
+			obj.unAnger = unAnger;
 			if (obj == null)
 			{
-				TTrialsCampHistory tmp306 = new TTrialsCampHistory();
-				ProtoReader.NoteObject(tmp306, source);
-				obj = tmp306;
+				TTrialsCampHistory created = new TTrialsCampHistory();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -1952,15 +1952,15 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(UserBattleInfo), obj.GetType());
 			}
 			ProtoWriter.WriteUInt32(obj.roleId, dest);
-			List<HeroShowInfo> tmp307 = obj.heros;
-			if (tmp307 != null)
+			List<HeroShowInfo> heros = obj.heros;
+			if (heros != null)
 			{
-				List<HeroShowInfo> tmp308 = tmp307;
-				int tmp309 = tmp308.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp309, dest);
-				foreach (HeroShowInfo tmp310 in tmp308)
+				List<HeroShowInfo> items = heros;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (HeroShowInfo item in items)
 				{
-					WriteHeroShowInfo(tmp310, dest);
+					WriteHeroShowInfo(item, dest);
 				}
 			}
 		}
@@ -1971,40 +1971,40 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				UserBattleInfo tmp311 = new UserBattleInfo();
-				ProtoReader.NoteObject(tmp311, source);
-				obj = tmp311;
+				UserBattleInfo created = new UserBattleInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				UserBattleInfo tmp312 = new UserBattleInfo();
-				ProtoReader.NoteObject(tmp312, source);
-				obj = tmp312;
+				UserBattleInfo created = new UserBattleInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp313 = source.ReadUInt32();
-			obj.roleId = tmp313;
+			uint roleId = source.ReadUInt32();
+			obj.roleId = roleId;
 			if (obj == null)
 			{
-				UserBattleInfo tmp314 = new UserBattleInfo();
-				ProtoReader.NoteObject(tmp314, source);
-				obj = tmp314;
+				UserBattleInfo created = new UserBattleInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<HeroShowInfo> tmp315 = obj.heros;
-			if (tmp315 == null)
+			List<HeroShowInfo> heros = obj.heros;
+			if (heros == null)
 			{
-				tmp315 = new List<HeroShowInfo>();
+				heros = new List<HeroShowInfo>();
 			}
-			ushort tmp316 = source.ReadUInt16();
-			while (tmp316 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp315.Add(ReadHeroShowInfo(null, source));
-				tmp316 -= (ushort)1;
+				heros.Add(ReadHeroShowInfo(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				UserBattleInfo tmp317 = new UserBattleInfo();
-				ProtoReader.NoteObject(tmp317, source);
-				obj = tmp317;
+				UserBattleInfo created = new UserBattleInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}

@@ -21,93 +21,93 @@ namespace SanGuo.Protocol
             // field read overwrites what it held.
             if (instance == null)
             {
-                InvadeMonster local1 = new InvadeMonster();
+                InvadeMonster created = new InvadeMonster();
                 // The new object is registered with the reader before any of its fields are read.
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                InvadeMonster local2 = new InvadeMonster();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                InvadeMonster created = new InvadeMonster();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.mid = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.mid = intValue;
             if (instance == null)
             {
-                InvadeMonster local3 = new InvadeMonster();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                InvadeMonster created = new InvadeMonster();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.fightid = r0;
+            intValue = reader.ReadUInt32();
+            instance.fightid = intValue;
             if (instance == null)
             {
-                InvadeMonster local4 = new InvadeMonster();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                InvadeMonster created = new InvadeMonster();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             // The string sits between fightid and level. A null result leaves the existing name
             // untouched, so a reused instance keeps its old name in that case.
-            string text0 = reader.ReadString();
-            if (text0 != null)
+            string name = reader.ReadString();
+            if (name != null)
             {
-                instance.name = text0;
+                instance.name = name;
             }
             if (instance == null)
             {
-                InvadeMonster local5 = new InvadeMonster();
-                ProtoReader.NoteObject(local5, reader);
-                instance = local5;
+                InvadeMonster created = new InvadeMonster();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.level = r0;
+            intValue = reader.ReadUInt32();
+            instance.level = intValue;
             if (instance == null)
             {
-                InvadeMonster local6 = new InvadeMonster();
-                ProtoReader.NoteObject(local6, reader);
-                instance = local6;
+                InvadeMonster created = new InvadeMonster();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.pic = r0;
+            intValue = reader.ReadUInt32();
+            instance.pic = intValue;
             if (instance == null)
             {
-                InvadeMonster local7 = new InvadeMonster();
-                ProtoReader.NoteObject(local7, reader);
-                instance = local7;
+                InvadeMonster created = new InvadeMonster();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.maxhp = r0;
+            intValue = reader.ReadUInt32();
+            instance.maxhp = intValue;
             if (instance == null)
             {
-                InvadeMonster local8 = new InvadeMonster();
-                ProtoReader.NoteObject(local8, reader);
-                instance = local8;
+                InvadeMonster created = new InvadeMonster();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.hp = r0;
+            intValue = reader.ReadUInt32();
+            instance.hp = intValue;
             if (instance == null)
             {
-                InvadeMonster local9 = new InvadeMonster();
-                ProtoReader.NoteObject(local9, reader);
-                instance = local9;
+                InvadeMonster created = new InvadeMonster();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.lockuid = r0;
+            intValue = reader.ReadUInt32();
+            instance.lockuid = intValue;
             if (instance == null)
             {
-                InvadeMonster local10 = new InvadeMonster();
-                ProtoReader.NoteObject(local10, reader);
-                instance = local10;
+                InvadeMonster created = new InvadeMonster();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.lockTime = r0;
+            intValue = reader.ReadUInt32();
+            instance.lockTime = intValue;
             if (instance == null)
             {
-                InvadeMonster local11 = new InvadeMonster();
-                ProtoReader.NoteObject(local11, reader);
-                instance = local11;
+                InvadeMonster created = new InvadeMonster();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -143,87 +143,87 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                InvadeMonsterHero local1 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                InvadeMonsterHero local2 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.hid = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.hid = intValue;
             if (instance == null)
             {
-                InvadeMonsterHero local3 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.hp = r0;
+            intValue = reader.ReadUInt32();
+            instance.hp = intValue;
             if (instance == null)
             {
-                InvadeMonsterHero local4 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.maxHp = r0;
+            intValue = reader.ReadUInt32();
+            instance.maxHp = intValue;
             if (instance == null)
             {
-                InvadeMonsterHero local5 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local5, reader);
-                instance = local5;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.anger = r0;
+            intValue = reader.ReadUInt32();
+            instance.anger = intValue;
             if (instance == null)
             {
-                InvadeMonsterHero local6 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local6, reader);
-                instance = local6;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.level = r0;
+            intValue = reader.ReadUInt32();
+            instance.level = intValue;
             if (instance == null)
             {
-                InvadeMonsterHero local7 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local7, reader);
-                instance = local7;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.evolveid = r0;
+            intValue = reader.ReadUInt32();
+            instance.evolveid = intValue;
             if (instance == null)
             {
-                InvadeMonsterHero local8 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local8, reader);
-                instance = local8;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.awakeLv = r0;
+            intValue = reader.ReadUInt32();
+            instance.awakeLv = intValue;
             if (instance == null)
             {
-                InvadeMonsterHero local9 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local9, reader);
-                instance = local9;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.armsLv = r0;
+            intValue = reader.ReadUInt32();
+            instance.armsLv = intValue;
             if (instance == null)
             {
-                InvadeMonsterHero local10 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local10, reader);
-                instance = local10;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.pos = r0;
+            intValue = reader.ReadUInt32();
+            instance.pos = intValue;
             if (instance == null)
             {
-                InvadeMonsterHero local11 = new InvadeMonsterHero();
-                ProtoReader.NoteObject(local11, reader);
-                instance = local11;
+                InvadeMonsterHero created = new InvadeMonsterHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -249,39 +249,39 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                InvadeRankInfo local1 = new InvadeRankInfo();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                InvadeRankInfo created = new InvadeRankInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                InvadeRankInfo local2 = new InvadeRankInfo();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                InvadeRankInfo created = new InvadeRankInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            uint r0 = reader.ReadUInt32();
-            instance.uid = r0;
+            uint intValue = reader.ReadUInt32();
+            instance.uid = intValue;
             if (instance == null)
             {
-                InvadeRankInfo local3 = new InvadeRankInfo();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                InvadeRankInfo created = new InvadeRankInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.killnum = r0;
+            intValue = reader.ReadUInt32();
+            instance.killnum = intValue;
             if (instance == null)
             {
-                InvadeRankInfo local4 = new InvadeRankInfo();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                InvadeRankInfo created = new InvadeRankInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.killtime = r0;
+            intValue = reader.ReadUInt32();
+            instance.killtime = intValue;
             if (instance == null)
             {
-                InvadeRankInfo local5 = new InvadeRankInfo();
-                ProtoReader.NoteObject(local5, reader);
-                instance = local5;
+                InvadeRankInfo created = new InvadeRankInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -310,47 +310,47 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                InvadeWaveInfo local1 = new InvadeWaveInfo();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                InvadeWaveInfo created = new InvadeWaveInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                InvadeWaveInfo local2 = new InvadeWaveInfo();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                InvadeWaveInfo created = new InvadeWaveInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.line = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.line = intValue;
             if (instance == null)
             {
-                InvadeWaveInfo local3 = new InvadeWaveInfo();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                InvadeWaveInfo created = new InvadeWaveInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.waveid = r0;
+            intValue = reader.ReadUInt32();
+            instance.waveid = intValue;
             if (instance == null)
             {
-                InvadeWaveInfo local4 = new InvadeWaveInfo();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                InvadeWaveInfo created = new InvadeWaveInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.borntime = r0;
+            intValue = reader.ReadUInt32();
+            instance.borntime = intValue;
             if (instance == null)
             {
-                InvadeWaveInfo local5 = new InvadeWaveInfo();
-                ProtoReader.NoteObject(local5, reader);
-                instance = local5;
+                InvadeWaveInfo created = new InvadeWaveInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.alivecount = r0;
+            intValue = reader.ReadUInt32();
+            instance.alivecount = intValue;
             if (instance == null)
             {
-                InvadeWaveInfo local6 = new InvadeWaveInfo();
-                ProtoReader.NoteObject(local6, reader);
-                instance = local6;
+                InvadeWaveInfo created = new InvadeWaveInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -376,31 +376,31 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                InvadeWaveInfoBoom local1 = new InvadeWaveInfoBoom();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                InvadeWaveInfoBoom created = new InvadeWaveInfoBoom();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                InvadeWaveInfoBoom local2 = new InvadeWaveInfoBoom();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                InvadeWaveInfoBoom created = new InvadeWaveInfoBoom();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.waveid = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.waveid = intValue;
             if (instance == null)
             {
-                InvadeWaveInfoBoom local3 = new InvadeWaveInfoBoom();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                InvadeWaveInfoBoom created = new InvadeWaveInfoBoom();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.line = r0;
+            intValue = reader.ReadUInt32();
+            instance.line = intValue;
             if (instance == null)
             {
-                InvadeWaveInfoBoom local4 = new InvadeWaveInfoBoom();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                InvadeWaveInfoBoom created = new InvadeWaveInfoBoom();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -425,31 +425,31 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                levelgift local1 = new levelgift();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                levelgift created = new levelgift();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                levelgift local2 = new levelgift();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                levelgift created = new levelgift();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.level = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.level = intValue;
             if (instance == null)
             {
-                levelgift local3 = new levelgift();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                levelgift created = new levelgift();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.status = r0;
+            intValue = reader.ReadUInt32();
+            instance.status = intValue;
             if (instance == null)
             {
-                levelgift local4 = new levelgift();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                levelgift created = new levelgift();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -473,24 +473,24 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                LFAckBuyAlive local1 = new LFAckBuyAlive();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                LFAckBuyAlive created = new LFAckBuyAlive();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                LFAckBuyAlive local2 = new LFAckBuyAlive();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                LFAckBuyAlive created = new LFAckBuyAlive();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             // One byte, matching the single WriteByte in WriteLFAckBuyAlive.
-            byte r0 = reader.ReadByte();
-            instance.byCityId = r0;
+            byte byCityId = reader.ReadByte();
+            instance.byCityId = byCityId;
             if (instance == null)
             {
-                LFAckBuyAlive local3 = new LFAckBuyAlive();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                LFAckBuyAlive created = new LFAckBuyAlive();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -507,16 +507,16 @@ namespace SanGuo.Protocol
             }
             // A null name writes nothing at all, with no placeholder. The next bytes on the wire
             // are then whatever follows.
-            string text0 = instance.name;
-            if (text0 != null)
+            string text = instance.name;
+            if (text != null)
             {
-                ProtoWriter.WriteString(text0, writer);
+                ProtoWriter.WriteString(text, writer);
             }
             // The same rule applies to league: null produces no bytes.
-            text0 = instance.league;
-            if (text0 != null)
+            text = instance.league;
+            if (text != null)
             {
-                ProtoWriter.WriteString(text0, writer);
+                ProtoWriter.WriteString(text, writer);
             }
             ProtoWriter.WriteUInt32(instance.uid, writer);
             ProtoWriter.WriteUInt32(instance.level, writer);
@@ -524,22 +524,22 @@ namespace SanGuo.Protocol
             ProtoWriter.WriteUInt32(instance.power, writer);
             ProtoWriter.WriteUInt32(instance.speed, writer);
             // A null forms list writes neither a count nor any heroes.
-            List<LFAttackHero> list0 = instance.forms;
-            if (list0 != null)
+            List<LFAttackHero> forms = instance.forms;
+            if (forms != null)
             {
-                int num0;
-                num0 = list0.Count;
+                int count;
+                count = forms.Count;
                 // The count is cast to 16 bits. Lists longer than 65535 wrap: 70000 entries are
                 // announced as 4464 while all 70000 records are still written. Keep the list at
                 // 65535 or fewer.
-                ProtoWriter.WriteUInt16((ushort) num0, writer);
+                ProtoWriter.WriteUInt16((ushort) count, writer);
                 // Each hero goes through WriteLFAttackHero, so every element must be exactly
                 // LFAttackHero and not null.
-                IEnumerator<LFAttackHero> enumerator = list0.GetEnumerator();
+                IEnumerator<LFAttackHero> enumerator = forms.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
-                    LFAttackHero local0 = enumerator.Current;
-                    WriteLFAttackHero(local0, writer);
+                    LFAttackHero item = enumerator.Current;
+                    WriteLFAttackHero(item, writer);
                 }
             }
         }
@@ -552,103 +552,103 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                LFAttackForm local1 = new LFAttackForm();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                LFAttackForm created = new LFAttackForm();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                LFAttackForm local2 = new LFAttackForm();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                LFAttackForm created = new LFAttackForm();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             // A null string from the reader leaves the existing name as it was.
-            string text0 = reader.ReadString();
-            if (text0 != null)
+            string text = reader.ReadString();
+            if (text != null)
             {
-                instance.name = text0;
+                instance.name = text;
             }
             if (instance == null)
             {
-                LFAttackForm local3 = new LFAttackForm();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                LFAttackForm created = new LFAttackForm();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             // league follows the same rule: null keeps the previous value.
-            text0 = reader.ReadString();
-            if (text0 != null)
+            text = reader.ReadString();
+            if (text != null)
             {
-                instance.league = text0;
+                instance.league = text;
             }
             if (instance == null)
             {
-                LFAttackForm local4 = new LFAttackForm();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                LFAttackForm created = new LFAttackForm();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.uid = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.uid = intValue;
             if (instance == null)
             {
-                LFAttackForm local5 = new LFAttackForm();
-                ProtoReader.NoteObject(local5, reader);
-                instance = local5;
+                LFAttackForm created = new LFAttackForm();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.level = r0;
+            intValue = reader.ReadUInt32();
+            instance.level = intValue;
             if (instance == null)
             {
-                LFAttackForm local6 = new LFAttackForm();
-                ProtoReader.NoteObject(local6, reader);
-                instance = local6;
+                LFAttackForm created = new LFAttackForm();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.pic = r0;
+            intValue = reader.ReadUInt32();
+            instance.pic = intValue;
             if (instance == null)
             {
-                LFAttackForm local7 = new LFAttackForm();
-                ProtoReader.NoteObject(local7, reader);
-                instance = local7;
+                LFAttackForm created = new LFAttackForm();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.power = r0;
+            intValue = reader.ReadUInt32();
+            instance.power = intValue;
             if (instance == null)
             {
-                LFAttackForm local8 = new LFAttackForm();
-                ProtoReader.NoteObject(local8, reader);
-                instance = local8;
+                LFAttackForm created = new LFAttackForm();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.speed = r0;
+            intValue = reader.ReadUInt32();
+            instance.speed = intValue;
             if (instance == null)
             {
-                LFAttackForm local9 = new LFAttackForm();
-                ProtoReader.NoteObject(local9, reader);
-                instance = local9;
+                LFAttackForm created = new LFAttackForm();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             // The heroes read below are added to whatever forms already holds, so a reused
             // instance accumulates heroes instead of replacing them.
-            List<LFAttackHero> list0 = instance.forms;
+            List<LFAttackHero> forms = instance.forms;
             // A missing list is replaced by a local empty list for this read.
-            if (list0 == null)
+            if (forms == null)
             {
-                list0 = new List<LFAttackHero>();
+                forms = new List<LFAttackHero>();
             }
             // The count is an unsigned 16-bit value, from 0 to 65535. Zero reads no hero records.
-            ushort num0 = reader.ReadUInt16();
-            // The count runs down to zero, so exactly num0 records are consumed.
-            while (num0 != 0)
+            ushort count = reader.ReadUInt16();
+            // The count runs down to zero, so exactly count records are consumed.
+            while (count != 0)
             {
                 // Passing null makes every element a fresh LFAttackHero rather than a reused
                 // object.
-                list0.Add(ReadLFAttackHero(null, reader));
-                num0--;
+                forms.Add(ReadLFAttackHero(null, reader));
+                count--;
             }
             if (instance == null)
             {
-                LFAttackForm local10 = new LFAttackForm();
-                ProtoReader.NoteObject(local10, reader);
-                instance = local10;
+                LFAttackForm created = new LFAttackForm();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -684,103 +684,103 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                LFAttackHero local1 = new LFAttackHero();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                LFAttackHero local2 = new LFAttackHero();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.tid = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.tid = intValue;
             if (instance == null)
             {
-                LFAttackHero local3 = new LFAttackHero();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.pos = r0;
+            intValue = reader.ReadUInt32();
+            instance.pos = intValue;
             if (instance == null)
             {
-                LFAttackHero local4 = new LFAttackHero();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.hpmax = r0;
+            intValue = reader.ReadUInt32();
+            instance.hpmax = intValue;
             if (instance == null)
             {
-                LFAttackHero local5 = new LFAttackHero();
-                ProtoReader.NoteObject(local5, reader);
-                instance = local5;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.hporigin = r0;
+            intValue = reader.ReadUInt32();
+            instance.hporigin = intValue;
             if (instance == null)
             {
-                LFAttackHero local6 = new LFAttackHero();
-                ProtoReader.NoteObject(local6, reader);
-                instance = local6;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.hpfinal = r0;
+            intValue = reader.ReadUInt32();
+            instance.hpfinal = intValue;
             if (instance == null)
             {
-                LFAttackHero local7 = new LFAttackHero();
-                ProtoReader.NoteObject(local7, reader);
-                instance = local7;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.angermax = r0;
+            intValue = reader.ReadUInt32();
+            instance.angermax = intValue;
             if (instance == null)
             {
-                LFAttackHero local8 = new LFAttackHero();
-                ProtoReader.NoteObject(local8, reader);
-                instance = local8;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.angerorigin = r0;
+            intValue = reader.ReadUInt32();
+            instance.angerorigin = intValue;
             if (instance == null)
             {
-                LFAttackHero local9 = new LFAttackHero();
-                ProtoReader.NoteObject(local9, reader);
-                instance = local9;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.angerfinal = r0;
+            intValue = reader.ReadUInt32();
+            instance.angerfinal = intValue;
             if (instance == null)
             {
-                LFAttackHero local10 = new LFAttackHero();
-                ProtoReader.NoteObject(local10, reader);
-                instance = local10;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.star = r0;
+            intValue = reader.ReadUInt32();
+            instance.star = intValue;
             if (instance == null)
             {
-                LFAttackHero local11 = new LFAttackHero();
-                ProtoReader.NoteObject(local11, reader);
-                instance = local11;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.evolvelevel = r0;
+            intValue = reader.ReadUInt32();
+            instance.evolvelevel = intValue;
             if (instance == null)
             {
-                LFAttackHero local12 = new LFAttackHero();
-                ProtoReader.NoteObject(local12, reader);
-                instance = local12;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.awakeLv = r0;
+            intValue = reader.ReadUInt32();
+            instance.awakeLv = intValue;
             if (instance == null)
             {
-                LFAttackHero local13 = new LFAttackHero();
-                ProtoReader.NoteObject(local13, reader);
-                instance = local13;
+                LFAttackHero created = new LFAttackHero();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -805,31 +805,31 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                LFReqBuyAlive local1 = new LFReqBuyAlive();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                LFReqBuyAlive created = new LFReqBuyAlive();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                LFReqBuyAlive local2 = new LFReqBuyAlive();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                LFReqBuyAlive created = new LFReqBuyAlive();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            byte r0 = reader.ReadByte();
-            instance.byCityId = r0;
+            byte byteValue = reader.ReadByte();
+            instance.byCityId = byteValue;
             if (instance == null)
             {
-                LFReqBuyAlive local3 = new LFReqBuyAlive();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                LFReqBuyAlive created = new LFReqBuyAlive();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadByte();
-            instance.byUseItem = r0;
+            byteValue = reader.ReadByte();
+            instance.byUseItem = byteValue;
             if (instance == null)
             {
-                LFReqBuyAlive local4 = new LFReqBuyAlive();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                LFReqBuyAlive created = new LFReqBuyAlive();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -854,31 +854,31 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                MemberCount local1 = new MemberCount();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                MemberCount created = new MemberCount();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                MemberCount local2 = new MemberCount();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                MemberCount created = new MemberCount();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.id = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.id = intValue;
             if (instance == null)
             {
-                MemberCount local3 = new MemberCount();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                MemberCount created = new MemberCount();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.count = r0;
+            intValue = reader.ReadUInt32();
+            instance.count = intValue;
             if (instance == null)
             {
-                MemberCount local4 = new MemberCount();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                MemberCount created = new MemberCount();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -899,10 +899,10 @@ namespace SanGuo.Protocol
             ProtoWriter.WriteUInt32(instance.power, writer);
             // Because name is the final field, leaving it out only shortens the record. Nothing
             // later is shifted.
-            string text0 = instance.name;
-            if (text0 != null)
+            string name = instance.name;
+            if (name != null)
             {
-                ProtoWriter.WriteString(text0, writer);
+                ProtoWriter.WriteString(name, writer);
             }
         }
 
@@ -913,59 +913,59 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                MemberInfo local1 = new MemberInfo();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                MemberInfo created = new MemberInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                MemberInfo local2 = new MemberInfo();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                MemberInfo created = new MemberInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.uid = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.uid = intValue;
             if (instance == null)
             {
-                MemberInfo local3 = new MemberInfo();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                MemberInfo created = new MemberInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.pic = r0;
+            intValue = reader.ReadUInt32();
+            instance.pic = intValue;
             if (instance == null)
             {
-                MemberInfo local4 = new MemberInfo();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                MemberInfo created = new MemberInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.level = r0;
+            intValue = reader.ReadUInt32();
+            instance.level = intValue;
             if (instance == null)
             {
-                MemberInfo local5 = new MemberInfo();
-                ProtoReader.NoteObject(local5, reader);
-                instance = local5;
+                MemberInfo created = new MemberInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.power = r0;
+            intValue = reader.ReadUInt32();
+            instance.power = intValue;
             if (instance == null)
             {
-                MemberInfo local6 = new MemberInfo();
-                ProtoReader.NoteObject(local6, reader);
-                instance = local6;
+                MemberInfo created = new MemberInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             // A null string leaves any earlier name on a reused instance.
-            string text0 = reader.ReadString();
-            if (text0 != null)
+            string name = reader.ReadString();
+            if (name != null)
             {
-                instance.name = text0;
+                instance.name = name;
             }
             if (instance == null)
             {
-                MemberInfo local7 = new MemberInfo();
-                ProtoReader.NoteObject(local7, reader);
-                instance = local7;
+                MemberInfo created = new MemberInfo();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -992,39 +992,39 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                MemberSummary local1 = new MemberSummary();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                MemberSummary created = new MemberSummary();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                MemberSummary local2 = new MemberSummary();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                MemberSummary created = new MemberSummary();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.uid = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.uid = intValue;
             if (instance == null)
             {
-                MemberSummary local3 = new MemberSummary();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                MemberSummary created = new MemberSummary();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.pic = r0;
+            intValue = reader.ReadUInt32();
+            instance.pic = intValue;
             if (instance == null)
             {
-                MemberSummary local4 = new MemberSummary();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                MemberSummary created = new MemberSummary();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.level = r0;
+            intValue = reader.ReadUInt32();
+            instance.level = intValue;
             if (instance == null)
             {
-                MemberSummary local5 = new MemberSummary();
-                ProtoReader.NoteObject(local5, reader);
-                instance = local5;
+                MemberSummary created = new MemberSummary();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }
@@ -1042,10 +1042,10 @@ namespace SanGuo.Protocol
             ProtoWriter.WriteUInt32(instance.monsterID, writer);
             ProtoWriter.WriteUInt32(instance.uid, writer);
             ProtoWriter.WriteUInt32(instance.pic, writer);
-            string text0 = instance.attackName;
-            if (text0 != null)
+            string attackName = instance.attackName;
+            if (attackName != null)
             {
-                ProtoWriter.WriteString(text0, writer);
+                ProtoWriter.WriteString(attackName, writer);
             }
         }
 
@@ -1056,51 +1056,51 @@ namespace SanGuo.Protocol
         {
             if (instance == null)
             {
-                MonsterDead local1 = new MonsterDead();
-                ProtoReader.NoteObject(local1, reader);
-                instance = local1;
+                MonsterDead created = new MonsterDead();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             if (instance == null)
             {
-                MonsterDead local2 = new MonsterDead();
-                ProtoReader.NoteObject(local2, reader);
-                instance = local2;
+                MonsterDead created = new MonsterDead();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            UInt32 r0 = reader.ReadUInt32();
-            instance.monsterID = r0;
+            UInt32 intValue = reader.ReadUInt32();
+            instance.monsterID = intValue;
             if (instance == null)
             {
-                MonsterDead local3 = new MonsterDead();
-                ProtoReader.NoteObject(local3, reader);
-                instance = local3;
+                MonsterDead created = new MonsterDead();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.uid = r0;
+            intValue = reader.ReadUInt32();
+            instance.uid = intValue;
             if (instance == null)
             {
-                MonsterDead local4 = new MonsterDead();
-                ProtoReader.NoteObject(local4, reader);
-                instance = local4;
+                MonsterDead created = new MonsterDead();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
-            r0 = reader.ReadUInt32();
-            instance.pic = r0;
+            intValue = reader.ReadUInt32();
+            instance.pic = intValue;
             if (instance == null)
             {
-                MonsterDead local5 = new MonsterDead();
-                ProtoReader.NoteObject(local5, reader);
-                instance = local5;
+                MonsterDead created = new MonsterDead();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             // A null result keeps any attackName already on the instance.
-            string text0 = reader.ReadString();
-            if (text0 != null)
+            string attackName = reader.ReadString();
+            if (attackName != null)
             {
-                instance.attackName = text0;
+                instance.attackName = attackName;
             }
             if (instance == null)
             {
-                MonsterDead local6 = new MonsterDead();
-                ProtoReader.NoteObject(local6, reader);
-                instance = local6;
+                MonsterDead created = new MonsterDead();
+                ProtoReader.NoteObject(created, reader);
+                instance = created;
             }
             return instance;
         }

@@ -12,20 +12,20 @@ namespace SanGuo.Protocol
         /// back in exactly this order, so adding, removing or reordering a field here means
         /// changing the reader the same way.
         /// </summary>
-        static void WriteNGAckActLevelGiftRecord(NGAckActLevelGiftRecord a, ProtoWriter b)
+        static void WriteNGAckActLevelGiftRecord(NGAckActLevelGiftRecord obj, ProtoWriter writer)
         {
             // Only the exact type is accepted. A subclass would carry fields this fixed layout
             // cannot hold, so it throws instead of writing a partial record.
-            if (a.GetType() != typeof(global::SanGuo.Protocol.NGAckActLevelGiftRecord)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckActLevelGiftRecord), a.GetType());
+            if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckActLevelGiftRecord)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckActLevelGiftRecord), obj.GetType());
             // The field is cast to a byte, so only its low 8 bits reach the stream. For example,
             // 300 goes out as 44.
-            OneBuf.ProtoWriter.WriteByte(((byte)(a.type)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.endtoday)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.endtoday1)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.nowday)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.paynum)), b);
+            OneBuf.ProtoWriter.WriteByte(((byte)(obj.type)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.endtoday)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.endtoday1)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.nowday)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.paynum)), writer);
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = a.lgrecord;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = obj.lgrecord;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> elems = val;
@@ -35,26 +35,26 @@ namespace SanGuo.Protocol
                     // The cast keeps only the low 16 bits of the count, so a list must hold at
                     // most 65535 elements. For example, 65537 elements would be written with a
                     // count of 1 followed by all 65537 records.
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.levelgift eachElement in elems)
                         {
-                            Writelevelgift(eachElement, b);
+                            Writelevelgift(eachElement, writer);
                         }
                     }
                 }
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = a.lgrecord1;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = obj.lgrecord1;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.levelgift eachElement in elems)
                         {
-                            Writelevelgift(eachElement, b);
+                            Writelevelgift(eachElement, writer);
                         }
                     }
                 }
@@ -63,142 +63,142 @@ namespace SanGuo.Protocol
 
         /// <summary>
         /// Rebuilds the record from the stream in the same order that WriteNGAckActLevelGiftRecord
-        /// uses. When a is null, a new instance is created and registered with the reader before
+        /// uses. When obj is null, a new instance is created and registered with the reader before
         /// any field is read.
         /// </summary>
-        static NGAckActLevelGiftRecord ReadNGAckActLevelGiftRecord(NGAckActLevelGiftRecord a, ProtoReader b)
+        static NGAckActLevelGiftRecord ReadNGAckActLevelGiftRecord(NGAckActLevelGiftRecord obj, ProtoReader reader)
         {
-            if (a == null)
+            if (obj == null)
             {
                 NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
                 // Registers the new object with the reader before its fields are filled in.
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
                 // One byte is read here to match the single-byte type field on the write side.
                 // Reading a wider value would shift every field after it.
-                byte val = b.ReadByte();
-                a.type = val;
+                byte val = reader.ReadByte();
+                obj.type = val;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.endtoday = val;
+                uint val = reader.ReadUInt32();
+                obj.endtoday = val;
             }
-            if (a == null)
-            {
-                NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
-            }
-            {
-                uint val = b.ReadUInt32();
-                a.endtoday1 = val;
-            }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.nowday = val;
+                uint val = reader.ReadUInt32();
+                obj.endtoday1 = val;
             }
-            if (a == null)
-            {
-                NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
-            }
-            {
-                uint val = b.ReadUInt32();
-                a.paynum = val;
-            }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = a.lgrecord;
+                uint val = reader.ReadUInt32();
+                obj.nowday = val;
+            }
+            if (obj == null)
+            {
+                NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
+            }
+            {
+                uint val = reader.ReadUInt32();
+                obj.paynum = val;
+            }
+            if (obj == null)
+            {
+                NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
+            }
+            {
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = obj.lgrecord;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift>();
                 }
                 // The 16-bit count that precedes the list. A count of zero adds nothing, and the
                 // list stays as it was or stays empty.
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
                     // Each element gets a fresh object, because null is passed in as the target.
                     // Existing entries in the list are never reused or overwritten, only appended
                     // to.
-                    val.Add(Readlevelgift(null, b));
+                    val.Add(Readlevelgift(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = a.lgrecord1;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = obj.lgrecord1;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift>();
                 }
                 // The second list is read only after the first one has been fully consumed. Its
                 // count comes straight after the last levelgift of lgrecord.
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(Readlevelgift(null, b));
+                    val.Add(Readlevelgift(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckActLevelGiftRecord newObject = new NGAckActLevelGiftRecord();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            return a;
+            return obj;
         }
 
         /// <summary>
         /// The layout is only a 16-bit count followed by that many 32-bit ids.
         /// </summary>
-        static void WriteNGAckApplyList(NGAckApplyList a, ProtoWriter b)
+        static void WriteNGAckApplyList(NGAckApplyList obj, ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::SanGuo.Protocol.NGAckApplyList)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckApplyList), a.GetType());
+            if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckApplyList)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckApplyList), obj.GetType());
             {
-                global::System.Collections.Generic.List<uint> val = a.applyList;
+                global::System.Collections.Generic.List<uint> val = obj.applyList;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<uint> elems = val;
                     int count = elems.Count;
                     // The count must fit in 16 bits. For example, 3 ids take 2 + 3×4 = 14 bytes.
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (uint eachElement in elems)
                         {
-                            OneBuf.ProtoWriter.WriteUInt32(((uint)(eachElement)), b);
+                            OneBuf.ProtoWriter.WriteUInt32(((uint)(eachElement)), writer);
                         }
                     }
                 }
@@ -209,73 +209,73 @@ namespace SanGuo.Protocol
         /// Reads back the count and the ids that WriteNGAckApplyList wrote. The new ids are added
         /// after any already present in applyList.
         /// </summary>
-        static NGAckApplyList ReadNGAckApplyList(NGAckApplyList a, ProtoReader b)
+        static NGAckApplyList ReadNGAckApplyList(NGAckApplyList obj, ProtoReader reader)
         {
-            if (a == null)
+            if (obj == null)
             {
                 NGAckApplyList newObject = new NGAckApplyList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckApplyList newObject = new NGAckApplyList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<uint> val = a.applyList;
+                global::System.Collections.Generic.List<uint> val = obj.applyList;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<uint>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(b.ReadUInt32());
+                    val.Add(reader.ReadUInt32());
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckApplyList newObject = new NGAckApplyList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            return a;
+            return obj;
         }
 
         /// <summary>
         /// The nested result comes first and the report list second. The reader depends on this
         /// order.
         /// </summary>
-        static void WriteNGAckArenaBattle(NGAckArenaBattle a, ProtoWriter b)
+        static void WriteNGAckArenaBattle(NGAckArenaBattle obj, ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::SanGuo.Protocol.NGAckArenaBattle)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckArenaBattle), a.GetType());
+            if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckArenaBattle)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckArenaBattle), obj.GetType());
             {
-                global::SanGuo.Protocol.NGTArenaResult val = a.result;
+                global::SanGuo.Protocol.NGTArenaResult val = obj.result;
                 if (val != null)
                 {
                     // The nested result is written with its own fixed layout and has no length
                     // prefix. The reader must know its full shape to find where the report list
                     // starts.
-                    WriteNGTArenaResult(val, b);
+                    WriteNGTArenaResult(val, writer);
                 }
             }
             {
-                global::System.Collections.Generic.List<byte[]> val = a.reports;
+                global::System.Collections.Generic.List<byte[]> val = obj.reports;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<byte[]> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (byte[] eachElement in elems)
                         {
                             // Each report is written as a byte array. ProtoReader.AppendBytes on
                             // the read side has to see the same framing for the elements to line
                             // up.
-                            OneBuf.ProtoWriter.WriteBytes(((byte[])(eachElement)), b);
+                            OneBuf.ProtoWriter.WriteBytes(((byte[])(eachElement)), writer);
                         }
                     }
                 }
@@ -283,84 +283,84 @@ namespace SanGuo.Protocol
         }
 
         /// <summary>
-        /// Rebuilds the arena battle reply. The nested result is read into the existing a.result,
+        /// Rebuilds the arena battle reply. The nested result is read into the existing obj.result,
         /// if there is one, before the report count.
         /// </summary>
-        static NGAckArenaBattle ReadNGAckArenaBattle(NGAckArenaBattle a, ProtoReader b)
+        static NGAckArenaBattle ReadNGAckArenaBattle(NGAckArenaBattle obj, ProtoReader reader)
         {
-            if (a == null)
+            if (obj == null)
             {
                 NGAckArenaBattle newObject = new NGAckArenaBattle();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckArenaBattle newObject = new NGAckArenaBattle();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                // Passes the current a.result so the nested reader can fill an existing instance.
+                // Passes the current obj.result so the nested reader can fill an existing instance.
                 // If no instance exists, it creates one.
-                global::SanGuo.Protocol.NGTArenaResult val = ReadNGTArenaResult(a.result, b);
+                global::SanGuo.Protocol.NGTArenaResult val = ReadNGTArenaResult(obj.result, reader);
                 if (val != null)
                 {
                     // Assigns the result only when the nested reader returns an object, so an
                     // existing non-null result is never replaced by null.
-                    a.result = val;
+                    obj.result = val;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckArenaBattle newObject = new NGAckArenaBattle();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<byte[]> val = a.reports;
+                global::System.Collections.Generic.List<byte[]> val = obj.reports;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<byte[]>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
                     // Passing null makes AppendBytes return a new array for every report. Reports
                     // never share a buffer.
-                    val.Add(ProtoReader.AppendBytes(((byte[])(null)), b));
+                    val.Add(ProtoReader.AppendBytes(((byte[])(null)), reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckArenaBattle newObject = new NGAckArenaBattle();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            return a;
+            return obj;
         }
 
         /// <summary>
         /// The version field comes first, then the count and the list of arena results.
         /// </summary>
-        static void WriteNGAckArenaResult(NGAckArenaResult a, ProtoWriter b)
+        static void WriteNGAckArenaResult(NGAckArenaResult obj, ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::SanGuo.Protocol.NGAckArenaResult)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckArenaResult), a.GetType());
+            if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckArenaResult)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckArenaResult), obj.GetType());
             // The version is written as 32 bits. The reader takes it as uint, so its value range
             // is 0 to 4294967295.
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.version)), b);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.version)), writer);
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTArenaResult> val = a.arenaResults;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTArenaResult> val = obj.arenaResults;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTArenaResult> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.NGTArenaResult eachElement in elems)
                         {
-                            WriteNGTArenaResult(eachElement, b);
+                            WriteNGTArenaResult(eachElement, writer);
                         }
                     }
                 }
@@ -371,50 +371,50 @@ namespace SanGuo.Protocol
         /// Reads version and then arenaResults. Each result is a new instance added after any
         /// existing entries.
         /// </summary>
-        static NGAckArenaResult ReadNGAckArenaResult(NGAckArenaResult a, ProtoReader b)
+        static NGAckArenaResult ReadNGAckArenaResult(NGAckArenaResult obj, ProtoReader reader)
         {
-            if (a == null)
+            if (obj == null)
             {
                 NGAckArenaResult newObject = new NGAckArenaResult();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckArenaResult newObject = new NGAckArenaResult();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.version = val;
+                uint val = reader.ReadUInt32();
+                obj.version = val;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckArenaResult newObject = new NGAckArenaResult();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTArenaResult> val = a.arenaResults;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTArenaResult> val = obj.arenaResults;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTArenaResult>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(ReadNGTArenaResult(null, b));
+                    val.Add(ReadNGTArenaResult(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckArenaResult newObject = new NGAckArenaResult();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            return a;
+            return obj;
         }
 
         /// <summary>
@@ -422,61 +422,61 @@ namespace SanGuo.Protocol
         /// curYuanBao, totalYuanBao, qianJinRewards. The byte-sized qianJinState sits between two
         /// lists and two 32-bit fields, so its width matters for every field after it.
         /// </summary>
-        static void WriteNGAckASevenTaskList(NGAckASevenTaskList a, ProtoWriter b)
+        static void WriteNGAckASevenTaskList(NGAckASevenTaskList obj, ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::SanGuo.Protocol.NGAckASevenTaskList)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckASevenTaskList), a.GetType());
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.level)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.left_time)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.today)), b);
+            if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckASevenTaskList)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckASevenTaskList), obj.GetType());
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.level)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.left_time)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.today)), writer);
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTTaskItem> val = a.TaskList;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTTaskItem> val = obj.TaskList;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTTaskItem> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.NGTTaskItem eachElement in elems)
                         {
-                            WriteNGTTaskItem(eachElement, b);
+                            WriteNGTTaskItem(eachElement, writer);
                         }
                     }
                 }
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = a.taskBoxs;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.taskBoxs;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.IdCount eachElement in elems)
                         {
-                            WriteIdCount(eachElement, b);
+                            WriteIdCount(eachElement, writer);
                         }
                     }
                 }
             }
             {
-                global::System.Byte val = a.qianJinState;
+                global::System.Byte val = obj.qianJinState;
                 // Exactly one byte is written. The reader reads a single byte at the same
                 // position.
-                OneBuf.ProtoWriter.WriteByte(((byte)(val)), b);
+                OneBuf.ProtoWriter.WriteByte(((byte)(val)), writer);
             }
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.curYuanBao)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.totalYuanBao)), b);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.curYuanBao)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.totalYuanBao)), writer);
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = a.qianJinRewards;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.qianJinRewards;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.IdCount eachElement in elems)
                         {
-                            WriteIdCount(eachElement, b);
+                            WriteIdCount(eachElement, writer);
                         }
                     }
                 }
@@ -487,163 +487,163 @@ namespace SanGuo.Protocol
         /// Reads back the seven-day task list in the write order. The three lists are each read
         /// with their own 16-bit count.
         /// </summary>
-        static NGAckASevenTaskList ReadNGAckASevenTaskList(NGAckASevenTaskList a, ProtoReader b)
+        static NGAckASevenTaskList ReadNGAckASevenTaskList(NGAckASevenTaskList obj, ProtoReader reader)
         {
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.level = val;
+                uint val = reader.ReadUInt32();
+                obj.level = val;
             }
-            if (a == null)
-            {
-                NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
-            }
-            {
-                uint val = b.ReadUInt32();
-                a.left_time = val;
-            }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.today = val;
+                uint val = reader.ReadUInt32();
+                obj.left_time = val;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTTaskItem> val = a.TaskList;
+                uint val = reader.ReadUInt32();
+                obj.today = val;
+            }
+            if (obj == null)
+            {
+                NGAckASevenTaskList newObject = new NGAckASevenTaskList();
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
+            }
+            {
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTTaskItem> val = obj.TaskList;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTTaskItem>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(ReadNGTTaskItem(null, b));
+                    val.Add(ReadNGTTaskItem(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = a.taskBoxs;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.taskBoxs;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(ReadIdCount(null, b));
+                    val.Add(ReadIdCount(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
                 // One byte matches the write side. Every later field depends on this being read at
                 // the right width.
-                byte val = b.ReadByte();
-                a.qianJinState = val;
+                byte val = reader.ReadByte();
+                obj.qianJinState = val;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.curYuanBao = val;
+                uint val = reader.ReadUInt32();
+                obj.curYuanBao = val;
             }
-            if (a == null)
-            {
-                NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
-            }
-            {
-                uint val = b.ReadUInt32();
-                a.totalYuanBao = val;
-            }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = a.qianJinRewards;
+                uint val = reader.ReadUInt32();
+                obj.totalYuanBao = val;
+            }
+            if (obj == null)
+            {
+                NGAckASevenTaskList newObject = new NGAckASevenTaskList();
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
+            }
+            {
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.qianJinRewards;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(ReadIdCount(null, b));
+                    val.Add(ReadIdCount(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskList newObject = new NGAckASevenTaskList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            return a;
+            return obj;
         }
 
         /// <summary>
         /// The reward count is 32 bits and is written before the list. The list itself has a
         /// separate 16-bit element count.
         /// </summary>
-        static void WriteNGAckASevenTaskReward(NGAckASevenTaskReward a, ProtoWriter b)
+        static void WriteNGAckASevenTaskReward(NGAckASevenTaskReward obj, ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::SanGuo.Protocol.NGAckASevenTaskReward)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckASevenTaskReward), a.GetType());
+            if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckASevenTaskReward)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckASevenTaskReward), obj.GetType());
             // This count is a field of the message and is independent of how many entries rewards
             // holds. The two values are written separately.
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.count)), b);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.count)), writer);
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = a.rewards;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.rewards;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.IdCount eachElement in elems)
                         {
-                            WriteIdCount(eachElement, b);
+                            WriteIdCount(eachElement, writer);
                         }
                     }
                 }
@@ -651,105 +651,105 @@ namespace SanGuo.Protocol
         }
 
         /// <summary>
-        /// Reads a.count as a 32-bit field first, then the 16-bit length of rewards.
+        /// Reads obj.count as a 32-bit field first, then the 16-bit length of rewards.
         /// </summary>
-        static NGAckASevenTaskReward ReadNGAckASevenTaskReward(NGAckASevenTaskReward a, ProtoReader b)
+        static NGAckASevenTaskReward ReadNGAckASevenTaskReward(NGAckASevenTaskReward obj, ProtoReader reader)
         {
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskReward newObject = new NGAckASevenTaskReward();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskReward newObject = new NGAckASevenTaskReward();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.count = val;
+                uint val = reader.ReadUInt32();
+                obj.count = val;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskReward newObject = new NGAckASevenTaskReward();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = a.rewards;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.rewards;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(ReadIdCount(null, b));
+                    val.Add(ReadIdCount(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckASevenTaskReward newObject = new NGAckASevenTaskReward();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            return a;
+            return obj;
         }
 
         /// <summary>
         /// The three 32-bit fields come first, then three TBackGift lists in the order bglistlogin,
         /// bglistgift, bglistchrge. Each list has its own 16-bit count.
         /// </summary>
-        static void WriteNGAckBackGift(NGAckBackGift a, ProtoWriter b)
+        static void WriteNGAckBackGift(NGAckBackGift obj, ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::SanGuo.Protocol.NGAckBackGift)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBackGift), a.GetType());
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.actlevel)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.totalcharge)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.endingtime)), b);
+            if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckBackGift)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBackGift), obj.GetType());
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.actlevel)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.totalcharge)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.endingtime)), writer);
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = a.bglistlogin;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = obj.bglistlogin;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.TBackGift eachElement in elems)
                         {
-                            WriteTBackGift(eachElement, b);
+                            WriteTBackGift(eachElement, writer);
                         }
                     }
                 }
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = a.bglistgift;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = obj.bglistgift;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.TBackGift eachElement in elems)
                         {
-                            WriteTBackGift(eachElement, b);
+                            WriteTBackGift(eachElement, writer);
                         }
                     }
                 }
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = a.bglistchrge;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = obj.bglistchrge;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.TBackGift eachElement in elems)
                         {
-                            WriteTBackGift(eachElement, b);
+                            WriteTBackGift(eachElement, writer);
                         }
                     }
                 }
@@ -760,128 +760,128 @@ namespace SanGuo.Protocol
         /// Reads the three scalars and then the three TBackGift lists in write order. A count that
         /// does not match the writer would shift every list after it.
         /// </summary>
-        static NGAckBackGift ReadNGAckBackGift(NGAckBackGift a, ProtoReader b)
+        static NGAckBackGift ReadNGAckBackGift(NGAckBackGift obj, ProtoReader reader)
         {
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBackGift newObject = new NGAckBackGift();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBackGift newObject = new NGAckBackGift();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.actlevel = val;
+                uint val = reader.ReadUInt32();
+                obj.actlevel = val;
             }
-            if (a == null)
-            {
-                NGAckBackGift newObject = new NGAckBackGift();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
-            }
-            {
-                uint val = b.ReadUInt32();
-                a.totalcharge = val;
-            }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBackGift newObject = new NGAckBackGift();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.endingtime = val;
+                uint val = reader.ReadUInt32();
+                obj.totalcharge = val;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBackGift newObject = new NGAckBackGift();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = a.bglistlogin;
+                uint val = reader.ReadUInt32();
+                obj.endingtime = val;
+            }
+            if (obj == null)
+            {
+                NGAckBackGift newObject = new NGAckBackGift();
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
+            }
+            {
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = obj.bglistlogin;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(ReadTBackGift(null, b));
+                    val.Add(ReadTBackGift(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBackGift newObject = new NGAckBackGift();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = a.bglistgift;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = obj.bglistgift;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(ReadTBackGift(null, b));
+                    val.Add(ReadTBackGift(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBackGift newObject = new NGAckBackGift();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = a.bglistchrge;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = obj.bglistchrge;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(ReadTBackGift(null, b));
+                    val.Add(ReadTBackGift(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBackGift newObject = new NGAckBackGift();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            return a;
+            return obj;
         }
 
         /// <summary>
         /// The layout is a single list of bag items with a 16-bit count. For example, a count of 0
         /// means the message holds only the two count bytes.
         /// </summary>
-        static void WriteNGAckBagList(NGAckBagList a, ProtoWriter b)
+        static void WriteNGAckBagList(NGAckBagList obj, ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::SanGuo.Protocol.NGAckBagList)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBagList), a.GetType());
+            if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckBagList)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBagList), obj.GetType());
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.TPackItem> val = a.items;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.TPackItem> val = obj.items;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<global::SanGuo.Protocol.TPackItem> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (global::SanGuo.Protocol.TPackItem eachElement in elems)
                         {
-                            WriteTPackItem(eachElement, b);
+                            WriteTPackItem(eachElement, writer);
                         }
                     }
                 }
@@ -889,189 +889,189 @@ namespace SanGuo.Protocol
         }
 
         /// <summary>
-        /// Reads the bag list. New items are appended to a.items after any it already holds.
+        /// Reads the bag list. New items are appended to obj.items after any it already holds.
         /// </summary>
-        static NGAckBagList ReadNGAckBagList(NGAckBagList a, ProtoReader b)
+        static NGAckBagList ReadNGAckBagList(NGAckBagList obj, ProtoReader reader)
         {
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBagList newObject = new NGAckBagList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBagList newObject = new NGAckBagList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<global::SanGuo.Protocol.TPackItem> val = a.items;
+                global::System.Collections.Generic.List<global::SanGuo.Protocol.TPackItem> val = obj.items;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<global::SanGuo.Protocol.TPackItem>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
-                    val.Add(ReadTPackItem(null, b));
+                    val.Add(ReadTPackItem(null, reader));
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBagList newObject = new NGAckBagList();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            return a;
+            return obj;
         }
 
         /// <summary>
         /// The order is four 32-bit fields, a one-byte roomstate, a 16-bit count with heroused ids,
         /// then advanceCount and friendtimes.
         /// </summary>
-        static void WriteNGAckBasicInfo(NGAckBasicInfo a, ProtoWriter b)
+        static void WriteNGAckBasicInfo(NGAckBasicInfo obj, ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::SanGuo.Protocol.NGAckBasicInfo)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBasicInfo), a.GetType());
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.roomId)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.passedboss)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.passedcount)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.awardtime)), b);
+            if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckBasicInfo)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBasicInfo), obj.GetType());
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.roomId)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.passedboss)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.passedcount)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.awardtime)), writer);
             // The value is cast to a byte, so only its low 8 bits are written. The reader reads
             // one byte here.
-            OneBuf.ProtoWriter.WriteByte(((byte)(a.roomstate)), b);
+            OneBuf.ProtoWriter.WriteByte(((byte)(obj.roomstate)), writer);
             {
-                global::System.Collections.Generic.List<uint> val = a.heroused;
+                global::System.Collections.Generic.List<uint> val = obj.heroused;
                 if (val != null)
                 {
                     global::System.Collections.Generic.List<uint> elems = val;
                     int count = elems.Count;
-                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), b);
+                    OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
                         foreach (uint eachElement in elems)
                         {
-                            OneBuf.ProtoWriter.WriteUInt32(((uint)(eachElement)), b);
+                            OneBuf.ProtoWriter.WriteUInt32(((uint)(eachElement)), writer);
                         }
                     }
                 }
             }
             // These two fields come after the variable-length heroused list. Their position
             // therefore depends on the heroused count being read correctly.
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.advanceCount)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.friendtimes)), b);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.advanceCount)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.friendtimes)), writer);
         }
 
         /// <summary>
         /// Reads the basic info in write order. The one-byte roomstate and the heroused list have
         /// to match the writer for the last two fields to land correctly.
         /// </summary>
-        static NGAckBasicInfo ReadNGAckBasicInfo(NGAckBasicInfo a, ProtoReader b)
+        static NGAckBasicInfo ReadNGAckBasicInfo(NGAckBasicInfo obj, ProtoReader reader)
         {
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBasicInfo newObject = new NGAckBasicInfo();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBasicInfo newObject = new NGAckBasicInfo();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.roomId = val;
+                uint val = reader.ReadUInt32();
+                obj.roomId = val;
             }
-            if (a == null)
-            {
-                NGAckBasicInfo newObject = new NGAckBasicInfo();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
-            }
-            {
-                uint val = b.ReadUInt32();
-                a.passedboss = val;
-            }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBasicInfo newObject = new NGAckBasicInfo();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.passedcount = val;
+                uint val = reader.ReadUInt32();
+                obj.passedboss = val;
             }
-            if (a == null)
-            {
-                NGAckBasicInfo newObject = new NGAckBasicInfo();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
-            }
-            {
-                uint val = b.ReadUInt32();
-                a.awardtime = val;
-            }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBasicInfo newObject = new NGAckBasicInfo();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                byte val = b.ReadByte();
-                a.roomstate = val;
+                uint val = reader.ReadUInt32();
+                obj.passedcount = val;
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBasicInfo newObject = new NGAckBasicInfo();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                global::System.Collections.Generic.List<uint> val = a.heroused;
+                uint val = reader.ReadUInt32();
+                obj.awardtime = val;
+            }
+            if (obj == null)
+            {
+                NGAckBasicInfo newObject = new NGAckBasicInfo();
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
+            }
+            {
+                byte val = reader.ReadByte();
+                obj.roomstate = val;
+            }
+            if (obj == null)
+            {
+                NGAckBasicInfo newObject = new NGAckBasicInfo();
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
+            }
+            {
+                global::System.Collections.Generic.List<uint> val = obj.heroused;
                 if (val == null)
                 {
                     val = new global::System.Collections.Generic.List<uint>();
                 }
-                ushort count = b.ReadUInt16();
+                ushort count = reader.ReadUInt16();
                 while (count > 0)
                 {
                     // Each hero id is read as 32 bits, matching the write side. For example, a
                     // count of 2 consumes 8 bytes here.
-                    val.Add(b.ReadUInt32());
+                    val.Add(reader.ReadUInt32());
                     --count;
                 }
             }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBasicInfo newObject = new NGAckBasicInfo();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
             {
-                uint val = b.ReadUInt32();
-                a.advanceCount = val;
+                uint val = reader.ReadUInt32();
+                obj.advanceCount = val;
             }
-            if (a == null)
-            {
-                NGAckBasicInfo newObject = new NGAckBasicInfo();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
-            }
-            {
-                uint val = b.ReadUInt32();
-                a.friendtimes = val;
-            }
-            if (a == null)
+            if (obj == null)
             {
                 NGAckBasicInfo newObject = new NGAckBasicInfo();
-                OneBuf.ProtoReader.NoteObject(newObject, b);
-                a = newObject;
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
             }
-            return a;
+            {
+                uint val = reader.ReadUInt32();
+                obj.friendtimes = val;
+            }
+            if (obj == null)
+            {
+                NGAckBasicInfo newObject = new NGAckBasicInfo();
+                OneBuf.ProtoReader.NoteObject(newObject, reader);
+                obj = newObject;
+            }
+            return obj;
         }
 
         /// <summary>
@@ -1079,61 +1079,61 @@ namespace SanGuo.Protocol
         /// leaderName, three 32-bit fields, name, broad, and then the nested condition and
         /// leagueFlag.
         /// </summary>
-        static void WriteNGAckBattleLeagueLobbyInfo(NGAckBattleLeagueLobbyInfo a, ProtoWriter b)
+        static void WriteNGAckBattleLeagueLobbyInfo(NGAckBattleLeagueLobbyInfo obj, ProtoWriter writer)
         {
-            if (a.GetType() != typeof(global::SanGuo.Protocol.NGAckBattleLeagueLobbyInfo)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBattleLeagueLobbyInfo), a.GetType());
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.id)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.rank)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.level)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.exp)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.autoAgree)), b);
+            if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckBattleLeagueLobbyInfo)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBattleLeagueLobbyInfo), obj.GetType());
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.id)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.rank)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.level)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.exp)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.autoAgree)), writer);
             // memberCount and maxCount are cast to 16 bits, so values above 65535 keep only their
             // low bits. For example, 65536 is written as 0.
-            OneBuf.ProtoWriter.WriteUInt16(((ushort)(a.memberCount)), b);
-            OneBuf.ProtoWriter.WriteUInt16(((ushort)(a.maxCount)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.money)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.leaderID)), b);
+            OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.memberCount)), writer);
+            OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.maxCount)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.money)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.leaderID)), writer);
             {
-                System.String val = a.leaderName;
+                System.String val = obj.leaderName;
                 if (val != null)
                 {
                     // Strings are written through ProtoWriter.WriteString and sit between
                     // fixed-width fields. A reader has to take the same string framing here to
                     // find ctime.
-                    OneBuf.ProtoWriter.WriteString(((string)(val)), b);
+                    OneBuf.ProtoWriter.WriteString(((string)(val)), writer);
                 }
             }
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.ctime)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.gongExp)), b);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(a.oposition)), b);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.ctime)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.gongExp)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.oposition)), writer);
             {
-                System.String val = a.name;
+                System.String val = obj.name;
                 if (val != null)
                 {
-                    OneBuf.ProtoWriter.WriteString(((string)(val)), b);
+                    OneBuf.ProtoWriter.WriteString(((string)(val)), writer);
                 }
             }
             {
-                System.String val = a.broad;
+                System.String val = obj.broad;
                 if (val != null)
                 {
-                    OneBuf.ProtoWriter.WriteString(((string)(val)), b);
+                    OneBuf.ProtoWriter.WriteString(((string)(val)), writer);
                 }
             }
             {
-                global::SanGuo.Protocol.NGTCondition val = a.condition;
+                global::SanGuo.Protocol.NGTCondition val = obj.condition;
                 if (val != null)
                 {
                     // The nested condition and the league flag are the last two items. Each one is
                     // written with its own fixed layout.
-                    WriteNGTCondition(val, b);
+                    WriteNGTCondition(val, writer);
                 }
             }
             {
-                global::SanGuo.Protocol.NGTLeagueFlagInfo val = a.leagueFlag;
+                global::SanGuo.Protocol.NGTLeagueFlagInfo val = obj.leagueFlag;
                 if (val != null)
                 {
-                    WriteNGTLeagueFlagInfo(val, b);
+                    WriteNGTLeagueFlagInfo(val, writer);
                 }
             }
         }

@@ -15,8 +15,8 @@ namespace SanGuo.Protocol
         {
             // The reader registers the new object with NoteObject before reading any field, so the
             // object exists before its contents are filled in.
-            if (obj == null) {NGAckEquipRecycle newObj41 = new NGAckEquipRecycle(); ProtoReader.NoteObject(newObj41, reader); obj = newObj41;}
-            if (obj == null) {NGAckEquipRecycle newObj42 = new NGAckEquipRecycle(); ProtoReader.NoteObject(newObj42, reader); obj = newObj42;}
+            if (obj == null) {NGAckEquipRecycle created = new NGAckEquipRecycle(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckEquipRecycle created = new NGAckEquipRecycle(); ProtoReader.NoteObject(created, reader); obj = created;}
             List<StEquipIdCount> list = obj.vecItemRecycle;
             if (list == null)
             {
@@ -32,7 +32,7 @@ namespace SanGuo.Protocol
                 list.Add(ReadStEquipIdCount(null, reader));
                 num--;
             }
-            if (obj == null) {NGAckEquipRecycle newObj43 = new NGAckEquipRecycle(); ProtoReader.NoteObject(newObj43, reader); obj = newObj43;}
+            if (obj == null) {NGAckEquipRecycle created = new NGAckEquipRecycle(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -68,11 +68,11 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckEquipSaveWashProperty ReadNGAckEquipSaveWashProperty(NGAckEquipSaveWashProperty obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckEquipSaveWashProperty newObj44 = new NGAckEquipSaveWashProperty(); ProtoReader.NoteObject(newObj44, reader); obj = newObj44;}
-            if (obj == null) {NGAckEquipSaveWashProperty newObj45 = new NGAckEquipSaveWashProperty(); ProtoReader.NoteObject(newObj45, reader); obj = newObj45;}
+            if (obj == null) {NGAckEquipSaveWashProperty created = new NGAckEquipSaveWashProperty(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckEquipSaveWashProperty created = new NGAckEquipSaveWashProperty(); ProtoReader.NoteObject(created, reader); obj = created;}
             ulong qwEquipId = reader.ReadUInt64();
             obj.qwEquipId = qwEquipId;
-            if (obj == null) {NGAckEquipSaveWashProperty newObj46 = new NGAckEquipSaveWashProperty(); ProtoReader.NoteObject(newObj46, reader); obj = newObj46;}
+            if (obj == null) {NGAckEquipSaveWashProperty created = new NGAckEquipSaveWashProperty(); ProtoReader.NoteObject(created, reader); obj = created;}
             List<StEquipIdCount> list = obj.vecPropertyToSave;
             if (list == null)
             {
@@ -86,12 +86,12 @@ namespace SanGuo.Protocol
                 list.Add(ReadStEquipIdCount(null, reader));
                 num--;
             }
-            if (obj == null) {NGAckEquipSaveWashProperty newObj47 = new NGAckEquipSaveWashProperty(); ProtoReader.NoteObject(newObj47, reader); obj = newObj47;}
+            if (obj == null) {NGAckEquipSaveWashProperty created = new NGAckEquipSaveWashProperty(); ProtoReader.NoteObject(created, reader); obj = created;}
             // The flag is read only after every list entry has been consumed, matching the
             // writer's order.
             byte bySaveFlag = reader.ReadByte();
             obj.bySaveFlag = bySaveFlag;
-            if (obj == null) {NGAckEquipSaveWashProperty newObj48 = new NGAckEquipSaveWashProperty(); ProtoReader.NoteObject(newObj48, reader); obj = newObj48;}
+            if (obj == null) {NGAckEquipSaveWashProperty created = new NGAckEquipSaveWashProperty(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -119,8 +119,8 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckEquipSell ReadNGAckEquipSell(NGAckEquipSell obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckEquipSell newObj49 = new NGAckEquipSell(); ProtoReader.NoteObject(newObj49, reader); obj = newObj49;}
-            if (obj == null) {NGAckEquipSell newObj50 = new NGAckEquipSell(); ProtoReader.NoteObject(newObj50, reader); obj = newObj50;}
+            if (obj == null) {NGAckEquipSell created = new NGAckEquipSell(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckEquipSell created = new NGAckEquipSell(); ProtoReader.NoteObject(created, reader); obj = created;}
             List<ulong> list = obj.vecEquipId;
             if (list == null)
             {
@@ -132,7 +132,7 @@ namespace SanGuo.Protocol
                 list.Add(reader.ReadUInt64());
                 num--;
             }
-            if (obj == null) {NGAckEquipSell newObj51 = new NGAckEquipSell(); ProtoReader.NoteObject(newObj51, reader); obj = newObj51;}
+            if (obj == null) {NGAckEquipSell created = new NGAckEquipSell(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -162,14 +162,14 @@ namespace SanGuo.Protocol
             List<StEquipIdCount> vecCostItem = obj.vecCostItem;
             if (vecCostItem != null)
             {
-                List<StEquipIdCount> list2 = vecCostItem;
-                int num2 = list2.Count;
+                List<StEquipIdCount> items = vecCostItem;
+                int count = items.Count;
                 // The second list gets its own prefix. The reader tells where the currency list
                 // ends and the cost list begins only by counting off the first prefix.
-                ProtoWriter.WriteUInt16((ushort)num2, writer);
-                for (int j = 0; j < num2; j++)
+                ProtoWriter.WriteUInt16((ushort)count, writer);
+                for (int j = 0; j < count; j++)
                 {
-                    WriteStEquipIdCount(list2[j], writer);
+                    WriteStEquipIdCount(items[j], writer);
                 }
             }
         }
@@ -180,26 +180,26 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckEquipStar ReadNGAckEquipStar(NGAckEquipStar obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckEquipStar newObj52 = new NGAckEquipStar(); ProtoReader.NoteObject(newObj52, reader); obj = newObj52;}
-            if (obj == null) {NGAckEquipStar newObj53 = new NGAckEquipStar(); ProtoReader.NoteObject(newObj53, reader); obj = newObj53;}
+            if (obj == null) {NGAckEquipStar created = new NGAckEquipStar(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckEquipStar created = new NGAckEquipStar(); ProtoReader.NoteObject(created, reader); obj = created;}
             ulong qwEquipId = reader.ReadUInt64();
             obj.qwEquipId = qwEquipId;
-            if (obj == null) {NGAckEquipStar newObj54 = new NGAckEquipStar(); ProtoReader.NoteObject(newObj54, reader); obj = newObj54;}
-            uint dwStarType = reader.ReadUInt32();
-            obj.dwStarType = dwStarType;
-            if (obj == null) {NGAckEquipStar newObj55 = new NGAckEquipStar(); ProtoReader.NoteObject(newObj55, reader); obj = newObj55;}
+            if (obj == null) {NGAckEquipStar created = new NGAckEquipStar(); ProtoReader.NoteObject(created, reader); obj = created;}
+            uint intValue = reader.ReadUInt32();
+            obj.dwStarType = intValue;
+            if (obj == null) {NGAckEquipStar created = new NGAckEquipStar(); ProtoReader.NoteObject(created, reader); obj = created;}
             // This second 32-bit value is the current star, not the star type, even though it
-            // reuses the dwStarType local.
-            dwStarType = reader.ReadUInt32();
-            obj.dwCurrentStar = dwStarType;
-            if (obj == null) {NGAckEquipStar newObj56 = new NGAckEquipStar(); ProtoReader.NoteObject(newObj56, reader); obj = newObj56;}
+            // reuses the local that held the star type.
+            intValue = reader.ReadUInt32();
+            obj.dwCurrentStar = intValue;
+            if (obj == null) {NGAckEquipStar created = new NGAckEquipStar(); ProtoReader.NoteObject(created, reader); obj = created;}
             // The third 32-bit value is the benediction.
-            dwStarType = reader.ReadUInt32();
-            obj.dwStarBenediction = dwStarType;
-            if (obj == null) {NGAckEquipStar newObj57 = new NGAckEquipStar(); ProtoReader.NoteObject(newObj57, reader); obj = newObj57;}
+            intValue = reader.ReadUInt32();
+            obj.dwStarBenediction = intValue;
+            if (obj == null) {NGAckEquipStar created = new NGAckEquipStar(); ProtoReader.NoteObject(created, reader); obj = created;}
             byte byAutoStarFlag = reader.ReadByte();
             obj.byAutoStarFlag = byAutoStarFlag;
-            if (obj == null) {NGAckEquipStar newObj58 = new NGAckEquipStar(); ProtoReader.NoteObject(newObj58, reader); obj = newObj58;}
+            if (obj == null) {NGAckEquipStar created = new NGAckEquipStar(); ProtoReader.NoteObject(created, reader); obj = created;}
             List<StEquipIdCount> list = obj.vecCurrency;
             if (list == null)
             {
@@ -211,7 +211,7 @@ namespace SanGuo.Protocol
                 list.Add(ReadStEquipIdCount(null, reader));
                 num--;
             }
-            if (obj == null) {NGAckEquipStar newObj59 = new NGAckEquipStar(); ProtoReader.NoteObject(newObj59, reader); obj = newObj59;}
+            if (obj == null) {NGAckEquipStar created = new NGAckEquipStar(); ProtoReader.NoteObject(created, reader); obj = created;}
             // The same list local is reused for the cost items. It now refers to vecCostItem, and
             // a fresh 16-bit count is read for it.
             list = obj.vecCostItem;
@@ -225,7 +225,7 @@ namespace SanGuo.Protocol
                 list.Add(ReadStEquipIdCount(null, reader));
                 num--;
             }
-            if (obj == null) {NGAckEquipStar newObj60 = new NGAckEquipStar(); ProtoReader.NoteObject(newObj60, reader); obj = newObj60;}
+            if (obj == null) {NGAckEquipStar created = new NGAckEquipStar(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -246,21 +246,21 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckEquipStrength ReadNGAckEquipStrength(NGAckEquipStrength obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckEquipStrength newObj61 = new NGAckEquipStrength(); ProtoReader.NoteObject(newObj61, reader); obj = newObj61;}
-            if (obj == null) {NGAckEquipStrength newObj62 = new NGAckEquipStrength(); ProtoReader.NoteObject(newObj62, reader); obj = newObj62;}
+            if (obj == null) {NGAckEquipStrength created = new NGAckEquipStrength(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckEquipStrength created = new NGAckEquipStrength(); ProtoReader.NoteObject(created, reader); obj = created;}
             ulong qwEquipId = reader.ReadUInt64();
             obj.qwEquipId = qwEquipId;
-            if (obj == null) {NGAckEquipStrength newObj63 = new NGAckEquipStrength(); ProtoReader.NoteObject(newObj63, reader); obj = newObj63;}
-            uint dwStrengthType = reader.ReadUInt32();
-            obj.dwStrengthType = dwStrengthType;
-            if (obj == null) {NGAckEquipStrength newObj64 = new NGAckEquipStrength(); ProtoReader.NoteObject(newObj64, reader); obj = newObj64;}
-            // The second 32-bit value goes to dwCurrentLevel despite the local's name.
-            dwStrengthType = reader.ReadUInt32();
-            obj.dwCurrentLevel = dwStrengthType;
-            if (obj == null) {NGAckEquipStrength newObj65 = new NGAckEquipStrength(); ProtoReader.NoteObject(newObj65, reader); obj = newObj65;}
-            dwStrengthType = reader.ReadUInt32();
-            obj.dwStrengthBenediction = dwStrengthType;
-            if (obj == null) {NGAckEquipStrength newObj66 = new NGAckEquipStrength(); ProtoReader.NoteObject(newObj66, reader); obj = newObj66;}
+            if (obj == null) {NGAckEquipStrength created = new NGAckEquipStrength(); ProtoReader.NoteObject(created, reader); obj = created;}
+            uint intValue = reader.ReadUInt32();
+            obj.dwStrengthType = intValue;
+            if (obj == null) {NGAckEquipStrength created = new NGAckEquipStrength(); ProtoReader.NoteObject(created, reader); obj = created;}
+            // The second 32-bit value goes to dwCurrentLevel through the same local.
+            intValue = reader.ReadUInt32();
+            obj.dwCurrentLevel = intValue;
+            if (obj == null) {NGAckEquipStrength created = new NGAckEquipStrength(); ProtoReader.NoteObject(created, reader); obj = created;}
+            intValue = reader.ReadUInt32();
+            obj.dwStrengthBenediction = intValue;
+            if (obj == null) {NGAckEquipStrength created = new NGAckEquipStrength(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -289,11 +289,11 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckEquipUpgrade ReadNGAckEquipUpgrade(NGAckEquipUpgrade obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckEquipUpgrade newObj67 = new NGAckEquipUpgrade(); ProtoReader.NoteObject(newObj67, reader); obj = newObj67;}
-            if (obj == null) {NGAckEquipUpgrade newObj68 = new NGAckEquipUpgrade(); ProtoReader.NoteObject(newObj68, reader); obj = newObj68;}
+            if (obj == null) {NGAckEquipUpgrade created = new NGAckEquipUpgrade(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckEquipUpgrade created = new NGAckEquipUpgrade(); ProtoReader.NoteObject(created, reader); obj = created;}
             ulong hero = reader.ReadUInt64();
             obj.hero = hero;
-            if (obj == null) {NGAckEquipUpgrade newObj69 = new NGAckEquipUpgrade(); ProtoReader.NoteObject(newObj69, reader); obj = newObj69;}
+            if (obj == null) {NGAckEquipUpgrade created = new NGAckEquipUpgrade(); ProtoReader.NoteObject(created, reader); obj = created;}
             List<EquipPartResInfo> list = obj.parts;
             if (list == null)
             {
@@ -305,7 +305,7 @@ namespace SanGuo.Protocol
                 list.Add(ReadEquipPartResInfo(null, reader));
                 num--;
             }
-            if (obj == null) {NGAckEquipUpgrade newObj70 = new NGAckEquipUpgrade(); ProtoReader.NoteObject(newObj70, reader); obj = newObj70;}
+            if (obj == null) {NGAckEquipUpgrade created = new NGAckEquipUpgrade(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -325,17 +325,17 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckEquipUpLevel ReadNGAckEquipUpLevel(NGAckEquipUpLevel obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckEquipUpLevel newObj71 = new NGAckEquipUpLevel(); ProtoReader.NoteObject(newObj71, reader); obj = newObj71;}
-            if (obj == null) {NGAckEquipUpLevel newObj72 = new NGAckEquipUpLevel(); ProtoReader.NoteObject(newObj72, reader); obj = newObj72;}
+            if (obj == null) {NGAckEquipUpLevel created = new NGAckEquipUpLevel(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckEquipUpLevel created = new NGAckEquipUpLevel(); ProtoReader.NoteObject(created, reader); obj = created;}
             ulong hero = reader.ReadUInt64();
             obj.hero = hero;
-            if (obj == null) {NGAckEquipUpLevel newObj73 = new NGAckEquipUpLevel(); ProtoReader.NoteObject(newObj73, reader); obj = newObj73;}
+            if (obj == null) {NGAckEquipUpLevel created = new NGAckEquipUpLevel(); ProtoReader.NoteObject(created, reader); obj = created;}
             uint num = reader.ReadUInt32();
             obj.part = num;
-            if (obj == null) {NGAckEquipUpLevel newObj74 = new NGAckEquipUpLevel(); ProtoReader.NoteObject(newObj74, reader); obj = newObj74;}
+            if (obj == null) {NGAckEquipUpLevel created = new NGAckEquipUpLevel(); ProtoReader.NoteObject(created, reader); obj = created;}
             num = reader.ReadUInt32();
             obj.times = num;
-            if (obj == null) {NGAckEquipUpLevel newObj75 = new NGAckEquipUpLevel(); ProtoReader.NoteObject(newObj75, reader); obj = newObj75;}
+            if (obj == null) {NGAckEquipUpLevel created = new NGAckEquipUpLevel(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -364,14 +364,14 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckEquipWash ReadNGAckEquipWash(NGAckEquipWash obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckEquipWash newObj76 = new NGAckEquipWash(); ProtoReader.NoteObject(newObj76, reader); obj = newObj76;}
-            if (obj == null) {NGAckEquipWash newObj77 = new NGAckEquipWash(); ProtoReader.NoteObject(newObj77, reader); obj = newObj77;}
+            if (obj == null) {NGAckEquipWash created = new NGAckEquipWash(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckEquipWash created = new NGAckEquipWash(); ProtoReader.NoteObject(created, reader); obj = created;}
             ulong qwEquipId = reader.ReadUInt64();
             obj.qwEquipId = qwEquipId;
-            if (obj == null) {NGAckEquipWash newObj78 = new NGAckEquipWash(); ProtoReader.NoteObject(newObj78, reader); obj = newObj78;}
+            if (obj == null) {NGAckEquipWash created = new NGAckEquipWash(); ProtoReader.NoteObject(created, reader); obj = created;}
             uint dwWashType = reader.ReadUInt32();
             obj.dwWashType = dwWashType;
-            if (obj == null) {NGAckEquipWash newObj79 = new NGAckEquipWash(); ProtoReader.NoteObject(newObj79, reader); obj = newObj79;}
+            if (obj == null) {NGAckEquipWash created = new NGAckEquipWash(); ProtoReader.NoteObject(created, reader); obj = created;}
             List<StEquipIdCount> list = obj.vecProperty;
             if (list == null)
             {
@@ -383,7 +383,7 @@ namespace SanGuo.Protocol
                 list.Add(ReadStEquipIdCount(null, reader));
                 num--;
             }
-            if (obj == null) {NGAckEquipWash newObj80 = new NGAckEquipWash(); ProtoReader.NoteObject(newObj80, reader); obj = newObj80;}
+            if (obj == null) {NGAckEquipWash created = new NGAckEquipWash(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -411,11 +411,11 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckExpShopInfo ReadNGAckExpShopInfo(NGAckExpShopInfo obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckExpShopInfo newObj81 = new NGAckExpShopInfo(); ProtoReader.NoteObject(newObj81, reader); obj = newObj81;}
-            if (obj == null) {NGAckExpShopInfo newObj82 = new NGAckExpShopInfo(); ProtoReader.NoteObject(newObj82, reader); obj = newObj82;}
+            if (obj == null) {NGAckExpShopInfo created = new NGAckExpShopInfo(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckExpShopInfo created = new NGAckExpShopInfo(); ProtoReader.NoteObject(created, reader); obj = created;}
             uint curExp = reader.ReadUInt32();
             obj.curExp = curExp;
-            if (obj == null) {NGAckExpShopInfo newObj83 = new NGAckExpShopInfo(); ProtoReader.NoteObject(newObj83, reader); obj = newObj83;}
+            if (obj == null) {NGAckExpShopInfo created = new NGAckExpShopInfo(); ProtoReader.NoteObject(created, reader); obj = created;}
             List<NGTExpShopItem> list = obj.itemList;
             if (list == null)
             {
@@ -427,7 +427,7 @@ namespace SanGuo.Protocol
                 list.Add(ReadNGTExpShopItem(null, reader));
                 num--;
             }
-            if (obj == null) {NGAckExpShopInfo newObj84 = new NGAckExpShopInfo(); ProtoReader.NoteObject(newObj84, reader); obj = newObj84;}
+            if (obj == null) {NGAckExpShopInfo created = new NGAckExpShopInfo(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -452,12 +452,12 @@ namespace SanGuo.Protocol
             List<SFashionHas> vecFashionHas = obj.vecFashionHas;
             if (vecFashionHas != null)
             {
-                List<SFashionHas> list2 = vecFashionHas;
-                int num2 = list2.Count;
-                ProtoWriter.WriteUInt16((ushort)num2, writer);
-                for (int j = 0; j < num2; j++)
+                List<SFashionHas> items = vecFashionHas;
+                int count = items.Count;
+                ProtoWriter.WriteUInt16((ushort)count, writer);
+                for (int j = 0; j < count; j++)
                 {
-                    WriteSFashionHas(list2[j], writer);
+                    WriteSFashionHas(items[j], writer);
                 }
             }
         }
@@ -467,11 +467,11 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckFashionBuyInfo ReadNGAckFashionBuyInfo(NGAckFashionBuyInfo obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckFashionBuyInfo newObj85 = new NGAckFashionBuyInfo(); ProtoReader.NoteObject(newObj85, reader); obj = newObj85;}
-            if (obj == null) {NGAckFashionBuyInfo newObj86 = new NGAckFashionBuyInfo(); ProtoReader.NoteObject(newObj86, reader); obj = newObj86;}
+            if (obj == null) {NGAckFashionBuyInfo created = new NGAckFashionBuyInfo(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckFashionBuyInfo created = new NGAckFashionBuyInfo(); ProtoReader.NoteObject(created, reader); obj = created;}
             uint dwHeroId = reader.ReadUInt32();
             obj.dwHeroId = dwHeroId;
-            if (obj == null) {NGAckFashionBuyInfo newObj87 = new NGAckFashionBuyInfo(); ProtoReader.NoteObject(newObj87, reader); obj = newObj87;}
+            if (obj == null) {NGAckFashionBuyInfo created = new NGAckFashionBuyInfo(); ProtoReader.NoteObject(created, reader); obj = created;}
             List<sHeroFashionInfo> list = obj.vecHeroFashionInfo;
             if (list == null)
             {
@@ -483,20 +483,20 @@ namespace SanGuo.Protocol
                 list.Add(ReadsHeroFashionInfo(null, reader));
                 num--;
             }
-            if (obj == null) {NGAckFashionBuyInfo newObj88 = new NGAckFashionBuyInfo(); ProtoReader.NoteObject(newObj88, reader); obj = newObj88;}
-            List<SFashionHas> list2 = obj.vecFashionHas;
-            if (list2 == null)
+            if (obj == null) {NGAckFashionBuyInfo created = new NGAckFashionBuyInfo(); ProtoReader.NoteObject(created, reader); obj = created;}
+            List<SFashionHas> vecFashionHas = obj.vecFashionHas;
+            if (vecFashionHas == null)
             {
-                list2 = new List<SFashionHas>();
+                vecFashionHas = new List<SFashionHas>();
             }
             // This is a second count prefix, belonging to the owned-costume list.
             num = reader.ReadUInt16();
             while (num > 0)
             {
-                list2.Add(ReadSFashionHas(null, reader));
+                vecFashionHas.Add(ReadSFashionHas(null, reader));
                 num--;
             }
-            if (obj == null) {NGAckFashionBuyInfo newObj89 = new NGAckFashionBuyInfo(); ProtoReader.NoteObject(newObj89, reader); obj = newObj89;}
+            if (obj == null) {NGAckFashionBuyInfo created = new NGAckFashionBuyInfo(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -523,8 +523,8 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckFashionICon ReadNGAckFashionICon(NGAckFashionICon obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckFashionICon newObj90 = new NGAckFashionICon(); ProtoReader.NoteObject(newObj90, reader); obj = newObj90;}
-            if (obj == null) {NGAckFashionICon newObj91 = new NGAckFashionICon(); ProtoReader.NoteObject(newObj91, reader); obj = newObj91;}
+            if (obj == null) {NGAckFashionICon created = new NGAckFashionICon(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckFashionICon created = new NGAckFashionICon(); ProtoReader.NoteObject(created, reader); obj = created;}
             List<uint> list = obj.heroIcon;
             if (list == null)
             {
@@ -536,7 +536,7 @@ namespace SanGuo.Protocol
                 list.Add(reader.ReadUInt32());
                 num--;
             }
-            if (obj == null) {NGAckFashionICon newObj92 = new NGAckFashionICon(); ProtoReader.NoteObject(newObj92, reader); obj = newObj92;}
+            if (obj == null) {NGAckFashionICon created = new NGAckFashionICon(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -552,11 +552,11 @@ namespace SanGuo.Protocol
         /// </summary>
         private static NGAckFeedLeagueBossMonster ReadNGAckFeedLeagueBossMonster(NGAckFeedLeagueBossMonster obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckFeedLeagueBossMonster newObj93 = new NGAckFeedLeagueBossMonster(); ProtoReader.NoteObject(newObj93, reader); obj = newObj93;}
-            if (obj == null) {NGAckFeedLeagueBossMonster newObj94 = new NGAckFeedLeagueBossMonster(); ProtoReader.NoteObject(newObj94, reader); obj = newObj94;}
+            if (obj == null) {NGAckFeedLeagueBossMonster created = new NGAckFeedLeagueBossMonster(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckFeedLeagueBossMonster created = new NGAckFeedLeagueBossMonster(); ProtoReader.NoteObject(created, reader); obj = created;}
             byte nType = reader.ReadByte();
             obj.nType = nType;
-            if (obj == null) {NGAckFeedLeagueBossMonster newObj95 = new NGAckFeedLeagueBossMonster(); ProtoReader.NoteObject(newObj95, reader); obj = newObj95;}
+            if (obj == null) {NGAckFeedLeagueBossMonster created = new NGAckFeedLeagueBossMonster(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -569,20 +569,20 @@ namespace SanGuo.Protocol
             ProtoWriter.WriteUInt32(obj.grow, writer);
         }
         /// <summary>
-        /// Reads the mount feed reply. The tid local is reused for the grow value, so the order of
+        /// Reads the mount feed reply. The local read for tid is reused for the grow value, so the order of
         /// reads matters.
         /// </summary>
         private static NGAckFeedMount ReadNGAckFeedMount(NGAckFeedMount obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckFeedMount newObj96 = new NGAckFeedMount(); ProtoReader.NoteObject(newObj96, reader); obj = newObj96;}
-            if (obj == null) {NGAckFeedMount newObj97 = new NGAckFeedMount(); ProtoReader.NoteObject(newObj97, reader); obj = newObj97;}
-            uint tid = reader.ReadUInt32();
-            obj.tid = tid;
-            if (obj == null) {NGAckFeedMount newObj98 = new NGAckFeedMount(); ProtoReader.NoteObject(newObj98, reader); obj = newObj98;}
+            if (obj == null) {NGAckFeedMount created = new NGAckFeedMount(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckFeedMount created = new NGAckFeedMount(); ProtoReader.NoteObject(created, reader); obj = created;}
+            uint intValue = reader.ReadUInt32();
+            obj.tid = intValue;
+            if (obj == null) {NGAckFeedMount created = new NGAckFeedMount(); ProtoReader.NoteObject(created, reader); obj = created;}
             // The second 32-bit value is grow, not a tid.
-            tid = reader.ReadUInt32();
-            obj.grow = tid;
-            if (obj == null) {NGAckFeedMount newObj99 = new NGAckFeedMount(); ProtoReader.NoteObject(newObj99, reader); obj = newObj99;}
+            intValue = reader.ReadUInt32();
+            obj.grow = intValue;
+            if (obj == null) {NGAckFeedMount created = new NGAckFeedMount(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>
@@ -609,19 +609,19 @@ namespace SanGuo.Protocol
             }
         }
         /// <summary>
-        /// Reads the boss fight reply. The local bossid is reused for result.
+        /// Reads the boss fight reply. The local read for bossid is reused for result.
         /// </summary>
         private static NGAckFightBoss ReadNGAckFightBoss(NGAckFightBoss obj, ProtoReader reader)
         {
-            if (obj == null) {NGAckFightBoss newObj100 = new NGAckFightBoss(); ProtoReader.NoteObject(newObj100, reader); obj = newObj100;}
-            if (obj == null) {NGAckFightBoss newObj101 = new NGAckFightBoss(); ProtoReader.NoteObject(newObj101, reader); obj = newObj101;}
-            uint bossid = reader.ReadUInt32();
-            obj.bossid = bossid;
-            if (obj == null) {NGAckFightBoss newObj102 = new NGAckFightBoss(); ProtoReader.NoteObject(newObj102, reader); obj = newObj102;}
+            if (obj == null) {NGAckFightBoss created = new NGAckFightBoss(); ProtoReader.NoteObject(created, reader); obj = created;}
+            if (obj == null) {NGAckFightBoss created = new NGAckFightBoss(); ProtoReader.NoteObject(created, reader); obj = created;}
+            uint intValue = reader.ReadUInt32();
+            obj.bossid = intValue;
+            if (obj == null) {NGAckFightBoss created = new NGAckFightBoss(); ProtoReader.NoteObject(created, reader); obj = created;}
             // The second 32-bit value is the fight result.
-            bossid = reader.ReadUInt32();
-            obj.result = bossid;
-            if (obj == null) {NGAckFightBoss newObj103 = new NGAckFightBoss(); ProtoReader.NoteObject(newObj103, reader); obj = newObj103;}
+            intValue = reader.ReadUInt32();
+            obj.result = intValue;
+            if (obj == null) {NGAckFightBoss created = new NGAckFightBoss(); ProtoReader.NoteObject(created, reader); obj = created;}
             List<byte[]> list = obj.reports;
             if (list == null)
             {
@@ -635,7 +635,7 @@ namespace SanGuo.Protocol
                 list.Add(ProtoReader.AppendBytes(null, reader));
                 num--;
             }
-            if (obj == null) {NGAckFightBoss newObj104 = new NGAckFightBoss(); ProtoReader.NoteObject(newObj104, reader); obj = newObj104;}
+            if (obj == null) {NGAckFightBoss created = new NGAckFightBoss(); ProtoReader.NoteObject(created, reader); obj = created;}
             return obj;
         }
         /// <summary>

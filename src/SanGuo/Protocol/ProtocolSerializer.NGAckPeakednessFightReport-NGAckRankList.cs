@@ -25,11 +25,11 @@ namespace SanGuo.Protocol
 			}
 			ProtoWriter.WriteUInt32(obj.atkuid, dest);
 			ProtoWriter.WriteUInt32(obj.defuid, dest);
-			byte[] tmp3 = obj.report;
+			byte[] report = obj.report;
 			// A null report writes nothing at all, so the message then ends after the two ids.
-			if (tmp3 != null)
+			if (report != null)
 			{
-				ProtoWriter.WriteBytes(tmp3, dest);
+				ProtoWriter.WriteBytes(report, dest);
 			}
 		}
 		/// <summary>
@@ -40,47 +40,47 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckPeakednessFightReport tmp4 = new NGAckPeakednessFightReport();
-				ProtoReader.NoteObject(tmp4, source);
-				obj = tmp4;
+				NGAckPeakednessFightReport created = new NGAckPeakednessFightReport();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckPeakednessFightReport tmp5 = new NGAckPeakednessFightReport();
-				ProtoReader.NoteObject(tmp5, source);
-				obj = tmp5;
+				NGAckPeakednessFightReport created = new NGAckPeakednessFightReport();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp6 = source.ReadUInt32();
-			obj.atkuid = tmp6;
+			uint intValue = source.ReadUInt32();
+			obj.atkuid = intValue;
 			if (obj == null)
 			{
-				NGAckPeakednessFightReport tmp7 = new NGAckPeakednessFightReport();
-				ProtoReader.NoteObject(tmp7, source);
-				obj = tmp7;
+				NGAckPeakednessFightReport created = new NGAckPeakednessFightReport();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp6 = source.ReadUInt32();
-			obj.defuid = tmp6;
+			intValue = source.ReadUInt32();
+			obj.defuid = intValue;
 			if (obj == null)
 			{
-				NGAckPeakednessFightReport tmp8 = new NGAckPeakednessFightReport();
-				ProtoReader.NoteObject(tmp8, source);
-				obj = tmp8;
+				NGAckPeakednessFightReport created = new NGAckPeakednessFightReport();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte[] tmp9 = obj.report;
+			byte[] report = obj.report;
 			// AppendBytes adds the incoming bytes to any array already on obj, so a reused object
 			// grows its report rather than replacing it.
-			tmp9 = ProtoReader.AppendBytes(tmp9, source);
+			report = ProtoReader.AppendBytes(report, source);
 			// The field is only overwritten when the reader returns an array, so an existing
 			// report survives a null result.
-			if (tmp9 != null)
+			if (report != null)
 			{
-				obj.report = tmp9;
+				obj.report = report;
 			}
 			if (obj == null)
 			{
-				NGAckPeakednessFightReport tmp10 = new NGAckPeakednessFightReport();
-				ProtoReader.NoteObject(tmp10, source);
-				obj = tmp10;
+				NGAckPeakednessFightReport created = new NGAckPeakednessFightReport();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -100,18 +100,18 @@ namespace SanGuo.Protocol
 			ProtoWriter.WriteUInt32(obj.remainsec, dest);
 			ProtoWriter.WriteUInt32(obj.status, dest);
 			ProtoWriter.WriteUInt32(obj.level, dest);
-			List<IdCount> tmp5 = obj.displayrwd;
+			List<IdCount> displayrwd = obj.displayrwd;
 			// A null list writes neither count nor entries. An empty list writes a count of 0.
-			if (tmp5 != null)
+			if (displayrwd != null)
 			{
-				List<IdCount> tmp6 = tmp5;
-				int tmp7 = tmp6.Count;
+				List<IdCount> items = displayrwd;
+				int count = items.Count;
 				// The cast keeps only the low 16 bits of the count. For example, 65,537 entries
 				// send a count of 1 while all 65,537 entries are still written.
-				ProtoWriter.WriteUInt16((ushort)tmp7, dest);
-				foreach (IdCount tmp8 in tmp6)
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (IdCount item in items)
 				{
-					WriteIdCount(tmp8, dest);
+					WriteIdCount(item, dest);
 				}
 			}
 		}
@@ -123,68 +123,68 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckPraiseCommentInfo tmp11 = new NGAckPraiseCommentInfo();
-				ProtoReader.NoteObject(tmp11, source);
-				obj = tmp11;
+				NGAckPraiseCommentInfo created = new NGAckPraiseCommentInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckPraiseCommentInfo tmp12 = new NGAckPraiseCommentInfo();
-				ProtoReader.NoteObject(tmp12, source);
-				obj = tmp12;
+				NGAckPraiseCommentInfo created = new NGAckPraiseCommentInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp13 = source.ReadUInt32();
-			obj.reporttype = tmp13;
+			uint intValue = source.ReadUInt32();
+			obj.reporttype = intValue;
 			if (obj == null)
 			{
-				NGAckPraiseCommentInfo tmp14 = new NGAckPraiseCommentInfo();
-				ProtoReader.NoteObject(tmp14, source);
-				obj = tmp14;
+				NGAckPraiseCommentInfo created = new NGAckPraiseCommentInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp13 = source.ReadUInt32();
-			obj.remainsec = tmp13;
+			intValue = source.ReadUInt32();
+			obj.remainsec = intValue;
 			if (obj == null)
 			{
-				NGAckPraiseCommentInfo tmp15 = new NGAckPraiseCommentInfo();
-				ProtoReader.NoteObject(tmp15, source);
-				obj = tmp15;
+				NGAckPraiseCommentInfo created = new NGAckPraiseCommentInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp13 = source.ReadUInt32();
-			obj.status = tmp13;
+			intValue = source.ReadUInt32();
+			obj.status = intValue;
 			if (obj == null)
 			{
-				NGAckPraiseCommentInfo tmp16 = new NGAckPraiseCommentInfo();
-				ProtoReader.NoteObject(tmp16, source);
-				obj = tmp16;
+				NGAckPraiseCommentInfo created = new NGAckPraiseCommentInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp13 = source.ReadUInt32();
-			obj.level = tmp13;
+			intValue = source.ReadUInt32();
+			obj.level = intValue;
 			if (obj == null)
 			{
-				NGAckPraiseCommentInfo tmp17 = new NGAckPraiseCommentInfo();
-				ProtoReader.NoteObject(tmp17, source);
-				obj = tmp17;
+				NGAckPraiseCommentInfo created = new NGAckPraiseCommentInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<IdCount> tmp18 = obj.displayrwd;
-			if (tmp18 == null)
+			List<IdCount> displayrwd = obj.displayrwd;
+			if (displayrwd == null)
 			{
-				tmp18 = new List<IdCount>();
+				displayrwd = new List<IdCount>();
 			}
 			// The count is unsigned 16-bit, so at most 65,535 entries follow. A count of 0 reads
 			// no entries.
-			ushort tmp19 = source.ReadUInt16();
-			while (tmp19 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
 				// Each entry is read into a new IdCount, because null asks ReadIdCount to allocate
 				// one.
-				tmp18.Add(ReadIdCount(null, source));
-				tmp19 -= (ushort)1;
+				displayrwd.Add(ReadIdCount(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckPraiseCommentInfo tmp20 = new NGAckPraiseCommentInfo();
-				ProtoReader.NoteObject(tmp20, source);
-				obj = tmp20;
+				NGAckPraiseCommentInfo created = new NGAckPraiseCommentInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -204,23 +204,23 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckPraiseCommentReport tmp21 = new NGAckPraiseCommentReport();
-				ProtoReader.NoteObject(tmp21, source);
-				obj = tmp21;
+				NGAckPraiseCommentReport created = new NGAckPraiseCommentReport();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckPraiseCommentReport tmp22 = new NGAckPraiseCommentReport();
-				ProtoReader.NoteObject(tmp22, source);
-				obj = tmp22;
+				NGAckPraiseCommentReport created = new NGAckPraiseCommentReport();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp23 = source.ReadUInt32();
-			obj.reporttype = tmp23;
+			uint reporttype = source.ReadUInt32();
+			obj.reporttype = reporttype;
 			if (obj == null)
 			{
-				NGAckPraiseCommentReport tmp24 = new NGAckPraiseCommentReport();
-				ProtoReader.NoteObject(tmp24, source);
-				obj = tmp24;
+				NGAckPraiseCommentReport created = new NGAckPraiseCommentReport();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -236,17 +236,17 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(NGAckPraiseCommentReward), obj.GetType());
 			}
 			ProtoWriter.WriteUInt32(obj.reporttype, dest);
-			List<IdCount> tmp5 = obj.rwdlist;
+			List<IdCount> rwdlist = obj.rwdlist;
 			// A null reward list writes no count, while an empty one writes 0.
-			if (tmp5 != null)
+			if (rwdlist != null)
 			{
-				List<IdCount> tmp6 = tmp5;
-				int tmp7 = tmp6.Count;
+				List<IdCount> items = rwdlist;
+				int count = items.Count;
 				// Counts above 65,535 wrap, because only 16 bits are sent.
-				ProtoWriter.WriteUInt16((ushort)tmp7, dest);
-				foreach (IdCount tmp8 in tmp6)
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (IdCount item in items)
 				{
-					WriteIdCount(tmp8, dest);
+					WriteIdCount(item, dest);
 				}
 			}
 		}
@@ -254,41 +254,41 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckPraiseCommentReward tmp25 = new NGAckPraiseCommentReward();
-				ProtoReader.NoteObject(tmp25, source);
-				obj = tmp25;
+				NGAckPraiseCommentReward created = new NGAckPraiseCommentReward();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckPraiseCommentReward tmp26 = new NGAckPraiseCommentReward();
-				ProtoReader.NoteObject(tmp26, source);
-				obj = tmp26;
+				NGAckPraiseCommentReward created = new NGAckPraiseCommentReward();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp27 = source.ReadUInt32();
-			obj.reporttype = tmp27;
+			uint reporttype = source.ReadUInt32();
+			obj.reporttype = reporttype;
 			if (obj == null)
 			{
-				NGAckPraiseCommentReward tmp28 = new NGAckPraiseCommentReward();
-				ProtoReader.NoteObject(tmp28, source);
-				obj = tmp28;
+				NGAckPraiseCommentReward created = new NGAckPraiseCommentReward();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<IdCount> tmp29 = obj.rwdlist;
-			if (tmp29 == null)
+			List<IdCount> rwdlist = obj.rwdlist;
+			if (rwdlist == null)
 			{
-				tmp29 = new List<IdCount>();
+				rwdlist = new List<IdCount>();
 			}
 			// Reads exactly as many IdCount entries as the 16-bit prefix states.
-			ushort tmp30 = source.ReadUInt16();
-			while (tmp30 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp29.Add(ReadIdCount(null, source));
-				tmp30 -= (ushort)1;
+				rwdlist.Add(ReadIdCount(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckPraiseCommentReward tmp31 = new NGAckPraiseCommentReward();
-				ProtoReader.NoteObject(tmp31, source);
-				obj = tmp31;
+				NGAckPraiseCommentReward created = new NGAckPraiseCommentReward();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -319,55 +319,55 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckProgress tmp32 = new NGAckProgress();
-				ProtoReader.NoteObject(tmp32, source);
-				obj = tmp32;
+				NGAckProgress created = new NGAckProgress();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckProgress tmp33 = new NGAckProgress();
-				ProtoReader.NoteObject(tmp33, source);
-				obj = tmp33;
+				NGAckProgress created = new NGAckProgress();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp34 = source.ReadUInt32();
-			obj.state = tmp34;
+			uint intValue = source.ReadUInt32();
+			obj.state = intValue;
 			if (obj == null)
 			{
-				NGAckProgress tmp35 = new NGAckProgress();
-				ProtoReader.NoteObject(tmp35, source);
-				obj = tmp35;
+				NGAckProgress created = new NGAckProgress();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp34 = source.ReadUInt32();
-			obj.openTime = tmp34;
+			intValue = source.ReadUInt32();
+			obj.openTime = intValue;
 			if (obj == null)
 			{
-				NGAckProgress tmp36 = new NGAckProgress();
-				ProtoReader.NoteObject(tmp36, source);
-				obj = tmp36;
+				NGAckProgress created = new NGAckProgress();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			byte tmp37 = source.ReadByte();
-			obj.join = tmp37;
+			byte byteValue = source.ReadByte();
+			obj.join = byteValue;
 			if (obj == null)
 			{
-				NGAckProgress tmp38 = new NGAckProgress();
-				ProtoReader.NoteObject(tmp38, source);
-				obj = tmp38;
+				NGAckProgress created = new NGAckProgress();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp37 = source.ReadByte();
-			obj.mode = tmp37;
+			byteValue = source.ReadByte();
+			obj.mode = byteValue;
 			if (obj == null)
 			{
-				NGAckProgress tmp39 = new NGAckProgress();
-				ProtoReader.NoteObject(tmp39, source);
-				obj = tmp39;
+				NGAckProgress created = new NGAckProgress();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp34 = source.ReadUInt32();
-			obj.loop = tmp34;
+			intValue = source.ReadUInt32();
+			obj.loop = intValue;
 			if (obj == null)
 			{
-				NGAckProgress tmp40 = new NGAckProgress();
-				ProtoReader.NoteObject(tmp40, source);
-				obj = tmp40;
+				NGAckProgress created = new NGAckProgress();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -383,30 +383,30 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(NGAckProLeagueList), obj.GetType());
 			}
 			ProtoWriter.WriteUInt64(obj.version, dest);
-			List<NGTLeagueSummary> tmp5 = obj.activeList;
+			List<NGTLeagueSummary> activeList = obj.activeList;
 			// A null activeList writes no count, so the newList count would come straight after
 			// the version.
-			if (tmp5 != null)
+			if (activeList != null)
 			{
-				List<NGTLeagueSummary> tmp6 = tmp5;
-				int tmp7 = tmp6.Count;
+				List<NGTLeagueSummary> items = activeList;
+				int count = items.Count;
 				// Only the low 16 bits of the count are sent, for example 70,000 entries become a
 				// prefix of 4,464.
-				ProtoWriter.WriteUInt16((ushort)tmp7, dest);
-				foreach (NGTLeagueSummary tmp8 in tmp6)
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (NGTLeagueSummary item in items)
 				{
-					WriteNGTLeagueSummary(tmp8, dest);
+					WriteNGTLeagueSummary(item, dest);
 				}
 			}
-			List<NGTLeagueSummary> tmp9 = obj.newList;
-			if (tmp9 != null)
+			List<NGTLeagueSummary> newList = obj.newList;
+			if (newList != null)
 			{
-				List<NGTLeagueSummary> tmp10 = tmp9;
-				int tmp11 = tmp10.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp11, dest);
-				foreach (NGTLeagueSummary tmp12 in tmp10)
+				List<NGTLeagueSummary> items = newList;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (NGTLeagueSummary item in items)
 				{
-					WriteNGTLeagueSummary(tmp12, dest);
+					WriteNGTLeagueSummary(item, dest);
 				}
 			}
 		}
@@ -418,59 +418,59 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckProLeagueList tmp46 = new NGAckProLeagueList();
-				ProtoReader.NoteObject(tmp46, source);
-				obj = tmp46;
+				NGAckProLeagueList created = new NGAckProLeagueList();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckProLeagueList tmp47 = new NGAckProLeagueList();
-				ProtoReader.NoteObject(tmp47, source);
-				obj = tmp47;
+				NGAckProLeagueList created = new NGAckProLeagueList();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			ulong tmp48 = source.ReadUInt64();
-			obj.version = tmp48;
+			ulong version = source.ReadUInt64();
+			obj.version = version;
 			if (obj == null)
 			{
-				NGAckProLeagueList tmp49 = new NGAckProLeagueList();
-				ProtoReader.NoteObject(tmp49, source);
-				obj = tmp49;
+				NGAckProLeagueList created = new NGAckProLeagueList();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<NGTLeagueSummary> tmp50 = obj.activeList;
-			if (tmp50 == null)
+			List<NGTLeagueSummary> list = obj.activeList;
+			if (list == null)
 			{
-				tmp50 = new List<NGTLeagueSummary>();
+				list = new List<NGTLeagueSummary>();
 			}
-			ushort tmp51 = source.ReadUInt16();
-			while (tmp51 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp50.Add(ReadNGTLeagueSummary(null, source));
-				tmp51 -= (ushort)1;
+				list.Add(ReadNGTLeagueSummary(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckProLeagueList tmp52 = new NGAckProLeagueList();
-				ProtoReader.NoteObject(tmp52, source);
-				obj = tmp52;
+				NGAckProLeagueList created = new NGAckProLeagueList();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			// The same local variables are reused for the second list, which is read only after
 			// the first list's entries are fully consumed.
-			tmp50 = obj.newList;
-			if (tmp50 == null)
+			list = obj.newList;
+			if (list == null)
 			{
-				tmp50 = new List<NGTLeagueSummary>();
+				list = new List<NGTLeagueSummary>();
 			}
-			tmp51 = source.ReadUInt16();
-			while (tmp51 != 0)
+			count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp50.Add(ReadNGTLeagueSummary(null, source));
-				tmp51 -= (ushort)1;
+				list.Add(ReadNGTLeagueSummary(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckProLeagueList tmp53 = new NGAckProLeagueList();
-				ProtoReader.NoteObject(tmp53, source);
-				obj = tmp53;
+				NGAckProLeagueList created = new NGAckProLeagueList();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -489,16 +489,16 @@ namespace SanGuo.Protocol
 			}
 			ProtoWriter.WriteUInt32(obj.module, dest);
 			ProtoWriter.WriteUInt32(obj.count, dest);
-			List<PersonInfo> tmp7 = obj.PersonInfolist;
-			if (tmp7 != null)
+			List<PersonInfo> personInfolist = obj.PersonInfolist;
+			if (personInfolist != null)
 			{
-				List<PersonInfo> tmp8 = tmp7;
-				int tmp9 = tmp8.Count;
+				List<PersonInfo> items = personInfolist;
+				int count = items.Count;
 				// The list length goes as an unsigned 16-bit prefix, so it wraps past 65,535.
-				ProtoWriter.WriteUInt16((ushort)tmp9, dest);
-				foreach (PersonInfo tmp10 in tmp8)
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (PersonInfo item in items)
 				{
-					WritePersonInfo(tmp10, dest);
+					WritePersonInfo(item, dest);
 				}
 			}
 		}
@@ -509,48 +509,48 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckPullModulePersons tmp54 = new NGAckPullModulePersons();
-				ProtoReader.NoteObject(tmp54, source);
-				obj = tmp54;
+				NGAckPullModulePersons created = new NGAckPullModulePersons();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckPullModulePersons tmp55 = new NGAckPullModulePersons();
-				ProtoReader.NoteObject(tmp55, source);
-				obj = tmp55;
+				NGAckPullModulePersons created = new NGAckPullModulePersons();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp56 = source.ReadUInt32();
-			obj.module = tmp56;
+			uint intValue = source.ReadUInt32();
+			obj.module = intValue;
 			if (obj == null)
 			{
-				NGAckPullModulePersons tmp57 = new NGAckPullModulePersons();
-				ProtoReader.NoteObject(tmp57, source);
-				obj = tmp57;
+				NGAckPullModulePersons created = new NGAckPullModulePersons();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp56 = source.ReadUInt32();
-			obj.count = tmp56;
+			intValue = source.ReadUInt32();
+			obj.count = intValue;
 			if (obj == null)
 			{
-				NGAckPullModulePersons tmp58 = new NGAckPullModulePersons();
-				ProtoReader.NoteObject(tmp58, source);
-				obj = tmp58;
+				NGAckPullModulePersons created = new NGAckPullModulePersons();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<PersonInfo> tmp59 = obj.PersonInfolist;
-			if (tmp59 == null)
+			List<PersonInfo> personInfolist = obj.PersonInfolist;
+			if (personInfolist == null)
 			{
-				tmp59 = new List<PersonInfo>();
+				personInfolist = new List<PersonInfo>();
 			}
-			ushort tmp60 = source.ReadUInt16();
-			while (tmp60 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp59.Add(ReadPersonInfo(null, source));
-				tmp60 -= (ushort)1;
+				personInfolist.Add(ReadPersonInfo(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckPullModulePersons tmp61 = new NGAckPullModulePersons();
-				ProtoReader.NoteObject(tmp61, source);
-				obj = tmp61;
+				NGAckPullModulePersons created = new NGAckPullModulePersons();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -565,15 +565,15 @@ namespace SanGuo.Protocol
 			{
 				TypeModel.ThrowUnexpectedSubtype(typeof(NGAckPullOfflinePersons), obj.GetType());
 			}
-			List<PersonInfo> tmp5 = obj.PersonInfolist;
-			if (tmp5 != null)
+			List<PersonInfo> personInfolist = obj.PersonInfolist;
+			if (personInfolist != null)
 			{
-				List<PersonInfo> tmp6 = tmp5;
-				int tmp7 = tmp6.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp7, dest);
-				foreach (PersonInfo tmp8 in tmp6)
+				List<PersonInfo> items = personInfolist;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (PersonInfo item in items)
 				{
-					WritePersonInfo(tmp8, dest);
+					WritePersonInfo(item, dest);
 				}
 			}
 		}
@@ -584,32 +584,32 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckPullOfflinePersons tmp62 = new NGAckPullOfflinePersons();
-				ProtoReader.NoteObject(tmp62, source);
-				obj = tmp62;
+				NGAckPullOfflinePersons created = new NGAckPullOfflinePersons();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckPullOfflinePersons tmp63 = new NGAckPullOfflinePersons();
-				ProtoReader.NoteObject(tmp63, source);
-				obj = tmp63;
+				NGAckPullOfflinePersons created = new NGAckPullOfflinePersons();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<PersonInfo> tmp64 = obj.PersonInfolist;
-			if (tmp64 == null)
+			List<PersonInfo> personInfolist = obj.PersonInfolist;
+			if (personInfolist == null)
 			{
-				tmp64 = new List<PersonInfo>();
+				personInfolist = new List<PersonInfo>();
 			}
-			ushort tmp65 = source.ReadUInt16();
-			while (tmp65 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp64.Add(ReadPersonInfo(null, source));
-				tmp65 -= (ushort)1;
+				personInfolist.Add(ReadPersonInfo(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckPullOfflinePersons tmp66 = new NGAckPullOfflinePersons();
-				ProtoReader.NoteObject(tmp66, source);
-				obj = tmp66;
+				NGAckPullOfflinePersons created = new NGAckPullOfflinePersons();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -636,17 +636,17 @@ namespace SanGuo.Protocol
 			ProtoWriter.WriteUInt32(obj.damagerank, dest);
 			ProtoWriter.WriteUInt32(obj.damage, dest);
 			ProtoWriter.WriteUInt32(obj.resetusedcount, dest);
-			List<TPVEBossSpot> tmp13 = obj.SpotList;
-			if (tmp13 != null)
+			List<TPVEBossSpot> spotList = obj.SpotList;
+			if (spotList != null)
 			{
-				List<TPVEBossSpot> tmp14 = tmp13;
-				int tmp15 = tmp14.Count;
+				List<TPVEBossSpot> items = spotList;
+				int count = items.Count;
 				// The spot count is truncated to 16 bits, so 65,536 spots would send a prefix of
 				// 0.
-				ProtoWriter.WriteUInt16((ushort)tmp15, dest);
-				foreach (TPVEBossSpot tmp16 in tmp14)
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (TPVEBossSpot item in items)
 				{
-					WriteTPVEBossSpot(tmp16, dest);
+					WriteTPVEBossSpot(item, dest);
 				}
 			}
 		}
@@ -657,104 +657,104 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp67 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp67, source);
-				obj = tmp67;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp68 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp68, source);
-				obj = tmp68;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp69 = source.ReadUInt32();
-			obj.pvebosslv = tmp69;
+			uint intValue = source.ReadUInt32();
+			obj.pvebosslv = intValue;
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp70 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp70, source);
-				obj = tmp70;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp69 = source.ReadUInt32();
-			obj.savecount = tmp69;
+			intValue = source.ReadUInt32();
+			obj.savecount = intValue;
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp71 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp71, source);
-				obj = tmp71;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp69 = source.ReadUInt32();
-			obj.bosscount = tmp69;
+			intValue = source.ReadUInt32();
+			obj.bosscount = intValue;
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp72 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp72, source);
-				obj = tmp72;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp69 = source.ReadUInt32();
-			obj.bossid = tmp69;
+			intValue = source.ReadUInt32();
+			obj.bossid = intValue;
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp73 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp73, source);
-				obj = tmp73;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp69 = source.ReadUInt32();
-			obj.oribosshp = tmp69;
+			intValue = source.ReadUInt32();
+			obj.oribosshp = intValue;
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp74 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp74, source);
-				obj = tmp74;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp69 = source.ReadUInt32();
-			obj.bosshp = tmp69;
+			intValue = source.ReadUInt32();
+			obj.bosshp = intValue;
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp75 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp75, source);
-				obj = tmp75;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp69 = source.ReadUInt32();
-			obj.damagerank = tmp69;
+			intValue = source.ReadUInt32();
+			obj.damagerank = intValue;
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp76 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp76, source);
-				obj = tmp76;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp69 = source.ReadUInt32();
-			obj.damage = tmp69;
+			intValue = source.ReadUInt32();
+			obj.damage = intValue;
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp77 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp77, source);
-				obj = tmp77;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			tmp69 = source.ReadUInt32();
-			obj.resetusedcount = tmp69;
+			intValue = source.ReadUInt32();
+			obj.resetusedcount = intValue;
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp78 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp78, source);
-				obj = tmp78;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<TPVEBossSpot> tmp79 = obj.SpotList;
-			if (tmp79 == null)
+			List<TPVEBossSpot> spotList = obj.SpotList;
+			if (spotList == null)
 			{
-				tmp79 = new List<TPVEBossSpot>();
+				spotList = new List<TPVEBossSpot>();
 			}
-			ushort tmp80 = source.ReadUInt16();
-			while (tmp80 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp79.Add(ReadTPVEBossSpot(null, source));
-				tmp80 -= (ushort)1;
+				spotList.Add(ReadTPVEBossSpot(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckPvebossBaseInfo tmp81 = new NGAckPvebossBaseInfo();
-				ProtoReader.NoteObject(tmp81, source);
-				obj = tmp81;
+				NGAckPvebossBaseInfo created = new NGAckPvebossBaseInfo();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -769,28 +769,28 @@ namespace SanGuo.Protocol
 			{
 				TypeModel.ThrowUnexpectedSubtype(typeof(NGAckPVESweepDrop), obj.GetType());
 			}
-			List<NGPVEDropItem> tmp8 = obj.dropList;
+			List<NGPVEDropItem> dropList = obj.dropList;
 			// When dropList is null, no count is written, and the hero count becomes the first
 			// value on the wire.
-			if (tmp8 != null)
+			if (dropList != null)
 			{
-				List<NGPVEDropItem> tmp9 = tmp8;
-				int tmp10 = tmp9.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp10, dest);
-				foreach (NGPVEDropItem tmp11 in tmp9)
+				List<NGPVEDropItem> items = dropList;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (NGPVEDropItem item in items)
 				{
-					WriteNGPVEDropItem(tmp11, dest);
+					WriteNGPVEDropItem(item, dest);
 				}
 			}
-			List<NGBattleHero> tmp12 = obj.herosInfo;
-			if (tmp12 != null)
+			List<NGBattleHero> herosInfo = obj.herosInfo;
+			if (herosInfo != null)
 			{
-				List<NGBattleHero> tmp13 = tmp12;
-				int tmp14 = tmp13.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp14, dest);
-				foreach (NGBattleHero tmp15 in tmp13)
+				List<NGBattleHero> items = herosInfo;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (NGBattleHero item in items)
 				{
-					WriteNGBattleHero(tmp15, dest);
+					WriteNGBattleHero(item, dest);
 				}
 			}
 		}
@@ -801,51 +801,51 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckPVESweepDrop tmp82 = new NGAckPVESweepDrop();
-				ProtoReader.NoteObject(tmp82, source);
-				obj = tmp82;
+				NGAckPVESweepDrop created = new NGAckPVESweepDrop();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckPVESweepDrop tmp83 = new NGAckPVESweepDrop();
-				ProtoReader.NoteObject(tmp83, source);
-				obj = tmp83;
+				NGAckPVESweepDrop created = new NGAckPVESweepDrop();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<NGPVEDropItem> tmp84 = obj.dropList;
-			if (tmp84 == null)
+			List<NGPVEDropItem> dropList = obj.dropList;
+			if (dropList == null)
 			{
-				tmp84 = new List<NGPVEDropItem>();
+				dropList = new List<NGPVEDropItem>();
 			}
-			ushort tmp85 = source.ReadUInt16();
-			while (tmp85 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp84.Add(ReadNGPVEDropItem(null, source));
-				tmp85 -= (ushort)1;
+				dropList.Add(ReadNGPVEDropItem(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckPVESweepDrop tmp86 = new NGAckPVESweepDrop();
-				ProtoReader.NoteObject(tmp86, source);
-				obj = tmp86;
+				NGAckPVESweepDrop created = new NGAckPVESweepDrop();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<NGBattleHero> tmp87 = obj.herosInfo;
-			if (tmp87 == null)
+			List<NGBattleHero> herosInfo = obj.herosInfo;
+			if (herosInfo == null)
 			{
-				tmp87 = new List<NGBattleHero>();
+				herosInfo = new List<NGBattleHero>();
 			}
 			// The count variable is reused for the hero list, after the drop loop has brought it
 			// down to 0.
-			tmp85 = source.ReadUInt16();
-			while (tmp85 != 0)
+			count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp87.Add(ReadNGBattleHero(null, source));
-				tmp85 -= (ushort)1;
+				herosInfo.Add(ReadNGBattleHero(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckPVESweepDrop tmp88 = new NGAckPVESweepDrop();
-				ProtoReader.NoteObject(tmp88, source);
-				obj = tmp88;
+				NGAckPVESweepDrop created = new NGAckPVESweepDrop();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -859,15 +859,15 @@ namespace SanGuo.Protocol
 			{
 				TypeModel.ThrowUnexpectedSubtype(typeof(NGAckRace1Rank), obj.GetType());
 			}
-			List<Race1Rank> tmp5 = obj.ranks;
-			if (tmp5 != null)
+			List<Race1Rank> ranks = obj.ranks;
+			if (ranks != null)
 			{
-				List<Race1Rank> tmp6 = tmp5;
-				int tmp7 = tmp6.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp7, dest);
-				foreach (Race1Rank tmp8 in tmp6)
+				List<Race1Rank> items = ranks;
+				int count = items.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (Race1Rank item in items)
 				{
-					WriteRace1Rank(tmp8, dest);
+					WriteRace1Rank(item, dest);
 				}
 			}
 		}
@@ -878,32 +878,32 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckRace1Rank tmp89 = new NGAckRace1Rank();
-				ProtoReader.NoteObject(tmp89, source);
-				obj = tmp89;
+				NGAckRace1Rank created = new NGAckRace1Rank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckRace1Rank tmp90 = new NGAckRace1Rank();
-				ProtoReader.NoteObject(tmp90, source);
-				obj = tmp90;
+				NGAckRace1Rank created = new NGAckRace1Rank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<Race1Rank> tmp91 = obj.ranks;
-			if (tmp91 == null)
+			List<Race1Rank> ranks = obj.ranks;
+			if (ranks == null)
 			{
-				tmp91 = new List<Race1Rank>();
+				ranks = new List<Race1Rank>();
 			}
-			ushort tmp92 = source.ReadUInt16();
-			while (tmp92 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp91.Add(ReadRace1Rank(null, source));
-				tmp92 -= (ushort)1;
+				ranks.Add(ReadRace1Rank(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckRace1Rank tmp93 = new NGAckRace1Rank();
-				ProtoReader.NoteObject(tmp93, source);
-				obj = tmp93;
+				NGAckRace1Rank created = new NGAckRace1Rank();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -918,15 +918,15 @@ namespace SanGuo.Protocol
 				TypeModel.ThrowUnexpectedSubtype(typeof(NGAckRace1Summary), obj.GetType());
 			}
 			ProtoWriter.WriteUInt32(obj.index, dest);
-			List<Race1Summary> tmp6 = obj.items;
-			if (tmp6 != null)
+			List<Race1Summary> items = obj.items;
+			if (items != null)
 			{
-				List<Race1Summary> tmp7 = tmp6;
-				int tmp8 = tmp7.Count;
-				ProtoWriter.WriteUInt16((ushort)tmp8, dest);
-				foreach (Race1Summary tmp9 in tmp7)
+				List<Race1Summary> list = items;
+				int count = list.Count;
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (Race1Summary item in list)
 				{
-					WriteRace1Summary(tmp9, dest);
+					WriteRace1Summary(item, dest);
 				}
 			}
 		}
@@ -937,40 +937,40 @@ namespace SanGuo.Protocol
 		{
 			if (obj == null)
 			{
-				NGAckRace1Summary tmp94 = new NGAckRace1Summary();
-				ProtoReader.NoteObject(tmp94, source);
-				obj = tmp94;
+				NGAckRace1Summary created = new NGAckRace1Summary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			if (obj == null)
 			{
-				NGAckRace1Summary tmp95 = new NGAckRace1Summary();
-				ProtoReader.NoteObject(tmp95, source);
-				obj = tmp95;
+				NGAckRace1Summary created = new NGAckRace1Summary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			uint tmp96 = source.ReadUInt32();
-			obj.index = tmp96;
+			uint index = source.ReadUInt32();
+			obj.index = index;
 			if (obj == null)
 			{
-				NGAckRace1Summary tmp97 = new NGAckRace1Summary();
-				ProtoReader.NoteObject(tmp97, source);
-				obj = tmp97;
+				NGAckRace1Summary created = new NGAckRace1Summary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
-			List<Race1Summary> tmp98 = obj.items;
-			if (tmp98 == null)
+			List<Race1Summary> items = obj.items;
+			if (items == null)
 			{
-				tmp98 = new List<Race1Summary>();
+				items = new List<Race1Summary>();
 			}
-			ushort tmp99 = source.ReadUInt16();
-			while (tmp99 != 0)
+			ushort count = source.ReadUInt16();
+			while (count != 0)
 			{
-				tmp98.Add(ReadRace1Summary(null, source));
-				tmp99 -= (ushort)1;
+				items.Add(ReadRace1Summary(null, source));
+				count -= (ushort)1;
 			}
 			if (obj == null)
 			{
-				NGAckRace1Summary tmp100 = new NGAckRace1Summary();
-				ProtoReader.NoteObject(tmp100, source);
-				obj = tmp100;
+				NGAckRace1Summary created = new NGAckRace1Summary();
+				ProtoReader.NoteObject(created, source);
+				obj = created;
 			}
 			return obj;
 		}
@@ -989,16 +989,16 @@ namespace SanGuo.Protocol
 			ProtoWriter.WriteByte(obj.type, dest);
 			ProtoWriter.WriteUInt32(obj.total, dest);
 			ProtoWriter.WriteUInt32(obj.selfscore, dest);
-			List<TRankItem> tmp7 = obj.listdata;
-			if (tmp7 != null)
+			List<TRankItem> listdata = obj.listdata;
+			if (listdata != null)
 			{
-				List<TRankItem> tmp8 = tmp7;
-				int tmp9 = tmp8.Count;
+				List<TRankItem> items = listdata;
+				int count = items.Count;
 				// The item count wraps past 65,535 because only 16 bits are written.
-				ProtoWriter.WriteUInt16((ushort)tmp9, dest);
-				foreach (TRankItem tmp10 in tmp8)
+				ProtoWriter.WriteUInt16((ushort)count, dest);
+				foreach (TRankItem item in items)
 				{
-					WriteTRankItem(tmp10, dest);
+					WriteTRankItem(item, dest);
 				}
 			}
 		}

@@ -13,9 +13,9 @@ namespace SanGuo.Protocol {
       // marker, so a subtype's extra fields would have nowhere to go.
       if(obj.GetType() != typeof(NGAckRoomList)) ThrowUnexpectedSubtype(typeof(NGAckRoomList), obj.GetType());
       // roomlist
-      List<SanGuo.Protocol.RoomItem> tmp0 = obj.roomlist;
-      if(tmp0 != null) {
-        List<SanGuo.Protocol.RoomItem> lst = tmp0;
+      List<SanGuo.Protocol.RoomItem> roomlist = obj.roomlist;
+      if(roomlist != null) {
+        List<SanGuo.Protocol.RoomItem> lst = roomlist;
         int count = lst.Count;
         // The list goes out as a 16-bit count followed by the items. The cast keeps only the low
         // 16 bits, so the count matches the items written only for lists of up to 65535 entries.
@@ -44,19 +44,19 @@ namespace SanGuo.Protocol {
       }
       // An existing list on a reused object is not cleared, so the items read here are appended
       // after whatever it already holds.
-      List<SanGuo.Protocol.RoomItem> oldVal0 = obj.roomlist;
-      List<SanGuo.Protocol.RoomItem> coll0 = oldVal0;
-      if(coll0 == null) {
-        coll0 = new List<SanGuo.Protocol.RoomItem>();
+      List<SanGuo.Protocol.RoomItem> roomlist = obj.roomlist;
+      List<SanGuo.Protocol.RoomItem> items = roomlist;
+      if(items == null) {
+        items = new List<SanGuo.Protocol.RoomItem>();
       }
       // A count of 0 reads no items and consumes only the two count bytes.
-      ushort len0 = source.ReadUInt16();
+      ushort count = source.ReadUInt16();
       // This counts down in 16 bits, so at most 65535 items are read per list.
-      while(len0 != 0) {
+      while(count != 0) {
         // Each item is read into a fresh instance, because passing the default asks the item
         // reader to create one.
-        coll0.Add(ReadRoomItem(default(SanGuo.Protocol.RoomItem), source));
-        len0 = (ushort)(len0 - 1);
+        items.Add(ReadRoomItem(default(SanGuo.Protocol.RoomItem), source));
+        count = (ushort)(count - 1);
       }
       if(obj == null) {
         obj = new NGAckRoomList();
@@ -71,14 +71,14 @@ namespace SanGuo.Protocol {
       // in total.
       if(obj.GetType() != typeof(NGAckRoomReady)) ThrowUnexpectedSubtype(typeof(NGAckRoomReady), obj.GetType());
       // uid
-      uint tmp0 = obj.uid;
-      proto::ProtoWriter.WriteUInt32(tmp0, dest);
+      uint uid = obj.uid;
+      proto::ProtoWriter.WriteUInt32(uid, dest);
       // status
-      byte tmp1 = obj.status;
-      proto::ProtoWriter.WriteByte(tmp1, dest);
+      byte status = obj.status;
+      proto::ProtoWriter.WriteByte(status, dest);
       // rstate
-      byte tmp2 = obj.rstate;
-      proto::ProtoWriter.WriteByte(tmp2, dest);
+      byte rstate = obj.rstate;
+      proto::ProtoWriter.WriteByte(rstate, dest);
 
     }
     static NGAckRoomReady ReadNGAckRoomReady(NGAckRoomReady obj, proto::ProtoReader source) {
@@ -91,28 +91,28 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // uid
-      uint oldVal0 = obj.uid;
-      uint uid0;
-      uid0 = source.ReadUInt32();
-      obj.uid = uid0;
+      uint oldUid = obj.uid;
+      uint uid;
+      uid = source.ReadUInt32();
+      obj.uid = uid;
       if(obj == null) {
         obj = new NGAckRoomReady();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // status
-      byte oldVal1 = obj.status;
+      byte oldByteValue = obj.status;
       // The status and rstate bytes share one local variable. They are still stored into separate
       // fields, in wire order.
-      byte val0 = source.ReadByte();
-      obj.status = val0;
+      byte byteValue = source.ReadByte();
+      obj.status = byteValue;
       if(obj == null) {
         obj = new NGAckRoomReady();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // rstate
-      oldVal1 = obj.rstate;
-      val0 = source.ReadByte();
-      obj.rstate = val0;
+      oldByteValue = obj.rstate;
+      byteValue = source.ReadByte();
+      obj.rstate = byteValue;
       if(obj == null) {
         obj = new NGAckRoomReady();
         proto::ProtoReader.NoteObject(obj, source);
@@ -124,9 +124,9 @@ namespace SanGuo.Protocol {
       // The layout is the same counted-list form as the room list, with RoomSummary items.
       if(obj.GetType() != typeof(NGAckRoomSummary)) ThrowUnexpectedSubtype(typeof(NGAckRoomSummary), obj.GetType());
       // roomlist
-      List<SanGuo.Protocol.RoomSummary> tmp0 = obj.roomlist;
-      if(tmp0 != null) {
-        List<SanGuo.Protocol.RoomSummary> lst = tmp0;
+      List<SanGuo.Protocol.RoomSummary> roomlist = obj.roomlist;
+      if(roomlist != null) {
+        List<SanGuo.Protocol.RoomSummary> lst = roomlist;
         int count = lst.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
         foreach(var item in lst) {
@@ -144,15 +144,15 @@ namespace SanGuo.Protocol {
         obj = new NGAckRoomSummary();
         proto::ProtoReader.NoteObject(obj, source);
       }
-      List<SanGuo.Protocol.RoomSummary> oldVal0 = obj.roomlist;
-      List<SanGuo.Protocol.RoomSummary> coll0 = oldVal0;
-      if(coll0 == null) {
-        coll0 = new List<SanGuo.Protocol.RoomSummary>();
+      List<SanGuo.Protocol.RoomSummary> roomlist = obj.roomlist;
+      List<SanGuo.Protocol.RoomSummary> items = roomlist;
+      if(items == null) {
+        items = new List<SanGuo.Protocol.RoomSummary>();
       }
-      ushort len0 = source.ReadUInt16();
-      while(len0 != 0) {
-        coll0.Add(ReadRoomSummary(default(SanGuo.Protocol.RoomSummary), source));
-        len0 = (ushort)(len0 - 1);
+      ushort count = source.ReadUInt16();
+      while(count != 0) {
+        items.Add(ReadRoomSummary(default(SanGuo.Protocol.RoomSummary), source));
+        count = (ushort)(count - 1);
       }
       if(obj == null) {
         obj = new NGAckRoomSummary();
@@ -167,15 +167,15 @@ namespace SanGuo.Protocol {
       // only when heros is not null.
       if(obj.GetType() != typeof(NGAckSaveForm)) ThrowUnexpectedSubtype(typeof(NGAckSaveForm), obj.GetType());
       // dwType
-      uint tmp0 = obj.dwType;
-      proto::ProtoWriter.WriteUInt32(tmp0, dest);
+      uint dwType = obj.dwType;
+      proto::ProtoWriter.WriteUInt32(dwType, dest);
       // dwGiftId
-      uint tmp1 = obj.dwGiftId;
-      proto::ProtoWriter.WriteUInt32(tmp1, dest);
+      uint dwGiftId = obj.dwGiftId;
+      proto::ProtoWriter.WriteUInt32(dwGiftId, dest);
       // heros
-      NGReqSaveCamp tmp2 = obj.heros;
-      if(tmp2 != null) {
-        WriteNGReqSaveCamp(tmp2, dest);
+      NGReqSaveCamp heros = obj.heros;
+      if(heros != null) {
+        WriteNGReqSaveCamp(heros, dest);
       }
 
     }
@@ -189,27 +189,27 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // dwType
-      uint oldVal0 = obj.dwType;
-      uint val0 = source.ReadUInt32();
-      obj.dwType = val0;
+      uint oldIntValue = obj.dwType;
+      uint intValue = source.ReadUInt32();
+      obj.dwType = intValue;
       if(obj == null) {
         obj = new NGAckSaveForm();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // dwGiftId
-      oldVal0 = obj.dwGiftId;
-      val0 = source.ReadUInt32();
-      obj.dwGiftId = val0;
+      oldIntValue = obj.dwGiftId;
+      intValue = source.ReadUInt32();
+      obj.dwGiftId = intValue;
       if(obj == null) {
         obj = new NGAckSaveForm();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // heros
-      NGReqSaveCamp oldVal1 = obj.heros;
+      NGReqSaveCamp oldHeros = obj.heros;
       // The existing heros object is handed to the nested reader so it can be filled in place. A
       // null result leaves the field as it was.
-      NGReqSaveCamp tmp2 = ReadNGReqSaveCamp(oldVal1, source);
-      if(tmp2 != null) obj.heros = tmp2;
+      NGReqSaveCamp heros = ReadNGReqSaveCamp(oldHeros, source);
+      if(heros != null) obj.heros = heros;
       if(obj == null) {
         obj = new NGAckSaveForm();
         proto::ProtoReader.NoteObject(obj, source);
@@ -223,15 +223,15 @@ namespace SanGuo.Protocol {
       // entries.
       if(obj.GetType() != typeof(NGAckSaveSpotStars)) ThrowUnexpectedSubtype(typeof(NGAckSaveSpotStars), obj.GetType());
       // bossid
-      uint tmp0 = obj.bossid;
-      proto::ProtoWriter.WriteUInt32(tmp0, dest);
+      uint bossid = obj.bossid;
+      proto::ProtoWriter.WriteUInt32(bossid, dest);
       // oribosshp
-      uint tmp1 = obj.oribosshp;
-      proto::ProtoWriter.WriteUInt32(tmp1, dest);
+      uint oribosshp = obj.oribosshp;
+      proto::ProtoWriter.WriteUInt32(oribosshp, dest);
       // items
-      List<SanGuo.Protocol.IdCount> tmp2 = obj.items;
-      if(tmp2 != null) {
-        List<SanGuo.Protocol.IdCount> lst = tmp2;
+      List<SanGuo.Protocol.IdCount> items = obj.items;
+      if(items != null) {
+        List<SanGuo.Protocol.IdCount> lst = items;
         int count = lst.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
         foreach(var item in lst) {
@@ -250,31 +250,31 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // bossid
-      uint oldVal0 = obj.bossid;
-      uint val0 = source.ReadUInt32();
-      obj.bossid = val0;
+      uint oldIntValue = obj.bossid;
+      uint intValue = source.ReadUInt32();
+      obj.bossid = intValue;
       if(obj == null) {
         obj = new NGAckSaveSpotStars();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // oribosshp
-      oldVal0 = obj.oribosshp;
-      val0 = source.ReadUInt32();
-      obj.oribosshp = val0;
+      oldIntValue = obj.oribosshp;
+      intValue = source.ReadUInt32();
+      obj.oribosshp = intValue;
       if(obj == null) {
         obj = new NGAckSaveSpotStars();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // items
-      List<SanGuo.Protocol.IdCount> oldVal1 = obj.items;
-      List<SanGuo.Protocol.IdCount> coll0 = oldVal1;
-      if(coll0 == null) {
-        coll0 = new List<SanGuo.Protocol.IdCount>();
+      List<SanGuo.Protocol.IdCount> items = obj.items;
+      List<SanGuo.Protocol.IdCount> list = items;
+      if(list == null) {
+        list = new List<SanGuo.Protocol.IdCount>();
       }
-      ushort len0 = source.ReadUInt16();
-      while(len0 != 0) {
-        coll0.Add(ReadIdCount(default(SanGuo.Protocol.IdCount), source));
-        len0 = (ushort)(len0 - 1);
+      ushort count = source.ReadUInt16();
+      while(count != 0) {
+        list.Add(ReadIdCount(default(SanGuo.Protocol.IdCount), source));
+        count = (ushort)(count - 1);
       }
       if(obj == null) {
         obj = new NGAckSaveSpotStars();
@@ -289,21 +289,21 @@ namespace SanGuo.Protocol {
       // entries. That gives a fixed 10-byte header before the list.
       if(obj.GetType() != typeof(NGAckSelfInfo)) ThrowUnexpectedSubtype(typeof(NGAckSelfInfo), obj.GetType());
       // byCityId
-      byte tmp0 = obj.byCityId;
-      proto::ProtoWriter.WriteByte(tmp0, dest);
+      byte byCityId = obj.byCityId;
+      proto::ProtoWriter.WriteByte(byCityId, dest);
       // byStrongPoint
-      byte tmp1 = obj.byStrongPoint;
-      proto::ProtoWriter.WriteByte(tmp1, dest);
+      byte byStrongPoint = obj.byStrongPoint;
+      proto::ProtoWriter.WriteByte(byStrongPoint, dest);
       // dwCountDown
-      uint tmp2 = obj.dwCountDown;
-      proto::ProtoWriter.WriteUInt32(tmp2, dest);
+      uint dwCountDown = obj.dwCountDown;
+      proto::ProtoWriter.WriteUInt32(dwCountDown, dest);
       // dwUserCountDown
-      uint tmp3 = obj.dwUserCountDown;
-      proto::ProtoWriter.WriteUInt32(tmp3, dest);
+      uint dwUserCountDown = obj.dwUserCountDown;
+      proto::ProtoWriter.WriteUInt32(dwUserCountDown, dest);
       // wCity
-      List<SanGuo.Protocol.STCityInfo> tmp4 = obj.wCity;
-      if(tmp4 != null) {
-        List<SanGuo.Protocol.STCityInfo> lst = tmp4;
+      List<SanGuo.Protocol.STCityInfo> wCity = obj.wCity;
+      if(wCity != null) {
+        List<SanGuo.Protocol.STCityInfo> lst = wCity;
         int count = lst.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
         foreach(var item in lst) {
@@ -322,47 +322,47 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // byCityId
-      byte oldVal0 = obj.byCityId;
-      byte val0 = source.ReadByte();
-      obj.byCityId = val0;
+      byte oldByteValue = obj.byCityId;
+      byte byteValue = source.ReadByte();
+      obj.byCityId = byteValue;
       if(obj == null) {
         obj = new NGAckSelfInfo();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // byStrongPoint
-      oldVal0 = obj.byStrongPoint;
-      val0 = source.ReadByte();
-      obj.byStrongPoint = val0;
+      oldByteValue = obj.byStrongPoint;
+      byteValue = source.ReadByte();
+      obj.byStrongPoint = byteValue;
       if(obj == null) {
         obj = new NGAckSelfInfo();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // dwCountDown
-      uint oldVal1 = obj.dwCountDown;
-      uint val1 = source.ReadUInt32();
-      obj.dwCountDown = val1;
+      uint oldIntValue = obj.dwCountDown;
+      uint intValue = source.ReadUInt32();
+      obj.dwCountDown = intValue;
       if(obj == null) {
         obj = new NGAckSelfInfo();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // dwUserCountDown
-      oldVal1 = obj.dwUserCountDown;
-      val1 = source.ReadUInt32();
-      obj.dwUserCountDown = val1;
+      oldIntValue = obj.dwUserCountDown;
+      intValue = source.ReadUInt32();
+      obj.dwUserCountDown = intValue;
       if(obj == null) {
         obj = new NGAckSelfInfo();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // wCity
-      List<SanGuo.Protocol.STCityInfo> oldVal2 = obj.wCity;
-      List<SanGuo.Protocol.STCityInfo> coll0 = oldVal2;
-      if(coll0 == null) {
-        coll0 = new List<SanGuo.Protocol.STCityInfo>();
+      List<SanGuo.Protocol.STCityInfo> wCity = obj.wCity;
+      List<SanGuo.Protocol.STCityInfo> items = wCity;
+      if(items == null) {
+        items = new List<SanGuo.Protocol.STCityInfo>();
       }
-      ushort len0 = source.ReadUInt16();
-      while(len0 != 0) {
-        coll0.Add(ReadSTCityInfo(default(SanGuo.Protocol.STCityInfo), source));
-        len0 = (ushort)(len0 - 1);
+      ushort count = source.ReadUInt16();
+      while(count != 0) {
+        items.Add(ReadSTCityInfo(default(SanGuo.Protocol.STCityInfo), source));
+        count = (ushort)(count - 1);
       }
       if(obj == null) {
         obj = new NGAckSelfInfo();
@@ -377,9 +377,9 @@ namespace SanGuo.Protocol {
       // its own 16-bit count, so the two lists need not be the same length on the wire.
       if(obj.GetType() != typeof(NGAckSendMail)) ThrowUnexpectedSubtype(typeof(NGAckSendMail), obj.GetType());
       // failsID
-      List<ulong> tmp0 = obj.failsID;
-      if(tmp0 != null) {
-        List<ulong> lst = tmp0;
+      List<ulong> failsID = obj.failsID;
+      if(failsID != null) {
+        List<ulong> lst = failsID;
         int count = lst.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
         foreach(var item in lst) {
@@ -388,9 +388,9 @@ namespace SanGuo.Protocol {
         }
       }
       // failsName
-      List<string> tmp1 = obj.failsName;
-      if(tmp1 != null) {
-        List<string> lst = tmp1;
+      List<string> failsName = obj.failsName;
+      if(failsName != null) {
+        List<string> lst = failsName;
         int count = lst.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
         foreach(var item in lst) {
@@ -411,32 +411,32 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // failsID
-      List<ulong> oldVal0 = obj.failsID;
-      List<ulong> coll0 = oldVal0;
-      if(coll0 == null) {
-        coll0 = new List<ulong>();
+      List<ulong> failsID = obj.failsID;
+      List<ulong> failsIDItems = failsID;
+      if(failsIDItems == null) {
+        failsIDItems = new List<ulong>();
       }
-      ushort len0 = source.ReadUInt16();
-      while(len0 != 0) {
-        coll0.Add(source.ReadUInt64());
-        len0 = (ushort)(len0 - 1);
+      ushort count = source.ReadUInt16();
+      while(count != 0) {
+        failsIDItems.Add(source.ReadUInt64());
+        count = (ushort)(count - 1);
       }
       if(obj == null) {
         obj = new NGAckSendMail();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // failsName
-      List<string> oldVal1 = obj.failsName;
-      List<string> coll1 = oldVal1;
-      if(coll1 == null) {
-        coll1 = new List<string>();
+      List<string> failsName = obj.failsName;
+      List<string> failsNameItems = failsName;
+      if(failsNameItems == null) {
+        failsNameItems = new List<string>();
       }
       // The count variable from the ID list is reused here. It has already reached 0 and is
       // reloaded from the stream for the names.
-      len0 = source.ReadUInt16();
-      while(len0 != 0) {
-        coll1.Add(source.ReadString());
-        len0 = (ushort)(len0 - 1);
+      count = source.ReadUInt16();
+      while(count != 0) {
+        failsNameItems.Add(source.ReadString());
+        count = (ushort)(count - 1);
       }
       if(obj == null) {
         obj = new NGAckSendMail();
@@ -449,11 +449,11 @@ namespace SanGuo.Protocol {
       // The layout is two 32-bit values, 8 bytes in total.
       if(obj.GetType() != typeof(NGAckShareInfo)) ThrowUnexpectedSubtype(typeof(NGAckShareInfo), obj.GetType());
       // shareOpen
-      uint tmp0 = obj.shareOpen;
-      proto::ProtoWriter.WriteUInt32(tmp0, dest);
+      uint shareOpen = obj.shareOpen;
+      proto::ProtoWriter.WriteUInt32(shareOpen, dest);
       // shareStatus
-      uint tmp1 = obj.shareStatus;
-      proto::ProtoWriter.WriteUInt32(tmp1, dest);
+      uint shareStatus = obj.shareStatus;
+      proto::ProtoWriter.WriteUInt32(shareStatus, dest);
 
     }
     static NGAckShareInfo ReadNGAckShareInfo(NGAckShareInfo obj, proto::ProtoReader source) {
@@ -466,17 +466,17 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // shareOpen
-      uint oldVal0 = obj.shareOpen;
-      uint val0 = source.ReadUInt32();
-      obj.shareOpen = val0;
+      uint oldIntValue = obj.shareOpen;
+      uint intValue = source.ReadUInt32();
+      obj.shareOpen = intValue;
       if(obj == null) {
         obj = new NGAckShareInfo();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // shareStatus
-      oldVal0 = obj.shareStatus;
-      val0 = source.ReadUInt32();
-      obj.shareStatus = val0;
+      oldIntValue = obj.shareStatus;
+      intValue = source.ReadUInt32();
+      obj.shareStatus = intValue;
       if(obj == null) {
         obj = new NGAckShareInfo();
         proto::ProtoReader.NoteObject(obj, source);
@@ -490,18 +490,18 @@ namespace SanGuo.Protocol {
       // it holds 0 to 255.
       if(obj.GetType() != typeof(NGAckShopData)) ThrowUnexpectedSubtype(typeof(NGAckShopData), obj.GetType());
       // nShopType
-      ushort tmp0 = obj.nShopType;
-      proto::ProtoWriter.WriteUInt16(tmp0, dest);
+      ushort nShopType = obj.nShopType;
+      proto::ProtoWriter.WriteUInt16(nShopType, dest);
       // nTimeOut
-      ushort tmp1 = obj.nTimeOut;
-      proto::ProtoWriter.WriteUInt16(tmp1, dest);
+      ushort nTimeOut = obj.nTimeOut;
+      proto::ProtoWriter.WriteUInt16(nTimeOut, dest);
       // nMysteryFreeRefreshUsedCount
-      byte tmp2 = obj.nMysteryFreeRefreshUsedCount;
-      proto::ProtoWriter.WriteByte(tmp2, dest);
+      byte nMysteryFreeRefreshUsedCount = obj.nMysteryFreeRefreshUsedCount;
+      proto::ProtoWriter.WriteByte(nMysteryFreeRefreshUsedCount, dest);
       // unItemList
-      List<SanGuo.Protocol.NGAckShopItems> tmp3 = obj.unItemList;
-      if(tmp3 != null) {
-        List<SanGuo.Protocol.NGAckShopItems> lst = tmp3;
+      List<SanGuo.Protocol.NGAckShopItems> unItemList = obj.unItemList;
+      if(unItemList != null) {
+        List<SanGuo.Protocol.NGAckShopItems> lst = unItemList;
         int count = lst.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
         foreach(var item in lst) {
@@ -520,39 +520,39 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nShopType
-      ushort oldVal0 = obj.nShopType;
-      ushort val0 = source.ReadUInt16();
-      obj.nShopType = val0;
+      ushort oldShortValue = obj.nShopType;
+      ushort shortValue = source.ReadUInt16();
+      obj.nShopType = shortValue;
       if(obj == null) {
         obj = new NGAckShopData();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nTimeOut
-      oldVal0 = obj.nTimeOut;
-      val0 = source.ReadUInt16();
-      obj.nTimeOut = val0;
+      oldShortValue = obj.nTimeOut;
+      shortValue = source.ReadUInt16();
+      obj.nTimeOut = shortValue;
       if(obj == null) {
         obj = new NGAckShopData();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nMysteryFreeRefreshUsedCount
-      byte oldVal1 = obj.nMysteryFreeRefreshUsedCount;
-      byte val1 = source.ReadByte();
-      obj.nMysteryFreeRefreshUsedCount = val1;
+      byte oldNMysteryFreeRefreshUsedCount = obj.nMysteryFreeRefreshUsedCount;
+      byte nMysteryFreeRefreshUsedCount = source.ReadByte();
+      obj.nMysteryFreeRefreshUsedCount = nMysteryFreeRefreshUsedCount;
       if(obj == null) {
         obj = new NGAckShopData();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // unItemList
-      List<SanGuo.Protocol.NGAckShopItems> oldVal2 = obj.unItemList;
-      List<SanGuo.Protocol.NGAckShopItems> coll0 = oldVal2;
-      if(coll0 == null) {
-        coll0 = new List<SanGuo.Protocol.NGAckShopItems>();
+      List<SanGuo.Protocol.NGAckShopItems> unItemList = obj.unItemList;
+      List<SanGuo.Protocol.NGAckShopItems> items = unItemList;
+      if(items == null) {
+        items = new List<SanGuo.Protocol.NGAckShopItems>();
       }
-      ushort len0 = source.ReadUInt16();
-      while(len0 != 0) {
-        coll0.Add(ReadNGAckShopItems(default(SanGuo.Protocol.NGAckShopItems), source));
-        len0 = (ushort)(len0 - 1);
+      ushort count = source.ReadUInt16();
+      while(count != 0) {
+        items.Add(ReadNGAckShopItems(default(SanGuo.Protocol.NGAckShopItems), source));
+        count = (ushort)(count - 1);
       }
       if(obj == null) {
         obj = new NGAckShopData();
@@ -566,14 +566,14 @@ namespace SanGuo.Protocol {
       // carries nBuyCount as 32 bits. The two must not be swapped.
       if(obj.GetType() != typeof(NGAckShoping)) ThrowUnexpectedSubtype(typeof(NGAckShoping), obj.GetType());
       // nShopType
-      ushort tmp0 = obj.nShopType;
-      proto::ProtoWriter.WriteUInt16(tmp0, dest);
+      ushort nShopType = obj.nShopType;
+      proto::ProtoWriter.WriteUInt16(nShopType, dest);
       // unItemID
-      uint tmp1 = obj.unItemID;
-      proto::ProtoWriter.WriteUInt32(tmp1, dest);
+      uint unItemID = obj.unItemID;
+      proto::ProtoWriter.WriteUInt32(unItemID, dest);
       // nBuyCount
-      ushort tmp2 = obj.nBuyCount;
-      proto::ProtoWriter.WriteUInt16(tmp2, dest);
+      ushort nBuyCount = obj.nBuyCount;
+      proto::ProtoWriter.WriteUInt16(nBuyCount, dest);
     }
     static NGAckShoping ReadNGAckShoping(NGAckShoping obj, proto::ProtoReader source) {
       if(obj == null) {
@@ -585,25 +585,25 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nShopType
-      ushort oldVal0 = obj.nShopType;
-      ushort val0 = source.ReadUInt16();
-      obj.nShopType = val0;
+      ushort oldShortValue = obj.nShopType;
+      ushort shortValue = source.ReadUInt16();
+      obj.nShopType = shortValue;
       if(obj == null) {
         obj = new NGAckShoping();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // unItemID
-      uint oldVal1 = obj.unItemID;
-      uint val1 = source.ReadUInt32();
-      obj.unItemID = val1;
+      uint oldUnItemID = obj.unItemID;
+      uint unItemID = source.ReadUInt32();
+      obj.unItemID = unItemID;
       if(obj == null) {
         obj = new NGAckShoping();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nBuyCount
-      oldVal0 = obj.nBuyCount;
-      val0 = source.ReadUInt16();
-      obj.nBuyCount = val0;
+      oldShortValue = obj.nBuyCount;
+      shortValue = source.ReadUInt16();
+      obj.nBuyCount = shortValue;
       if(obj == null) {
         obj = new NGAckShoping();
         proto::ProtoReader.NoteObject(obj, source);
@@ -615,11 +615,11 @@ namespace SanGuo.Protocol {
       // The layout is item ID and buy count, each 32 bits, 8 bytes per entry.
       if(obj.GetType() != typeof(NGAckShopItems)) ThrowUnexpectedSubtype(typeof(NGAckShopItems), obj.GetType());
       // unItemID
-      uint tmp0 = obj.unItemID;
-      proto::ProtoWriter.WriteUInt32(tmp0, dest);
+      uint unItemID = obj.unItemID;
+      proto::ProtoWriter.WriteUInt32(unItemID, dest);
       // nBuyCount
-      uint tmp1 = obj.nBuyCount;
-      proto::ProtoWriter.WriteUInt32(tmp1, dest);
+      uint nBuyCount = obj.nBuyCount;
+      proto::ProtoWriter.WriteUInt32(nBuyCount, dest);
 
     }
     static NGAckShopItems ReadNGAckShopItems(NGAckShopItems obj, proto::ProtoReader source) {
@@ -632,17 +632,17 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // unItemID
-      uint oldVal0 = obj.unItemID;
-      uint val0 = source.ReadUInt32();
-      obj.unItemID = val0;
+      uint oldIntValue = obj.unItemID;
+      uint intValue = source.ReadUInt32();
+      obj.unItemID = intValue;
       if(obj == null) {
         obj = new NGAckShopItems();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nBuyCount
-      oldVal0 = obj.nBuyCount;
-      val0 = source.ReadUInt32();
-      obj.nBuyCount = val0;
+      oldIntValue = obj.nBuyCount;
+      intValue = source.ReadUInt32();
+      obj.nBuyCount = intValue;
       if(obj == null) {
         obj = new NGAckShopItems();
         proto::ProtoReader.NoteObject(obj, source);
@@ -656,12 +656,12 @@ namespace SanGuo.Protocol {
       // WriteBytes.
       if(obj.GetType() != typeof(NGAckSingleRecordReport)) ThrowUnexpectedSubtype(typeof(NGAckSingleRecordReport), obj.GetType());
       // reportID
-      ulong tmp0 = obj.reportID;
-      proto::ProtoWriter.WriteUInt64(tmp0, dest);
+      ulong reportID = obj.reportID;
+      proto::ProtoWriter.WriteUInt64(reportID, dest);
       // report
-      List<byte[]> tmp1 = obj.report;
-      if(tmp1 != null) {
-        List<byte[]> lst = tmp1;
+      List<byte[]> report = obj.report;
+      if(report != null) {
+        List<byte[]> lst = report;
         int count = lst.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
         foreach(var item in lst) {
@@ -680,25 +680,25 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // reportID
-      ulong oldVal0 = obj.reportID;
-      ulong val0 = source.ReadUInt64();
-      obj.reportID = val0;
+      ulong oldReportID = obj.reportID;
+      ulong reportID = source.ReadUInt64();
+      obj.reportID = reportID;
       if(obj == null) {
         obj = new NGAckSingleRecordReport();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // report
-      List<byte[]> oldVal1 = obj.report;
-      List<byte[]> coll0 = oldVal1;
-      if(coll0 == null) {
-        coll0 = new List<byte[]>();
+      List<byte[]> report = obj.report;
+      List<byte[]> items = report;
+      if(items == null) {
+        items = new List<byte[]>();
       }
-      ushort len0 = source.ReadUInt16();
-      while(len0 != 0) {
+      ushort count = source.ReadUInt16();
+      while(count != 0) {
         // AppendBytes with a null start yields a new array per entry, so entries never share a
         // buffer.
-        coll0.Add(proto::ProtoReader.AppendBytes(default(byte[]), source));
-        len0 = (ushort)(len0 - 1);
+        items.Add(proto::ProtoReader.AppendBytes(default(byte[]), source));
+        count = (ushort)(count - 1);
       }
       if(obj == null) {
         obj = new NGAckSingleRecordReport();
@@ -712,14 +712,14 @@ namespace SanGuo.Protocol {
       // The layout is three 32-bit values in the order questionid, anwsstatus, score.
       if(obj.GetType() != typeof(NGAckSnowAwsQuestion)) ThrowUnexpectedSubtype(typeof(NGAckSnowAwsQuestion), obj.GetType());
       // questionid
-      uint tmp0 = obj.questionid;
-      proto::ProtoWriter.WriteUInt32(tmp0, dest);
+      uint questionid = obj.questionid;
+      proto::ProtoWriter.WriteUInt32(questionid, dest);
       // anwsstatus
-      uint tmp1 = obj.anwsstatus;
-      proto::ProtoWriter.WriteUInt32(tmp1, dest);
+      uint anwsstatus = obj.anwsstatus;
+      proto::ProtoWriter.WriteUInt32(anwsstatus, dest);
       // score
-      uint tmp2 = obj.score;
-      proto::ProtoWriter.WriteUInt32(tmp2, dest);
+      uint score = obj.score;
+      proto::ProtoWriter.WriteUInt32(score, dest);
 
     }
     static NGAckSnowAwsQuestion ReadNGAckSnowAwsQuestion(NGAckSnowAwsQuestion obj, proto::ProtoReader source) {
@@ -732,25 +732,25 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // questionid
-      uint oldVal0 = obj.questionid;
-      uint val0 = source.ReadUInt32();
-      obj.questionid = val0;
+      uint oldIntValue = obj.questionid;
+      uint intValue = source.ReadUInt32();
+      obj.questionid = intValue;
       if(obj == null) {
         obj = new NGAckSnowAwsQuestion();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // anwsstatus
-      oldVal0 = obj.anwsstatus;
-      val0 = source.ReadUInt32();
-      obj.anwsstatus = val0;
+      oldIntValue = obj.anwsstatus;
+      intValue = source.ReadUInt32();
+      obj.anwsstatus = intValue;
       if(obj == null) {
         obj = new NGAckSnowAwsQuestion();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // score
-      oldVal0 = obj.score;
-      val0 = source.ReadUInt32();
-      obj.score = val0;
+      oldIntValue = obj.score;
+      intValue = source.ReadUInt32();
+      obj.score = intValue;
       if(obj == null) {
         obj = new NGAckSnowAwsQuestion();
         proto::ProtoReader.NoteObject(obj, source);
@@ -764,24 +764,24 @@ namespace SanGuo.Protocol {
       // Each of those IDs takes 4 bytes.
       if(obj.GetType() != typeof(NGAckSnowBaseInfo)) ThrowUnexpectedSubtype(typeof(NGAckSnowBaseInfo), obj.GetType());
       // status
-      uint tmp0 = obj.status;
-      proto::ProtoWriter.WriteUInt32(tmp0, dest);
+      uint status = obj.status;
+      proto::ProtoWriter.WriteUInt32(status, dest);
       // curquestid
-      uint tmp1 = obj.curquestid;
-      proto::ProtoWriter.WriteUInt32(tmp1, dest);
+      uint curquestid = obj.curquestid;
+      proto::ProtoWriter.WriteUInt32(curquestid, dest);
       // curscore
-      uint tmp2 = obj.curscore;
-      proto::ProtoWriter.WriteUInt32(tmp2, dest);
+      uint curscore = obj.curscore;
+      proto::ProtoWriter.WriteUInt32(curscore, dest);
       // curremaintime
-      uint tmp3 = obj.curremaintime;
-      proto::ProtoWriter.WriteUInt32(tmp3, dest);
+      uint curremaintime = obj.curremaintime;
+      proto::ProtoWriter.WriteUInt32(curremaintime, dest);
       // curquesstatus
-      uint tmp4 = obj.curquesstatus;
-      proto::ProtoWriter.WriteUInt32(tmp4, dest);
+      uint curquesstatus = obj.curquesstatus;
+      proto::ProtoWriter.WriteUInt32(curquesstatus, dest);
       // ques
-      List<uint> tmp5 = obj.ques;
-      if(tmp5 != null) {
-        List<uint> lst = tmp5;
+      List<uint> ques = obj.ques;
+      if(ques != null) {
+        List<uint> lst = ques;
         int count = lst.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
         foreach(var item in lst) {
@@ -800,55 +800,55 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // status
-      uint oldVal0 = obj.status;
-      uint val0 = source.ReadUInt32();
-      obj.status = val0;
+      uint oldIntValue = obj.status;
+      uint intValue = source.ReadUInt32();
+      obj.status = intValue;
       if(obj == null) {
         obj = new NGAckSnowBaseInfo();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // curquestid
-      oldVal0 = obj.curquestid;
-      val0 = source.ReadUInt32();
-      obj.curquestid = val0;
+      oldIntValue = obj.curquestid;
+      intValue = source.ReadUInt32();
+      obj.curquestid = intValue;
       if(obj == null) {
         obj = new NGAckSnowBaseInfo();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // curscore
-      oldVal0 = obj.curscore;
-      val0 = source.ReadUInt32();
-      obj.curscore = val0;
+      oldIntValue = obj.curscore;
+      intValue = source.ReadUInt32();
+      obj.curscore = intValue;
       if(obj == null) {
         obj = new NGAckSnowBaseInfo();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // curremaintime
-      oldVal0 = obj.curremaintime;
-      val0 = source.ReadUInt32();
-      obj.curremaintime = val0;
+      oldIntValue = obj.curremaintime;
+      intValue = source.ReadUInt32();
+      obj.curremaintime = intValue;
       if(obj == null) {
         obj = new NGAckSnowBaseInfo();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // curquesstatus
-      oldVal0 = obj.curquesstatus;
-      val0 = source.ReadUInt32();
-      obj.curquesstatus = val0;
+      oldIntValue = obj.curquesstatus;
+      intValue = source.ReadUInt32();
+      obj.curquesstatus = intValue;
       if(obj == null) {
         obj = new NGAckSnowBaseInfo();
         proto::ProtoReader.NoteObject(obj, source);
       }
       // ques
-      List<uint> oldVal1 = obj.ques;
-      List<uint> coll0 = oldVal1;
-      if(coll0 == null) {
-        coll0 = new List<uint>();
+      List<uint> ques = obj.ques;
+      List<uint> items = ques;
+      if(items == null) {
+        items = new List<uint>();
       }
-      ushort len0 = source.ReadUInt16();
-      while(len0 != 0) {
-        coll0.Add(source.ReadUInt32());
-        len0 = (ushort)(len0 - 1);
+      ushort count = source.ReadUInt16();
+      while(count != 0) {
+        items.Add(source.ReadUInt32());
+        count = (ushort)(count - 1);
       }
       if(obj == null) {
         obj = new NGAckSnowBaseInfo();
@@ -863,18 +863,18 @@ namespace SanGuo.Protocol {
       // the same 16-bit count prefix.
       if(obj.GetType() != typeof(NGAckSpecialShopList)) ThrowUnexpectedSubtype(typeof(NGAckSpecialShopList), obj.GetType());
       // unType
-      uint tmp0 = obj.unType;
-      proto::ProtoWriter.WriteUInt32(tmp0, dest);
+      uint unType = obj.unType;
+      proto::ProtoWriter.WriteUInt32(unType, dest);
       // unRemainRereshCount
-      uint tmp1 = obj.unRemainRereshCount;
-      proto::ProtoWriter.WriteUInt32(tmp1, dest);
+      uint unRemainRereshCount = obj.unRemainRereshCount;
+      proto::ProtoWriter.WriteUInt32(unRemainRereshCount, dest);
       // unRemianTimestamp
-      uint tmp2 = obj.unRemianTimestamp;
-      proto::ProtoWriter.WriteUInt32(tmp2, dest);
+      uint unRemianTimestamp = obj.unRemianTimestamp;
+      proto::ProtoWriter.WriteUInt32(unRemianTimestamp, dest);
       // ShopItemList
-      List<SanGuo.Protocol.TSpecialShopping> tmp3 = obj.ShopItemList;
-      if(tmp3 != null) {
-        List<SanGuo.Protocol.TSpecialShopping> lst = tmp3;
+      List<SanGuo.Protocol.TSpecialShopping> shopItemList = obj.ShopItemList;
+      if(shopItemList != null) {
+        List<SanGuo.Protocol.TSpecialShopping> lst = shopItemList;
         int count = lst.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
         foreach(var item in lst) {

@@ -11,48 +11,48 @@ namespace SanGuo.Protocol {
 			// A null obj gets a fresh instance, registered with the reader before any field is
 			// read.
 			if((((object)((obj)))) == null) {
-				NGReqCampNewBattleProvocation tmp = (new NGReqCampNewBattleProvocation());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampNewBattleProvocation created = (new NGReqCampNewBattleProvocation());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattleProvocation _loc_NNType = (new NGReqCampNewBattleProvocation());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattleProvocation created = (new NGReqCampNewBattleProvocation());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			// acktype is a single byte on the wire, so only values 0 to 255 travel.
-			byte _loc_group = (source.ReadByte());
-			(((obj))).acktype = (_loc_group);
+			byte acktype = (source.ReadByte());
+			(((obj))).acktype = (acktype);
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattleProvocation _loc_NNType = (new NGReqCampNewBattleProvocation());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattleProvocation created = (new NGReqCampNewBattleProvocation());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_0 = (source.ReadUInt32());
-			(((obj))).ackformid = (_loc_group_0);
+			uint ackformid = (source.ReadUInt32());
+			(((obj))).ackformid = (ackformid);
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattleProvocation _loc_NNType = (new NGReqCampNewBattleProvocation());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattleProvocation created = (new NGReqCampNewBattleProvocation());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_1 = (source.ReadUInt32());
-			(((obj))).targetuid = (_loc_group_1);
+			uint targetuid = (source.ReadUInt32());
+			(((obj))).targetuid = (targetuid);
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattleProvocation _loc_NNType = (new NGReqCampNewBattleProvocation());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattleProvocation created = (new NGReqCampNewBattleProvocation());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_2 = (source.ReadUInt32());
-			(((obj))).targetteamid = (_loc_group_2);
+			uint targetteamid = (source.ReadUInt32());
+			(((obj))).targetteamid = (targetteamid);
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattleProvocation _loc_NNType = (new NGReqCampNewBattleProvocation());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattleProvocation created = (new NGReqCampNewBattleProvocation());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
 		}
-		private static void WriteNGReqCampNewBattlePutPhantom(NGReqCampNewBattlePutPhantom obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCampNewBattlePutPhantom(NGReqCampNewBattlePutPhantom obj, OneBuf.ProtoWriter dest) {
 			// The type must match exactly: a subclass instance throws here instead of being
 			// written with only the base fields.
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCampNewBattlePutPhantom))))
@@ -60,8 +60,8 @@ namespace SanGuo.Protocol {
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCampNewBattlePutPhantom), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).formid, source);
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).cityid, source);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).formid, dest);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).cityid, dest);
 			}
 		}
 		/// <summary>
@@ -69,28 +69,28 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCampNewBattlePutPhantom ReadNGReqCampNewBattlePutPhantom(NGReqCampNewBattlePutPhantom obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCampNewBattlePutPhantom tmp = (new NGReqCampNewBattlePutPhantom());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampNewBattlePutPhantom created = (new NGReqCampNewBattlePutPhantom());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattlePutPhantom _loc_NNType = (new NGReqCampNewBattlePutPhantom());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattlePutPhantom created = (new NGReqCampNewBattlePutPhantom());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group = (source.ReadUInt32());
-			(((obj))).formid = (_loc_group);
+			uint formid = (source.ReadUInt32());
+			(((obj))).formid = (formid);
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattlePutPhantom _loc_NNType = (new NGReqCampNewBattlePutPhantom());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattlePutPhantom created = (new NGReqCampNewBattlePutPhantom());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_0 = (source.ReadUInt32());
-			(((obj))).cityid = (_loc_group_0);
+			uint cityid = (source.ReadUInt32());
+			(((obj))).cityid = (cityid);
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattlePutPhantom _loc_NNType = (new NGReqCampNewBattlePutPhantom());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattlePutPhantom created = (new NGReqCampNewBattlePutPhantom());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -99,27 +99,27 @@ namespace SanGuo.Protocol {
 		/// Writes type, formid and then the path as a UInt16 count followed by that many UInt32
 		/// values.
 		/// </summary>
-		private static void WriteNGReqCampNewBattleStartFind(NGReqCampNewBattleStartFind obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCampNewBattleStartFind(NGReqCampNewBattleStartFind obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCampNewBattleStartFind))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCampNewBattleStartFind), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteByte(((obj)).type, source);
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).formid, source);
+				OneBuf.ProtoWriter.WriteByte(((obj)).type, dest);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).formid, dest);
 				// A null path writes nothing at all, not even a zero count, so the reader, which
 				// always reads a count here, would take the next bytes as that count; send an
 				// empty list to encode "no path".
-				System.Collections.Generic.List<uint> _loc_NCVariable = ((obj)).path;
-				if((_loc_NCVariable) != null) {
-					System.Collections.Generic.List<uint> _loc_NCCollection = (_loc_NCVariable);
-					int _loc_count = (_loc_NCCollection.Count);
+				System.Collections.Generic.List<uint> path = ((obj)).path;
+				if((path) != null) {
+					System.Collections.Generic.List<uint> items = (path);
+					int count = (items.Count);
 					// The count is cast to ushort, so a list of more than 65535 entries wraps:
 					// 65537 items would write a count of 1 followed by all 65537 values, and the
 					// reader would take only the first.
-					OneBuf.ProtoWriter.WriteUInt16(((ushort)(_loc_count)), source);
-					foreach (uint _loc_group_enumerator_0 in _loc_NCCollection) {
-						OneBuf.ProtoWriter.WriteUInt32(_loc_group_enumerator_0, source);
+					OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
+					foreach (uint item in items) {
+						OneBuf.ProtoWriter.WriteUInt32(item, dest);
 					}
 				}
 			}
@@ -129,28 +129,28 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCampNewBattleStartFind ReadNGReqCampNewBattleStartFind(NGReqCampNewBattleStartFind obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCampNewBattleStartFind tmp = (new NGReqCampNewBattleStartFind());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampNewBattleStartFind created = (new NGReqCampNewBattleStartFind());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattleStartFind _loc_NNType = (new NGReqCampNewBattleStartFind());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattleStartFind created = (new NGReqCampNewBattleStartFind());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			byte _loc_group = (source.ReadByte());
-			(((obj))).type = (_loc_group);
+			byte type = (source.ReadByte());
+			(((obj))).type = (type);
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattleStartFind _loc_NNType = (new NGReqCampNewBattleStartFind());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattleStartFind created = (new NGReqCampNewBattleStartFind());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_0 = (source.ReadUInt32());
-			(((obj))).formid = (_loc_group_0);
+			uint formid = (source.ReadUInt32());
+			(((obj))).formid = (formid);
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattleStartFind _loc_NNType = (new NGReqCampNewBattleStartFind());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattleStartFind created = (new NGReqCampNewBattleStartFind());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			System.Collections.Generic.List<uint> pathArray = ((obj)).path;
 			// An existing list on a reused object is kept and appended to, not cleared, so reading
@@ -161,19 +161,19 @@ namespace SanGuo.Protocol {
 			}
 			// The loop below counts down from this value and stops at zero, so a count of 0 leaves
 			// the list as it was, and a count of 3 reads exactly three UInt32 values.
-			ushort _loc_count = (source.ReadUInt16());
+			ushort count = (source.ReadUInt16());
 			while (true)
 			{
-				if((_loc_count==0)) {
+				if((count==0)) {
 					break;
 				}
 				pathArray.Add(source.ReadUInt32());
-				_loc_count = ((ushort)(((_loc_count+-1))));
+				count = ((ushort)(((count+-1))));
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampNewBattleStartFind _loc_NNType = (new NGReqCampNewBattleStartFind());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampNewBattleStartFind created = (new NGReqCampNewBattleStartFind());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -181,14 +181,14 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// Writes week then version as two UInt32 values.
 		/// </summary>
-		private static void WriteNGReqCampRoleRank(NGReqCampRoleRank obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCampRoleRank(NGReqCampRoleRank obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCampRoleRank))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCampRoleRank), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).week, source);
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).version, source);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).week, dest);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).version, dest);
 			}
 		}
 		/// <summary>
@@ -196,28 +196,28 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCampRoleRank ReadNGReqCampRoleRank(NGReqCampRoleRank obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCampRoleRank tmp = (new NGReqCampRoleRank());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampRoleRank created = (new NGReqCampRoleRank());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampRoleRank _loc_NNType = (new NGReqCampRoleRank());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampRoleRank created = (new NGReqCampRoleRank());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group = (source.ReadUInt32());
-			(((obj))).week = (_loc_group);
+			uint week = (source.ReadUInt32());
+			(((obj))).week = (week);
 			if(((((object)((obj))))) == null) {
-				NGReqCampRoleRank _loc_NNType = (new NGReqCampRoleRank());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampRoleRank created = (new NGReqCampRoleRank());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_0 = (source.ReadUInt32());
-			(((obj))).version = (_loc_group_0);
+			uint version = (source.ReadUInt32());
+			(((obj))).version = (version);
 			if(((((object)((obj))))) == null) {
-				NGReqCampRoleRank _loc_NNType = (new NGReqCampRoleRank());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampRoleRank created = (new NGReqCampRoleRank());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -225,7 +225,7 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// This message has no fields, so only the type check runs and nothing is written.
 		/// </summary>
-		private static void WriteNGReqCampRolesNum(NGReqCampRolesNum obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCampRolesNum(NGReqCampRolesNum obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCampRolesNum))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCampRolesNum), ((object)(((obj).GetType()))));
@@ -238,14 +238,14 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCampRolesNum ReadNGReqCampRolesNum(NGReqCampRolesNum obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCampRolesNum tmp = (new NGReqCampRolesNum());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampRolesNum created = (new NGReqCampRolesNum());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampRolesNum _loc_NNType = (new NGReqCampRolesNum());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampRolesNum created = (new NGReqCampRolesNum());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -253,14 +253,14 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// campId is a UInt16 and version a UInt32, written in that order.
 		/// </summary>
-		private static void WriteNGReqCampScores(NGReqCampScores obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCampScores(NGReqCampScores obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCampScores))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCampScores), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt16(((obj)).campId, source);
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).version, source);
+				OneBuf.ProtoWriter.WriteUInt16(((obj)).campId, dest);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).version, dest);
 			}
 		}
 		/// <summary>
@@ -268,28 +268,28 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCampScores ReadNGReqCampScores(NGReqCampScores obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCampScores tmp = (new NGReqCampScores());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampScores created = (new NGReqCampScores());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampScores _loc_NNType = (new NGReqCampScores());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampScores created = (new NGReqCampScores());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			ushort _loc_group = (source.ReadUInt16());
-			(((obj))).campId = (_loc_group);
+			ushort campId = (source.ReadUInt16());
+			(((obj))).campId = (campId);
 			if(((((object)((obj))))) == null) {
-				NGReqCampScores _loc_NNType = (new NGReqCampScores());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampScores created = (new NGReqCampScores());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_0 = (source.ReadUInt32());
-			(((obj))).version = (_loc_group_0);
+			uint version = (source.ReadUInt32());
+			(((obj))).version = (version);
 			if(((((object)((obj))))) == null) {
-				NGReqCampScores _loc_NNType = (new NGReqCampScores());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampScores created = (new NGReqCampScores());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -297,14 +297,14 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// Same layout as the scores request: UInt16 campId then UInt32 version.
 		/// </summary>
-		private static void WriteNGReqCampTitles(NGReqCampTitles obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCampTitles(NGReqCampTitles obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCampTitles))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCampTitles), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt16(((obj)).campId, source);
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).version, source);
+				OneBuf.ProtoWriter.WriteUInt16(((obj)).campId, dest);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).version, dest);
 			}
 		}
 		/// <summary>
@@ -312,28 +312,28 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCampTitles ReadNGReqCampTitles(NGReqCampTitles obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCampTitles tmp = (new NGReqCampTitles());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampTitles created = (new NGReqCampTitles());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampTitles _loc_NNType = (new NGReqCampTitles());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampTitles created = (new NGReqCampTitles());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			ushort _loc_group = (source.ReadUInt16());
-			(((obj))).campId = (_loc_group);
+			ushort campId = (source.ReadUInt16());
+			(((obj))).campId = (campId);
 			if(((((object)((obj))))) == null) {
-				NGReqCampTitles _loc_NNType = (new NGReqCampTitles());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampTitles created = (new NGReqCampTitles());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_0 = (source.ReadUInt32());
-			(((obj))).version = (_loc_group_0);
+			uint version = (source.ReadUInt32());
+			(((obj))).version = (version);
 			if(((((object)((obj))))) == null) {
-				NGReqCampTitles _loc_NNType = (new NGReqCampTitles());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampTitles created = (new NGReqCampTitles());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -341,32 +341,32 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// The only field is a UInt32 version.
 		/// </summary>
-		private static void WriteNGReqCampTurnEvent(NGReqCampTurnEvent obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCampTurnEvent(NGReqCampTurnEvent obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCampTurnEvent))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCampTurnEvent), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).version, source);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).version, dest);
 			}
 		}
 		private static NGReqCampTurnEvent ReadNGReqCampTurnEvent(NGReqCampTurnEvent obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCampTurnEvent tmp = (new NGReqCampTurnEvent());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampTurnEvent created = (new NGReqCampTurnEvent());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampTurnEvent _loc_NNType = (new NGReqCampTurnEvent());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampTurnEvent created = (new NGReqCampTurnEvent());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group = (source.ReadUInt32());
-			(((obj))).version = (_loc_group);
+			uint version = (source.ReadUInt32());
+			(((obj))).version = (version);
 			if(((((object)((obj))))) == null) {
-				NGReqCampTurnEvent _loc_NNType = (new NGReqCampTurnEvent());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampTurnEvent created = (new NGReqCampTurnEvent());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -374,32 +374,32 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// The only field is a UInt32 version.
 		/// </summary>
-		private static void WriteNGReqCampTurnItems(NGReqCampTurnItems obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCampTurnItems(NGReqCampTurnItems obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCampTurnItems))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCampTurnItems), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).version, source);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).version, dest);
 			}
 		}
 		private static NGReqCampTurnItems ReadNGReqCampTurnItems(NGReqCampTurnItems obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCampTurnItems tmp = (new NGReqCampTurnItems());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampTurnItems created = (new NGReqCampTurnItems());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampTurnItems _loc_NNType = (new NGReqCampTurnItems());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampTurnItems created = (new NGReqCampTurnItems());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group = (source.ReadUInt32());
-			(((obj))).version = (_loc_group);
+			uint version = (source.ReadUInt32());
+			(((obj))).version = (version);
 			if(((((object)((obj))))) == null) {
-				NGReqCampTurnItems _loc_NNType = (new NGReqCampTurnItems());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampTurnItems created = (new NGReqCampTurnItems());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -407,7 +407,7 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// No fields; only the type check runs.
 		/// </summary>
-		private static void WriteNGReqCampTurnRoll(NGReqCampTurnRoll obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCampTurnRoll(NGReqCampTurnRoll obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCampTurnRoll))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCampTurnRoll), ((object)(((obj).GetType()))));
@@ -417,14 +417,14 @@ namespace SanGuo.Protocol {
 		}
 		private static NGReqCampTurnRoll ReadNGReqCampTurnRoll(NGReqCampTurnRoll obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCampTurnRoll tmp = (new NGReqCampTurnRoll());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampTurnRoll created = (new NGReqCampTurnRoll());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampTurnRoll _loc_NNType = (new NGReqCampTurnRoll());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampTurnRoll created = (new NGReqCampTurnRoll());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -432,33 +432,33 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// refresh is sent as one byte.
 		/// </summary>
-		private static void WriteNGReqCampZoneInfo(NGReqCampZoneInfo obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCampZoneInfo(NGReqCampZoneInfo obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCampZoneInfo))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCampZoneInfo), ((object)(((obj).GetType()))));
 			}
 			{
 				// Values above 255 cannot be held by this byte field.
-				OneBuf.ProtoWriter.WriteByte(((obj)).refresh, source);
+				OneBuf.ProtoWriter.WriteByte(((obj)).refresh, dest);
 			}
 		}
 		private static NGReqCampZoneInfo ReadNGReqCampZoneInfo(NGReqCampZoneInfo obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCampZoneInfo tmp = (new NGReqCampZoneInfo());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCampZoneInfo created = (new NGReqCampZoneInfo());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCampZoneInfo _loc_NNType = (new NGReqCampZoneInfo());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampZoneInfo created = (new NGReqCampZoneInfo());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			byte _loc_group = (source.ReadByte());
-			(((obj))).refresh = (_loc_group);
+			byte refresh = (source.ReadByte());
+			(((obj))).refresh = (refresh);
 			if(((((object)((obj))))) == null) {
-				NGReqCampZoneInfo _loc_NNType = (new NGReqCampZoneInfo());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCampZoneInfo created = (new NGReqCampZoneInfo());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -466,15 +466,15 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// Writes type, chapterID and sceneID as three UInt32 values.
 		/// </summary>
-		private static void WriteNGReqCarbonBattleGround(NGReqCarbonBattleGround obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCarbonBattleGround(NGReqCarbonBattleGround obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCarbonBattleGround))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCarbonBattleGround), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).type, source);
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).chapterID, source);
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).sceneID, source);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).type, dest);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).chapterID, dest);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).sceneID, dest);
 			}
 		}
 		/// <summary>
@@ -482,35 +482,35 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCarbonBattleGround ReadNGReqCarbonBattleGround(NGReqCarbonBattleGround obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCarbonBattleGround tmp = (new NGReqCarbonBattleGround());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCarbonBattleGround created = (new NGReqCarbonBattleGround());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCarbonBattleGround _loc_NNType = (new NGReqCarbonBattleGround());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCarbonBattleGround created = (new NGReqCarbonBattleGround());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group = (source.ReadUInt32());
-			(((obj))).type = (_loc_group);
+			uint type = (source.ReadUInt32());
+			(((obj))).type = (type);
 			if(((((object)((obj))))) == null) {
-				NGReqCarbonBattleGround _loc_NNType = (new NGReqCarbonBattleGround());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCarbonBattleGround created = (new NGReqCarbonBattleGround());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_0 = (source.ReadUInt32());
-			(((obj))).chapterID = (_loc_group_0);
+			uint chapterID = (source.ReadUInt32());
+			(((obj))).chapterID = (chapterID);
 			if(((((object)((obj))))) == null) {
-				NGReqCarbonBattleGround _loc_NNType = (new NGReqCarbonBattleGround());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCarbonBattleGround created = (new NGReqCarbonBattleGround());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_1 = (source.ReadUInt32());
-			(((obj))).sceneID = (_loc_group_1);
+			uint sceneID = (source.ReadUInt32());
+			(((obj))).sceneID = (sceneID);
 			if(((((object)((obj))))) == null) {
-				NGReqCarbonBattleGround _loc_NNType = (new NGReqCarbonBattleGround());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCarbonBattleGround created = (new NGReqCarbonBattleGround());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -518,24 +518,24 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// Layout is type, chapterID, sceneID, a UInt16 length, then the raw buff bytes.
 		/// </summary>
-		private static void WriteNGReqCarbonBattleSubmit(NGReqCarbonBattleSubmit obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCarbonBattleSubmit(NGReqCarbonBattleSubmit obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCarbonBattleSubmit))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCarbonBattleSubmit), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).type, source);
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).chapterID, source);
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).sceneID, source);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).type, dest);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).chapterID, dest);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).sceneID, dest);
 				// buffLen is written as given and is never compared with buff.Length, so the
 				// caller must keep the two in step; the reader stores it without checking it
 				// either.
-				OneBuf.ProtoWriter.WriteUInt16(((obj)).buffLen, source);
-				byte[] _loc_NCVariable = ((obj)).buff;
+				OneBuf.ProtoWriter.WriteUInt16(((obj)).buffLen, dest);
+				byte[] buff = ((obj)).buff;
 				// A null buff writes no bytes at all, while buffLen is still written, so the
 				// reader's byte read would run on into whatever follows.
-				if((_loc_NCVariable) != null) {
-					OneBuf.ProtoWriter.WriteBytes(_loc_NCVariable, source);
+				if((buff) != null) {
+					OneBuf.ProtoWriter.WriteBytes(buff, dest);
 				}
 			}
 		}
@@ -544,54 +544,54 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCarbonBattleSubmit ReadNGReqCarbonBattleSubmit(NGReqCarbonBattleSubmit obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCarbonBattleSubmit tmp = (new NGReqCarbonBattleSubmit());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCarbonBattleSubmit created = (new NGReqCarbonBattleSubmit());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCarbonBattleSubmit _loc_NNType = (new NGReqCarbonBattleSubmit());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCarbonBattleSubmit created = (new NGReqCarbonBattleSubmit());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group = (source.ReadUInt32());
-			(((obj))).type = (_loc_group);
+			uint type = (source.ReadUInt32());
+			(((obj))).type = (type);
 			if(((((object)((obj))))) == null) {
-				NGReqCarbonBattleSubmit _loc_NNType = (new NGReqCarbonBattleSubmit());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCarbonBattleSubmit created = (new NGReqCarbonBattleSubmit());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_0 = (source.ReadUInt32());
-			(((obj))).chapterID = (_loc_group_0);
+			uint chapterID = (source.ReadUInt32());
+			(((obj))).chapterID = (chapterID);
 			if(((((object)((obj))))) == null) {
-				NGReqCarbonBattleSubmit _loc_NNType = (new NGReqCarbonBattleSubmit());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCarbonBattleSubmit created = (new NGReqCarbonBattleSubmit());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_1 = (source.ReadUInt32());
-			(((obj))).sceneID = (_loc_group_1);
+			uint sceneID = (source.ReadUInt32());
+			(((obj))).sceneID = (sceneID);
 			if(((((object)((obj))))) == null) {
-				NGReqCarbonBattleSubmit _loc_NNType = (new NGReqCarbonBattleSubmit());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCarbonBattleSubmit created = (new NGReqCarbonBattleSubmit());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			ushort _loc_group_2 = (source.ReadUInt16());
-			(((obj))).buffLen = (_loc_group_2);
+			ushort buffLen = (source.ReadUInt16());
+			(((obj))).buffLen = (buffLen);
 			if(((((object)((obj))))) == null) {
-				NGReqCarbonBattleSubmit _loc_NNType = (new NGReqCarbonBattleSubmit());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCarbonBattleSubmit created = (new NGReqCarbonBattleSubmit());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			// The bytes are appended to any array already held in buff, and the field is replaced
 			// only when the call returns a non-null array, so a null result leaves the old value
 			// in place.
-			byte[] _loc_group_3 = (OneBuf.ProtoReader.AppendBytes(((obj)).buff, source));
-			if(((_loc_group_3) != (null))) {
-				(((obj))).buff = (_loc_group_3);
+			byte[] buff = (OneBuf.ProtoReader.AppendBytes(((obj)).buff, source));
+			if(((buff) != (null))) {
+				(((obj))).buff = (buff);
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCarbonBattleSubmit _loc_NNType = (new NGReqCarbonBattleSubmit());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCarbonBattleSubmit created = (new NGReqCarbonBattleSubmit());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -599,32 +599,32 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// shape is one byte, so it carries 0 to 255.
 		/// </summary>
-		private static void WriteNGReqChangeLeagueFlag(NGReqChangeLeagueFlag obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqChangeLeagueFlag(NGReqChangeLeagueFlag obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqChangeLeagueFlag))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqChangeLeagueFlag), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteByte(((obj)).shape, source);
+				OneBuf.ProtoWriter.WriteByte(((obj)).shape, dest);
 			}
 		}
 		private static NGReqChangeLeagueFlag ReadNGReqChangeLeagueFlag(NGReqChangeLeagueFlag obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqChangeLeagueFlag tmp = (new NGReqChangeLeagueFlag());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqChangeLeagueFlag created = (new NGReqChangeLeagueFlag());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqChangeLeagueFlag _loc_NNType = (new NGReqChangeLeagueFlag());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqChangeLeagueFlag created = (new NGReqChangeLeagueFlag());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			byte _loc_group = (source.ReadByte());
-			(((obj))).shape = (_loc_group);
+			byte shape = (source.ReadByte());
+			(((obj))).shape = (shape);
 			if(((((object)((obj))))) == null) {
-				NGReqChangeLeagueFlag _loc_NNType = (new NGReqChangeLeagueFlag());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqChangeLeagueFlag created = (new NGReqChangeLeagueFlag());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -632,7 +632,7 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// The only content is the broad string, left out when null.
 		/// </summary>
-		private static void WriteNGReqChangeLeagueName(NGReqChangeLeagueName obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqChangeLeagueName(NGReqChangeLeagueName obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqChangeLeagueName))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqChangeLeagueName), ((object)(((obj).GetType()))));
@@ -640,33 +640,33 @@ namespace SanGuo.Protocol {
 			{
 				// A null broad writes nothing, so the message carries no text field at all rather
 				// than an empty string.
-				string _loc_NCVariable = ((obj)).broad;
-				if((_loc_NCVariable) != null) {
-					OneBuf.ProtoWriter.WriteString(_loc_NCVariable, source);
+				string broad = ((obj)).broad;
+				if((broad) != null) {
+					OneBuf.ProtoWriter.WriteString(broad, dest);
 				}
 			}
 		}
 		private static NGReqChangeLeagueName ReadNGReqChangeLeagueName(NGReqChangeLeagueName obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqChangeLeagueName tmp = (new NGReqChangeLeagueName());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqChangeLeagueName created = (new NGReqChangeLeagueName());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqChangeLeagueName _loc_NNType = (new NGReqChangeLeagueName());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqChangeLeagueName created = (new NGReqChangeLeagueName());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			string _loc_group = (source.ReadString());
+			string broad = (source.ReadString());
 			// The text replaces broad only when the read returns non-null, so a reused object
 			// keeps its old name otherwise.
-			if(((_loc_group) != (null))) {
-				(((obj))).broad = (_loc_group);
+			if(((broad) != (null))) {
+				(((obj))).broad = (broad);
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqChangeLeagueName _loc_NNType = (new NGReqChangeLeagueName());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqChangeLeagueName created = (new NGReqChangeLeagueName());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -674,32 +674,32 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// nskin is a single UInt32.
 		/// </summary>
-		private static void WriteNGReqChangeSkin(NGReqChangeSkin obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqChangeSkin(NGReqChangeSkin obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqChangeSkin))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqChangeSkin), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).nskin, source);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).nskin, dest);
 			}
 		}
 		private static NGReqChangeSkin ReadNGReqChangeSkin(NGReqChangeSkin obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqChangeSkin tmp = (new NGReqChangeSkin());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqChangeSkin created = (new NGReqChangeSkin());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqChangeSkin _loc_NNType = (new NGReqChangeSkin());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqChangeSkin created = (new NGReqChangeSkin());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group = (source.ReadUInt32());
-			(((obj))).nskin = (_loc_group);
+			uint nskin = (source.ReadUInt32());
+			(((obj))).nskin = (nskin);
 			if(((((object)((obj))))) == null) {
-				NGReqChangeSkin _loc_NNType = (new NGReqChangeSkin());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqChangeSkin created = (new NGReqChangeSkin());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -707,32 +707,32 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// byCityId is one byte, so city ids above 255 cannot be sent here.
 		/// </summary>
-		private static void WriteNGReqCityInfo(NGReqCityInfo obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCityInfo(NGReqCityInfo obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCityInfo))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCityInfo), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteByte(((obj)).byCityId, source);
+				OneBuf.ProtoWriter.WriteByte(((obj)).byCityId, dest);
 			}
 		}
 		private static NGReqCityInfo ReadNGReqCityInfo(NGReqCityInfo obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCityInfo tmp = (new NGReqCityInfo());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCityInfo created = (new NGReqCityInfo());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCityInfo _loc_NNType = (new NGReqCityInfo());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCityInfo created = (new NGReqCityInfo());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			byte _loc_group = (source.ReadByte());
-			(((obj))).byCityId = (_loc_group);
+			byte byCityId = (source.ReadByte());
+			(((obj))).byCityId = (byCityId);
 			if(((((object)((obj))))) == null) {
-				NGReqCityInfo _loc_NNType = (new NGReqCityInfo());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCityInfo created = (new NGReqCityInfo());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -740,14 +740,14 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// Writes tid then count as two UInt32 values.
 		/// </summary>
-		private static void WriteNGReqCombineFrag(NGReqCombineFrag obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCombineFrag(NGReqCombineFrag obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCombineFrag))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCombineFrag), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).tid, source);
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).count, source);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).tid, dest);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).count, dest);
 			}
 		}
 		/// <summary>
@@ -755,28 +755,28 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCombineFrag ReadNGReqCombineFrag(NGReqCombineFrag obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCombineFrag tmp = (new NGReqCombineFrag());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCombineFrag created = (new NGReqCombineFrag());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCombineFrag _loc_NNType = (new NGReqCombineFrag());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCombineFrag created = (new NGReqCombineFrag());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group = (source.ReadUInt32());
-			(((obj))).tid = (_loc_group);
+			uint tid = (source.ReadUInt32());
+			(((obj))).tid = (tid);
 			if(((((object)((obj))))) == null) {
-				NGReqCombineFrag _loc_NNType = (new NGReqCombineFrag());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCombineFrag created = (new NGReqCombineFrag());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group_0 = (source.ReadUInt32());
-			(((obj))).count = (_loc_group_0);
+			uint count = (source.ReadUInt32());
+			(((obj))).count = (count);
 			if(((((object)((obj))))) == null) {
-				NGReqCombineFrag _loc_NNType = (new NGReqCombineFrag());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCombineFrag created = (new NGReqCombineFrag());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -784,19 +784,19 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// Layout is spotid, UInt16 bufLen, then the raw buf bytes.
 		/// </summary>
-		private static void WriteNGReqCommitCommPveBattle(NGReqCommitCommPveBattle obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCommitCommPveBattle(NGReqCommitCommPveBattle obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCommitCommPveBattle))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCommitCommPveBattle), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).spotid, source);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).spotid, dest);
 				// bufLen goes out ahead of the block and is not derived from buf.Length; the two
 				// must match for the receiver to split the message correctly.
-				OneBuf.ProtoWriter.WriteUInt16(((obj)).bufLen, source);
-				byte[] _loc_NCVariable = ((obj)).buf;
-				if((_loc_NCVariable) != null) {
-					OneBuf.ProtoWriter.WriteBytes(_loc_NCVariable, source);
+				OneBuf.ProtoWriter.WriteUInt16(((obj)).bufLen, dest);
+				byte[] buf = ((obj)).buf;
+				if((buf) != null) {
+					OneBuf.ProtoWriter.WriteBytes(buf, dest);
 				}
 			}
 		}
@@ -805,40 +805,40 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCommitCommPveBattle ReadNGReqCommitCommPveBattle(NGReqCommitCommPveBattle obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCommitCommPveBattle tmp = (new NGReqCommitCommPveBattle());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCommitCommPveBattle created = (new NGReqCommitCommPveBattle());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCommitCommPveBattle _loc_NNType = (new NGReqCommitCommPveBattle());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCommitCommPveBattle created = (new NGReqCommitCommPveBattle());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group = (source.ReadUInt32());
-			(((obj))).spotid = (_loc_group);
+			uint spotid = (source.ReadUInt32());
+			(((obj))).spotid = (spotid);
 			if(((((object)((obj))))) == null) {
-				NGReqCommitCommPveBattle _loc_NNType = (new NGReqCommitCommPveBattle());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCommitCommPveBattle created = (new NGReqCommitCommPveBattle());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			ushort _loc_group_0 = (source.ReadUInt16());
-			(((obj))).bufLen = (_loc_group_0);
+			ushort bufLen = (source.ReadUInt16());
+			(((obj))).bufLen = (bufLen);
 			if(((((object)((obj))))) == null) {
-				NGReqCommitCommPveBattle _loc_NNType = (new NGReqCommitCommPveBattle());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCommitCommPveBattle created = (new NGReqCommitCommPveBattle());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			// As with the dungeon submit, the read bytes are appended to any existing buf and
 			// assigned only when non-null; bufLen is read before them but does not limit how many
 			// are taken here.
-			byte[] _loc_group_1 = (OneBuf.ProtoReader.AppendBytes(((obj)).buf, source));
-			if(((_loc_group_1) != (null))) {
-				(((obj))).buf = (_loc_group_1);
+			byte[] buf = (OneBuf.ProtoReader.AppendBytes(((obj)).buf, source));
+			if(((buf) != (null))) {
+				(((obj))).buf = (buf);
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCommitCommPveBattle _loc_NNType = (new NGReqCommitCommPveBattle());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCommitCommPveBattle created = (new NGReqCommitCommPveBattle());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -846,19 +846,19 @@ namespace SanGuo.Protocol {
 		/// <summary>
 		/// Layout is monsterID, UInt16 buffLen, then the raw record bytes.
 		/// </summary>
-		private static void WriteNGReqCommitGround(NGReqCommitGround obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCommitGround(NGReqCommitGround obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCommitGround))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCommitGround), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteUInt32(((obj)).monsterID, source);
+				OneBuf.ProtoWriter.WriteUInt32(((obj)).monsterID, dest);
 				// buffLen is written as given for the record block that follows and is not checked
 				// against record.Length.
-				OneBuf.ProtoWriter.WriteUInt16(((obj)).buffLen, source);
-				byte[] _loc_NCVariable = ((obj)).@record;
-				if((_loc_NCVariable) != null) {
-					OneBuf.ProtoWriter.WriteBytes(_loc_NCVariable, source);
+				OneBuf.ProtoWriter.WriteUInt16(((obj)).buffLen, dest);
+				byte[] @record = ((obj)).@record;
+				if((@record) != null) {
+					OneBuf.ProtoWriter.WriteBytes(@record, dest);
 				}
 			}
 		}
@@ -867,39 +867,39 @@ namespace SanGuo.Protocol {
 		/// </summary>
 		private static NGReqCommitGround ReadNGReqCommitGround(NGReqCommitGround obj, OneBuf.ProtoReader source) {
 			if((((object)((obj)))) == null) {
-				NGReqCommitGround tmp = (new NGReqCommitGround());
-				OneBuf.ProtoReader.NoteObject(((object)((tmp))), source);
-				(((obj))) = tmp;
+				NGReqCommitGround created = (new NGReqCommitGround());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				(((obj))) = created;
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCommitGround _loc_NNType = (new NGReqCommitGround());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCommitGround created = (new NGReqCommitGround());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			uint _loc_group = (source.ReadUInt32());
-			(((obj))).monsterID = (_loc_group);
+			uint monsterID = (source.ReadUInt32());
+			(((obj))).monsterID = (monsterID);
 			if(((((object)((obj))))) == null) {
-				NGReqCommitGround _loc_NNType = (new NGReqCommitGround());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCommitGround created = (new NGReqCommitGround());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
-			ushort _loc_group_0 = (source.ReadUInt16());
-			(((obj))).buffLen = (_loc_group_0);
+			ushort buffLen = (source.ReadUInt16());
+			(((obj))).buffLen = (buffLen);
 			if(((((object)((obj))))) == null) {
-				NGReqCommitGround _loc_NNType = (new NGReqCommitGround());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCommitGround created = (new NGReqCommitGround());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			// record is filled by appending to any bytes already there; a null result keeps the
 			// previous array.
-			byte[] _loc_group_1 = (OneBuf.ProtoReader.AppendBytes(((obj)).@record, source));
-			if(((_loc_group_1) != (null))) {
-				(((obj))).@record = (_loc_group_1);
+			byte[] @record = (OneBuf.ProtoReader.AppendBytes(((obj)).@record, source));
+			if(((@record) != (null))) {
+				(((obj))).@record = (@record);
 			}
 			if(((((object)((obj))))) == null) {
-				NGReqCommitGround _loc_NNType = (new NGReqCommitGround());
-				OneBuf.ProtoReader.NoteObject(((object)((_loc_NNType))), source);
-				obj = _loc_NNType;
+				NGReqCommitGround created = (new NGReqCommitGround());
+				OneBuf.ProtoReader.NoteObject(((object)((created))), source);
+				obj = created;
 			}
 			return(obj);
 
@@ -908,24 +908,24 @@ namespace SanGuo.Protocol {
 		/// Writes autoAgree as a byte, then the nested flag, then the name, each of the last two
 		/// only when non-null.
 		/// </summary>
-		private static void WriteNGReqCreateLeague(NGReqCreateLeague obj, OneBuf.ProtoWriter source) {
+		private static void WriteNGReqCreateLeague(NGReqCreateLeague obj, OneBuf.ProtoWriter dest) {
 			if(((((object)(((obj).GetType())))) != ((object)typeof(NGReqCreateLeague))))
 			{
 				OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGReqCreateLeague), ((object)(((obj).GetType()))));
 			}
 			{
-				OneBuf.ProtoWriter.WriteByte(((obj)).autoAgree, source);
+				OneBuf.ProtoWriter.WriteByte(((obj)).autoAgree, dest);
 				// A null flag is skipped entirely, and the name that follows then starts where the
 				// flag would have been.
-				NGTLeagueFlag _loc_NCVariable = ((obj)).flag;
-				if((_loc_NCVariable) != null) {
-					WriteNGTLeagueFlag(_loc_NCVariable, source);
+				NGTLeagueFlag flag = ((obj)).flag;
+				if((flag) != null) {
+					WriteNGTLeagueFlag(flag, dest);
 				}
 				// A null name writes nothing, so the message ends after the flag (or after
 				// autoAgree when both are null).
-				string _loc_NCVariable_0 = ((obj)).name;
-				if((_loc_NCVariable_0) != null) {
-					OneBuf.ProtoWriter.WriteString(_loc_NCVariable_0, source);
+				string name = ((obj)).name;
+				if((name) != null) {
+					OneBuf.ProtoWriter.WriteString(name, dest);
 				}
 			}
 		}

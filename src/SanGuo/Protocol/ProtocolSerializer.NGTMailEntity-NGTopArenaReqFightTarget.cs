@@ -112,11 +112,11 @@ namespace SanGuo.Protocol {
                 ProtoWriter.WriteString(val, writer);
             }
 
-            string val0 = instance.value;
-            if (val0 == null) {
+            string value = instance.value;
+            if (value == null) {
                 // do nothing
             } else {
-                ProtoWriter.WriteString(val0, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
 
@@ -171,8 +171,8 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<NGTMailParameter> val1 = val;
-                int length = val1.Count;
+                List<NGTMailParameter> items = val;
+                int length = items.Count;
                 // The cast keeps only the low 16 bits of the count. For example, 65,536 entries
                 // would write a count of 0 and 65,537 would write 1. Lists must stay at or below
                 // 65,535 for the reader to see the same count.
@@ -180,7 +180,7 @@ namespace SanGuo.Protocol {
 
                 // Elements are written in list order, and the reader adds them back in that same
                 // order.
-                foreach (NGTMailParameter eachValue in val1) {
+                foreach (NGTMailParameter eachValue in items) {
                       WriteNGTMailParameter(eachValue, writer);
                 }
             }
@@ -244,18 +244,18 @@ namespace SanGuo.Protocol {
                 ProtoWriter.WriteString(val, writer);
             }
 
-            string val0 = instance.title;
-            if (val0 == null) {
+            string title = instance.title;
+            if (title == null) {
                 // do nothing
             } else {
-                ProtoWriter.WriteString(val0, writer);
+                ProtoWriter.WriteString(title, writer);
             }
 
-            string val1 = instance.body;
-            if (val1 == null) {
+            string body = instance.body;
+            if (body == null) {
                 // do nothing
             } else {
-                ProtoWriter.WriteString(val1, writer);
+                ProtoWriter.WriteString(body, writer);
             }
         }
 
@@ -289,18 +289,18 @@ namespace SanGuo.Protocol {
                 instance = new NGTMailText();
                 ProtoReader.NoteObject(instance, reader);
             }
-            string val0 = reader.ReadString();
-            if (val0 != null) {
-                instance.title = val0;
+            string title = reader.ReadString();
+            if (title != null) {
+                instance.title = title;
             }
 
             if (instance == null) {
                 instance = new NGTMailText();
                 ProtoReader.NoteObject(instance, reader);
             }
-            string val1 = reader.ReadString();
-            if (val1 != null) {
-                instance.body = val1;
+            string body = reader.ReadString();
+            if (body != null) {
+                instance.body = body;
             }
 
             if (instance == null) {
@@ -365,11 +365,11 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 ProtoWriter.WriteUInt16(0, writer);
             } else {
-                List<TopArenaFightLog> val1 = val;
-                int length = val1.Count;
+                List<TopArenaFightLog> items = val;
+                int length = items.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (TopArenaFightLog eachValue in val1) {
+                foreach (TopArenaFightLog eachValue in items) {
                       WriteTopArenaFightLog(eachValue, writer);
                 }
             }
@@ -419,11 +419,11 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<byte[]> val1 = val;
-                int length = val1.Count;
+                List<byte[]> items = val;
+                int length = items.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (byte[] eachValue in val1) {
+                foreach (byte[] eachValue in items) {
                       ProtoWriter.WriteBytes(eachValue, writer);
                 }
             }
@@ -485,11 +485,11 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<byte[]> val1 = val;
-                int length = val1.Count;
+                List<byte[]> items = val;
+                int length = items.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (byte[] eachValue in val1) {
+                foreach (byte[] eachValue in items) {
                       ProtoWriter.WriteBytes(eachValue, writer);
                 }
             }
@@ -573,11 +573,11 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<TopArenaTargetInfo> val1 = val;
-                int length = val1.Count;
+                List<TopArenaTargetInfo> items = val;
+                int length = items.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (TopArenaTargetInfo eachValue in val1) {
+                foreach (TopArenaTargetInfo eachValue in items) {
                       WriteTopArenaTargetInfo(eachValue, writer);
                 }
             }
@@ -665,15 +665,15 @@ namespace SanGuo.Protocol {
 
             // The team list sits between the notify string and canUseCount. The counters after it
             // are read only once the whole list has been consumed.
-            List<TopArenaOneTeam> val0 = instance.vecTeams;
-            if (val0 == null) {
+            List<TopArenaOneTeam> vecTeams = instance.vecTeams;
+            if (vecTeams == null) {
                 // do nothing
             } else {
-                List<TopArenaOneTeam> val1 = val0;
-                int length = val1.Count;
+                List<TopArenaOneTeam> items = vecTeams;
+                int length = items.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (TopArenaOneTeam eachValue in val1) {
+                foreach (TopArenaOneTeam eachValue in items) {
                       WriteTopArenaOneTeam(eachValue, writer);
                 }
             }
@@ -744,16 +744,16 @@ namespace SanGuo.Protocol {
                 instance = new NGTopArenaAckSelfInfo();
                 ProtoReader.NoteObject(instance, reader);
             }
-            List<TopArenaOneTeam> val0 = instance.vecTeams;
-            if (val0 == null) {
-                val0 = new List<TopArenaOneTeam>();
-                instance.vecTeams = val0;
+            List<TopArenaOneTeam> vecTeams = instance.vecTeams;
+            if (vecTeams == null) {
+                vecTeams = new List<TopArenaOneTeam>();
+                instance.vecTeams = vecTeams;
             }
 
             // The team count is 16 bits. Each team is read in full before the next one starts.
             ushort length = reader.ReadUInt16();
             while (length-- > 0) {
-                val0.Add(ReadTopArenaOneTeam(null, reader));
+                vecTeams.Add(ReadTopArenaOneTeam(null, reader));
             }
 
             if (instance == null) {
@@ -793,11 +793,11 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<TopArenaTargetInfo> val1 = val;
-                int length = val1.Count;
+                List<TopArenaTargetInfo> items = val;
+                int length = items.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (TopArenaTargetInfo eachValue in val1) {
+                foreach (TopArenaTargetInfo eachValue in items) {
                       WriteTopArenaTargetInfo(eachValue, writer);
                 }
             }
@@ -858,11 +858,11 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<TopArenaType> val1 = val;
-                int length = val1.Count;
+                List<TopArenaType> items = val;
+                int length = items.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (TopArenaType eachValue in val1) {
+                foreach (TopArenaType eachValue in items) {
                       WriteTopArenaType(eachValue, writer);
                 }
             }

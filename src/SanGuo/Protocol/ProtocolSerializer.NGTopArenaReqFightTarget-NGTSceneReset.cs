@@ -11,815 +11,815 @@ namespace SanGuo.Protocol {
         /// id, upgrade flag, then the nested fight info. The stream has no field tags, so any
         /// change to this order must be made on both sides.
         /// </summary>
-        private static NGTopArenaReqFightTarget ReadNGTopArenaReqFightTarget(NGTopArenaReqFightTarget a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTopArenaReqFightTarget __newInstance = new NGTopArenaReqFightTarget();
+        private static NGTopArenaReqFightTarget ReadNGTopArenaReqFightTarget(NGTopArenaReqFightTarget obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTopArenaReqFightTarget created = new NGTopArenaReqFightTarget();
                 // Registers the new instance with the reader before any field is read, so the
                 // reader tracks it as the object being built.
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTopArenaReqFightTarget __newInstance = new NGTopArenaReqFightTarget();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTopArenaReqFightTarget created = new NGTopArenaReqFightTarget();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            uint __x = b.ReadUInt32();
-            a.dwTargetRank = __x;
-            if ((object)a == null) {
-                NGTopArenaReqFightTarget __newInstance = new NGTopArenaReqFightTarget();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            uint intValue = reader.ReadUInt32();
+            obj.dwTargetRank = intValue;
+            if ((object)obj == null) {
+                NGTopArenaReqFightTarget created = new NGTopArenaReqFightTarget();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x = b.ReadUInt32();
-            a.dwTargetUserId = __x;
-            if ((object)a == null) {
-                NGTopArenaReqFightTarget __newInstance = new NGTopArenaReqFightTarget();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            intValue = reader.ReadUInt32();
+            obj.dwTargetUserId = intValue;
+            if ((object)obj == null) {
+                NGTopArenaReqFightTarget created = new NGTopArenaReqFightTarget();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            byte __x0 = b.ReadByte();
-            a.byUpgradeFight = __x0;
-            if ((object)a == null) {
-                NGTopArenaReqFightTarget __newInstance = new NGTopArenaReqFightTarget();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            byte byUpgradeFight = reader.ReadByte();
+            obj.byUpgradeFight = byUpgradeFight;
+            if ((object)obj == null) {
+                NGTopArenaReqFightTarget created = new NGTopArenaReqFightTarget();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             // The existing nested object is handed in so it can be filled in place. The field is
             // replaced only when the nested reader returns a non-null result.
-            TopArenaType tmp1 = ReadTopArenaType(a.stFightInfo, b);
-            if (tmp1 != null) {
-                a.stFightInfo = tmp1;
+            TopArenaType stFightInfo = ReadTopArenaType(obj.stFightInfo, reader);
+            if (stFightInfo != null) {
+                obj.stFightInfo = stFightInfo;
             }
-            if ((object)a == null) {
-                NGTopArenaReqFightTarget __newInstance = new NGTopArenaReqFightTarget();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTopArenaReqFightTarget created = new NGTopArenaReqFightTarget();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Page number as four bytes, then zone id as one byte, so the message body is always 5
         /// bytes.
         /// </summary>
-        private static void WriteNGTopArenaReqRank(NGTopArenaReqRank a, OneBuf.ProtoWriter b) {
+        private static void WriteNGTopArenaReqRank(NGTopArenaReqRank obj, OneBuf.ProtoWriter writer) {
             // The layout is fixed per exact type. A derived instance throws here rather than being
             // written with this layout and losing its extra fields.
-            if ((((NGTopArenaReqRank)(a)).GetType() != typeof(NGTopArenaReqRank))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqRank), ((NGTopArenaReqRank)(a)).GetType());
-            OneBuf.ProtoWriter.WriteUInt32(a.dwCurrentPage, b);
-            OneBuf.ProtoWriter.WriteByte(a.byZoneId, b);
+            if ((((NGTopArenaReqRank)(obj)).GetType() != typeof(NGTopArenaReqRank))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqRank), ((NGTopArenaReqRank)(obj)).GetType());
+            OneBuf.ProtoWriter.WriteUInt32(obj.dwCurrentPage, writer);
+            OneBuf.ProtoWriter.WriteByte(obj.byZoneId, writer);
         }
         
         /// <summary>
         /// Mirrors the rank-request writer: a uint32 page followed by a single-byte zone id.
         /// </summary>
-        private static NGTopArenaReqRank ReadNGTopArenaReqRank(NGTopArenaReqRank a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTopArenaReqRank __newInstance = new NGTopArenaReqRank();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTopArenaReqRank ReadNGTopArenaReqRank(NGTopArenaReqRank obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTopArenaReqRank created = new NGTopArenaReqRank();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTopArenaReqRank __newInstance = new NGTopArenaReqRank();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTopArenaReqRank created = new NGTopArenaReqRank();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            uint __x = b.ReadUInt32();
-            a.dwCurrentPage = __x;
-            if ((object)a == null) {
-                NGTopArenaReqRank __newInstance = new NGTopArenaReqRank();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            uint dwCurrentPage = reader.ReadUInt32();
+            obj.dwCurrentPage = dwCurrentPage;
+            if ((object)obj == null) {
+                NGTopArenaReqRank created = new NGTopArenaReqRank();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            byte __x0 = b.ReadByte();
-            a.byZoneId = __x0;
-            if ((object)a == null) {
-                NGTopArenaReqRank __newInstance = new NGTopArenaReqRank();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            byte byZoneId = reader.ReadByte();
+            obj.byZoneId = byZoneId;
+            if ((object)obj == null) {
+                NGTopArenaReqRank created = new NGTopArenaReqRank();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Writes a two-byte element count and then each team entry in list order.
         /// </summary>
-        private static void WriteNGTopArenaReqSaveTeamInfo(NGTopArenaReqSaveTeamInfo a, OneBuf.ProtoWriter b) {
-            if ((((NGTopArenaReqSaveTeamInfo)(a)).GetType() != typeof(NGTopArenaReqSaveTeamInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqSaveTeamInfo), ((NGTopArenaReqSaveTeamInfo)(a)).GetType());
-            List<TopArenaType> tmpVecTeamInfo = a.vecTeamInfo;
-            if ((object)tmpVecTeamInfo != null) {
-                List<TopArenaType> __sequenceField = tmpVecTeamInfo;
-                int __sequenceCount = __sequenceField.Count;
+        private static void WriteNGTopArenaReqSaveTeamInfo(NGTopArenaReqSaveTeamInfo obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTopArenaReqSaveTeamInfo)(obj)).GetType() != typeof(NGTopArenaReqSaveTeamInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqSaveTeamInfo), ((NGTopArenaReqSaveTeamInfo)(obj)).GetType());
+            List<TopArenaType> vecTeamInfo = obj.vecTeamInfo;
+            if ((object)vecTeamInfo != null) {
+                List<TopArenaType> items = vecTeamInfo;
+                int count = items.Count;
                 // The count is truncated to 16 bits, so a list must hold at most 65535 entries for
                 // the count to match the elements that follow.
-                OneBuf.ProtoWriter.WriteUInt16(((ushort)(__sequenceCount)), b);
+                OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                 // Elements follow immediately with no per-item length, so each entry must be
                 // written in the layout its reader expects.
-                foreach (TopArenaType __value in __sequenceField) {
-                    WriteTopArenaType(__value, b);
+                foreach (TopArenaType item in items) {
+                    WriteTopArenaType(item, writer);
                 }
             }
         }
         
-        private static NGTopArenaReqSaveTeamInfo ReadNGTopArenaReqSaveTeamInfo(NGTopArenaReqSaveTeamInfo a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTopArenaReqSaveTeamInfo __newInstance = new NGTopArenaReqSaveTeamInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTopArenaReqSaveTeamInfo ReadNGTopArenaReqSaveTeamInfo(NGTopArenaReqSaveTeamInfo obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTopArenaReqSaveTeamInfo created = new NGTopArenaReqSaveTeamInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTopArenaReqSaveTeamInfo __newInstance = new NGTopArenaReqSaveTeamInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTopArenaReqSaveTeamInfo created = new NGTopArenaReqSaveTeamInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             // Items read below are appended after anything the list already holds; it is not
             // cleared first.
-            List<TopArenaType> tmp0 = a.vecTeamInfo;
-            if ((object)tmp0 == null) {
-                tmp0 = new List<TopArenaType>();
+            List<TopArenaType> vecTeamInfo = obj.vecTeamInfo;
+            if ((object)vecTeamInfo == null) {
+                vecTeamInfo = new List<TopArenaType>();
             }
             // A count of zero reads no elements and leaves the list untouched.
-            ushort count = b.ReadUInt16();
+            ushort count = reader.ReadUInt16();
             while ((count > 0)) {
                 // A null target is passed for each element, so every entry becomes a freshly
                 // created object.
-                tmp0.Add(ReadTopArenaType(null, b));
+                vecTeamInfo.Add(ReadTopArenaType(null, reader));
                 // The count is decremented as an unsigned 16-bit value; the loop condition stops
                 // it at zero, so it never wraps.
                 count = ((ushort)((count - 1)));
             }
-            if ((object)a == null) {
-                NGTopArenaReqSaveTeamInfo __newInstance = new NGTopArenaReqSaveTeamInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTopArenaReqSaveTeamInfo created = new NGTopArenaReqSaveTeamInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
-        private static void WriteNGTopArenaReqTarget(NGTopArenaReqTarget a, OneBuf.ProtoWriter b) {
-            if ((((NGTopArenaReqTarget)(a)).GetType() != typeof(NGTopArenaReqTarget))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqTarget), ((NGTopArenaReqTarget)(a)).GetType());
+        private static void WriteNGTopArenaReqTarget(NGTopArenaReqTarget obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTopArenaReqTarget)(obj)).GetType() != typeof(NGTopArenaReqTarget))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqTarget), ((NGTopArenaReqTarget)(obj)).GetType());
             // This request is a single byte on the wire.
-            OneBuf.ProtoWriter.WriteByte(a.byUpgradeFight, b);
+            OneBuf.ProtoWriter.WriteByte(obj.byUpgradeFight, writer);
         }
         
-        private static NGTopArenaReqTarget ReadNGTopArenaReqTarget(NGTopArenaReqTarget a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTopArenaReqTarget __newInstance = new NGTopArenaReqTarget();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTopArenaReqTarget ReadNGTopArenaReqTarget(NGTopArenaReqTarget obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTopArenaReqTarget created = new NGTopArenaReqTarget();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTopArenaReqTarget __newInstance = new NGTopArenaReqTarget();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTopArenaReqTarget created = new NGTopArenaReqTarget();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            byte __x = b.ReadByte();
-            a.byUpgradeFight = __x;
-            if ((object)a == null) {
-                NGTopArenaReqTarget __newInstance = new NGTopArenaReqTarget();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            byte byUpgradeFight = reader.ReadByte();
+            obj.byUpgradeFight = byUpgradeFight;
+            if ((object)obj == null) {
+                NGTopArenaReqTarget created = new NGTopArenaReqTarget();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Each fight type is one byte, so the body is 2 + n bytes. For example, three types take 5
         /// bytes.
         /// </summary>
-        private static void WriteNGTopArenaReqTeamInfo(NGTopArenaReqTeamInfo a, OneBuf.ProtoWriter b) {
-            if ((((NGTopArenaReqTeamInfo)(a)).GetType() != typeof(NGTopArenaReqTeamInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqTeamInfo), ((NGTopArenaReqTeamInfo)(a)).GetType());
-            List<byte> tmpVecFightType = a.vecFightType;
-            if ((object)tmpVecFightType != null) {
-                List<byte> __sequenceField = tmpVecFightType;
-                int __sequenceCount = __sequenceField.Count;
-                OneBuf.ProtoWriter.WriteUInt16(((ushort)(__sequenceCount)), b);
-                foreach (byte __value in __sequenceField) {
-                    OneBuf.ProtoWriter.WriteByte(__value, b);
+        private static void WriteNGTopArenaReqTeamInfo(NGTopArenaReqTeamInfo obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTopArenaReqTeamInfo)(obj)).GetType() != typeof(NGTopArenaReqTeamInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqTeamInfo), ((NGTopArenaReqTeamInfo)(obj)).GetType());
+            List<byte> vecFightType = obj.vecFightType;
+            if ((object)vecFightType != null) {
+                List<byte> items = vecFightType;
+                int count = items.Count;
+                OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
+                foreach (byte item in items) {
+                    OneBuf.ProtoWriter.WriteByte(item, writer);
                 }
             }
         }
         
-        private static NGTopArenaReqTeamInfo ReadNGTopArenaReqTeamInfo(NGTopArenaReqTeamInfo a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTopArenaReqTeamInfo __newInstance = new NGTopArenaReqTeamInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTopArenaReqTeamInfo ReadNGTopArenaReqTeamInfo(NGTopArenaReqTeamInfo obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTopArenaReqTeamInfo created = new NGTopArenaReqTeamInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTopArenaReqTeamInfo __newInstance = new NGTopArenaReqTeamInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTopArenaReqTeamInfo created = new NGTopArenaReqTeamInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            List<byte> tmp0 = a.vecFightType;
-            if ((object)tmp0 == null) {
-                tmp0 = new List<byte>();
+            List<byte> vecFightType = obj.vecFightType;
+            if ((object)vecFightType == null) {
+                vecFightType = new List<byte>();
             }
-            ushort count = b.ReadUInt16();
+            ushort count = reader.ReadUInt16();
             while ((count > 0)) {
                 // Elements are read as raw bytes in the order they were written.
-                tmp0.Add(b.ReadByte());
+                vecFightType.Add(reader.ReadByte());
                 count = ((ushort)((count - 1)));
             }
-            if ((object)a == null) {
-                NGTopArenaReqTeamInfo __newInstance = new NGTopArenaReqTeamInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTopArenaReqTeamInfo created = new NGTopArenaReqTeamInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// A push list is a two-byte count followed by that many code-back items written back to
         /// back.
         /// </summary>
-        private static void WriteNGTPushList(NGTPushList a, OneBuf.ProtoWriter b) {
-            if ((((NGTPushList)(a)).GetType() != typeof(NGTPushList))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPushList), ((NGTPushList)(a)).GetType());
-            List<NGTCodeBackItem> tmplist = a.list;
-            if ((object)tmplist != null) {
-                List<NGTCodeBackItem> __sequenceField = tmplist;
-                int __sequenceCount = __sequenceField.Count;
-                OneBuf.ProtoWriter.WriteUInt16(((ushort)(__sequenceCount)), b);
-                foreach (NGTCodeBackItem __value in __sequenceField) {
-                    WriteNGTCodeBackItem(__value, b);
+        private static void WriteNGTPushList(NGTPushList obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTPushList)(obj)).GetType() != typeof(NGTPushList))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPushList), ((NGTPushList)(obj)).GetType());
+            List<NGTCodeBackItem> list = obj.list;
+            if ((object)list != null) {
+                List<NGTCodeBackItem> items = list;
+                int count = items.Count;
+                OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
+                foreach (NGTCodeBackItem item in items) {
+                    WriteNGTCodeBackItem(item, writer);
                 }
             }
         }
         
-        private static NGTPushList ReadNGTPushList(NGTPushList a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTPushList __newInstance = new NGTPushList();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTPushList ReadNGTPushList(NGTPushList obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTPushList created = new NGTPushList();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTPushList __newInstance = new NGTPushList();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPushList created = new NGTPushList();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            List<NGTCodeBackItem> tmp0 = a.list;
-            if ((object)tmp0 == null) {
-                tmp0 = new List<NGTCodeBackItem>();
+            List<NGTCodeBackItem> list = obj.list;
+            if ((object)list == null) {
+                list = new List<NGTCodeBackItem>();
             }
-            ushort count = b.ReadUInt16();
+            ushort count = reader.ReadUInt16();
             while ((count > 0)) {
                 // Each item is read into a new object because a null target is passed.
-                tmp0.Add(ReadNGTCodeBackItem(null, b));
+                list.Add(ReadNGTCodeBackItem(null, reader));
                 count = ((ushort)((count - 1)));
             }
-            if ((object)a == null) {
-                NGTPushList __newInstance = new NGTPushList();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPushList created = new NGTPushList();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Drop entry: template id, then count, each four bytes, 8 bytes in total.
         /// </summary>
-        private static void WriteNGTPVEDrop(NGTPVEDrop a, OneBuf.ProtoWriter b) {
-            if ((((NGTPVEDrop)(a)).GetType() != typeof(NGTPVEDrop))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVEDrop), ((NGTPVEDrop)(a)).GetType());
-            OneBuf.ProtoWriter.WriteUInt32(a.tid, b);
-            OneBuf.ProtoWriter.WriteUInt32(a.count, b);
+        private static void WriteNGTPVEDrop(NGTPVEDrop obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTPVEDrop)(obj)).GetType() != typeof(NGTPVEDrop))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVEDrop), ((NGTPVEDrop)(obj)).GetType());
+            OneBuf.ProtoWriter.WriteUInt32(obj.tid, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.count, writer);
         }
         
-        private static NGTPVEDrop ReadNGTPVEDrop(NGTPVEDrop a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTPVEDrop __newInstance = new NGTPVEDrop();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTPVEDrop ReadNGTPVEDrop(NGTPVEDrop obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTPVEDrop created = new NGTPVEDrop();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTPVEDrop __newInstance = new NGTPVEDrop();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPVEDrop created = new NGTPVEDrop();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            uint __x = b.ReadUInt32();
-            a.tid = __x;
-            if ((object)a == null) {
-                NGTPVEDrop __newInstance = new NGTPVEDrop();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            uint intValue = reader.ReadUInt32();
+            obj.tid = intValue;
+            if ((object)obj == null) {
+                NGTPVEDrop created = new NGTPVEDrop();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x = b.ReadUInt32();
-            a.count = __x;
-            if ((object)a == null) {
-                NGTPVEDrop __newInstance = new NGTPVEDrop();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            intValue = reader.ReadUInt32();
+            obj.count = intValue;
+            if ((object)obj == null) {
+                NGTPVEDrop created = new NGTPVEDrop();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Three uint32 ids in line, chapter, scene order; 12 bytes in total.
         /// </summary>
-        private static void WriteNGTPVENewRecord(NGTPVENewRecord a, OneBuf.ProtoWriter b) {
-            if ((((NGTPVENewRecord)(a)).GetType() != typeof(NGTPVENewRecord))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVENewRecord), ((NGTPVENewRecord)(a)).GetType());
-            OneBuf.ProtoWriter.WriteUInt32(a.lineID, b);
-            OneBuf.ProtoWriter.WriteUInt32(a.chapterID, b);
-            OneBuf.ProtoWriter.WriteUInt32(a.sceneID, b);
+        private static void WriteNGTPVENewRecord(NGTPVENewRecord obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTPVENewRecord)(obj)).GetType() != typeof(NGTPVENewRecord))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVENewRecord), ((NGTPVENewRecord)(obj)).GetType());
+            OneBuf.ProtoWriter.WriteUInt32(obj.lineID, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.chapterID, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.sceneID, writer);
         }
         
-        private static NGTPVENewRecord ReadNGTPVENewRecord(NGTPVENewRecord a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTPVENewRecord __newInstance = new NGTPVENewRecord();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTPVENewRecord ReadNGTPVENewRecord(NGTPVENewRecord obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTPVENewRecord created = new NGTPVENewRecord();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTPVENewRecord __newInstance = new NGTPVENewRecord();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPVENewRecord created = new NGTPVENewRecord();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            uint __x = b.ReadUInt32();
-            a.lineID = __x;
-            if ((object)a == null) {
-                NGTPVENewRecord __newInstance = new NGTPVENewRecord();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            uint intValue = reader.ReadUInt32();
+            obj.lineID = intValue;
+            if ((object)obj == null) {
+                NGTPVENewRecord created = new NGTPVENewRecord();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x = b.ReadUInt32();
-            a.chapterID = __x;
-            if ((object)a == null) {
-                NGTPVENewRecord __newInstance = new NGTPVENewRecord();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            intValue = reader.ReadUInt32();
+            obj.chapterID = intValue;
+            if ((object)obj == null) {
+                NGTPVENewRecord created = new NGTPVENewRecord();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x = b.ReadUInt32();
-            a.sceneID = __x;
-            if ((object)a == null) {
-                NGTPVENewRecord __newInstance = new NGTPVENewRecord();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            intValue = reader.ReadUInt32();
+            obj.sceneID = intValue;
+            if ((object)obj == null) {
+                NGTPVENewRecord created = new NGTPVENewRecord();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// A record array is a two-byte count followed by that many extended records. Each record
         /// is 16 bytes, so 10 records take 2 + 160 = 162 bytes.
         /// </summary>
-        private static void WriteNGTPVERecordArray(NGTPVERecordArray a, OneBuf.ProtoWriter b) {
-            if ((((NGTPVERecordArray)(a)).GetType() != typeof(NGTPVERecordArray))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordArray), ((NGTPVERecordArray)(a)).GetType());
-            List<NGTPVERecordEx> tmprecords = a.records;
-            if ((object)tmprecords != null) {
-                List<NGTPVERecordEx> __sequenceField = tmprecords;
-                int __sequenceCount = __sequenceField.Count;
-                OneBuf.ProtoWriter.WriteUInt16(((ushort)(__sequenceCount)), b);
-                foreach (NGTPVERecordEx __value in __sequenceField) {
-                    WriteNGTPVERecordEx(__value, b);
+        private static void WriteNGTPVERecordArray(NGTPVERecordArray obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTPVERecordArray)(obj)).GetType() != typeof(NGTPVERecordArray))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordArray), ((NGTPVERecordArray)(obj)).GetType());
+            List<NGTPVERecordEx> records = obj.records;
+            if ((object)records != null) {
+                List<NGTPVERecordEx> items = records;
+                int count = items.Count;
+                OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
+                foreach (NGTPVERecordEx item in items) {
+                    WriteNGTPVERecordEx(item, writer);
                 }
             }
         }
         
-        private static NGTPVERecordArray ReadNGTPVERecordArray(NGTPVERecordArray a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTPVERecordArray __newInstance = new NGTPVERecordArray();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTPVERecordArray ReadNGTPVERecordArray(NGTPVERecordArray obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTPVERecordArray created = new NGTPVERecordArray();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTPVERecordArray __newInstance = new NGTPVERecordArray();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPVERecordArray created = new NGTPVERecordArray();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            List<NGTPVERecordEx> tmp0 = a.records;
-            if ((object)tmp0 == null) {
-                tmp0 = new List<NGTPVERecordEx>();
+            List<NGTPVERecordEx> records = obj.records;
+            if ((object)records == null) {
+                records = new List<NGTPVERecordEx>();
             }
-            ushort count = b.ReadUInt16();
+            ushort count = reader.ReadUInt16();
             while ((count > 0)) {
-                tmp0.Add(ReadNGTPVERecordEx(null, b));
+                records.Add(ReadNGTPVERecordEx(null, reader));
                 count = ((ushort)((count - 1)));
             }
-            if ((object)a == null) {
-                NGTPVERecordArray __newInstance = new NGTPVERecordArray();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPVERecordArray created = new NGTPVERecordArray();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Difficulty comes first, followed by the same line, chapter and scene triple used by the
         /// new-record message.
         /// </summary>
-        private static void WriteNGTPVERecordEx(NGTPVERecordEx a, OneBuf.ProtoWriter b) {
-            if ((((NGTPVERecordEx)(a)).GetType() != typeof(NGTPVERecordEx))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordEx), ((NGTPVERecordEx)(a)).GetType());
-            OneBuf.ProtoWriter.WriteUInt32(a.difficulty, b);
-            OneBuf.ProtoWriter.WriteUInt32(a.lineID, b);
-            OneBuf.ProtoWriter.WriteUInt32(a.chapterID, b);
-            OneBuf.ProtoWriter.WriteUInt32(a.sceneID, b);
+        private static void WriteNGTPVERecordEx(NGTPVERecordEx obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTPVERecordEx)(obj)).GetType() != typeof(NGTPVERecordEx))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordEx), ((NGTPVERecordEx)(obj)).GetType());
+            OneBuf.ProtoWriter.WriteUInt32(obj.difficulty, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.lineID, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.chapterID, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.sceneID, writer);
         }
         
         /// <summary>
         /// Field order must match the writer: difficulty, line, chapter, scene.
         /// </summary>
-        private static NGTPVERecordEx ReadNGTPVERecordEx(NGTPVERecordEx a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTPVERecordEx __newInstance = new NGTPVERecordEx();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTPVERecordEx ReadNGTPVERecordEx(NGTPVERecordEx obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTPVERecordEx created = new NGTPVERecordEx();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTPVERecordEx __newInstance = new NGTPVERecordEx();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPVERecordEx created = new NGTPVERecordEx();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            uint __x = b.ReadUInt32();
-            a.difficulty = __x;
-            if ((object)a == null) {
-                NGTPVERecordEx __newInstance = new NGTPVERecordEx();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            uint intValue = reader.ReadUInt32();
+            obj.difficulty = intValue;
+            if ((object)obj == null) {
+                NGTPVERecordEx created = new NGTPVERecordEx();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x = b.ReadUInt32();
-            a.lineID = __x;
-            if ((object)a == null) {
-                NGTPVERecordEx __newInstance = new NGTPVERecordEx();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            intValue = reader.ReadUInt32();
+            obj.lineID = intValue;
+            if ((object)obj == null) {
+                NGTPVERecordEx created = new NGTPVERecordEx();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x = b.ReadUInt32();
-            a.chapterID = __x;
-            if ((object)a == null) {
-                NGTPVERecordEx __newInstance = new NGTPVERecordEx();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            intValue = reader.ReadUInt32();
+            obj.chapterID = intValue;
+            if ((object)obj == null) {
+                NGTPVERecordEx created = new NGTPVERecordEx();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x = b.ReadUInt32();
-            a.sceneID = __x;
-            if ((object)a == null) {
-                NGTPVERecordEx __newInstance = new NGTPVERecordEx();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            intValue = reader.ReadUInt32();
+            obj.sceneID = intValue;
+            if ((object)obj == null) {
+                NGTPVERecordEx created = new NGTPVERecordEx();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Three independent lists, each with its own two-byte count, written in maps, chapters,
         /// scenes order. The reader consumes them in the same sequence.
         /// </summary>
-        private static void WriteNGTPVERecordInfo(NGTPVERecordInfo a, OneBuf.ProtoWriter b) {
-            if ((((NGTPVERecordInfo)(a)).GetType() != typeof(NGTPVERecordInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordInfo), ((NGTPVERecordInfo)(a)).GetType());
-            List<uint> tmpmaps = a.maps;
-            if ((object)tmpmaps != null) {
-                List<uint> __sequenceField = tmpmaps;
-                int __sequenceCount = __sequenceField.Count;
-                OneBuf.ProtoWriter.WriteUInt16(((ushort)(__sequenceCount)), b);
-                foreach (uint __value in __sequenceField) {
-                    OneBuf.ProtoWriter.WriteUInt32(__value, b);
+        private static void WriteNGTPVERecordInfo(NGTPVERecordInfo obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTPVERecordInfo)(obj)).GetType() != typeof(NGTPVERecordInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordInfo), ((NGTPVERecordInfo)(obj)).GetType());
+            List<uint> maps = obj.maps;
+            if ((object)maps != null) {
+                List<uint> items = maps;
+                int count = items.Count;
+                OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
+                foreach (uint item in items) {
+                    OneBuf.ProtoWriter.WriteUInt32(item, writer);
                 }
             }
-            List<uint> tmpchapters = a.chapters;
-            if ((object)tmpchapters != null) {
-                List<uint> __sequenceField = tmpchapters;
-                int __sequenceCount = __sequenceField.Count;
-                OneBuf.ProtoWriter.WriteUInt16(((ushort)(__sequenceCount)), b);
-                foreach (uint __value in __sequenceField) {
-                    OneBuf.ProtoWriter.WriteUInt32(__value, b);
+            List<uint> chapters = obj.chapters;
+            if ((object)chapters != null) {
+                List<uint> items = chapters;
+                int count = items.Count;
+                OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
+                foreach (uint item in items) {
+                    OneBuf.ProtoWriter.WriteUInt32(item, writer);
                 }
             }
-            List<uint> tmpscenes = a.scenes;
-            if ((object)tmpscenes != null) {
-                List<uint> __sequenceField = tmpscenes;
-                int __sequenceCount = __sequenceField.Count;
-                OneBuf.ProtoWriter.WriteUInt16(((ushort)(__sequenceCount)), b);
-                foreach (uint __value in __sequenceField) {
-                    OneBuf.ProtoWriter.WriteUInt32(__value, b);
+            List<uint> scenes = obj.scenes;
+            if ((object)scenes != null) {
+                List<uint> items = scenes;
+                int count = items.Count;
+                OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
+                foreach (uint item in items) {
+                    OneBuf.ProtoWriter.WriteUInt32(item, writer);
                 }
             }
         }
         
-        private static NGTPVERecordInfo ReadNGTPVERecordInfo(NGTPVERecordInfo a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTPVERecordInfo __newInstance = new NGTPVERecordInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTPVERecordInfo ReadNGTPVERecordInfo(NGTPVERecordInfo obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTPVERecordInfo created = new NGTPVERecordInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTPVERecordInfo __newInstance = new NGTPVERecordInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPVERecordInfo created = new NGTPVERecordInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             // Each of the three lists is read with the same count-then-elements pattern, reusing
             // one local for the list and one for the count.
-            List<uint> tmp0 = a.maps;
-            if ((object)tmp0 == null) {
-                tmp0 = new List<uint>();
+            List<uint> list = obj.maps;
+            if ((object)list == null) {
+                list = new List<uint>();
             }
-            ushort count = b.ReadUInt16();
+            ushort count = reader.ReadUInt16();
             while ((count > 0)) {
-                tmp0.Add(b.ReadUInt32());
+                list.Add(reader.ReadUInt32());
                 count = ((ushort)((count - 1)));
             }
-            if ((object)a == null) {
-                NGTPVERecordInfo __newInstance = new NGTPVERecordInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPVERecordInfo created = new NGTPVERecordInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             // The chapter count is read only after every map element has been consumed, because
             // the lists sit back to back with no separators.
-            tmp0 = a.chapters;
-            if ((object)tmp0 == null) {
-                tmp0 = new List<uint>();
+            list = obj.chapters;
+            if ((object)list == null) {
+                list = new List<uint>();
             }
-            count = b.ReadUInt16();
+            count = reader.ReadUInt16();
             while ((count > 0)) {
-                tmp0.Add(b.ReadUInt32());
+                list.Add(reader.ReadUInt32());
                 count = ((ushort)((count - 1)));
             }
-            if ((object)a == null) {
-                NGTPVERecordInfo __newInstance = new NGTPVERecordInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPVERecordInfo created = new NGTPVERecordInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            tmp0 = a.scenes;
-            if ((object)tmp0 == null) {
-                tmp0 = new List<uint>();
+            list = obj.scenes;
+            if ((object)list == null) {
+                list = new List<uint>();
             }
-            count = b.ReadUInt16();
+            count = reader.ReadUInt16();
             while ((count > 0)) {
-                tmp0.Add(b.ReadUInt32());
+                list.Add(reader.ReadUInt32());
                 count = ((ushort)((count - 1)));
             }
-            if ((object)a == null) {
-                NGTPVERecordInfo __newInstance = new NGTPVERecordInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTPVERecordInfo created = new NGTPVERecordInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Fields use mixed widths: tid uint32, status byte, count uint32, type byte, 10 bytes in
         /// total. The reader must use the same width for each field.
         /// </summary>
-        private static void WriteNGTRecruitHero(NGTRecruitHero a, OneBuf.ProtoWriter b) {
-            if ((((NGTRecruitHero)(a)).GetType() != typeof(NGTRecruitHero))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRecruitHero), ((NGTRecruitHero)(a)).GetType());
-            OneBuf.ProtoWriter.WriteUInt32(a.tid, b);
-            OneBuf.ProtoWriter.WriteByte(a.status, b);
-            OneBuf.ProtoWriter.WriteUInt32(a.count, b);
-            OneBuf.ProtoWriter.WriteByte(a.type, b);
+        private static void WriteNGTRecruitHero(NGTRecruitHero obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTRecruitHero)(obj)).GetType() != typeof(NGTRecruitHero))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRecruitHero), ((NGTRecruitHero)(obj)).GetType());
+            OneBuf.ProtoWriter.WriteUInt32(obj.tid, writer);
+            OneBuf.ProtoWriter.WriteByte(obj.status, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.count, writer);
+            OneBuf.ProtoWriter.WriteByte(obj.type, writer);
         }
         
-        private static NGTRecruitHero ReadNGTRecruitHero(NGTRecruitHero a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTRecruitHero __newInstance = new NGTRecruitHero();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTRecruitHero ReadNGTRecruitHero(NGTRecruitHero obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTRecruitHero created = new NGTRecruitHero();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTRecruitHero __newInstance = new NGTRecruitHero();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTRecruitHero created = new NGTRecruitHero();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            uint __x = b.ReadUInt32();
-            a.tid = __x;
-            if ((object)a == null) {
-                NGTRecruitHero __newInstance = new NGTRecruitHero();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            uint intValue = reader.ReadUInt32();
+            obj.tid = intValue;
+            if ((object)obj == null) {
+                NGTRecruitHero created = new NGTRecruitHero();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             // The status is one byte; reading it as four bytes would shift every later field.
-            byte __x0 = b.ReadByte();
-            a.status = __x0;
-            if ((object)a == null) {
-                NGTRecruitHero __newInstance = new NGTRecruitHero();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            byte byteValue = reader.ReadByte();
+            obj.status = byteValue;
+            if ((object)obj == null) {
+                NGTRecruitHero created = new NGTRecruitHero();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x = b.ReadUInt32();
-            a.count = __x;
-            if ((object)a == null) {
-                NGTRecruitHero __newInstance = new NGTRecruitHero();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            intValue = reader.ReadUInt32();
+            obj.count = intValue;
+            if ((object)obj == null) {
+                NGTRecruitHero created = new NGTRecruitHero();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x0 = b.ReadByte();
-            a.type = __x0;
-            if ((object)a == null) {
-                NGTRecruitHero __newInstance = new NGTRecruitHero();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            byteValue = reader.ReadByte();
+            obj.type = byteValue;
+            if ((object)obj == null) {
+                NGTRecruitHero created = new NGTRecruitHero();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Field order: show info, hero list, formation list, speed, employed hero, employed power.
         /// </summary>
-        private static void WriteNGTRoleFormInfo(NGTRoleFormInfo a, OneBuf.ProtoWriter b) {
-            if ((((NGTRoleFormInfo)(a)).GetType() != typeof(NGTRoleFormInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRoleFormInfo), ((NGTRoleFormInfo)(a)).GetType());
-            RoleShowInfo tmpshowInfo = a.showInfo;
+        private static void WriteNGTRoleFormInfo(NGTRoleFormInfo obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTRoleFormInfo)(obj)).GetType() != typeof(NGTRoleFormInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRoleFormInfo), ((NGTRoleFormInfo)(obj)).GetType());
+            RoleShowInfo showInfo = obj.showInfo;
             // A null show info writes nothing in its place, so the next bytes on the wire are the
             // hero count.
-            if ((object)tmpshowInfo != null) {
-                WriteRoleShowInfo(tmpshowInfo, b);
+            if ((object)showInfo != null) {
+                WriteRoleShowInfo(showInfo, writer);
             }
-            List<HeroShowInfo> tmpheros = a.heros;
-            if ((object)tmpheros != null) {
-                List<HeroShowInfo> __sequenceField = tmpheros;
-                int __sequenceCount = __sequenceField.Count;
-                OneBuf.ProtoWriter.WriteUInt16(((ushort)(__sequenceCount)), b);
-                foreach (HeroShowInfo __value in __sequenceField) {
-                    WriteHeroShowInfo(__value, b);
+            List<HeroShowInfo> heros = obj.heros;
+            if ((object)heros != null) {
+                List<HeroShowInfo> items = heros;
+                int count = items.Count;
+                OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
+                foreach (HeroShowInfo item in items) {
+                    WriteHeroShowInfo(item, writer);
                 }
             }
-            List<uint> tmpform = a.form;
-            if ((object)tmpform != null) {
-                List<uint> __sequenceField = tmpform;
-                int __sequenceCount = __sequenceField.Count;
-                OneBuf.ProtoWriter.WriteUInt16(((ushort)(__sequenceCount)), b);
-                foreach (uint __value in __sequenceField) {
-                    OneBuf.ProtoWriter.WriteUInt32(__value, b);
+            List<uint> form = obj.form;
+            if ((object)form != null) {
+                List<uint> items = form;
+                int count = items.Count;
+                OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
+                foreach (uint item in items) {
+                    OneBuf.ProtoWriter.WriteUInt32(item, writer);
                 }
             }
-            OneBuf.ProtoWriter.WriteUInt32(a.speed, b);
-            HeroShowInfo tmpemploy = a.employ;
+            OneBuf.ProtoWriter.WriteUInt32(obj.speed, writer);
+            HeroShowInfo employ = obj.employ;
             // A null employed hero likewise writes nothing before employ_power.
-            if ((object)tmpemploy != null) {
-                WriteHeroShowInfo(tmpemploy, b);
+            if ((object)employ != null) {
+                WriteHeroShowInfo(employ, writer);
             }
-            OneBuf.ProtoWriter.WriteUInt32(a.employ_power, b);
+            OneBuf.ProtoWriter.WriteUInt32(obj.employ_power, writer);
         }
         
-        private static NGTRoleFormInfo ReadNGTRoleFormInfo(NGTRoleFormInfo a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTRoleFormInfo __newInstance = new NGTRoleFormInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTRoleFormInfo ReadNGTRoleFormInfo(NGTRoleFormInfo obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTRoleFormInfo created = new NGTRoleFormInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTRoleFormInfo __newInstance = new NGTRoleFormInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTRoleFormInfo created = new NGTRoleFormInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             // The existing show info is filled in place when present; the field is replaced only
             // by a non-null result.
-            RoleShowInfo tmp0 = ReadRoleShowInfo(a.showInfo, b);
-            if (tmp0 != null) {
-                a.showInfo = tmp0;
+            RoleShowInfo showInfo = ReadRoleShowInfo(obj.showInfo, reader);
+            if (showInfo != null) {
+                obj.showInfo = showInfo;
             }
-            if ((object)a == null) {
-                NGTRoleFormInfo __newInstance = new NGTRoleFormInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTRoleFormInfo created = new NGTRoleFormInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            List<HeroShowInfo> tmp1 = a.heros;
-            if ((object)tmp1 == null) {
-                tmp1 = new List<HeroShowInfo>();
+            List<HeroShowInfo> heros = obj.heros;
+            if ((object)heros == null) {
+                heros = new List<HeroShowInfo>();
             }
             // The same count variable is reused for the formation list below once the hero loop
             // has brought it to zero.
-            ushort count = b.ReadUInt16();
+            ushort count = reader.ReadUInt16();
             while ((count > 0)) {
-                tmp1.Add(ReadHeroShowInfo(null, b));
+                heros.Add(ReadHeroShowInfo(null, reader));
                 count = ((ushort)((count - 1)));
             }
-            if ((object)a == null) {
-                NGTRoleFormInfo __newInstance = new NGTRoleFormInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTRoleFormInfo created = new NGTRoleFormInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            List<uint> tmp2 = a.form;
-            if ((object)tmp2 == null) {
-                tmp2 = new List<uint>();
+            List<uint> form = obj.form;
+            if ((object)form == null) {
+                form = new List<uint>();
             }
-            count = b.ReadUInt16();
+            count = reader.ReadUInt16();
             while ((count > 0)) {
-                tmp2.Add(b.ReadUInt32());
+                form.Add(reader.ReadUInt32());
                 count = ((ushort)((count - 1)));
             }
-            if ((object)a == null) {
-                NGTRoleFormInfo __newInstance = new NGTRoleFormInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTRoleFormInfo created = new NGTRoleFormInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            uint __x = b.ReadUInt32();
-            a.speed = __x;
-            if ((object)a == null) {
-                NGTRoleFormInfo __newInstance = new NGTRoleFormInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            uint intValue = reader.ReadUInt32();
+            obj.speed = intValue;
+            if ((object)obj == null) {
+                NGTRoleFormInfo created = new NGTRoleFormInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             // The employed hero is read in the same position the writer places it, between speed
             // and employ_power.
-            HeroShowInfo tmp3 = ReadHeroShowInfo(a.employ, b);
-            if (tmp3 != null) {
-                a.employ = tmp3;
+            HeroShowInfo employ = ReadHeroShowInfo(obj.employ, reader);
+            if (employ != null) {
+                obj.employ = employ;
             }
-            if ((object)a == null) {
-                NGTRoleFormInfo __newInstance = new NGTRoleFormInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTRoleFormInfo created = new NGTRoleFormInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x = b.ReadUInt32();
-            a.employ_power = __x;
-            if ((object)a == null) {
-                NGTRoleFormInfo __newInstance = new NGTRoleFormInfo();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            intValue = reader.ReadUInt32();
+            obj.employ_power = intValue;
+            if ((object)obj == null) {
+                NGTRoleFormInfo created = new NGTRoleFormInfo();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Skill slot position and level, one byte each.
         /// </summary>
-        private static void WriteNGTRoleSkill(NGTRoleSkill a, OneBuf.ProtoWriter b) {
-            if ((((NGTRoleSkill)(a)).GetType() != typeof(NGTRoleSkill))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRoleSkill), ((NGTRoleSkill)(a)).GetType());
-            OneBuf.ProtoWriter.WriteByte(a.pos, b);
-            OneBuf.ProtoWriter.WriteByte(a.level, b);
+        private static void WriteNGTRoleSkill(NGTRoleSkill obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTRoleSkill)(obj)).GetType() != typeof(NGTRoleSkill))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRoleSkill), ((NGTRoleSkill)(obj)).GetType());
+            OneBuf.ProtoWriter.WriteByte(obj.pos, writer);
+            OneBuf.ProtoWriter.WriteByte(obj.level, writer);
         }
         
-        private static NGTRoleSkill ReadNGTRoleSkill(NGTRoleSkill a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTRoleSkill __newInstance = new NGTRoleSkill();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTRoleSkill ReadNGTRoleSkill(NGTRoleSkill obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTRoleSkill created = new NGTRoleSkill();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTRoleSkill __newInstance = new NGTRoleSkill();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTRoleSkill created = new NGTRoleSkill();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            byte __x = b.ReadByte();
-            a.pos = __x;
-            if ((object)a == null) {
-                NGTRoleSkill __newInstance = new NGTRoleSkill();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            byte byteValue = reader.ReadByte();
+            obj.pos = byteValue;
+            if ((object)obj == null) {
+                NGTRoleSkill created = new NGTRoleSkill();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            __x = b.ReadByte();
-            a.level = __x;
-            if ((object)a == null) {
-                NGTRoleSkill __newInstance = new NGTRoleSkill();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            byteValue = reader.ReadByte();
+            obj.level = byteValue;
+            if ((object)obj == null) {
+                NGTRoleSkill created = new NGTRoleSkill();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Lottery record: position as a byte, type as uint32, count as uint16, 7 bytes in total.
         /// </summary>
-        private static void WriteNGTRunalotteryRecord(NGTRunalotteryRecord a, OneBuf.ProtoWriter b) {
-            if ((((NGTRunalotteryRecord)(a)).GetType() != typeof(NGTRunalotteryRecord))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRunalotteryRecord), ((NGTRunalotteryRecord)(a)).GetType());
-            OneBuf.ProtoWriter.WriteByte(a.pos, b);
-            OneBuf.ProtoWriter.WriteUInt32(a.type, b);
-            OneBuf.ProtoWriter.WriteUInt16(a.count, b);
+        private static void WriteNGTRunalotteryRecord(NGTRunalotteryRecord obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTRunalotteryRecord)(obj)).GetType() != typeof(NGTRunalotteryRecord))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRunalotteryRecord), ((NGTRunalotteryRecord)(obj)).GetType());
+            OneBuf.ProtoWriter.WriteByte(obj.pos, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.type, writer);
+            OneBuf.ProtoWriter.WriteUInt16(obj.count, writer);
         }
         
-        private static NGTRunalotteryRecord ReadNGTRunalotteryRecord(NGTRunalotteryRecord a, OneBuf.ProtoReader b) {
-            if ((object)a == null) {
-                NGTRunalotteryRecord __newInstance = new NGTRunalotteryRecord();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+        private static NGTRunalotteryRecord ReadNGTRunalotteryRecord(NGTRunalotteryRecord obj, OneBuf.ProtoReader reader) {
+            if ((object)obj == null) {
+                NGTRunalotteryRecord created = new NGTRunalotteryRecord();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            if ((object)a == null) {
-                NGTRunalotteryRecord __newInstance = new NGTRunalotteryRecord();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            if ((object)obj == null) {
+                NGTRunalotteryRecord created = new NGTRunalotteryRecord();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            byte __x = b.ReadByte();
-            a.pos = __x;
-            if ((object)a == null) {
-                NGTRunalotteryRecord __newInstance = new NGTRunalotteryRecord();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            byte pos = reader.ReadByte();
+            obj.pos = pos;
+            if ((object)obj == null) {
+                NGTRunalotteryRecord created = new NGTRunalotteryRecord();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            uint __x0 = b.ReadUInt32();
-            a.type = __x0;
-            if ((object)a == null) {
-                NGTRunalotteryRecord __newInstance = new NGTRunalotteryRecord();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            uint type = reader.ReadUInt32();
+            obj.type = type;
+            if ((object)obj == null) {
+                NGTRunalotteryRecord created = new NGTRunalotteryRecord();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
             // The count is read as a 16-bit value to match the writer's WriteUInt16.
-            ushort ___x = b.ReadUInt16();
-            a.count = ___x;
-            if ((object)a == null) {
-                NGTRunalotteryRecord __newInstance = new NGTRunalotteryRecord();
-                OneBuf.ProtoReader.NoteObject(__newInstance, b);
-                a = __newInstance;
+            ushort count = reader.ReadUInt16();
+            obj.count = count;
+            if ((object)obj == null) {
+                NGTRunalotteryRecord created = new NGTRunalotteryRecord();
+                OneBuf.ProtoReader.NoteObject(created, reader);
+                obj = created;
             }
-            return a;
+            return obj;
         }
         
         /// <summary>
         /// Scene id as uint32, then current fight count and current reset count as uint16 each, 8
         /// bytes in total.
         /// </summary>
-        private static void WriteNGTSceneReset(NGTSceneReset a, OneBuf.ProtoWriter b) {
-            if ((((NGTSceneReset)(a)).GetType() != typeof(NGTSceneReset))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTSceneReset), ((NGTSceneReset)(a)).GetType());
-            OneBuf.ProtoWriter.WriteUInt32(a.sceneID, b);
-            OneBuf.ProtoWriter.WriteUInt16(a.curFightCount, b);
-            OneBuf.ProtoWriter.WriteUInt16(a.curResetCount, b);
+        private static void WriteNGTSceneReset(NGTSceneReset obj, OneBuf.ProtoWriter writer) {
+            if ((((NGTSceneReset)(obj)).GetType() != typeof(NGTSceneReset))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTSceneReset), ((NGTSceneReset)(obj)).GetType());
+            OneBuf.ProtoWriter.WriteUInt32(obj.sceneID, writer);
+            OneBuf.ProtoWriter.WriteUInt16(obj.curFightCount, writer);
+            OneBuf.ProtoWriter.WriteUInt16(obj.curResetCount, writer);
         }
     }
 }

@@ -98,10 +98,10 @@ value.remainfightnum = source.ReadUInt16();
         {
             if(actual.GetType() != typeof(TLegendRankAward)) ThrowUnexpectedSubtype(typeof(TLegendRankAward), actual.GetType());
             ProtoWriter.WriteUInt32(actual.rank, dest);
-            List<IdCount> tmpAward = actual.award;
-            if(tmpAward != null)
+            List<IdCount> award = actual.award;
+            if(award != null)
             {
-                List<IdCount> list = tmpAward;
+                List<IdCount> list = award;
                 // The count prefix is 16 bits wide; the cast keeps only the low 16 bits of
                 // list.Count.
                 int count = list.Count;
@@ -174,10 +174,10 @@ value.type = source.ReadUInt32();
             ProtoWriter.WriteUInt32(actual.boxid, dest);
             ProtoWriter.WriteUInt32(actual.status, dest);
             ProtoWriter.WriteUInt32(actual.fragtimes, dest);
-            List<IdCount> tmprewards = actual.rewards;
-            if(tmprewards != null)
+            List<IdCount> rewards = actual.rewards;
+            if(rewards != null)
             {
-                List<IdCount> list = tmprewards;
+                List<IdCount> list = rewards;
                 int count = list.Count;
                 ProtoWriter.WriteUInt16((ushort) count, dest);
                 foreach(IdCount vIdCount in list)
@@ -221,10 +221,10 @@ value.type = source.ReadUInt32();
             ProtoWriter.WriteUInt32(actual.level, dest);
             ProtoWriter.WriteUInt32(actual.picid, dest);
             ProtoWriter.WriteUInt32(actual.camptitleid, dest);
-            string tmpname = actual.name;
-            if(tmpname != null)
+            string name = actual.name;
+            if(name != null)
             {
-                ProtoWriter.WriteString(tmpname, dest);
+                ProtoWriter.WriteString(name, dest);
             }
         }
         /// <summary>
@@ -292,15 +292,15 @@ value.unStatus = source.ReadUInt32();
             ProtoWriter.WriteUInt32(actual.state, dest);
             ProtoWriter.WriteUInt32(actual.startTime, dest);
             ProtoWriter.WriteUInt32(actual.endTime, dest);
-            string tmpstrenName = actual.strenName;
-            if(tmpstrenName != null)
+            string strenName = actual.strenName;
+            if(strenName != null)
             {
-                ProtoWriter.WriteString(tmpstrenName, dest);
+                ProtoWriter.WriteString(strenName, dest);
             }
-            string tmpstrdes = actual.strdes;
-            if(tmpstrdes != null)
+            string strdes = actual.strdes;
+            if(strdes != null)
             {
-                ProtoWriter.WriteString(tmpstrdes, dest);
+                ProtoWriter.WriteString(strdes, dest);
             }
             // passday and timetag are one byte each, so values above 255 cannot be carried.
             ProtoWriter.WriteByte(actual.passday, dest);
@@ -411,10 +411,10 @@ value.dwRank = source.ReadUInt32();
             ProtoWriter.WriteUInt32(actual.dwFormId, dest);
             ProtoWriter.WriteByte(actual.byGiftId, dest);
             ProtoWriter.WriteUInt32(actual.dwTeamPower, dest);
-            NGReqSaveCamp tmpvecTeamHero = actual.vecTeamHero;
-            if(tmpvecTeamHero != null)
+            NGReqSaveCamp vecTeamHero = actual.vecTeamHero;
+            if(vecTeamHero != null)
             {
-                WriteNGReqSaveCamp(tmpvecTeamHero, dest);
+                WriteNGReqSaveCamp(vecTeamHero, dest);
             }
         }
         /// <summary>
@@ -448,10 +448,10 @@ if(value == null) { TopArenaOneTeam newObj = new TopArenaOneTeam(); ProtoReader.
             if(actual.GetType() != typeof(TopArenaRankInfo)) ThrowUnexpectedSubtype(typeof(TopArenaRankInfo), actual.GetType());
             ProtoWriter.WriteUInt32(actual.dwUserId, dest);
             ProtoWriter.WriteUInt32(actual.dwRank, dest);
-            string tmpstrSelfNotify = actual.strSelfNotify;
-            if(tmpstrSelfNotify != null)
+            string strSelfNotify = actual.strSelfNotify;
+            if(strSelfNotify != null)
             {
-                ProtoWriter.WriteString(tmpstrSelfNotify, dest);
+                ProtoWriter.WriteString(strSelfNotify, dest);
             }
         }
         private static TopArenaRankInfo ReadTopArenaRankInfo(TopArenaRankInfo value, ProtoReader source)
@@ -476,10 +476,10 @@ if(value == null) { TopArenaRankInfo newObj = new TopArenaRankInfo(); ProtoReade
         private static void WriteTopArenaReqSaveSelfNotify(TopArenaReqSaveSelfNotify actual, ProtoWriter dest)
         {
             if(actual.GetType() != typeof(TopArenaReqSaveSelfNotify)) ThrowUnexpectedSubtype(typeof(TopArenaReqSaveSelfNotify), actual.GetType());
-            string tmpstrSelfNotify = actual.strSelfNotify;
-            if(tmpstrSelfNotify != null)
+            string strSelfNotify = actual.strSelfNotify;
+            if(strSelfNotify != null)
             {
-                ProtoWriter.WriteString(tmpstrSelfNotify, dest);
+                ProtoWriter.WriteString(strSelfNotify, dest);
             }
         }
         private static TopArenaReqSaveSelfNotify ReadTopArenaReqSaveSelfNotify(TopArenaReqSaveSelfNotify value, ProtoReader source)
@@ -500,10 +500,10 @@ if(value == null) { TopArenaRankInfo newObj = new TopArenaRankInfo(); ProtoReade
         {
             if(actual.GetType() != typeof(TopArenaTargetInfo)) ThrowUnexpectedSubtype(typeof(TopArenaTargetInfo), actual.GetType());
             ProtoWriter.WriteUInt32(actual.dwUserId, dest);
-            string tmpstrSelfNotify = actual.strSelfNotify;
-            if(tmpstrSelfNotify != null)
+            string strSelfNotify = actual.strSelfNotify;
+            if(strSelfNotify != null)
             {
-                ProtoWriter.WriteString(tmpstrSelfNotify, dest);
+                ProtoWriter.WriteString(strSelfNotify, dest);
             }
             ProtoWriter.WriteUInt32(actual.dwPower, dest);
             ProtoWriter.WriteUInt32(actual.dwRank, dest);
