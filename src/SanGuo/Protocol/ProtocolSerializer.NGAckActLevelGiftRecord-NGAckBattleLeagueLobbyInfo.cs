@@ -17,13 +17,12 @@ namespace SanGuo.Protocol
             // Only the exact type is accepted. A subclass would carry fields this fixed layout
             // cannot hold, so it throws instead of writing a partial record.
             if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckActLevelGiftRecord)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckActLevelGiftRecord), obj.GetType());
-            // The field is cast to a byte, so only its low 8 bits reach the stream. For example,
-            // 300 goes out as 44.
-            OneBuf.ProtoWriter.WriteByte(((byte)(obj.type)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.endtoday)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.endtoday1)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.nowday)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.paynum)), writer);
+            // The field is a byte, so exactly one byte reaches the stream.
+            OneBuf.ProtoWriter.WriteByte(obj.type, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.endtoday, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.endtoday1, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.nowday, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.paynum, writer);
             {
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = obj.lgrecord;
                 if (val != null)
@@ -198,7 +197,7 @@ namespace SanGuo.Protocol
                     {
                         foreach (uint eachElement in elems)
                         {
-                            OneBuf.ProtoWriter.WriteUInt32(((uint)(eachElement)), writer);
+                            OneBuf.ProtoWriter.WriteUInt32(eachElement, writer);
                         }
                     }
                 }
@@ -275,7 +274,7 @@ namespace SanGuo.Protocol
                             // Each report is written as a byte array. ProtoReader.AppendBytes on
                             // the read side has to see the same framing for the elements to line
                             // up.
-                            OneBuf.ProtoWriter.WriteBytes(((byte[])(eachElement)), writer);
+                            OneBuf.ProtoWriter.WriteBytes(eachElement, writer);
                         }
                     }
                 }
@@ -349,7 +348,7 @@ namespace SanGuo.Protocol
             if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckArenaResult)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckArenaResult), obj.GetType());
             // The version is written as 32 bits. The reader takes it as uint, so its value range
             // is 0 to 4294967295.
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.version)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.version, writer);
             {
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTArenaResult> val = obj.arenaResults;
                 if (val != null)
@@ -425,9 +424,9 @@ namespace SanGuo.Protocol
         static void WriteNGAckASevenTaskList(NGAckASevenTaskList obj, ProtoWriter writer)
         {
             if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckASevenTaskList)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckASevenTaskList), obj.GetType());
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.level)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.left_time)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.today)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.level, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.left_time, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.today, writer);
             {
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTTaskItem> val = obj.TaskList;
                 if (val != null)
@@ -462,10 +461,10 @@ namespace SanGuo.Protocol
                 global::System.Byte val = obj.qianJinState;
                 // Exactly one byte is written. The reader reads a single byte at the same
                 // position.
-                OneBuf.ProtoWriter.WriteByte(((byte)(val)), writer);
+                OneBuf.ProtoWriter.WriteByte(val, writer);
             }
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.curYuanBao)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.totalYuanBao)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.curYuanBao, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.totalYuanBao, writer);
             {
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.qianJinRewards;
                 if (val != null)
@@ -632,7 +631,7 @@ namespace SanGuo.Protocol
             if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckASevenTaskReward)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckASevenTaskReward), obj.GetType());
             // This count is a field of the message and is independent of how many entries rewards
             // holds. The two values are written separately.
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.count)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.count, writer);
             {
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.rewards;
                 if (val != null)
@@ -706,9 +705,9 @@ namespace SanGuo.Protocol
         static void WriteNGAckBackGift(NGAckBackGift obj, ProtoWriter writer)
         {
             if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckBackGift)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBackGift), obj.GetType());
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.actlevel)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.totalcharge)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.endingtime)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.actlevel, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.totalcharge, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.endingtime, writer);
             {
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = obj.bglistlogin;
                 if (val != null)
@@ -934,13 +933,13 @@ namespace SanGuo.Protocol
         static void WriteNGAckBasicInfo(NGAckBasicInfo obj, ProtoWriter writer)
         {
             if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckBasicInfo)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBasicInfo), obj.GetType());
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.roomId)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.passedboss)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.passedcount)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.awardtime)), writer);
-            // The value is cast to a byte, so only its low 8 bits are written. The reader reads
+            OneBuf.ProtoWriter.WriteUInt32(obj.roomId, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.passedboss, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.passedcount, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.awardtime, writer);
+            // The value is a byte, so exactly one byte is written. The reader reads
             // one byte here.
-            OneBuf.ProtoWriter.WriteByte(((byte)(obj.roomstate)), writer);
+            OneBuf.ProtoWriter.WriteByte(obj.roomstate, writer);
             {
                 global::System.Collections.Generic.List<uint> val = obj.heroused;
                 if (val != null)
@@ -951,15 +950,15 @@ namespace SanGuo.Protocol
                     {
                         foreach (uint eachElement in elems)
                         {
-                            OneBuf.ProtoWriter.WriteUInt32(((uint)(eachElement)), writer);
+                            OneBuf.ProtoWriter.WriteUInt32(eachElement, writer);
                         }
                     }
                 }
             }
             // These two fields come after the variable-length heroused list. Their position
             // therefore depends on the heroused count being read correctly.
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.advanceCount)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.friendtimes)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.advanceCount, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.friendtimes, writer);
         }
 
         /// <summary>
@@ -1082,17 +1081,16 @@ namespace SanGuo.Protocol
         static void WriteNGAckBattleLeagueLobbyInfo(NGAckBattleLeagueLobbyInfo obj, ProtoWriter writer)
         {
             if (obj.GetType() != typeof(global::SanGuo.Protocol.NGAckBattleLeagueLobbyInfo)) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::SanGuo.Protocol.NGAckBattleLeagueLobbyInfo), obj.GetType());
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.id)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.rank)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.level)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.exp)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.autoAgree)), writer);
-            // memberCount and maxCount are cast to 16 bits, so values above 65535 keep only their
-            // low bits. For example, 65536 is written as 0.
-            OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.memberCount)), writer);
-            OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.maxCount)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.money)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.leaderID)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.id, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.rank, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.level, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.exp, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.autoAgree, writer);
+            // memberCount and maxCount are 16-bit fields and take two bytes each.
+            OneBuf.ProtoWriter.WriteUInt16(obj.memberCount, writer);
+            OneBuf.ProtoWriter.WriteUInt16(obj.maxCount, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.money, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.leaderID, writer);
             {
                 System.String val = obj.leaderName;
                 if (val != null)
@@ -1100,24 +1098,24 @@ namespace SanGuo.Protocol
                     // Strings are written through ProtoWriter.WriteString and sit between
                     // fixed-width fields. A reader has to take the same string framing here to
                     // find ctime.
-                    OneBuf.ProtoWriter.WriteString(((string)(val)), writer);
+                    OneBuf.ProtoWriter.WriteString(val, writer);
                 }
             }
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.ctime)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.gongExp)), writer);
-            OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.oposition)), writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.ctime, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.gongExp, writer);
+            OneBuf.ProtoWriter.WriteUInt32(obj.oposition, writer);
             {
                 System.String val = obj.name;
                 if (val != null)
                 {
-                    OneBuf.ProtoWriter.WriteString(((string)(val)), writer);
+                    OneBuf.ProtoWriter.WriteString(val, writer);
                 }
             }
             {
                 System.String val = obj.broad;
                 if (val != null)
                 {
-                    OneBuf.ProtoWriter.WriteString(((string)(val)), writer);
+                    OneBuf.ProtoWriter.WriteString(val, writer);
                 }
             }
             {

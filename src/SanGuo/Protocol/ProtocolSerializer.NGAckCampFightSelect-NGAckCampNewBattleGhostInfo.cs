@@ -11,8 +11,8 @@ namespace SanGuo.Protocol {
             // layout cannot express, so it throws instead of silently dropping them.
             if(((object)(obj.GetType())) != typeof(NGAckCampFightSelect))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampFightSelect), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.score)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.winNum)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.score, dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.winNum, dest);
             // The nested battle info has no presence marker. When it is null nothing is written
             // for it, and the bytes that follow begin right after winNum.
             global::SanGuo.Protocol.UserBattleInfo target = obj.target;
@@ -28,18 +28,18 @@ namespace SanGuo.Protocol {
             // NoteObject registers the new instance with the reader as soon as it exists, so later
             // lookups in the same stream resolve to this object.
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightSelect)(obj = new NGAckCampFightSelect()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightSelect(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightSelect)(obj = new NGAckCampFightSelect()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightSelect(), source);
             uint intValue;
             intValue = source.ReadUInt32();
-            obj.score = ((global::System.UInt32)(intValue));
+            obj.score = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightSelect)(obj = new NGAckCampFightSelect()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightSelect(), source);
             intValue = source.ReadUInt32();
-            obj.winNum = ((global::System.UInt32)(intValue));
+            obj.winNum = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightSelect)(obj = new NGAckCampFightSelect()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightSelect(), source);
             // The existing target is passed in so the nested reader can fill it in place. It is
             // replaced only when a non-null result comes back, so a null result keeps whatever was
             // already there.
@@ -47,7 +47,7 @@ namespace SanGuo.Protocol {
             if (target != null)
                 obj.target = target;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightSelect)(obj = new NGAckCampFightSelect()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightSelect(), source);
             return obj;
         }
 
@@ -58,36 +58,35 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampFightSelf(NGAckCampFightSelf obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampFightSelf))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampFightSelf), obj.GetType());
-            // Casting to ushort keeps only the low 16 bits. For example, 65536 is written as 0 and
-            // 65537 as 1.
-            global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.remainFightCount)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.score)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.winNum)), dest);
+            // remainFightCount is a 16-bit field and takes two bytes.
+            global::OneBuf.ProtoWriter.WriteUInt16(obj.remainFightCount, dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.score, dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.winNum, dest);
         }
         /// <summary>
         /// Mirrors the writer's layout of 2 + 4 + 4 bytes, in that order.
         /// </summary>
         private static NGAckCampFightSelf ReadNGAckCampFightSelf(NGAckCampFightSelf obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightSelf)(obj = new NGAckCampFightSelf()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightSelf(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightSelf)(obj = new NGAckCampFightSelf()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightSelf(), source);
             // A separate 16-bit temporary is needed because the first field is narrower than the
             // two fields that follow.
             ushort remainFightCount;
             remainFightCount = source.ReadUInt16();
-            obj.remainFightCount = ((global::System.UInt16)(remainFightCount));
+            obj.remainFightCount = remainFightCount;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightSelf)(obj = new NGAckCampFightSelf()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightSelf(), source);
             uint intValue;
             intValue = source.ReadUInt32();
-            obj.score = ((global::System.UInt32)(intValue));
+            obj.score = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightSelf)(obj = new NGAckCampFightSelf()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightSelf(), source);
             intValue = source.ReadUInt32();
-            obj.winNum = ((global::System.UInt32)(intValue));
+            obj.winNum = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightSelf)(obj = new NGAckCampFightSelf()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightSelf(), source);
             return obj;
         }
 
@@ -98,18 +97,17 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampFightTarget(NGAckCampFightTarget obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampFightTarget))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampFightTarget), obj.GetType());
-            // Only the low 8 bits of win are written. Any value above 255 wraps around, so 256
-            // becomes 0.
-            global::OneBuf.ProtoWriter.WriteByte(((byte)(obj.win)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.score)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.winNum)), dest);
+            // win is a byte field and takes a single byte.
+            global::OneBuf.ProtoWriter.WriteByte(obj.win, dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.score, dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.winNum, dest);
             global::System.Collections.Generic.List<System.Byte[]> reports = obj.reports;
             if (reports != null) {global::System.Collections.Generic.List<System.Byte[]> items =reports;
                 global::System.Byte[] item;
-                var enumerator =((global::System.Collections.Generic.List<System.Byte[]>.Enumerator)( items.GetEnumerator()));
+                var enumerator =items.GetEnumerator();
                 // The count is read once, before iterating, and is used both as the prefix and as
                 // the loop bound. This keeps the number of written items equal to the prefix.
-                int count= ((global::System.Collections.Generic.List<System.Byte[]>)(items)).Count;
+                int count= items.Count;
                 // The length prefix is 16 bits. A list of 70000 reports would get the prefix 4464
                 // (70000 - 65536), while all 70000 items would still be written after it.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
@@ -117,7 +115,7 @@ namespace SanGuo.Protocol {
                 // MoveNext. The list must therefore not change while it is being written.
                 while (count > 0){
                     enumerator.MoveNext();
-                    item= ((global::System.Byte[])(enumerator.Current));
+                    item= enumerator.Current;
                     count--;
 
                     // Each blob is written by WriteBytes, which frames it with its own length, so
@@ -131,23 +129,23 @@ namespace SanGuo.Protocol {
         /// </summary>
         private static NGAckCampFightTarget ReadNGAckCampFightTarget(NGAckCampFightTarget obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightTarget)(obj = new NGAckCampFightTarget()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightTarget(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightTarget)(obj = new NGAckCampFightTarget()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightTarget(), source);
             byte win;
             win = source.ReadByte();
-            obj.win = ((global::System.Byte)(win));
+            obj.win = win;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightTarget)(obj = new NGAckCampFightTarget()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightTarget(), source);
             uint intValue;
             intValue = source.ReadUInt32();
-            obj.score = ((global::System.UInt32)(intValue));
+            obj.score = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightTarget)(obj = new NGAckCampFightTarget()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightTarget(), source);
             intValue = source.ReadUInt32();
-            obj.winNum = ((global::System.UInt32)(intValue));
+            obj.winNum = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightTarget)(obj = new NGAckCampFightTarget()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightTarget(), source);
             // Starts from the existing list when there is one, so reading into a reused object
             // appends to the reports it already holds instead of replacing them.
             global::System.Collections.Generic.List<global::System.Byte[]> reports = obj.reports;
@@ -159,11 +157,11 @@ namespace SanGuo.Protocol {
             while (count != 0) {
                 // Passing null to AppendBytes makes each report a fresh array instead of extending
                 // an earlier one.
-                reports.Add(((global::System.Byte[])(global::OneBuf.ProtoReader.AppendBytes(null, source))));
+                reports.Add(global::OneBuf.ProtoReader.AppendBytes(null, source));
                  count--;
             }
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampFightTarget)(obj = new NGAckCampFightTarget()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampFightTarget(), source);
             return obj;
         }
 
@@ -174,21 +172,21 @@ namespace SanGuo.Protocol {
             if(((object)(obj.GetType())) != typeof(NGAckCampGrainGet))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampGrainGet), obj.GetType());
             // carId is written in 16 bits, so only values up to 65535 survive the round trip.
-            global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.carId)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt16(obj.carId, dest);
         }
         /// <summary>
         /// Reads back the single 16-bit cart id.
         /// </summary>
         private static NGAckCampGrainGet ReadNGAckCampGrainGet(NGAckCampGrainGet obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainGet)(obj = new NGAckCampGrainGet()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainGet(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainGet)(obj = new NGAckCampGrainGet()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainGet(), source);
             ushort carId;
             carId = source.ReadUInt16();
-            obj.carId = ((global::System.UInt16)(carId));
+            obj.carId = carId;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainGet)(obj = new NGAckCampGrainGet()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainGet(), source);
             return obj;
         }
 
@@ -200,26 +198,26 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampGrainInfo(NGAckCampGrainInfo obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampGrainInfo))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampGrainInfo), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.transCount)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.robCount)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.refleshCount)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.status)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.version)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt16(obj.transCount, dest);
+            global::OneBuf.ProtoWriter.WriteUInt16(obj.robCount, dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.refleshCount, dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.status, dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.version, dest);
             // refresh is a single byte placed between two 32-bit fields. Changing its width would
             // shift every field after it, including the cart list.
-            global::OneBuf.ProtoWriter.WriteByte(((byte)(obj.refresh)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.scounts)), dest);
+            global::OneBuf.ProtoWriter.WriteByte(obj.refresh, dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.scounts, dest);
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampGrainCar> cars = obj.cars;
             if (cars != null) {global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampGrainCar> items =cars;
                 global::SanGuo.Protocol.NGTCampGrainCar item;
-                var enumerator =((global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampGrainCar>.Enumerator)( items.GetEnumerator()));
-                int count= ((global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampGrainCar>)(items)).Count;
+                var enumerator =items.GetEnumerator();
+                int count= items.Count;
                 // Cart count uses the same 16-bit prefix, so counts above 65535 keep only their
                 // low 16 bits.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
                 while (count > 0){
                     enumerator.MoveNext();
-                    item= ((global::SanGuo.Protocol.NGTCampGrainCar)(enumerator.Current));
+                    item= enumerator.Current;
                     count--;
 
                     // Each cart is written with its own fixed layout, with no per-item length. The
@@ -233,42 +231,42 @@ namespace SanGuo.Protocol {
         /// </summary>
         private static NGAckCampGrainInfo ReadNGAckCampGrainInfo(NGAckCampGrainInfo obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainInfo)(obj = new NGAckCampGrainInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainInfo(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainInfo)(obj = new NGAckCampGrainInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainInfo(), source);
             ushort shortValue;
             shortValue = source.ReadUInt16();
-            obj.transCount = ((global::System.UInt16)(shortValue));
+            obj.transCount = shortValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainInfo)(obj = new NGAckCampGrainInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainInfo(), source);
             shortValue = source.ReadUInt16();
-            obj.robCount = ((global::System.UInt16)(shortValue));
+            obj.robCount = shortValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainInfo)(obj = new NGAckCampGrainInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainInfo(), source);
             // One 32-bit temporary is reused for refleshCount, status, version and scounts. The
             // byte-sized refresh uses its own temporary.
             uint intValue;
             intValue = source.ReadUInt32();
-            obj.refleshCount = ((global::System.UInt32)(intValue));
+            obj.refleshCount = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainInfo)(obj = new NGAckCampGrainInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainInfo(), source);
             intValue = source.ReadUInt32();
-            obj.status = ((global::System.UInt32)(intValue));
+            obj.status = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainInfo)(obj = new NGAckCampGrainInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainInfo(), source);
             intValue = source.ReadUInt32();
-            obj.version = ((global::System.UInt32)(intValue));
+            obj.version = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainInfo)(obj = new NGAckCampGrainInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainInfo(), source);
             byte refresh;
             refresh = source.ReadByte();
-            obj.refresh = ((global::System.Byte)(refresh));
+            obj.refresh = refresh;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainInfo)(obj = new NGAckCampGrainInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainInfo(), source);
             intValue = source.ReadUInt32();
-            obj.scounts = ((global::System.UInt32)(intValue));
+            obj.scounts = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainInfo)(obj = new NGAckCampGrainInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainInfo(), source);
             // Existing carts are kept and the newly read carts are appended after them.
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampGrainCar> cars = obj.cars;
             if (cars == null) cars = new global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampGrainCar>();
@@ -280,7 +278,7 @@ namespace SanGuo.Protocol {
                  count--;
             }
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainInfo)(obj = new NGAckCampGrainInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainInfo(), source);
             return obj;
         }
 
@@ -291,19 +289,19 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampGrainRob(NGAckCampGrainRob obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampGrainRob))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampGrainRob), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.roleId)), dest);
-            global::OneBuf.ProtoWriter.WriteByte(((byte)(obj.result)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.roleId, dest);
+            global::OneBuf.ProtoWriter.WriteByte(obj.result, dest);
             global::System.Collections.Generic.List<System.Byte[]> reports = obj.reports;
             if (reports != null) {global::System.Collections.Generic.List<System.Byte[]> items =reports;
                 global::System.Byte[] item;
-                var enumerator =((global::System.Collections.Generic.List<System.Byte[]>.Enumerator)( items.GetEnumerator()));
-                int count= ((global::System.Collections.Generic.List<System.Byte[]>)(items)).Count;
+                var enumerator =items.GetEnumerator();
+                int count= items.Count;
                 // The 16-bit prefix has the same truncation as other lists: only Count modulo
                 // 65536 is written.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
                 while (count > 0){
                     enumerator.MoveNext();
-                    item= ((global::System.Byte[])(enumerator.Current));
+                    item= enumerator.Current;
                     count--;
 
                     global::OneBuf.ProtoWriter.WriteBytes(item, dest);
@@ -315,30 +313,30 @@ namespace SanGuo.Protocol {
         /// </summary>
         private static NGAckCampGrainRob ReadNGAckCampGrainRob(NGAckCampGrainRob obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainRob)(obj = new NGAckCampGrainRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainRob(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainRob)(obj = new NGAckCampGrainRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainRob(), source);
             uint roleId;
             roleId = source.ReadUInt32();
-            obj.roleId = ((global::System.UInt32)(roleId));
+            obj.roleId = roleId;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainRob)(obj = new NGAckCampGrainRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainRob(), source);
             byte result;
             result = source.ReadByte();
-            obj.result = ((global::System.Byte)(result));
+            obj.result = result;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainRob)(obj = new NGAckCampGrainRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainRob(), source);
             // The reports list is appended to, not cleared, when the object already has one.
             global::System.Collections.Generic.List<global::System.Byte[]> reports = obj.reports;
             if (reports == null) reports = new global::System.Collections.Generic.List<System.Byte[]>();
             ushort count;
             count = source.ReadUInt16();
             while (count != 0) {
-                reports.Add(((global::System.Byte[])(global::OneBuf.ProtoReader.AppendBytes(null, source))));
+                reports.Add(global::OneBuf.ProtoReader.AppendBytes(null, source));
                  count--;
             }
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainRob)(obj = new NGAckCampGrainRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainRob(), source);
             return obj;
         }
 
@@ -349,21 +347,21 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampGrainSelfCar(NGAckCampGrainSelfCar obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampGrainSelfCar))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampGrainSelfCar), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.version)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.version, dest);
             // robbedCount is 16 bits on the wire even though the neighbouring counters are 32
             // bits. Values over 65535 keep only their low bits.
-            global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.robbedCount)), dest);
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.remainCount)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt16(obj.robbedCount, dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.remainCount, dest);
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampRobbedEvent> robEvents = obj.robEvents;
             if (robEvents != null) {global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampRobbedEvent> items =robEvents;
                 global::SanGuo.Protocol.NGTCampRobbedEvent item;
-                var enumerator =((global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampRobbedEvent>.Enumerator)( items.GetEnumerator()));
-                int count= ((global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampRobbedEvent>)(items)).Count;
+                var enumerator =items.GetEnumerator();
+                int count= items.Count;
                 // The event list prefix is 16 bits and is written before any event.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
                 while (count > 0){
                     enumerator.MoveNext();
-                    item= ((global::SanGuo.Protocol.NGTCampRobbedEvent)(enumerator.Current));
+                    item= enumerator.Current;
                     count--;
 
                     WriteNGTCampRobbedEvent(item, dest);
@@ -376,23 +374,23 @@ namespace SanGuo.Protocol {
         /// </summary>
         private static NGAckCampGrainSelfCar ReadNGAckCampGrainSelfCar(NGAckCampGrainSelfCar obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainSelfCar)(obj = new NGAckCampGrainSelfCar()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainSelfCar(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainSelfCar)(obj = new NGAckCampGrainSelfCar()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainSelfCar(), source);
             uint intValue;
             intValue = source.ReadUInt32();
-            obj.version = ((global::System.UInt32)(intValue));
+            obj.version = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainSelfCar)(obj = new NGAckCampGrainSelfCar()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainSelfCar(), source);
             ushort robbedCount;
             robbedCount = source.ReadUInt16();
-            obj.robbedCount = ((global::System.UInt16)(robbedCount));
+            obj.robbedCount = robbedCount;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainSelfCar)(obj = new NGAckCampGrainSelfCar()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainSelfCar(), source);
             intValue = source.ReadUInt32();
-            obj.remainCount = ((global::System.UInt32)(intValue));
+            obj.remainCount = intValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainSelfCar)(obj = new NGAckCampGrainSelfCar()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainSelfCar(), source);
             // New events are appended after any already held by a reused object.
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampRobbedEvent> robEvents = obj.robEvents;
             if (robEvents == null) robEvents = new global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampRobbedEvent>();
@@ -403,7 +401,7 @@ namespace SanGuo.Protocol {
                  count--;
             }
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainSelfCar)(obj = new NGAckCampGrainSelfCar()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainSelfCar(), source);
             return obj;
         }
 
@@ -414,21 +412,21 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampGrainStart(NGAckCampGrainStart obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampGrainStart))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampGrainStart), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.carId)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt16(obj.carId, dest);
         }
         /// <summary>
         /// Reads the single 16-bit cart id.
         /// </summary>
         private static NGAckCampGrainStart ReadNGAckCampGrainStart(NGAckCampGrainStart obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainStart)(obj = new NGAckCampGrainStart()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainStart(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainStart)(obj = new NGAckCampGrainStart()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainStart(), source);
             ushort carId;
             carId = source.ReadUInt16();
-            obj.carId = ((global::System.UInt16)(carId));
+            obj.carId = carId;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampGrainStart)(obj = new NGAckCampGrainStart()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampGrainStart(), source);
             return obj;
         }
 
@@ -439,20 +437,20 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampInfo(NGAckCampInfo obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampInfo))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampInfo), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.actId)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt16(obj.actId, dest);
             // selfRank is 16 bits, so a rank of 65536 or more would wrap around.
-            global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.selfRank)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt16(obj.selfRank, dest);
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGCampInfo> campInfos = obj.campInfos;
             if (campInfos != null) {global::System.Collections.Generic.List<global::SanGuo.Protocol.NGCampInfo> items =campInfos;
                 global::SanGuo.Protocol.NGCampInfo item;
-                var enumerator =((global::System.Collections.Generic.List<global::SanGuo.Protocol.NGCampInfo>.Enumerator)( items.GetEnumerator()));
-                int count= ((global::System.Collections.Generic.List<global::SanGuo.Protocol.NGCampInfo>)(items)).Count;
+                var enumerator =items.GetEnumerator();
+                int count= items.Count;
                 // The number of camp entries is written as a 16-bit count before the entries
                 // themselves.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
                 while (count > 0){
                     enumerator.MoveNext();
-                    item= ((global::SanGuo.Protocol.NGCampInfo)(enumerator.Current));
+                    item= enumerator.Current;
                     count--;
 
                     WriteNGCampInfo(item, dest);
@@ -465,18 +463,18 @@ namespace SanGuo.Protocol {
         /// </summary>
         private static NGAckCampInfo ReadNGAckCampInfo(NGAckCampInfo obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampInfo)(obj = new NGAckCampInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampInfo(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampInfo)(obj = new NGAckCampInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampInfo(), source);
             ushort shortValue;
             shortValue = source.ReadUInt16();
-            obj.actId = ((global::System.UInt16)(shortValue));
+            obj.actId = shortValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampInfo)(obj = new NGAckCampInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampInfo(), source);
             shortValue = source.ReadUInt16();
-            obj.selfRank = ((global::System.UInt16)(shortValue));
+            obj.selfRank = shortValue;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampInfo)(obj = new NGAckCampInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampInfo(), source);
             // Entries read from the stream are added after any entries already in the list.
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGCampInfo> campInfos = obj.campInfos;
             if (campInfos == null) campInfos = new global::System.Collections.Generic.List<global::SanGuo.Protocol.NGCampInfo>();
@@ -487,7 +485,7 @@ namespace SanGuo.Protocol {
                  count--;
             }
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampInfo)(obj = new NGAckCampInfo()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampInfo(), source);
             return obj;
         }
 
@@ -497,21 +495,21 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampJoin(NGAckCampJoin obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampJoin))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampJoin), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(obj.campId)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt16(obj.campId, dest);
         }
         /// <summary>
         /// Reads back the 16-bit campId.
         /// </summary>
         private static NGAckCampJoin ReadNGAckCampJoin(NGAckCampJoin obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampJoin)(obj = new NGAckCampJoin()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampJoin(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampJoin)(obj = new NGAckCampJoin()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampJoin(), source);
             ushort campId;
             campId = source.ReadUInt16();
-            obj.campId = ((global::System.UInt16)(campId));
+            obj.campId = campId;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampJoin)(obj = new NGAckCampJoin()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampJoin(), source);
             return obj;
         }
 
@@ -521,21 +519,21 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampMineJoin(NGAckCampMineJoin obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampMineJoin))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampMineJoin), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.zoneId)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.zoneId, dest);
         }
         /// <summary>
         /// Reads the 32-bit zoneId.
         /// </summary>
         private static NGAckCampMineJoin ReadNGAckCampMineJoin(NGAckCampMineJoin obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineJoin)(obj = new NGAckCampMineJoin()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineJoin(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineJoin)(obj = new NGAckCampMineJoin()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineJoin(), source);
             uint zoneId;
             zoneId = source.ReadUInt32();
-            obj.zoneId = ((global::System.UInt32)(zoneId));
+            obj.zoneId = zoneId;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineJoin)(obj = new NGAckCampMineJoin()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineJoin(), source);
             return obj;
         }
 
@@ -546,33 +544,33 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampMineRob(NGAckCampMineRob obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampMineRob))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampMineRob), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.mineId)), dest);
-            global::OneBuf.ProtoWriter.WriteByte(((byte)(obj.win)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.mineId, dest);
+            global::OneBuf.ProtoWriter.WriteByte(obj.win, dest);
             // A null report writes nothing at all, not even a zero length.
             global::System.Byte[] report = obj.report;
             if (report != null)
                 global::OneBuf.ProtoWriter.WriteBytes(report, dest);
             // duTime is written last and takes 8 bytes.
-            global::OneBuf.ProtoWriter.WriteUInt64(((ulong)(obj.duTime)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt64(obj.duTime, dest);
         }
         /// <summary>
         /// Reads mineId, win, the report and duTime in the writer's order.
         /// </summary>
         private static NGAckCampMineRob ReadNGAckCampMineRob(NGAckCampMineRob obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineRob)(obj = new NGAckCampMineRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineRob(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineRob)(obj = new NGAckCampMineRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineRob(), source);
             uint mineId;
             mineId = source.ReadUInt32();
-            obj.mineId = ((global::System.UInt32)(mineId));
+            obj.mineId = mineId;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineRob)(obj = new NGAckCampMineRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineRob(), source);
             byte win;
             win = source.ReadByte();
-            obj.win = ((global::System.Byte)(win));
+            obj.win = win;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineRob)(obj = new NGAckCampMineRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineRob(), source);
             // The existing report array is handed to AppendBytes, so the new bytes extend it
             // instead of starting a fresh array. The field is only reassigned when AppendBytes
             // returns a non-null array.
@@ -581,14 +579,14 @@ namespace SanGuo.Protocol {
             if (report != null)
                 obj.report = report;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineRob)(obj = new NGAckCampMineRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineRob(), source);
             // The 64-bit read comes after the variable-length report, so the report's framing must
             // be consumed fully for duTime to be read from the right position.
             ulong duTime;
             duTime = source.ReadUInt64();
-            obj.duTime = ((global::System.UInt64)(duTime));
+            obj.duTime = duTime;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineRob)(obj = new NGAckCampMineRob()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineRob(), source);
             return obj;
         }
 
@@ -602,13 +600,13 @@ namespace SanGuo.Protocol {
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampMineZoneState> states = obj.states;
             if (states != null) {global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampMineZoneState> items =states;
                 global::SanGuo.Protocol.NGTCampMineZoneState item;
-                var enumerator =((global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampMineZoneState>.Enumerator)( items.GetEnumerator()));
-                int count= ((global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampMineZoneState>)(items)).Count;
+                var enumerator =items.GetEnumerator();
+                int count= items.Count;
                 // The 16-bit prefix keeps only the low 16 bits of Count.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
                 while (count > 0){
                     enumerator.MoveNext();
-                    item= ((global::SanGuo.Protocol.NGTCampMineZoneState)(enumerator.Current));
+                    item= enumerator.Current;
                     count--;
 
                     WriteNGTCampMineZoneState(item, dest);
@@ -620,9 +618,9 @@ namespace SanGuo.Protocol {
         /// </summary>
         private static NGAckCampMineZoneState ReadNGAckCampMineZoneState(NGAckCampMineZoneState obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineZoneState)(obj = new NGAckCampMineZoneState()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineZoneState(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineZoneState)(obj = new NGAckCampMineZoneState()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineZoneState(), source);
             // Zone states are appended after any that a reused object already holds.
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampMineZoneState> states = obj.states;
             if (states == null) states = new global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampMineZoneState>();
@@ -633,7 +631,7 @@ namespace SanGuo.Protocol {
                  count--;
             }
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampMineZoneState)(obj = new NGAckCampMineZoneState()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampMineZoneState(), source);
             return obj;
         }
 
@@ -643,21 +641,21 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampNewBattleDeleteGhost(NGAckCampNewBattleDeleteGhost obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampNewBattleDeleteGhost))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampNewBattleDeleteGhost), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.teamid)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.teamid, dest);
         }
         /// <summary>
         /// Reads the 32-bit teamid.
         /// </summary>
         private static NGAckCampNewBattleDeleteGhost ReadNGAckCampNewBattleDeleteGhost(NGAckCampNewBattleDeleteGhost obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampNewBattleDeleteGhost)(obj = new NGAckCampNewBattleDeleteGhost()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampNewBattleDeleteGhost(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampNewBattleDeleteGhost)(obj = new NGAckCampNewBattleDeleteGhost()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampNewBattleDeleteGhost(), source);
             uint teamid;
             teamid = source.ReadUInt32();
-            obj.teamid = ((global::System.UInt32)(teamid));
+            obj.teamid = teamid;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampNewBattleDeleteGhost)(obj = new NGAckCampNewBattleDeleteGhost()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampNewBattleDeleteGhost(), source);
             return obj;
         }
 
@@ -667,21 +665,21 @@ namespace SanGuo.Protocol {
         private static void WriteNGAckCampNewBattleFullHp(NGAckCampNewBattleFullHp obj, global::OneBuf.ProtoWriter dest) {
             if(((object)(obj.GetType())) != typeof(NGAckCampNewBattleFullHp))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampNewBattleFullHp), obj.GetType());
-            global::OneBuf.ProtoWriter.WriteUInt32(((uint)(obj.formid)), dest);
+            global::OneBuf.ProtoWriter.WriteUInt32(obj.formid, dest);
         }
         /// <summary>
         /// Reads the 32-bit formid.
         /// </summary>
         private static NGAckCampNewBattleFullHp ReadNGAckCampNewBattleFullHp(NGAckCampNewBattleFullHp obj, global::OneBuf.ProtoReader source) {
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampNewBattleFullHp)(obj = new NGAckCampNewBattleFullHp()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampNewBattleFullHp(), source);
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampNewBattleFullHp)(obj = new NGAckCampNewBattleFullHp()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampNewBattleFullHp(), source);
             uint formid;
             formid = source.ReadUInt32();
-            obj.formid = ((global::System.UInt32)(formid));
+            obj.formid = formid;
             if (obj == null)
-                global::OneBuf.ProtoReader.NoteObject((NGAckCampNewBattleFullHp)(obj = new NGAckCampNewBattleFullHp()), source);
+                global::OneBuf.ProtoReader.NoteObject(obj = new NGAckCampNewBattleFullHp(), source);
             return obj;
         }
 
@@ -695,13 +693,13 @@ namespace SanGuo.Protocol {
             global::System.Collections.Generic.List<global::SanGuo.Protocol.CampNewBattleGhostData> ghostList = obj.GhostList;
             if (ghostList != null) {global::System.Collections.Generic.List<global::SanGuo.Protocol.CampNewBattleGhostData> items =ghostList;
                 global::SanGuo.Protocol.CampNewBattleGhostData item;
-                var enumerator =((global::System.Collections.Generic.List<global::SanGuo.Protocol.CampNewBattleGhostData>.Enumerator)( items.GetEnumerator()));
-                int count= ((global::System.Collections.Generic.List<global::SanGuo.Protocol.CampNewBattleGhostData>)(items)).Count;
+                var enumerator =items.GetEnumerator();
+                int count= items.Count;
                 // The count is written before any entry, and only its low 16 bits are kept.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
                 while (count > 0){
                     enumerator.MoveNext();
-                    item= ((global::SanGuo.Protocol.CampNewBattleGhostData)(enumerator.Current));
+                    item= enumerator.Current;
                     count--;
 
                     WriteCampNewBattleGhostData(item, dest);

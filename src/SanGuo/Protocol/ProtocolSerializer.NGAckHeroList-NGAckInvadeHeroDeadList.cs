@@ -83,11 +83,11 @@ namespace SanGuo.Protocol
           OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckHeroRebirth), (((object)(((obj))).GetType())));
  {
         System.UInt32 heroID = obj.heroID;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)heroID, writer);
+        OneBuf.ProtoWriter.WriteUInt32(heroID, writer);
       }
  {
         System.UInt32 heroexp = obj.heroexp;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)heroexp, writer);
+        OneBuf.ProtoWriter.WriteUInt32(heroexp, writer);
       }
  {
         THeroCard heroData = obj.heroData;
@@ -109,11 +109,11 @@ namespace SanGuo.Protocol
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckHeroRebirth()))), reader);
       // Fields must be read in the same order they were written: heroID first, then heroexp.
       intValue = reader.ReadUInt32();
-      (obj).heroID = (System.UInt32)intValue;
+      (obj).heroID = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckHeroRebirth()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).heroexp = (System.UInt32)intValue;
+      (obj).heroexp = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckHeroRebirth()))), reader);
  {
@@ -194,7 +194,7 @@ namespace SanGuo.Protocol
           OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckHeroRecruitInfo), (((object)(((obj))).GetType())));
  {
         System.UInt32 last_time = obj.last_time;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)last_time, writer);
+        OneBuf.ProtoWriter.WriteUInt32(last_time, writer);
       }
     }
 
@@ -208,7 +208,7 @@ namespace SanGuo.Protocol
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckHeroRecruitInfo()))), reader);
       // This reads exactly 4 bytes, matching the WriteUInt32 in the writer.
       last_time = reader.ReadUInt32();
-      (obj).last_time = (System.UInt32)last_time;
+      (obj).last_time = last_time;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckHeroRecruitInfo()))), reader);
       return obj;
@@ -224,11 +224,11 @@ namespace SanGuo.Protocol
           OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckHeroStarUp), (((object)(((obj))).GetType())));
  {
         System.UInt64 uid = obj.uid;
-        OneBuf.ProtoWriter.WriteUInt64((System.UInt64)uid, writer);
+        OneBuf.ProtoWriter.WriteUInt64(uid, writer);
       }
  {
         System.UInt32 star = obj.star;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)star, writer);
+        OneBuf.ProtoWriter.WriteUInt32(star, writer);
       }
     }
 
@@ -243,11 +243,11 @@ namespace SanGuo.Protocol
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckHeroStarUp()))), reader);
       // The 8-byte uid comes before the star, so the read order here must not change.
       uid = reader.ReadUInt64();
-      (obj).uid = (System.UInt64)uid;
+      (obj).uid = uid;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckHeroStarUp()))), reader);
       star = reader.ReadUInt32();
-      (obj).star = (System.UInt32)star;
+      (obj).star = star;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckHeroStarUp()))), reader);
       return obj;
@@ -265,47 +265,47 @@ namespace SanGuo.Protocol
  {
         // Byte fields take one byte each on the wire, unlike the 4-byte UInt32 fields.
         System.Byte byCityId = obj.byCityId;
-        OneBuf.ProtoWriter.WriteByte((System.Byte)byCityId, writer);
+        OneBuf.ProtoWriter.WriteByte(byCityId, writer);
       }
  {
         System.Byte bySelfState = obj.bySelfState;
-        OneBuf.ProtoWriter.WriteByte((System.Byte)bySelfState, writer);
+        OneBuf.ProtoWriter.WriteByte(bySelfState, writer);
       }
  {
         System.Byte byCityStep = obj.byCityStep;
-        OneBuf.ProtoWriter.WriteByte((System.Byte)byCityStep, writer);
+        OneBuf.ProtoWriter.WriteByte(byCityStep, writer);
       }
  {
         System.UInt32 dwLeagueRank = obj.dwLeagueRank;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)dwLeagueRank, writer);
+        OneBuf.ProtoWriter.WriteUInt32(dwLeagueRank, writer);
       }
  {
         System.UInt32 dwUserRank = obj.dwUserRank;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)dwUserRank, writer);
+        OneBuf.ProtoWriter.WriteUInt32(dwUserRank, writer);
       }
  {
         System.UInt32 dwCountDown = obj.dwCountDown;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)dwCountDown, writer);
+        OneBuf.ProtoWriter.WriteUInt32(dwCountDown, writer);
       }
  {
         System.UInt32 dwInnerStartCountDown = obj.dwInnerStartCountDown;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)dwInnerStartCountDown, writer);
+        OneBuf.ProtoWriter.WriteUInt32(dwInnerStartCountDown, writer);
       }
  {
         System.UInt32 dwCurrentHp = obj.dwCurrentHp;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)dwCurrentHp, writer);
+        OneBuf.ProtoWriter.WriteUInt32(dwCurrentHp, writer);
       }
  {
         System.UInt32 dwHpMax = obj.dwHpMax;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)dwHpMax, writer);
+        OneBuf.ProtoWriter.WriteUInt32(dwHpMax, writer);
       }
  {
         System.Byte byStrongPoint = obj.byStrongPoint;
-        OneBuf.ProtoWriter.WriteByte((System.Byte)byStrongPoint, writer);
+        OneBuf.ProtoWriter.WriteByte(byStrongPoint, writer);
       }
  {
         System.UInt32 propDebuff = obj.propDebuff;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)propDebuff, writer);
+        OneBuf.ProtoWriter.WriteUInt32(propDebuff, writer);
       }
  {
         // The rank list comes before the strong point list. Each has its own 16-bit count, and a
@@ -365,27 +365,27 @@ namespace SanGuo.Protocol
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInnerCityInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).dwLeagueRank = (System.UInt32)intValue;
+      (obj).dwLeagueRank = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInnerCityInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).dwUserRank = (System.UInt32)intValue;
+      (obj).dwUserRank = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInnerCityInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).dwCountDown = (System.UInt32)intValue;
+      (obj).dwCountDown = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInnerCityInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).dwInnerStartCountDown = (System.UInt32)intValue;
+      (obj).dwInnerStartCountDown = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInnerCityInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).dwCurrentHp = (System.UInt32)intValue;
+      (obj).dwCurrentHp = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInnerCityInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).dwHpMax = (System.UInt32)intValue;
+      (obj).dwHpMax = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInnerCityInfo()))), reader);
       byteValue = reader.ReadByte();
@@ -394,7 +394,7 @@ namespace SanGuo.Protocol
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInnerCityInfo()))), reader);
       // propDebuff is 4 bytes and comes after the one-byte byStrongPoint.
       intValue = reader.ReadUInt32();
-      (obj).propDebuff = (System.UInt32)intValue;
+      (obj).propDebuff = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInnerCityInfo()))), reader);
  {
@@ -443,7 +443,7 @@ namespace SanGuo.Protocol
           OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckInvadeBasicInfo), (((object)(((obj))).GetType())));
  {
         System.UInt32 castlehp = obj.castlehp;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)castlehp, writer);
+        OneBuf.ProtoWriter.WriteUInt32(castlehp, writer);
       }
  {
         System.Collections.Generic.List<InvadeWaveInfo> val = obj.wave;
@@ -462,27 +462,27 @@ namespace SanGuo.Protocol
       }
  {
         System.UInt32 waveidx = obj.waveidx;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)waveidx, writer);
+        OneBuf.ProtoWriter.WriteUInt32(waveidx, writer);
       }
  {
         System.UInt32 nexttime = obj.nexttime;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)nexttime, writer);
+        OneBuf.ProtoWriter.WriteUInt32(nexttime, writer);
       }
  {
         System.UInt32 friendnum = obj.friendnum;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)friendnum, writer);
+        OneBuf.ProtoWriter.WriteUInt32(friendnum, writer);
       }
  {
         System.UInt32 eventid = obj.eventid;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)eventid, writer);
+        OneBuf.ProtoWriter.WriteUInt32(eventid, writer);
       }
  {
         System.UInt32 estoptime = obj.estoptime;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)estoptime, writer);
+        OneBuf.ProtoWriter.WriteUInt32(estoptime, writer);
       }
  {
         System.UInt32 ebuftime = obj.ebuftime;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)ebuftime, writer);
+        OneBuf.ProtoWriter.WriteUInt32(ebuftime, writer);
       }
     }
 
@@ -495,7 +495,7 @@ namespace SanGuo.Protocol
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBasicInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).castlehp = (System.UInt32)intValue;
+      (obj).castlehp = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBasicInfo()))), reader);
  {
@@ -515,27 +515,27 @@ namespace SanGuo.Protocol
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBasicInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).waveidx = (System.UInt32)intValue;
+      (obj).waveidx = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBasicInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).nexttime = (System.UInt32)intValue;
+      (obj).nexttime = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBasicInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).friendnum = (System.UInt32)intValue;
+      (obj).friendnum = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBasicInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).eventid = (System.UInt32)intValue;
+      (obj).eventid = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBasicInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).estoptime = (System.UInt32)intValue;
+      (obj).estoptime = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBasicInfo()))), reader);
       intValue = reader.ReadUInt32();
-      (obj).ebuftime = (System.UInt32)intValue;
+      (obj).ebuftime = intValue;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBasicInfo()))), reader);
       return obj;
@@ -551,7 +551,7 @@ namespace SanGuo.Protocol
           OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckInvadeBuyAlive), (((object)(((obj))).GetType())));
  {
         System.UInt32 hid = obj.hid;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)hid, writer);
+        OneBuf.ProtoWriter.WriteUInt32(hid, writer);
       }
     }
 
@@ -564,7 +564,7 @@ namespace SanGuo.Protocol
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBuyAlive()))), reader);
       hid = reader.ReadUInt32();
-      (obj).hid = (System.UInt32)hid;
+      (obj).hid = hid;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeBuyAlive()))), reader);
       return obj;
@@ -630,7 +630,7 @@ namespace SanGuo.Protocol
           OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckInvadeFightAwardStatus), (((object)(((obj))).GetType())));
  {
         System.UInt32 fightnum = obj.fightnum;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)fightnum, writer);
+        OneBuf.ProtoWriter.WriteUInt32(fightnum, writer);
       }
  {
         System.Collections.Generic.List<System.UInt32> val = obj.fightaward;
@@ -643,7 +643,7 @@ namespace SanGuo.Protocol
               // after fightnum.
               OneBuf.ProtoWriter.WriteUInt16((System.UInt16)count, writer);
               foreach (System.UInt32 item in items)
-                OneBuf.ProtoWriter.WriteUInt32((System.UInt32)item, writer);
+                OneBuf.ProtoWriter.WriteUInt32(item, writer);
           }
         }
       }
@@ -658,7 +658,7 @@ namespace SanGuo.Protocol
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeFightAwardStatus()))), reader);
       fightnum = reader.ReadUInt32();
-      (obj).fightnum = (System.UInt32)fightnum;
+      (obj).fightnum = fightnum;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeFightAwardStatus()))), reader);
  {
@@ -690,11 +690,11 @@ namespace SanGuo.Protocol
           OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckInvadeFinish), (((object)(((obj))).GetType())));
  {
         System.Byte win = obj.win;
-        OneBuf.ProtoWriter.WriteByte((System.Byte)win, writer);
+        OneBuf.ProtoWriter.WriteByte(win, writer);
       }
  {
         System.UInt32 line = obj.line;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)line, writer);
+        OneBuf.ProtoWriter.WriteUInt32(line, writer);
       }
     }
 
@@ -713,7 +713,7 @@ namespace SanGuo.Protocol
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeFinish()))), reader);
       line = reader.ReadUInt32();
-      (obj).line = (System.UInt32)line;
+      (obj).line = line;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeFinish()))), reader);
       return obj;
@@ -780,7 +780,7 @@ namespace SanGuo.Protocol
           OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckInvadeGetFightAward), (((object)(((obj))).GetType())));
  {
         System.UInt32 fightnum = obj.fightnum;
-        OneBuf.ProtoWriter.WriteUInt32((System.UInt32)fightnum, writer);
+        OneBuf.ProtoWriter.WriteUInt32(fightnum, writer);
       }
     }
 
@@ -793,7 +793,7 @@ namespace SanGuo.Protocol
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeGetFightAward()))), reader);
       fightnum = reader.ReadUInt32();
-      (obj).fightnum = (System.UInt32)fightnum;
+      (obj).fightnum = fightnum;
       if ((obj) == null)
           OneBuf.ProtoReader.NoteObject(((((obj) = new NGAckInvadeGetFightAward()))), reader);
       return obj;
@@ -811,7 +811,7 @@ namespace SanGuo.Protocol
         System.Byte[] val = obj.battleground;
         if (val != null)
         {
-            OneBuf.ProtoWriter.WriteBytes((System.Byte[])val, writer);
+            OneBuf.ProtoWriter.WriteBytes(val, writer);
         }
       }
     }

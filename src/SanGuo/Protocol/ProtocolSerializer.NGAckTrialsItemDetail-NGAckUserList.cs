@@ -121,7 +121,7 @@ namespace SanGuo.Protocol {
                 list.Add(ReadTTrialsAttr(null, reader));
                 // Counts down once per entry read. The loop only runs while the count is above
                 // zero, so the checked subtraction cannot go below zero.
-                count = checked((ushort)((ushort)((uint)count - ((uint)1))));
+                count = checked(((ushort)((uint)count - ((uint)1))));
             }
             if ((obj == null)) {
                 global::SanGuo.Protocol.NGAckTrialsItemDetail created = new global::SanGuo.Protocol.NGAckTrialsItemDetail();
@@ -269,7 +269,7 @@ namespace SanGuo.Protocol {
             ushort count = reader.ReadUInt16();
             for (;(count > 0);) {
                 list.Add(ReadTTrialsAttr(null, reader));
-                count = checked((ushort)((ushort)((uint)count - ((uint)1))));
+                count = checked(((ushort)((uint)count - ((uint)1))));
             }
             if ((obj == null)) {
                 global::SanGuo.Protocol.NGAckTrialsStoreData created = new global::SanGuo.Protocol.NGAckTrialsStoreData();
@@ -321,7 +321,7 @@ namespace SanGuo.Protocol {
             ushort count = reader.ReadUInt16();
             for (;(count > 0);) {
                 list.Add(ReadIdCount(null, reader));
-                count = checked((ushort)((ushort)((uint)count - ((uint)1))));
+                count = checked(((ushort)((uint)count - ((uint)1))));
             }
             if ((obj == null)) {
                 global::SanGuo.Protocol.NGAckTrialsSweet created = new global::SanGuo.Protocol.NGAckTrialsSweet();
@@ -595,7 +595,7 @@ namespace SanGuo.Protocol {
             ushort itemCount = reader.ReadUInt16();
             for (;(itemCount > 0);) {
                 itemDrops.Add(ReadNGTDrop(null, reader));
-                itemCount = checked((ushort)((ushort)((uint)itemCount - ((uint)1))));
+                itemCount = checked(((ushort)((uint)itemCount - ((uint)1))));
             }
             if ((obj == null)) {
                 global::SanGuo.Protocol.NGAckUseItem created = new global::SanGuo.Protocol.NGAckUseItem();
@@ -609,7 +609,7 @@ namespace SanGuo.Protocol {
             ushort coinCount = reader.ReadUInt16();
             for (;(coinCount > 0);) {
                 coinDrops.Add(ReadNGTDrop(null, reader));
-                coinCount = checked((ushort)((ushort)((uint)coinCount - ((uint)1))));
+                coinCount = checked(((ushort)((uint)coinCount - ((uint)1))));
             }
             if ((obj == null)) {
                 global::SanGuo.Protocol.NGAckUseItem created = new global::SanGuo.Protocol.NGAckUseItem();
@@ -761,7 +761,7 @@ namespace SanGuo.Protocol {
             ushort race1LogCount = reader.ReadUInt16();
             for (;(race1LogCount > 0);) {
                 race1Logs.Add(ReadGroupLog(null, reader));
-                race1LogCount = checked((ushort)((ushort)((uint)race1LogCount - ((uint)1))));
+                race1LogCount = checked(((ushort)((uint)race1LogCount - ((uint)1))));
             }
             if ((obj == null)) {
                 global::SanGuo.Protocol.NGAckUserGroupLog created = new global::SanGuo.Protocol.NGAckUserGroupLog();
@@ -775,7 +775,7 @@ namespace SanGuo.Protocol {
             ushort race2LogCount = reader.ReadUInt16();
             for (;(race2LogCount > 0);) {
                 race2Logs.Add(ReadGroupLog(null, reader));
-                race2LogCount = checked((ushort)((ushort)((uint)race2LogCount - ((uint)1))));
+                race2LogCount = checked(((ushort)((uint)race2LogCount - ((uint)1))));
             }
             if ((obj == null)) {
                 global::SanGuo.Protocol.NGAckUserGroupLog created = new global::SanGuo.Protocol.NGAckUserGroupLog();
@@ -789,7 +789,7 @@ namespace SanGuo.Protocol {
             ushort race1FormCount = reader.ReadUInt16();
             for (;(race1FormCount > 0);) {
                 race1Forms.Add(ReadFormInfo(null, reader));
-                race1FormCount = checked((ushort)((ushort)((uint)race1FormCount - ((uint)1))));
+                race1FormCount = checked(((ushort)((uint)race1FormCount - ((uint)1))));
             }
             if ((obj == null)) {
                 global::SanGuo.Protocol.NGAckUserGroupLog created = new global::SanGuo.Protocol.NGAckUserGroupLog();
@@ -803,7 +803,7 @@ namespace SanGuo.Protocol {
             ushort race2FormCount = reader.ReadUInt16();
             for (;(race2FormCount > 0);) {
                 race2Forms.Add(ReadFormInfo(null, reader));
-                race2FormCount = checked((ushort)((ushort)((uint)race2FormCount - ((uint)1))));
+                race2FormCount = checked(((ushort)((uint)race2FormCount - ((uint)1))));
             }
             if ((obj == null)) {
                 global::SanGuo.Protocol.NGAckUserGroupLog created = new global::SanGuo.Protocol.NGAckUserGroupLog();

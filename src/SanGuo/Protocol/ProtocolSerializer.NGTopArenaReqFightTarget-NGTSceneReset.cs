@@ -66,7 +66,7 @@ namespace SanGuo.Protocol {
         private static void WriteNGTopArenaReqRank(NGTopArenaReqRank obj, OneBuf.ProtoWriter writer) {
             // The layout is fixed per exact type. A derived instance throws here rather than being
             // written with this layout and losing its extra fields.
-            if ((((NGTopArenaReqRank)(obj)).GetType() != typeof(NGTopArenaReqRank))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqRank), ((NGTopArenaReqRank)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTopArenaReqRank))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqRank), obj.GetType());
             OneBuf.ProtoWriter.WriteUInt32(obj.dwCurrentPage, writer);
             OneBuf.ProtoWriter.WriteByte(obj.byZoneId, writer);
         }
@@ -106,7 +106,7 @@ namespace SanGuo.Protocol {
         /// Writes a two-byte element count and then each team entry in list order.
         /// </summary>
         private static void WriteNGTopArenaReqSaveTeamInfo(NGTopArenaReqSaveTeamInfo obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTopArenaReqSaveTeamInfo)(obj)).GetType() != typeof(NGTopArenaReqSaveTeamInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqSaveTeamInfo), ((NGTopArenaReqSaveTeamInfo)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTopArenaReqSaveTeamInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqSaveTeamInfo), obj.GetType());
             List<TopArenaType> vecTeamInfo = obj.vecTeamInfo;
             if ((object)vecTeamInfo != null) {
                 List<TopArenaType> items = vecTeamInfo;
@@ -158,7 +158,7 @@ namespace SanGuo.Protocol {
         }
         
         private static void WriteNGTopArenaReqTarget(NGTopArenaReqTarget obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTopArenaReqTarget)(obj)).GetType() != typeof(NGTopArenaReqTarget))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqTarget), ((NGTopArenaReqTarget)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTopArenaReqTarget))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqTarget), obj.GetType());
             // This request is a single byte on the wire.
             OneBuf.ProtoWriter.WriteByte(obj.byUpgradeFight, writer);
         }
@@ -189,7 +189,7 @@ namespace SanGuo.Protocol {
         /// bytes.
         /// </summary>
         private static void WriteNGTopArenaReqTeamInfo(NGTopArenaReqTeamInfo obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTopArenaReqTeamInfo)(obj)).GetType() != typeof(NGTopArenaReqTeamInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqTeamInfo), ((NGTopArenaReqTeamInfo)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTopArenaReqTeamInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqTeamInfo), obj.GetType());
             List<byte> vecFightType = obj.vecFightType;
             if ((object)vecFightType != null) {
                 List<byte> items = vecFightType;
@@ -235,7 +235,7 @@ namespace SanGuo.Protocol {
         /// back.
         /// </summary>
         private static void WriteNGTPushList(NGTPushList obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTPushList)(obj)).GetType() != typeof(NGTPushList))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPushList), ((NGTPushList)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTPushList))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPushList), obj.GetType());
             List<NGTCodeBackItem> list = obj.list;
             if ((object)list != null) {
                 List<NGTCodeBackItem> items = list;
@@ -280,7 +280,7 @@ namespace SanGuo.Protocol {
         /// Drop entry: template id, then count, each four bytes, 8 bytes in total.
         /// </summary>
         private static void WriteNGTPVEDrop(NGTPVEDrop obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTPVEDrop)(obj)).GetType() != typeof(NGTPVEDrop))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVEDrop), ((NGTPVEDrop)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTPVEDrop))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVEDrop), obj.GetType());
             OneBuf.ProtoWriter.WriteUInt32(obj.tid, writer);
             OneBuf.ProtoWriter.WriteUInt32(obj.count, writer);
         }
@@ -317,7 +317,7 @@ namespace SanGuo.Protocol {
         /// Three uint32 ids in line, chapter, scene order; 12 bytes in total.
         /// </summary>
         private static void WriteNGTPVENewRecord(NGTPVENewRecord obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTPVENewRecord)(obj)).GetType() != typeof(NGTPVENewRecord))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVENewRecord), ((NGTPVENewRecord)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTPVENewRecord))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVENewRecord), obj.GetType());
             OneBuf.ProtoWriter.WriteUInt32(obj.lineID, writer);
             OneBuf.ProtoWriter.WriteUInt32(obj.chapterID, writer);
             OneBuf.ProtoWriter.WriteUInt32(obj.sceneID, writer);
@@ -363,7 +363,7 @@ namespace SanGuo.Protocol {
         /// is 16 bytes, so 10 records take 2 + 160 = 162 bytes.
         /// </summary>
         private static void WriteNGTPVERecordArray(NGTPVERecordArray obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTPVERecordArray)(obj)).GetType() != typeof(NGTPVERecordArray))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordArray), ((NGTPVERecordArray)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTPVERecordArray))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordArray), obj.GetType());
             List<NGTPVERecordEx> records = obj.records;
             if ((object)records != null) {
                 List<NGTPVERecordEx> items = records;
@@ -408,7 +408,7 @@ namespace SanGuo.Protocol {
         /// new-record message.
         /// </summary>
         private static void WriteNGTPVERecordEx(NGTPVERecordEx obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTPVERecordEx)(obj)).GetType() != typeof(NGTPVERecordEx))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordEx), ((NGTPVERecordEx)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTPVERecordEx))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordEx), obj.GetType());
             OneBuf.ProtoWriter.WriteUInt32(obj.difficulty, writer);
             OneBuf.ProtoWriter.WriteUInt32(obj.lineID, writer);
             OneBuf.ProtoWriter.WriteUInt32(obj.chapterID, writer);
@@ -465,7 +465,7 @@ namespace SanGuo.Protocol {
         /// scenes order. The reader consumes them in the same sequence.
         /// </summary>
         private static void WriteNGTPVERecordInfo(NGTPVERecordInfo obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTPVERecordInfo)(obj)).GetType() != typeof(NGTPVERecordInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordInfo), ((NGTPVERecordInfo)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTPVERecordInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordInfo), obj.GetType());
             List<uint> maps = obj.maps;
             if ((object)maps != null) {
                 List<uint> items = maps;
@@ -560,7 +560,7 @@ namespace SanGuo.Protocol {
         /// total. The reader must use the same width for each field.
         /// </summary>
         private static void WriteNGTRecruitHero(NGTRecruitHero obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTRecruitHero)(obj)).GetType() != typeof(NGTRecruitHero))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRecruitHero), ((NGTRecruitHero)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTRecruitHero))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRecruitHero), obj.GetType());
             OneBuf.ProtoWriter.WriteUInt32(obj.tid, writer);
             OneBuf.ProtoWriter.WriteByte(obj.status, writer);
             OneBuf.ProtoWriter.WriteUInt32(obj.count, writer);
@@ -614,7 +614,7 @@ namespace SanGuo.Protocol {
         /// Field order: show info, hero list, formation list, speed, employed hero, employed power.
         /// </summary>
         private static void WriteNGTRoleFormInfo(NGTRoleFormInfo obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTRoleFormInfo)(obj)).GetType() != typeof(NGTRoleFormInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRoleFormInfo), ((NGTRoleFormInfo)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTRoleFormInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRoleFormInfo), obj.GetType());
             RoleShowInfo showInfo = obj.showInfo;
             // A null show info writes nothing in its place, so the next bytes on the wire are the
             // hero count.
@@ -732,7 +732,7 @@ namespace SanGuo.Protocol {
         /// Skill slot position and level, one byte each.
         /// </summary>
         private static void WriteNGTRoleSkill(NGTRoleSkill obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTRoleSkill)(obj)).GetType() != typeof(NGTRoleSkill))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRoleSkill), ((NGTRoleSkill)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTRoleSkill))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRoleSkill), obj.GetType());
             OneBuf.ProtoWriter.WriteByte(obj.pos, writer);
             OneBuf.ProtoWriter.WriteByte(obj.level, writer);
         }
@@ -769,7 +769,7 @@ namespace SanGuo.Protocol {
         /// Lottery record: position as a byte, type as uint32, count as uint16, 7 bytes in total.
         /// </summary>
         private static void WriteNGTRunalotteryRecord(NGTRunalotteryRecord obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTRunalotteryRecord)(obj)).GetType() != typeof(NGTRunalotteryRecord))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRunalotteryRecord), ((NGTRunalotteryRecord)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTRunalotteryRecord))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTRunalotteryRecord), obj.GetType());
             OneBuf.ProtoWriter.WriteByte(obj.pos, writer);
             OneBuf.ProtoWriter.WriteUInt32(obj.type, writer);
             OneBuf.ProtoWriter.WriteUInt16(obj.count, writer);
@@ -816,7 +816,7 @@ namespace SanGuo.Protocol {
         /// bytes in total.
         /// </summary>
         private static void WriteNGTSceneReset(NGTSceneReset obj, OneBuf.ProtoWriter writer) {
-            if ((((NGTSceneReset)(obj)).GetType() != typeof(NGTSceneReset))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTSceneReset), ((NGTSceneReset)(obj)).GetType());
+            if ((obj.GetType() != typeof(NGTSceneReset))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTSceneReset), obj.GetType());
             OneBuf.ProtoWriter.WriteUInt32(obj.sceneID, writer);
             OneBuf.ProtoWriter.WriteUInt16(obj.curFightCount, writer);
             OneBuf.ProtoWriter.WriteUInt16(obj.curResetCount, writer);

@@ -74,12 +74,12 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.unUserID = number;
             byte byteValue;
-            byteValue = (byte)(reader.ReadByte());
+            byteValue = reader.ReadByte();
             value.unDitchID = byteValue;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.unDitchUserID = number;
             return value;
         }
@@ -119,9 +119,9 @@ namespace SanGuo.Protocol {
                 value.records = records;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.score = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.streakNum = number;
             return value;
         }
@@ -142,7 +142,7 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             byte byteValue;
-            byteValue = (byte)(reader.ReadByte());
+            byteValue = reader.ReadByte();
             value.status = byteValue;
             return value;
         }
@@ -167,13 +167,13 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.zoneId = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.rank = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.diamond = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.promotionDiamond = number;
             return value;
         }
@@ -196,11 +196,11 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.id = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.lv = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.heroId = number;
             return value;
         }
@@ -244,9 +244,9 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.id = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.sum = number;
             List<IdCount> itemReward;
             itemReward = value.ItemReward;
@@ -256,7 +256,7 @@ namespace SanGuo.Protocol {
                 itemReward = new List<IdCount>();
             }
             ushort count;
-            count = (ushort)(reader.ReadUInt16());
+            count = reader.ReadUInt16();
             // The loop counts down in ushort arithmetic and stops at zero, so it runs exactly
             // count times.
             while(count > 0) {
@@ -314,7 +314,7 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.groupid = number;
             List<uint> members;
             members = value.members;
@@ -324,9 +324,9 @@ namespace SanGuo.Protocol {
             ushort count;
             // Each member is a raw uint, so a count of 2 consumes 2 + 4 × 2 = 10 bytes of list
             // data.
-            count = (ushort)(reader.ReadUInt16());
+            count = reader.ReadUInt16();
             while(count > 0) {
-                members.Add(((uint)(reader.ReadUInt32())));
+                members.Add(reader.ReadUInt32());
                 count = (ushort)(count - 1);
             }
             List<GroupInfoFight> groups;
@@ -335,7 +335,7 @@ namespace SanGuo.Protocol {
                 groups = new List<GroupInfoFight>();
             }
             // The ushort count is reused for the second list and is read fresh from the stream.
-            count = (ushort)(reader.ReadUInt16());
+            count = reader.ReadUInt16();
             while(count > 0) {
                 groups.Add(ReadGroupInfoFight(null, reader));
                 count = (ushort)(count - 1);
@@ -368,7 +368,7 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.uid = number;
             string name;
             // The name field is assigned only when ReadString returns non-null.
@@ -376,9 +376,9 @@ namespace SanGuo.Protocol {
             if(((object)name != null)) {
                 value.name = name;
             }
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.modelid = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.viplv = number;
             return value;
         }
@@ -406,7 +406,7 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.slot = number;
             IdCount idCount;
             // The existing ic is passed in so the nested reader can fill it instead of creating a
@@ -463,13 +463,13 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.dwID = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.dwCount = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.dwGotCount = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.dwMaxCount = number;
             string title;
             title = reader.ReadString();
@@ -483,7 +483,7 @@ namespace SanGuo.Protocol {
                 pkgIdCount = new List<IdCount>();
             }
             ushort count;
-            count = (ushort)(reader.ReadUInt16());
+            count = reader.ReadUInt16();
             while(count > 0) {
                 pkgIdCount.Add(ReadIdCount(null, reader));
                 count = (ushort)(count - 1);
@@ -508,9 +508,9 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.propID = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.percent = number;
             return value;
         }
@@ -532,9 +532,9 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.uid = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.wincount = number;
             return value;
         }
@@ -583,7 +583,7 @@ namespace SanGuo.Protocol {
                 value.def = text;
             }
             byte byteValue;
-            byteValue = (byte)(reader.ReadByte());
+            byteValue = reader.ReadByte();
             value.win = byteValue;
             return value;
         }
@@ -623,10 +623,10 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.unRecruitCount = number;
             byte byteValue;
-            byteValue = (byte)(reader.ReadByte());
+            byteValue = reader.ReadByte();
             value.status = byteValue;
             List<IdCount> itemArray;
             itemArray = value.itemarray;
@@ -635,7 +635,7 @@ namespace SanGuo.Protocol {
                 itemArray = new List<IdCount>();
             }
             ushort count;
-            count = (ushort)(reader.ReadUInt16());
+            count = reader.ReadUInt16();
             while(count > 0) {
                 itemArray.Add(ReadIdCount(null, reader));
                 count = (ushort)(count - 1);
@@ -660,9 +660,9 @@ namespace SanGuo.Protocol {
                 value = created;
             }
             uint number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.fragmentID = number;
-            number = (uint)(reader.ReadUInt32());
+            number = reader.ReadUInt32();
             value.count = number;
             return value;
         }
