@@ -91,7 +91,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // uid
-      uint oldUid = obj.uid;
       uint uid;
       uid = source.ReadUInt32();
       obj.uid = uid;
@@ -100,7 +99,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // status
-      byte oldByteValue = obj.status;
       // The status and rstate bytes share one local variable. They are still stored into separate
       // fields, in wire order.
       byte byteValue = source.ReadByte();
@@ -110,7 +108,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // rstate
-      oldByteValue = obj.rstate;
       byteValue = source.ReadByte();
       obj.rstate = byteValue;
       if(obj == null) {
@@ -189,7 +186,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // dwType
-      uint oldIntValue = obj.dwType;
       uint intValue = source.ReadUInt32();
       obj.dwType = intValue;
       if(obj == null) {
@@ -197,7 +193,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // dwGiftId
-      oldIntValue = obj.dwGiftId;
       intValue = source.ReadUInt32();
       obj.dwGiftId = intValue;
       if(obj == null) {
@@ -250,7 +245,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // bossid
-      uint oldIntValue = obj.bossid;
       uint intValue = source.ReadUInt32();
       obj.bossid = intValue;
       if(obj == null) {
@@ -258,7 +252,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // oribosshp
-      oldIntValue = obj.oribosshp;
       intValue = source.ReadUInt32();
       obj.oribosshp = intValue;
       if(obj == null) {
@@ -322,7 +315,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // byCityId
-      byte oldByteValue = obj.byCityId;
       byte byteValue = source.ReadByte();
       obj.byCityId = byteValue;
       if(obj == null) {
@@ -330,7 +322,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // byStrongPoint
-      oldByteValue = obj.byStrongPoint;
       byteValue = source.ReadByte();
       obj.byStrongPoint = byteValue;
       if(obj == null) {
@@ -338,7 +329,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // dwCountDown
-      uint oldIntValue = obj.dwCountDown;
       uint intValue = source.ReadUInt32();
       obj.dwCountDown = intValue;
       if(obj == null) {
@@ -346,7 +336,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // dwUserCountDown
-      oldIntValue = obj.dwUserCountDown;
       intValue = source.ReadUInt32();
       obj.dwUserCountDown = intValue;
       if(obj == null) {
@@ -466,7 +455,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // shareOpen
-      uint oldIntValue = obj.shareOpen;
       uint intValue = source.ReadUInt32();
       obj.shareOpen = intValue;
       if(obj == null) {
@@ -474,7 +462,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // shareStatus
-      oldIntValue = obj.shareStatus;
       intValue = source.ReadUInt32();
       obj.shareStatus = intValue;
       if(obj == null) {
@@ -520,7 +507,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nShopType
-      ushort oldShortValue = obj.nShopType;
       ushort shortValue = source.ReadUInt16();
       obj.nShopType = shortValue;
       if(obj == null) {
@@ -528,7 +514,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nTimeOut
-      oldShortValue = obj.nTimeOut;
       shortValue = source.ReadUInt16();
       obj.nTimeOut = shortValue;
       if(obj == null) {
@@ -536,7 +521,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nMysteryFreeRefreshUsedCount
-      byte oldNMysteryFreeRefreshUsedCount = obj.nMysteryFreeRefreshUsedCount;
       byte nMysteryFreeRefreshUsedCount = source.ReadByte();
       obj.nMysteryFreeRefreshUsedCount = nMysteryFreeRefreshUsedCount;
       if(obj == null) {
@@ -585,7 +569,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nShopType
-      ushort oldShortValue = obj.nShopType;
       ushort shortValue = source.ReadUInt16();
       obj.nShopType = shortValue;
       if(obj == null) {
@@ -593,7 +576,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // unItemID
-      uint oldUnItemID = obj.unItemID;
       uint unItemID = source.ReadUInt32();
       obj.unItemID = unItemID;
       if(obj == null) {
@@ -601,7 +583,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nBuyCount
-      oldShortValue = obj.nBuyCount;
       shortValue = source.ReadUInt16();
       obj.nBuyCount = shortValue;
       if(obj == null) {
@@ -632,7 +613,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // unItemID
-      uint oldIntValue = obj.unItemID;
       uint intValue = source.ReadUInt32();
       obj.unItemID = intValue;
       if(obj == null) {
@@ -640,7 +620,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // nBuyCount
-      oldIntValue = obj.nBuyCount;
       intValue = source.ReadUInt32();
       obj.nBuyCount = intValue;
       if(obj == null) {
@@ -680,7 +659,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // reportID
-      ulong oldReportID = obj.reportID;
       ulong reportID = source.ReadUInt64();
       obj.reportID = reportID;
       if(obj == null) {
@@ -732,7 +710,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // questionid
-      uint oldIntValue = obj.questionid;
       uint intValue = source.ReadUInt32();
       obj.questionid = intValue;
       if(obj == null) {
@@ -740,7 +717,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // anwsstatus
-      oldIntValue = obj.anwsstatus;
       intValue = source.ReadUInt32();
       obj.anwsstatus = intValue;
       if(obj == null) {
@@ -748,7 +724,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // score
-      oldIntValue = obj.score;
       intValue = source.ReadUInt32();
       obj.score = intValue;
       if(obj == null) {
@@ -800,7 +775,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // status
-      uint oldIntValue = obj.status;
       uint intValue = source.ReadUInt32();
       obj.status = intValue;
       if(obj == null) {
@@ -808,7 +782,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // curquestid
-      oldIntValue = obj.curquestid;
       intValue = source.ReadUInt32();
       obj.curquestid = intValue;
       if(obj == null) {
@@ -816,7 +789,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // curscore
-      oldIntValue = obj.curscore;
       intValue = source.ReadUInt32();
       obj.curscore = intValue;
       if(obj == null) {
@@ -824,7 +796,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // curremaintime
-      oldIntValue = obj.curremaintime;
       intValue = source.ReadUInt32();
       obj.curremaintime = intValue;
       if(obj == null) {
@@ -832,7 +803,6 @@ namespace SanGuo.Protocol {
         proto::ProtoReader.NoteObject(obj, source);
       }
       // curquesstatus
-      oldIntValue = obj.curquesstatus;
       intValue = source.ReadUInt32();
       obj.curquesstatus = intValue;
       if(obj == null) {
