@@ -183,10 +183,9 @@ namespace SanGuo.Protocol
 			List<Quenches> quenches = obj.quenches;
 			if (quenches != null)
 			{
-				List<Quenches> items = quenches;
-				int count = items.Count;
+				int count = quenches.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (Quenches item in items)
+				foreach (Quenches item in quenches)
 				{
 					WriteQuenches(item, dest);
 				}
@@ -194,10 +193,9 @@ namespace SanGuo.Protocol
 			List<uint> stones = obj.stones;
 			if (stones != null)
 			{
-				List<uint> items = stones;
-				int count = items.Count;
+				int count = stones.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (uint item in items)
+				foreach (uint item in stones)
 				{
 					ProtoWriter.WriteUInt32(item, dest);
 				}
@@ -426,10 +424,9 @@ namespace SanGuo.Protocol
 			List<HeroShowInfo> info = obj.info;
 			if (info != null)
 			{
-				List<HeroShowInfo> items = info;
-				int count = items.Count;
+				int count = info.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (HeroShowInfo item in items)
+				foreach (HeroShowInfo item in info)
 				{
 					WriteHeroShowInfo(item, dest);
 				}
@@ -1383,10 +1380,9 @@ namespace SanGuo.Protocol
 			List<NGTPVEDrop> drops = obj.drops;
 			if (drops != null)
 			{
-				List<NGTPVEDrop> items = drops;
-				int count = items.Count;
+				int count = drops.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (NGTPVEDrop item in items)
+				foreach (NGTPVEDrop item in drops)
 				{
 					WriteNGTPVEDrop(item, dest);
 				}
@@ -1394,10 +1390,9 @@ namespace SanGuo.Protocol
 			List<NGTPVEDrop> coinDrops = obj.coinDrops;
 			if (coinDrops != null)
 			{
-				List<NGTPVEDrop> items = coinDrops;
-				int count = items.Count;
+				int count = coinDrops.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (NGTPVEDrop item in items)
+				foreach (NGTPVEDrop item in coinDrops)
 				{
 					WriteNGTPVEDrop(item, dest);
 				}
@@ -1713,10 +1708,9 @@ namespace SanGuo.Protocol
 			List<CampHeroShowInfo> heros = obj.heros;
 			if (heros != null)
 			{
-				List<CampHeroShowInfo> items = heros;
-				int count = items.Count;
+				int count = heros.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (CampHeroShowInfo item in items)
+				foreach (CampHeroShowInfo item in heros)
 				{
 					WriteCampHeroShowInfo(item, dest);
 				}

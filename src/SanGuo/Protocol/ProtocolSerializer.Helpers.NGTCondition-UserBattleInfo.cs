@@ -490,10 +490,9 @@ namespace SanGuo.Protocol
 			List<NGTMailAttach> attachs = obj.attachs;
 			if (attachs != null)
 			{
-				List<NGTMailAttach> items = attachs;
-				int count = items.Count;
+				int count = attachs.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (NGTMailAttach item in items)
+				foreach (NGTMailAttach item in attachs)
 				{
 					WriteNGTMailAttach(item, dest);
 				}
@@ -1048,10 +1047,9 @@ namespace SanGuo.Protocol
 			List<EquipKV> equips = obj.equips;
 			if (equips != null)
 			{
-				List<EquipKV> items = equips;
-				int count = items.Count;
+				int count = equips.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (EquipKV item in items)
+				foreach (EquipKV item in equips)
 				{
 					WriteEquipKV(item, dest);
 				}
@@ -1059,10 +1057,9 @@ namespace SanGuo.Protocol
 			List<IDCCampRes> gifts = obj.gifts;
 			if (gifts != null)
 			{
-				List<IDCCampRes> items = gifts;
-				int count = items.Count;
+				int count = gifts.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (IDCCampRes item in items)
+				foreach (IDCCampRes item in gifts)
 				{
 					WriteIDCCampRes(item, dest);
 				}
@@ -1070,10 +1067,9 @@ namespace SanGuo.Protocol
 			List<IDCCampRes> fetters = obj.fetters;
 			if (fetters != null)
 			{
-				List<IDCCampRes> items = fetters;
-				int count = items.Count;
+				int count = fetters.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (IDCCampRes item in items)
+				foreach (IDCCampRes item in fetters)
 				{
 					WriteIDCCampRes(item, dest);
 				}
@@ -1081,10 +1077,9 @@ namespace SanGuo.Protocol
 			List<IdCount> umapSkillLevel = obj.umapSkillLevel;
 			if (umapSkillLevel != null)
 			{
-				List<IdCount> items = umapSkillLevel;
-				int count = items.Count;
+				int count = umapSkillLevel.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (IdCount item in items)
+				foreach (IdCount item in umapSkillLevel)
 				{
 					WriteIdCount(item, dest);
 				}
@@ -1321,10 +1316,9 @@ namespace SanGuo.Protocol
 			List<TopArenaOneTeam> vecTeams = obj.vecTeams;
 			if (vecTeams != null)
 			{
-				List<TopArenaOneTeam> items = vecTeams;
-				int count = items.Count;
+				int count = vecTeams.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (TopArenaOneTeam item in items)
+				foreach (TopArenaOneTeam item in vecTeams)
 				{
 					WriteTopArenaOneTeam(item, dest);
 				}
@@ -1438,10 +1432,9 @@ namespace SanGuo.Protocol
 			List<MemberCount> rewardlist = obj.rewardlist;
 			if (rewardlist != null)
 			{
-				List<MemberCount> items = rewardlist;
-				int count = items.Count;
+				int count = rewardlist.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (MemberCount item in items)
+				foreach (MemberCount item in rewardlist)
 				{
 					WriteMemberCount(item, dest);
 				}
@@ -1630,10 +1623,9 @@ namespace SanGuo.Protocol
 			List<TRelicsSub> relicsSubList = obj.relicsSubList;
 			if (relicsSubList != null)
 			{
-				List<TRelicsSub> items = relicsSubList;
-				int count = items.Count;
+				int count = relicsSubList.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (TRelicsSub item in items)
+				foreach (TRelicsSub item in relicsSubList)
 				{
 					WriteTRelicsSub(item, dest);
 				}
@@ -1955,10 +1947,9 @@ namespace SanGuo.Protocol
 			List<HeroShowInfo> heros = obj.heros;
 			if (heros != null)
 			{
-				List<HeroShowInfo> items = heros;
-				int count = items.Count;
+				int count = heros.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (HeroShowInfo item in items)
+				foreach (HeroShowInfo item in heros)
 				{
 					WriteHeroShowInfo(item, dest);
 				}

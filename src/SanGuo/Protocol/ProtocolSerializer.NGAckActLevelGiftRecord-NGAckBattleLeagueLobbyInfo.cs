@@ -27,16 +27,15 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = obj.lgrecord;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> elems = val;
                     // The list count is the only length marker. The reader takes exactly this many
                     // levelgift records before it moves on to lgrecord1.
-                    int count = elems.Count;
+                    int count = val.Count;
                     // The cast keeps only the low 16 bits of the count, so a list must hold at
                     // most 65535 elements. For example, 65537 elements would be written with a
                     // count of 1 followed by all 65537 records.
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.levelgift eachElement in elems)
+                        foreach (global::SanGuo.Protocol.levelgift eachElement in val)
                         {
                             Writelevelgift(eachElement, writer);
                         }
@@ -47,11 +46,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> val = obj.lgrecord1;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.levelgift> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.levelgift eachElement in elems)
+                        foreach (global::SanGuo.Protocol.levelgift eachElement in val)
                         {
                             Writelevelgift(eachElement, writer);
                         }
@@ -190,12 +188,11 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<uint> val = obj.applyList;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<uint> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     // The count must fit in 16 bits. For example, 3 ids take 2 + 3×4 = 14 bytes.
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (uint eachElement in elems)
+                        foreach (uint eachElement in val)
                         {
                             OneBuf.ProtoWriter.WriteUInt32(eachElement, writer);
                         }
@@ -265,11 +262,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<byte[]> val = obj.reports;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<byte[]> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (byte[] eachElement in elems)
+                        foreach (byte[] eachElement in val)
                         {
                             // Each report is written as a byte array. ProtoReader.AppendBytes on
                             // the read side has to see the same framing for the elements to line
@@ -353,11 +349,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTArenaResult> val = obj.arenaResults;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTArenaResult> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.NGTArenaResult eachElement in elems)
+                        foreach (global::SanGuo.Protocol.NGTArenaResult eachElement in val)
                         {
                             WriteNGTArenaResult(eachElement, writer);
                         }
@@ -431,11 +426,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTTaskItem> val = obj.TaskList;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTTaskItem> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.NGTTaskItem eachElement in elems)
+                        foreach (global::SanGuo.Protocol.NGTTaskItem eachElement in val)
                         {
                             WriteNGTTaskItem(eachElement, writer);
                         }
@@ -446,11 +440,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.taskBoxs;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.IdCount eachElement in elems)
+                        foreach (global::SanGuo.Protocol.IdCount eachElement in val)
                         {
                             WriteIdCount(eachElement, writer);
                         }
@@ -469,11 +462,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.qianJinRewards;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.IdCount eachElement in elems)
+                        foreach (global::SanGuo.Protocol.IdCount eachElement in val)
                         {
                             WriteIdCount(eachElement, writer);
                         }
@@ -636,11 +628,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> val = obj.rewards;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.IdCount> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.IdCount eachElement in elems)
+                        foreach (global::SanGuo.Protocol.IdCount eachElement in val)
                         {
                             WriteIdCount(eachElement, writer);
                         }
@@ -712,11 +703,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = obj.bglistlogin;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.TBackGift eachElement in elems)
+                        foreach (global::SanGuo.Protocol.TBackGift eachElement in val)
                         {
                             WriteTBackGift(eachElement, writer);
                         }
@@ -727,11 +717,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = obj.bglistgift;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.TBackGift eachElement in elems)
+                        foreach (global::SanGuo.Protocol.TBackGift eachElement in val)
                         {
                             WriteTBackGift(eachElement, writer);
                         }
@@ -742,11 +731,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> val = obj.bglistchrge;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.TBackGift> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.TBackGift eachElement in elems)
+                        foreach (global::SanGuo.Protocol.TBackGift eachElement in val)
                         {
                             WriteTBackGift(eachElement, writer);
                         }
@@ -874,11 +862,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<global::SanGuo.Protocol.TPackItem> val = obj.items;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<global::SanGuo.Protocol.TPackItem> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (global::SanGuo.Protocol.TPackItem eachElement in elems)
+                        foreach (global::SanGuo.Protocol.TPackItem eachElement in val)
                         {
                             WriteTPackItem(eachElement, writer);
                         }
@@ -944,11 +931,10 @@ namespace SanGuo.Protocol
                 global::System.Collections.Generic.List<uint> val = obj.heroused;
                 if (val != null)
                 {
-                    global::System.Collections.Generic.List<uint> elems = val;
-                    int count = elems.Count;
+                    int count = val.Count;
                     OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                     {
-                        foreach (uint eachElement in elems)
+                        foreach (uint eachElement in val)
                         {
                             OneBuf.ProtoWriter.WriteUInt32(eachElement, writer);
                         }

@@ -102,12 +102,12 @@ namespace SanGuo.Protocol {
             global::OneBuf.ProtoWriter.WriteUInt32(obj.score, dest);
             global::OneBuf.ProtoWriter.WriteUInt32(obj.winNum, dest);
             global::System.Collections.Generic.List<System.Byte[]> reports = obj.reports;
-            if (reports != null) {global::System.Collections.Generic.List<System.Byte[]> items =reports;
+            if (reports != null) {
                 global::System.Byte[] item;
-                var enumerator =items.GetEnumerator();
+                var enumerator =reports.GetEnumerator();
                 // The count is read once, before iterating, and is used both as the prefix and as
                 // the loop bound. This keeps the number of written items equal to the prefix.
-                int count= items.Count;
+                int count= reports.Count;
                 // The length prefix is 16 bits. A list of 70000 reports would get the prefix 4464
                 // (70000 - 65536), while all 70000 items would still be written after it.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
@@ -208,10 +208,10 @@ namespace SanGuo.Protocol {
             global::OneBuf.ProtoWriter.WriteByte(obj.refresh, dest);
             global::OneBuf.ProtoWriter.WriteUInt32(obj.scounts, dest);
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampGrainCar> cars = obj.cars;
-            if (cars != null) {global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampGrainCar> items =cars;
+            if (cars != null) {
                 global::SanGuo.Protocol.NGTCampGrainCar item;
-                var enumerator =items.GetEnumerator();
-                int count= items.Count;
+                var enumerator =cars.GetEnumerator();
+                int count= cars.Count;
                 // Cart count uses the same 16-bit prefix, so counts above 65535 keep only their
                 // low 16 bits.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
@@ -292,10 +292,10 @@ namespace SanGuo.Protocol {
             global::OneBuf.ProtoWriter.WriteUInt32(obj.roleId, dest);
             global::OneBuf.ProtoWriter.WriteByte(obj.result, dest);
             global::System.Collections.Generic.List<System.Byte[]> reports = obj.reports;
-            if (reports != null) {global::System.Collections.Generic.List<System.Byte[]> items =reports;
+            if (reports != null) {
                 global::System.Byte[] item;
-                var enumerator =items.GetEnumerator();
-                int count= items.Count;
+                var enumerator =reports.GetEnumerator();
+                int count= reports.Count;
                 // The 16-bit prefix has the same truncation as other lists: only Count modulo
                 // 65536 is written.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
@@ -353,10 +353,10 @@ namespace SanGuo.Protocol {
             global::OneBuf.ProtoWriter.WriteUInt16(obj.robbedCount, dest);
             global::OneBuf.ProtoWriter.WriteUInt32(obj.remainCount, dest);
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampRobbedEvent> robEvents = obj.robEvents;
-            if (robEvents != null) {global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampRobbedEvent> items =robEvents;
+            if (robEvents != null) {
                 global::SanGuo.Protocol.NGTCampRobbedEvent item;
-                var enumerator =items.GetEnumerator();
-                int count= items.Count;
+                var enumerator =robEvents.GetEnumerator();
+                int count= robEvents.Count;
                 // The event list prefix is 16 bits and is written before any event.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
                 while (count > 0){
@@ -441,10 +441,10 @@ namespace SanGuo.Protocol {
             // selfRank is 16 bits, so a rank of 65536 or more would wrap around.
             global::OneBuf.ProtoWriter.WriteUInt16(obj.selfRank, dest);
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGCampInfo> campInfos = obj.campInfos;
-            if (campInfos != null) {global::System.Collections.Generic.List<global::SanGuo.Protocol.NGCampInfo> items =campInfos;
+            if (campInfos != null) {
                 global::SanGuo.Protocol.NGCampInfo item;
-                var enumerator =items.GetEnumerator();
-                int count= items.Count;
+                var enumerator =campInfos.GetEnumerator();
+                int count= campInfos.Count;
                 // The number of camp entries is written as a 16-bit count before the entries
                 // themselves.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
@@ -598,10 +598,10 @@ namespace SanGuo.Protocol {
             if(((object)(obj.GetType())) != typeof(NGAckCampMineZoneState))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampMineZoneState), obj.GetType());
             global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampMineZoneState> states = obj.states;
-            if (states != null) {global::System.Collections.Generic.List<global::SanGuo.Protocol.NGTCampMineZoneState> items =states;
+            if (states != null) {
                 global::SanGuo.Protocol.NGTCampMineZoneState item;
-                var enumerator =items.GetEnumerator();
-                int count= items.Count;
+                var enumerator =states.GetEnumerator();
+                int count= states.Count;
                 // The 16-bit prefix keeps only the low 16 bits of Count.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
                 while (count > 0){
@@ -691,10 +691,10 @@ namespace SanGuo.Protocol {
             if(((object)(obj.GetType())) != typeof(NGAckCampNewBattleGhostInfo))
                 global::OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGAckCampNewBattleGhostInfo), obj.GetType());
             global::System.Collections.Generic.List<global::SanGuo.Protocol.CampNewBattleGhostData> ghostList = obj.GhostList;
-            if (ghostList != null) {global::System.Collections.Generic.List<global::SanGuo.Protocol.CampNewBattleGhostData> items =ghostList;
+            if (ghostList != null) {
                 global::SanGuo.Protocol.CampNewBattleGhostData item;
-                var enumerator =items.GetEnumerator();
-                int count= items.Count;
+                var enumerator =ghostList.GetEnumerator();
+                int count= ghostList.Count;
                 // The count is written before any entry, and only its low 16 bits are kept.
                 global::OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
                 while (count > 0){

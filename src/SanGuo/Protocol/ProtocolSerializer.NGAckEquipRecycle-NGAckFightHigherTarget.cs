@@ -49,14 +49,13 @@ namespace SanGuo.Protocol
             List<StEquipIdCount> vecPropertyToSave = obj.vecPropertyToSave;
             if (vecPropertyToSave != null)
             {
-                List<StEquipIdCount> list = vecPropertyToSave;
-                int num = list.Count;
+                int num = vecPropertyToSave.Count;
                 // The count is cast to ushort. The reader trusts this prefix to know how many
                 // entries follow before the save flag.
                 ProtoWriter.WriteUInt16((ushort)num, writer);
                 for (int i = 0; i < num; i++)
                 {
-                    WriteStEquipIdCount(list[i], writer);
+                    WriteStEquipIdCount(vecPropertyToSave[i], writer);
                 }
             }
             // The flag comes after the list, so the reader can only reach it once it has consumed
@@ -104,12 +103,11 @@ namespace SanGuo.Protocol
             List<ulong> vecEquipId = obj.vecEquipId;
             if (vecEquipId != null)
             {
-                List<ulong> list = vecEquipId;
-                int num = list.Count;
+                int num = vecEquipId.Count;
                 ProtoWriter.WriteUInt16((ushort)num, writer);
                 for (int i = 0; i < num; i++)
                 {
-                    ProtoWriter.WriteUInt64(list[i], writer);
+                    ProtoWriter.WriteUInt64(vecEquipId[i], writer);
                 }
             }
         }
@@ -151,25 +149,23 @@ namespace SanGuo.Protocol
             List<StEquipIdCount> vecCurrency = obj.vecCurrency;
             if (vecCurrency != null)
             {
-                List<StEquipIdCount> list = vecCurrency;
-                int num = list.Count;
+                int num = vecCurrency.Count;
                 ProtoWriter.WriteUInt16((ushort)num, writer);
                 for (int i = 0; i < num; i++)
                 {
-                    WriteStEquipIdCount(list[i], writer);
+                    WriteStEquipIdCount(vecCurrency[i], writer);
                 }
             }
             List<StEquipIdCount> vecCostItem = obj.vecCostItem;
             if (vecCostItem != null)
             {
-                List<StEquipIdCount> items = vecCostItem;
-                int count = items.Count;
+                int count = vecCostItem.Count;
                 // The second list gets its own prefix. The reader tells where the currency list
                 // ends and the cost list begins only by counting off the first prefix.
                 ProtoWriter.WriteUInt16((ushort)count, writer);
                 for (int j = 0; j < count; j++)
                 {
-                    WriteStEquipIdCount(items[j], writer);
+                    WriteStEquipIdCount(vecCostItem[j], writer);
                 }
             }
         }
@@ -274,12 +270,11 @@ namespace SanGuo.Protocol
             List<EquipPartResInfo> parts = obj.parts;
             if (parts != null)
             {
-                List<EquipPartResInfo> list = parts;
-                int num = list.Count;
+                int num = parts.Count;
                 ProtoWriter.WriteUInt16((ushort)num, writer);
                 for (int i = 0; i < num; i++)
                 {
-                    WriteEquipPartResInfo(list[i], writer);
+                    WriteEquipPartResInfo(parts[i], writer);
                 }
             }
         }
@@ -349,12 +344,11 @@ namespace SanGuo.Protocol
             List<StEquipIdCount> vecProperty = obj.vecProperty;
             if (vecProperty != null)
             {
-                List<StEquipIdCount> list = vecProperty;
-                int num = list.Count;
+                int num = vecProperty.Count;
                 ProtoWriter.WriteUInt16((ushort)num, writer);
                 for (int i = 0; i < num; i++)
                 {
-                    WriteStEquipIdCount(list[i], writer);
+                    WriteStEquipIdCount(vecProperty[i], writer);
                 }
             }
         }
@@ -397,12 +391,11 @@ namespace SanGuo.Protocol
             List<NGTExpShopItem> itemList = obj.itemList;
             if (itemList != null)
             {
-                List<NGTExpShopItem> list = itemList;
-                int num = list.Count;
+                int num = itemList.Count;
                 ProtoWriter.WriteUInt16((ushort)num, writer);
                 for (int i = 0; i < num; i++)
                 {
-                    WriteNGTExpShopItem(list[i], writer);
+                    WriteNGTExpShopItem(itemList[i], writer);
                 }
             }
         }
@@ -441,23 +434,21 @@ namespace SanGuo.Protocol
             List<sHeroFashionInfo> vecHeroFashionInfo = obj.vecHeroFashionInfo;
             if (vecHeroFashionInfo != null)
             {
-                List<sHeroFashionInfo> list = vecHeroFashionInfo;
-                int num = list.Count;
+                int num = vecHeroFashionInfo.Count;
                 ProtoWriter.WriteUInt16((ushort)num, writer);
                 for (int i = 0; i < num; i++)
                 {
-                    WritesHeroFashionInfo(list[i], writer);
+                    WritesHeroFashionInfo(vecHeroFashionInfo[i], writer);
                 }
             }
             List<SFashionHas> vecFashionHas = obj.vecFashionHas;
             if (vecFashionHas != null)
             {
-                List<SFashionHas> items = vecFashionHas;
-                int count = items.Count;
+                int count = vecFashionHas.Count;
                 ProtoWriter.WriteUInt16((ushort)count, writer);
                 for (int j = 0; j < count; j++)
                 {
-                    WriteSFashionHas(items[j], writer);
+                    WriteSFashionHas(vecFashionHas[j], writer);
                 }
             }
         }
@@ -509,12 +500,11 @@ namespace SanGuo.Protocol
             List<uint> heroIcon = obj.heroIcon;
             if (heroIcon != null)
             {
-                List<uint> list = heroIcon;
-                int num = list.Count;
+                int num = heroIcon.Count;
                 ProtoWriter.WriteUInt16((ushort)num, writer);
                 for (int i = 0; i < num; i++)
                 {
-                    ProtoWriter.WriteUInt32(list[i], writer);
+                    ProtoWriter.WriteUInt32(heroIcon[i], writer);
                 }
             }
         }
@@ -597,14 +587,13 @@ namespace SanGuo.Protocol
             List<byte[]> reports = obj.reports;
             if (reports != null)
             {
-                List<byte[]> list = reports;
-                int num = list.Count;
+                int num = reports.Count;
                 ProtoWriter.WriteUInt16((ushort)num, writer);
                 for (int i = 0; i < num; i++)
                 {
                     // Each report is written as a byte blob. The list count prefixes the number of
                     // blobs, not their total length.
-                    ProtoWriter.WriteBytes(list[i], writer);
+                    ProtoWriter.WriteBytes(reports[i], writer);
                 }
             }
         }
@@ -655,12 +644,11 @@ namespace SanGuo.Protocol
             List<byte[]> reports = obj.reports;
             if (reports != null)
             {
-                List<byte[]> list = reports;
-                int num = list.Count;
+                int num = reports.Count;
                 ProtoWriter.WriteUInt16((ushort)num, writer);
                 for (int i = 0; i < num; i++)
                 {
-                    ProtoWriter.WriteBytes(list[i], writer);
+                    ProtoWriter.WriteBytes(reports[i], writer);
                 }
             }
         }

@@ -22,13 +22,12 @@ namespace SanGuo.Protocol
         // of 0 and no items.
         if (val != null)
         {
-          System.Collections.Generic.List<THeroCard> items = val;
-          System.Int32 count = items.Count;
+          System.Int32 count = val.Count;
           {
               // The cast to UInt16 is unchecked, so counts above 65535 wrap. For example, 70000
               // items give a count of 4464, but the loop below still writes all 70000 cards.
               OneBuf.ProtoWriter.WriteUInt16((System.UInt16)count, writer);
-              foreach (THeroCard item in items)
+              foreach (THeroCard item in val)
                 WriteTHeroCard(item, writer);
           }
         }
@@ -145,12 +144,11 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<NGTRecruitHero> val = obj.len;
         if (val != null)
         {
-          System.Collections.Generic.List<NGTRecruitHero> items = val;
-          System.Int32 count = items.Count;
+          System.Int32 count = val.Count;
           {
               // The UInt16 cast wraps silently when there are more than 65535 entries.
               OneBuf.ProtoWriter.WriteUInt16((System.UInt16)count, writer);
-              foreach (NGTRecruitHero item in items)
+              foreach (NGTRecruitHero item in val)
                 WriteNGTRecruitHero(item, writer);
           }
         }
@@ -313,12 +311,11 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<STLeagueRank> val = obj.wRank;
         if (val != null)
         {
-          System.Collections.Generic.List<STLeagueRank> items = val;
-          System.Int32 count = items.Count;
+          System.Int32 count = val.Count;
           {
               // The count wraps above 65535 because the cast is unchecked.
               OneBuf.ProtoWriter.WriteUInt16((System.UInt16)count, writer);
-              foreach (STLeagueRank item in items)
+              foreach (STLeagueRank item in val)
                 WriteSTLeagueRank(item, writer);
           }
         }
@@ -327,11 +324,10 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<STStrongPointInfo> val = obj.wStrongPoint;
         if (val != null)
         {
-          System.Collections.Generic.List<STStrongPointInfo> items = val;
-          System.Int32 count = items.Count;
+          System.Int32 count = val.Count;
           {
               OneBuf.ProtoWriter.WriteUInt16((System.UInt16)count, writer);
-              foreach (STStrongPointInfo item in items)
+              foreach (STStrongPointInfo item in val)
                 WriteSTStrongPointInfo(item, writer);
           }
         }
@@ -450,12 +446,11 @@ namespace SanGuo.Protocol
         // A null wave list writes nothing, and waveidx follows castlehp directly.
         if (val != null)
         {
-          System.Collections.Generic.List<InvadeWaveInfo> items = val;
-          System.Int32 count = items.Count;
+          System.Int32 count = val.Count;
           {
               // The wave count wraps above 65535 because the cast is unchecked.
               OneBuf.ProtoWriter.WriteUInt16((System.UInt16)count, writer);
-              foreach (InvadeWaveInfo item in items)
+              foreach (InvadeWaveInfo item in val)
                 WriteInvadeWaveInfo(item, writer);
           }
         }
@@ -582,12 +577,11 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<InvadeMonster> val = obj.monster;
         if (val != null)
         {
-          System.Collections.Generic.List<InvadeMonster> items = val;
-          System.Int32 count = items.Count;
+          System.Int32 count = val.Count;
           {
               // A null list writes nothing; more than 65535 monsters makes the count wrap.
               OneBuf.ProtoWriter.WriteUInt16((System.UInt16)count, writer);
-              foreach (InvadeMonster item in items)
+              foreach (InvadeMonster item in val)
                 WriteInvadeMonster(item, writer);
           }
         }
@@ -636,13 +630,12 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<System.UInt32> val = obj.fightaward;
         if (val != null)
         {
-          System.Collections.Generic.List<System.UInt32> items = val;
-          System.Int32 count = items.Count;
+          System.Int32 count = val.Count;
           {
               // Each award is a plain 4-byte value. For example, 3 awards take 2 + 3×4 = 14 bytes
               // after fightnum.
               OneBuf.ProtoWriter.WriteUInt16((System.UInt16)count, writer);
-              foreach (System.UInt32 item in items)
+              foreach (System.UInt32 item in val)
                 OneBuf.ProtoWriter.WriteUInt32(item, writer);
           }
         }
@@ -732,12 +725,11 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<InvadeRankInfo> val = obj.list;
         if (val != null)
         {
-          System.Collections.Generic.List<InvadeRankInfo> items = val;
-          System.Int32 count = items.Count;
+          System.Int32 count = val.Count;
           {
               // The count wraps above 65535 because the cast is unchecked.
               OneBuf.ProtoWriter.WriteUInt16((System.UInt16)count, writer);
-              foreach (InvadeRankInfo item in items)
+              foreach (InvadeRankInfo item in val)
                 WriteInvadeRankInfo(item, writer);
           }
         }
@@ -850,13 +842,12 @@ namespace SanGuo.Protocol
         System.Collections.Generic.List<InvadeHeroKill> val = obj.kill;
         if (val != null)
         {
-          System.Collections.Generic.List<InvadeHeroKill> items = val;
-          System.Int32 count = items.Count;
+          System.Int32 count = val.Count;
           {
               // The count wraps above 65535 because the cast is unchecked, while every item is
               // still written.
               OneBuf.ProtoWriter.WriteUInt16((System.UInt16)count, writer);
-              foreach (InvadeHeroKill item in items)
+              foreach (InvadeHeroKill item in val)
                 WriteInvadeHeroKill(item, writer);
           }
         }

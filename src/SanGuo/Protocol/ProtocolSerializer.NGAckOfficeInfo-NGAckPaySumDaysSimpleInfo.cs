@@ -246,11 +246,10 @@ namespace SanGuo.Protocol
 			{
 				return;
 			}
-			System.Collections.Generic.List<TOnlineRewardRecord> list = recordList;
-			int count = list.Count;
+			int count = recordList.Count;
 			// The count is cast to 16 bits to match the ushort prefix that the reader expects.
 			OneBuf.ProtoWriter.WriteUInt16((ushort)count, writer);
-			System.Collections.Generic.List<TOnlineRewardRecord>.Enumerator enumerator = list.GetEnumerator();
+			System.Collections.Generic.List<TOnlineRewardRecord>.Enumerator enumerator = recordList.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				WriteTOnlineRewardRecord(enumerator.Current, writer);
@@ -380,10 +379,9 @@ namespace SanGuo.Protocol
 			{
 				return;
 			}
-			System.Collections.Generic.List<IdCount> list = boxdroplist;
-			int count = list.Count;
+			int count = boxdroplist.Count;
 			OneBuf.ProtoWriter.WriteUInt16((ushort)count, writer);
-			System.Collections.Generic.List<IdCount>.Enumerator enumerator = list.GetEnumerator();
+			System.Collections.Generic.List<IdCount>.Enumerator enumerator = boxdroplist.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				WriteIdCount(enumerator.Current, writer);
@@ -485,10 +483,9 @@ namespace SanGuo.Protocol
 			{
 				return;
 			}
-			System.Collections.Generic.List<ulong> list = mails;
-			int count = list.Count;
+			int count = mails.Count;
 			OneBuf.ProtoWriter.WriteUInt16((ushort)count, writer);
-			System.Collections.Generic.List<ulong>.Enumerator enumerator = list.GetEnumerator();
+			System.Collections.Generic.List<ulong>.Enumerator enumerator = mails.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				ulong current = enumerator.Current;
@@ -551,10 +548,9 @@ namespace SanGuo.Protocol
 			System.Collections.Generic.List<IdCount> advanceAward = value.advanceAward;
 			if (advanceAward != null)
 			{
-				System.Collections.Generic.List<IdCount> list = advanceAward;
-				int count = list.Count;
+				int count = advanceAward.Count;
 				OneBuf.ProtoWriter.WriteUInt16((ushort)count, writer);
-				System.Collections.Generic.List<IdCount>.Enumerator enumerator = list.GetEnumerator();
+				System.Collections.Generic.List<IdCount>.Enumerator enumerator = advanceAward.GetEnumerator();
 				while (enumerator.MoveNext())
 				{
 					WriteIdCount(enumerator.Current, writer);
@@ -668,10 +664,9 @@ namespace SanGuo.Protocol
 			{
 				return;
 			}
-			System.Collections.Generic.List<TChargeStatus> list = data;
-			int count = list.Count;
+			int count = data.Count;
 			OneBuf.ProtoWriter.WriteUInt16((ushort)count, writer);
-			System.Collections.Generic.List<TChargeStatus>.Enumerator enumerator = list.GetEnumerator();
+			System.Collections.Generic.List<TChargeStatus>.Enumerator enumerator = data.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				WriteTChargeStatus(enumerator.Current, writer);
@@ -724,10 +719,9 @@ namespace SanGuo.Protocol
 			{
 				return;
 			}
-			System.Collections.Generic.List<TPaySumDaySta> list = rewardlist;
-			int count = list.Count;
+			int count = rewardlist.Count;
 			OneBuf.ProtoWriter.WriteUInt16((ushort)count, writer);
-			System.Collections.Generic.List<TPaySumDaySta>.Enumerator enumerator = list.GetEnumerator();
+			System.Collections.Generic.List<TPaySumDaySta>.Enumerator enumerator = rewardlist.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				WriteTPaySumDaySta(enumerator.Current, writer);
@@ -796,10 +790,9 @@ namespace SanGuo.Protocol
 			{
 				return;
 			}
-			System.Collections.Generic.List<IdCount> list = statuslist;
-			int count = list.Count;
+			int count = statuslist.Count;
 			OneBuf.ProtoWriter.WriteUInt16((ushort)count, writer);
-			System.Collections.Generic.List<IdCount>.Enumerator enumerator = list.GetEnumerator();
+			System.Collections.Generic.List<IdCount>.Enumerator enumerator = statuslist.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				WriteIdCount(enumerator.Current, writer);

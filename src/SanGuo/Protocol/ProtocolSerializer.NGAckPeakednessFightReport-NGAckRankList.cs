@@ -104,12 +104,11 @@ namespace SanGuo.Protocol
 			// A null list writes neither count nor entries. An empty list writes a count of 0.
 			if (displayrwd != null)
 			{
-				List<IdCount> items = displayrwd;
-				int count = items.Count;
+				int count = displayrwd.Count;
 				// The cast keeps only the low 16 bits of the count. For example, 65,537 entries
 				// send a count of 1 while all 65,537 entries are still written.
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (IdCount item in items)
+				foreach (IdCount item in displayrwd)
 				{
 					WriteIdCount(item, dest);
 				}
@@ -240,11 +239,10 @@ namespace SanGuo.Protocol
 			// A null reward list writes no count, while an empty one writes 0.
 			if (rwdlist != null)
 			{
-				List<IdCount> items = rwdlist;
-				int count = items.Count;
+				int count = rwdlist.Count;
 				// Counts above 65,535 wrap, because only 16 bits are sent.
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (IdCount item in items)
+				foreach (IdCount item in rwdlist)
 				{
 					WriteIdCount(item, dest);
 				}
@@ -388,12 +386,11 @@ namespace SanGuo.Protocol
 			// the version.
 			if (activeList != null)
 			{
-				List<NGTLeagueSummary> items = activeList;
-				int count = items.Count;
+				int count = activeList.Count;
 				// Only the low 16 bits of the count are sent, for example 70,000 entries become a
 				// prefix of 4,464.
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (NGTLeagueSummary item in items)
+				foreach (NGTLeagueSummary item in activeList)
 				{
 					WriteNGTLeagueSummary(item, dest);
 				}
@@ -401,10 +398,9 @@ namespace SanGuo.Protocol
 			List<NGTLeagueSummary> newList = obj.newList;
 			if (newList != null)
 			{
-				List<NGTLeagueSummary> items = newList;
-				int count = items.Count;
+				int count = newList.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (NGTLeagueSummary item in items)
+				foreach (NGTLeagueSummary item in newList)
 				{
 					WriteNGTLeagueSummary(item, dest);
 				}
@@ -492,11 +488,10 @@ namespace SanGuo.Protocol
 			List<PersonInfo> personInfolist = obj.PersonInfolist;
 			if (personInfolist != null)
 			{
-				List<PersonInfo> items = personInfolist;
-				int count = items.Count;
+				int count = personInfolist.Count;
 				// The list length goes as an unsigned 16-bit prefix, so it wraps past 65,535.
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (PersonInfo item in items)
+				foreach (PersonInfo item in personInfolist)
 				{
 					WritePersonInfo(item, dest);
 				}
@@ -568,10 +563,9 @@ namespace SanGuo.Protocol
 			List<PersonInfo> personInfolist = obj.PersonInfolist;
 			if (personInfolist != null)
 			{
-				List<PersonInfo> items = personInfolist;
-				int count = items.Count;
+				int count = personInfolist.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (PersonInfo item in items)
+				foreach (PersonInfo item in personInfolist)
 				{
 					WritePersonInfo(item, dest);
 				}
@@ -639,12 +633,11 @@ namespace SanGuo.Protocol
 			List<TPVEBossSpot> spotList = obj.SpotList;
 			if (spotList != null)
 			{
-				List<TPVEBossSpot> items = spotList;
-				int count = items.Count;
+				int count = spotList.Count;
 				// The spot count is truncated to 16 bits, so 65,536 spots would send a prefix of
 				// 0.
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (TPVEBossSpot item in items)
+				foreach (TPVEBossSpot item in spotList)
 				{
 					WriteTPVEBossSpot(item, dest);
 				}
@@ -774,10 +767,9 @@ namespace SanGuo.Protocol
 			// value on the wire.
 			if (dropList != null)
 			{
-				List<NGPVEDropItem> items = dropList;
-				int count = items.Count;
+				int count = dropList.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (NGPVEDropItem item in items)
+				foreach (NGPVEDropItem item in dropList)
 				{
 					WriteNGPVEDropItem(item, dest);
 				}
@@ -785,10 +777,9 @@ namespace SanGuo.Protocol
 			List<NGBattleHero> herosInfo = obj.herosInfo;
 			if (herosInfo != null)
 			{
-				List<NGBattleHero> items = herosInfo;
-				int count = items.Count;
+				int count = herosInfo.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (NGBattleHero item in items)
+				foreach (NGBattleHero item in herosInfo)
 				{
 					WriteNGBattleHero(item, dest);
 				}
@@ -862,10 +853,9 @@ namespace SanGuo.Protocol
 			List<Race1Rank> ranks = obj.ranks;
 			if (ranks != null)
 			{
-				List<Race1Rank> items = ranks;
-				int count = items.Count;
+				int count = ranks.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (Race1Rank item in items)
+				foreach (Race1Rank item in ranks)
 				{
 					WriteRace1Rank(item, dest);
 				}
@@ -921,10 +911,9 @@ namespace SanGuo.Protocol
 			List<Race1Summary> items = obj.items;
 			if (items != null)
 			{
-				List<Race1Summary> list = items;
-				int count = list.Count;
+				int count = items.Count;
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (Race1Summary item in list)
+				foreach (Race1Summary item in items)
 				{
 					WriteRace1Summary(item, dest);
 				}
@@ -992,11 +981,10 @@ namespace SanGuo.Protocol
 			List<TRankItem> listdata = obj.listdata;
 			if (listdata != null)
 			{
-				List<TRankItem> items = listdata;
-				int count = items.Count;
+				int count = listdata.Count;
 				// The item count wraps past 65,535 because only 16 bits are written.
 				ProtoWriter.WriteUInt16((ushort)count, dest);
-				foreach (TRankItem item in items)
+				foreach (TRankItem item in listdata)
 				{
 					WriteTRankItem(item, dest);
 				}

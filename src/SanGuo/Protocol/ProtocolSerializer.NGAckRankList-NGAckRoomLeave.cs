@@ -128,12 +128,11 @@ namespace SanGuo.Protocol{
       if (relicsBaseList == null) {
         ProtoWriter.WriteUInt16((ushort)0, writer);
       } else {
-        global::System.Collections.Generic.List<TRelicsBase> items = relicsBaseList;
         int count;
-        count = items.Count;
+        count = relicsBaseList.Count;
         // The count is narrowed to 16 bits to match the ushort the reader expects.
         ProtoWriter.WriteUInt16((ushort)count, writer);
-        foreach (TRelicsBase item in items) {
+        foreach (TRelicsBase item in relicsBaseList) {
           WriteTRelicsBase(item, writer);
         }
       }
@@ -222,11 +221,10 @@ namespace SanGuo.Protocol{
       global::System.Collections.Generic.List<TRelicsSub> relicsSubList = obj.relicsSubList;
       if (relicsSubList == null) {
       } else {
-        global::System.Collections.Generic.List<TRelicsSub> items = relicsSubList;
         int count;
-        count = items.Count;
+        count = relicsSubList.Count;
         ProtoWriter.WriteUInt16((ushort)count, writer);
-        foreach (TRelicsSub item in items) {
+        foreach (TRelicsSub item in relicsSubList) {
           WriteTRelicsSub(item, writer);
         }
       }
@@ -388,11 +386,10 @@ namespace SanGuo.Protocol{
       global::System.Collections.Generic.List<ShowInfoWithFormsList> vecShowInfoWithForms = obj.vecShowInfoWithForms;
       if (vecShowInfoWithForms == null) {
       } else {
-        global::System.Collections.Generic.List<ShowInfoWithFormsList> items = vecShowInfoWithForms;
         int count;
-        count = items.Count;
+        count = vecShowInfoWithForms.Count;
         ProtoWriter.WriteUInt16((ushort)count, writer);
-        foreach (ShowInfoWithFormsList item in items) {
+        foreach (ShowInfoWithFormsList item in vecShowInfoWithForms) {
           WriteShowInfoWithFormsList(item, writer);
         }
       }
@@ -446,11 +443,10 @@ namespace SanGuo.Protocol{
       global::System.Collections.Generic.List<NGTRoleFormInfo> roles = obj.roles;
       if (roles == null) {
       } else {
-        global::System.Collections.Generic.List<NGTRoleFormInfo> items = roles;
         int count;
-        count = items.Count;
+        count = roles.Count;
         ProtoWriter.WriteUInt16((ushort)count, writer);
-        foreach (NGTRoleFormInfo item in items) {
+        foreach (NGTRoleFormInfo item in roles) {
           WriteNGTRoleFormInfo(item, writer);
         }
       }
@@ -503,11 +499,10 @@ namespace SanGuo.Protocol{
       global::System.Collections.Generic.List<RoleShowInfo> roles = obj.roles;
       if (roles == null) {
       } else {
-        global::System.Collections.Generic.List<RoleShowInfo> items = roles;
         int count;
-        count = items.Count;
+        count = roles.Count;
         ProtoWriter.WriteUInt16((ushort)count, writer);
-        foreach (RoleShowInfo item in items) {
+        foreach (RoleShowInfo item in roles) {
           WriteRoleShowInfo(item, writer);
         }
       }
@@ -597,11 +592,10 @@ namespace SanGuo.Protocol{
       if (members == null) {
         ProtoWriter.WriteUInt16((ushort)0, writer);
       } else {
-        global::System.Collections.Generic.List<MemberInfo> memberItems = members;
         int memberCount;
-        memberCount = memberItems.Count;
+        memberCount = members.Count;
         ProtoWriter.WriteUInt16((ushort)memberCount, writer);
-        foreach (MemberInfo member in memberItems) {
+        foreach (MemberInfo member in members) {
           WriteMemberInfo(member, writer);
         }
       }
@@ -610,11 +604,10 @@ namespace SanGuo.Protocol{
       if (momsterdead == null) {
         ProtoWriter.WriteUInt16((ushort)0, writer);
       } else {
-        global::System.Collections.Generic.List<MonsterDead> deadItems = momsterdead;
         int deadCount;
-        deadCount = deadItems.Count;
+        deadCount = momsterdead.Count;
         ProtoWriter.WriteUInt16((ushort)deadCount, writer);
-        foreach (MonsterDead dead in deadItems) {
+        foreach (MonsterDead dead in momsterdead) {
           WriteMonsterDead(dead, writer);
         }
       }
@@ -622,11 +615,10 @@ namespace SanGuo.Protocol{
       if (monsterlock == null) {
         ProtoWriter.WriteUInt16((ushort)0, writer);
       } else {
-        global::System.Collections.Generic.List<MonsterLock> lockItems = monsterlock;
         int lockCount;
-        lockCount = lockItems.Count;
+        lockCount = monsterlock.Count;
         ProtoWriter.WriteUInt16((ushort)lockCount, writer);
-        foreach (MonsterLock lockItem in lockItems) {
+        foreach (MonsterLock lockItem in monsterlock) {
           WriteMonsterLock(lockItem, writer);
         }
       }
@@ -634,11 +626,10 @@ namespace SanGuo.Protocol{
       if (monsterhp == null) {
         ProtoWriter.WriteUInt16((ushort)0, writer);
       } else {
-        global::System.Collections.Generic.List<MonsterHP> hpItems = monsterhp;
         int hpCount;
-        hpCount = hpItems.Count;
+        hpCount = monsterhp.Count;
         ProtoWriter.WriteUInt16((ushort)hpCount, writer);
-        foreach (MonsterHP hp in hpItems) {
+        foreach (MonsterHP hp in monsterhp) {
           WriteMonsterHP(hp, writer);
         }
       }

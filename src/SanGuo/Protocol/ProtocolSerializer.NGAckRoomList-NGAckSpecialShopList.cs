@@ -15,13 +15,12 @@ namespace SanGuo.Protocol {
       // roomlist
       List<SanGuo.Protocol.RoomItem> roomlist = obj.roomlist;
       if(roomlist != null) {
-        List<SanGuo.Protocol.RoomItem> lst = roomlist;
-        int count = lst.Count;
+        int count = roomlist.Count;
         // The list goes out as a 16-bit count followed by the items. The cast keeps only the low
         // 16 bits, so the count matches the items written only for lists of up to 65535 entries.
         // For example, 65536 items would be prefixed with 0.
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
-        foreach(var item in lst) {
+        foreach(var item in roomlist) {
           WriteRoomItem(item, dest);
         }
       }
@@ -123,10 +122,9 @@ namespace SanGuo.Protocol {
       // roomlist
       List<SanGuo.Protocol.RoomSummary> roomlist = obj.roomlist;
       if(roomlist != null) {
-        List<SanGuo.Protocol.RoomSummary> lst = roomlist;
-        int count = lst.Count;
+        int count = roomlist.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
-        foreach(var item in lst) {
+        foreach(var item in roomlist) {
           WriteRoomSummary(item, dest);
         }
       }
@@ -226,10 +224,9 @@ namespace SanGuo.Protocol {
       // items
       List<SanGuo.Protocol.IdCount> items = obj.items;
       if(items != null) {
-        List<SanGuo.Protocol.IdCount> lst = items;
-        int count = lst.Count;
+        int count = items.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
-        foreach(var item in lst) {
+        foreach(var item in items) {
           WriteIdCount(item, dest);
         }
       }
@@ -296,10 +293,9 @@ namespace SanGuo.Protocol {
       // wCity
       List<SanGuo.Protocol.STCityInfo> wCity = obj.wCity;
       if(wCity != null) {
-        List<SanGuo.Protocol.STCityInfo> lst = wCity;
-        int count = lst.Count;
+        int count = wCity.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
-        foreach(var item in lst) {
+        foreach(var item in wCity) {
           WriteSTCityInfo(item, dest);
         }
       }
@@ -368,10 +364,9 @@ namespace SanGuo.Protocol {
       // failsID
       List<ulong> failsID = obj.failsID;
       if(failsID != null) {
-        List<ulong> lst = failsID;
-        int count = lst.Count;
+        int count = failsID.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
-        foreach(var item in lst) {
+        foreach(var item in failsID) {
           // Each ID takes 8 bytes.
           proto::ProtoWriter.WriteUInt64(item, dest);
         }
@@ -379,10 +374,9 @@ namespace SanGuo.Protocol {
       // failsName
       List<string> failsName = obj.failsName;
       if(failsName != null) {
-        List<string> lst = failsName;
-        int count = lst.Count;
+        int count = failsName.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
-        foreach(var item in lst) {
+        foreach(var item in failsName) {
           // String encoding and length framing are left to the library's WriteString. The reader
           // must use ReadString to match.
           proto::ProtoWriter.WriteString(item, dest);
@@ -488,10 +482,9 @@ namespace SanGuo.Protocol {
       // unItemList
       List<SanGuo.Protocol.NGAckShopItems> unItemList = obj.unItemList;
       if(unItemList != null) {
-        List<SanGuo.Protocol.NGAckShopItems> lst = unItemList;
-        int count = lst.Count;
+        int count = unItemList.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
-        foreach(var item in lst) {
+        foreach(var item in unItemList) {
           WriteNGAckShopItems(item, dest);
         }
       }
@@ -640,10 +633,9 @@ namespace SanGuo.Protocol {
       // report
       List<byte[]> report = obj.report;
       if(report != null) {
-        List<byte[]> lst = report;
-        int count = lst.Count;
+        int count = report.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
-        foreach(var item in lst) {
+        foreach(var item in report) {
           proto::ProtoWriter.WriteBytes(item, dest);
         }
       }
@@ -756,10 +748,9 @@ namespace SanGuo.Protocol {
       // ques
       List<uint> ques = obj.ques;
       if(ques != null) {
-        List<uint> lst = ques;
-        int count = lst.Count;
+        int count = ques.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
-        foreach(var item in lst) {
+        foreach(var item in ques) {
           proto::ProtoWriter.WriteUInt32(item, dest);
         }
       }
@@ -844,10 +835,9 @@ namespace SanGuo.Protocol {
       // ShopItemList
       List<SanGuo.Protocol.TSpecialShopping> shopItemList = obj.ShopItemList;
       if(shopItemList != null) {
-        List<SanGuo.Protocol.TSpecialShopping> lst = shopItemList;
-        int count = lst.Count;
+        int count = shopItemList.Count;
         proto::ProtoWriter.WriteUInt16((ushort)count, dest);
-        foreach(var item in lst) {
+        foreach(var item in shopItemList) {
           WriteTSpecialShopping(item, dest);
         }
       }

@@ -229,12 +229,11 @@ namespace SanGuo.Protocol {
             if ((field == null)) {
                 return;
             }
-            List<global::SanGuo.Protocol.TTrialsAttr> list = field;
-            int count = list.Count;
+            int count = field.Count;
             // The count is cast to 16 bits, so a list must hold at most 65535 entries for the
             // count to match what follows.
             ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-            foreach (global::SanGuo.Protocol.TTrialsAttr item in list) {
+            foreach (global::SanGuo.Protocol.TTrialsAttr item in field) {
                 WriteTTrialsAttr(item, writer);
             }
         }
@@ -292,10 +291,9 @@ namespace SanGuo.Protocol {
             if ((field == null)) {
                 return;
             }
-            List<global::SanGuo.Protocol.IdCount> list = field;
-            int count = list.Count;
+            int count = field.Count;
             ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-            foreach (global::SanGuo.Protocol.IdCount item in list) {
+            foreach (global::SanGuo.Protocol.IdCount item in field) {
                 WriteIdCount(item, writer);
             }
         }
@@ -552,10 +550,9 @@ namespace SanGuo.Protocol {
             }
             List<global::SanGuo.Protocol.NGTDrop> itemDrops = obj.itemDrops;
             if ((itemDrops != null)) {
-                List<global::SanGuo.Protocol.NGTDrop> itemList = itemDrops;
-                int itemCount = itemList.Count;
+                int itemCount = itemDrops.Count;
                 ProtoWriter.WriteUInt16(((ushort)(itemCount)), writer);
-                foreach (global::SanGuo.Protocol.NGTDrop drop in itemList) {
+                foreach (global::SanGuo.Protocol.NGTDrop drop in itemDrops) {
                     WriteNGTDrop(drop, writer);
                 }
             }
@@ -563,11 +560,10 @@ namespace SanGuo.Protocol {
             if ((coinDrops == null)) {
                 return;
             }
-            List<global::SanGuo.Protocol.NGTDrop> coinList = coinDrops;
-            int coinCount = coinList.Count;
+            int coinCount = coinDrops.Count;
             // The coin count is cast to 16 bits and holds at most 65535.
             ProtoWriter.WriteUInt16(((ushort)(coinCount)), writer);
-            foreach (global::SanGuo.Protocol.NGTDrop drop in coinList) {
+            foreach (global::SanGuo.Protocol.NGTDrop drop in coinDrops) {
                 WriteNGTDrop(drop, writer);
             }
         }
@@ -700,28 +696,25 @@ namespace SanGuo.Protocol {
             }
             List<global::SanGuo.Protocol.GroupLog> race1Logs = obj.race1logs;
             if ((race1Logs != null)) {
-                List<global::SanGuo.Protocol.GroupLog> race1LogList = race1Logs;
-                int race1LogCount = race1LogList.Count;
+                int race1LogCount = race1Logs.Count;
                 ProtoWriter.WriteUInt16(((ushort)(race1LogCount)), writer);
-                foreach (global::SanGuo.Protocol.GroupLog log in race1LogList) {
+                foreach (global::SanGuo.Protocol.GroupLog log in race1Logs) {
                     WriteGroupLog(log, writer);
                 }
             }
             List<global::SanGuo.Protocol.GroupLog> race2Logs = obj.race2logs;
             if ((race2Logs != null)) {
-                List<global::SanGuo.Protocol.GroupLog> race2LogList = race2Logs;
-                int race2LogCount = race2LogList.Count;
+                int race2LogCount = race2Logs.Count;
                 ProtoWriter.WriteUInt16(((ushort)(race2LogCount)), writer);
-                foreach (global::SanGuo.Protocol.GroupLog log in race2LogList) {
+                foreach (global::SanGuo.Protocol.GroupLog log in race2Logs) {
                     WriteGroupLog(log, writer);
                 }
             }
             List<global::SanGuo.Protocol.FormInfo> race1Forms = obj.race1form;
             if ((race1Forms != null)) {
-                List<global::SanGuo.Protocol.FormInfo> race1FormList = race1Forms;
-                int race1FormCount = race1FormList.Count;
+                int race1FormCount = race1Forms.Count;
                 ProtoWriter.WriteUInt16(((ushort)(race1FormCount)), writer);
-                foreach (global::SanGuo.Protocol.FormInfo form in race1FormList) {
+                foreach (global::SanGuo.Protocol.FormInfo form in race1Forms) {
                     WriteFormInfo(form, writer);
                 }
             }
@@ -729,10 +722,9 @@ namespace SanGuo.Protocol {
             if ((race2Forms == null)) {
                 return;
             }
-            List<global::SanGuo.Protocol.FormInfo> race2FormList = race2Forms;
-            int race2FormCount = race2FormList.Count;
+            int race2FormCount = race2Forms.Count;
             ProtoWriter.WriteUInt16(((ushort)(race2FormCount)), writer);
-            foreach (global::SanGuo.Protocol.FormInfo form in race2FormList) {
+            foreach (global::SanGuo.Protocol.FormInfo form in race2Forms) {
                 WriteFormInfo(form, writer);
             }
         }
@@ -839,10 +831,9 @@ namespace SanGuo.Protocol {
             if ((field == null)) {
                 return;
             }
-            List<global::SanGuo.Protocol.STLFUserInfo> list = field;
-            int count = list.Count;
+            int count = field.Count;
             ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-            foreach (global::SanGuo.Protocol.STLFUserInfo item in list) {
+            foreach (global::SanGuo.Protocol.STLFUserInfo item in field) {
                 WriteSTLFUserInfo(item, writer);
             }
         }

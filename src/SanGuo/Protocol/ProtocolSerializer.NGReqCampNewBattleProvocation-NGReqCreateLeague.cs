@@ -112,13 +112,12 @@ namespace SanGuo.Protocol {
 				// empty list to encode "no path".
 				System.Collections.Generic.List<uint> path = ((obj)).path;
 				if((path) != null) {
-					System.Collections.Generic.List<uint> items = (path);
-					int count = (items.Count);
+					int count = (path.Count);
 					// The count is cast to ushort, so a list of more than 65535 entries wraps:
 					// 65537 items would write a count of 1 followed by all 65537 values, and the
 					// reader would take only the first.
 					OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), dest);
-					foreach (uint item in items) {
+					foreach (uint item in path) {
 						OneBuf.ProtoWriter.WriteUInt32(item, dest);
 					}
 				}

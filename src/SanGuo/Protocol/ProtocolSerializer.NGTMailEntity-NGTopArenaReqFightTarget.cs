@@ -171,8 +171,7 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<NGTMailParameter> items = val;
-                int length = items.Count;
+                int length = val.Count;
                 // The cast keeps only the low 16 bits of the count. For example, 65,536 entries
                 // would write a count of 0 and 65,537 would write 1. Lists must stay at or below
                 // 65,535 for the reader to see the same count.
@@ -180,7 +179,7 @@ namespace SanGuo.Protocol {
 
                 // Elements are written in list order, and the reader adds them back in that same
                 // order.
-                foreach (NGTMailParameter eachValue in items) {
+                foreach (NGTMailParameter eachValue in val) {
                       WriteNGTMailParameter(eachValue, writer);
                 }
             }
@@ -365,11 +364,10 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 ProtoWriter.WriteUInt16(0, writer);
             } else {
-                List<TopArenaFightLog> items = val;
-                int length = items.Count;
+                int length = val.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (TopArenaFightLog eachValue in items) {
+                foreach (TopArenaFightLog eachValue in val) {
                       WriteTopArenaFightLog(eachValue, writer);
                 }
             }
@@ -419,11 +417,10 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<byte[]> items = val;
-                int length = items.Count;
+                int length = val.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (byte[] eachValue in items) {
+                foreach (byte[] eachValue in val) {
                       ProtoWriter.WriteBytes(eachValue, writer);
                 }
             }
@@ -485,11 +482,10 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<byte[]> items = val;
-                int length = items.Count;
+                int length = val.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (byte[] eachValue in items) {
+                foreach (byte[] eachValue in val) {
                       ProtoWriter.WriteBytes(eachValue, writer);
                 }
             }
@@ -573,11 +569,10 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<TopArenaTargetInfo> items = val;
-                int length = items.Count;
+                int length = val.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (TopArenaTargetInfo eachValue in items) {
+                foreach (TopArenaTargetInfo eachValue in val) {
                       WriteTopArenaTargetInfo(eachValue, writer);
                 }
             }
@@ -669,11 +664,10 @@ namespace SanGuo.Protocol {
             if (vecTeams == null) {
                 // do nothing
             } else {
-                List<TopArenaOneTeam> items = vecTeams;
-                int length = items.Count;
+                int length = vecTeams.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (TopArenaOneTeam eachValue in items) {
+                foreach (TopArenaOneTeam eachValue in vecTeams) {
                       WriteTopArenaOneTeam(eachValue, writer);
                 }
             }
@@ -793,11 +787,10 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<TopArenaTargetInfo> items = val;
-                int length = items.Count;
+                int length = val.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (TopArenaTargetInfo eachValue in items) {
+                foreach (TopArenaTargetInfo eachValue in val) {
                       WriteTopArenaTargetInfo(eachValue, writer);
                 }
             }
@@ -858,11 +851,10 @@ namespace SanGuo.Protocol {
             if (val == null) {
                 // do nothing
             } else {
-                List<TopArenaType> items = val;
-                int length = items.Count;
+                int length = val.Count;
                 ProtoWriter.WriteUInt16((ushort) length, writer);
 
-                foreach (TopArenaType eachValue in items) {
+                foreach (TopArenaType eachValue in val) {
                       WriteTopArenaType(eachValue, writer);
                 }
             }

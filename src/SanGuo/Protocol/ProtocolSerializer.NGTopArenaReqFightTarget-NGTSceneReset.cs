@@ -109,14 +109,13 @@ namespace SanGuo.Protocol {
             if ((obj.GetType() != typeof(NGTopArenaReqSaveTeamInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqSaveTeamInfo), obj.GetType());
             List<TopArenaType> vecTeamInfo = obj.vecTeamInfo;
             if ((object)vecTeamInfo != null) {
-                List<TopArenaType> items = vecTeamInfo;
-                int count = items.Count;
+                int count = vecTeamInfo.Count;
                 // The count is truncated to 16 bits, so a list must hold at most 65535 entries for
                 // the count to match the elements that follow.
                 OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
                 // Elements follow immediately with no per-item length, so each entry must be
                 // written in the layout its reader expects.
-                foreach (TopArenaType item in items) {
+                foreach (TopArenaType item in vecTeamInfo) {
                     WriteTopArenaType(item, writer);
                 }
             }
@@ -192,10 +191,9 @@ namespace SanGuo.Protocol {
             if ((obj.GetType() != typeof(NGTopArenaReqTeamInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTopArenaReqTeamInfo), obj.GetType());
             List<byte> vecFightType = obj.vecFightType;
             if ((object)vecFightType != null) {
-                List<byte> items = vecFightType;
-                int count = items.Count;
+                int count = vecFightType.Count;
                 OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-                foreach (byte item in items) {
+                foreach (byte item in vecFightType) {
                     OneBuf.ProtoWriter.WriteByte(item, writer);
                 }
             }
@@ -238,10 +236,9 @@ namespace SanGuo.Protocol {
             if ((obj.GetType() != typeof(NGTPushList))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPushList), obj.GetType());
             List<NGTCodeBackItem> list = obj.list;
             if ((object)list != null) {
-                List<NGTCodeBackItem> items = list;
-                int count = items.Count;
+                int count = list.Count;
                 OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-                foreach (NGTCodeBackItem item in items) {
+                foreach (NGTCodeBackItem item in list) {
                     WriteNGTCodeBackItem(item, writer);
                 }
             }
@@ -366,10 +363,9 @@ namespace SanGuo.Protocol {
             if ((obj.GetType() != typeof(NGTPVERecordArray))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordArray), obj.GetType());
             List<NGTPVERecordEx> records = obj.records;
             if ((object)records != null) {
-                List<NGTPVERecordEx> items = records;
-                int count = items.Count;
+                int count = records.Count;
                 OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-                foreach (NGTPVERecordEx item in items) {
+                foreach (NGTPVERecordEx item in records) {
                     WriteNGTPVERecordEx(item, writer);
                 }
             }
@@ -468,28 +464,25 @@ namespace SanGuo.Protocol {
             if ((obj.GetType() != typeof(NGTPVERecordInfo))) OneBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(NGTPVERecordInfo), obj.GetType());
             List<uint> maps = obj.maps;
             if ((object)maps != null) {
-                List<uint> items = maps;
-                int count = items.Count;
+                int count = maps.Count;
                 OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-                foreach (uint item in items) {
+                foreach (uint item in maps) {
                     OneBuf.ProtoWriter.WriteUInt32(item, writer);
                 }
             }
             List<uint> chapters = obj.chapters;
             if ((object)chapters != null) {
-                List<uint> items = chapters;
-                int count = items.Count;
+                int count = chapters.Count;
                 OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-                foreach (uint item in items) {
+                foreach (uint item in chapters) {
                     OneBuf.ProtoWriter.WriteUInt32(item, writer);
                 }
             }
             List<uint> scenes = obj.scenes;
             if ((object)scenes != null) {
-                List<uint> items = scenes;
-                int count = items.Count;
+                int count = scenes.Count;
                 OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-                foreach (uint item in items) {
+                foreach (uint item in scenes) {
                     OneBuf.ProtoWriter.WriteUInt32(item, writer);
                 }
             }
@@ -623,19 +616,17 @@ namespace SanGuo.Protocol {
             }
             List<HeroShowInfo> heros = obj.heros;
             if ((object)heros != null) {
-                List<HeroShowInfo> items = heros;
-                int count = items.Count;
+                int count = heros.Count;
                 OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-                foreach (HeroShowInfo item in items) {
+                foreach (HeroShowInfo item in heros) {
                     WriteHeroShowInfo(item, writer);
                 }
             }
             List<uint> form = obj.form;
             if ((object)form != null) {
-                List<uint> items = form;
-                int count = items.Count;
+                int count = form.Count;
                 OneBuf.ProtoWriter.WriteUInt16(((ushort)(count)), writer);
-                foreach (uint item in items) {
+                foreach (uint item in form) {
                     OneBuf.ProtoWriter.WriteUInt32(item, writer);
                 }
             }

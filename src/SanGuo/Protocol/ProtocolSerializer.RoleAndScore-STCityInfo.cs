@@ -64,15 +64,14 @@ namespace SanGuo.Protocol
             global::System.Collections.Generic.List<SanGuo.Protocol.CampHeroShowInfo> heros = instance.heros;
             if ((heros != null))
             {
-                global::System.Collections.Generic.List<SanGuo.Protocol.CampHeroShowInfo> items = heros;
                 // The count is cast to ushort, so the prefix can hold values from 0 to 65535.
-                int count = items.Count;
+                int count = heros.Count;
                 // For example, a list of three heroes writes the count 3 and then three
                 // CampHeroShowInfo records.
                 global::OneBuf.ProtoWriter.WriteUInt16((ushort)count, destination);
                 // Elements are written in enumeration order. The reader appends them in the same
                 // order, so list order survives a round trip.
-                foreach (SanGuo.Protocol.CampHeroShowInfo item in items)
+                foreach (SanGuo.Protocol.CampHeroShowInfo item in heros)
                 {
                     WriteCampHeroShowInfo(item, destination);
                 }
@@ -82,10 +81,9 @@ namespace SanGuo.Protocol
             // When form is null, neither a count nor any elements are written.
             if ((form != null))
             {
-                global::System.Collections.Generic.List<uint> items = form;
-                int count = items.Count;
+                int count = form.Count;
                 global::OneBuf.ProtoWriter.WriteUInt16((ushort)count, destination);
-                foreach (uint item in items)
+                foreach (uint item in form)
                 {
                     global::OneBuf.ProtoWriter.WriteUInt32(item, destination);
                 }
@@ -201,11 +199,10 @@ namespace SanGuo.Protocol
             global::System.Collections.Generic.List<SanGuo.Protocol.HeroShowInfo> heros = instance.heros;
             if ((heros != null))
             {
-                global::System.Collections.Generic.List<SanGuo.Protocol.HeroShowInfo> items = heros;
-                int count = items.Count;
+                int count = heros.Count;
                 // The 16-bit count prefix comes before the hero records.
                 global::OneBuf.ProtoWriter.WriteUInt16((ushort)count, destination);
-                foreach (SanGuo.Protocol.HeroShowInfo item in items)
+                foreach (SanGuo.Protocol.HeroShowInfo item in heros)
                 {
                     WriteHeroShowInfo(item, destination);
                 }
@@ -215,10 +212,9 @@ namespace SanGuo.Protocol
             global::System.Collections.Generic.List<uint> form = instance.form;
             if ((form != null))
             {
-                global::System.Collections.Generic.List<uint> items = form;
-                int count = items.Count;
+                int count = form.Count;
                 global::OneBuf.ProtoWriter.WriteUInt16((ushort)count, destination);
-                foreach (uint item in items)
+                foreach (uint item in form)
                 {
                     global::OneBuf.ProtoWriter.WriteUInt32(item, destination);
                 }
@@ -328,12 +324,11 @@ namespace SanGuo.Protocol
             global::System.Collections.Generic.List<uint> vecForms = instance.vecForms;
             if ((vecForms != null))
             {
-                global::System.Collections.Generic.List<uint> items = vecForms;
                 // For example, three form ids produce the count 3 followed by the three ids in
                 // list order.
-                int count = items.Count;
+                int count = vecForms.Count;
                 global::OneBuf.ProtoWriter.WriteUInt16((ushort)count, destination);
-                foreach (uint item in items)
+                foreach (uint item in vecForms)
                 {
                     global::OneBuf.ProtoWriter.WriteUInt32(item, destination);
                 }
@@ -695,10 +690,9 @@ namespace SanGuo.Protocol
             global::System.Collections.Generic.List<SanGuo.Protocol.MemberSummary> members = instance.members;
             if ((members != null))
             {
-                global::System.Collections.Generic.List<SanGuo.Protocol.MemberSummary> items = members;
-                int count = items.Count;
+                int count = members.Count;
                 global::OneBuf.ProtoWriter.WriteUInt16((ushort)count, destination);
-                foreach (SanGuo.Protocol.MemberSummary item in items)
+                foreach (SanGuo.Protocol.MemberSummary item in members)
                 {
                     WriteMemberSummary(item, destination);
                 }
@@ -883,10 +877,9 @@ namespace SanGuo.Protocol
             global::System.Collections.Generic.List<SanGuo.Protocol.IDCCampRes> vecCost = instance.vecCost;
             if ((vecCost != null))
             {
-                global::System.Collections.Generic.List<SanGuo.Protocol.IDCCampRes> items = vecCost;
-                int count = items.Count;
+                int count = vecCost.Count;
                 global::OneBuf.ProtoWriter.WriteUInt16((ushort)count, destination);
-                foreach (SanGuo.Protocol.IDCCampRes item in items)
+                foreach (SanGuo.Protocol.IDCCampRes item in vecCost)
                 {
                     WriteIDCCampRes(item, destination);
                 }
@@ -895,10 +888,9 @@ namespace SanGuo.Protocol
             global::System.Collections.Generic.List<SanGuo.Protocol.IDCCampRes> vecItemCost = instance.vecItemCost;
             if ((vecItemCost != null))
             {
-                global::System.Collections.Generic.List<SanGuo.Protocol.IDCCampRes> items = vecItemCost;
-                int count = items.Count;
+                int count = vecItemCost.Count;
                 global::OneBuf.ProtoWriter.WriteUInt16((ushort)count, destination);
-                foreach (SanGuo.Protocol.IDCCampRes item in items)
+                foreach (SanGuo.Protocol.IDCCampRes item in vecItemCost)
                 {
                     WriteIDCCampRes(item, destination);
                 }
@@ -1013,12 +1005,11 @@ namespace SanGuo.Protocol
             global::System.Collections.Generic.List<SanGuo.Protocol.RoleFormInfoWithPowerStar> vecFormDetial = instance.vecFormDetial;
             if ((vecFormDetial != null))
             {
-                global::System.Collections.Generic.List<SanGuo.Protocol.RoleFormInfoWithPowerStar> items = vecFormDetial;
-                int count = items.Count;
+                int count = vecFormDetial.Count;
                 // The outer count covers whole form records, not heroes or form ids. For example,
                 // a count of 2 means two complete records, each carrying its own counted lists.
                 global::OneBuf.ProtoWriter.WriteUInt16((ushort)count, destination);
-                foreach (SanGuo.Protocol.RoleFormInfoWithPowerStar item in items)
+                foreach (SanGuo.Protocol.RoleFormInfoWithPowerStar item in vecFormDetial)
                 {
                     WriteRoleFormInfoWithPowerStar(item, destination);
                 }

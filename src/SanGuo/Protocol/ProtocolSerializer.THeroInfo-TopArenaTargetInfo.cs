@@ -101,12 +101,11 @@ value.remainfightnum = source.ReadUInt16();
             List<IdCount> award = actual.award;
             if(award != null)
             {
-                List<IdCount> list = award;
                 // The count prefix is 16 bits wide; the cast keeps only the low 16 bits of
                 // list.Count.
-                int count = list.Count;
+                int count = award.Count;
                 ProtoWriter.WriteUInt16((ushort) count, dest);
-                foreach(IdCount vIdCount in list)
+                foreach(IdCount vIdCount in award)
                     WriteIdCount(vIdCount, dest);
             }
             else
@@ -177,10 +176,9 @@ value.type = source.ReadUInt32();
             List<IdCount> rewards = actual.rewards;
             if(rewards != null)
             {
-                List<IdCount> list = rewards;
-                int count = list.Count;
+                int count = rewards.Count;
                 ProtoWriter.WriteUInt16((ushort) count, dest);
-                foreach(IdCount vIdCount in list)
+                foreach(IdCount vIdCount in rewards)
                     WriteIdCount(vIdCount, dest);
             }
         }
