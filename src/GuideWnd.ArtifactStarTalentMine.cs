@@ -37,21 +37,21 @@ public partial class GuideWnd : BaseWnd
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                     {
-                        MainSceneWnd mAMediator = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd;
-                        if (mAMediator != null)
+                        MainSceneWnd mainSceneWnd = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd;
+                        if (mainSceneWnd != null)
                         {
-                            HeroProxy mAiProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+                            HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                             // SetHeroIndex returns the hero's position, which is passed to the
                             // hero list window as a string argument. The same hero id is used
                             // again in 413 to place the hand, so both places must name the same
                             // hero.
-                            int index = mAiProxy.SetHeroIndex(10020004);
+                            int index = heroProxy.SetHeroIndex(10020004);
                             Game.GetAudioManager().PlayUIAudio();
 
-                            // mAiProxy was already dereferenced on the line above, so this null
+                            // heroProxy was already dereferenced on the line above, so this null
                             // check only guards the request for the hero list.
-                            if (mAiProxy != null)
-                                mAiProxy.SendReqHeroList();
+                            if (heroProxy != null)
+                                heroProxy.SendReqHeroList();
 
                             Game.GetUIManager().OpenWnd(AllHeroWnd.NAME, true, true, index + "", EUILayer.MaxLayer);
                         }
@@ -70,18 +70,18 @@ public partial class GuideWnd : BaseWnd
                     {
                         lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
                         mGuideHandTips.SetActive(true);
-                        HeroProxy mALogicProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                        int aIndexs = mALogicProxy.SetHeroIndex(10020004);
+                        HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+                        int index = heroProxy.SetHeroIndex(10020004);
                         // Places the hand over the hero's slot in a grid six columns wide. Columns
                         // are 120 apart starting at x = -300 and rows are 170 apart starting at y
                         // = 170. For example, index 8 gives column 2 and row 1, so the hand goes
                         // to (-60, 0) with a size of 200x200. This writes over HandPosAndSize on
                         // the shared step object, so the value from the step data is lost.
-                        subGuideStep.HandPosAndSize = string.Format("{0},{1},200,200", -300 + (aIndexs % 6) * 120, 170 - aIndexs / 6 * 170);
+                        subGuideStep.HandPosAndSize = string.Format("{0},{1},200,200", -300 + (index % 6) * 120, 170 - index / 6 * 170);
                         mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                         {
-                            AllHeroWnd mAMedidatorw = Facade.RetrieveMediator(AllHeroWnd.NAME) as AllHeroWnd;
-                            mAMedidatorw.mAllHero.GuideHero();
+                            AllHeroWnd allHeroWnd = Facade.RetrieveMediator(AllHeroWnd.NAME) as AllHeroWnd;
+                            allHeroWnd.mAllHero.GuideHero();
                             ToNextGuide();
                         });
                     }
@@ -91,25 +91,25 @@ public partial class GuideWnd : BaseWnd
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                     {
-                        HeroSceneWnd mAMedidatorw = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
+                        HeroSceneWnd heroSceneWnd = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
                         // A click only advances the guide while the hero window is open and its
                         // main page is showing. Any other click leaves the step waiting.
-                        if (Game.GetUIManager().IsWndOpen(HeroSceneWnd.NAME) && mAMedidatorw.mHeroSceneWndComp.mainHeroWnd.activeSelf)
+                        if (Game.GetUIManager().IsWndOpen(HeroSceneWnd.NAME) && heroSceneWnd.mHeroSceneWndComp.mainHeroWnd.activeSelf)
                         {
-                            mAMedidatorw.mHeroSceneWndComp.SelectType(HeroSceneWndComponent.HeroType.Artifact);
+                            heroSceneWnd.mHeroSceneWndComp.SelectType(HeroSceneWndComponent.HeroType.Artifact);
                             ToNextGuide();
                         }
                     });
                     break;
                 case 415:
                     lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
-                    HeroSceneWnd mAMedidatorww = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
+                    HeroSceneWnd heroScene = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
                     if (Game.GetUIManager().IsWndOpen(HeroSceneWnd.NAME))
                     {
                         // When no weapon is equipped, the weapon steps are skipped by advancing at
                         // once. If the hero window is closed, nothing happens and the step stays
                         // put.
-                        if (mAMedidatorww.mHeroSceneWndComp.heroArtifactWnd.equipDic.ContainsKey((int)HeroArtifactWnd.EnumArtifactType.WEAPON))
+                        if (heroScene.mHeroSceneWndComp.heroArtifactWnd.equipDic.ContainsKey((int)HeroArtifactWnd.EnumArtifactType.WEAPON))
                         {
                             // 第一个
                             mGuideHandTips.SetActive(true);
@@ -118,7 +118,7 @@ public partial class GuideWnd : BaseWnd
                                 // A new GameObject, named by the weapon type's numeric value,
                                 // serves as the click sender. The artifact window reads the type
                                 // from the sender's name.
-                                mAMedidatorww.mHeroSceneWndComp.heroArtifactWnd.MSGOpenArtifactMainWnd(new GameObject(HeroArtifactWnd.EnumArtifactType.WEAPON.ToString("D")));
+                                heroScene.mHeroSceneWndComp.heroArtifactWnd.MSGOpenArtifactMainWnd(new GameObject(HeroArtifactWnd.EnumArtifactType.WEAPON.ToString("D")));
                                 ToNextGuide();
                             });
                         }
@@ -140,13 +140,13 @@ public partial class GuideWnd : BaseWnd
                             // delay, no hand is shown and this sub-step does not move on.
                             Game.GetTimeManager().TimeDelay(0.5f, () =>
                             {
-                                HeroArtifactWnd mAMedidatorww6 = Facade.RetrieveMediator(HeroArtifactWnd.NAME) as HeroArtifactWnd;
-                                if (mAMedidatorww6 != null)
+                                HeroArtifactWnd heroArtifactWnd = Facade.RetrieveMediator(HeroArtifactWnd.NAME) as HeroArtifactWnd;
+                                if (heroArtifactWnd != null)
                                 {
                                     mGuideHandTips.SetActive(true);
                                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                                     {
-                                        mAMedidatorww6.mAtrifacrWnd.mainWnd.MSGStarWnd(null);
+                                        heroArtifactWnd.mAtrifacrWnd.mainWnd.MSGStarWnd(null);
                                         ToNextGuide();
                                     });
                                 }
@@ -163,9 +163,9 @@ public partial class GuideWnd : BaseWnd
                     // has not been clicked yet.
                     TDGAMission.OnCompleted(GuideStep.EnumKeys.ARTIFACTSTAR.ToString("G"));
 
-                    GameServerProxy aGameServerProxy0 = Facade.RetrieveProxy(GameServerProxy.NAME) as GameServerProxy;
-                    if (aGameServerProxy0 != null)
-                        aGameServerProxy0.SendRecordGuidePoint(44);
+                    GameServerProxy gameServerProxy = Facade.RetrieveProxy(GameServerProxy.NAME) as GameServerProxy;
+                    if (gameServerProxy != null)
+                        gameServerProxy.SendRecordGuidePoint(44);
 
                     break;
                 case 417:
@@ -215,15 +215,15 @@ public partial class GuideWnd : BaseWnd
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                     {
-                        MainSceneWnd mAMediator = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd;
-                        if (mAMediator != null)
+                        MainSceneWnd mainSceneWnd = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd;
+                        if (mainSceneWnd != null)
                         {
-                            HeroProxy mAiProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                            int index = mAiProxy.SetHeroIndex(10020004);
+                            HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+                            int index = heroProxy.SetHeroIndex(10020004);
                             Game.GetAudioManager().PlayUIAudio();
 
-                            if (mAiProxy != null)
-                                mAiProxy.SendReqHeroList();
+                            if (heroProxy != null)
+                                heroProxy.SendReqHeroList();
 
                             Game.GetUIManager().OpenWnd(AllHeroWnd.NAME, true, true, index + "", EUILayer.MaxLayer);
                         }
@@ -241,15 +241,15 @@ public partial class GuideWnd : BaseWnd
                     {
                         lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
                         mGuideHandTips.SetActive(true);
-                        HeroProxy mALogicProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                        int aIndexs = mALogicProxy.SetHeroIndex(10020004);
+                        HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+                        int index = heroProxy.SetHeroIndex(10020004);
                         // Uses the same six-column grid as 413. For example, index 0 puts the hand
                         // at (-300, 170).
-                        subGuideStep.HandPosAndSize = string.Format("{0},{1},200,200", -300 + (aIndexs % 6) * 120, 170 - aIndexs / 6 * 170);
+                        subGuideStep.HandPosAndSize = string.Format("{0},{1},200,200", -300 + (index % 6) * 120, 170 - index / 6 * 170);
                         mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                         {
-                            AllHeroWnd mAMedidatorw = Facade.RetrieveMediator(AllHeroWnd.NAME) as AllHeroWnd;
-                            mAMedidatorw.mAllHero.GuideHero();
+                            AllHeroWnd allHeroWnd = Facade.RetrieveMediator(AllHeroWnd.NAME) as AllHeroWnd;
+                            allHeroWnd.mAllHero.GuideHero();
                             ToNextGuide();
                         });
                     }
@@ -259,12 +259,12 @@ public partial class GuideWnd : BaseWnd
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                     {
-                        HeroSceneWnd mAMedidatorw = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
+                        HeroSceneWnd heroSceneWnd = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
                         // Advances only when the hero window's main page is active. It then
                         // switches to the talent tab.
-                        if (Game.GetUIManager().IsWndOpen(HeroSceneWnd.NAME) && mAMedidatorw.mHeroSceneWndComp.mainHeroWnd.activeSelf)
+                        if (Game.GetUIManager().IsWndOpen(HeroSceneWnd.NAME) && heroSceneWnd.mHeroSceneWndComp.mainHeroWnd.activeSelf)
                         {
-                            mAMedidatorw.mHeroSceneWndComp.SelectType(HeroSceneWndComponent.HeroType.Talent);
+                            heroSceneWnd.mHeroSceneWndComp.SelectType(HeroSceneWndComponent.HeroType.Talent);
                             ToNextGuide();
                         }
                     });
@@ -281,14 +281,14 @@ public partial class GuideWnd : BaseWnd
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                     {
-                        HeroSceneWnd mAMedidatorw = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
-                        mAMedidatorw.mHeroSceneWndComp.heroTalentWnd.MSGTalent(null);    // 点击打开天赋界面
+                        HeroSceneWnd heroSceneWnd = Facade.RetrieveMediator(HeroSceneWnd.NAME) as HeroSceneWnd;
+                        heroSceneWnd.mHeroSceneWndComp.heroTalentWnd.MSGTalent(null);    // 点击打开天赋界面
 
                         TDGAMission.OnCompleted(GuideStep.EnumKeys.TALENT.ToString("G"));
 
-                        GameServerProxy aGameServerProxy0 = Facade.RetrieveProxy(GameServerProxy.NAME) as GameServerProxy;
-                        if (aGameServerProxy0 != null)
-                            aGameServerProxy0.SendRecordGuidePoint(39);
+                        GameServerProxy gameServerProxy = Facade.RetrieveProxy(GameServerProxy.NAME) as GameServerProxy;
+                        if (gameServerProxy != null)
+                            gameServerProxy.SendRecordGuidePoint(39);
 
                         ToNextGuide();
                         // Unlike the artifact guide, inHeroGuide is cleared here in 276, one
@@ -333,9 +333,9 @@ public partial class GuideWnd : BaseWnd
                     lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
                     // Hides other panels before the hand points at the mine entry. The same
                     // mediator is captured for the delayed click below.
-                    MainSceneWnd mAMedidatorw = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd; // 隐藏其他界面
-                    if (mAMedidatorw != null)
-                        mAMedidatorw.ClickMenuInterior();
+                    MainSceneWnd mainSceneWnd = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd; // 隐藏其他界面
+                    if (mainSceneWnd != null)
+                        mainSceneWnd.ClickMenuInterior();
 
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
@@ -344,7 +344,7 @@ public partial class GuideWnd : BaseWnd
                         // window opens. If the mediator was null, this call throws.
                         Game.GetTimeManager().TimeDelay(0.2f, () =>
                         {
-                            mAMedidatorw.OpenMine(null);
+                            mainSceneWnd.OpenMine(null);
                             ToNextGuide();
                         });
                     });
@@ -358,12 +358,12 @@ public partial class GuideWnd : BaseWnd
                         mGuideHandTips.SetActive(true);
                         mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                         {
-                            CampResWnd mAMediator = Facade.RetrieveMediator(CampResWnd.NAME) as CampResWnd;
+                            CampResWnd campResWnd = Facade.RetrieveMediator(CampResWnd.NAME) as CampResWnd;
                             // If the camp resource window is not open when clicked, the guide does
                             // not move on.
-                            if (mAMediator != null)
+                            if (campResWnd != null)
                             {
-                                mAMediator.mCampResWndCmp.NewHandUnlock((int)MineProxy.EnumServerMineType.WELLS);
+                                campResWnd.mCampResWndCmp.NewHandUnlock((int)MineProxy.EnumServerMineType.WELLS);
                                 ToNextGuide();
                             }
                         });
@@ -374,10 +374,10 @@ public partial class GuideWnd : BaseWnd
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                     {
-                        CampResWnd mAMediator = Facade.RetrieveMediator(CampResWnd.NAME) as CampResWnd;
-                        if (mAMediator != null)
+                        CampResWnd campResWnd = Facade.RetrieveMediator(CampResWnd.NAME) as CampResWnd;
+                        if (campResWnd != null)
                         {
-                            mAMediator.mCampResWndCmp.NewHandHarvest((int)MineProxy.EnumServerMineType.WELLS);
+                            campResWnd.mCampResWndCmp.NewHandHarvest((int)MineProxy.EnumServerMineType.WELLS);
                             ToNextGuide();
                         }
                     });
@@ -387,10 +387,10 @@ public partial class GuideWnd : BaseWnd
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                     {
-                        CampResWnd mAMediator = Facade.RetrieveMediator(CampResWnd.NAME) as CampResWnd;
-                        if (mAMediator != null)
+                        CampResWnd campResWnd = Facade.RetrieveMediator(CampResWnd.NAME) as CampResWnd;
+                        if (campResWnd != null)
                         {
-                            mAMediator.mCampResWndCmp.NewHandClick((int)MineProxy.EnumServerMineType.WELLS);
+                            campResWnd.mCampResWndCmp.NewHandClick((int)MineProxy.EnumServerMineType.WELLS);
 
                             // Completion and guide point 30 are recorded only after the harvested
                             // mine has been clicked, and only if the window still exists.
@@ -430,16 +430,16 @@ public partial class GuideWnd : BaseWnd
                     lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
                     // Same layout as the grain mine guide, but for the gem mine. The steps go
                     // unlock, harvest, then a closing tip.
-                    MainSceneWnd mAMediator0 = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd; // 隐藏其他界面
-                    if (mAMediator0 != null)
-                        mAMediator0.ClickMenuInterior();
+                    MainSceneWnd mainSceneWnd = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd; // 隐藏其他界面
+                    if (mainSceneWnd != null)
+                        mainSceneWnd.ClickMenuInterior();
 
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                     {
                         Game.GetTimeManager().TimeDelay(0.2f, () =>
                         {
-                            mAMediator0.OpenMine(null);
+                            mainSceneWnd.OpenMine(null);
                             ToNextGuide();
                         });
                     });
@@ -451,10 +451,10 @@ public partial class GuideWnd : BaseWnd
                         mGuideHandTips.SetActive(true);
                         mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                         {
-                            CampResWnd mAMediator = Facade.RetrieveMediator(CampResWnd.NAME) as CampResWnd;
-                            if (mAMediator != null)
+                            CampResWnd campResWnd = Facade.RetrieveMediator(CampResWnd.NAME) as CampResWnd;
+                            if (campResWnd != null)
                             {
-                                mAMediator.mCampResWndCmp.NewHandUnlock((int)MineProxy.EnumServerMineType.SHARDS);
+                                campResWnd.mCampResWndCmp.NewHandUnlock((int)MineProxy.EnumServerMineType.SHARDS);
                                 ToNextGuide();
                             }
                         });
@@ -465,10 +465,10 @@ public partial class GuideWnd : BaseWnd
                     mGuideHandTips.SetActive(true);
                     mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
                     {
-                        CampResWnd mAMediator = Facade.RetrieveMediator(CampResWnd.NAME) as CampResWnd;
-                        if (mAMediator != null)
+                        CampResWnd campResWnd = Facade.RetrieveMediator(CampResWnd.NAME) as CampResWnd;
+                        if (campResWnd != null)
                         {
-                            mAMediator.mCampResWndCmp.NewHandHarvest((int)MineProxy.EnumServerMineType.SHARDS);
+                            campResWnd.mCampResWndCmp.NewHandHarvest((int)MineProxy.EnumServerMineType.SHARDS);
 
                             // In the gem mine guide, completion and guide point 43 come on the
                             // harvest step. There is no click step like 185.
@@ -517,9 +517,9 @@ public partial class GuideWnd : BaseWnd
                     // player.
                     Game.GetTimeManager().TimeDelay(0.2f, () =>
                     {
-                        MainSceneWnd mAMediator = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd; // 隐藏其他界面
-                        if (mAMediator != null)
-                            mAMediator.ClickMenuBtn();
+                        MainSceneWnd mainSceneWnd = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd; // 隐藏其他界面
+                        if (mainSceneWnd != null)
+                            mainSceneWnd.ClickMenuBtn();
 
                         ToNextGuide();
                     });
@@ -531,14 +531,14 @@ public partial class GuideWnd : BaseWnd
                     {
                         // 进入阵营战场景
                         ToNextGuide(false);
-                        MainSceneWnd mAMediator = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd;
-                        if (mAMediator != null)
+                        MainSceneWnd mainSceneWnd = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd;
+                        if (mainSceneWnd != null)
                         {
                             // The full-screen collider blocks input while guidePath drives the
                             // walk to NPC7. It is hidden again when 194 begins.
                             mGuideScreenCollider.SetActive(true);
                             guideProxy.guidePath = true;
-                            mAMediator.ClickMenuSpr(AgentLocomotion.EnumNPCChoose.NPC7.ToString("G"));
+                            mainSceneWnd.ClickMenuSpr(AgentLocomotion.EnumNPCChoose.NPC7.ToString("G"));
                         }
                     });
                     break;
@@ -547,9 +547,9 @@ public partial class GuideWnd : BaseWnd
                     mGuideScreenCollider.SetActive(false);
                     Game.GetTimeManager().TimeDelay(0.3f, () =>
                     {
-                        PlayerProxy mAiProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+                        PlayerProxy playerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                         // 未加入国家 不进入阵营战场景
-                        if (mAiProxy.playerBaseInfo.campID == 0)
+                        if (playerProxy.playerBaseInfo.campID == 0)
                         {
                             ToNextGuide();
                         }
