@@ -45,7 +45,7 @@ public partial class GuideWnd : BaseWnd
                             // hero list window as a string argument. The same hero id is used
                             // again in 413 to place the hand, so both places must name the same
                             // hero.
-                            int index = heroProxy.SetHeroIndex(10020004);
+                            int index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
                             Game.GetAudioManager().PlayUIAudio();
 
                             // heroProxy was already dereferenced on the line above, so this null
@@ -71,7 +71,7 @@ public partial class GuideWnd : BaseWnd
                         lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
                         mGuideHandTips.SetActive(true);
                         HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                        int index = heroProxy.SetHeroIndex(10020004);
+                        int index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
                         // Places the hand over the hero's slot in a grid six columns wide. Columns
                         // are 120 apart starting at x = -300 and rows are 170 apart starting at y
                         // = 170. For example, index 8 gives column 2 and row 1, so the hand goes
@@ -178,7 +178,7 @@ public partial class GuideWnd : BaseWnd
                         // pick the next guide, then send notification 1310729, and only then clear
                         // inHeroGuide.
                         guideProxy.ReadyForGuide();
-                        SendNotification(1310729);
+                        SendNotification(GUIDE_STEP_CHANGED);
                         GuideProxy.inHeroGuide = false;
                     }, subGuideStep.ShowBG == 1 ? true : false);
                     break;
@@ -219,7 +219,7 @@ public partial class GuideWnd : BaseWnd
                         if (mainSceneWnd != null)
                         {
                             HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                            int index = heroProxy.SetHeroIndex(10020004);
+                            int index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
                             Game.GetAudioManager().PlayUIAudio();
 
                             if (heroProxy != null)
@@ -242,7 +242,7 @@ public partial class GuideWnd : BaseWnd
                         lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
                         mGuideHandTips.SetActive(true);
                         HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                        int index = heroProxy.SetHeroIndex(10020004);
+                        int index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
                         // Uses the same six-column grid as 413. For example, index 0 puts the hand
                         // at (-300, 170).
                         subGuideStep.HandPosAndSize = string.Format("{0},{1},200,200", -300 + (index % 6) * 120, 170 - index / 6 * 170);
@@ -304,7 +304,7 @@ public partial class GuideWnd : BaseWnd
                         // After the last tip, hands control back to the guide system and sends
                         // notification 1310729.
                         guideProxy.ReadyForGuide();
-                        SendNotification(1310729);
+                        SendNotification(GUIDE_STEP_CHANGED);
                     }, subGuideStep.ShowBG == 1 ? true : false);
                     break;
             }
@@ -560,7 +560,7 @@ public partial class GuideWnd : BaseWnd
                             {
                                 // The scene is entered only when the loading fade-in ends.
                                 // ToNextGuide is called at once, before the scene has loaded.
-                                Facade.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(() =>
+                                Facade.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(() =>
                                     {
                                         CampGrainScene sCampScene = Game.GetScenesManager().GetCampGrainScene();
                                         sCampScene.EnterScene(CampGrainScene.NAME);

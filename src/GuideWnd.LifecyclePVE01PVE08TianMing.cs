@@ -270,9 +270,9 @@ public partial class GuideWnd : BaseWnd
 						HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                         // heroProxy is used here before the null check a few lines below, so that
                         // check never protects this call.
-                        int guide_index = heroProxy.SetHeroIndex(10020004);
+                        int guide_index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
 
-						Game.GetAudioManager().PlayUIAudio(1001);
+						Game.GetAudioManager().PlayUIAudio(GameConst.UIAudioID);
 
 						if (heroProxy != null)
 						{
@@ -289,7 +289,7 @@ public partial class GuideWnd : BaseWnd
 				lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
 				mGuideHandTips.SetActive(true);
 				HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-				int guide_index = heroProxy.SetHeroIndex(10020004);
+				int guide_index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
 				// Places the hand over the hero's cell in a 6-column grid. Example: index 8 gives
 				// column 2 and row 1, so x = -300 + 2*120 = -60 and y = 170 - 170 = 0.
 				subGuideStep.HandPosAndSize = string.Format("{0},{1},200,200", -300 + guide_index % 6 * 120, 170 - guide_index / 6 * 170);

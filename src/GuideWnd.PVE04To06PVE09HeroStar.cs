@@ -1252,8 +1252,8 @@ public partial class GuideWnd : BaseWnd
                                     // and step 73 calls SetHeroIndex with the same hero id to
                                     // place the hand on the same slot. The two ids must stay the
                                     // same.
-                                    int index = heroProxy.SetHeroIndex(10020004u);
-                                    Game.GetAudioManager().PlayUIAudio(1001, 0.0f);
+                                    int index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
+                                    Game.GetAudioManager().PlayUIAudio(GameConst.UIAudioID, 0.0f);
 
                                     if (heroProxy != null)
                                     {
@@ -1292,7 +1292,7 @@ public partial class GuideWnd : BaseWnd
                         // drops 170 per row. For example, index 7 is column 1, row 1, which gives
                         // "-180,0,200,200". The HandPosAndSize set here replaces the one from the
                         // step data before it reaches the hand tip.
-                        int index = heroProxy.SetHeroIndex(10020004u);
+                        int index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
 
                         //第index位
 

@@ -30,8 +30,8 @@ public partial class GuideWnd : BaseWnd
                 if (mainSceneWnd != null)
                 {
                     HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                    int index = heroProxy.SetHeroIndex(10020004u);
-					Game.GetAudioManager().PlayUIAudio(1001);
+                    int index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
+					Game.GetAudioManager().PlayUIAudio(GameConst.UIAudioID);
                     if (heroProxy != null)
 						heroProxy.SendReqHeroList();
                     Game.GetUIManager().OpenWnd(AllHeroWnd.NAME, true, true, index + "", EUILayer.MaxLayer);
@@ -45,7 +45,7 @@ public partial class GuideWnd : BaseWnd
                 lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
                 mGuideHandTips.SetActive(true);
                 HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-                int index = heroProxy.SetHeroIndex(10020004u);
+                int index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
                 subGuideStep.HandPosAndSize = string.Format("{0},{1},200,200", -300 + index % 6 * 120, 170 - index / 6 * 170);
                 mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, delegate() {
                     AllHeroWnd allHeroWnd = Facade.RetrieveMediator(AllHeroWnd.NAME) as AllHeroWnd;
@@ -245,7 +245,7 @@ public partial class GuideWnd : BaseWnd
             {
                 if (Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME) || Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME))
                 {
-					Game.GetAudioManager().PlayUIAudio(1001);
+					Game.GetAudioManager().PlayUIAudio(GameConst.UIAudioID);
                     TaskWnd.s_taskType = global::TaskProxy.TaskType.DailyTask;
                     TaskProxy taskProxy = Facade.RetrieveProxy("TaskProxy") as TaskProxy;
                     taskProxy.SendReqDailyTaskList();
@@ -304,7 +304,7 @@ public partial class GuideWnd : BaseWnd
             {
                 if (Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME) || Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME))
                 {
-					Game.GetAudioManager().PlayUIAudio(1001);
+					Game.GetAudioManager().PlayUIAudio(GameConst.UIAudioID);
                     global::TaskWnd.s_taskType = global::TaskProxy.TaskType.DailyTask;
                     TaskProxy taskProxy = Facade.RetrieveProxy("TaskProxy") as TaskProxy;
                     taskProxy.SendReqDailyTaskList();
@@ -361,7 +361,7 @@ public partial class GuideWnd : BaseWnd
             {
                 if (Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME) || Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME))
                 {
-					Game.GetAudioManager().PlayUIAudio(1001);
+					Game.GetAudioManager().PlayUIAudio(GameConst.UIAudioID);
                     global::TaskWnd.s_taskType = global::TaskProxy.TaskType.DailyTask;
                     TaskProxy taskProxy = Facade.RetrieveProxy("TaskProxy") as TaskProxy;
                     taskProxy.SendReqDailyTaskList();
@@ -418,7 +418,7 @@ public partial class GuideWnd : BaseWnd
             {
                 if (Game.GetUIManager().IsWndOpen(MainSceneWnd.NAME) || Game.GetUIManager().IsWndOpen(PVEUIWnd.NAME))
                 {
-					Game.GetAudioManager().PlayUIAudio(1001);
+					Game.GetAudioManager().PlayUIAudio(GameConst.UIAudioID);
 					TaskWnd.s_taskType = global::TaskProxy.TaskType.Task;
                     TaskProxy taskProxy = Facade.RetrieveProxy("TaskProxy") as TaskProxy;
 					if(taskProxy != null)

@@ -406,7 +406,7 @@ public partial class GuideWnd : BaseWnd
                             // receives it as a string, and sub-step 103 uses it again to place the
                             // hand.
                             int index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
-                            Game.GetAudioManager().PlayUIAudio(1001);
+                            Game.GetAudioManager().PlayUIAudio(GameConst.UIAudioID);
                             //打开武将界面之前先客户端丢包修复一下
                             if (heroProxy != null)
                                 heroProxy.SendReqHeroList();
@@ -534,7 +534,7 @@ public partial class GuideWnd : BaseWnd
                         {
                             HeroProxy heroProxy = this.Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                             int index = heroProxy.SetHeroIndex(MAIN_HERO_UID);
-                            Game.GetAudioManager().PlayUIAudio(1001);
+                            Game.GetAudioManager().PlayUIAudio(GameConst.UIAudioID);
                             //打开武将界面之前先客户端丢包修复一下
                             if (heroProxy != null)
                                 heroProxy.SendReqHeroList();
