@@ -87,7 +87,6 @@ public partial class GuideWnd : BaseWnd
 			else if (guideProxy.topForceGuideStep.curSubGuideID == 12)
 			{
 				lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
-				TimeManager.DelayCallback TimeDelay = null;
 				// The 0.2 s delay gives the main screen time to settle before its menu button is
 				// pressed on the player's behalf.
 				Game.GetTimeManager().TimeDelay(0.2f, () =>
@@ -98,7 +97,7 @@ public partial class GuideWnd : BaseWnd
 						mainWnd.GuideClickMenu2Btn();
 					}
 					ToNextGuide();
-				}, TimeDelay);
+				});
 			}
 			else if (guideProxy.topForceGuideStep.curSubGuideID == 13)
 			{
@@ -169,7 +168,6 @@ public partial class GuideWnd : BaseWnd
 			else if (guideProxy.topForceGuideStep.curSubGuideID == 17)
 			{
 				lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
-				TimeManager.DelayCallback TimeDelay = null;
 				// The 0.25 s delay lets the embattle window open; if it is still not open by then,
 				// this sub-step does nothing and the guide stalls here.
 				Game.GetTimeManager().TimeDelay(0.25f, () =>
@@ -199,13 +197,12 @@ public partial class GuideWnd : BaseWnd
 							}
 						}
 					}
-				}, TimeDelay);
+				});
 			}
 			else if (guideProxy.topForceGuideStep.curSubGuideID == 18)
 			{
 				lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
 				mGuidePVE.SetActive(false);
-				TimeManager.DelayCallback TimeDelay = null;
 				Game.GetTimeManager().TimeDelay(0.2f, () =>
 				{
 					mGuideHandTips.SetActive(true);
@@ -231,7 +228,7 @@ public partial class GuideWnd : BaseWnd
 						}
 						ToNextGuide();
 					});
-				}, TimeDelay);
+				});
 			}
 		}
 	}
@@ -390,7 +387,6 @@ public partial class GuideWnd : BaseWnd
 			else if (guideProxy.topForceGuideStep.curSubGuideID == 132)
 			{
 				lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
-				TimeManager.DelayCallback TimeDelay = null;
 				Game.GetTimeManager().TimeDelay(0.2f, () =>
 				{
 					MainSceneWnd mainWnd = Facade.RetrieveMediator(MainSceneWnd.NAME) as MainSceneWnd;
@@ -399,7 +395,7 @@ public partial class GuideWnd : BaseWnd
 						mainWnd.GuideClickMenu2Btn();
 					}
 					ToNextGuide();
-				}, TimeDelay);
+				});
 			}
 			else if (guideProxy.topForceGuideStep.curSubGuideID == 133)
 			{
@@ -478,7 +474,6 @@ public partial class GuideWnd : BaseWnd
 			{
 				lastSubGuideID = guideProxy.topForceGuideStep.curSubGuideID;
 				mGuidePVE.SetActive(false);
-				TimeManager.DelayCallback TimeDelay = null;
 				Game.GetTimeManager().TimeDelay(0.2f, () =>
 				{
 					mGuideHandTips.SetActive(true);
@@ -500,7 +495,7 @@ public partial class GuideWnd : BaseWnd
 						}
 						ToNextGuide();
 					});
-				}, TimeDelay);
+				});
 			}
 		}
 	}
