@@ -126,10 +126,10 @@ public partial class GuideWnd : BaseWnd
 				mGuideHandTips.SetActive(true);
 				mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
 				{
-					PVEUIWnd pvePath = Facade.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd;
-					// pvePath is not null-checked here, so this relies on the PVE window having
+					PVEUIWnd pveUIWnd = Facade.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd;
+					// pveUIWnd is not null-checked here, so this relies on the PVE window having
 					// been opened by the previous sub-step.
-					pvePath.OpenChapter(20101);
+					pveUIWnd.OpenChapter(20101);
 					ToNextGuide();
 				});
 			}
@@ -424,8 +424,8 @@ public partial class GuideWnd : BaseWnd
 				mGuideHandTips.SetActive(true);
 				mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
 				{
-					PVEUIWnd pvePath = Facade.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd;
-					pvePath.OpenMapByLevel(2);
+					PVEUIWnd pveUIWnd = Facade.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd;
+					pveUIWnd.OpenMapByLevel(2);
 					ToNextGuide();
 				});
 			}
@@ -435,10 +435,10 @@ public partial class GuideWnd : BaseWnd
 				mGuideHandTips.SetActive(true);
 				mGuideHandTips.GetComponent<UI_GuideHandTips>().SetSubGuideStep(subGuideStep, false, Vector2.zero, true, () =>
 				{
-					PVEUIWnd pvePath = Facade.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd;
-					if (pvePath != null)
+					PVEUIWnd pveUIWnd = Facade.RetrieveMediator(PVEUIWnd.NAME) as PVEUIWnd;
+					if (pveUIWnd != null)
 					{
-						pvePath.OpenChapter(20201);
+						pveUIWnd.OpenChapter(20201);
 					}
 					ToNextGuide();
 				});

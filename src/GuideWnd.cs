@@ -104,13 +104,13 @@ public partial class GuideWnd : BaseWnd
                     //收到通知时，自动判断是否当前步骤改变，如没改变则无视
                     if (guideProxy.topForceGuideStep != null)
                     {
-                        bool doSth = false;
+                        bool hasHandler = false;
                         GuideSubStep subStep = DBStore.instance.getGuideSubStep(guideProxy.topForceGuideStep.curSubGuideID);
                         // Guide IDs with no handler here get nothing from this window, and the
                         // main scene tips below stay as they are.
                         if (mHandleSubGuideStepDic.ContainsKey(guideProxy.topForceGuideStep.guideID))
                         {
-                            doSth = true;
+                            hasHandler = true;
                             // A notification repeats the same sub-step more than once, so a
                             // handler runs only when the sub-step ID differs from the last one a
                             // handler recorded.
@@ -121,7 +121,7 @@ public partial class GuideWnd : BaseWnd
                         }
 
                         //PVE引导用自己的UI
-                        if (doSth)
+                        if (hasHandler)
                         {
                             // While this window drives a guide, the main scene's own hand and task
                             // tips are hidden so two pointers never show at once.
@@ -332,8 +332,8 @@ public partial class GuideWnd : BaseWnd
                         // its scene are loaded. Otherwise the tap is ignored.
                         if (Game.GetUIManager().IsWndOpen(TalentChooseCardWnd.NAME) && Game.GetScenesManager().IsSceneLoaded(TalentChooseCardScene.NAME))
                         {
-                            TalentChooseCardWnd mBoxWnd = this.Facade.RetrieveMediator(TalentChooseCardWnd.NAME) as TalentChooseCardWnd;
-                            mBoxWnd.mTalentChooseCardWndComp.OnClickContinuousShootingBtn(null);
+                            TalentChooseCardWnd talentChooseCardWnd = this.Facade.RetrieveMediator(TalentChooseCardWnd.NAME) as TalentChooseCardWnd;
+                            talentChooseCardWnd.mTalentChooseCardWndComp.OnClickContinuousShootingBtn(null);
                             ToNextGuide(true);
 
                             //秒云数据收集
