@@ -142,10 +142,10 @@ public class HeroInfo : MonoBehaviour
                 {
                     if (child.GetComponent<UISprite>() != null)
                     {
-                        UISprite temp = child.GetComponent<UISprite>();
+                        UISprite sprite = child.GetComponent<UISprite>();
                         // Raising every sprite depth by 10 keeps the flying icon drawn above
                         // neighbouring widgets.
-                        temp.depth = temp.depth + 10;
+                        sprite.depth = sprite.depth + 10;
                     }
                 }
                 // Moves from the cell to -pos; the finished callback then runs continiuShow.
@@ -219,13 +219,13 @@ public class HeroInfo : MonoBehaviour
         tw.ignoreTimeScale = false;
         if (isCallback)
         {
-            EventDelegate tmp = new EventDelegate();
-            tmp.target = this;
+            EventDelegate continueDelegate = new EventDelegate();
+            continueDelegate.target = this;
             // NGUI calls the method by name, so renaming continiuShow breaks the chain without an
             // error.
-            tmp.methodName = "continiuShow";
+            continueDelegate.methodName = "continiuShow";
 
-            tw.onFinished.Add(tmp);
+            tw.onFinished.Add(continueDelegate);
         }
        
         

@@ -94,14 +94,14 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 		UIbg.SetDimensions(width,height);
 		InitSpeakingContent();
 		speakingCount = speakingContent.Count;
-		RecruitBase rec = DBStore.instance.getRecruitBase(3);
+		RecruitBase tenRec = DBStore.instance.getRecruitBase(3);
 		// TryParse leaves the cost at 0 on bad data, and a cost of 0 makes the matching diamond or
 		// friend-point check always pass.
-		int.TryParse(rec.Value, out m_tenUse);
+		int.TryParse(tenRec.Value, out m_tenUse);
 		RecruitBase oneRec = DBStore.instance.getRecruitBase(2);
 		int.TryParse(oneRec.Value, out m_oneUse);
-		RecruitBase fri = DBStore.instance.getRecruitBase(33);
-		int.TryParse(fri.Value, out m_Friend);
+		RecruitBase friendRec = DBStore.instance.getRecruitBase(33);
+		int.TryParse(friendRec.Value, out m_Friend);
 		InitHeroNameList ();
 		// The result panels start hidden, as the window's prefab holds them, until a recruit
 		// answer shows one of them.
@@ -120,8 +120,8 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 			
 			for (int i = 0; i < data.Count; i++)
 			{
-				Hero he = DBStore.instance.getHero(data[i].HeroID);
-				if (!string.IsNullOrEmpty(he.AngerIcon))
+				Hero hero = DBStore.instance.getHero(data[i].HeroID);
+				if (!string.IsNullOrEmpty(hero.AngerIcon))
 				{
 					heroNameList.Add(data[i]);
 				}		
@@ -256,13 +256,13 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 		NGTRecruitHero temp;
 		// A new Random per call is seeded from the clock, so two shuffles made within the same
 		// tick can produce the same order.
-		System.Random rm = new System.Random();
+		System.Random random = new System.Random();
 		for (int i = 0; i < cards.Count; i++)
 		{
 			// Fisher-Yates shuffle: index i fixes slot Count-1-i by swapping it with a random slot
 			// in [0, Count-1-i), which Next's exclusive upper bound gives. With 10 cards the first
 			// pass picks from slots 0..9 and fills slot 9.
-			randomIndex = rm.Next(0, cards.Count - i);
+			randomIndex = random.Next(0, cards.Count - i);
 			temp = cards[randomIndex];
 			cards[randomIndex] = cards[cards.Count - 1 - i];
 			cards[cards.Count - 1 - i] = temp;
@@ -282,18 +282,18 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 		compoent.texture.mainTexture = tex;
 		compoent.camera.targetTexture = tex;
 
-		NGTRecruitHero temp = new NGTRecruitHero();
-		temp.tid = (uint)tid;
+		NGTRecruitHero purpleHero = new NGTRecruitHero();
+		purpleHero.tid = (uint)tid;
 		// Only the first purple showing since IsShowTips was reset gets status 1; every later one
 		// gets 0.
 		if (HeroRecruitWnd.IsShowTips)
 		{
-			temp.status = (byte)0;
+			purpleHero.status = (byte)0;
 		}
 		else
 		{
 			HeroRecruitWnd.IsShowTips =  true;
-			temp.status = (byte)1;
+			purpleHero.status = (byte)1;
 		}
 		main.SetActive(false);
 		purplewnd.SetActive (true);
@@ -301,7 +301,7 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 		compoent.heroSpr.GetComponent<TweenScale> ().ResetToBeginning ();
 		compoent.heroSpr.gameObject.SetActive (false);
 		compoent.effects.SetActive (false);
-		compoent.ShowPurPleInfo (temp,true,0);
+		compoent.ShowPurPleInfo (purpleHero,true,0);
 	}
 
 	/// <summary>
@@ -311,12 +311,12 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 	public void IsHaveVouchers()
 	{
 		PlayerBagProxy proxy = (PlayerBagProxy)Facade.Instance.RetrieveProxy (PlayerBagProxy.NAME);
-		RecruitBase da = DBStore.instance.getRecruitBase(20);
-		RecruitBase re = DBStore.instance.getRecruitBase(30);
-		RecruitBase fri = DBStore.instance.getRecruitBase(31);
-		VouchersID = int.Parse (da.Value);
-		VochersID_Ten = int.Parse(re.Value); 
-		VochersID_Friend = int.Parse (fri.Value);
+		RecruitBase oneVoucherRec = DBStore.instance.getRecruitBase(20);
+		RecruitBase tenVoucherRec = DBStore.instance.getRecruitBase(30);
+		RecruitBase friendVoucherRec = DBStore.instance.getRecruitBase(31);
+		VouchersID = int.Parse (oneVoucherRec.Value);
+		VochersID_Ten = int.Parse(tenVoucherRec.Value); 
+		VochersID_Friend = int.Parse (friendVoucherRec.Value);
 		isHaveVouchers = false;
 		isHaveVouchers_Ten = false;
 		foreach(PlayerBagProxy.PackItem item in proxy.packItems.Values)
@@ -341,7 +341,7 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 		var playerInfoProxy = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
 		GameObject oneDia = PublicFunction.FindChildByNameInTager (diaUseOne.gameObject, "diamond");
 		GameObject TenDia = PublicFunction.FindChildByNameInTager (diaUseTen.gameObject, "diamond");
-		GameObject OneDiaTen = PublicFunction.FindChildByNameInTager (friendPoint.gameObject, "diamond");
+		GameObject friendDia = PublicFunction.FindChildByNameInTager (friendPoint.gameObject, "diamond");
 		// A voucher replaces the diamond cost. The icon is enlarged and wobbles once per second,
 		// and the label shows the voucher count instead of the price.
 		if (isHaveVouchers)
