@@ -490,10 +490,9 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 			// ten-draw does this.
 			Resources.UnloadUnusedAssets ();
 			System.GC.Collect ();
-			PlayerProxy proxyDiaNeed = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
 			// The diamond cost is recorded before the request is sent, and is only recorded when
 			// the player pays with diamonds, not with a voucher.
-			proxyDiaNeed.SetDiamondUse (PlayerProxy.DiamondUse.TEN_RECRUIT, 1, m_tenUse);
+			proxy.SetDiamondUse (PlayerProxy.DiamondUse.TEN_RECRUIT, 1, m_tenUse);
 			if (!sendNews)
 			{
 				HeroRecruitProxy.SendReqRecruit (1);
@@ -572,8 +571,7 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 			{
 				CancelInvoke ("InvockRepeadHeroPlay");
 				ResetMainShow ();
-				PlayerProxy proxyDiaNeed = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-				proxyDiaNeed.SetDiamondUse (PlayerProxy.DiamondUse.ONE_RECRUIT, 1, m_oneUse);
+				proxy.SetDiamondUse (PlayerProxy.DiamondUse.ONE_RECRUIT, 1, m_oneUse);
 				SendReqRecruitOne();			
 			}
 			else
