@@ -650,7 +650,7 @@ public class HeroRecruitWndComponent : MonoBehaviour {
 
 		GuideProxy guideWndProxy = (GuideProxy)Facade.Instance.RetrieveProxy("GuideProxy");
         // Guide step 101103 waits for this close to move the forced tutorial forward.
-        if (guideWndProxy.topForceGuideStep != null && guideWndProxy.topForceGuideStep.guideID == 101103 )
+        if (guideWndProxy.topForceGuideStep != null && guideWndProxy.topForceGuideStep.guideID == (int)GuideStep.EnumKeys.GuidePVE02 )
         {
             Facade.Instance.SendNotification((int)GuideProxy.ForceGuideEventEnum.chujibaozhihouguanbi_EVENT);
         }
