@@ -221,7 +221,7 @@ public class TopPVPRecordItemLegionPve : MonoBehaviour
     /// </summary>
     private void ShowIcon(GameObject iconPar, int heroId, IconType iconType, int count, int camptitle, float scale)
     {
-        GameObject iconTemp = null;
+        GameObject icon = null;
         Transform _parentTransform = iconPar.transform;
         bool isFound = false;
         for (int i = 0; i < _parentTransform.childCount; ++i)
@@ -229,7 +229,7 @@ public class TopPVPRecordItemLegionPve : MonoBehaviour
             GameObject child = _parentTransform.GetChild(i).gameObject;
             if (child.name == "IconPrefab(Clone)")
             {
-                iconTemp = Game.GetResourceManager().GetIconByKey(child, heroId, iconType, 10, IconSize.Thick);
+                icon = Game.GetResourceManager().GetIconByKey(child, heroId, iconType, 10, IconSize.Thick);
                 isFound = true;
             }
             else
@@ -239,25 +239,25 @@ public class TopPVPRecordItemLegionPve : MonoBehaviour
         }
         if (!isFound)
         {
-            iconTemp = Game.GetResourceManager().GetIconByKey(null, heroId, iconType, 10, IconSize.Thick);
+            icon = Game.GetResourceManager().GetIconByKey(null, heroId, iconType, 10, IconSize.Thick);
         }
-        if (iconTemp != null)
+        if (icon != null)
         {
-            BoxCollider box = iconTemp.GetComponent<BoxCollider>();
+            BoxCollider box = icon.GetComponent<BoxCollider>();
             if (box != null)
             {
                 box.enabled = true;
             }
 
             // The click opens this row's player profile, so the collider is switched on here.
-            UIEventListener.Get(iconTemp).onClick = onClickIcon;
+            UIEventListener.Get(icon).onClick = onClickIcon;
 
-            var _transform = iconTemp.transform;
+            var _transform = icon.transform;
             _transform.parent = iconPar.transform;
             _transform.localPosition = Vector3.zero;
             _transform.localRotation = Quaternion.identity;
             _transform.localScale = new Vector3(scale, scale, scale);
-            iconTemp.name = "IconPrefab(Clone)";
+            icon.name = "IconPrefab(Clone)";
 
             _transform.GetComponent<UIIconManager>().SetPlayerIcon(heroId, camptitle);
         }
