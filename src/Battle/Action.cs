@@ -95,7 +95,7 @@ namespace Battle
         /// <summary>
         /// Callback for outside work the action waited on; clears HasDelay.
         /// </summary>
-        public void ActionDelegate<T>(T arg0)
+        public void ActionDelegate<T>(T callbackArg)
         {
             HasDelay = false;
         }

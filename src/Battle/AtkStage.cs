@@ -1199,17 +1199,17 @@ namespace Battle
 								destUnitEx.anger = atkInfo.battleAction.CreateChangeAngerHudActionTree(hpOrAngerEvt, (int)destActorId, destUnitEx.anger, prop.value, destUnitEx.maxAnger, attackerHudChangeActionParam);
 
 								//飘字
-								SgnBeforeZero s = SgnBeforeZero.None;
+								SgnBeforeZero sign = SgnBeforeZero.None;
 								if (prop.hurt)
 								{
-									s = SgnBeforeZero.Negetive;
+									sign = SgnBeforeZero.Negetive;
 								}
 								else
 								{
-									s = SgnBeforeZero.Positive;
+									sign = SgnBeforeZero.Positive;
 								}
 
-								hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, "Fury-Blue", prop.value, true,s, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0.0f);
+								hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, "Fury-Blue", prop.value, true,sign, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0.0f);
 							}
 							else if (prop.prop == 24)
 							{
@@ -1227,12 +1227,12 @@ namespace Battle
 								attackerHudChangeActionParam.anotherParentEvt = regularEvt;
 								atkInfo.attackerUnit.anger = atkInfo.battleAction.CreateChangeAngerHudActionTree(hpOrAngerEvt, (int)atkInfo.attackerUnit.uid, atkInfo.attackerUnit.anger, prop.value, atkInfo.attackerUnit.maxAnger, attackerHudChangeActionParam);
 								regularEvt = attackerHudChangeActionParam.endEvt;
-								SgnBeforeZero s2 = SgnBeforeZero.None;
-								s2 = SgnBeforeZero.Positive;
+								SgnBeforeZero sign = SgnBeforeZero.None;
+								sign = SgnBeforeZero.Positive;
 
 								destUnitEx.anger = atkInfo.battleAction.CreateChangeAngerHudActionTree(hpOrAngerEvt, (int)destActorId, destUnitEx.anger, -prop.value, destUnitEx.maxAnger, null);
-								regularEvt = atkInfo.battleAction.CreateFlyWordAction(regularEvt, (int)atkInfo.attackerUnit.uid, "Fury-Blue", prop.value, true, s2, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0.2f);
-								hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, "Fury-Blue", -prop.value, true, s2, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0f);
+								regularEvt = atkInfo.battleAction.CreateFlyWordAction(regularEvt, (int)atkInfo.attackerUnit.uid, "Fury-Blue", prop.value, true, sign, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0.2f);
+								hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, "Fury-Blue", -prop.value, true, sign, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0f);
 							}
 							else if (prop.prop == PropKillSlainGetAnger)
 							{
@@ -1249,9 +1249,9 @@ namespace Battle
 									attackerHudChangeActionParam.anotherParentEvt = regularEvt;
 									destUnitEx.anger = atkInfo.battleAction.CreateChangeAngerHudActionTree(hpOrAngerEvt, (int)destActorId, destUnitEx.anger, prop.value, destUnitEx.maxAnger, attackerHudChangeActionParam);
 
-									SgnBeforeZero s2 = SgnBeforeZero.None;
-									s2 = SgnBeforeZero.Positive;
-                                    hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, sp.Value, prop.value, true, s2, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0f);
+									SgnBeforeZero sign = SgnBeforeZero.None;
+									sign = SgnBeforeZero.Positive;
+                                    hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, sp.Value, prop.value, true, sign, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0f);
 								}
 								
 							}
@@ -1387,25 +1387,25 @@ namespace Battle
 										{
 											showPercent = false;
 										}
-										SgnBeforeZero s3 = SgnBeforeZero.None;
+										SgnBeforeZero sign = SgnBeforeZero.None;
 										if (prop.hurt)
 										{
-											s3 = SgnBeforeZero.Negetive;
+											sign = SgnBeforeZero.Negetive;
 										}
 										else
 										{
-											s3 = SgnBeforeZero.Positive;
+											sign = SgnBeforeZero.Positive;
 										}
 										// Target 1 floats the text over the attacker on the
 										// attacker's chain. Target 2 floats it over the target.
 										// Any other value shows no text.
 										if (skillBase.Target == 1)
 										{
-											multiAtkHpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(multiAtkHpOrAngerEvt, (int)atkInfo.attackerUnit.uid, skillBase.BuffName, prop.value, true, s3, skillBase.FlySyle.ToString(), true, (int)atkInfo.attackerUnit.uid, 9, FlyWorldGradientType.Attack, showPercent, 0f);
+											multiAtkHpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(multiAtkHpOrAngerEvt, (int)atkInfo.attackerUnit.uid, skillBase.BuffName, prop.value, true, sign, skillBase.FlySyle.ToString(), true, (int)atkInfo.attackerUnit.uid, 9, FlyWorldGradientType.Attack, showPercent, 0f);
 										}
 										else if (skillBase.Target == 2)
 										{
-											hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, skillBase.BuffName, prop.value, true, s3, skillBase.FlySyle.ToString(), true, (int)destActorId, 9, FlyWorldGradientType.Attack, showPercent, 0f);
+											hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, skillBase.BuffName, prop.value, true, sign, skillBase.FlySyle.ToString(), true, (int)destActorId, 9, FlyWorldGradientType.Attack, showPercent, 0f);
 										}
 									}
 									if (!String.IsNullOrEmpty(BattleGlobal.effectNameAndResNameDic[skillBase.HittingEffect]))
@@ -1537,9 +1537,9 @@ namespace Battle
 										{
 											destUnitEx.anger = atkInfo.battleAction.CreateChangeAngerHudActionTree(hpOrAngerEvt, (int)destActorId, destUnitEx.anger, property.value, destUnitEx.maxAnger,null);
 
-											SgnBeforeZero s2 = SgnBeforeZero.None;
-											s2 = SgnBeforeZero.Positive;
-											hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, sp.Value, property.value, true, s2, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0f);
+											SgnBeforeZero sign = SgnBeforeZero.None;
+											sign = SgnBeforeZero.Positive;
+											hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, sp.Value, property.value, true, sign, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0f);
 										}
 									}
 								}
@@ -1568,12 +1568,12 @@ namespace Battle
 								}
 
 								//目标者掉怒气
-								SgnBeforeZero s2 = SgnBeforeZero.None;
-								s2 = SgnBeforeZero.Positive;
+								SgnBeforeZero sign = SgnBeforeZero.None;
+								sign = SgnBeforeZero.Positive;
 
 								destUnitEx.anger = atkInfo.battleAction.CreateChangeAngerHudActionTree(hpOrAngerEvt, (int)destActorId, destUnitEx.anger, -prop.value, destUnitEx.maxAnger, null);
-								regularEvt = atkInfo.battleAction.CreateFlyWordAction(regularEvt, (int)atkInfo.attackerUnit.uid, "Fury-Blue", prop.value, true, s2, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0.2f);
-								hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, "Fury-Blue", -prop.value, true, s2, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0f);
+								regularEvt = atkInfo.battleAction.CreateFlyWordAction(regularEvt, (int)atkInfo.attackerUnit.uid, "Fury-Blue", prop.value, true, sign, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0.2f);
+								hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)destActorId, "Fury-Blue", -prop.value, true, sign, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0f);
 							}
 						}
 
@@ -1750,22 +1750,22 @@ namespace Battle
 										{
 											showPercent = false;
 										}
-										SgnBeforeZero s3 = SgnBeforeZero.None;
+										SgnBeforeZero sign = SgnBeforeZero.None;
 										if (eachPassive.change.hurt)
 										{
-											s3 = SgnBeforeZero.Negetive;
+											sign = SgnBeforeZero.Negetive;
 										}
 										else
 										{
-											s3 = SgnBeforeZero.Positive;
+											sign = SgnBeforeZero.Positive;
 										}
 										if (eachPassive.isAttacker == 1)
 										{
-											multiAtkHpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(multiAtkHpOrAngerEvt, (int)atkInfo.attackerUnit.uid, skill.BuffName, eachPassive.change.value, true, s3, skill.FlySyle.ToString(), true, (int)atkInfo.attackerUnit.uid, skill.FlyOrder, FlyWorldGradientType.Buff, showPercent, 0f);
+											multiAtkHpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(multiAtkHpOrAngerEvt, (int)atkInfo.attackerUnit.uid, skill.BuffName, eachPassive.change.value, true, sign, skill.FlySyle.ToString(), true, (int)atkInfo.attackerUnit.uid, skill.FlyOrder, FlyWorldGradientType.Buff, showPercent, 0f);
 										}
 										else
 										{
-											hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)eachPassive.unit, skill.BuffName, eachPassive.change.value, true, s3, skill.FlySyle.ToString(), true, (int)eachPassive.unit, skill.FlyOrder, FlyWorldGradientType.Buff, showPercent, 0f);
+											hpOrAngerEvt = atkInfo.battleAction.CreateFlyWordAction(hpOrAngerEvt, (int)eachPassive.unit, skill.BuffName, eachPassive.change.value, true, sign, skill.FlySyle.ToString(), true, (int)eachPassive.unit, skill.FlyOrder, FlyWorldGradientType.Buff, showPercent, 0f);
 										}
 									}
 									#endregion
@@ -2164,17 +2164,17 @@ namespace Battle
 							{
 								// 飘字并改变怒气
 								destUnitEx.anger = mAtkInfo.battleAction.CreateChangeAngerHudActionTree(newE2, (int)destActorId, destUnitEx.anger, change.value, destUnitEx.maxAnger, null);
-								SgnBeforeZero s = SgnBeforeZero.None;
+								SgnBeforeZero sign = SgnBeforeZero.None;
 
 								if (change.hurt)
 								{
-									s = SgnBeforeZero.Negetive;
+									sign = SgnBeforeZero.Negetive;
 								}
 								else
 								{
-									s = SgnBeforeZero.Positive;
+									sign = SgnBeforeZero.Positive;
 								}
-								newE2 = mAtkInfo.battleAction.CreateFlyWordAction(newE2, (int)destActorId, "Fury-Blue", change.value, true, s, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0f);
+								newE2 = mAtkInfo.battleAction.CreateFlyWordAction(newE2, (int)destActorId, "Fury-Blue", change.value, true, sign, BattleGlobal.flyWordStyle_Status, true, (int)destActorId, 100, FlyWorldGradientType.Buff, false, 0f);
 							}
 						}
 						newE2.AddTriggeredAction(empAc);

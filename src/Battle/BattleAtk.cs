@@ -141,9 +141,9 @@ namespace Battle
 							else
 							{ 
 
-			var t1 = InterCmdCtrl.sInstance.GetUnitFormId(atk.attacker);
+			var attackerUnit = InterCmdCtrl.sInstance.GetUnitFormId(atk.attacker);
 
-										iObj.ShowArmsBattle( iObj.GetRestraint((BloodArms.BloodArmsType)(int)t1.armsid) );  
+										iObj.ShowArmsBattle( iObj.GetRestraint((BloodArms.BloodArmsType)(int)attackerUnit.armsid) );  
                                         
                                            
 										}

@@ -665,9 +665,9 @@ namespace Battle {
         /// once the scene has loaded, restores the HUD state, fades back from dark and then ends
         /// the action.
         /// </summary>
-        public new void ActionDelegate<T>(T arg0)
+        public new void ActionDelegate<T>(T callbackArg)
         {
-            base.ActionDelegate<T>(arg0);
+            base.ActionDelegate<T>(callbackArg);
 			mBattleHudSys.SetUIPanelVisible(true);
 			mBattleHudSys.speedBtn.Restore();
 			mBattleHudSys.speedBtn.SetActive(false);
@@ -756,9 +756,9 @@ namespace Battle {
 		/// This hides the base ActionDelegate so that the StartDark and EndDark callbacks also
 		/// raise the end event.
 		/// </summary>
-		public new void ActionDelegate<T>(T arg0)
+		public new void ActionDelegate<T>(T callbackArg)
         {
-            base.ActionDelegate<T>(arg0);
+            base.ActionDelegate<T>(callbackArg);
             NotifyActionEventHappen(GetEndEvent());
 		}
 		
