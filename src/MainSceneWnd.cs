@@ -466,12 +466,12 @@ public class MainSceneWnd : BaseWnd
 		{
 			// This counts claimable entries, those with status 1, across three lists. The first
 			// two count only while act2 or act3 is set, and any single hit lights the dot.
-			int num = 0;
+			int claimableCount = 0;
 			for (int i = 0; i < mVipProxy.mlevelgift.Count; i++)
 			{
 				if (mVipProxy.mlevelgift[i].status == 1 && mVipProxy.act2)
 				{
-					num++;
+					claimableCount++;
 				}
 			}
 
@@ -479,7 +479,7 @@ public class MainSceneWnd : BaseWnd
 			{
 				if (mVipProxy.mlevelgift1[i].status == 1 && mVipProxy.act3)
 				{
-					num++;
+					claimableCount++;
 				}
 			}
 
@@ -487,12 +487,12 @@ public class MainSceneWnd : BaseWnd
 			{
 				if (mVipProxy.mListFundStatus[i].status == 1)
 				{
-					num++;
+					claimableCount++;
 				}
 			}
 
 
-			if (num > 0)
+			if (claimableCount > 0)
 				PublicFunction.GetComponentByLocalPath<UISprite>(mMainSceneWndComp.haoliBtn, "Sign").enabled = true;
 			else
 				PublicFunction.GetComponentByLocalPath<UISprite>(mMainSceneWndComp.haoliBtn, "Sign").enabled = false;
@@ -528,13 +528,13 @@ public class MainSceneWnd : BaseWnd
 		TaskProxy proxy = Facade.RetrieveProxy(TaskProxy.NAME) as TaskProxy;
 		// Sums the main task and daily task counts. When both are 0, the server task tip flag can
 		// still force a count of 1.
-		int num = proxy.CheckTaskUpdata() + proxy.CheckDailyTaskUpdata();
-		if (num == 0)
+		int taskCount = proxy.CheckTaskUpdata() + proxy.CheckDailyTaskUpdata();
+		if (taskCount == 0)
 		{
 			PlayerProxy mPlayerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-			if (mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_TASK)) num =1;
+			if (mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_TASK)) taskCount =1;
 		}
-		mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UP_TASK, num);
+		mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UP_TASK, taskCount);
 	}
 	private void GetNotNavSystemUpdate()
 	{
@@ -629,23 +629,23 @@ public class MainSceneWnd : BaseWnd
 				// label key.
 				if (vipProxy.mIsFirst2 >= 0)
 				{
-					int num2 = 0;
-					num2 = vipProxy.mIsFirst2;
+					int badgeCount = 0;
+					badgeCount = vipProxy.mIsFirst2;
 					// A value of 0 becomes 1 when the matching server tip is set. Other values are
 					// passed through as the badge count.
-					if ((num2 == 0) && mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_DAYFIRSTCHARGE))
-						num2 = 1;
-					mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGRDAY, num2);
+					if ((badgeCount == 0) && mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_DAYFIRSTCHARGE))
+						badgeCount = 1;
+					mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGRDAY, badgeCount);
 					PublicFunction.GetComponentByLocalPath<UILabel>(mMainSceneWndComp.firstChargeDayBtn, "Label").text = Game.GetLanguageByKey("AddTxt1000004");
 				}
 				else
 				{
-					int num2 = 0;
-					num2 = vipProxy.mIsFirst3;
-					if ((num2 == 0) && mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_DAYSECONDCHARGE))
-						num2 = 1;
+					int badgeCount = 0;
+					badgeCount = vipProxy.mIsFirst3;
+					if ((badgeCount == 0) && mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_DAYSECONDCHARGE))
+						badgeCount = 1;
 					PublicFunction.GetComponentByLocalPath<UILabel>(mMainSceneWndComp.firstChargeDayBtn, "Label").text = Game.GetLanguageByKey("MainUI00054");
-					mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGRDAY, num2);
+					mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGRDAY, badgeCount);
 				}
 			}
 		}
@@ -664,11 +664,11 @@ public class MainSceneWnd : BaseWnd
 			{
 				mMainSceneWndComp.firstChargeBtn.SetActive(true);
 				mMainSceneWndComp.rightGrid.Reposition();
-				int num1 = 0;
-				num1 = vipProxy.mIsFirst1;
-				if ((num1 == 0) && mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_FIRSTCHARGE))
-					num1 = 1;
-				mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGR, num1);
+				int badgeCount = 0;
+				badgeCount = vipProxy.mIsFirst1;
+				if ((badgeCount == 0) && mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_FIRSTCHARGE))
+					badgeCount = 1;
+				mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_FIRSTCHARGR, badgeCount);
 			}
 		}
 		//阵营战
@@ -1456,9 +1456,9 @@ public class MainSceneWnd : BaseWnd
 
 		PlayerProxy mPlayerProxy = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 		int level = mPlayerProxy.playerBaseInfo.level;
-		Parameters param1 = DBStore.instance.getParameters(56);
+		Parameters unlockParam = DBStore.instance.getParameters(56);
 		// The unlock level is the first value of parameter row 56.
-		if(level >= param1.Value[0])
+		if(level >= unlockParam.Value[0])
 		{
 			Game.GetAudioManager().PlayUIAudio(1001);
 			PeakednessArenaProxy.SendReqProgress();
@@ -1468,7 +1468,7 @@ public class MainSceneWnd : BaseWnd
 		{
 			SendNotification(Cmd.RequestDataFailed,
 				string.Format(Game.GetLanguageByKey("SystemLockCode1000001"),
-				              param1.Value[0],
+				              unlockParam.Value[0],
 				              Game.GetLanguageByKey("MainUI00052")));
 		}
 	}

@@ -495,9 +495,9 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		
 		// The key is built the same way as in SendSaveEmbattle: user id followed by the enum's
 		// number.
-		string str = string.Format("{0}{1}",proxy.playerBaseInfo.userID,(int)type);
+		string prefsKey = string.Format("{0}{1}",proxy.playerBaseInfo.userID,(int)type);
 		
-		string positionStr = PlayerPrefs.GetString(str);
+		string positionStr = PlayerPrefs.GetString(prefsKey);
 		sum = 0;
 		allSum = 0;
 		mineEmbattleHeros = new List<ulong>(){0,0,0,0,0,0};
@@ -508,21 +508,21 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			string[] strs = positionStr.Split(',');
 			for (int i = 0; i < strs.Length; i++)
 			{
-				int t;
+				int heroUid;
 				// A non-numeric entry parses to 0 and is skipped. The value is truncated to int
 				// before the uid lookup.
-				int.TryParse(strs[i],out t);
+				int.TryParse(strs[i],out heroUid);
 				// A hero already used by another active camp team is skipped, so one hero is never
 				// in two camp teams.
-				if(t != 0 && IsUpCampBattle(t,type))
+				if(heroUid != 0 && IsUpCampBattle(heroUid,type))
 				{
-					if (hero.HeroDataDic.ContainsKey((ulong)t))
+					if (hero.HeroDataDic.ContainsKey((ulong)heroUid))
 					{
 						allSum ++;
 						sum ++;
-						SetEmbattlePosData(i,hero.GetRecruitHero((ulong)t));
-						totalForce += hero.GetRecruitHero((ulong)t).MaxFight;
-						totalSpeed += hero.GetRecruitHero((ulong)t).MaxSpeed;
+						SetEmbattlePosData(i,hero.GetRecruitHero((ulong)heroUid));
+						totalForce += hero.GetRecruitHero((ulong)heroUid).MaxFight;
+						totalSpeed += hero.GetRecruitHero((ulong)heroUid).MaxSpeed;
 					}
 				}
 			}
@@ -545,43 +545,43 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		case EmbattleProxy.EmbattleType.kArenaFormId:
 			SetEmbattleHeroDic(proxy.ArenaEmbattle.heros);
 			
-			UILabel text = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text.text = Game.GetLanguageByKey("WuShuang000035");//保存
+			UILabel arenaLabel = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			arenaLabel.text = Game.GetLanguageByKey("WuShuang000035");//保存
 
 			UIEventListener.Get(combatBtn).onClick = MSGSaveDefend;
 			break;
 		case EmbattleProxy.EmbattleType.kArenaFormId1:
 			SetEmbattleHeroDic(proxy.MinedefendEmbattle1.heros);
-			UILabel text1 = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text1.text = Game.GetLanguageByKey("CampMineTitle00041");//防守矿点
+			UILabel mine1Label = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			mine1Label.text = Game.GetLanguageByKey("CampMineTitle00041");//防守矿点
 			
 			UIEventListener.Get(combatBtn).onClick = MSGSaveDefend;
 			break;
 		case EmbattleProxy.EmbattleType.kArenaFormId2:
 			SetEmbattleHeroDic(proxy.MinedefendEmbattle2.heros);
-			UILabel text2 = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text2.text = Game.GetLanguageByKey("CampMineTitle00041");//防守矿点
+			UILabel mine2Label = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			mine2Label.text = Game.GetLanguageByKey("CampMineTitle00041");//防守矿点
 			
 			UIEventListener.Get(combatBtn).onClick = MSGSaveDefend;
 			break;
 		case EmbattleProxy.EmbattleType.kArenaFormId3:
 			SetEmbattleHeroDic(proxy.MinedefendEmbattle3.heros);
-			UILabel text3 = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text3.text = Game.GetLanguageByKey("CampMineTitle00041");//防守矿点
+			UILabel mine3Label = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			mine3Label.text = Game.GetLanguageByKey("CampMineTitle00041");//防守矿点
 			
 			UIEventListener.Get(combatBtn).onClick = MSGSaveDefend;
 			break;
 		case EmbattleProxy.EmbattleType.kArenaFormId4:
 			SetEmbattleHeroDic(proxy.MinedefendEmbattle4.heros);
-			UILabel text4 = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text4.text = Game.GetLanguageByKey("CampMineTitle00041");//防守矿点
+			UILabel mine4Label = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			mine4Label.text = Game.GetLanguageByKey("CampMineTitle00041");//防守矿点
 			
 			UIEventListener.Get(combatBtn).onClick = MSGSaveDefend;
 			break;
 		case EmbattleProxy.EmbattleType.kArenaFormId5:
 			SetEmbattleHeroDic(proxy.MinedefendEmbattle5.heros);
-			UILabel text5 = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text5.text = Game.GetLanguageByKey("CampMineTitle00041");//防守矿点
+			UILabel mine5Label = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			mine5Label.text = Game.GetLanguageByKey("CampMineTitle00041");//防守矿点
 			
 			UIEventListener.Get(combatBtn).onClick = MSGSaveDefend;
 			break;
@@ -590,36 +590,36 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			SetMainEmbattleHeroDic(heroSortList);
 			UIEventListener.Get(combatBtn).onClick = MSGSaveMain;
 
-			UILabel text6 = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text6.text = Game.GetLanguageByKey("CampMineUI00000018");//布阵按钮
+			UILabel carriageLabel = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			carriageLabel.text = Game.GetLanguageByKey("CampMineUI00000018");//布阵按钮
 			break;
 		case EmbattleProxy.EmbattleType.LeagueFight:
-			UILabel text7 = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text7.text = Game.GetLanguageByKey("FormRestrict100002");//布阵按钮
+			UILabel leagueFightLabel = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			leagueFightLabel.text = Game.GetLanguageByKey("FormRestrict100002");//布阵按钮
 			SetMainEmbattleHeroDic(heroSortList);
 			UIEventListener.Get(combatBtn).onClick = MSGSaveMain;
 			break;
 		case EmbattleProxy.EmbattleType.kCampFightFormId1:
 			SetCampBattle (embattleType);
 				
-			UILabel text9 = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text9.text = Game.GetLanguageByKey("WuShuang000035");//保存
+			UILabel campFight1Label = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			campFight1Label.text = Game.GetLanguageByKey("WuShuang000035");//保存
 				
 			UIEventListener.Get(combatBtn).onClick = MSGSaveDefend;
 			break;
 		case EmbattleProxy.EmbattleType.kCampFightFormId2:
 			SetCampBattle (embattleType);
 				
-			UILabel text10 = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text10.text = Game.GetLanguageByKey("WuShuang000035");//保存
+			UILabel campFight2Label = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			campFight2Label.text = Game.GetLanguageByKey("WuShuang000035");//保存
 				
 			UIEventListener.Get(combatBtn).onClick = MSGSaveDefend;
 			break;
 		case EmbattleProxy.EmbattleType.kCampFightFormId3:
 			SetCampBattle (embattleType);
 				
-			UILabel text11 = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
-			text11.text = Game.GetLanguageByKey("WuShuang000035");//保存
+			UILabel campFight3Label = PublicFunction.GetComponentByLocalPath<UILabel>(combatBtn.gameObject,"Label");
+			campFight3Label.text = Game.GetLanguageByKey("WuShuang000035");//保存
 				
 			UIEventListener.Get(combatBtn).onClick = MSGSaveDefend;
 			break;
@@ -1064,46 +1064,46 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		if (activity.Limit.Count != 0) {
 			for (int i = info.Count - 1; i >= 0; i--) 
 			{
-				Hero v = DBStore.instance.getHero((int)info[i].heroid);
+				Hero heroRow = DBStore.instance.getHero((int)info[i].heroid);
 				bool isRemove = false;
-				if(v != null)
+				if(heroRow != null)
 				{
 					for (int j = 0; j < activity.Limit.Count; j++) 
 					{
 						switch (activity.Limit[j])
 						{
 						case 1:
-							if(v.Country == 1)
+							if(heroRow.Country == 1)
 							{
 								isRemove = true;
 							}
 							break;
 						case 2:
-							if(v.Country == 2)
+							if(heroRow.Country == 2)
 							{
 								isRemove = true;
 							}
 							break;
 						case 3:
-							if(v.Country == 3)
+							if(heroRow.Country == 3)
 							{
 								isRemove = true;
 							}
 							break;
 						case 4:
-							if(v.Country == 4)
+							if(heroRow.Country == 4)
 							{
 								isRemove = true;
 							}
 							break;
 						case 5:
-							if(v.Male == 1)
+							if(heroRow.Male == 1)
 							{
 								isRemove = true;
 							}
 							break;
 						case 6:
-							if(v.Male == 2)
+							if(heroRow.Male == 2)
 							{
 								isRemove = true;
 							}
@@ -1183,14 +1183,14 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		// The six slots are saved as one comma-separated string of uids, with 0 for an empty slot.
 		// For example, uids 5,0,0,9,0,0 are stored as "5,0,0,9,0,0". The format string takes
 		// exactly six arguments, so fom must hold at least six entries.
-		string s = string.Format("{0},{1},{2},{3},{4},{5}", objs);
+		string positionStr = string.Format("{0},{1},{2},{3},{4},{5}", objs);
 		PlayerProxy proxy = Facade.Instance.RetrieveProxy (PlayerProxy.NAME) as PlayerProxy;
 		// The PlayerPrefs key is the user id followed directly by the type id, with no separator.
 		// For example, user 1234 and type 101 give the key "1234101". The loaders at types 99,
 		// 100, 101 and 120+index, and the camp loader, rebuild the key the same way, so the two
 		// sides must stay in step.
-		string str = string.Format ("{0}{1}",proxy.playerBaseInfo.userID,typeID);
-		PlayerPrefs.SetString (str, s);
+		string prefsKey = string.Format ("{0}{1}",proxy.playerBaseInfo.userID,typeID);
+		PlayerPrefs.SetString (prefsKey, positionStr);
 	}
 
 	//活动布阵
@@ -1200,8 +1200,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		PlayerProxy proxy = Facade.Instance.RetrieveProxy (PlayerProxy.NAME) as PlayerProxy;
 		sum = 0;
 		allSum = 0;
-		string str = string.Format ("{0}{1}", proxy.playerBaseInfo.userID, mData.value1);
-		string positionStr = PlayerPrefs.GetString (str);
+		string prefsKey = string.Format ("{0}{1}", proxy.playerBaseInfo.userID, mData.value1);
+		string positionStr = PlayerPrefs.GetString (prefsKey);
 		if (positionStr != string.Empty) 
 		{
 			string[] strs = positionStr.Split(',');
@@ -1232,8 +1232,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		allSum = 0;
 		HeroProxy hero = Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
 		PlayerProxy proxy = Facade.Instance.RetrieveProxy (PlayerProxy.NAME) as PlayerProxy;
-		string str = string.Format ("{0}{1}", proxy.playerBaseInfo.userID, TypeID);
-		string positionStr = PlayerPrefs.GetString (str);
+		string prefsKey = string.Format ("{0}{1}", proxy.playerBaseInfo.userID, TypeID);
+		string positionStr = PlayerPrefs.GetString (prefsKey);
 		if(positionStr != string.Empty)
 		{
 			string[] strs = positionStr.Split(',');
@@ -1288,14 +1288,14 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		allSum = 0;
 		HeroProxy hero = Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
 		PlayerProxy proxy = Facade.Instance.RetrieveProxy (PlayerProxy.NAME) as PlayerProxy;
-		string str = string.Format ("{0}{1}", proxy.playerBaseInfo.userID, TypeID);
-		string positionStr = PlayerPrefs.GetString (str);
+		string prefsKey = string.Format ("{0}{1}", proxy.playerBaseInfo.userID, TypeID);
+		string positionStr = PlayerPrefs.GetString (prefsKey);
         // If nothing is stored under the given type, the lineup saved for type 101 is used
         // instead.
         if (positionStr == string.Empty)
         {
-            str = string.Format ("{0}{1}", proxy.playerBaseInfo.userID, 101);
-            positionStr = PlayerPrefs.GetString (str);
+            prefsKey = string.Format ("{0}{1}", proxy.playerBaseInfo.userID, 101);
+            positionStr = PlayerPrefs.GetString (prefsKey);
         }
 		if(positionStr != string.Empty)
 		{
@@ -1502,8 +1502,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		// Tower lineups use a different key layout: value1, then the tower's AvailableHeroNum,
 		// then the user id. For example, value1 7, 5 heroes and user 1234 give "751234". Two
 		// towers that allow a different number of heroes therefore keep separate saved lineups.
-		string str = string.Format ("{0}{1}{2}", mData.value1,tower.AvailableHeroNum,pproxy.playerBaseInfo.userID);
-		string positionStr = PlayerPrefs.GetString (str);
+		string prefsKey = string.Format ("{0}{1}{2}", mData.value1,tower.AvailableHeroNum,pproxy.playerBaseInfo.userID);
+		string positionStr = PlayerPrefs.GetString (prefsKey);
 		if(positionStr != string.Empty)
 		{
 			// CEmbattlePos drops any saved uid the player no longer owns or that is in overdueTid,
@@ -1798,16 +1798,16 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		{
 			if (isHaveItem [i] == false) 
 			{
-				GameObject b = (GameObject)Instantiate (mItem);
-				b.transform.parent = mItem.transform.parent;
+				GameObject newItem = (GameObject)Instantiate (mItem);
+				newItem.transform.parent = mItem.transform.parent;
 				// Clone i sits (i + 1) spacings to the right of the template. For example, with
 				// spacing 400 clone 0 is at x + 400 and clone 1 at x + 800.
-				b.transform.localPosition = new Vector3 (mItem.transform.localPosition.x + (i + 1) * EachTypeSpacing, mItem.transform.localPosition.y, mItem.transform.localPosition.z);
-				b.transform.localScale = Vector3.one;
-				b.name = "Item" + i;
+				newItem.transform.localPosition = new Vector3 (mItem.transform.localPosition.x + (i + 1) * EachTypeSpacing, mItem.transform.localPosition.y, mItem.transform.localPosition.z);
+				newItem.transform.localScale = Vector3.one;
+				newItem.name = "Item" + i;
 				
 				isHaveItem [i] = true;
-				itemList.Add(b);
+				itemList.Add(newItem);
 			}
 		}
 		// Each wrap row shows EachTypeNum heroes. Row 2 at 5 per row starts at hero 10. "Item"
@@ -1901,7 +1901,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		icon.GetComponent<UIIconManager> ().SetIconName ("[b][b49973]" + Game.GetLanguageByKey (mHero.NAMEID) + "[-][-]");
 		icon.GetComponent<UIIconManager> ().ActiveIconName (false);
 		// 压上英雄事件
-		EmbattleProxy p = Facade.Instance.RetrieveProxy (EmbattleProxy.NAME) as EmbattleProxy;
+		EmbattleProxy embattleProxy = Facade.Instance.RetrieveProxy (EmbattleProxy.NAME) as EmbattleProxy;
 		// Heroes already on the field get a removal click, and the item records its slot so that
 		// removal finds it.
 		if (mineEmbattleHeros.Contains (mHero.Uid)) 
@@ -1930,8 +1930,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			{
 				// A hero in either of the other two mine-defense teams is covered and cannot be
 				// picked.
-				if (p.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId2, (ulong)mHero.HeroDB.HeroID)
-				    || p.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId3, (ulong)mHero.HeroDB.HeroID)) 
+				if (embattleProxy.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId2, (ulong)mHero.HeroDB.HeroID)
+				    || embattleProxy.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId3, (ulong)mHero.HeroDB.HeroID)) 
 				{
 					UIEventListener.Get (item).onClick = null;
 					icon.GetComponent<UIIconManager> ().EmbattleCover (true);
@@ -1946,8 +1946,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			}
 			if(embattleType == EmbattleProxy.EmbattleType.kArenaFormId2)
 			{
-				if (p.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId1, (ulong)mHero.HeroDB.HeroID) 
-				    || p.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId3, (ulong)mHero.HeroDB.HeroID)) 
+				if (embattleProxy.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId1, (ulong)mHero.HeroDB.HeroID) 
+				    || embattleProxy.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId3, (ulong)mHero.HeroDB.HeroID)) 
 				{
 					UIEventListener.Get (item).onClick = null;
 					icon.GetComponent<UIIconManager> ().EmbattleCover (true);
@@ -1962,7 +1962,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			}
 			if(embattleType == EmbattleProxy.EmbattleType.kArenaFormId3)
 			{
-				if (p.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId2, (ulong)mHero.HeroDB.HeroID) || p.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId1, (ulong)mHero.HeroDB.HeroID)) 
+				if (embattleProxy.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId2, (ulong)mHero.HeroDB.HeroID) || embattleProxy.otherEmbattle (EmbattleProxy.EmbattleType.kArenaFormId1, (ulong)mHero.HeroDB.HeroID)) 
 				{
 					UIEventListener.Get (item).onClick = null;
 					icon.GetComponent<UIIconManager> ().EmbattleCover (true);
@@ -2060,16 +2060,16 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 	/// </summary>
 	private void SetMoveEmbattlePos(Vector3 oright, int i, RecruitHero info){
 		heroNum = i;
-		GameObject o = EmbattleHeroItem((int)info.SkinID);
-		o.gameObject.SetActive(true);
+		GameObject movingItem = EmbattleHeroItem((int)info.SkinID);
+		movingItem.gameObject.SetActive(true);
 
 		GameObject icon = null;
 
 		//Item头像
-		Transform tran = o.GetComponent<Transform>();
+		Transform tran = movingItem.GetComponent<Transform>();
 		bool b = false;
 		icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-		icon.transform.parent = o.transform;
+		icon.transform.parent = movingItem.transform;
 		icon.transform.localScale = Vector3.one;
 		icon.GetComponent<UIIconManager> ().SetNewHeroLv ((int)info.Level);
 		icon.GetComponent<UIIconManager> ().ShowIconHeroFrameSprite ((int)info.EvolutionID);
@@ -2078,14 +2078,14 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		icon.GetComponent<UIIconManager> ().SetPlayerIcon ((int)info.SkinID, CampProxy.mLastSelfRank);
 		icon.GetComponent<BoxCollider>().enabled = false;
 		icon.GetComponent<UIIconManager> ().SetStar ((int)info.Star, false);
-		o.GetComponent<UI_EmbattleHeroItem>().pos = i;
-		o.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
-		o.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
+		movingItem.GetComponent<UI_EmbattleHeroItem>().pos = i;
+		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
+		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
 		
 		icon.transform.localPosition = new Vector3(0, 4, 0);
-		o.transform.parent = movePar.transform;
-		o.transform.localScale = Vector3.one;
-		o.transform.position = oright;
+		movingItem.transform.parent = movePar.transform;
+		movingItem.transform.localScale = Vector3.one;
+		movingItem.transform.position = oright;
 
 		// The slot's own icon stays hidden until MoveOverItem runs at the end of the 0.3 s move.
 		efp[i].item.gameObject.SetActive(false);
@@ -2097,9 +2097,9 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		hash.Add("islocal", true);
 		hash.Add("oncomplete", "MoveOverItem");
 		hash.Add("oncompletetarget", this.gameObject);
-		hash.Add("oncompleteparams", o);
+		hash.Add("oncompleteparams", movingItem);
 
-		iTween.MoveTo(o,hash);
+		iTween.MoveTo(movingItem,hash);
 		
 		CommonDefine.Log ("Oright>>>>"+oright+"Pos>>>>>>>>>>"+efp[i].transform.localPosition);
 	}
@@ -2112,16 +2112,16 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 	/// </summary>
 	private void SetMoveFriendEmbattlePos(Vector3 oright, int i, NGTEmployHero info){
 		heroNum = i;
-		GameObject o = EmbattleHeroItem((int)info.heroid);
-		o.gameObject.SetActive(true);
+		GameObject movingItem = EmbattleHeroItem((int)info.heroid);
+		movingItem.gameObject.SetActive(true);
 
 		GameObject icon = null;
 
 		//Item头像
-		Transform tran = o.GetComponent<Transform>();
+		Transform tran = movingItem.GetComponent<Transform>();
 		bool b = false;
 		icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Thick);
-		icon.transform.parent = o.transform;
+		icon.transform.parent = movingItem.transform;
 		icon.transform.localScale = Vector3.one;
         icon.GetComponent<UIIconManager> ().ShowIconHeroFrameSprite ((int)info.evolveid);
         icon.GetComponent<UIIconManager>().SetHeroAwake((int)info.awakeLv);
@@ -2130,14 +2130,14 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		icon.GetComponent<UIIconManager> ().SetPlayerIcon ((int)info.heroid, CampProxy.mLastSelfRank);
 		icon.GetComponent<BoxCollider>().enabled = false;
 		icon.GetComponent<UIIconManager>().SetStar((int)info.star, false);
-		o.GetComponent<UI_EmbattleHeroItem>().pos = i;
-		o.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
-		o.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
+		movingItem.GetComponent<UI_EmbattleHeroItem>().pos = i;
+		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
+		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
 		
 		icon.transform.localPosition = new Vector3(0, 4, 0);
-		o.transform.parent = movePar.transform;
-		o.transform.localScale = Vector3.one;
-		o.transform.position = oright;
+		movingItem.transform.parent = movePar.transform;
+		movingItem.transform.localScale = Vector3.one;
+		movingItem.transform.position = oright;
 
 		efp[i].item.gameObject.SetActive(false);
 		
@@ -2148,9 +2148,9 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		hash.Add("islocal", true);
 		hash.Add("oncomplete", "MoveOverItem");
 		hash.Add("oncompletetarget", this.gameObject);
-		hash.Add("oncompleteparams", o);
+		hash.Add("oncompleteparams", movingItem);
 
-		iTween.MoveTo(o,hash);
+		iTween.MoveTo(movingItem,hash);
 		
 		CommonDefine.Log ("Oright>>>>"+oright+"Pos>>>>>>>>>>"+efp[i].transform.localPosition);
 	}
@@ -2207,17 +2207,17 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		Destroy (IconPos.GetComponent<UIDragScrollView> ());
 		GameObject icon = null;
 		Transform tran = IconPos.GetComponent<Transform> ();
-		bool b = false;
+		bool foundBtn = false;
 		for (int j = 0; j < tran.childCount; j++) 
 		{
 			GameObject go = tran.GetChild(j).gameObject;
 			if(go.name.Contains("Btn"))
 			{
 				icon = Game.GetResourceManager ().GetIconByKey (go, info.RelateHero, IconType.HeroIcon, 10, IconSize.Thick);
-				b = true;
+				foundBtn = true;
 			}
 		}
-		if (b == false) 
+		if (foundBtn == false) 
 		{
 			icon = Game.GetResourceManager ().GetIconByKey (icon, info.RelateHero, IconType.HeroIcon, 10, IconSize.Thick);
 		}
@@ -2303,17 +2303,17 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		Destroy (IconPos.GetComponent<UIDragScrollView> ());
 		GameObject icon = null;
 		Transform tran = IconPos.GetComponent<Transform> ();
-		bool b = false;
+		bool foundBtn = false;
 		for (int j = 0; j < tran.childCount; j++) 
 		{
 			GameObject go = tran.GetChild(j).gameObject;
 			if(go.name.Contains("Btn"))
 			{
 				icon = Game.GetResourceManager ().GetIconByKey (go, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-				b = true;
+				foundBtn = true;
 			}
 		}
-		if (b == false) 
+		if (foundBtn == false) 
 		{
 			icon = Game.GetResourceManager ().GetIconByKey (icon, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
 		}
@@ -2402,17 +2402,17 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		Destroy (IconPos.GetComponent<UIDragScrollView> ());
 		GameObject icon = null;
 		Transform tran = IconPos.GetComponent<Transform> ();
-		bool b = false;
+		bool foundBtn = false;
 		for (int j = 0; j < tran.childCount; j++) 
 		{
 			GameObject go = tran.GetChild(j).gameObject;
 			if(go.name.Contains("Btn"))
 			{
 				icon = Game.GetResourceManager ().GetIconByKey (go, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Thick);
-				b = true;
+				foundBtn = true;
 			}
 		}
-		if (b == false) 
+		if (foundBtn == false) 
 		{
 			icon = Game.GetResourceManager ().GetIconByKey (icon, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Thick);
 		}
@@ -2643,34 +2643,34 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		EmbattleLabelData data;
 		data = new EmbattleLabelData();
 		MaxSum = 0;
-		string str = string.Empty;
+		string lockText = string.Empty;
 		// Entries are read in the dictionary's enumeration order, and the loop stops at the first
 		// entry whose RoleLevel the player has not reached. MaxSum is therefore the FormNum of the
 		// last entry before that point. If even the first entry is out of reach, MaxSum stays 0.
-		foreach(KeyValuePair<int,SanGuo.DB.Form> s in DBStore.instance.FormDic())
+		foreach(KeyValuePair<int,SanGuo.DB.Form> formRow in DBStore.instance.FormDic())
 		{
-			// str ends up holding the lock text of the entry that stopped the loop, or of the last
+			// lockText ends up holding the lock text of the entry that stopped the loop, or of the last
 			// entry if none did. That text is shown as the limit hint.
-			str = Game.GetLanguageByKey("FormLock000006",s.Value.RoleLevel,s.Value.FormNum);
-			if(lv < s.Value.RoleLevel)
+			lockText = Game.GetLanguageByKey("FormLock000006",formRow.Value.RoleLevel,formRow.Value.FormNum);
+			if(lv < formRow.Value.RoleLevel)
 			{
 				break;
 			}
-			MaxSum = s.Value.FormNum;
+			MaxSum = formRow.Value.FormNum;
 		}
 		data.fighting = (ulong)totalForce;
-		descStr = str;
+		descStr = lockText;
 		if(MaxSum == 6)
 		{
 			data.limitLab = "FormEro000003";
 		}
 		else
 		{
-			data.limitLab = str;
+			data.limitLab = lockText;
 		}
 		data.sum = this.sum;
 		data.maxSum = MaxSum;
-		limitLab.text = Game.GetLanguageByKey(str);
+		limitLab.text = Game.GetLanguageByKey(lockText);
 	}
 
 	public void MSGSelectItem(ulong uid)
@@ -2820,10 +2820,10 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		}
 		// The camp lineup is stored locally under user id followed by the camp type's number, then
 		// sent to the server. SetCampBattle reads the same key.
-		string s = string.Format("{0},{1},{2},{3},{4},{5}", objs);
+		string positionStr = string.Format("{0},{1},{2},{3},{4},{5}", objs);
 		PlayerProxy proxy = Facade.Instance.RetrieveProxy (PlayerProxy.NAME) as PlayerProxy;
-		string str = string.Format ("{0}{1}",proxy.playerBaseInfo.userID,(int)embattleType);
-		PlayerPrefs.SetString (str, s);
+		string prefsKey = string.Format ("{0}{1}",proxy.playerBaseInfo.userID,(int)embattleType);
+		PlayerPrefs.SetString (prefsKey, positionStr);
 		EmbattleProxy.SendNewSaveFrom (mineEmbattleHeros.ToArray (),(uint)skill,embattleType);
 		Game.GetUIManager().CloseWnd(EmbattleSceneWnd.NAME,false);
 	}
@@ -2895,7 +2895,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 
 		Game.GetAudioManager().PlayUIAudio (700013);
 		Hero hero = DBStore.instance.getHero(go.GetComponent<UI_EmbattleHeroItem> ().tid);
-		HeroProxy p = Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
+		HeroProxy heroProxy = Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
 		// A hero is placed only if its job is still under the mode's per-job limit and the same
 		// hero is not already on the field as one of the player's own, as a friend or as a story
 		// monster.
@@ -2920,18 +2920,18 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 				case 3://远程
 				case 4://辅助
 				case 5://法伤
-					bool b = false;
+					bool placed = false;
 					for (int i = 3; i < 6; i++)
 					{
 						if (PosEmpty(i))
 						{
-							b = true;
+							placed = true;
 							UpEmbattle(go, i);
 							break;
 						}
 					}
 					
-					if (!b) 
+					if (!placed) 
 					{
 						for (int i = 0; i < 3; i++)
 						{
@@ -2988,13 +2988,13 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 
 	private void MineUpEmbattle(GameObject go,int i)
 	{
-		HeroProxy p = Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
-		SetEmbattlePosData (i, p.GetRecruitHero (go.GetComponent<UI_EmbattleHeroItem> ().uid));
-		SetMoveEmbattlePos(go.transform.position, i, p.GetRecruitHero (go.GetComponent<UI_EmbattleHeroItem> ().uid));
+		HeroProxy heroProxy = Facade.Instance.RetrieveProxy (HeroProxy.NAME) as HeroProxy;
+		SetEmbattlePosData (i, heroProxy.GetRecruitHero (go.GetComponent<UI_EmbattleHeroItem> ().uid));
+		SetMoveEmbattlePos(go.transform.position, i, heroProxy.GetRecruitHero (go.GetComponent<UI_EmbattleHeroItem> ().uid));
 		sum++;
 		allSum++;
-		totalForce += p.GetRecruitHero (go.GetComponent<UI_EmbattleHeroItem> ().uid).MaxFight;
-		totalSpeed += p.GetRecruitHero (go.GetComponent<UI_EmbattleHeroItem> ().uid).MaxSpeed;
+		totalForce += heroProxy.GetRecruitHero (go.GetComponent<UI_EmbattleHeroItem> ().uid).MaxFight;
+		totalSpeed += heroProxy.GetRecruitHero (go.GetComponent<UI_EmbattleHeroItem> ().uid).MaxSpeed;
 
 		int addFight = (int)(totalForce - originalFight);
 		int addSpeed = totalSpeed - originalSpeed;
@@ -3112,9 +3112,9 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 	/// <summary>
 	/// Called by iTween with the current step of the change. The label shows base plus step.
 	/// </summary>
-	private void MoveMaxFightValue(float a)
+	private void MoveMaxFightValue(float tweenValue)
 	{
-		int addFight = (int)a;
+		int addFight = (int)tweenValue;
 		if (originalFight + addFight > 0) 
 		{
 			fight.transform.parent.gameObject.SetActive(true);
@@ -3126,9 +3126,9 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		fight.text = string.Format("[b]{0}[-]", originalFight + addFight);
 	}
 	
-	private void MoveMaxSpeedValue(float a)
+	private void MoveMaxSpeedValue(float tweenValue)
 	{
-		int addSpeed = (int)a;
+		int addSpeed = (int)tweenValue;
 		if (originalSpeed + addSpeed > 0) 
 		{
 			speed.transform.parent.gameObject.SetActive(true);
@@ -3157,16 +3157,16 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 	
 	private void SetMoveEmbattleOver(Vector3 oright, RecruitHero info)
 	{
-		GameObject o = EmbattleHeroItem((int)info.SkinID);
-		o.gameObject.SetActive(true);
+		GameObject movingItem = EmbattleHeroItem((int)info.SkinID);
+		movingItem.gameObject.SetActive(true);
 
 		GameObject icon = null;
 
 		//Item头像
-		Transform tran = o.GetComponent<Transform>();
+		Transform tran = movingItem.GetComponent<Transform>();
 		bool b = false;
 		icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-		icon.transform.parent = o.transform;
+		icon.transform.parent = movingItem.transform;
 		icon.transform.localScale = Vector3.one;
 		icon.GetComponent<UIIconManager> ().SetNewHeroLv ((int)info.Level);
 		icon.GetComponent<UIIconManager> ().SetPlayerIcon ((int)info.SkinID, CampProxy.mLastSelfRank);
@@ -3176,15 +3176,15 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		icon.GetComponent<BoxCollider>().enabled = false;
 		icon.GetComponent<UIIconManager>().ShowFriendIcon(false);
 		icon.GetComponent<UIIconManager> ().SetStar ((int)info.Star, false);
-		o.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
-		o.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
+		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
+		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
 		
 		icon.transform.localPosition = new Vector3(0, 4, 0);
-		o.transform.parent = movePar.transform;
-		o.transform.localScale = Vector3.one;
-		o.transform.position = oright;
+		movingItem.transform.parent = movePar.transform;
+		movingItem.transform.localScale = Vector3.one;
+		movingItem.transform.position = oright;
 
-		Transform[] alpha = o.GetComponentsInChildren<Transform>();
+		Transform[] alpha = movingItem.GetComponentsInChildren<Transform>();
 		for (int i = 0; i < alpha.Length; i ++) 
 		{
 			if(alpha[i].GetComponent<UIWidget>() != null)
@@ -3193,7 +3193,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			}
 		}
 		
-		TweenScale.Begin (o, 0.3f, new Vector3 (0.8f, 0.8f, 0.8f));
+		TweenScale.Begin (movingItem, 0.3f, new Vector3 (0.8f, 0.8f, 0.8f));
 		
 		Hashtable hash = new Hashtable();
 		// Removed heroes fly to x = 0 at their own height, shrinking to 0.8 and fading out over
@@ -3203,22 +3203,22 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		hash.Add("islocal", true);
 		hash.Add("oncomplete", "MoveOverItemOver");
 		hash.Add("oncompletetarget", this.gameObject);
-		hash.Add("oncompleteparams", o);
-		iTween.MoveTo(o, hash);
+		hash.Add("oncompleteparams", movingItem);
+		iTween.MoveTo(movingItem, hash);
 	}
 
 	private void SetMoveFriendEmbattleOver(Vector3 oright, NGTEmployHero info)
 	{
-		GameObject o = EmbattleHeroItem((int)info.heroid);
-		o.gameObject.SetActive(true);
+		GameObject movingItem = EmbattleHeroItem((int)info.heroid);
+		movingItem.gameObject.SetActive(true);
 
 		GameObject icon = null;
 
 		//Item头像
-		Transform tran = o.GetComponent<Transform>();
+		Transform tran = movingItem.GetComponent<Transform>();
 		bool b = false;
 		icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.heroid, IconType.HeroIcon, 10, IconSize.Thick);
-		icon.transform.parent = o.transform;
+		icon.transform.parent = movingItem.transform;
 		icon.transform.localScale = Vector3.one;
 		icon.GetComponent<UIIconManager> ().SetNewHeroLv ((int)info.herolv);
 		icon.GetComponent<UIIconManager> ().ShowIconHeroFrameSprite ((int)info.evolveid);
@@ -3228,15 +3228,15 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		icon.GetComponent<UIIconManager> ().SetPlayerIcon ((int)info.heroid, CampProxy.mLastSelfRank);
 		icon.GetComponent<BoxCollider>().enabled = false;
 		icon.GetComponent<UIIconManager> ().SetStar ((int)info.star, false);
-		o.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
-		o.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
+		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
+		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
 		
 		icon.transform.localPosition = new Vector3(0, 4, 0);
-		o.transform.parent = movePar.transform;
-		o.transform.localScale = Vector3.one;
-		o.transform.position = oright;
+		movingItem.transform.parent = movePar.transform;
+		movingItem.transform.localScale = Vector3.one;
+		movingItem.transform.position = oright;
 
-		Transform[] alpha = o.GetComponentsInChildren<Transform>();
+		Transform[] alpha = movingItem.GetComponentsInChildren<Transform>();
 		for (int i = 0; i < alpha.Length; i ++) 
 		{
 			if(alpha[i].GetComponent<UIWidget>() != null)
@@ -3245,7 +3245,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			}
 		}
 		
-		TweenScale.Begin (o, 0.3f, new Vector3 (0.8f, 0.8f, 0.8f));
+		TweenScale.Begin (movingItem, 0.3f, new Vector3 (0.8f, 0.8f, 0.8f));
 		
 		Hashtable hash = new Hashtable();
 		hash.Add("position", transform.InverseTransformPoint(new Vector3(0,oright.y,0)));
@@ -3253,8 +3253,8 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		hash.Add("islocal", true);
 		hash.Add("oncomplete", "MoveOverItemOver");
 		hash.Add("oncompletetarget", this.gameObject);
-		hash.Add("oncompleteparams", o);
-		iTween.MoveTo(o, hash);
+		hash.Add("oncompleteparams", movingItem);
+		iTween.MoveTo(movingItem, hash);
 	}
 	
 	private void MoveOverItemOver(GameObject go)
@@ -3685,7 +3685,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 	public IDCount heroCountMeet(int uid)
 	{
 		// For modes not listed, and for jobs missing from the table, an empty IDCount is returned.
-		IDCount r = new IDCount();
+		IDCount jobRestrict = new IDCount();
 		Hero hero = DBStore.instance.getHero(uid);
 		switch (embattleType)
 		{
@@ -3697,7 +3697,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			{
 				if(form.Restrict[i].id == hero.Job)
 				{
-					r = form.Restrict[i];
+					jobRestrict = form.Restrict[i];
 				}
 			}
 			break;
@@ -3707,7 +3707,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			{
 				if(form.Restrict[i].id == hero.Job)
 				{
-					r = form.Restrict[i];
+					jobRestrict = form.Restrict[i];
 				}
 			}
 			break;
@@ -3717,7 +3717,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			{
 				if(form.Restrict[i].id == hero.Job)
 				{
-					r = form.Restrict[i];
+					jobRestrict = form.Restrict[i];
 				}
 			}
 			break;
@@ -3727,7 +3727,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			{
 				if(form.Restrict[i].id == hero.Job)
 				{
-					r = form.Restrict[i];
+					jobRestrict = form.Restrict[i];
 				}
 			}
 			break;
@@ -3737,7 +3737,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			{
 				if(form.Restrict[i].id == hero.Job)
 				{
-					r = form.Restrict[i];
+					jobRestrict = form.Restrict[i];
 				}
 			}
 			break;
@@ -3747,7 +3747,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			{
 				if(form.Restrict[i].id == hero.Job)
 				{
-					r = form.Restrict[i];
+					jobRestrict = form.Restrict[i];
 				}
 			}
 			break;
@@ -3756,7 +3756,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		case EmbattleProxy.EmbattleType.kArenaFormId5:
 			break;
 		}
-		return r;
+		return jobRestrict;
 	}
 	
 	/// <summary>
@@ -3767,7 +3767,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 	public bool embattleHeroCountMeet(int uid)
 	{
 		// Modes with no restriction table here, and jobs missing from the table, always pass.
-		bool b = true;
+		bool fits = true;
 		Hero hero = DBStore.instance.getHero(uid);
 		switch (embattleType)
 		{
@@ -3784,11 +3784,11 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 					// of 2 and two of that job already placed, the third is refused.
 					if(form.Restrict[i].count > calculateEmbattleHeroCount(hero.Job, hero.HeroID))
 					{
-						b = true;
+						fits = true;
 					}
 					else
 					{
-						b = false;
+						fits = false;
 					}
 				}
 			}
@@ -3801,11 +3801,11 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 				{
 					if(form.Restrict[i].count > calculateEmbattleHeroCount(hero.Job, hero.HeroID))
 					{
-						b = true;
+						fits = true;
 					}
 					else
 					{
-						b = false;
+						fits = false;
 					}
 				}
 			}
@@ -3818,11 +3818,11 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 				{
 					if(form.Restrict[i].count > calculateEmbattleHeroCount(hero.Job, hero.HeroID))
 					{
-						b = true;
+						fits = true;
 					}
 					else
 					{
-						b = false;
+						fits = false;
 					}
 				}
 			}
@@ -3835,11 +3835,11 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 				{
 					if(form.Restrict[i].count > calculateEmbattleHeroCount(hero.Job, hero.HeroID))
 					{
-						b = true;
+						fits = true;
 					}
 					else
 					{
-						b = false;
+						fits = false;
 					}
 				}
 			}
@@ -3852,11 +3852,11 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 				{
 					if(form.Restrict[i].count > calculateEmbattleHeroCount(hero.Job, hero.HeroID))
 					{
-						b = true;
+						fits = true;
 					}
 					else
 					{
-						b = false;
+						fits = false;
 					}
 				}
 			}
@@ -3869,11 +3869,11 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 				{
 					if(form.Restrict[i].count > calculateEmbattleHeroCount(hero.Job, hero.HeroID))
 					{
-						b = true;
+						fits = true;
 					}
 					else
 					{
-						b = false;
+						fits = false;
 					}
 				}
 			}
@@ -3883,7 +3883,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		case EmbattleProxy.EmbattleType.kArenaFormId5:
 			break;
 		}
-		return b;
+		return fits;
 	}
 	
 	/// <summary>

@@ -144,32 +144,32 @@ public class PVESweepDropWndComponent : MonoBehaviour {
 
             for (int j = 0; j < oligarchDropProp.drops.Count; j++)
             {
-                NGTPVEDrop tmp = oligarchDropProp.drops[j];
+                NGTPVEDrop drop = oligarchDropProp.drops[j];
                 // Drops are merged by id for the total row. For example, if round 1 drops id 5 ×2
                 // and round 2 drops id 5 ×3, the total shows id 5 ×5, and round 1's own drop
                 // object now holds 5 as well.
-                if (tmpItemList.ContainsKey(tmp.tid))
+                if (tmpItemList.ContainsKey(drop.tid))
                 {
-                    tmpItemList[tmp.tid].count += tmp.count;
+                    tmpItemList[drop.tid].count += drop.count;
                 }
                 else
                 {
-                    tmpItemList.Add(tmp.tid, tmp);
+                    tmpItemList.Add(drop.tid, drop);
                 }
             }
             for (int j = 0; j < oligarchDropProp.coinDrops.Count; j++)
             {
-                NGTPVEDrop tmp = oligarchDropProp.coinDrops[j];
+                NGTPVEDrop coinDrop = oligarchDropProp.coinDrops[j];
 				// Entries with a zero id or zero count are dropped. Gold is summed into a single
 				// number for the total row's coin label and never becomes an icon.
-				if (tmp.tid != 0 && tmp.count != 0) {
-					if (tmp.tid == (uint)MoneyType.MT_GOLD) {
-						coinExp += tmp.count;
+				if (coinDrop.tid != 0 && coinDrop.count != 0) {
+					if (coinDrop.tid == (uint)MoneyType.MT_GOLD) {
+						coinExp += coinDrop.count;
 					} else {
-						if (tmpCoinList.ContainsKey (tmp.tid)) {
-							tmpCoinList [tmp.tid].count += tmp.count;
+						if (tmpCoinList.ContainsKey (coinDrop.tid)) {
+							tmpCoinList [coinDrop.tid].count += coinDrop.count;
 						} else {
-							tmpCoinList.Add (tmp.tid, tmp);
+							tmpCoinList.Add (coinDrop.tid, coinDrop);
 						}
 					}
 				}
@@ -304,10 +304,10 @@ public class PVESweepDropWndComponent : MonoBehaviour {
             if (hasClickTopSprite)
             {
                 hasClickTopSprite = false;
-				TweenPosition tmp = tableItems.gameObject.GetComponent<TweenPosition> ();
-				if (tmp != null) {
-					Destroy (tmp);
-					tmp = null;
+				TweenPosition tableTween = tableItems.gameObject.GetComponent<TweenPosition> ();
+				if (tableTween != null) {
+					Destroy (tableTween);
+					tableTween = null;
 				}
                 for(int i = index; i < objs.Count; i++)
                 {
@@ -494,15 +494,15 @@ public class PVESweepDropWndComponent : MonoBehaviour {
             if (dropToalCount >= 5)
                 break;
 
-            NGTPVEDrop tmp = dropItem.drops[j];
+            NGTPVEDrop drop = dropItem.drops[j];
             if (dropToalCount >= 5)
                 break;
 
-            GameObject goItemIcon = IconManager.GetInstance().GetIconByKey(null, (int)tmp.tid, IconType.ItemIcon, 30, IconSize.Fine);
+            GameObject goItemIcon = IconManager.GetInstance().GetIconByKey(null, (int)drop.tid, IconType.ItemIcon, 30, IconSize.Fine);
             goItemIcon.transform.parent = iconAttach.transform;
             goItemIcon.transform.localScale = iconScale;            
             goItemIcon.transform.localPosition = new Vector3(dropToalCount % 5 * iconWidth, -5,0);
-            goItemIcon.GetComponent<UIIconManager>().SetIconQuantity(tmp.count.ToString());
+            goItemIcon.GetComponent<UIIconManager>().SetIconQuantity(drop.count.ToString());
             goItemIcon.name = dropItem.drops[j].tid.ToString();
             UIEventListener.Get(goItemIcon).onClick = this.OnClickRewardIcon;
             dropToalCount++;
@@ -511,21 +511,21 @@ public class PVESweepDropWndComponent : MonoBehaviour {
 
         for (int j = 0; j < dropItem.coinDrops.Count; j++)
         {
-            NGTPVEDrop tmp = dropItem.coinDrops[j];
-			if (tmp.tid != 0 && tmp.count != 0) {
+            NGTPVEDrop coinDrop = dropItem.coinDrops[j];
+			if (coinDrop.tid != 0 && coinDrop.count != 0) {
 				if (dropToalCount >= 5)
 					break;
 
-				if (tmp.tid == (uint)MoneyType.MT_GOLD) {
-					coin.text = ("[b]" + tmp.count.ToString ());
+				if (coinDrop.tid == (uint)MoneyType.MT_GOLD) {
+					coin.text = ("[b]" + coinDrop.count.ToString ());
 				} else {
 
-					GameObject goCoinIcon = IconManager.GetInstance ().GetIconByKey (null, (int)tmp.tid, IconType.CoinIcon, 30, IconSize.Fine);
+					GameObject goCoinIcon = IconManager.GetInstance ().GetIconByKey (null, (int)coinDrop.tid, IconType.CoinIcon, 30, IconSize.Fine);
 					goCoinIcon.transform.parent = iconAttach.transform;
 					goCoinIcon.transform.localScale = iconScale;            
 					goCoinIcon.transform.localPosition = new Vector3 (dropToalCount * iconWidth, -5, 0);
-					goCoinIcon.GetComponent<UIIconManager> ().SetIconQuantity (tmp.count.ToString ());
-					goCoinIcon.name = tmp.tid.ToString ();
+					goCoinIcon.GetComponent<UIIconManager> ().SetIconQuantity (coinDrop.count.ToString ());
+					goCoinIcon.name = coinDrop.tid.ToString ();
 					UIEventListener.Get (goCoinIcon).onClick = this.OnClickRewardIcon;
 					dropToalCount++;
 				}
@@ -536,14 +536,14 @@ public class PVESweepDropWndComponent : MonoBehaviour {
         // with no icons keeps the prefab height.
         if (dropToalCount > 0)
         {
-            GameObject go1 = itemObject.transform.FindChild("info/bgSprite").gameObject;
-            if(go1!=null){
-				UISprite sp=go1.GetComponent<UISprite>();
+            GameObject infoBgObj = itemObject.transform.FindChild("info/bgSprite").gameObject;
+            if(infoBgObj!=null){
+				UISprite sp=infoBgObj.GetComponent<UISprite>();
                 sp.height = (int)itemDurHeight;
             }
-            GameObject go2 = itemObject.transform.FindChild("bgSprite").gameObject;
-            if(go2!=null){
-				UISprite sp=go2.GetComponent<UISprite>();
+            GameObject bgObj = itemObject.transform.FindChild("bgSprite").gameObject;
+            if(bgObj!=null){
+				UISprite sp=bgObj.GetComponent<UISprite>();
                 sp.height = (int)itemDurHeight;
 			}
         }
@@ -572,24 +572,24 @@ public class PVESweepDropWndComponent : MonoBehaviour {
 		// Icons fill a grid 5 wide, items first and then coins, with rows going down by
 		// iconHeight. For example, the 7th icon (index 6) sits at x = 90, y = -100.
 		int dropToalCount = 0;
-		foreach(NGTPVEDrop tmp in itemDic.Values) {					
-			GameObject goItemIcon = IconManager.GetInstance().GetIconByKey(null, (int)tmp.tid, IconType.ItemIcon, 30, IconSize.Fine);
+		foreach(NGTPVEDrop drop in itemDic.Values) {					
+			GameObject goItemIcon = IconManager.GetInstance().GetIconByKey(null, (int)drop.tid, IconType.ItemIcon, 30, IconSize.Fine);
 			goItemIcon.transform.parent = iconAttach.transform;
 			goItemIcon.transform.localScale =iconScale;            
 			goItemIcon.transform.localPosition = new Vector3((dropToalCount % 5) * iconWidth,dropToalCount / 5 * -iconHeight,0 );
-			goItemIcon.GetComponent<UIIconManager>().SetIconQuantity(tmp.count.ToString());
-			goItemIcon.name = tmp.tid.ToString();
+			goItemIcon.GetComponent<UIIconManager>().SetIconQuantity(drop.count.ToString());
+			goItemIcon.name = drop.tid.ToString();
 			UIEventListener.Get(goItemIcon).onClick = this.OnClickRewardIcon;
 			dropToalCount++;
 			
 		}
-		foreach(NGTPVEDrop tmp1 in coinDic.Values) {					
-			GameObject goCoinIcon = IconManager.GetInstance().GetIconByKey(null, (int)tmp1.tid, IconType.CoinIcon, 30, IconSize.Fine);
+		foreach(NGTPVEDrop coinDrop in coinDic.Values) {					
+			GameObject goCoinIcon = IconManager.GetInstance().GetIconByKey(null, (int)coinDrop.tid, IconType.CoinIcon, 30, IconSize.Fine);
 			goCoinIcon.transform.parent = iconAttach.transform;
 			goCoinIcon.transform.localScale = iconScale;            
 			goCoinIcon.transform.localPosition = new Vector3((dropToalCount % 5) * iconWidth,dropToalCount / 5 * -iconHeight, 0);
-			goCoinIcon.GetComponent<UIIconManager>().SetIconQuantity(tmp1.count.ToString());
-			goCoinIcon.name = tmp1.tid.ToString();
+			goCoinIcon.GetComponent<UIIconManager>().SetIconQuantity(coinDrop.count.ToString());
+			goCoinIcon.name = coinDrop.tid.ToString();
 			UIEventListener.Get(goCoinIcon).onClick = this.OnClickRewardIcon;
 			dropToalCount++;
 		}
@@ -598,14 +598,14 @@ public class PVESweepDropWndComponent : MonoBehaviour {
 			// The backgrounds grow by one iconHeight per started row of 5. For example, 7 icons
 			// make 2 rows, which adds 200 to the prefab height.
 			int sizeHeight=(int)iconHeight*Mathf.CeilToInt(dropToalCount/5f);
-			GameObject go1 = allObject.transform.FindChild("info/bgSprite").gameObject;
-			if(go1!=null){
-				UISprite sp=go1.GetComponent<UISprite>();
+			GameObject infoBgObj = allObject.transform.FindChild("info/bgSprite").gameObject;
+			if(infoBgObj!=null){
+				UISprite sp=infoBgObj.GetComponent<UISprite>();
 				sp.height=sp.height+sizeHeight;
 			}
-			GameObject go2 = allObject.transform.FindChild("bgSprite").gameObject;
-			if(go2!=null){
-				UISprite sp=go2.GetComponent<UISprite>();
+			GameObject bgObj = allObject.transform.FindChild("bgSprite").gameObject;
+			if(bgObj!=null){
+				UISprite sp=bgObj.GetComponent<UISprite>();
 				sp.height=sp.height+sizeHeight;
 			}
 		}

@@ -354,16 +354,16 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			wrap.transform.parent.localPosition = new Vector3(-100-7,-12);
 			MaxSum = 3;
 			foreach (KeyValuePair<uint, ulong[]> kvp in currentEmbattlePos) {
-				int num1 = 0;
+				int filledCount = 0;
 				for (int i = 0; i < (kvp.Value).Length; i++) {
 					if(kvp.Value[i] != 0u){
-						num1 ++;
+						filledCount ++;
 					}
 				}	
 				// Key minus 85 turns form ids 85 to 89 into tab indexes 0 to 4. Each tab shows
 				// "filled/cap", for example "2/3".
 				GameObject go = TroopBtnS [(int)kvp.Key-85].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
-				go.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", num1,MaxSum);
+				go.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", filledCount,MaxSum);
 			}
 			break;
 		case PeakednessArenaProxy.PeakednessLobby.PeakednessMode.hiher:
@@ -929,8 +929,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 							"to", speedTotal,
 							"time", 0.5f, "oncomplete", "SpeedMoveOver","oncompleteparams", totalSpeed, "onupdate", "MoveMaxSpeedValue"));
 
-						GameObject go1 = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
-						go1.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
+						GameObject troopNumObj = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
+						troopNumObj.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
 						// The uid is written last. Slot drawing and the fly-in animation above
 						// read heroSortDic, not currentEmbattlePos.
 						currentEmbattlePos[kvp.Key][1] = go.GetComponent<UI_EmbattleHeroItem>().uid;
@@ -973,8 +973,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 								"to", speedTotal,
 								"time", 0.5f, "oncomplete", "SpeedMoveOver","oncompleteparams", totalSpeed, "onupdate", "MoveMaxSpeedValue"));
 
-							GameObject go1 = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
-							go1.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
+							GameObject troopNumObj = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
+							troopNumObj.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
 							currentEmbattlePos[(uint)embattleType][i] = go.GetComponent<UI_EmbattleHeroItem>().uid;
 							efpMore[i].EffOne(oneTime);
 							go.GetComponent<UI_EmbattleHeroItem>().pos = i+1;
@@ -1015,8 +1015,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 								"from", 0,
 								"to", speedTotal,
 								"time", 0.5f, "oncomplete", "SpeedMoveOver","oncompleteparams", totalSpeed, "onupdate", "MoveMaxSpeedValue"));
-							GameObject go1 = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
-							go1.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
+							GameObject troopNumObj = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
+							troopNumObj.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
 							currentEmbattlePos[(uint)embattleType][i] = go.GetComponent<UI_EmbattleHeroItem>().uid;
 							go.GetComponent<UI_EmbattleHeroItem>().pos = i+1;
 							efpMore[i].EffOne(oneTime);
@@ -1051,8 +1051,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 									"from", 0,
 									"to", speedTotal,
 									"time", 0.5f, "oncomplete", "SpeedMoveOver","oncompleteparams", totalSpeed, "onupdate", "MoveMaxSpeedValue"));
-								GameObject go1 = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
-								go1.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
+								GameObject troopNumObj = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
+								troopNumObj.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
 								currentEmbattlePos[(uint)embattleType][i] = go.GetComponent<UI_EmbattleHeroItem>().uid;
 								efpMore[i].EffOne(oneTime);
 								go.GetComponent<UI_EmbattleHeroItem>().pos = i+1;
@@ -1121,8 +1121,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			// sum and the totals go down by the removed hero's values, so they stay equal to what
 			// SetGuard would compute.
 			sum--;
-			GameObject go1 = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
-			go1.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
+			GameObject troopNumObj = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
+			troopNumObj.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
 			totalForce -= heroSortDic[uid].heroBase.MaxFight;
 			totalSpeed -=heroSortDic[uid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];;
 			int fightTotal = (int)(totalForce - originalFight);
@@ -1196,8 +1196,8 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 				"from", 0,
 				"to", speedTotal,
 				"time", 0.5f, "oncomplete", "SpeedMoveOver","oncompleteparams", totalSpeed, "onupdate", "MoveMaxSpeedValue"));
-			GameObject go1 = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
-			go1.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
+			GameObject troopNumObj = TroopBtnS [(int)embattleTroop-1].gameObject.GetComponentByLocalPath<Transform> ("Num").gameObject;
+			troopNumObj.gameObject.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum,MaxSum);
 			Game.GetAudioManager ().PlayUIAudio (1002);
 		}
 		// Only the visible cells are refreshed here and the list is not rebuilt. The list's
@@ -1211,14 +1211,14 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 	/// active squad in squad mode. It returns 0 when the hero is not placed.
 	/// </summary>
 	int HeroPos(ulong uid){
-		int num1 = 0;
+		int slot = 0;
 		switch(embattleFightType){
 		case PeakednessArenaProxy.PeakednessLobby.PeakednessMode.one:
 			foreach (KeyValuePair<uint, ulong[]> kvp in currentEmbattlePos) {
 				for (int i = 0; i < (kvp.Value).Length; i++) {
 					if(kvp.Value[i] == uid)
 					{
-						num1 = (int)kvp.Key -79;
+						slot = (int)kvp.Key -79;
 					}
 				}
 			}
@@ -1228,12 +1228,12 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			for (int i = 0; i < (ul).Length; i++) {
 				if(ul[i] == uid)
 				{
-					num1 =  i+1;
+					slot =  i+1;
 				}
 			}
 			break;
 		}
-		return num1;
+		return slot;
 	}
 
 	/// <summary>
@@ -1451,22 +1451,22 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 	/// Only the squad mode shows a live combined total. Single-team mode shows per-form labels
 	/// instead.
 	/// </summary>
-	private void MoveMaxFightValue(float a){
-		int a1 = (int)a;
+	private void MoveMaxFightValue(float tweenValue){
+		int addFight = (int)tweenValue;
 		if (embattleFightType == PeakednessArenaProxy.PeakednessLobby.PeakednessMode.one) {
 		}else{
-			moreFightLabel.text= string.Format("[b]{0}[-]", originalFight + a1);
-			moreFightLabel.parent.gameObject.SetActive(originalFight + a1 >0);
+			moreFightLabel.text= string.Format("[b]{0}[-]", originalFight + addFight);
+			moreFightLabel.parent.gameObject.SetActive(originalFight + addFight >0);
 
 		}
 	}
 
-	private void MoveMaxSpeedValue(float a){
-		int a1 = (int)a;
+	private void MoveMaxSpeedValue(float tweenValue){
+		int addSpeed = (int)tweenValue;
 		if (embattleFightType == PeakednessArenaProxy.PeakednessLobby.PeakednessMode.one) {
 		}else{
-			moreSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + a1);
-			moreSpeedLabel.parent.gameObject.SetActive( originalSpeed + a1>0);
+			moreSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + addSpeed);
+			moreSpeedLabel.parent.gameObject.SetActive( originalSpeed + addSpeed>0);
 		}
 	}
 

@@ -518,13 +518,13 @@ public class PlayerCampNewBattleProxy : NetProxy
                 if (mTempStr.Length == 2)
                 {
                     IDCount id = new IDCount();
-                    int temp = 0;
-                    int temp1 = 0;
+                    int itemId = 0;
+                    int itemCount = 0;
                     // A part that fails to parse becomes 0 rather than skipping the pair.
-                    int.TryParse(mTempStr[0], out temp);
-                    int.TryParse(mTempStr[1], out temp1);
-                    id.id = temp;
-                    id.count = temp1;
+                    int.TryParse(mTempStr[0], out itemId);
+                    int.TryParse(mTempStr[1], out itemCount);
+                    id.id = itemId;
+                    id.count = itemCount;
                     mIDCountList.Add(id);
                 }
             }
@@ -1087,8 +1087,8 @@ public class PlayerCampNewBattleProxy : NetProxy
         {
             return 0 ;
         }
-        uint temp=0;
-        int ver = 0;
+        uint totalLength=0;
+        int matchedHops = 0;
         Dictionary<int , CampBattleSpotLine> mCampBattleSpotLine = (DBStore.instance as DBStore).CampBattleSpotLineDic();
   
         // Each consecutive pair adds the count of its direct line. The first matching line is
@@ -1100,8 +1100,8 @@ public class PlayerCampNewBattleProxy : NetProxy
             {
                 if (list[i + 1] == mCampBattleSpotLine[(int)list[i]].LineSpot[j].id)
                 {
-                    ver++;
-                     temp += (uint)mCampBattleSpotLine[(int)list[i]].LineSpot[j].count;
+                    matchedHops++;
+                     totalLength += (uint)mCampBattleSpotLine[(int)list[i]].LineSpot[j].count;
                     break;
                 }
                
@@ -1110,9 +1110,9 @@ public class PlayerCampNewBattleProxy : NetProxy
         }
         // The total is returned only when every hop has a line. For example, [1,2,3] with counts
         // 10 and 15 and hasgo 4 gives 21. One missing hop makes the result 0.
-        if (ver == (list.Count - 1))
+        if (matchedHops == (list.Count - 1))
         {
-            return (int)temp - hasgo;
+            return (int)totalLength - hasgo;
         }
        
             Debug.LogWarning("此路线不同，请检查CampBattleSpotLine表");

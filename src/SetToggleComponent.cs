@@ -262,9 +262,9 @@ public class SetToggleComponent : MonoBehaviour {
 		{
 			if(nowState)
 			{
-				foreach (NGTCodeBackItem item1 in audioComp.yyChatList) 
+				foreach (NGTCodeBackItem channel in audioComp.yyChatList) 
 				{
-					if (item1.count == 1)
+					if (channel.count == 1)
 					{
 						result=true;
 						break;
@@ -280,12 +280,12 @@ public class SetToggleComponent : MonoBehaviour {
 		}
 		else
 		{
-			foreach (NGTCodeBackItem item2 in audioComp.changeList) 
+			foreach (NGTCodeBackItem changed in audioComp.changeList) 
 			{
-				if (item2.tid == item.tid)
+				if (changed.tid == item.tid)
 				{
 					hasData = true ;
-					item2.count=item.count;
+					changed.count=item.count;
 				}
 			}
 			if(!hasData)
@@ -293,11 +293,11 @@ public class SetToggleComponent : MonoBehaviour {
 				audioComp.changeList.Add(item);
 			}
 
-			foreach (NGTCodeBackItem item1 in audioComp.yyChatList) 
+			foreach (NGTCodeBackItem channel in audioComp.yyChatList) 
 			{
-				if ((int)item1.tid == SystemSettingsID)
+				if ((int)channel.tid == SystemSettingsID)
 				{
-					item1.count = item.count;
+					channel.count = item.count;
 				}
 			}
 

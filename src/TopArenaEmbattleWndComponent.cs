@@ -1960,30 +1960,30 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         }
         Destroy(go);
     }
-    void MoveMaxFightValue(float a)
+    void MoveMaxFightValue(float tweenValue)
     {
-        int value = (int)a;
+        int addFight = (int)tweenValue;
         if (embattleFightType == TopArenaProxy.FightType.one)
         {
-            oneFightLabel.text = string.Format("[b]{0}[-]", originalFight + value);
+            oneFightLabel.text = string.Format("[b]{0}[-]", originalFight + addFight);
         }
         else
         {
-            moreFightLabel.text = string.Format("[b]{0}[-]", originalFight + value);
-            moreFightLabel.transform.parent.gameObject.SetActive((originalFight + value) > 0);
+            moreFightLabel.text = string.Format("[b]{0}[-]", originalFight + addFight);
+            moreFightLabel.transform.parent.gameObject.SetActive((originalFight + addFight) > 0);
         }
     }
-    void MoveMaxSpeedValue(float a)
+    void MoveMaxSpeedValue(float tweenValue)
     {
-        int value = (int)a;
+        int addSpeed = (int)tweenValue;
         if (embattleFightType == TopArenaProxy.FightType.one)
         {
-            oneSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + value);
+            oneSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + addSpeed);
         }
         else
         {
-            moreSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + value);
-            moreSpeedLabel.transform.parent.gameObject.SetActive((originalSpeed + value) > 0);
+            moreSpeedLabel.text = string.Format("[b]{0}[-]", originalSpeed + addSpeed);
+            moreSpeedLabel.transform.parent.gameObject.SetActive((originalSpeed + addSpeed) > 0);
         }
     }
     /// <summary>

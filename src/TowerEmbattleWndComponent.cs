@@ -783,10 +783,10 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 		originalFight=Convert.ToInt32(value);
 	}
 	
-	void MoveMaxFightValue(float tempfloat)
+	void MoveMaxFightValue(float tweenValue)
 	{
-		int spacingValue=(int)tempfloat;
-		fight.text=string.Format("[b]{0}[-]",originalFight+spacingValue);
+		int addFight=(int)tweenValue;
+		fight.text=string.Format("[b]{0}[-]",originalFight+addFight);
 	}
 	//选卡隐藏
 	public void MSGSelectItem(ulong uid) {

@@ -178,30 +178,30 @@ public class UICharacter : MonoBehaviour
 			}
 		}
 
-		private void setlocalPositiony(UISprite obj,float flo)
+		private void setlocalPositiony(UISprite bubble,float y)
 		{
 			// Each time a position is set, the bubble parent's scale is also reset to 5.
-			obj.transform.parent.localScale = new Vector3(5f,5f,5f);
-			obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, flo, obj.transform.localPosition.z);
+			bubble.transform.parent.localScale = new Vector3(5f,5f,5f);
+			bubble.transform.localPosition = new Vector3(bubble.transform.localPosition.x, y, bubble.transform.localPosition.z);
 		}
 
-		private bool TextIsIdentical(UISprite obj1,UISprite obj2)
+		private bool TextIsIdentical(UISprite firstBubble,UISprite secondBubble)
 		{
 
 			// The label is on the sprite's parent. A missing label counts as not identical, so the
 			// bubbles keep their default positions.
-			if(obj1.transform.parent.GetComponent<UILabel>()==null)
+			if(firstBubble.transform.parent.GetComponent<UILabel>()==null)
 			{
-				Debug.LogWarning("obj == null" + obj1.transform.parent.name);
+				Debug.LogWarning("obj == null" + firstBubble.transform.parent.name);
 				return false;
 			}
-			if(obj2.transform.parent.GetComponent<UILabel>()==null)
+			if(secondBubble.transform.parent.GetComponent<UILabel>()==null)
 			{
-				Debug.LogWarning("obj == null" + obj2.transform.parent.name);
+				Debug.LogWarning("obj == null" + secondBubble.transform.parent.name);
 				return false;
 			}
 
-			return obj1.transform.parent.GetComponent<UILabel>().text == obj2.transform.parent.GetComponent<UILabel>().text;
+			return firstBubble.transform.parent.GetComponent<UILabel>().text == secondBubble.transform.parent.GetComponent<UILabel>().text;
 		}
 
 }

@@ -1201,10 +1201,10 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
     /// onupdate target of the strength tween. a is the change since opening, and the label shows
     /// originalFight + a.
     /// </summary>
-    void MoveMaxFightValue(float a)
+    void MoveMaxFightValue(float tweenValue)
     {
-        int sum = (int)a;
-        fight.text = string.Format("[b]{0}[-]", (int)(originalFight + sum));
+        int addFight = (int)tweenValue;
+        fight.text = string.Format("[b]{0}[-]", (int)(originalFight + addFight));
     }
 
     /// <summary>

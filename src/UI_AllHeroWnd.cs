@@ -533,14 +533,14 @@ public class UI_AllHeroWnd : MonoBehaviour
             GameObject mainitems = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Item").gameObject;
             GameObject Background = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Background").gameObject;
             List<GameObject> objlist = new List<GameObject>();
-            for (int b1 = 0; b1 < EachTypeNumT - 1; b1++)
+            for (int i = 0; i < EachTypeNumT - 1; i++)
             {
                 intlist.Add(false);
             }
             Transform tran = items.transform.parent;
-            for (int b2 = 0; b2 < tran.childCount; b2++)
+            for (int i = 0; i < tran.childCount; i++)
             {
-                GameObject obj = tran.GetChild(b2).gameObject;
+                GameObject obj = tran.GetChild(i).gameObject;
                 for (int ci = 0; ci < EachTypeNumT; ci++)
                 {
                     if (obj.name == "Item" + ci)
@@ -550,16 +550,16 @@ public class UI_AllHeroWnd : MonoBehaviour
                     }
                 }
             }
-            for (int b3 = 0; b3 < intlist.Count; b3++)
+            for (int i = 0; i < intlist.Count; i++)
             {
-                if (intlist[b3] == false)
+                if (intlist[i] == false)
                 {
                     GameObject clone = Instantiate(items) as GameObject;
                     clone.transform.parent = items.transform.parent;
-                    clone.transform.localPosition = new Vector3(items.transform.localPosition.x + (b3 + 1) * EachTypeSpacingT, items.transform.localPosition.y, items.transform.localPosition.z);
+                    clone.transform.localPosition = new Vector3(items.transform.localPosition.x + (i + 1) * EachTypeSpacingT, items.transform.localPosition.y, items.transform.localPosition.z);
                     clone.transform.localScale = Vector3.one;
-                    clone.name = "Item" + b3;
-                    intlist[b3] = true;
+                    clone.name = "Item" + i;
+                    intlist[i] = true;
                     objlist.Add(clone);
                     // The coroutine pauses one frame per new clone before wiring click listeners;
                     // rows are clickable only after the clones exist.
@@ -601,17 +601,17 @@ public class UI_AllHeroWnd : MonoBehaviour
                 {
                     mainitems.SetActive(true);
                     InitItemDataT(items, index);
-                    for (int b4 = 0; b4 < objlist.Count; b4++)
+                    for (int i = 0; i < objlist.Count; i++)
                     {
 
-                        if ((index + b4 + 1) >= Long1)
+                        if ((index + i + 1) >= Long1)
                         {
-                            objlist[b4].SetActive(false);
+                            objlist[i].SetActive(false);
                         }
                         else
                         {
-                            objlist[b4].SetActive(true);
-                            InitItemDataT(objlist[b4], index + b4 + 1);
+                            objlist[i].SetActive(true);
+                            InitItemDataT(objlist[i], index + i + 1);
                         }
                     }
                 }
@@ -641,17 +641,17 @@ public class UI_AllHeroWnd : MonoBehaviour
                     {
                         mainitems.SetActive(true);
                         InitItemDataT(items, index - (EachTypeNumT - Long1 % EachTypeNumT));
-                        for (int b4 = 0; b4 < objlist.Count; b4++)
+                        for (int i = 0; i < objlist.Count; i++)
                         {
 
-                            if (index - (EachTypeNumT - Long1 % EachTypeNumT) + b4 + 1 >= Long2 + Long1)
+                            if (index - (EachTypeNumT - Long1 % EachTypeNumT) + i + 1 >= Long2 + Long1)
                             {
-                                objlist[b4].SetActive(false);
+                                objlist[i].SetActive(false);
                             }
                             else
                             {
-                                objlist[b4].SetActive(true);
-                                InitItemDataT(objlist[b4], index - (EachTypeNumT - Long1 % EachTypeNumT) + b4 + 1);
+                                objlist[i].SetActive(true);
+                                InitItemDataT(objlist[i], index - (EachTypeNumT - Long1 % EachTypeNumT) + i + 1);
                             }
                         }
                     }
@@ -659,17 +659,17 @@ public class UI_AllHeroWnd : MonoBehaviour
                     {
                         mainitems.SetActive(true);
                         InitItemDataT(items, index);
-                        for (int b4 = 0; b4 < objlist.Count; b4++)
+                        for (int i = 0; i < objlist.Count; i++)
                         {
 
-                            if ((index + b4 + 1) >= Long2 + Long1)
+                            if ((index + i + 1) >= Long2 + Long1)
                             {
-                                objlist[b4].SetActive(false);
+                                objlist[i].SetActive(false);
                             }
                             else
                             {
-                                objlist[b4].SetActive(true);
-                                InitItemDataT(objlist[b4], index + b4 + 1);
+                                objlist[i].SetActive(true);
+                                InitItemDataT(objlist[i], index + i + 1);
                             }
                         }
                     }
@@ -709,26 +709,26 @@ public class UI_AllHeroWnd : MonoBehaviour
             index = index - Long1;
             if (index % EachTypeNumT == 0)
             {
-                int numt = 0;
-                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out numt);
-                item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, numt, 0);
-                Background.transform.localPosition = Background.transform.localPosition + new Vector3(0, numt, 0);
+                int oldOffset = 0;
+                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out oldOffset);
+                item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, oldOffset, 0);
+                Background.transform.localPosition = Background.transform.localPosition + new Vector3(0, oldOffset, 0);
                 item.transform.parent.GetComponent<UILabel>().text = "0";
-                int num = 0;
+                int newOffset = 0;
                 if (Long1 == 0)
                 {
                     item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, TestsWrap.itemSize.y, 0);
                     Background.transform.localPosition = Background.transform.localPosition + new Vector3(0, TestsWrap.itemSize.y, 0);
-                    num -= (int)TestsWrap.itemSize.y;
+                    newOffset -= (int)TestsWrap.itemSize.y;
                 }
 
                 item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, -TipsT, 0);
                 Background.transform.localPosition = Background.transform.localPosition + new Vector3(0, -TipsT, 0);
-                num += (int)TipsT;
+                newOffset += (int)TipsT;
                 item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, -(index * EachTipsT), 0);
                 Background.transform.localPosition = Background.transform.localPosition + new Vector3(0, -(index * EachTipsT), 0);
-                num += index * EachTipsT;
-                item.transform.parent.GetComponent<UILabel>().text = num.ToString();
+                newOffset += index * EachTipsT;
+                item.transform.parent.GetComponent<UILabel>().text = newOffset.ToString();
             }
             InitListOnBranch1(item, index);
         }
@@ -736,10 +736,10 @@ public class UI_AllHeroWnd : MonoBehaviour
         {
             if (index % EachTypeNumT == 0)
             {
-                int num = 0;
-                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out num);
-                item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, num, 0);
-                Background.transform.localPosition = Background.transform.localPosition + new Vector3(0, num, 0);
+                int oldOffset = 0;
+                int.TryParse(item.transform.parent.GetComponent<UILabel>().text, out oldOffset);
+                item.transform.parent.localPosition = item.transform.parent.localPosition + new Vector3(0, oldOffset, 0);
+                Background.transform.localPosition = Background.transform.localPosition + new Vector3(0, oldOffset, 0);
                 item.transform.parent.GetComponent<UILabel>().text = "0";
             }
             InitListOnBranch2(item, index);
@@ -762,8 +762,8 @@ public class UI_AllHeroWnd : MonoBehaviour
             return;
         }
         item.SetActive(true);
-        UI_FragmentHeroItem temp2 = item.GetComponent<UI_FragmentHeroItem>();
-        temp2.heroIcon = false;
+        UI_FragmentHeroItem slotItem = item.GetComponent<UI_FragmentHeroItem>();
+        slotItem.heroIcon = false;
         GameObject go = null;
         bool haveTag = false;
         DRecruitHero fragmentSortData = new DRecruitHero();
@@ -788,10 +788,10 @@ public class UI_AllHeroWnd : MonoBehaviour
                 fragmentSortData = snipeFragmentList[index];
                 break;
         }
-        Transform tran = temp2.Heroicon;
-        for (int a1 = 0; a1 < tran.childCount; a1++)
+        Transform tran = slotItem.Heroicon;
+        for (int i = 0; i < tran.childCount; i++)
         {
-            GameObject obj = tran.GetChild(a1).gameObject;
+            GameObject obj = tran.GetChild(i).gameObject;
             if (obj.name == "BtnIcon")
             {
                 // Reuses the icon already under Heroicon when present, so recycled slots don't
@@ -808,7 +808,7 @@ public class UI_AllHeroWnd : MonoBehaviour
             go = Game.GetResourceManager().GetIconByKey(go, fragmentSortData.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
             go.GetComponent<BoxCollider>().enabled = false;
         }
-        go.transform.parent = temp2.Heroicon.transform;
+        go.transform.parent = slotItem.Heroicon.transform;
         go.transform.localPosition = Vector3.zero;
         go.name = "BtnIcon";
         go.transform.localScale = Vector3.one;
@@ -824,9 +824,9 @@ public class UI_AllHeroWnd : MonoBehaviour
             icon.SetArmsIcon(fragmentSortData.HeroDB.HeroID, 1);
         }
         icon.ActiveIconName(false);
-        temp2.mData = fragmentSortData;
-        temp2.sum.text = string.Format("[b]{0}/{1}[-][-]", fragmentSortData.HeroDebris.count, fragmentSortData.ItemDB.CombineCount);
-        UISprite maxSp = PublicFunction.GetComponentByLocalPath<UISprite>(temp2.sumSlider.gameObject, "Max");
+        slotItem.mData = fragmentSortData;
+        slotItem.sum.text = string.Format("[b]{0}/{1}[-][-]", fragmentSortData.HeroDebris.count, fragmentSortData.ItemDB.CombineCount);
+        UISprite maxSp = PublicFunction.GetComponentByLocalPath<UISprite>(slotItem.sumSlider.gameObject, "Max");
         // The fragment counts as ready once the collected count reaches CombineCount; the icon is
         // then shown in colour with the max effect.
         if (fragmentSortData.ItemDB.CombineCount <= fragmentSortData.HeroDebris.count)
@@ -843,16 +843,16 @@ public class UI_AllHeroWnd : MonoBehaviour
         }
         // Slider value is count / CombineCount, for example 30/60 gives 0.5. A CombineCount of
         // zero would give infinity or NaN here.
-        temp2.sumSlider.value = (float)fragmentSortData.HeroDebris.count / (float)fragmentSortData.ItemDB.CombineCount;
-        temp2.sumSlider.gameObject.SetActive(true);
-        temp2.sum.gameObject.SetActive(true);
-        temp2.ifUpgrade.gameObject.SetActive(false);
-        temp2.nameSp.MakePixelPerfect();
-        temp2.nameSp.alpha = 0.5f;
-        temp2.nameLabel.text = Game.GetLanguageByKey(fragmentSortData.HeroDB.NameID);
-        temp2.nameLabel.color = new Color32(144, 129, 91, 255);
-        temp2.nameLabel.gameObject.SetActive(true);
-        temp2.Heroicon.localPosition = new Vector3(0f, 13, 0f);
+        slotItem.sumSlider.value = (float)fragmentSortData.HeroDebris.count / (float)fragmentSortData.ItemDB.CombineCount;
+        slotItem.sumSlider.gameObject.SetActive(true);
+        slotItem.sum.gameObject.SetActive(true);
+        slotItem.ifUpgrade.gameObject.SetActive(false);
+        slotItem.nameSp.MakePixelPerfect();
+        slotItem.nameSp.alpha = 0.5f;
+        slotItem.nameLabel.text = Game.GetLanguageByKey(fragmentSortData.HeroDB.NameID);
+        slotItem.nameLabel.color = new Color32(144, 129, 91, 255);
+        slotItem.nameLabel.gameObject.SetActive(true);
+        slotItem.Heroicon.localPosition = new Vector3(0f, 13, 0f);
         icon.ShowIfBattle(false);
         icon.heroQuantity.gameObject.SetActive(false);
         icon.newLv.gameObject.SetActive(false);
@@ -866,8 +866,8 @@ public class UI_AllHeroWnd : MonoBehaviour
     /// </summary>
     void InitListOnBranch2(GameObject item, int index)
     {
-        UI_FragmentHeroItem temp2 = item.GetComponent<UI_FragmentHeroItem>();
-        temp2.heroIcon = true;
+        UI_FragmentHeroItem slotItem = item.GetComponent<UI_FragmentHeroItem>();
+        slotItem.heroIcon = true;
         GameObject go = null;
         bool haveTag = false;
         RecruitHero heroSortData = new RecruitHero();
@@ -892,10 +892,10 @@ public class UI_AllHeroWnd : MonoBehaviour
                 heroSortData = snipeHeroList[index];
                 break;
         }
-        Transform tran = temp2.Heroicon;
-        for (int a1 = 0; a1 < tran.childCount; a1++)
+        Transform tran = slotItem.Heroicon;
+        for (int i = 0; i < tran.childCount; i++)
         {
-            GameObject obj = tran.GetChild(a1).gameObject;
+            GameObject obj = tran.GetChild(i).gameObject;
             if (obj.name == "BtnIcon")
             {
                 go = Game.GetResourceManager().GetIconByKey(obj, (int)heroSortData.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
@@ -914,7 +914,7 @@ public class UI_AllHeroWnd : MonoBehaviour
         if (tweenColor != null)
             Destroy(tweenColor);
 
-        go.transform.parent = temp2.Heroicon.transform;
+        go.transform.parent = slotItem.Heroicon.transform;
         go.transform.localPosition = Vector3.zero;
         go.name = "BtnIcon";
         go.transform.localScale = Vector3.one;
@@ -923,7 +923,7 @@ public class UI_AllHeroWnd : MonoBehaviour
         icon.IconGray(true);
         icon.SetIconJob(heroSortData.HeroDB.Job);
         icon.SetStar((int)heroSortData.Star, false);
-        temp2.hData = heroSortData;
+        slotItem.hData = heroSortData;
         icon.SetNewHeroLv((int)heroSortData.Level);
         icon.ShowIconHeroFrameSprite((int)heroSortData.EvolutionID);
         icon.SetHeroAwake(heroSortData.HeroTalentData.AwakeLevel);
@@ -935,17 +935,17 @@ public class UI_AllHeroWnd : MonoBehaviour
         {
             icon.SetArmsIcon((int)heroSortData.Uid, heroSortData.GetHeroArms.GetLevel);
         }
-        temp2.sumSlider.gameObject.SetActive(false);
-        temp2.sum.gameObject.SetActive(false);
+        slotItem.sumSlider.gameObject.SetActive(false);
+        slotItem.sum.gameObject.SetActive(false);
         // uid is what MSGClickHeroIcon sends to the hero screen for owned heroes (heroIcon true).
-        temp2.uid = (int)heroSortData.Uid;
-        temp2.nameSp.alpha = 1f;
+        slotItem.uid = (int)heroSortData.Uid;
+        slotItem.nameSp.alpha = 1f;
         icon.ActiveIconName(false);
-        temp2.nameLabel.gameObject.SetActive(true);
-        temp2.nameLabel.text = string.Format("[b]{0}[-]", Game.GetLanguageByKey(heroSortData.NAMEID));
-        temp2.nameLabel.color = new Color32(144, 129, 91, 255);
-        temp2.Heroicon.localPosition = new Vector3(0f, 13, 0f);
-        temp2.nameSp.MakePixelPerfect();
+        slotItem.nameLabel.gameObject.SetActive(true);
+        slotItem.nameLabel.text = string.Format("[b]{0}[-]", Game.GetLanguageByKey(heroSortData.NAMEID));
+        slotItem.nameLabel.color = new Color32(144, 129, 91, 255);
+        slotItem.Heroicon.localPosition = new Vector3(0f, 13, 0f);
+        slotItem.nameSp.MakePixelPerfect();
         item.transform.parent.transform.localScale = Vector3.one;
         item.gameObject.SetActive(true);
         // Remembers the slot of the hero chosen by the guide, so GuideHero can simulate a tap on

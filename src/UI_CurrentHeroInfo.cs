@@ -342,14 +342,14 @@ public class UI_CurrentHeroInfo : MonoBehaviour
                 if (info.Key != CommonDefine.HeroProperty.Fight && info.Value != 0)
                 { 
                    yield return new WaitForSeconds(0.2f);
-                   UILabel tmp = PublicFunction.GetComponentByLocalPath<UILabel>(uiEff, "Eff");
-                   tmp.text = string.Format("[b][2aff00]{0}{1}", Game.GetLanguageByKey(CommonDefine.PropertyType((int)info.Key).name), info.Value);
-                   GameObject tmp1 = Instantiate(tmp.gameObject) as GameObject;
-                   tmp1.gameObject.SetActive(true);
-                   tmp1.GetComponent<DestroyUIEff>().DestroyEff();
-                   tmp1.transform.parent = uiEff.transform;
-                   tmp1.transform.localPosition = Vector3.zero;
-                   tmp1.transform.localScale = Vector3.one;
+                   UILabel effLabel = PublicFunction.GetComponentByLocalPath<UILabel>(uiEff, "Eff");
+                   effLabel.text = string.Format("[b][2aff00]{0}{1}", Game.GetLanguageByKey(CommonDefine.PropertyType((int)info.Key).name), info.Value);
+                   GameObject effCopy = Instantiate(effLabel.gameObject) as GameObject;
+                   effCopy.gameObject.SetActive(true);
+                   effCopy.GetComponent<DestroyUIEff>().DestroyEff();
+                   effCopy.transform.parent = uiEff.transform;
+                   effCopy.transform.localPosition = Vector3.zero;
+                   effCopy.transform.localScale = Vector3.one;
                 }
             }
         }

@@ -497,13 +497,13 @@ public class UI_LeagueBattleWnd : MonoBehaviour {
             {
                 if (awardIcon != null)
                 {
-                    Item item2 = DBStore.instance.getItem((int)dp.battleReultInfo.itemsInfo[0].id);
-                    if (item2 != null)
+                    Item awardItem = DBStore.instance.getItem((int)dp.battleReultInfo.itemsInfo[0].id);
+                    if (awardItem != null)
                     {
-                        if (Game.GetResourceManager().GetIconAtlasByKey(item2.ItemIcon) != null)
+                        if (Game.GetResourceManager().GetIconAtlasByKey(awardItem.ItemIcon) != null)
                         {
-                            awardIcon.atlas = Game.GetResourceManager().GetIconAtlasByKey(item2.ItemIcon);
-                            awardIcon.spriteName = item2.ItemIcon;
+                            awardIcon.atlas = Game.GetResourceManager().GetIconAtlasByKey(awardItem.ItemIcon);
+                            awardIcon.spriteName = awardItem.ItemIcon;
                         }
                     }
                     awardIcon.gameObject.SetActive(true);
