@@ -1548,14 +1548,14 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 	/// 过滤
 	/// </summary>
 	/// <returns>The embattle.</returns>
-	/// <param name="a">countSTR</param>
-	private List<ulong> CEmbattlePos(string a)
+	/// <param name="savedPositions">countSTR</param>
+	private List<ulong> CEmbattlePos(string savedPositions)
 	{
 		HeroProxy hero = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 		List<ulong> mineEmbattleHeros = new List<ulong>(){0,0,0,0,0,0};
-		if(a != string.Empty)
+		if(savedPositions != string.Empty)
 		{
-			string[] strs = a.Split(',');
+			string[] strs = savedPositions.Split(',');
 			for (int i = 0; i < strs.Length; i++) 
 			{
 				// ulong.Parse throws on a non-numeric entry. The string is expected to be the

@@ -272,19 +272,19 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
     /// uid the player no longer owns stays 0 at its index. A non-numeric entry throws
     /// FormatException, and a list longer than six entries throws IndexOutOfRangeException.
     /// </summary>
-    private ulong[] CEmbattlePos(string a)
+    private ulong[] CEmbattlePos(string savedPositions)
     {
-        ulong[] b = new ulong[6];
-        if (a != string.Empty)
+        ulong[] slots = new ulong[6];
+        if (savedPositions != string.Empty)
         {
-            string[] value = a.Split(char.Parse(","));
+            string[] value = savedPositions.Split(char.Parse(","));
             for (int i = 0; i < value.Length; i++)
             {
                 if (heroproxy.HeroDataDic.ContainsKey(ulong.Parse(value[i])))
-                    b[i] = ulong.Parse(value[i]);
+                    slots[i] = ulong.Parse(value[i]);
             }
         }
-        return b;
+        return slots;
     }
 
     /// <summary>
@@ -800,17 +800,17 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
             Destroy(HeroItem.GetComponent<UIDragScrollView>());
             Transform tras = HeroItem.GetComponent<Transform>();
             
-            bool flag = false;
+            bool foundBtn = false;
             for (int i = 0; i < tras.childCount; i++)
             {
-                GameObject c = tras.GetChild(i).gameObject;
-                if (c.name.Contains("Btn"))
+                GameObject child = tras.GetChild(i).gameObject;
+                if (child.name.Contains("Btn"))
                 {
-                    icon = Game.GetResourceManager().GetIconByKey(c, (int)info.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
-                    flag = true;
+                    icon = Game.GetResourceManager().GetIconByKey(child, (int)info.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
+                    foundBtn = true;
                 }
             }
-            if (!flag)
+            if (!foundBtn)
             {
                 icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.dwFashionId, IconType.HeroIcon, 10, IconSize.Thick);
             }
@@ -903,17 +903,17 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         
             Transform tras = HeroItem.GetComponent<Transform>();
 
-            bool flag = false;
+            bool foundBtn = false;
             for (int j = 0; j < tras.childCount; j++)
             {
-                GameObject c = tras.GetChild(j).gameObject;
-                if (c.name.Contains("Btn"))
+                GameObject child = tras.GetChild(j).gameObject;
+                if (child.name.Contains("Btn"))
                 {
-                    icon = Game.GetResourceManager().GetIconByKey(c, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-                    flag = true;
+                    icon = Game.GetResourceManager().GetIconByKey(child, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                    foundBtn = true;
                 }
             }
-            if (!flag)
+            if (!foundBtn)
             {
                 icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
             }
@@ -1002,17 +1002,17 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         
             Transform tras = HeroItem.GetComponent<Transform>();
 
-            bool flag = false;
+            bool foundBtn = false;
             for (int j = 0; j < tras.childCount; j++)
             {
-                GameObject c = tras.GetChild(j).gameObject;
-                if (c.name.Contains("Btn"))
+                GameObject child = tras.GetChild(j).gameObject;
+                if (child.name.Contains("Btn"))
                 {
-                    icon = Game.GetResourceManager().GetIconByKey(c, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-                    flag = true;
+                    icon = Game.GetResourceManager().GetIconByKey(child, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                    foundBtn = true;
                 }
             }
-            if (!flag)
+            if (!foundBtn)
             {
                 icon = Game.GetResourceManager().GetIconByKey(icon, (int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
             }
@@ -1128,13 +1128,13 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         Transform pa = itemData.transform.parent;
         for (int i = 0; i < pa.childCount; i++)
         {
-            GameObject c = pa.GetChild(i).gameObject;
+            GameObject child = pa.GetChild(i).gameObject;
             for (int j = 0; j < EachTypeNum; j++)
             {
-                if (c.name.Contains("Item" + j))
+                if (child.name.Contains("Item" + j))
                 {
                     isTrue[j] = true;
-                    cloneObjList.Add(c);
+                    cloneObjList.Add(child);
                 }
             }
         }
@@ -1174,7 +1174,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
     void InitHeroItemData(GameObject item, int index)
     {
         item.GetComponent<UILabel>().text = index.ToString();
-        bool flag = false;
+        bool foundBtn = false;
         GameObject icon = null;
 
         Transform tras = item.transform;
@@ -1183,14 +1183,14 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         hb = topArenaHeroBaseList[index];
         for (int i = 0; i < tras.childCount; i++)
         {
-            GameObject c = tras.GetChild(i).gameObject;
-            if (c.name.Contains("BtnIcon"))
+            GameObject child = tras.GetChild(i).gameObject;
+            if (child.name.Contains("BtnIcon"))
             {
-                icon = Game.GetResourceManager().GetIconByKey(c, (int)hb.heroBase.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-                flag = true;
+                icon = Game.GetResourceManager().GetIconByKey(child, (int)hb.heroBase.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                foundBtn = true;
             }
         }
-        if (!flag)
+        if (!foundBtn)
         {
             icon = Game.GetResourceManager().GetIconByKey(icon, (int)hb.heroBase.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
         }
@@ -1246,7 +1246,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
     /// </summary>
     void SetOneIconItem(GameObject go, GameObject icon, TopArenaProxy.TopArenaHeroBase heroBase)
     {
-        bool flag = false;
+        bool isPlaced = false;
         foreach (KeyValuePair<uint, ulong[]> item in currentEmbattlePos)
         {
             for (int i = 0; i < item.Value.Length; i++)
@@ -1255,7 +1255,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                 {
                     if (heroBase.heroBase.Uid == item.Value[i])
                     {
-                        flag = true;
+                        isPlaced = true;
                         UIEventListener.Get(go).onClick = MSGUnBattle;
                         icon.GetComponent<UIIconManager>().EmbattleCover(true);
                         icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -1265,7 +1265,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                 }
             }
         }
-        if (!flag)
+        if (!isPlaced)
         {
 
             UIEventListener.Get(go).onClick = MSGUpBattle;
@@ -1282,18 +1282,18 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
     /// </summary>
     void SetMoreIconItem(GameObject go, GameObject icon, TopArenaProxy.TopArenaHeroBase heroBase)
     {
-        bool flag = false;
+        bool isPlaced = false;
         foreach (KeyValuePair<uint, ulong[]> item in currentEmbattlePos)
         {
             for (int i = 0; i < item.Value.Length; i++)
             {
                 if (item.Value[i] == heroBase.heroBase.Uid)
                 {
-                    flag = true;
+                    isPlaced = true;
 
                     if (item.Key == (uint)embattleType)
                     {
-                        flag = true;
+                        isPlaced = true;
                         UIEventListener.Get(go).onClick = MSGUnBattle;
                         icon.GetComponent<UIIconManager>().EmbattleCover(true);
                         icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -1302,7 +1302,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                     }
                     else
                     {
-                        flag = true;
+                        isPlaced = true;
                         UIEventListener.Get(go).onClick = null;
                         icon.GetComponent<UIIconManager>().EmbattleCover(true);
                         icon.GetComponent<UIIconManager>().ShowIfBattle(false);
@@ -1312,7 +1312,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                 }
             }
         }
-        if (!flag)
+        if (!isPlaced)
         {
             UIEventListener.Get(go).onClick = MSGUpBattle;
             icon.GetComponent<UIIconManager>().EmbattleCover(false);
@@ -1334,7 +1334,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
     /// </summary>
     void MSGUpBattle(GameObject go)
     {
-        int val = 0;
+        int fightVal = 0;
         int speedVal = 0;
         if (sum >= MaxSum)
         {
@@ -1363,9 +1363,9 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         {
             Game.GetAudioManager().PlayUIAudio(700013, 0f);
             // The list cell's tid is the hero template id, which the job check uses.
-            Hero a = DBStore.instance.getHero(go.GetComponent<UI_EmbattleHeroItem>().tid);
+            Hero heroRow = DBStore.instance.getHero(go.GetComponent<UI_EmbattleHeroItem>().tid);
             HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-            if (embattleHeroCountMeet(a.HeroID))
+            if (embattleHeroCountMeet(heroRow.HeroID))
             {
                 if (embattleFightType == TopArenaProxy.FightType.one)
                 {
@@ -1392,10 +1392,10 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                             totalForce += heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.MaxFight;
                             totalSpeed += heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
                             speedVal = (int)(totalSpeed - originalSpeed);
-                            val = (int)(totalForce - originalFight);
+                            fightVal = (int)(totalForce - originalFight);
                             // A running counter tween is stopped before a new one starts. That way
                             // its oncomplete never runs, and originalFight/originalSpeed keep the
-                            // base that val and speedVal were measured from.
+                            // base that fightVal and speedVal were measured from.
                             Component[] components = gameObject.GetComponents(typeof(iTween));
                             if (components.Length != 0)
                             {
@@ -1403,10 +1403,10 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                                 iTween.StopByName(gameObject, "MoveMaxSpeedValue");
                             }
                             // The label animates from the last settled total up to the new one.
-                            // For example, with originalFight 1000 and a new total of 1500, val is
+                            // For example, with originalFight 1000 and a new total of 1500, fightVal is
                             // 500 and the label runs 1000 -> 1500. FightMoveOver then stores 1500
                             // as the new base.
-                            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)val, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+                            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
                             iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
                             GameObject NumObj = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
                             NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
@@ -1422,7 +1422,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                     #region NextEmbattle
                     // Slot order depends on job. Dragoon and Oracle take the first free slot from
                     // 0-5. Infantry, Archer and Cavalry try slots 3-5 first and fall back to 0-2.
-                    switch (a.Job)
+                    switch (heroRow.Job)
                     {
                         case (int)CommonDefine.HeroIndividualType.Dragoon:
                         case (int)CommonDefine.HeroIndividualType.Oracle:
@@ -1435,7 +1435,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                                     sum++;
                                     totalForce += heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.MaxFight;
                                     totalSpeed += heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
-                                    val = (int)(totalForce - originalFight);
+                                    fightVal = (int)(totalForce - originalFight);
                                     speedVal = (int)(totalSpeed - originalSpeed);
                                     Component[] components = gameObject.GetComponents(typeof(iTween));
                                     if (components.Length != 0)
@@ -1443,7 +1443,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                                         iTween.StopByName(gameObject, "MoveMaxFightValue");
                                         iTween.StopByName(gameObject, "MoveMaxSpeedValue");
                                     }
-                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)val, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
                                     iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
                                     GameObject NumObj = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
                                     NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
@@ -1469,7 +1469,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                                     sum++;
                                     totalForce += heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.MaxFight;
                                     totalSpeed += heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
-                                    val = (int)(totalForce - originalFight);
+                                    fightVal = (int)(totalForce - originalFight);
                                     speedVal = (int)(totalSpeed - originalSpeed);
                                     Component[] components = gameObject.GetComponents(typeof(iTween));
                                     if (components.Length != 0)
@@ -1477,7 +1477,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                                         iTween.StopByName(gameObject, "MoveMaxFightValue");
                                         iTween.StopByName(gameObject, "MoveMaxSpeedValue");
                                     }
-                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)val, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
                                     iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
                                     GameObject NumObj = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
                                     NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
@@ -1498,7 +1498,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                                         sum++;
                                         totalForce += heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.MaxFight;
                                         totalSpeed += heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
-                                        val = (int)(totalForce - originalFight);
+                                        fightVal = (int)(totalForce - originalFight);
                                         speedVal = (int)(totalSpeed - originalSpeed);
                                         Component[] components = gameObject.GetComponents(typeof(iTween));
                                         if (components.Length != 0)
@@ -1506,7 +1506,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                                             iTween.StopByName(gameObject, "MoveMaxFightValue");
                                             iTween.StopByName(gameObject, "MoveMaxSpeedValue");
                                         }
-                                        iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)val, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+                                        iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
                                         iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
                                         GameObject NumObj = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
                                         NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
@@ -1551,7 +1551,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
     /// </summary>
     void MSGUnBattle(GameObject go)
     {
-        int val = 0;
+        int fightVal = 0;
         int speedVal = 0;
         if (go.GetComponent<EmbattleFormationPos>() != null && go.GetComponent<EmbattleFormationPos>().muid != 0)
         {
@@ -1591,7 +1591,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
             NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
             totalForce -= heroSortDic[check].heroBase.MaxFight;
             totalSpeed -= heroSortDic[check].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
-            val = (int)(totalForce - originalFight);
+            fightVal = (int)(totalForce - originalFight);
             speedVal = (int)(totalSpeed - originalSpeed);
             Component[] components = gameObject.GetComponents(typeof(iTween));
             if (components.Length != 0)
@@ -1599,7 +1599,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                 iTween.StopByName(gameObject, "MoveMaxFightValue");
                 iTween.StopByName(gameObject, "MoveMaxSpeedValue");
             }
-            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)val, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
             iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
         }
         if (go.GetComponent<UI_EmbattleHeroItem>() != null)
@@ -1632,7 +1632,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
             sum--;
             totalForce -= heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.MaxFight;
             totalSpeed -= heroSortDic[go.GetComponent<UI_EmbattleHeroItem>().uid].heroBase.AllProperty[CommonDefine.HeroProperty.Speed];
-            val = (int)(totalForce - originalFight);
+            fightVal = (int)(totalForce - originalFight);
             speedVal = (int)(totalSpeed - originalSpeed);
             Component[] components = gameObject.GetComponents(typeof(iTween));
             if (components.Length != 0)
@@ -1640,7 +1640,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                 iTween.StopByName(gameObject, "MoveMaxFightValue");
                 iTween.StopByName(gameObject, "MoveMaxSpeedValue");
             }
-            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)val, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
             iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
             GameObject NumObj = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
             NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
@@ -1748,13 +1748,13 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
     {
         bool value = false;
         noEmabttleBl = false;
-        SanGuo.DB.Hero a = DBStore.instance.getHero(uid);
+        SanGuo.DB.Hero heroRow = DBStore.instance.getHero(uid);
         PeakArenaFormat format = DBStore.instance.getPeakArenaFormat((int)embattleFightType);
          int sum = 0;
         int needSum = 0;
         for (int i = 0; i < format.JoinJob.Count; i++)
         {
-            if (a.Job == format.JoinJob[i].id)
+            if (heroRow.Job == format.JoinJob[i].id)
             {
                 value = true;
                 noEmabttleBl = true;
@@ -2468,7 +2468,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
     /// 打
     /// </summary>
     /// <param name="go"></param>
-    bool b = true;
+    bool canSendFight = true;
     /// <summary>
     /// Sends the attack. Every form of the current type must hold at least one hero. The button
     /// collider is disabled at once to block repeat taps, and it is re-enabled only when the check
@@ -2511,10 +2511,10 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         }
         if (isTrue)
         {
-            if (b)
+            if (canSendFight)
             {
                 TopArenaProxy.SendReqTopArenaFightTarget(fightTarget);
-                b = false;
+                canSendFight = false;
             }
         }
         else
@@ -2531,16 +2531,16 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
     bool IsEmbattleNull(ulong[] camp)
     {
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        bool b = true;
+        bool allEmpty = true;
         for (int i = 0; i < camp.Length; i++)
         {
             if (camp[i] != 0 )
             {
-                b = false;
+                allEmpty = false;
                 break;
             }
         }
-        return b;
+        return allEmpty;
     }
     /// <summary>
     /// 判断六人吴双阵型是否为空
@@ -2550,15 +2550,15 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
     bool IsSixEmbattleNull(ulong[] camp)
     {
         PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        bool b = true;
+        bool allEmpty = true;
         for (int i = 0; i < camp.Length; i++)
         {
             if (camp[i] != 0)
             {
-                b = false;
+                allEmpty = false;
             }
         }
-        return b;
+        return allEmpty;
     }
     void MSGSkill(GameObject go)
     {

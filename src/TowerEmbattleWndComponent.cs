@@ -151,7 +151,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 	void InitHeroItemData (GameObject item,int index)
 	{
 		item.GetComponent<UILabel>().text=index.ToString();
-		bool b = false;
+		bool foundBtn = false;
 		GameObject icon = null;
 		Transform shopPackTran = item.transform;
 		RecruitHero info = new RecruitHero ();
@@ -160,10 +160,10 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 			GameObject iconType = shopPackTran.GetChild (j).gameObject;
 			if (iconType.name.Contains ("BtnIcon")) {
 				icon=Game.GetResourceManager().GetIconByKey(iconType,(int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-				b=true;
+				foundBtn=true;
 			}
 		}
-		if(!b){
+		if(!foundBtn){
 			icon = Game.GetResourceManager().GetIconByKey(icon,(int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
 		}
 		GameObject rest= PublicFunction.GetComponentByLocalPath<Transform>(item,"Rest").gameObject;
@@ -311,16 +311,16 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 		Destroy (sp.GetComponent<UIDragScrollView>());
 		GameObject iconSprite = null;
 		Transform iconTransform = sp.GetComponent<Transform> ();
-		bool b = false;
+		bool foundBtn = false;
 		for (int iconIndex = 0; iconIndex < iconTransform.childCount; iconIndex++) {
 			
 			GameObject ite = iconTransform.GetChild (iconIndex).gameObject;
 			if (ite.name.Contains ("Btn")) {
 				iconSprite = Game.GetResourceManager().GetIconByKey(ite,(int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
-				b=true;
+				foundBtn=true;
 			}
 		}
-		if(!b){
+		if(!foundBtn){
 			iconSprite = Game.GetResourceManager().GetIconByKey(iconSprite,(int)info.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
 		}
 		iconSprite.name = "Btn";
@@ -536,19 +536,19 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 	/// job's cap. A job with no cap entry is always allowed.
 	/// </summary>
 	public bool embattleHeroCountMeet(int uid){
-		bool b=true;
+		bool fits=true;
 		Hero hero1=DBStore.instance.getHero (uid); 
 		FormRestrict formRestrict=DBStore.instance.getFormRestrict(31);
 		for (int i = 0; i < formRestrict.Restrict.Count; i++) {
 			if (formRestrict.Restrict [i].id == hero1.Job) {
 				if(formRestrict.Restrict [i].count>calculateEmbattleHeroCount(hero1.Job,hero1.HeroID)){
-					b=true;
+					fits=true;
 				}else{
-					b=false;
+					fits=false;
 				}
 			}
 		}
-		return b;
+		return fits;
 	}
 	
 	/// <summary>

@@ -59,8 +59,8 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
 
     private void Start()
     {
-        int n = int.Parse(DBStore.instance.getRoleBase(121).Value);
-        Game.GetAudioManager().PlayBackgroundMusic(n);
+        int musicId = int.Parse(DBStore.instance.getRoleBase(121).Value);
+        Game.GetAudioManager().PlayBackgroundMusic(musicId);
         AddEventListener();
     }
 
@@ -348,8 +348,8 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
         // the first enemy is shown as 21.
         int baseLocation = _trailProxy.trialTollgate.tollgateCount * int.Parse(DBStore.instance.getRoleBase(56).Value);
         modelCamera = enemyModel.modelCamera;
-        bool b = false;
-        bool c = false;
+        bool playerPlaced = false;
+        bool targetFound = false;
         List<string> names = new List<string>();
 
         // enemyID is indexed straight into enemyCoord and the name plate arrays, so the record
@@ -368,7 +368,7 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
                 // The first enemy that is not dead is the one that can be fought: it gets the
                 // collider, the battle flag, the arrow and the camera position, and its slot is
                 // kept in enemyPos.
-                if (c == false)
+                if (targetFound == false)
                 {
                     enemyModel.enemyCoord[i].IsBattle = true;
                     enemyModel.enemyCoord[i].GetComponent<BoxCollider>().enabled = true;
@@ -380,7 +380,7 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
                         enemyModel.cameMove = enemyModel.enemyCoord[i].position;
                     }
                     trailEnemyName.enemyArrows[i].gameObject.SetActive(true);
-                    c = true;
+                    targetFound = true;
                 }
 
                 // An enemy already in a fight marks the proxy as fighting and hides the arrow that
@@ -392,25 +392,25 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
                 }
 
                 // The player model stands on the slot before the first living enemy, or on the
-                // hero spot when that enemy is the first one. Flag b makes sure only the first
+                // hero spot when that enemy is the first one. Flag playerPlaced makes sure only the first
                 // living enemy moves it.
                 if (i != 0)
                 {
-                    if (b == false)
+                    if (playerPlaced == false)
                     {
                         enemyModel.model.transform.position = enemyModel.enemyCoord[i - 1].transform.position;
                         enemyModel.model.transform.localEulerAngles = enemyModel.enemyCoord[i - 1].rotate;
-                        b = true;
+                        playerPlaced = true;
                     }
                 }
                 else
                 {
-                    if (b == false)
+                    if (playerPlaced == false)
                     {
                         enemyModel.model.transform.position = enemyModel.heroCoord.transform.position;
                         enemyModel.model.transform.localEulerAngles = enemyModel.heroCoord.rotate;
                         enemyModel.MoveModelOpen();
-                        b = true;
+                        playerPlaced = true;
                     }
                 }
 
@@ -596,12 +596,12 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
     private void CreateEnemyHeroModel(string key, UnityEngine.Object obj,object userDate)
     {
         // The enemy slot index arrives as a string; Convert.ToInt32 throws if it is not a number.
-        int n = Convert.ToInt32(userDate);
+        int slot = Convert.ToInt32(userDate);
         // An earlier model in the same slot is destroyed, so repeated layouts leave one model per
         // enemy.
-        if (enemyModel.enemyCoord[n].heroModel != null)
+        if (enemyModel.enemyCoord[slot].heroModel != null)
         {
-            GameObject.Destroy(enemyModel.enemyCoord[n].heroModel);
+            GameObject.Destroy(enemyModel.enemyCoord[slot].heroModel);
         }
        
         GameObject heroGo = (GameObject)GameObject.Instantiate(obj);
@@ -609,31 +609,31 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
         float yScale = heroGo.transform.localScale.x;
         float xScale = yScale;
         xScale = 1.2f;//普通怪物的规格
-        enemyModel.enemyCoord[n].heroModel = heroGo;
-        if (enemyModel.enemyCoord[n].transform != null)
+        enemyModel.enemyCoord[slot].heroModel = heroGo;
+        if (enemyModel.enemyCoord[slot].transform != null)
         {
-            heroGo.transform.parent = enemyModel.enemyCoord[n].transform;
+            heroGo.transform.parent = enemyModel.enemyCoord[slot].transform;
         }
         heroGo.transform.localPosition = Vector3.zero;
         heroGo.transform.localEulerAngles = new Vector3(0, 0, 0);
 
         // The slot index is passed on so the shadow lands under the same enemy coordinate.
-        Game.GetResourceManager().LoadResByKey("ActorShadow", CreateEnemyShadow,n);
-        enemyModel.enemyCoord[n].heroModel.transform.FindChild("Mesh").GetComponent<Animation>().CrossFade("Idle");
+        Game.GetResourceManager().LoadResByKey("ActorShadow", CreateEnemyShadow,slot);
+        enemyModel.enemyCoord[slot].heroModel.transform.FindChild("Mesh").GetComponent<Animation>().CrossFade("Idle");
       
     }
 
     private void CreateEnemyShadow(string key, UnityEngine.Object obj, object userData)
     {
-        int n = Convert.ToInt32(userData);
-        if (enemyModel.enemyCoord[n].shadowModel != null)
+        int slot = Convert.ToInt32(userData);
+        if (enemyModel.enemyCoord[slot].shadowModel != null)
         {
-            GameObject.Destroy(enemyModel.enemyCoord[n].shadowModel);
+            GameObject.Destroy(enemyModel.enemyCoord[slot].shadowModel);
         }
         GameObject shadow = (GameObject)GameObject.Instantiate(obj);
 
-        shadow.transform.parent = enemyModel.enemyCoord[n].transform;
-        enemyModel.enemyCoord[n].shadowModel = shadow;
+        shadow.transform.parent = enemyModel.enemyCoord[slot].transform;
+        enemyModel.enemyCoord[slot].shadowModel = shadow;
         shadow.transform.localEulerAngles = Vector3.zero;
         shadow.transform.localPosition = Vector3.zero;
         shadow.transform.localScale = new Vector3(1.8f, 1.2f, 3f);
@@ -641,27 +641,27 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
 
     private void CreateEnemyMountModel(string key, UnityEngine.Object obj,object userDate)
     {
-         int n = Convert.ToInt32(userDate);
-         if (enemyModel.enemyCoord[n].mountModel != null)
+         int slot = Convert.ToInt32(userDate);
+         if (enemyModel.enemyCoord[slot].mountModel != null)
          {
-             GameObject.Destroy(enemyModel.enemyCoord[n].mountModel);
+             GameObject.Destroy(enemyModel.enemyCoord[slot].mountModel);
          }
         GameObject mountGo = (GameObject)GameObject.Instantiate(obj);
 
         float yScale = mountGo.transform.localScale.x;
         float xScale = yScale;
-        enemyModel.enemyCoord[n].mountModel = mountGo;
-        mountGo.transform.parent = enemyModel.enemyCoord[n].transform;
+        enemyModel.enemyCoord[slot].mountModel = mountGo;
+        mountGo.transform.parent = enemyModel.enemyCoord[slot].transform;
         mountGo.transform.localPosition = Vector3.zero;
         mountGo.transform.localEulerAngles = new Vector3(0, 0, 0);
         // The enemy hero must already exist in this slot, since it is moved onto the mount's seat
         // point; OnAssetListLoadFinishEnemy creates the hero first.
-        enemyModel.enemyCoord[n].heroModel.transform.parent = mountGo.GetComponent<MountCfg>().actorMeshPosPoint;
-        enemyModel.enemyCoord[n].heroModel.transform.localPosition = Util.zeroVec3;
-        enemyModel.enemyCoord[n].heroModel.transform.localRotation = Util.indentityQuaternion;
+        enemyModel.enemyCoord[slot].heroModel.transform.parent = mountGo.GetComponent<MountCfg>().actorMeshPosPoint;
+        enemyModel.enemyCoord[slot].heroModel.transform.localPosition = Util.zeroVec3;
+        enemyModel.enemyCoord[slot].heroModel.transform.localRotation = Util.indentityQuaternion;
 
-        enemyModel.enemyCoord[n].heroModel.transform.FindChild("Mesh").GetComponent<Animation>().CrossFade("Idle");
-        enemyModel.enemyCoord[n].mountModel.transform.FindChild("Mesh").GetComponent<Animation>().CrossFade("Idle");
+        enemyModel.enemyCoord[slot].heroModel.transform.FindChild("Mesh").GetComponent<Animation>().CrossFade("Idle");
+        enemyModel.enemyCoord[slot].mountModel.transform.FindChild("Mesh").GetComponent<Animation>().CrossFade("Idle");
     }
 
     private void MSGClickBox(GameObject go)
@@ -729,14 +729,14 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
         }
     }
 
-    private void ModelCameraMove(float s)
+    private void ModelCameraMove(float z)
     {
-        modelCamera.transform.localPosition = new Vector3(modelCamera.transform.localPosition.x, modelCamera.transform.localPosition.y, s);
+        modelCamera.transform.localPosition = new Vector3(modelCamera.transform.localPosition.x, modelCamera.transform.localPosition.y, z);
     }
 
-    private void HeroModelMove(float s)
+    private void HeroModelMove(float z)
     {
-        heroModel.transform.localPosition = new Vector3(heroModel.transform.localPosition.x, heroModel.transform.localPosition.y, s);
+        heroModel.transform.localPosition = new Vector3(heroModel.transform.localPosition.x, heroModel.transform.localPosition.y, z);
     }
 
     public void HeroModelMoveOver(UInt64 uid)

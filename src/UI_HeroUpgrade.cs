@@ -182,33 +182,33 @@ public class UI_HeroUpgrade : MonoBehaviour {
 
     // 是否可以升级
     bool UpgradeLvBl(int lv, int maxlv, int exp, int maxExp) {
-        bool bl = false;
-        bool b = false;
-        bool c = false;
+        bool canUpgrade = false;
+        bool belowMaxLv = false;
+        bool expInRange = false;
         if (lv >= maxlv) {
-            b = false;
+            belowMaxLv = false;
         }
         else {
-            b = true;
+            belowMaxLv = true;
         }
 
         if (exp > maxExp) {
-            c = false;
+            expInRange = false;
         }
         else {
-            c = true;
+            expInRange = true;
         }
 
-        if (!b || !c) {
-            bl = false;
+        if (!belowMaxLv || !expInRange) {
+            canUpgrade = false;
         }
         else {
-            bl = true;
+            canUpgrade = true;
         }
 
-        expBl = c;
-        lvBool = b;
+        expBl = expInRange;
+        lvBool = belowMaxLv;
 
-        return bl;
+        return canUpgrade;
     }
 }
