@@ -33,26 +33,26 @@ public class ItemGetWndComponent : MonoBehaviour {
 		{
 
 			PlayerBagProxy playerBagProxy = Facade.Instance.RetrieveProxy (PlayerBagProxy.NAME) as PlayerBagProxy;
-			uint c = 0;
+			uint ownedCount = 0;
 			// The pack dictionary is checked before the hero fragment dictionary, so an id present
 			// in both shows the pack count. An id in neither shows 0.
 			if(playerBagProxy.packItems.ContainsKey((uint)mItem.ItemID))
 			{
-			    c = playerBagProxy.packItems[(uint)mItem.ItemID].serverInfo.count;
+			    ownedCount = playerBagProxy.packItems[(uint)mItem.ItemID].serverInfo.count;
 			}
 			else if(playerBagProxy.heroFragmentItems.ContainsKey((uint)mItem.ItemID))
 			{
-			    c = playerBagProxy.heroFragmentItems[(uint)mItem.ItemID].serverInfo.count;
+			    ownedCount = playerBagProxy.heroFragmentItems[(uint)mItem.ItemID].serverInfo.count;
 			}
-			countLabel.text = "[b][4f392b]"+Game.GetLanguageByKey("BagUIName00000013")+" [4f392b]"+c.ToString();
+			countLabel.text = "[b][4f392b]"+Game.GetLanguageByKey("BagUIName00000013")+" [4f392b]"+ownedCount.ToString();
 		}
 		// RoleAttr is read with the coin's ID as the attribute key, so the coin count comes from
 		// player attributes, not from the bag.
 		if(mCoin != null)
 		{
 		    PlayerProxy playerProxy = Facade.Instance.RetrieveProxy (PlayerProxy.NAME) as PlayerProxy;
-		    int c = playerProxy.RoleAttr(mCoin.ID);
-		    countLabel.text = "[b][4f392b]"+Game.GetLanguageByKey("BagUIName00000013")+" [4f392b]"+c.ToString();
+		    int ownedCount = playerProxy.RoleAttr(mCoin.ID);
+		    countLabel.text = "[b][4f392b]"+Game.GetLanguageByKey("BagUIName00000013")+" [4f392b]"+ownedCount.ToString();
 		}
 	}
 
@@ -68,16 +68,16 @@ public class ItemGetWndComponent : MonoBehaviour {
 			UIEventListener.Get(closeBtn.gameObject).onClick = OnClickClose;
 		}
 		PlayerBagProxy playerBagProxy = Facade.Instance.RetrieveProxy (PlayerBagProxy.NAME) as PlayerBagProxy;
-		uint c = 0;
+		uint ownedCount = 0;
 		if(playerBagProxy.packItems.ContainsKey((uint)item.ItemID))
 		{
-		    c = playerBagProxy.packItems[(uint)item.ItemID].serverInfo.count;
+		    ownedCount = playerBagProxy.packItems[(uint)item.ItemID].serverInfo.count;
 		}
 		else if(playerBagProxy.heroFragmentItems.ContainsKey((uint)item.ItemID))
 		{
-		    c = playerBagProxy.heroFragmentItems[(uint)item.ItemID].serverInfo.count;
+		    ownedCount = playerBagProxy.heroFragmentItems[(uint)item.ItemID].serverInfo.count;
 		}	
-		countLabel.text = "[b][4f392b]"+Game.GetLanguageByKey("BagUIName00000013")+" [4f392b]"+c.ToString();
+		countLabel.text = "[b][4f392b]"+Game.GetLanguageByKey("BagUIName00000013")+" [4f392b]"+ownedCount.ToString();
 
 
 		// The icon is reparented under iconAttachObj with its local transform reset, so it sits
@@ -154,8 +154,8 @@ public class ItemGetWndComponent : MonoBehaviour {
 			UIEventListener.Get(closeBtn.gameObject).onClick = OnClickClose;
 		}
 		PlayerProxy playerProxy = Facade.Instance.RetrieveProxy (PlayerProxy.NAME) as PlayerProxy;
-		int c = playerProxy.RoleAttr(coin.ID);
-		countLabel.text = "[b][4f392b]"+Game.GetLanguageByKey("BagUIName00000013")+" [4f392b]"+c.ToString();
+		int ownedCount = playerProxy.RoleAttr(coin.ID);
+		countLabel.text = "[b][4f392b]"+Game.GetLanguageByKey("BagUIName00000013")+" [4f392b]"+ownedCount.ToString();
 		
 		GameObject iconObj = IconManager.GetInstance().GetIconByKey(null, coin.ID, IconType.CoinIcon, 10, IconSize.Fine);
         if (iconObj != null)

@@ -3140,19 +3140,19 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		speed.text = string.Format("[b]{0}", originalSpeed + addSpeed);
 	}
 	
-	private int NumberLength(int a)
+	private int NumberLength(int number)
 	{
 		// Counts decimal digits. For example, 0 gives 1 and 1234 gives 4. Negative values count
 		// their digits the same way.
-		int size = 0;
-		int tSize = a / 10;
+		int length = 0;
+		int rest = number / 10;
 		
-		size ++;
-		if (tSize != 0) 
+		length ++;
+		if (rest != 0) 
 		{
-			size += NumberLength (tSize);
+			length += NumberLength (rest);
 		}
-		return size;
+		return length;
 	}
 	
 	private void SetMoveEmbattleOver(Vector3 oright, RecruitHero info)

@@ -213,10 +213,10 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 		icon.name = "BtnIcon";
 		icon.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f);
 		level.GetComponent<UILabel> ().text = string.Format ("[b]{0}[-]", data.serverInfo.level);
-		// Digit count of the level; with num 2 the width below is 14 + 12 * 2 = 38. nameLength is
+		// Digit count of the level; with digitCount 2 the width below is 14 + 12 * 2 = 38. nameLength is
 		// computed but not used.
-		int num = NumberLength (int.Parse (data.serverInfo.level.ToString ()));
-		int nameLength = (14 + 12 * num);
+		int digitCount = NumberLength (int.Parse (data.serverInfo.level.ToString ()));
+		int nameLength = (14 + 12 * digitCount);
 		name.GetComponent<UILabel> ().text = "[b]" + data.serverInfo.name;
 
 		// Only camp ids 0 to 4 are handled; any other id leaves the flag as the recycled row last
@@ -316,8 +316,8 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 		icon.name = "BtnIcon";
 		icon.transform.localScale = new Vector3 (0.7f, 0.7f, 0.7f);
 		level.GetComponent<UILabel> ().text = string.Format ("[b]{0}[-]", data.level);
-		int num = NumberLength (int.Parse (data.level.ToString ()));
-		int nameLength = (14 + 12 * num);
+		int digitCount = NumberLength (int.Parse (data.level.ToString ()));
+		int nameLength = (14 + 12 * digitCount);
 		name.GetComponent<UILabel> ().text = "[b]" + data.name;
 
 		switch (data.camp_id) {
@@ -438,17 +438,17 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 	/// <summary>
 	/// 计算数字长度
 	/// </summary>
-	/// <param name="a"></param>
+	/// <param name="number"></param>
 	/// <returns></returns>
-	private int NumberLength( int a){
-		int result = 0;
-		int b= a/10;
-		result++;
-		if(b!=0)
+	private int NumberLength( int number){
+		int length = 0;
+		int rest= number/10;
+		length++;
+		if(rest!=0)
 		{
-			result+= NumberLength(b);
+			length+= NumberLength(rest);
 		}
-		return result;
+		return length;
 	}
 
 	/// <summary>

@@ -381,16 +381,16 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
     /// Counts decimal digits by repeated division by 10. For example, 0 gives 1 and 1234 gives 4.
     /// Because C# truncates toward zero, -5 also gives 1.
     /// </summary>
-    int NumberLength(int a)
+    int NumberLength(int number)
     {
-        int d = 0;
-        int c = a / 10;
-        d += 1;
-        if (c != 0)
+        int length = 0;
+        int rest = number / 10;
+        length += 1;
+        if (rest != 0)
         {
-            d += NumberLength(c);
+            length += NumberLength(rest);
         }
-        return d;
+        return length;
     }
     void AddEventListener()
     {

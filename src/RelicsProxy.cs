@@ -601,12 +601,12 @@ public class RelicsProxy : NetProxy
                 {
                     if (strengthProList.Count > 0)
                     {
-                        bool a = false;
+                        bool slotFound = false;
                         for (int j = 0; j < strengthProList.Count; j++)
                         {
                             if (strengthProList[j].type == sub[i].relicsSlotID)
                             {
-                                a = true;
+                                slotFound = true;
                                 if (strengthProList[j].level == sub[i].level)
                                 {
                                     // Same level: the gain is only the exp difference within that
@@ -637,7 +637,7 @@ public class RelicsProxy : NetProxy
                                 strengthProList[j].need = sub[i].curexp;
                             }
                         }
-                        if (!a)
+                        if (!slotFound)
                         {
                             StrengthProperty strengthPro = new StrengthProperty();
                             strengthPro.type = sub[i].relicsSlotID;
@@ -731,12 +731,12 @@ public class RelicsProxy : NetProxy
             {
                 for (int i = 0; i < relicsDB.Elements.Count; i++)
                 {
-                    bool a = false;
+                    bool slotFound = false;
                     for (int j = 0; j < strengthProList.Count; j++)
                     {
                         if (relicsDB.Elements[i] == (int)strengthProList[j].type)
                         {
-                            a = true;
+                            slotFound = true;
                             if ((int)strengthProList[j].level < upgrade.UpgradeCondition)
                             {
                                 return false;
@@ -746,7 +746,7 @@ public class RelicsProxy : NetProxy
 
                     // An element slot missing from the list blocks advancing, just as a slot below
                     // the required level does.
-                    if (!a)
+                    if (!slotFound)
                     {
                         return false;
                     }
@@ -760,19 +760,19 @@ public class RelicsProxy : NetProxy
         /// </summary>
         private bool JudgeUpgrade(List<StrengthProperty> strengthProList)
         {
-            bool a = false;
+            bool anyBelowMax = false;
             if (strengthProList.Count > 0)
             {
                 for (int i = 0; i < strengthProList.Count; i++)
                 {
                     if ((int)strengthProList[i].level < relicsDB.LevelMax)
                     {
-                        a = true;
+                        anyBelowMax = true;
                     }
                 }
             }
 
-            if (!a)
+            if (!anyBelowMax)
             {
                 return false;
             }
@@ -986,7 +986,7 @@ public class RelicsProxy : NetProxy
             // With job 0, heroes of any class at the given star level or higher are counted.
             HeroProxy proxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             List<HeroBaseInfo> list = new List<HeroBaseInfo>(proxy.heroBaseInfo.Values);
-            int a = 0;
+            int matchCount = 0;
             if (list.Count > 0)
             {
                 for (int i = 0; i < list.Count; i++)
@@ -997,17 +997,17 @@ public class RelicsProxy : NetProxy
                         {
                             if (list[i].heroData.Job == job)
                             {
-                                a++;
+                                matchCount++;
                             }
                         }
                         else
                         {
-                            a++;
+                            matchCount++;
                         }
                     }
                 }
             }
-            if (a >= num)
+            if (matchCount >= num)
             {
                 return true;
             }
@@ -1024,7 +1024,7 @@ public class RelicsProxy : NetProxy
         {
             HeroProxy proxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             List<HeroBaseInfo> list = new List<HeroBaseInfo>(proxy.heroBaseInfo.Values);
-            int a = 0;
+            int matchCount = 0;
             if (list.Count > 0)
             {
                 for (int i = 0; i < list.Count; i++)
@@ -1035,18 +1035,18 @@ public class RelicsProxy : NetProxy
                         {
                             if (list[i].heroData.Job == job)
                             {
-                                a++;
+                                matchCount++;
                             }
                         }
                         else
                         {
-                            a++;
+                            matchCount++;
                         }
                     }
                 }
             }
             List<int> qq = new List<int>();
-            qq.Add(a);
+            qq.Add(matchCount);
             qq.Add(num);
             return qq;
         }

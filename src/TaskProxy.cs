@@ -302,10 +302,10 @@ public class TaskProxy : NetProxy {
         if (aHotDot != null)
         foreach (KeyValuePair<int, Dictionary<int, bool>> item in aHotDot)
         {
-            ASevenDayTask a = DBStore.instance.getASevenDayTask(item.Key);
+            ASevenDayTask sevenDayTask = DBStore.instance.getASevenDayTask(item.Key);
             // Tasks of days beyond today give no dot. Any claimable score box (count 1) also
             // lights the dot.
-            if (a != null && a.Day <= aSevenBaseInfo.today)
+            if (sevenDayTask != null && sevenDayTask.Day <= aSevenBaseInfo.today)
             {
                 foreach (KeyValuePair<int, bool> kv in item.Value)
                 {
@@ -510,10 +510,10 @@ public class TaskProxy : NetProxy {
                         	{
 								if (item.Value.ContainsKey((int)taskItem.taskID))
 								{
-	                                ASevenDayTask a = DBStore.instance.getASevenDayTask(item.Key);
+	                                ASevenDayTask sevenDayTask = DBStore.instance.getASevenDayTask(item.Key);
 	                                // A finished task lights its dot only if its sub-activity's
 	                                // day has already been reached.
-	                                if (a != null && a.Day <= aSevenBaseInfo.today)
+	                                if (sevenDayTask != null && sevenDayTask.Day <= aSevenBaseInfo.today)
 	                                {
 	                                    item.Value[(int)taskItem.taskID] = true;
 	                                    break;

@@ -1210,14 +1210,14 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
     /// <summary>
     /// Number of decimal digits. For example, 0 gives 1 and 12345 gives 5.
     /// </summary>
-    int NumberLength(int a)
+    int NumberLength(int number)
     {
         int length = 0;
-        int b = a / 10;
+        int rest = number / 10;
         length++;
-        if (b != 0)
+        if (rest != 0)
         {
-            length += NumberLength(b);
+            length += NumberLength(rest);
         }
         return length;
     }

@@ -191,14 +191,14 @@ public class UI_EquipItem : MonoBehaviour
 		UILabel eff = PublicFunction.GetComponentByLocalPath<UILabel>(this.gameObject,"Eff");
 		if(eff != null)
 		{
-			GameObject g = Object.Instantiate(eff.gameObject) as GameObject;
-			g.gameObject.SetActive(true);
-			g.transform.parent = transform;
-			g.transform.localPosition = Vector3.zero;
-			g.transform.localScale = Vector3.one;
+			GameObject effCopy = Object.Instantiate(eff.gameObject) as GameObject;
+			effCopy.gameObject.SetActive(true);
+			effCopy.transform.parent = transform;
+			effCopy.transform.localPosition = Vector3.zero;
+			effCopy.transform.localScale = Vector3.one;
 			
-			if (g.GetComponent<DestroyUIEff>()!= null) {
-								g.GetComponent<DestroyUIEff> ().DestroyEff ();
+			if (effCopy.GetComponent<DestroyUIEff>()!= null) {
+								effCopy.GetComponent<DestroyUIEff> ().DestroyEff ();
 						}
 		}
 	}

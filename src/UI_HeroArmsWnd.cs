@@ -314,16 +314,16 @@ public class UI_HeroArmsWnd : MonoBehaviour {
     float ShowPropertyItem(Arms arms, ArmsProp armsprop, IDCount prop, float width, PropertyItemEnum type) {
         // Each row is a clone of the template item with four sub-parts, and exactly one of them is
         // activated per type.
-        GameObject g = GameObject.Instantiate(propertyItem.gameObject) as GameObject;
-        Transform currateItemSkill = PublicFunction.GetComponentByLocalPath<Transform>(g, "ArmsLevel");
-        Transform nextItemSkill = PublicFunction.GetComponentByLocalPath<Transform>(g, "Next");
-        Transform propertyItemObj = PublicFunction.GetComponentByLocalPath<Transform>(g, "Property");
-        Transform skillItemObj = PublicFunction.GetComponentByLocalPath<Transform>(g, "Skill");
-        g.transform.parent = propertyScroll.transform;
-        g.transform.localScale = Vector3.one;
+        GameObject rowObj = GameObject.Instantiate(propertyItem.gameObject) as GameObject;
+        Transform currateItemSkill = PublicFunction.GetComponentByLocalPath<Transform>(rowObj, "ArmsLevel");
+        Transform nextItemSkill = PublicFunction.GetComponentByLocalPath<Transform>(rowObj, "Next");
+        Transform propertyItemObj = PublicFunction.GetComponentByLocalPath<Transform>(rowObj, "Property");
+        Transform skillItemObj = PublicFunction.GetComponentByLocalPath<Transform>(rowObj, "Skill");
+        rowObj.transform.parent = propertyScroll.transform;
+        rowObj.transform.localScale = Vector3.one;
         // The row's y is the current running position, and the returned height tells the caller
         // how far to move down for the next row.
-        g.transform.localPosition = new Vector3(0, width);
+        rowObj.transform.localPosition = new Vector3(0, width);
         float height = 0.0f;
 
         switch (type) {

@@ -819,29 +819,29 @@ public class UI_LeagueCityWnd : MonoBehaviour
 	private GameObject SetPic (GameObject objs, int id, int ph)
 	{
 		bool isIcon = false;
-		GameObject g = null;
+		GameObject icon = null;
 		Transform child = objs.transform;
 		for (int i = 0; i < child.childCount; i++) {
-			GameObject gg = child.GetChild (i).gameObject;
+			GameObject childObj = child.GetChild (i).gameObject;
 			// An existing "BtnIcon" child is reused so repeated refreshes do not stack icons;
 			// without one, GetIconByKey gets null and must create a new icon.
-			if (gg.name == "BtnIcon") {
-				g = Game.GetResourceManager ().GetIconByKey (gg, id, IconType.HeroIcon, ph, IconSize.Thick);
+			if (childObj.name == "BtnIcon") {
+				icon = Game.GetResourceManager ().GetIconByKey (childObj, id, IconType.HeroIcon, ph, IconSize.Thick);
 				isIcon = true;
 			}
 		}
 		if (!isIcon) {
-			g = Game.GetResourceManager ().GetIconByKey (g, id, IconType.HeroIcon, ph, IconSize.Thick);
+			icon = Game.GetResourceManager ().GetIconByKey (icon, id, IconType.HeroIcon, ph, IconSize.Thick);
 		}
 		
-		g.transform.parent = objs.transform;
-		g.transform.localPosition = new Vector3 (0, 0, 0);
-		g.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f);
+		icon.transform.parent = objs.transform;
+		icon.transform.localPosition = new Vector3 (0, 0, 0);
+		icon.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f);
 		// The name is set so the search above finds this icon on the next call.
-		g.name = "BtnIcon";
+		icon.name = "BtnIcon";
 		// The collider is turned off so clicks reach the row under the icon.
-		g.GetComponent<BoxCollider> ().enabled = false;
-		return g;
+		icon.GetComponent<BoxCollider> ().enabled = false;
+		return icon;
 	}
 	
 	public void GuardInitSelfData ()
@@ -947,27 +947,27 @@ public class UI_LeagueCityWnd : MonoBehaviour
 	private GameObject SetHeroPic(GameObject objs, int id, int ph)
 	{
 		bool isIcon = false;
-		GameObject g = null;
+		GameObject icon = null;
 		Transform child = objs.transform;
 		for (int i = 0; i < child.childCount; i++) {
-			GameObject gg = child.GetChild(i).gameObject;
-			if (gg.name == "BtnIcon") {
-				g =Game.GetResourceManager ().GetIconByKey (gg, id, IconType.HeroIcon, ph, IconSize.Thick);
+			GameObject childObj = child.GetChild(i).gameObject;
+			if (childObj.name == "BtnIcon") {
+				icon =Game.GetResourceManager ().GetIconByKey (childObj, id, IconType.HeroIcon, ph, IconSize.Thick);
 				isIcon = true;
 			}
 		}
 		if (!isIcon) {
-			g = Game.GetResourceManager ().GetIconByKey (g, id, IconType.HeroIcon, ph, IconSize.Thick);
+			icon = Game.GetResourceManager ().GetIconByKey (icon, id, IconType.HeroIcon, ph, IconSize.Thick);
 		}
 		
-		g.transform.parent = objs.transform;
-		g.transform.localPosition = new Vector3(0, 0, 0);
-		g.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f);
-		g.name = "BtnIcon";
-		g.GetComponent<BoxCollider>().enabled=false;
+		icon.transform.parent = objs.transform;
+		icon.transform.localPosition = new Vector3(0, 0, 0);
+		icon.transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f);
+		icon.name = "BtnIcon";
+		icon.GetComponent<BoxCollider>().enabled=false;
 		// Unlike SetPic, this also applies the player's last rank to the icon.
-		g.GetComponent<UIIconManager>().SetPlayerIcon(id,CampProxy.mLastSelfRank);
-		return g;
+		icon.GetComponent<UIIconManager>().SetPlayerIcon(id,CampProxy.mLastSelfRank);
+		return icon;
 	}
 	
 	
