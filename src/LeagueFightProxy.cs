@@ -1638,7 +1638,7 @@ public class LeagueFightProxy : NetProxy
     {
         // Descending by city id. The subtraction is on bytes promoted to int, so it cannot
         // overflow and keeps the sign right.
-        return (int)(b.byCityId - a.byCityId);
+        return b.byCityId - a.byCityId;
     }
     private int SortRankInfo(LeagueFightProxy.RankInfoData a, LeagueFightProxy.RankInfoData b)
     {

@@ -60,25 +60,25 @@ public class LoginWnd : BaseWnd
     /// <summary>
     /// Only these IDs reach HandleNotification.
     /// </summary>
-    List<int> mListNotification = new List<int> { (int)SGNotificationDefine.NTF_LOGIN_UPDATE_RESOUCE, 
-                                                    (int)SGNotificationDefine.NTF_LOGIN_UPDATE_FINISH,
-                                                    (int)SGNotificationDefine.NTF_Ack_RegisterAccount,
-                                                    (int)SGNotificationDefine.NTF_GAMELOBBY_Ack_LoginLobby,
-                                                    (int)SGNotificationDefine.NTF_GAMELOBBY_NET_FAIL,
-                                                    (int)SGNotificationDefine.NTF_GAMEWORLD_NET_FAIL,
-                                                    (int)SGNotificationDefine.NTF_Ack_LoginGame,
-                                                    (int)SGNotificationDefine.NTF_Ack_CreateRole,
-                                                    (int)SGNotificationDefine.NTF_Ack_ServerList,
-                                                    (int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED,
-                                                    (int)SGNotificationDefine.A_SDKSwitchAccount,
-                                                    (int)SGNotificationDefine.A_SDKLogout, 
-                                                    (int)SGNotificationDefine.A_LoginNotice,
-                                                    (int)SGNotificationDefine.A_ENTERGAME,
-                                                    (int)SGNotificationDefine.A_SDKLogin,
-                                                    (int)SGNotificationDefine.NTF_SET_LOADING_PROCENT,
-                                                    (int)SGNotificationDefine.NTF_LOGIN_UPDATE_OK,
-                                                    (int)SGNotificationDefine.NTF_LOGIN_UPDATE_FAIL,
-                                                    (int)SGNotificationDefine.NTF_LOGIN_UPDATE_CANCEL};
+    List<int> mListNotification = new List<int> { SGNotificationDefine.NTF_LOGIN_UPDATE_RESOUCE, 
+                                                    SGNotificationDefine.NTF_LOGIN_UPDATE_FINISH,
+                                                    SGNotificationDefine.NTF_Ack_RegisterAccount,
+                                                    SGNotificationDefine.NTF_GAMELOBBY_Ack_LoginLobby,
+                                                    SGNotificationDefine.NTF_GAMELOBBY_NET_FAIL,
+                                                    SGNotificationDefine.NTF_GAMEWORLD_NET_FAIL,
+                                                    SGNotificationDefine.NTF_Ack_LoginGame,
+                                                    SGNotificationDefine.NTF_Ack_CreateRole,
+                                                    SGNotificationDefine.NTF_Ack_ServerList,
+                                                    SGNotificationDefine.NTF_RES_RESOLVE_FAILED,
+                                                    SGNotificationDefine.A_SDKSwitchAccount,
+                                                    SGNotificationDefine.A_SDKLogout, 
+                                                    SGNotificationDefine.A_LoginNotice,
+                                                    SGNotificationDefine.A_ENTERGAME,
+                                                    SGNotificationDefine.A_SDKLogin,
+                                                    SGNotificationDefine.NTF_SET_LOADING_PROCENT,
+                                                    SGNotificationDefine.NTF_LOGIN_UPDATE_OK,
+                                                    SGNotificationDefine.NTF_LOGIN_UPDATE_FAIL,
+                                                    SGNotificationDefine.NTF_LOGIN_UPDATE_CANCEL};
 
     public override IList<int> ListNotificationInterests()
     {
@@ -308,22 +308,22 @@ public class LoginWnd : BaseWnd
                     return false;
                 case LobbyError.ERROR_LOGIN_RESID_PWD_ERROR:
                     TipsLoginGameFail();
-                    SendNotification((int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginUI0002"));
+                    SendNotification(SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginUI0002"));
                     return false;
                 case LobbyError.ERROR_LOGIN_RESID_SYSTEM:
                     TipsLoginGameFail();
-                    SendNotification((int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginUI0003"));
+                    SendNotification(SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginUI0003"));
                     return false;
                 case LobbyError.ERROR_LOGIN_RESID_GAME_SERVER_STOP:
                     TipsLoginGameFail();
                     return false;
                 case LobbyError.ERROR_LOGIN_RESID_ACCOUT_FORBID:
                     TipsLoginGameFail();
-                    SendNotification((int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginUI0006"));
+                    SendNotification(SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginUI0006"));
                     return false;
                 case LobbyError.ERROR_LOGIN_RESID_ACCOUT_BINDIP:
                     TipsLoginGameFail();
-                    SendNotification((int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginUI0007"));
+                    SendNotification(SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginUI0007"));
                     return false;
                 // A login already in progress is ignored, and the timeout keeps running.
                 case LobbyError.ERROR_LOGIN_RESID_LOGINING:
@@ -390,7 +390,7 @@ public class LoginWnd : BaseWnd
         if (data.head.uMsgErrno == (uint)LobbyError.ERROR_REGISTER_RESID_SYSTEM)
         {
             // show tips
-            SendNotification((int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginUI0003"));
+            SendNotification(SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginUI0003"));
             TipsLoginGameFail();
             Debug.Log("系统出错");
             return;
@@ -624,27 +624,27 @@ public class LoginWnd : BaseWnd
         base.HandleNotification(notification);
         switch (notification.ID)
         {
-            case (int)SGNotificationDefine.NTF_Ack_CreateRole:
+            case SGNotificationDefine.NTF_Ack_CreateRole:
                 SanGuo.Protocol.NetEventData msgRoleData = notification.Body as SanGuo.Protocol.NetEventData;
                 if (msgRoleData != null) { HandleAckCreateRole(msgRoleData); }
                 break;
-            case (int)SGNotificationDefine.NTF_GAMELOBBY_Ack_LoginLobby:     //通信系统登陆的
+            case SGNotificationDefine.NTF_GAMELOBBY_Ack_LoginLobby:     //通信系统登陆的
                 HandleAckMsgLogin_Lobby(notification.Body as SanGuo.Protocol.NetEventData);
                 break;
-            case (int)SGNotificationDefine.NTF_Ack_RegisterAccount:      //通信系统注册账号
+            case SGNotificationDefine.NTF_Ack_RegisterAccount:      //通信系统注册账号
                 HandleAckMsgRegisterAccount_Lobby(notification.Body as SanGuo.Protocol.NetEventData);
                 break;
-            case (int)SGNotificationDefine.NTF_GAMEWORLD_Ack_LoginWorld:     //通信系统登陆的                
+            case SGNotificationDefine.NTF_GAMEWORLD_Ack_LoginWorld:     //通信系统登陆的                
                     break;
-            case (int)SGNotificationDefine.NTF_Ack_LoginGame:     //通信系统登陆的                
+            case SGNotificationDefine.NTF_Ack_LoginGame:     //通信系统登陆的                
                     HandleAckLoginGame(notification.Body as SanGuo.Protocol.NetEventData);
                     break;
-            case (int)SGNotificationDefine.NTF_Ack_GETPALYERINFO:
+            case SGNotificationDefine.NTF_Ack_GETPALYERINFO:
                 break;
-            case (int)SGNotificationDefine.NTF_Ack_ServerList:
+            case SGNotificationDefine.NTF_Ack_ServerList:
                 GetServerListBack();
                 break;
-            case (int)SGNotificationDefine.NTF_GAMELOBBY_NET_FAIL:
+            case SGNotificationDefine.NTF_GAMELOBBY_NET_FAIL:
                 loginConnect.gameObject.SetActive(false);
                 string tipString = string.Empty;
                 if (Application.internetReachability == NetworkReachability.NotReachable)
@@ -665,14 +665,14 @@ public class LoginWnd : BaseWnd
                 },
                 null);
                 break;
-            case (int)SGNotificationDefine.A_LoginNotice:
+            case SGNotificationDefine.A_LoginNotice:
                 if(!string.IsNullOrEmpty(Game.GetSDKProxy().userID))
                 {
                     Game.GetUIManager().OpenWnd(LoginNoticeWnd.NAME, false, false, null, EUILayer.MaxLayer);
                 }
                 break;
             //安保SDK通知
-            case (int)SGNotificationDefine.A_SDKLogin:
+            case SGNotificationDefine.A_SDKLogin:
                 if (Game.GetSDKProxy().sdkInit)
                 {
                     Game.GetSDKProxy().Login();
@@ -684,7 +684,7 @@ public class LoginWnd : BaseWnd
                 }
                 break;
 
-            case (int)SGNotificationDefine.A_ENTERGAME:
+            case SGNotificationDefine.A_ENTERGAME:
                 loginComp.gameObject.SetActive(false);
                 ReqServerList();
                 ServerListProxy serverListProxy = Facade.RetrieveProxy(ServerListProxy.NAME) as ServerListProxy;
@@ -693,16 +693,16 @@ public class LoginWnd : BaseWnd
                     Game.GetUIManager().OpenWnd(LoginNoticeWnd.NAME, false, false, null, EUILayer.MaxLayer);
                 }
                 break;
-            case (int)SGNotificationDefine.A_SDKLogout:
+            case SGNotificationDefine.A_SDKLogout:
                 HandleSDKLogout();
                 break;
-            case (int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED:
+            case SGNotificationDefine.NTF_RES_RESOLVE_FAILED:
                 HandleNetConnectFail();
                 break;
-            case (int)SGNotificationDefine.NTF_GAMEWORLD_NET_FAIL:
+            case SGNotificationDefine.NTF_GAMEWORLD_NET_FAIL:
                 HandleNetConnectFail();
                 break;
-            case (int)SGNotificationDefine.NTF_LOGIN_UPDATE_RESOUCE:
+            case SGNotificationDefine.NTF_LOGIN_UPDATE_RESOUCE:
                 if (resUpdateComp.gameObject.activeSelf)
                 {
                     // The body must be a boxed float, or the unboxing cast throws. It is clamped
@@ -729,12 +729,12 @@ public class LoginWnd : BaseWnd
                     resUpdateComp.updateDescLabel.text = Game.GetLanguageByKey("LoginUI0047") + percent.ToString() + "%";
                 }
                 break;
-            case (int)SGNotificationDefine.NTF_LOGIN_UPDATE_FINISH:
+            case SGNotificationDefine.NTF_LOGIN_UPDATE_FINISH:
                 resUpdateComp.gameObject.SetActive(true);
                 resUpdateComp.updateDescLabel.text = Game.GetLanguageByKey("LoginUI0051");
                 resUpdateComp.ResUpdateFinish();
                 break;
-            case (int)SGNotificationDefine.NTF_LOGIN_UPDATE_FAIL:
+            case SGNotificationDefine.NTF_LOGIN_UPDATE_FAIL:
                 string tipString2 = Game.GetLanguageByKey("LoginUI0048");
                 ShowCenterTips(tipString2,
                 (go) =>
@@ -745,17 +745,17 @@ public class LoginWnd : BaseWnd
                 },
                 null);
                 break;
-            case (int)SGNotificationDefine.NTF_LOGIN_UPDATE_OK:
+            case SGNotificationDefine.NTF_LOGIN_UPDATE_OK:
                 loginComp.gameObject.SetActive(true);
                 resUpdateComp.gameObject.SetActive(false);
                 EnterGameSendProtocol();
                 break;
-            case (int)SGNotificationDefine.NTF_LOGIN_UPDATE_CANCEL:
+            case SGNotificationDefine.NTF_LOGIN_UPDATE_CANCEL:
                 loginComp.gameObject.SetActive(true);
                 resUpdateComp.gameObject.SetActive(false);
                 EnterGameSendProtocol();
                 break;
-            case (int)SGNotificationDefine.NTF_SET_LOADING_PROCENT:
+            case SGNotificationDefine.NTF_SET_LOADING_PROCENT:
             {
                 int percent = (int)notification.Body;
                 // The bar is filled inversely: a body of 30 sets the value to 0.7. The body must

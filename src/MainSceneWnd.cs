@@ -591,7 +591,7 @@ public class MainSceneWnd : BaseWnd
 			// Without a status, the status is requested and the button visibility follows the
 			// server charge tip. The badge is only switched on here and never cleared.
 			mPlayerProxy.SendReqWareFareStatus();
-			mMainSceneWndComp.wareFareBtn.SetActive((bool)mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_CHARGE));
+			mMainSceneWndComp.wareFareBtn.SetActive(mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_CHARGE));
             if (mPlayerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_CHARGE)) {
                 mMainSceneWndComp.NoticeSpriteUpdate(UpdateSytemType.UI_WARE_FARE, 1);
             }

@@ -377,9 +377,9 @@ public class MountProxy : NetProxy
 		mMountBaseInfo.upgradeBl = bl;
 		if(bl)
 		{
-			Mounts mounts = DBStore.instance.getMounts((int)mMountBaseInfo.tid);
+			Mounts mounts = DBStore.instance.getMounts(mMountBaseInfo.tid);
 			// With Growing 100, a stored grow of 80 and a new grow of 15, addGrow = 15 + 20 = 35.
-			int addGrol = (int)(mounts.Growing - mMountBaseInfo.grow);
+			int addGrol = mounts.Growing - mMountBaseInfo.grow;
 			mMountBaseInfo.addGrow = grow + addGrol;
 		}
 		else

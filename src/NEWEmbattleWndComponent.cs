@@ -1897,7 +1897,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		icon.GetComponent<UIIconManager> ().ShowIconHeroFrameSprite ((int)mHero.EvolutionID);
 		icon.GetComponent<UIIconManager> ().SetHeroAwake (mHero.HeroTalentData.AwakeLevel);
 		icon.GetComponent<UIIconManager> ().SetArmsIcon ((int)mHero.Uid, mHero.GetHeroArms.GetLevel);
-		icon.GetComponent<UIIconManager> ().SetStar ((int)mHero.Star, false);
+		icon.GetComponent<UIIconManager> ().SetStar (mHero.Star, false);
 		icon.GetComponent<UIIconManager> ().SetIconName ("[b][b49973]" + Game.GetLanguageByKey (mHero.NAMEID) + "[-][-]");
 		icon.GetComponent<UIIconManager> ().ActiveIconName (false);
 		// 压上英雄事件
@@ -2077,7 +2077,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		icon.GetComponent<UIIconManager> ().SetArmsIcon ((int)info.Uid, info.GetHeroArms.GetLevel);
 		icon.GetComponent<UIIconManager> ().SetPlayerIcon ((int)info.SkinID, CampProxy.mLastSelfRank);
 		icon.GetComponent<BoxCollider>().enabled = false;
-		icon.GetComponent<UIIconManager> ().SetStar ((int)info.Star, false);
+		icon.GetComponent<UIIconManager> ().SetStar (info.Star, false);
 		movingItem.GetComponent<UI_EmbattleHeroItem>().pos = i;
 		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
@@ -2326,7 +2326,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		icon.GetComponent<UIIconManager> ().SetArmsIcon ((int)info.Uid, info.GetHeroArms.GetLevel);
 		icon.GetComponent<UIIconManager> ().SetPlayerIcon ((int)info.SkinID, CampProxy.mLastSelfRank);
 		icon.GetComponent<BoxCollider>().enabled = false;
-		icon.GetComponent<UIIconManager> ().SetStar ((int)info.Star, false);
+		icon.GetComponent<UIIconManager> ().SetStar (info.Star, false);
 		IconPos.GetComponent<UI_EmbattleHeroItem> ().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		IconPos.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
 		
@@ -2388,7 +2388,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		// For friends, mtid and muid both hold the hero table id, and playerID holds the lender's
 		// uid.
 		efp [i].mtid = (int)info.heroid;
-		efp [i].muid = (ulong)info.heroid;
+		efp [i].muid = info.heroid;
 		efp [i].heroType = EmbattleProxy.HeroType.Friend;
 		efp [i].playerID = info.uid;
 		if (efp [i].item != null) 
@@ -3175,7 +3175,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		icon.GetComponent<UIIconManager> ().SetArmsIcon ((int)info.Uid, info.GetHeroArms.GetLevel);
 		icon.GetComponent<BoxCollider>().enabled = false;
 		icon.GetComponent<UIIconManager>().ShowFriendIcon(false);
-		icon.GetComponent<UIIconManager> ().SetStar ((int)info.Star, false);
+		icon.GetComponent<UIIconManager> ().SetStar (info.Star, false);
 		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		movingItem.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
 		
@@ -3626,7 +3626,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 						return false;
 					}
 
-					if(mineEmbattleHeros.Contains((ulong)GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).heroid))
+					if(mineEmbattleHeros.Contains(GainFriendHero((uint)go.GetComponent<UI_EmbattleHeroItem>().playerID).heroid))
 					{
 						return false;
 					}
@@ -3666,7 +3666,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 				if(GainFriendHero((uint)friendEmbattleHeros[i]) != null)
 				{
 					// The friend's hero table id is compared against tid.
-					if((long)(ulong)GainFriendHero((uint)friendEmbattleHeros[i]).heroid == tid)
+					if((long)GainFriendHero((uint)friendEmbattleHeros[i]).heroid == tid)
 					{
 						return false;
 					}

@@ -166,7 +166,7 @@ public class NetManager : MonoBehaviour
             if (server == null)
             {
                 UnityEngine.Debug.LogError("NetManager: no lobby address for server " + LoginWnd.selectedServer);
-                Facade.Instance.SendNotification((int)SGNotificationDefine.NTF_GAMELOBBY_NET_FAIL);
+                Facade.Instance.SendNotification(SGNotificationDefine.NTF_GAMELOBBY_NET_FAIL);
                 return;
             }
             string host = !string.IsNullOrEmpty(server.HostAddresses) ? server.HostAddresses : server.IP;
@@ -358,7 +358,7 @@ public class NetManager : MonoBehaviour
                     PlayerProxy player = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                     if (player != null)
                     {
-                        player.DealInitMSG((ushort)data.head.uMsgID);
+                        player.DealInitMSG(data.head.uMsgID);
                     }
                 }
             }
@@ -389,7 +389,7 @@ public class NetManager : MonoBehaviour
         UnityEngine.Debug.LogWarning("NetManager: lobby connection " + state);
         mLobbyLink = null;
         link.Close();
-        Facade.Instance.SendNotification((int)SGNotificationDefine.NTF_GAMELOBBY_NET_FAIL);
+        Facade.Instance.SendNotification(SGNotificationDefine.NTF_GAMELOBBY_NET_FAIL);
     }
 
     void OnGSState(LinkState state)
@@ -419,7 +419,7 @@ public class NetManager : MonoBehaviour
             return;
         }
         mGSReconnect = false;
-        Facade.Instance.SendNotification((int)SGNotificationDefine.NTF_GAMEWORLD_NET_FAIL);
+        Facade.Instance.SendNotification(SGNotificationDefine.NTF_GAMEWORLD_NET_FAIL);
     }
 
     void OnDestroy()

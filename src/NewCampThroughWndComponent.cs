@@ -74,7 +74,7 @@ public class NewCampThroughWndComponent : MonoBehaviour {
 		// repeats. Example: with "10,20,50" and resetNums 5, the cost is 50. An empty list would
 		// throw here.
 		if (campThroughProxy.campThroughInfo.resetNums < resetCostList.Count) {
-			resetCampCost = resetCostList [(int)campThroughProxy.campThroughInfo.resetNums];
+			resetCampCost = resetCostList [campThroughProxy.campThroughInfo.resetNums];
 		} else {
 			resetCampCost = resetCostList [resetCostList.Count - 1];
 		}
@@ -227,7 +227,7 @@ public class NewCampThroughWndComponent : MonoBehaviour {
 			}
 
 			if(totalGuoGong != 0){
-				GameObject guoGongIconBase = IconManager.GetInstance().GetIconByKey(null, (int)guoGongID , IconType.ItemIcon , 30 , IconSize.Fine);
+				GameObject guoGongIconBase = IconManager.GetInstance().GetIconByKey(null, guoGongID , IconType.ItemIcon , 30 , IconSize.Fine);
 				guoGongIconBase.transform.parent = levelWinRewardAttachObj.transform;
 				guoGongIconBase.transform.localScale = tempPos;
 				// The contribution icon always takes the last slot, to the right of the item

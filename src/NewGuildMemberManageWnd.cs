@@ -195,7 +195,7 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 		if (data.serverInfo.status == 1) {
 			time.GetComponent<UILabel> ().text = string.Format ("[b][ff5200]{0}[-]", Game.GetLanguageByKey ("GuildHallUI0065"));
 		} else {
-			long timeDiff = (long)Game.GetTimeManager ().serverTime - data.serverInfo.offline_time;
+			long timeDiff = Game.GetTimeManager ().serverTime - data.serverInfo.offline_time;
 			// Offline for more than one day shows whole days, e.g. 200000 seconds / 86400 gives 2;
 			// one day or less uses a single fixed text.
 			if (timeDiff > 60 * 60 * 24) {
@@ -243,7 +243,7 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 			break;
 		}
 
-		GuildMember o = (GuildMember)DBStore.instance.getGuildMember ( (int) data.serverInfo.oposition);
+		GuildMember o = DBStore.instance.getGuildMember ( (int) data.serverInfo.oposition);
 		if (member != null) {
 			poName.GetComponent<UILabel> ().text = Game.GetLanguageByKey (o.PositionName);
 		}
@@ -396,7 +396,7 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 		GuildProxy proxy = (GuildProxy)Facade.Instance.RetrieveProxy(GuildProxy.NAME);
 		// Sent as a Refuse operation; the list is redrawn only when refreshGuildNewMember is
 		// called again.
-		proxy.SenReqGuildLeaderOP((uint)newMembersList[index].uid, GuildProxy.Operation.Refuse, null, 0, 0,GuildProxy.LegionOperation.repeal);
+		proxy.SenReqGuildLeaderOP(newMembersList[index].uid, GuildProxy.Operation.Refuse, null, 0, 0,GuildProxy.LegionOperation.repeal);
 		CloseMemberPanel (null);
 	}
 
@@ -419,7 +419,7 @@ public class NewGuildMemberManageWnd : MonoBehaviour
 
 		GuildProxy proxy = (GuildProxy)Facade.Instance.RetrieveProxy(GuildProxy.NAME);
 		// Uses the same permission key 1 as ignoring.
-		proxy.SenReqGuildLeaderOP((uint)newMembersList[index].uid, GuildProxy.Operation.Accept, null, 0, 0,GuildProxy.LegionOperation.repeal);
+		proxy.SenReqGuildLeaderOP(newMembersList[index].uid, GuildProxy.Operation.Accept, null, 0, 0,GuildProxy.LegionOperation.repeal);
 		CloseMemberPanel (null);
 	}
 

@@ -209,7 +209,7 @@ public class NewGuildMemberPanel : MonoBehaviour
 
 		// The deputy limit is read from guild base row 79; a non-numeric value makes int.Parse
 		// throw.
-		if(proxy.lobbyGuildInfo.serverInfo.tleaders.Count>=int.Parse(((GuildBase)DBStore.instance.getGuildBase(79)).Value))
+		if(proxy.lobbyGuildInfo.serverInfo.tleaders.Count>=int.Parse(DBStore.instance.getGuildBase(79).Value))
 		{
 			Facade.Instance.SendNotification(NotifyTypes.ShowInfoTips, Game.GetLanguageByKey("GuildDes01052"));
 			return;
@@ -238,7 +238,7 @@ public class NewGuildMemberPanel : MonoBehaviour
 		GuildProxy proxy= (GuildProxy)Facade.Instance.RetrieveProxy(GuildProxy.NAME);
 		// At the brainman limit from row 133, a tleader target is demoted instead, and no brainman
 		// is set.
-		if (proxy.lobbyGuildInfo.serverInfo.brainmans.Count >= int.Parse(((GuildBase)DBStore.instance.getGuildBase (133)).Value)) {
+		if (proxy.lobbyGuildInfo.serverInfo.brainmans.Count >= int.Parse(DBStore.instance.getGuildBase (133).Value)) {
 			if (!minfo.tleader) {
 				Facade.Instance.SendNotification (NotifyTypes.ShowInfoTips, Game.GetLanguageByKey ("GuildDes01051"));
 			} else {
@@ -264,7 +264,7 @@ public class NewGuildMemberPanel : MonoBehaviour
 		}
 
 		//消费金钱
-		GuildMember position = (GuildMember)DBStore.instance.getGuildMember ((int)mdata.serverInfo.oposition);
+		GuildMember position = DBStore.instance.getGuildMember ((int)mdata.serverInfo.oposition);
 		string text = Game.GetLanguageByKey ("GuildHallUI0019", Game.GetLanguageByKey (position.PositionName), position.KickCost);
 
 		// The reason window shows the expel data; this popup is hidden so the two are not open

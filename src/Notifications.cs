@@ -3,5 +3,5 @@
 /// </summary>
 public enum Notifications
 {
-	SCENE_TIP_ADD_UP = (int)NotifyEnum.ShowTextTips,
+	SCENE_TIP_ADD_UP = NotifyEnum.ShowTextTips,
 }

@@ -174,8 +174,8 @@ public class PVEProxy : NetProxy
                         RecruitHero hero = heroProxy.GetRecruitHero(info.tid);
                         info.skinID = hero.SkinID;
                         info.lastLevel = hero.Level;
-                        info.lastExp = (uint)hero.HeroCurExp;
-                        info.lastMaxExp = (uint)hero.HeroExpMax;
+                        info.lastExp = hero.HeroCurExp;
+                        info.lastMaxExp = hero.HeroExpMax;
                         info.grade = (uint)hero.Grade;
                         info.awakeLv = (uint)hero.HeroTalentData.AwakeLevel;
                         info.armsLv = (uint)hero.GetHeroArms.GetLevel;
@@ -187,7 +187,7 @@ public class PVEProxy : NetProxy
                         }
                         // This is read after SetAccountValue on purpose, so in campaign and
                         // activity battles it is the exp cap of the new level, not the old one.
-                        info.curMaxExp = (uint)hero.HeroExpMax;
+                        info.curMaxExp = hero.HeroExpMax;
                         generls.Add(info);
                     }
                 }
@@ -727,20 +727,20 @@ public class PVEProxy : NetProxy
             NGAckPVESweepDrop msg = new NGAckPVESweepDrop();
             CommonFunc.ReadMSGByStream(msg, data.buf);
             HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-            if (mSceneResetInfo.ContainsKey((uint)curSweepSceneID))
+            if (mSceneResetInfo.ContainsKey(curSweepSceneID))
             {
                 // A sweep counts one fight per drop entry, so a 5-run sweep that returns 5 drops
                 // adds 5. The stage is taken from curSweepSceneID, which must be set before the
                 // sweep request is sent.
-                mSceneResetInfo[(uint)curSweepSceneID].curFightCount += (ushort)msg.dropList.Count;
+                mSceneResetInfo[curSweepSceneID].curFightCount += (ushort)msg.dropList.Count;
             }
             else
             {
                 NGTSceneReset sceneReset = new NGTSceneReset();
-                sceneReset.sceneID = (uint)curSweepSceneID;
+                sceneReset.sceneID = curSweepSceneID;
                 sceneReset.curFightCount = (ushort)msg.dropList.Count;
                 sceneReset.curResetCount = 0;
-                mSceneResetInfo.Add((uint)curSweepSceneID, sceneReset);
+                mSceneResetInfo.Add(curSweepSceneID, sceneReset);
             }
 
             PlayerLvUpProxy lvProxy = Facade.RetrieveProxy(PlayerLvUpProxy.NAME) as PlayerLvUpProxy;

@@ -51,7 +51,7 @@ public class PVESweepDropWndComponent : MonoBehaviour {
 			Destroy (objs [i]);
 		}
 		objs.Clear ();
-		Game.GetAudioManager ().PlayUIAudio ((int)SFXDefine.eSFXSound_cs_queding, 0);
+		Game.GetAudioManager ().PlayUIAudio (SFXDefine.eSFXSound_cs_queding, 0);
 		this.gameObject.SetActive (false);
         if (mChapterSceneWndcomp != null)
         {
@@ -625,7 +625,7 @@ public class PVESweepDropWndComponent : MonoBehaviour {
 		VIPProxy viproxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 			if (viproxy != null)
 			{
-			Game.GetAudioManager().PlayUIAudio ((int)SFXDefine.eSFXSound_cs_queding, 0);
+			Game.GetAudioManager().PlayUIAudio (SFXDefine.eSFXSound_cs_queding, 0);
 			viproxy.OpenTipById(id);
 		} 
         }

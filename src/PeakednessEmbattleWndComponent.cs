@@ -474,7 +474,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 		gs.GetComponent<UIIconManager> ().SetArmsIcon ((int)info.Uid,info.GetHeroArms.GetLevel);
 		gs.GetComponent<UIIconManager> ().SetPlayerIcon ((int)info.SkinID,CampProxy.mLastSelfRank);
 		gs.GetComponent<BoxCollider> ().enabled = false;
-		gs.GetComponent<UIIconManager> ().SetStar ((int)info.Star, false);
+		gs.GetComponent<UIIconManager> ().SetStar (info.Star, false);
 		go.GetComponent<UI_EmbattleHeroItem> ().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		go.GetComponent<UI_EmbattleHeroItem> ().bg.MakePixelPerfect ();
 		gs.transform.localPosition = new Vector3(0,4,0);
@@ -556,7 +556,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 		gs.GetComponent<UIIconManager> ().SetArmsIcon ((int)info.Uid,info.GetHeroArms.GetLevel);
 		gs.GetComponent<UIIconManager> ().SetPlayerIcon ((int)info.SkinID,CampProxy.mLastSelfRank);
 		gs.GetComponent<BoxCollider> ().enabled = false;
-		gs.GetComponent<UIIconManager> ().SetStar ((int)info.Star, false);
+		gs.GetComponent<UIIconManager> ().SetStar (info.Star, false);
 		go.GetComponent<UI_EmbattleHeroItem> ().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		go.GetComponent<UI_EmbattleHeroItem> ().bg.MakePixelPerfect ();
 		gs.transform.localPosition = new Vector3(0,4,0);
@@ -739,7 +739,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 		gos.GetComponent<UIIconManager>().ShowIconHeroFrameSprite(topArenaHeroBase.heroBase.EvolutionID);
 		gos.GetComponent<UIIconManager>().SetHeroAwake(topArenaHeroBase.heroBase.HeroTalentData.AwakeLevel);
 		gos.GetComponent<UIIconManager>().SetArmsIcon((int)topArenaHeroBase.heroBase.Uid,topArenaHeroBase.heroBase.GetHeroArms.GetLevel);
-		gos.GetComponent<UIIconManager>().SetStar((int)topArenaHeroBase.heroBase.Star,false);
+		gos.GetComponent<UIIconManager>().SetStar(topArenaHeroBase.heroBase.Star,false);
 		gos.GetComponent<UIIconManager>().ActiveIconName(false);
         EmbattleProxy proxy = (EmbattleProxy)Facade.Instance.RetrieveProxy(EmbattleProxy.NAME);
 		UISprite troops = item.gameObject.GetComponentByLocalPath<UISprite>("Troops");
@@ -1329,7 +1329,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 		gs.GetComponent<UIIconManager> ().SetArmsIcon ((int)info.Uid,info.GetHeroArms.GetLevel);
 		gs.GetComponent<UIIconManager> ().SetPlayerIcon ((int)info.SkinID,CampProxy.mLastSelfRank);
 		gs.GetComponent<BoxCollider> ().enabled = false;
-		gs.GetComponent<UIIconManager> ().SetStar ((int)info.Star, false);
+		gs.GetComponent<UIIconManager> ().SetStar (info.Star, false);
 		// pos is set to the 0-based slot index here, because MoveOverItem uses it directly as an
 		// array index.
 		go.GetComponent<UI_EmbattleHeroItem> ().pos = i;
@@ -1366,7 +1366,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 		gs.GetComponent<UIIconManager> ().SetArmsIcon ((int)info.Uid,info.GetHeroArms.GetLevel);
 		gs.GetComponent<UIIconManager> ().SetPlayerIcon ((int)info.SkinID,CampProxy.mLastSelfRank);
 		gs.GetComponent<BoxCollider> ().enabled = false;
-		gs.GetComponent<UIIconManager> ().SetStar ((int)info.Star, false);
+		gs.GetComponent<UIIconManager> ().SetStar (info.Star, false);
 		go.GetComponent<UI_EmbattleHeroItem> ().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		go.GetComponent<UI_EmbattleHeroItem> ().bg.MakePixelPerfect ();
 		gs.transform.localPosition = new Vector3(0,4,0);
@@ -1545,7 +1545,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			foreach (KeyValuePair<uint, ulong[]> kvp in currentEmbattlePos) {
 				for (int i = 0; i < (kvp.Value).Length; i++) {
 					if (kvp.Value[i] == uid)  {
-						efpOne[(uint)(kvp.Key-80)].item.gameObject.SetActive(false);
+						efpOne[kvp.Key-80].item.gameObject.SetActive(false);
 					}
 				}
 			}
@@ -1644,7 +1644,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			foreach (KeyValuePair<uint, ulong[]> kvp in currentEmbattlePos) {
 				for (int i = 0; i < (kvp.Value).Length; i++) {
 					if (kvp.Value[i] == uid)  {
-						efpOne[(uint)(kvp.Key-80)].item.gameObject.SetActive(true);
+						efpOne[kvp.Key-80].item.gameObject.SetActive(true);
 					}
 				}
 			}

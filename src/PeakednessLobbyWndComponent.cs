@@ -2186,20 +2186,20 @@ public class PeakednessLobbyWndComponent : MonoBehaviour
 
 
         PlayerProxy playerPro = (PlayerProxy)Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-        if (playerPro.level >= (int)(DBStore.instance.getParameters(40).Value[0]))
+        if (playerPro.level >= DBStore.instance.getParameters(40).Value[0])
         {
             applebtn.color = Color.white;
             UIEventListener.Get(applebtn.gameObject).onClick = MSGApple;
             // The condition text is green when met and red when not, in the same text with the
             // same level number.
-            condition.text = string.Format("[00eb1c]{0}", Game.GetLanguageByKey("TopCup00005", (int)(DBStore.instance.getParameters(40).Value[0])));
+            condition.text = string.Format("[00eb1c]{0}", Game.GetLanguageByKey("TopCup00005", DBStore.instance.getParameters(40).Value[0]));
 
         }
         else
         {
             applebtn.color = Color.black;
             UIEventListener.Get(applebtn.gameObject).onClick = null;
-            condition.text = string.Format("[e20000]{0}", Game.GetLanguageByKey("TopCup00005", (int)(DBStore.instance.getParameters(40).Value[0])));
+            condition.text = string.Format("[e20000]{0}", Game.GetLanguageByKey("TopCup00005", DBStore.instance.getParameters(40).Value[0]));
         }
         UISprite myGameBtn = PublicFunction.GetComponentByLocalPath<UISprite>(applyWnd.gameObject, "Right/MyGameBtn");
 
@@ -2798,7 +2798,7 @@ public class PeakednessLobbyWndComponent : MonoBehaviour
             // The player always takes the Attack column. Qualifying headers count by role, so the
             // attacker data carries the attacker flag; group headers count from the player's side,
             // so the player's column carries it.
-            if (data.GetAtkID == (uint)playerpro.playerBaseInfo.userID)
+            if (data.GetAtkID == playerpro.playerBaseInfo.userID)
             {
                 ShowLogPlayer(playerFour, data.GetAtkID, data.GetAtkFight, bl,true);
                 ShowLogPlayer(playerFive, data.GetDefID, data.GetDefFight, bl);

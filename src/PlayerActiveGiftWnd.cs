@@ -14,7 +14,7 @@ public class PlayerActiveGiftWnd : BaseWnd
     /// <summary>
     /// The id HandleNotification answers: the online gifts' info come.
     /// </summary>
-    List<int> mListNotification = new List<int> { (int)NotificationDefine.NOTIFICATION_ACTIVE_CAN_GET_GIFT };
+    List<int> mListNotification = new List<int> { NotificationDefine.NOTIFICATION_ACTIVE_CAN_GET_GIFT };
 
     public override IList<int> ListNotificationInterests() { return mListNotification; }
 
@@ -22,7 +22,7 @@ public class PlayerActiveGiftWnd : BaseWnd
     {
         base.HandleNotification(notification);
 
-        if (notification.ID == (int)NotificationDefine.NOTIFICATION_ACTIVE_CAN_GET_GIFT)
+        if (notification.ID == NotificationDefine.NOTIFICATION_ACTIVE_CAN_GET_GIFT)
         {
             // The notification may arrive before OnOpen has fetched the component, hence the null
             // check.

@@ -14,24 +14,24 @@ public class PlayerBackGiftWnd : BaseWnd
     /// <summary>
     /// The ids HandleNotification answers: the gifts' info, a claim of all, the role levelling up.
     /// </summary>
-    List<int> mListNotification = new List<int> { (int)NotificationDefine.NOTIFICATION_RETURN_CAN_GET_GIFT,
-        (int)NotificationDefine.NOTIFICATION_RETURN_CAN_YES_ALL_GET_GIFT, (int)NotificationDefine.NOTIFICATION_ROLE_UP };
+    List<int> mListNotification = new List<int> { NotificationDefine.NOTIFICATION_RETURN_CAN_GET_GIFT,
+        NotificationDefine.NOTIFICATION_RETURN_CAN_YES_ALL_GET_GIFT, NotificationDefine.NOTIFICATION_ROLE_UP };
 
     public override IList<int> ListNotificationInterests() { return mListNotification; }
 
     public override void HandleNotification(CALNEREN.Interfaces.INotification notification)
     {
         base.HandleNotification(notification);
-        if (notification.ID == (int)NotificationDefine.NOTIFICATION_RETURN_CAN_GET_GIFT)
+        if (notification.ID == NotificationDefine.NOTIFICATION_RETURN_CAN_GET_GIFT)
         {
             // No null check here: these replies assume OnOpen has already cached the component.
             mMainSceneWndComp.RetrunAckBackGift();
         }
-        else if (notification.ID == (int)NotificationDefine.NOTIFICATION_RETURN_CAN_YES_ALL_GET_GIFT)
+        else if (notification.ID == NotificationDefine.NOTIFICATION_RETURN_CAN_YES_ALL_GET_GIFT)
         {
             mMainSceneWndComp.RetrunAckOPBackAll();
         }
-        else if (notification.ID == (int)NotificationDefine.NOTIFICATION_ROLE_UP)
+        else if (notification.ID == NotificationDefine.NOTIFICATION_ROLE_UP)
         {
             PlayerLvUpProxy proxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerLvUpProxy.NAME) as PlayerLvUpProxy;
             PlayerLvUpProxy.UpgradeData myData = new PlayerLvUpProxy.UpgradeData();

@@ -1041,7 +1041,7 @@ public class PlayerCampNewBattleProxy : NetProxy
                     // hasgo -3 becomes 7.
                     if (hasgo <0)
                     {
-                        hasgo = (int)x.count + hasgo;
+                        hasgo = x.count + hasgo;
                     }
                     // type is the fraction of the line travelled. For example, 4 of 10 gives 0.4,
                     // and the result is 40% of the way from start to destination.
@@ -1139,7 +1139,7 @@ public class PlayerCampNewBattleProxy : NetProxy
                 {
                     Debug.LogWarning("count = "+ mCampBattleSpotLine[(int)Now].LineSpot[j].count + "//hasgo = "+ hasgo);
                 }
-                return (int)(mCampBattleSpotLine[(int)Now].LineSpot[j].count - hasgo);
+                return mCampBattleSpotLine[(int)Now].LineSpot[j].count - hasgo;
             }
 
         }

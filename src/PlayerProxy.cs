@@ -288,7 +288,7 @@ public class PlayerProxy : NetProxy
 		jsonParams.Add("roleLevel", playerProxy.level.ToString());
 		jsonParams.Add("zoneId", GameLobbyProxy.loginServerID.ToString());
 		jsonParams.Add("zoneName", serverName);
-		jsonParams.Add("lTime", ((long)Game.GetTimeManager().serverTime).ToString());
+		jsonParams.Add("lTime", (Game.GetTimeManager().serverTime).ToString());
 		jsonParams.Add("cTime", ((long)Game.GetTimeManager().roleCreateTime).ToString());
 		jsonParams.Add("vipLevel", playerProxy.playerBaseInfo.vipLevel.ToString());
 		jsonParams.Add("power", playerProxy.playerBaseInfo.power.ToString());
@@ -887,7 +887,7 @@ public class PlayerProxy : NetProxy
 		// time.
 		if (Game.GetTimeManager().serverDataTime().Hour >= int.Parse(stringSplit[0]))
 		{
-			if (CommonDefine.SeverTimeCDate((long)Game.GetTimeManager().serverTime).Hour < int.Parse(stringSplit[1]))
+			if (CommonDefine.SeverTimeCDate(Game.GetTimeManager().serverTime).Hour < int.Parse(stringSplit[1]))
 			{
 				enterCamp = true;
 			}
@@ -1061,7 +1061,7 @@ public class PlayerProxy : NetProxy
 				playerBaseInfo.guildFlagLevel = (int)msg.value;
 				break;
 			case (ushort)RoleAttrType.RA_PICID:
-				playerBaseInfo.playerPicID = (uint)msg.value;
+				playerBaseInfo.playerPicID = msg.value;
 				break;
 			case (ushort)RoleAttrType.RA_AP_BUY_NUM:
 				// Purchase counts are stored as bytes, so values over 255 wrap.

@@ -457,13 +457,13 @@ public class PlayerTeamChallenge
         }, delegate
         {
             this.SendRoomBusy();
-        }, (int)num, null, null);
+        }, num, null, null);
     }
 
     public void MyYesReady()
     {
         int num = DBStore.instance.getParameters(3).Value[0];
-        ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("TeamChallenge00068"), null, null, (int)num, null, null);
+        ErrorCodeWnd.OpenSecondaryConfirmation(Game.GetLanguageByKey("TeamChallenge00068"), null, null, num, null, null);
     }
 
     public void InitNullRoom()
@@ -558,8 +558,8 @@ public class PlayerTeamChallenge
         TeamChallengeMonster teamChallengeMonster = DBStore.instance.getTeamChallengeMonster((int)monsterDetail.monsterID);
         if (teamChallengeMonster != null)
         {
-            teamEnemyMonster.power = (int)teamChallengeMonster.Power;
-            teamEnemyMonster.speed = (int)teamChallengeMonster.Speed;
+            teamEnemyMonster.power = teamChallengeMonster.Power;
+            teamEnemyMonster.speed = teamChallengeMonster.Speed;
         }
         data.teamEnemyHero = teamEnemyMonster;
         Game.GetUIManager().OpenWnd(AttackEmbattleWnd.NAME, true, false, data, EUILayer.MaxLayer);

@@ -15,10 +15,10 @@ public class PlayerWorldBossWnd : BaseWnd
     private HRSceneWorldBossWndComponent mMainSceneWndComp;
     private List<int> mListNotification = new List<int>
     {
-        (int)NotificationDefine.ACK_WBOSS_BASE_INFO, (int)NotificationDefine.NTY_WBOSS_BORN,
-        (int)NotificationDefine.ACK_FIGHT_WBOSS_BATTLE_GROUND, (int)NotificationDefine.ACK_FIGHT_WBOSS_BATTLE_COMMIT,
-        (int)NotificationDefine.ACK_WBSS_DAMANGE_RANK, (int)NotificationDefine.ACK_WBSS_REWARD,
-        (int)NotificationDefine.ACK_WBSS_BUY_FIGHT_TIMES,
+        NotificationDefine.ACK_WBOSS_BASE_INFO, NotificationDefine.NTY_WBOSS_BORN,
+        NotificationDefine.ACK_FIGHT_WBOSS_BATTLE_GROUND, NotificationDefine.ACK_FIGHT_WBOSS_BATTLE_COMMIT,
+        NotificationDefine.ACK_WBSS_DAMANGE_RANK, NotificationDefine.ACK_WBSS_REWARD,
+        NotificationDefine.ACK_WBSS_BUY_FIGHT_TIMES,
     };
 
     public override IList<int> ListNotificationInterests()
@@ -35,31 +35,31 @@ public class PlayerWorldBossWnd : BaseWnd
     public override void HandleNotification(INotification notification)
     {
         base.HandleNotification(notification);
-        if (notification.ID == (int)NotificationDefine.ACK_WBOSS_BASE_INFO)
+        if (notification.ID == NotificationDefine.ACK_WBOSS_BASE_INFO)
         {
             mMainSceneWndComp.AckWBossBaseInfo();
         }
-        else if (notification.ID == (int)NotificationDefine.NTY_WBOSS_BORN)
+        else if (notification.ID == NotificationDefine.NTY_WBOSS_BORN)
         {
             mMainSceneWndComp.NtyBossBorn();
         }
-        else if (notification.ID == (int)NotificationDefine.ACK_FIGHT_WBOSS_BATTLE_GROUND)
+        else if (notification.ID == NotificationDefine.ACK_FIGHT_WBOSS_BATTLE_GROUND)
         {
             mMainSceneWndComp.AckFightwbossBattleGround();
         }
-        else if (notification.ID == (int)NotificationDefine.ACK_FIGHT_WBOSS_BATTLE_COMMIT)
+        else if (notification.ID == NotificationDefine.ACK_FIGHT_WBOSS_BATTLE_COMMIT)
         {
             mMainSceneWndComp.AckFightwbossBattleCommit();
         }
-        else if (notification.ID == (int)NotificationDefine.ACK_WBSS_DAMANGE_RANK)
+        else if (notification.ID == NotificationDefine.ACK_WBSS_DAMANGE_RANK)
         {
             mMainSceneWndComp.AckWBSSDamangeRank();
         }
-        else if (notification.ID == (int)NotificationDefine.ACK_WBSS_REWARD)
+        else if (notification.ID == NotificationDefine.ACK_WBSS_REWARD)
         {
             mMainSceneWndComp.AckWBSSReward();
         }
-        else if (notification.ID == (int)NotificationDefine.ACK_WBSS_BUY_FIGHT_TIMES)
+        else if (notification.ID == NotificationDefine.ACK_WBSS_BUY_FIGHT_TIMES)
         {
             mMainSceneWndComp.AckWBSSBuyFightTimes();
         }

@@ -2395,7 +2395,7 @@ public class PromotionsProxy : NetProxy
     /// </summary>
     private int SortDaily(DailyData a, DailyData b)
     {
-        return (int)(a.days - b.days);
+        return a.days - b.days;
     }
 
     /// <summary>
@@ -2443,7 +2443,7 @@ public class PromotionsProxy : NetProxy
         ToolResult bData = DBStore.instance.getToolResult((int)b.activeID);
         if (aData != null && bData != null)
         {
-            return (int)(aData.Turn - bData.Turn);
+            return aData.Turn - bData.Turn;
         }
         return 0;
     }

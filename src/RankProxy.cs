@@ -150,7 +150,7 @@ public class RankProxy : NetProxy
             // carries no error; on error nothing is raised.
             SendNotification((Int32)ServiceEvent.NG_REQ_LEGUELIST_SUCCESS);
 
-            SendNotification((Int32)MessageID.OPEN_GUILD_OR_ROSTER_LIST);
+            SendNotification(MessageID.OPEN_GUILD_OR_ROSTER_LIST);
         }
     }
     #endregion
@@ -495,7 +495,7 @@ public class RankProxy : NetProxy
                 // the server now lists a different one there.
                 for (int i = 0; i < req.listdata.Count;i++ )
                 {
-                    if (!mRankDatas[(Int32)req.type].Dic.ContainsKey((uint)req.listdata[i].rank))
+                    if (!mRankDatas[(Int32)req.type].Dic.ContainsKey(req.listdata[i].rank))
                     {
                         RankProxy.RankDatas one = new RankProxy.RankDatas();
                         one.data = null;
@@ -507,7 +507,7 @@ public class RankProxy : NetProxy
                         hids.Add(req.listdata[i].uid);
                         mRankDatas[(Int32)req.type].Dic.Add(one.ranknum, one);
                     }
-                    else if (mRankDatas[(Int32)req.type].Dic[(uint)req.listdata[i].rank].data == null)
+                    else if (mRankDatas[(Int32)req.type].Dic[req.listdata[i].rank].data == null)
                     {
                         RankProxy.RankDatas one = new RankProxy.RankDatas();
                         one.data = null;
@@ -516,7 +516,7 @@ public class RankProxy : NetProxy
                         one.ranknum = req.listdata[i].rank;
                         one.rankscord = req.listdata[i].score;
                         hids.Add(req.listdata[i].uid);
-                        mRankDatas[(Int32)req.type].Dic[(uint)req.listdata[i].rank] = one;
+                        mRankDatas[(Int32)req.type].Dic[req.listdata[i].rank] = one;
                     }
                 }
                 // The show-info request is sent only when at least one rank needs data, and the

@@ -42,7 +42,7 @@ public class RecruitHero:HeroData
         }
         // This runs after InitHeroSkin because a skin replaces HeroDB, and HeroDB.GiftID decides
         // which skills get built.
-        InitHeroSkill(info.gifts, info.level, (int)Grade, (int)info.awakeLv);
+        InitHeroSkill(info.gifts, info.level, Grade, (int)info.awakeLv);
         // Equipment must be loaded before the totals are computed. InitEquip also calls
         // InitEvolution, whose availability check walks heroEquipList.
         InitEquip(info.equips);
@@ -63,7 +63,7 @@ public class RecruitHero:HeroData
         {
             InitHeroSkin(info.dwFashionId);
         }
-        InitHeroSkill(info.gifts, info.level, (int)Grade, (int)info.awakeLv);
+        InitHeroSkill(info.gifts, info.level, Grade, (int)info.awakeLv);
         InitEquip(info.equips);
         InitHeroFetters(info.fetters);
 
@@ -738,7 +738,7 @@ public class RecruitHero:HeroData
     /// <returns></returns>
     public bool ShowHeroLevel()
     {
-        if (ShowModuleHeroLevelISOpen(UpdateSytemType.UP_HERO_LEVEL, (int)Level) && (bool)HeroUpgrade)
+        if (ShowModuleHeroLevelISOpen(UpdateSytemType.UP_HERO_LEVEL, (int)Level) && HeroUpgrade)
         {
             return true;
         }
@@ -959,7 +959,7 @@ public class RecruitHero:HeroData
     public bool HeroAwakeUpgrade()
     {
         // Awakening counts only when an upgrade is possible and the maximum has not been reached.
-        if ((bool)talentData.IsAwakeUpgrade && (bool)!talentData.IsAwakeMax)
+        if (talentData.IsAwakeUpgrade && !talentData.IsAwakeMax)
         {
             return true;
         }

@@ -297,7 +297,7 @@ public class RecyclingProxy : NetProxy
             else
             {
                 // A failed sale opens the list tunnel box instead of raising the success event.
-                SendNotification((Int32)MessageID.OPEN_LISTTUNELFBOX);
+                SendNotification(MessageID.OPEN_LISTTUNELFBOX);
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
 
             }
@@ -314,7 +314,7 @@ public class RecyclingProxy : NetProxy
             }
             else
             {
-                SendNotification((Int32)MessageID.OPEN_LISTTUNELFBOX);
+                SendNotification(MessageID.OPEN_LISTTUNELFBOX);
                 Debug.LogWarning("失败：" + data.head.uMsgErrno);
             }
         }

@@ -621,7 +621,7 @@ public class RelicsProxy : NetProxy
                                     // need 30, next level costs 100, new level 3 with curexp 10
                                     // gives 100 - 30 + 10 = 80.
                                     RelicsStrength relics = ((DBStore)DBStore.instance).getRelicsStrengthbyTypeAndLevel((int)sub[i].relicsSlotID, (int)strengthProList[j].level + 1);
-                                    int exp = (int)relics.ExpNeed - (int)strengthProList[j].need;
+                                    int exp = relics.ExpNeed - (int)strengthProList[j].need;
                                     exp += (int)sub[i].curexp;
                                     // Only a jump of two or more levels adds the intermediate
                                     // levels, starting at old level + 2 and running through the
@@ -705,7 +705,7 @@ public class RelicsProxy : NetProxy
                 {
                     for (int i = 0; i < upgrade.LevelUpCost.Count; i++)
                     {
-                        if (!ErrorCodeWnd.PlayerInfoCoin(upgrade.LevelUpCost[i].id, (int)upgrade.LevelUpCost[i].count,false))
+                        if (!ErrorCodeWnd.PlayerInfoCoin(upgrade.LevelUpCost[i].id, upgrade.LevelUpCost[i].count,false))
                         {
                             return false;
                         }
@@ -715,7 +715,7 @@ public class RelicsProxy : NetProxy
                 {
                     for (int i = 0; i < upgrade.ItemCost.Count; i++)
                     {
-                        if (!ErrorCodeWnd.PlayerBagCheck(upgrade.ItemCost[i].id, (int)upgrade.ItemCost[i].count))
+                        if (!ErrorCodeWnd.PlayerBagCheck(upgrade.ItemCost[i].id, upgrade.ItemCost[i].count))
                         {
                             return false;
                         }
@@ -780,7 +780,7 @@ public class RelicsProxy : NetProxy
             {
                 for (int i = 0; i < relicsDB.Cost.Count; i++)
                 {
-                    if (!ErrorCodeWnd.PlayerInfoCoin(relicsDB.Cost[i].id, (int)relicsDB.Cost[i].count,true))
+                    if (!ErrorCodeWnd.PlayerInfoCoin(relicsDB.Cost[i].id, relicsDB.Cost[i].count,true))
                     {
                         return false;
                     }
@@ -790,7 +790,7 @@ public class RelicsProxy : NetProxy
             {
                 for (int i = 0; i < relicsDB.ItemCost.Count; i++)
                 {
-                    if (!ErrorCodeWnd.PlayerBagCheck(relicsDB.ItemCost[i].id, (int)relicsDB.ItemCost[i].count))
+                    if (!ErrorCodeWnd.PlayerBagCheck(relicsDB.ItemCost[i].id, relicsDB.ItemCost[i].count))
                     {
                         return false;
                     }

@@ -841,7 +841,7 @@ public class ResourceManager : MonoBehaviour
 				NGAckHeroList heroList = new NGAckHeroList();
                 CommonFunc.ReadMSGByStream<NGAckHeroList>(heroList, player_proxy.localCacheData.ReadModuleLocalData((uint)MessageTypeDefine.S2CHeroList).data);
                 hero_proxy.DealAckHeroList(heroList);
-                player_proxy.DealInitMSG((int)MessageTypeDefine.S2CHeroList);
+                player_proxy.DealInitMSG(MessageTypeDefine.S2CHeroList);
 				yield return new WaitForEndOfFrame();
             }
             else
@@ -858,7 +858,7 @@ public class ResourceManager : MonoBehaviour
                 NGAckEquipList equipList = new NGAckEquipList();
                 CommonFunc.ReadMSGByStream<NGAckEquipList>(equipList, player_proxy.localCacheData.ReadModuleLocalData((uint)MessageTypeDefine.S2CEquipList).data);
                 artif_proxy.DealAckEquipList(equipList);
-                player_proxy.DealInitMSG((int)MessageTypeDefine.S2CEquipList);
+                player_proxy.DealInitMSG(MessageTypeDefine.S2CEquipList);
 				yield return new WaitForEndOfFrame();
             }
             else
@@ -875,7 +875,7 @@ public class ResourceManager : MonoBehaviour
                 NGAckOfficeInfo officeInfo = new NGAckOfficeInfo();
                 CommonFunc.ReadMSGByStream<NGAckOfficeInfo>(officeInfo, player_proxy.localCacheData.ReadModuleLocalData((uint)MessageTypeDefine.S2COfficeList).data);
                 office_proxy.DealOfficeInfo(officeInfo);
-                player_proxy.DealInitMSG((int)MessageTypeDefine.S2COfficeList);
+                player_proxy.DealInitMSG(MessageTypeDefine.S2COfficeList);
 				yield return new WaitForEndOfFrame();
             }
             else
@@ -891,7 +891,7 @@ public class ResourceManager : MonoBehaviour
                 NGAckRelicsBaseInfo relicsBaseInfo = new NGAckRelicsBaseInfo();
                 CommonFunc.ReadMSGByStream<NGAckRelicsBaseInfo>(relicsBaseInfo, player_proxy.localCacheData.ReadModuleLocalData((uint)MessageTypeDefine.S2RelicsBaseInfo).data);
                 relics_proxy.DealAckRelicsBaseInfo(relicsBaseInfo);
-                player_proxy.DealInitMSG((int)MessageTypeDefine.S2RelicsBaseInfo);
+                player_proxy.DealInitMSG(MessageTypeDefine.S2RelicsBaseInfo);
                 yield return new WaitForEndOfFrame();
             }
             else

@@ -110,12 +110,12 @@ public class SDKProxy : MonoBehaviour
     /// </summary>
     public void Init()
     {
-        StartCoroutine(_notifyNextFrame((int)SGNotificationDefine.A_SDKLogin));
+        StartCoroutine(_notifyNextFrame(SGNotificationDefine.A_SDKLogin));
     }
 
     public void Login()
     {
-        StartCoroutine(_notifyNextFrame((int)SGNotificationDefine.A_SDKLogin));
+        StartCoroutine(_notifyNextFrame(SGNotificationDefine.A_SDKLogin));
     }
 
     public void LoginEx(int loginType)
@@ -126,14 +126,14 @@ public class SDKProxy : MonoBehaviour
     public void Logout()
     {
         ClearAccount();
-        StartCoroutine(_notifyNextFrame((int)SGNotificationDefine.A_SDKLogout));
+        StartCoroutine(_notifyNextFrame(SGNotificationDefine.A_SDKLogout));
     }
 
     public void SwitchUser()
     {
         ClearAccount();
-        StartCoroutine(_notifyNextFrame((int)SGNotificationDefine.A_SDKSwitchAccount));
-        StartCoroutine(_notifyNextFrame((int)SGNotificationDefine.A_SDKLogin));
+        StartCoroutine(_notifyNextFrame(SGNotificationDefine.A_SDKSwitchAccount));
+        StartCoroutine(_notifyNextFrame(SGNotificationDefine.A_SDKLogin));
     }
 
     private void ClearAccount()

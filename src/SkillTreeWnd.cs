@@ -142,7 +142,7 @@ public class SkillTreeWnd : BaseWnd
 
     private void MSGClose(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)ESoundDefine.EUAT_Click_Close, 0f);
+        Game.GetAudioManager().PlayUIAudio(ESoundDefine.EUAT_Click_Close, 0f);
         Game.GetUIManager().CloseWnd(NAME, false);
     }
 }

@@ -611,7 +611,7 @@ public class TalentChooseCardWndComponent : MonoBehaviour
         VIPProxy mVIPProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
         if (mVIPProxy != null)
         {
-            Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BUTTON);
+            Game.GetAudioManager().PlayUIAudio(UIAUDIO.BUTTON);
             mVIPProxy.OpenTipById(tid);
         }
     }
@@ -782,7 +782,7 @@ public class TalentChooseCardWndComponent : MonoBehaviour
     public void OnClickContinuousShootingBtn(GameObject obj)
     {
         chooseType = 2;
-        Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BUTTON);
+        Game.GetAudioManager().PlayUIAudio(UIAUDIO.BUTTON);
         if (remainingShootingCount != 0)
         {
             playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
@@ -852,7 +852,7 @@ public class TalentChooseCardWndComponent : MonoBehaviour
     private void OnClickShootingBtn(GameObject obj)
     {
         chooseType = 1;
-        Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BUTTON);
+        Game.GetAudioManager().PlayUIAudio(UIAUDIO.BUTTON);
         //当剩余次数不为0才可以查看
         if (remainingShootingCount != 0)
         {
@@ -932,7 +932,7 @@ public class TalentChooseCardWndComponent : MonoBehaviour
             info.pos = item.transform.position;
             //先设置scale写死64%
             info.localScale = new Vector3(0.64f, 0.64f, 0.64f);
-            Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.GIFT);
+            Game.GetAudioManager().PlayUIAudio(UIAUDIO.GIFT);
             itemCoinCollect.collects.Add(info);
         }
         Facade.Instance.SendNotification((int)CampConmand.UPDATE, itemCoinCollect);
@@ -943,7 +943,7 @@ public class TalentChooseCardWndComponent : MonoBehaviour
         // A single shot produces exactly one reward, so only the first entry is used. If the slot
         // icon cannot be found, the start position is left at its default.
         int num = (int)mListData[0].slotid;
-        Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.GIFT);
+        Game.GetAudioManager().PlayUIAudio(UIAUDIO.GIFT);
         UIIconManager item = PublicFunction.GetComponentByLocalPath<UIIconManager>(showResults.gameObject, string.Format("{0}/pic/BtnIcon", num));
         TExtGiftRwd giftdata = mListData[0];
         CampProxy mCampProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
@@ -1301,7 +1301,7 @@ public class TalentChooseCardWndComponent : MonoBehaviour
     {
         UIIconManager tooltip = obj.GetComponent<UIIconManager>();
         int itemID = tooltip.tid;
-        Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BUTTON);
+        Game.GetAudioManager().PlayUIAudio(UIAUDIO.BUTTON);
         this.curSpecialitemID = itemID;
         saveLocalData();
         RefreshTargetCard();
@@ -1314,13 +1314,13 @@ public class TalentChooseCardWndComponent : MonoBehaviour
         VIPProxy mVIPProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
         if (mVIPProxy != null)
         {
-            Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BUTTON);
+            Game.GetAudioManager().PlayUIAudio(UIAUDIO.BUTTON);
             mVIPProxy.OpenTipById(itemID);
         }
     }
     private void OnClickShopBtn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BUTTON);
+        Game.GetAudioManager().PlayUIAudio(UIAUDIO.BUTTON);
         Game.GetUIManager().OpenWnd(PlayerShopActivityWnd.NAME, true, true, null, EUILayer.MaxLayer);
         MallProxy mMallProxy = Facade.Instance.RetrieveProxy(MallProxy.NAME) as MallProxy;
         if (mMallProxy != null)
@@ -1332,17 +1332,17 @@ public class TalentChooseCardWndComponent : MonoBehaviour
     }
     private void OnClickStructionsBtn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BUTTON);
+        Game.GetAudioManager().PlayUIAudio(UIAUDIO.BUTTON);
         Game.GetUIManager().OpenWnd(CampInstructionWnd.NAME, false, true, CampSys.TalentChooseCard, EUILayer.MaxLayer);
     }
     private void OnClickBuyCoin(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BUTTON);
+        Game.GetAudioManager().PlayUIAudio(UIAUDIO.BUTTON);
         Facade.Instance.SendNotification((int)CampConmand.CAMP_WND, (int)CampConmand.OPEN_WND_GETCOIN);
     }
     private void OnClickBuyDiamond(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BUTTON);
+        Game.GetAudioManager().PlayUIAudio(UIAUDIO.BUTTON);
         if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, 1, false))
         {
             VIPProxy.mPanelRechargeSign = true;
@@ -1352,13 +1352,13 @@ public class TalentChooseCardWndComponent : MonoBehaviour
 
     private void OnClickChooseCard_CloseBtn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BACK);
+        Game.GetAudioManager().PlayUIAudio(UIAUDIO.BACK);
         chooseCardPanelObj.SetActive(false);
     }
 
     private void OnClickCloseBtn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)UIAUDIO.BACK);
+        Game.GetAudioManager().PlayUIAudio(UIAUDIO.BACK);
         Facade.Instance.SendNotification((int)GuideCampSceneConnand.SHOW_SCENELOADING_IN, new TopLoadingWnd.SceneLoadingFadeInEnd(FadeInSceneLoadingEnd));
     }
 

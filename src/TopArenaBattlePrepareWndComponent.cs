@@ -271,7 +271,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                     // The collider is turned off so clicks reach the slot behind the icon, which
                     // owns the swap handlers.
                     go.GetComponent<BoxCollider>().enabled = false;
-                    go.GetComponent<UIIconManager>().SetStar((int)heroproxy.GetRecruitHero(item.Value[j]).Star,false);
+                    go.GetComponent<UIIconManager>().SetStar(heroproxy.GetRecruitHero(item.Value[j]).Star,false);
                     go.GetComponent<UIIconManager>().SetNewHeroLv((int)heroproxy.GetRecruitHero(item.Value[j]).Level);
                     go.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroproxy.GetRecruitHero(item.Value[j]).EvolutionID);
                     go.GetComponent<UIIconManager>().SetHeroAwake(heroproxy.GetRecruitHero(item.Value[j]).HeroTalentData.AwakeLevel);
@@ -633,7 +633,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                     go.transform.localScale = Vector3.one * .5f;
                     go.transform.localPosition = Vector3.zero;
                     go.GetComponent<BoxCollider>().enabled = false;
-                    go.GetComponent<UIIconManager>().SetStar((int)heroproxy.GetRecruitHero(forms[i]).Star,false);
+                    go.GetComponent<UIIconManager>().SetStar(heroproxy.GetRecruitHero(forms[i]).Star,false);
                     go.GetComponent<UIIconManager>().SetNewHeroLv((int)heroproxy.GetRecruitHero(forms[i]).Level);
                     go.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroproxy.GetRecruitHero(forms[i]).EvolutionID);
                     go.GetComponent<UIIconManager>().SetHeroAwake(heroproxy.GetRecruitHero(forms[i]).HeroTalentData.AwakeLevel);
@@ -667,7 +667,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                     go.transform.localScale = Vector3.one * .5f;
                     go.transform.localPosition = Vector3.zero;
                     go.GetComponent<BoxCollider>().enabled = false;
-                    go.GetComponent<UIIconManager>().SetStar((int)heroproxy.GetRecruitHero(forms[i]).Star,false);
+                    go.GetComponent<UIIconManager>().SetStar(heroproxy.GetRecruitHero(forms[i]).Star,false);
                     go.GetComponent<UIIconManager>().SetNewHeroLv((int)heroproxy.GetRecruitHero(forms[i]).Level);
                     go.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroproxy.GetRecruitHero(forms[i]).EvolutionID);
                     go.GetComponent<UIIconManager>().SetHeroAwake(heroproxy.GetRecruitHero(forms[i]).HeroTalentData.AwakeLevel);
@@ -699,7 +699,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
                     go.transform.localScale = Vector3.one * .5f;
                     go.transform.localPosition = Vector3.zero;
                     go.GetComponent<BoxCollider>().enabled = false;
-                    go.GetComponent<UIIconManager>().SetStar((int)heroproxy.GetRecruitHero(forms[i]).Star,false);
+                    go.GetComponent<UIIconManager>().SetStar(heroproxy.GetRecruitHero(forms[i]).Star,false);
                     go.GetComponent<UIIconManager>().SetNewHeroLv((int)heroproxy.GetRecruitHero(forms[i]).Level);
                     go.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroproxy.GetRecruitHero(forms[i]).EvolutionID);
                     go.GetComponent<UIIconManager>().SetHeroAwake(heroproxy.GetRecruitHero(forms[i]).HeroTalentData.AwakeLevel);
@@ -731,7 +731,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 					go.transform.localScale = Vector3.one * .5f;
 					go.transform.localPosition = Vector3.zero;
 					go.GetComponent<BoxCollider>().enabled = false;
-					go.GetComponent<UIIconManager>().SetStar((int)heroproxy.GetRecruitHero(forms[i]).Star,false);
+					go.GetComponent<UIIconManager>().SetStar(heroproxy.GetRecruitHero(forms[i]).Star,false);
 					go.GetComponent<UIIconManager>().SetNewHeroLv((int)heroproxy.GetRecruitHero(forms[i]).Level);
 					go.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroproxy.GetRecruitHero(forms[i]).EvolutionID);
 					go.GetComponent<UIIconManager>().SetHeroAwake(heroproxy.GetRecruitHero(forms[i]).HeroTalentData.AwakeLevel);
@@ -762,7 +762,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 					go.transform.localScale = Vector3.one * .5f;
 					go.transform.localPosition = Vector3.zero;
 					go.GetComponent<BoxCollider>().enabled = false;
-					go.GetComponent<UIIconManager>().SetStar((int)heroproxy.GetRecruitHero(forms[i]).Star,false);
+					go.GetComponent<UIIconManager>().SetStar(heroproxy.GetRecruitHero(forms[i]).Star,false);
 					go.GetComponent<UIIconManager>().SetNewHeroLv((int)heroproxy.GetRecruitHero(forms[i]).Level);
 					go.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroproxy.GetRecruitHero(forms[i]).EvolutionID);
 					go.GetComponent<UIIconManager>().SetHeroAwake(heroproxy.GetRecruitHero(forms[i]).HeroTalentData.AwakeLevel);
@@ -793,7 +793,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
 					go.transform.localScale = Vector3.one * .5f;
 					go.transform.localPosition = Vector3.zero;
 					go.GetComponent<BoxCollider>().enabled = false;
-					go.GetComponent<UIIconManager>().SetStar((int)heroproxy.GetRecruitHero(forms[i]).Star,false);
+					go.GetComponent<UIIconManager>().SetStar(heroproxy.GetRecruitHero(forms[i]).Star,false);
 					go.GetComponent<UIIconManager>().SetNewHeroLv((int)heroproxy.GetRecruitHero(forms[i]).Level);
 					go.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)heroproxy.GetRecruitHero(forms[i]).EvolutionID);
 					go.GetComponent<UIIconManager>().SetHeroAwake(heroproxy.GetRecruitHero(forms[i]).HeroTalentData.AwakeLevel);
@@ -1537,7 +1537,7 @@ public class TopArenaBattlePrepareWndComponent : MonoBehaviour
         req.dwTargetUserId = targetArena.targetInfo.dwUserId;
 		req.dwTargetRank = targetArena.targetInfo.dwRank;
 		// Sends the same upgrade-fight flag that decided whether enemy teams were shown.
-		req.byUpgradeFight = (byte)topArenaProxy.CUpgradeFight;
+		req.byUpgradeFight = topArenaProxy.CUpgradeFight;
 		req.stFightInfo.byFightType = selfInfo.byFightType;
 		
 		

@@ -927,7 +927,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
             icon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
             icon.GetComponent<BoxCollider>().enabled = false;
             
-            icon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+            icon.GetComponent<UIIconManager>().SetStar(info.Star, false);
         
         HeroItem.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
         HeroItem.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
@@ -1026,7 +1026,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
             icon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
             icon.GetComponent<BoxCollider>().enabled = false;
             
-            icon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+            icon.GetComponent<UIIconManager>().SetStar(info.Star, false);
        
         HeroItem.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
         HeroItem.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
@@ -1205,7 +1205,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)hb.heroBase.EvolutionID);
         icon.GetComponent<UIIconManager>().SetHeroAwake(hb.heroBase.HeroTalentData.AwakeLevel);
         icon.GetComponent<UIIconManager>().SetArmsIcon((int)hb.heroBase.Uid, hb.heroBase.GetHeroArms.GetLevel);
-        icon.GetComponent<UIIconManager>().SetStar((int)hb.heroBase.Star, false);
+        icon.GetComponent<UIIconManager>().SetStar(hb.heroBase.Star, false);
         icon.GetComponent<UIIconManager>().ActiveIconName(false);
         EmbattleProxy embProxy = Facade.Instance.RetrieveProxy(EmbattleProxy.NAME) as EmbattleProxy;
         UISprite TroopsObj = PublicFunction.GetComponentByLocalPath<UISprite>(item, "Troops");
@@ -1406,8 +1406,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                             // For example, with originalFight 1000 and a new total of 1500, fightVal is
                             // 500 and the label runs 1000 -> 1500. FightMoveOver then stores 1500
                             // as the new base.
-                            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
-                            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
+                            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", 0, "to", fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+                            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", 0, "to", speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
                             GameObject NumObj = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
                             NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
                             currentEmbattlePos[item.Key][1] = go.GetComponent<UI_EmbattleHeroItem>().uid;
@@ -1443,8 +1443,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                                         iTween.StopByName(gameObject, "MoveMaxFightValue");
                                         iTween.StopByName(gameObject, "MoveMaxSpeedValue");
                                     }
-                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
-                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
+                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", 0, "to", fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", 0, "to", speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
                                     GameObject NumObj = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
                                     NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
                                     currentEmbattlePos[(uint)((int)embattleType)][i] = go.GetComponent<UI_EmbattleHeroItem>().uid;
@@ -1477,8 +1477,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                                         iTween.StopByName(gameObject, "MoveMaxFightValue");
                                         iTween.StopByName(gameObject, "MoveMaxSpeedValue");
                                     }
-                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
-                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
+                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", 0, "to", fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+                                    iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", 0, "to", speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
                                     GameObject NumObj = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
                                     NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
                                     currentEmbattlePos[(uint)((int)embattleType)][i] = go.GetComponent<UI_EmbattleHeroItem>().uid;
@@ -1506,8 +1506,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                                             iTween.StopByName(gameObject, "MoveMaxFightValue");
                                             iTween.StopByName(gameObject, "MoveMaxSpeedValue");
                                         }
-                                        iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
-                                        iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
+                                        iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", 0, "to", fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+                                        iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", 0, "to", speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
                                         GameObject NumObj = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
                                         NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
                                         currentEmbattlePos[(uint)((int)embattleType)][i] = go.GetComponent<UI_EmbattleHeroItem>().uid;
@@ -1599,8 +1599,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                 iTween.StopByName(gameObject, "MoveMaxFightValue");
                 iTween.StopByName(gameObject, "MoveMaxSpeedValue");
             }
-            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
-            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
+            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", 0, "to", fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", 0, "to", speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
         }
         if (go.GetComponent<UI_EmbattleHeroItem>() != null)
         {
@@ -1640,8 +1640,8 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                 iTween.StopByName(gameObject, "MoveMaxFightValue");
                 iTween.StopByName(gameObject, "MoveMaxSpeedValue");
             }
-            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", (int)0, "to", (int)fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
-            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", (int)0, "to", (int)speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
+            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxFightValue", "from", 0, "to", fightVal, "time", 0.5, "onupdate", "MoveMaxFightValue", "oncomplete", "FightMoveOver", "oncompleteparams", totalForce));
+            iTween.ValueTo(gameObject, iTween.Hash("name", "MoveMaxSpeedValue", "from", 0, "to", speedVal, "time", 0.5, "onupdate", "MoveMaxSpeedValue", "oncomplete", "SpeedMoveOver", "oncompleteparams", totalSpeed));
             GameObject NumObj = PublicFunction.GetComponentByLocalPath<Transform>(TroopBtnS[(int)embattleTroop - 1].gameObject, "Num").gameObject;
             NumObj.GetComponent<UILabel>().text = string.Format("[b]{0}/{1}", sum, MaxSum);
             Game.GetAudioManager().PlayUIAudio(1002, 0f);
@@ -1808,7 +1808,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         icon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
         icon.GetComponent<BoxCollider>().enabled = false;
         
-        icon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+        icon.GetComponent<UIIconManager>().SetStar(info.Star, false);
         item.GetComponent<UI_EmbattleHeroItem>().pos = i;
         item.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
         item.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
@@ -1850,7 +1850,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         icon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
         icon.GetComponent<BoxCollider>().enabled = false;
        
-        icon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+        icon.GetComponent<UIIconManager>().SetStar(info.Star, false);
         item.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
         item.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
         icon.transform.localPosition = new Vector3(0, 4.0f, 0);
@@ -2317,7 +2317,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         ulong[] tt = currentEmbattlePos[(uint)((int)embattleType)];
         if (!IsEmbattleNull(tt))
         {
-            SetTroop((EmbattleTroops)embattleTroop + 1);
+            SetTroop(embattleTroop + 1);
         }
         else
         {
@@ -2490,7 +2490,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         {
             TopArenaOneTeam obj = new TopArenaOneTeam();
             obj.byGiftId = 0;
-            obj.dwFormId = (uint)item.Key;
+            obj.dwFormId = item.Key;
             obj.dwTeamPower = 0;
             if (embattleFightType == TopArenaProxy.FightType.six)
             {

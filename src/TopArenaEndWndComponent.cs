@@ -44,7 +44,7 @@ public class TopArenaEndWndComponent : MonoBehaviour
             int ad = 1;
             List<Rising> lr = new List<Rising>(DBStore.instance.RisingDic().Values);
             int rt = 0;
-            rt = (int)Game.GetTimeManager().serverRemainTime();
+            rt = Game.GetTimeManager().serverRemainTime();
             for (int i = 0; i < lr.Count; i++)
             {
                 if (rt > lr[i].Time)
@@ -57,7 +57,7 @@ public class TopArenaEndWndComponent : MonoBehaviour
                     // Takes one weighted pick. Entries with count as weight, e.g. ids 1 and 2 with
                     // weights 3 and 1, give id 1 about three times in four. An empty State list
                     // leaves nothing at index 0.
-                    ad = (int)PublicFunction.GetRandomList<Advert>(tra, 1)[0].id;
+                    ad = PublicFunction.GetRandomList<Advert>(tra, 1)[0].id;
                 }
             }
 
@@ -106,7 +106,7 @@ public class TopArenaEndWndComponent : MonoBehaviour
             int ad = 1;
             List<Rising> lr = new List<Rising>(DBStore.instance.RisingDic().Values);
             int rt = 0;
-            rt = (int)Game.GetTimeManager().serverRemainTime();
+            rt = Game.GetTimeManager().serverRemainTime();
             for (int i = 0; i < lr.Count; i++)
             {
                 if (rt > lr[i].Time)
@@ -116,7 +116,7 @@ public class TopArenaEndWndComponent : MonoBehaviour
                     {
                         tra.Add(new Advert { id = lr[i].State[k].id, Weight = lr[i].State[k].count });
                     }
-                    ad = (int)PublicFunction.GetRandomList<Advert>(tra, 1)[0].id;
+                    ad = PublicFunction.GetRandomList<Advert>(tra, 1)[0].id;
                 }
             }
 

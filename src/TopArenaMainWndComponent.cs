@@ -120,7 +120,7 @@ public class TopArenaMainWndComponent : MonoBehaviour
     /// </summary>
     void SetTopArenaUpgrade()
     {
-        PeakArena peakArenaDB = (PeakArena)DBStore.instance.getPeakArena((int)selfInfo.byZoneId);
+        PeakArena peakArenaDB = DBStore.instance.getPeakArena((int)selfInfo.byZoneId);
 
         GameObject particlePar = promotionBtn.GetComponentByLocalPath<Transform>("SG_Eft_UI_UpStar").gameObject;
 
@@ -213,7 +213,7 @@ public class TopArenaMainWndComponent : MonoBehaviour
 
     void SetMainLabel(NGTopArenaAckSelfInfo info)
     {
-        PeakArena arenaDB = (PeakArena)DBStore.instance.getPeakArena((int)info.byZoneId);
+        PeakArena arenaDB = DBStore.instance.getPeakArena((int)info.byZoneId);
 
         //初始化所在赛区
         zoneName.text = Game.GetLanguageByKey(arenaDB.Name1);
@@ -355,11 +355,11 @@ public class TopArenaMainWndComponent : MonoBehaviour
 
                     GameObject recruitIcon = Game.GetResourceManager().GetIconByKey(null, (int)playerHero.GetRecruitHero(heroIDs[j]).SkinID, IconType.HeroIcon, 10, IconSize.Thick);
                     recruitIcon.GetComponent<BoxCollider>().enabled = false;
-                    recruitIcon.GetComponent<UIIconManager>().SetStar((int)playerHero.GetRecruitHero(heroIDs[j]).Star, false);
+                    recruitIcon.GetComponent<UIIconManager>().SetStar(playerHero.GetRecruitHero(heroIDs[j]).Star, false);
                     recruitIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)playerHero.GetRecruitHero(heroIDs[j]).Level);
                     recruitIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)playerHero.GetRecruitHero(heroIDs[j]).EvolutionID);
-                    recruitIcon.GetComponent<UIIconManager>().SetHeroAwake((int)playerHero.GetRecruitHero(heroIDs[j]).HeroTalentData.AwakeLevel);
-                    recruitIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroIDs[j], (int)playerHero.GetRecruitHero(heroIDs[j]).GetHeroArms.GetLevel);
+                    recruitIcon.GetComponent<UIIconManager>().SetHeroAwake(playerHero.GetRecruitHero(heroIDs[j]).HeroTalentData.AwakeLevel);
+                    recruitIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroIDs[j], playerHero.GetRecruitHero(heroIDs[j]).GetHeroArms.GetLevel);
                     recruitIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)playerHero.GetRecruitHero(heroIDs[j]).SkinID, CampProxy.mLastSelfRank);
                     GameObject parIcon = oneEmbattleS[selfInfo.vecTeams[i].dwFormId - 31].gameObject.GetComponentByLocalPath<Transform>("IconPar").gameObject;
                     recruitIcon.transform.parent = parIcon.transform;
@@ -438,11 +438,11 @@ public class TopArenaMainWndComponent : MonoBehaviour
                         recruitIcon.transform.localScale = Vector3.one * 0.75f;
                         recruitIcon.transform.localPosition = Vector3.zero;
                         recruitIcon.GetComponent<BoxCollider>().enabled = false;
-                        recruitIcon.GetComponent<UIIconManager>().SetStar((int)playerHero.GetRecruitHero(heroIDs[j]).Star, false);
+                        recruitIcon.GetComponent<UIIconManager>().SetStar(playerHero.GetRecruitHero(heroIDs[j]).Star, false);
                         recruitIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)playerHero.GetRecruitHero(heroIDs[j]).Level);
                         recruitIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)playerHero.GetRecruitHero(heroIDs[j]).EvolutionID);
-                        recruitIcon.GetComponent<UIIconManager>().SetHeroAwake((int)playerHero.GetRecruitHero(heroIDs[j]).HeroTalentData.AwakeLevel);
-                        recruitIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroIDs[j], (int)playerHero.GetRecruitHero(heroIDs[j]).GetHeroArms.GetLevel);
+                        recruitIcon.GetComponent<UIIconManager>().SetHeroAwake(playerHero.GetRecruitHero(heroIDs[j]).HeroTalentData.AwakeLevel);
+                        recruitIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroIDs[j], playerHero.GetRecruitHero(heroIDs[j]).GetHeroArms.GetLevel);
                         recruitIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)playerHero.GetRecruitHero(heroIDs[j]).SkinID, CampProxy.mLastSelfRank);
                     }
 
@@ -459,12 +459,12 @@ public class TopArenaMainWndComponent : MonoBehaviour
                         recruitIcon.transform.parent = moreEmbattleS2[j].transform;
                         recruitIcon.transform.localScale = Vector3.one * 0.75f;
                         recruitIcon.transform.localPosition = Vector3.zero;
-                        recruitIcon.GetComponent<UIIconManager>().SetStar((int)playerHero.GetRecruitHero(heroIDs[j]).Star, false);
+                        recruitIcon.GetComponent<UIIconManager>().SetStar(playerHero.GetRecruitHero(heroIDs[j]).Star, false);
                         recruitIcon.GetComponent<BoxCollider>().enabled = false;
                         recruitIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)playerHero.GetRecruitHero(heroIDs[j]).Level);
                         recruitIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)playerHero.GetRecruitHero(heroIDs[j]).EvolutionID);
-                        recruitIcon.GetComponent<UIIconManager>().SetHeroAwake((int)playerHero.GetRecruitHero(heroIDs[j]).HeroTalentData.AwakeLevel);
-                        recruitIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroIDs[j], (int)playerHero.GetRecruitHero(heroIDs[j]).GetHeroArms.GetLevel);
+                        recruitIcon.GetComponent<UIIconManager>().SetHeroAwake(playerHero.GetRecruitHero(heroIDs[j]).HeroTalentData.AwakeLevel);
+                        recruitIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroIDs[j], playerHero.GetRecruitHero(heroIDs[j]).GetHeroArms.GetLevel);
                         recruitIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)playerHero.GetRecruitHero(heroIDs[j]).SkinID, CampProxy.mLastSelfRank);
                     }
 
@@ -482,11 +482,11 @@ public class TopArenaMainWndComponent : MonoBehaviour
                         recruitIcon.transform.localScale = Vector3.one * 0.75f;
                         recruitIcon.transform.localPosition = Vector3.zero;
                         recruitIcon.GetComponent<BoxCollider>().enabled = false;
-                        recruitIcon.GetComponent<UIIconManager>().SetStar((int)playerHero.GetRecruitHero(heroIDs[j]).Star, false);
+                        recruitIcon.GetComponent<UIIconManager>().SetStar(playerHero.GetRecruitHero(heroIDs[j]).Star, false);
                         recruitIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)playerHero.GetRecruitHero(heroIDs[j]).Level);
                         recruitIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)playerHero.GetRecruitHero(heroIDs[j]).EvolutionID);
-                        recruitIcon.GetComponent<UIIconManager>().SetHeroAwake((int)playerHero.GetRecruitHero(heroIDs[j]).HeroTalentData.AwakeLevel);
-                        recruitIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroIDs[j], (int)playerHero.GetRecruitHero(heroIDs[j]).GetHeroArms.GetLevel);
+                        recruitIcon.GetComponent<UIIconManager>().SetHeroAwake(playerHero.GetRecruitHero(heroIDs[j]).HeroTalentData.AwakeLevel);
+                        recruitIcon.GetComponent<UIIconManager>().SetArmsIcon((int)heroIDs[j], playerHero.GetRecruitHero(heroIDs[j]).GetHeroArms.GetLevel);
                         recruitIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)playerHero.GetRecruitHero(heroIDs[j]).SkinID, CampProxy.mLastSelfRank);
                     }
 
@@ -682,7 +682,7 @@ public class TopArenaMainWndComponent : MonoBehaviour
         if (topArenaProxy.TopArenaSelfInfo != null)
         {
 
-            PeakArena arenaDB = (PeakArena)DBStore.instance.getPeakArena((int)topArenaProxy.TopArenaSelfInfo.byZoneId);
+            PeakArena arenaDB = DBStore.instance.getPeakArena((int)topArenaProxy.TopArenaSelfInfo.byZoneId);
             if (arenaDB != null)
             {
                 // Base config row 1 holds the stamina needed. The rival window opens and the

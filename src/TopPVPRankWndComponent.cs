@@ -106,7 +106,7 @@ public class TopPVPRankWndComponent : MonoBehaviour {
                 selfdata.showInfo.avatarId = p.playerBaseInfo.playerPicID;
                 selfdata.showInfo.level = (ushort)p.playerBaseInfo.level;
                 selfdata.showInfo.campTitle = (ushort)CampProxy.mLastSelfRank;
-                selfdata.showInfo.arenaZoneRank = (uint)proxy.TopArenaSelfInfo.dwUserRank;
+                selfdata.showInfo.arenaZoneRank = proxy.TopArenaSelfInfo.dwUserRank;
                 m_myrank.GetComponent<TopPVPRankItem>().ShowMainItem(selfdata);
             }
 

@@ -178,7 +178,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 		icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)info.EvolutionID);
 		icon.GetComponent<UIIconManager>().SetHeroAwake(info.HeroTalentData.AwakeLevel);
 		icon.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid,info.GetHeroArms.GetLevel);
-		icon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+		icon.GetComponent<UIIconManager>().SetStar(info.Star, false);
 		icon.GetComponent<UIIconManager>().SetIconName(string.Format("[b][b49973]{0}[-][-]",Game.GetLanguageByKey(info.NAMEID)));
 		icon.GetComponent<UIIconManager>().ActiveIconName(true);
 		rest.SetActive(false);
@@ -332,7 +332,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 		iconSprite.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid,info.GetHeroArms.GetLevel);
 		iconSprite.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID,CampProxy.mLastSelfRank);
 		iconSprite.GetComponent<BoxCollider>().enabled = false;
-		iconSprite.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+		iconSprite.GetComponent<UIIconManager>().SetStar(info.Star, false);
 		
 		sp.GetComponent<UI_EmbattleHeroItem> ().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		sp.GetComponent<UI_EmbattleHeroItem> ().bg.MakePixelPerfect ();
@@ -651,7 +651,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 		iconSprite.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid,info.GetHeroArms.GetLevel);
 		iconSprite.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID,CampProxy.mLastSelfRank);
 		iconSprite.GetComponent<BoxCollider>().enabled = false;
-		iconSprite.GetComponent<UIIconManager>().SetStar((int)info.Star, false);    
+		iconSprite.GetComponent<UIIconManager>().SetStar(info.Star, false);    
 		sp.GetComponent<UI_EmbattleHeroItem> ().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		sp.GetComponent<UI_EmbattleHeroItem> ().bg.MakePixelPerfect ();
 		iconSprite.transform.localPosition = new Vector3 (0, 4, 0);
@@ -696,7 +696,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 		iconSprite.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid,info.GetHeroArms.GetLevel);
 			iconSprite.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID,CampProxy.mLastSelfRank);
 			iconSprite.GetComponent<BoxCollider>().enabled = false;
-		iconSprite.GetComponent<UIIconManager>().SetStar((int)info.Star, false);       
+		iconSprite.GetComponent<UIIconManager>().SetStar(info.Star, false);       
 		sp.GetComponent<UI_EmbattleHeroItem> ().pos = i;
 		sp.GetComponent<UI_EmbattleHeroItem> ().bg.spriteName = "SG_UI_BGeneral_ZJBar";
 		sp.GetComponent<UI_EmbattleHeroItem> ().bg.MakePixelPerfect ();

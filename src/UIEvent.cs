@@ -3,6 +3,6 @@
 /// </summary>
 public enum UIEvent
 {
-	WND_SCENELOADING_OPEN = (int)TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN,
-	WND_TIPSWORD_SHOW = (int)NotifyEnum.ShowTextTips,
+	WND_SCENELOADING_OPEN = TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN,
+	WND_TIPSWORD_SHOW = NotifyEnum.ShowTextTips,
 }

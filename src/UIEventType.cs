@@ -3,5 +3,5 @@
 /// </summary>
 public enum UIEventType
 {
-	PLAY_ITEMCOLLECT = (int)NotifyEnum.ShowItemCoinCollectAnim,
+	PLAY_ITEMCOLLECT = NotifyEnum.ShowItemCoinCollectAnim,
 }

@@ -129,7 +129,7 @@ public class UILegionCheckpointBossPanel : MonoBehaviour
 		else if (clickBtn.name.Equals("BtnIcon"))
 		{
 			VIPProxy vipPro = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
-			int tid = (int)clickBtn.GetComponent<UIIconManager>().tid;
+			int tid = clickBtn.GetComponent<UIIconManager>().tid;
 			Game.GetAudioManager().PlayUIAudio(1001,0);
 			vipPro.OpenTipById(tid);
 		}

@@ -562,7 +562,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         iconItem.GetComponent<BoxCollider>().enabled = false;
         iconItem.GetComponent<UIIconManager>().ShowCheckedFrame(false);
         iconItem.GetComponent<UIIconManager>().SetNewHeroLv((int)temp.Level);
-        iconItem.GetComponent<UIIconManager>().SetStar((int)temp.Star, false);
+        iconItem.GetComponent<UIIconManager>().SetStar(temp.Star, false);
         iconItem.GetComponent<UIIconManager>().ActiveIconName(true);
         iconItem.GetComponent<UIIconManager>().SetIconName(string.Format("[b][b49973]{0}[-][-]", Game.GetLanguageByKey(temp.NAMEID)));
         item.GetComponent<UI_EmbattleHeroItem>().uid = temp.Uid;
@@ -619,7 +619,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         iconItem.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid, info.GetHeroArms.GetLevel);
         iconItem.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);
         iconItem.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
-        iconItem.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+        iconItem.GetComponent<UIIconManager>().SetStar(info.Star, false);
         iconItem.GetComponent<BoxCollider>().enabled = false;
         go.GetComponent<UI_EmbattleHeroItem>().pos = i;
 
@@ -706,7 +706,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         iconItem.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid, info.GetHeroArms.GetLevel);
         iconItem.GetComponent<BoxCollider>().enabled = false;
         iconItem.GetComponent<UIIconManager>().ActiveIconName(false);
-        iconItem.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+        iconItem.GetComponent<UIIconManager>().SetStar(info.Star, false);
         go.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_ZJBar";
         go.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
         iconItem.transform.localPosition = new Vector3(0, 4, 0);
@@ -749,7 +749,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
             {
                 break;
             }
-            MaxSum = (int)temp.Value.FormNum;
+            MaxSum = temp.Value.FormNum;
             langrage = temp.Value.FormLockDescID;
         }
         data.fighting = (ulong)totalForce;
@@ -968,7 +968,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         iconItem.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)info.EvolutionID);
         iconItem.GetComponent<UIIconManager>().SetHeroAwake(info.HeroTalentData.AwakeLevel);
         iconItem.GetComponent<UIIconManager>().SetArmsIcon((int)info.Uid, info.GetHeroArms.GetLevel);
-        iconItem.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+        iconItem.GetComponent<UIIconManager>().SetStar(info.Star, false);
         iconItem.GetComponent<BoxCollider>().enabled = false;
         go.GetComponent<UI_EmbattleHeroItem>().bg.spriteName = "SG_UI_BGeneral_WJBar";
         go.GetComponent<UI_EmbattleHeroItem>().bg.MakePixelPerfect();
@@ -1204,7 +1204,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
     void MoveMaxFightValue(float tweenValue)
     {
         int addFight = (int)tweenValue;
-        fight.text = string.Format("[b]{0}[-]", (int)(originalFight + addFight));
+        fight.text = string.Format("[b]{0}[-]", originalFight + addFight);
     }
 
     /// <summary>

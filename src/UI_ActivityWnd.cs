@@ -244,7 +244,7 @@ public class UI_ActivityWnd : MonoBehaviour {
 			if(currentInfo.fightStartList.fightStar.Count > 0){
 				for(int i = 0; i < currentInfo.fightStartList.fightStar.Count; i++){
 					if(currentInfo.fightStartList.fightStar[i].unFightID == data.fightID){
-						starCount = (int)currentInfo.fightStartList.fightStar[i].nStart;
+						starCount = currentInfo.fightStartList.fightStar[i].nStart;
 					}
 				}
 			}

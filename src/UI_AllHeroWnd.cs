@@ -398,7 +398,7 @@ public class UI_AllHeroWnd : MonoBehaviour
     {
         HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
         HeroSceneWnd.HeroWndData heroWndData = new HeroSceneWnd.HeroWndData();
-        heroWndData.index = (int)go.GetComponent<UI_IllustratedHandbookHeroItem>().uid;
+        heroWndData.index = go.GetComponent<UI_IllustratedHandbookHeroItem>().uid;
         heroWndData.type = HeroSceneWnd.HeroWndType.Hero;
         Game.GetUIManager().OpenWnd(HeroSceneWnd.NAME, false, false, heroWndData, EUILayer.MaxLayer);
         Game.GetUIManager().CloseWnd(AllHeroWnd.NAME, false);
@@ -922,7 +922,7 @@ public class UI_AllHeroWnd : MonoBehaviour
         UIIconManager icon = go.GetComponent<UIIconManager>();
         icon.IconGray(true);
         icon.SetIconJob(heroSortData.HeroDB.Job);
-        icon.SetStar((int)heroSortData.Star, false);
+        icon.SetStar(heroSortData.Star, false);
         slotItem.hData = heroSortData;
         icon.SetNewHeroLv((int)heroSortData.Level);
         icon.ShowIconHeroFrameSprite((int)heroSortData.EvolutionID);

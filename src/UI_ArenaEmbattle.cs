@@ -242,7 +242,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
 		icon.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);
 		icon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
 		icon.GetComponent<BoxCollider>().enabled = false;
-		icon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+		icon.GetComponent<UIIconManager>().SetStar(info.Star, false);
 		icon.transform.localPosition= new Vector3(0f, 4f, 0f);
 		item.GetComponent<UI_EmbattleHeroItem>().name.gameObject.SetActive(false);
 
@@ -293,7 +293,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
 		icon.GetComponent<UIIconManager>().ShowCheckedFrame(false);
 
 		icon.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);
-		icon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+		icon.GetComponent<UIIconManager>().SetStar(info.Star, false);
 		icon.GetComponent<BoxCollider>().enabled=false;
 
 		if (Array.IndexOf(embattleTid, info.Uid)!= -1)
@@ -361,7 +361,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
 		
 		icon.GetComponent<UIIconManager>().SetNewHeroLv((int)info.Level);
 		icon.GetComponent<BoxCollider>().enabled = false;
-		icon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+		icon.GetComponent<UIIconManager>().SetStar(info.Star, false);
 		PlayerProxy pp = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 		item.GetComponent<UI_EmbattleHeroItem>().name.text = CommonDefine.NameColor(info.HeroDB.ItemColor,Game.GetLanguageByKey(info.NAMEID));
 		item.GetComponent<UI_EmbattleHeroItem>().name.gameObject.SetActive(true);
@@ -412,7 +412,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
 				Game.GetAudioManager ().PlayUIAudio (700014);
 				// The return animation must start before the slot item is destroyed, because it
 				// reads the slot position and the hero.
-				SetMoveEmbattleOver(myEFP[go.GetComponent<EmbattleFormationPos>().pos - 1].transform.position, heroproxy.GetRecruitHero((ulong)go.GetComponent<EmbattleFormationPos>().muid));
+				SetMoveEmbattleOver(myEFP[go.GetComponent<EmbattleFormationPos>().pos - 1].transform.position, heroproxy.GetRecruitHero(go.GetComponent<EmbattleFormationPos>().muid));
 				GameObject.DestroyImmediate (go.GetComponent <EmbattleFormationPos>().item);
 				go.GetComponent<EmbattleFormationPos>().item = null;
 				ulong index = go.GetComponent<EmbattleFormationPos>().muid;
@@ -428,7 +428,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
 			Game.GetAudioManager ().PlayUIAudio (1001);					//战斗音效
 			int index = go.GetComponent<UI_EmbattleHeroItem>().pos;
 
-			SetMoveEmbattleOver(myEFP[go.GetComponent<UI_EmbattleHeroItem>().pos].transform.position, heroproxy.GetRecruitHero((ulong)go.GetComponent<UI_EmbattleHeroItem>().uid));
+			SetMoveEmbattleOver(myEFP[go.GetComponent<UI_EmbattleHeroItem>().pos].transform.position, heroproxy.GetRecruitHero(go.GetComponent<UI_EmbattleHeroItem>().uid));
 			GameObject.DestroyImmediate(myEFP[go.GetComponent<UI_EmbattleHeroItem>().pos].item);
 			myEFP[go.GetComponent<UI_EmbattleHeroItem>().pos].item = null;
 			myEFP[go.GetComponent<UI_EmbattleHeroItem>().pos].muid = 0;

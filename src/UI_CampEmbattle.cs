@@ -237,7 +237,7 @@ public class UI_CampEmbattle : MonoBehaviour
         icon.transform.localScale = Vector3.one;
         icon.GetComponent<UIIconManager>().ShowCheckedFrame(false);
         icon.GetComponent<UIIconManager>().SetNewHeroLv((int)info.nLevel);
-        icon.GetComponent<UIIconManager>().SetStar((int)this.heroproxy.GetRecruitHero(info.unHeroTid).Star, false);
+        icon.GetComponent<UIIconManager>().SetStar(this.heroproxy.GetRecruitHero(info.unHeroTid).Star, false);
         // Dead heroes are greyed out and their collider is turned off, so they cannot be clicked
         // into the formation.
         if (info.nCurHp <= 0)
@@ -316,7 +316,7 @@ public class UI_CampEmbattle : MonoBehaviour
         icon.GetComponent<UIIconManager>().SetNewHeroLv((int)info.nLevel);
 		icon.GetComponent<BoxCollider>().enabled = false;
 
-        icon.GetComponent<UIIconManager>().SetStar((int)this.heroproxy.GetRecruitHero(info.unHeroTid).Star, false);
+        icon.GetComponent<UIIconManager>().SetStar(this.heroproxy.GetRecruitHero(info.unHeroTid).Star, false);
 
         item.GetComponent<TrialHeroItem>().uid = info.unHeroTid;
         item.GetComponent<TrialHeroItem>().tid = (int)info.unHeroTid;
@@ -391,15 +391,15 @@ public class UI_CampEmbattle : MonoBehaviour
         if (go.GetComponent<TrialHeroItem>() != null)
         {
             Debug.Log(go.GetComponent<TrialHeroItem>().uid);
-            if (heroSortDic[(ulong)go.GetComponent<TrialHeroItem>().uid].npos > 0)
+            if (heroSortDic[go.GetComponent<TrialHeroItem>().uid].npos > 0)
             {
                 Game.GetAudioManager().PlayUIAudio(1001);
                 SetMoveEmbattleOver(myEFP[go.GetComponent<TrialHeroItem>().pos - 1].transform.position,
-                    heroSortDic[(ulong)go.GetComponent<TrialHeroItem>().uid]);
+                    heroSortDic[go.GetComponent<TrialHeroItem>().uid]);
                 DestroyImmediate(myEFP[go.GetComponent<TrialHeroItem>().pos - 1].item);
                 myEFP[go.GetComponent<TrialHeroItem>().pos - 1].item = null;
-                heroSortDic[(ulong)go.GetComponent<TrialHeroItem>().uid].npos = 0;
-                heroSortDic[(ulong)go.GetComponent<TrialHeroItem>().uid].npos = 0;
+                heroSortDic[go.GetComponent<TrialHeroItem>().uid].npos = 0;
+                heroSortDic[go.GetComponent<TrialHeroItem>().uid].npos = 0;
                 myEFP[go.GetComponent<TrialHeroItem>().pos - 1].muid = 0;
                 myEFP[go.GetComponent<TrialHeroItem>().pos - 1].mtid = 0;
                 heroPosDic[(uint)(go.GetComponent<TrialHeroItem>().pos - 1)] = null;
@@ -933,7 +933,7 @@ public class UI_CampEmbattle : MonoBehaviour
                 {
                     if (k.Value != null)
                     {
-                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == (int)0)
+                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == 0)
                         {
                             if ((int)k.Value.unHeroTid != tid)
                             {
@@ -948,7 +948,7 @@ public class UI_CampEmbattle : MonoBehaviour
                 {
                     if (k.Value != null)
                     {
-                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == (int)1)
+                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == 1)
                         {
                             if ((int)k.Value.unHeroTid != tid)
                             {
@@ -964,7 +964,7 @@ public class UI_CampEmbattle : MonoBehaviour
                 {
                     if (k.Value != null)
                     {
-                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == (int)2)
+                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == 2)
                         {
 
                             if ((int)k.Value.unHeroTid != tid)
@@ -981,7 +981,7 @@ public class UI_CampEmbattle : MonoBehaviour
                 {
                     if (k.Value != null)
                     {
-                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == (int)3)
+                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == 3)
                         {
                             if ((int)k.Value.unHeroTid != tid)
                             {
@@ -996,7 +996,7 @@ public class UI_CampEmbattle : MonoBehaviour
                 {
                     if (k.Value != null)
                     {
-                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == (int)4)
+                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == 4)
                         {
                             if ((int)k.Value.unHeroTid != tid)
                             {
@@ -1011,7 +1011,7 @@ public class UI_CampEmbattle : MonoBehaviour
                 {
                     if (k.Value != null)
                     {
-                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == (int)5)
+                        if (DBStore.instance.getHero((int)k.Value.unHeroTid).Job == 5)
                         {
                             if ((int)k.Value.unHeroTid != tid)
                             {

@@ -1017,7 +1017,7 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 
     void SetHeroStarUpgrade(RecruitHero hero)
     {
-        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, (int)hero.Star);
+        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, hero.Star);
 
         if (heroStar != null)
         {
@@ -1101,7 +1101,7 @@ public class UI_CurrentHeroInfo : MonoBehaviour
         tid = (int)hero.Uid;
         herotype = HeroType.dhero;
         Item item = DBStore.instance.getItem(hero.HeroDebris.id);
-        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, (int)hero.Star);
+        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, hero.Star);
         fragConvert.SetActive(false);
         heroSoulBtn.SetActive(false);
         if (item != null)
@@ -1136,7 +1136,7 @@ public class UI_CurrentHeroInfo : MonoBehaviour
         tid = (int)hero.Uid;
         herotype = HeroType.dhero;
         Item item = DBStore.instance.getItem(hero.HeroDebris.id);
-        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, (int)hero.Star);
+        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, hero.Star);
         fragConvert.SetActive(false);
         heroSoulBtn.SetActive(false);
         if (item != null)
@@ -1315,7 +1315,7 @@ public class UI_CurrentHeroInfo : MonoBehaviour
         Game.GetAudioManager().PlayUIAudio(700039, 0f);
 
         HeroProxy proxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, (int)proxy.GetRecruitHero((ulong)tid).Star);
+        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, proxy.GetRecruitHero((ulong)tid).Star);
 
         TipsConsumWnd.TipsConsumData tmp = new TipsConsumWnd.TipsConsumData();
 
@@ -1350,7 +1350,7 @@ public class UI_CurrentHeroInfo : MonoBehaviour
     public void SendHeroStarUP()
     { 
         HeroProxy proxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, (int)proxy.GetRecruitHero((ulong)tid).Star);
+        HeroStar heroStar = DBStore.instance.getHeroStarbyHeroIDAndStar(tid, proxy.GetRecruitHero((ulong)tid).Star);
         //检测金钱
         if (heroStar.Cost.Count > 0)
         {

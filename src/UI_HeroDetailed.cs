@@ -68,7 +68,7 @@ public class UI_HeroDetailed : MonoBehaviour
                     GameObject obj = (GameObject)Instantiate(item);
                     UILabel name = PublicFunction.GetComponentByLocalPath<UILabel>(obj, "Name");
                     UILabel value = PublicFunction.GetComponentByLocalPath<UILabel>(obj, "Value");
-                    name.text = Game.GetLanguageByKey(CommonDefine.PropertyType((int)(int.Parse(ChHeroProperty[i]))).name);
+                    name.text = Game.GetLanguageByKey(CommonDefine.PropertyType(int.Parse(ChHeroProperty[i])).name);
                     value.text = CommonDefine.PropertyValueText(int.Parse(ChHeroProperty[i]), property[(CommonDefine.HeroProperty)(int.Parse(ChHeroProperty[i]))]);
                     obj.transform.parent = itemPar.transform;
                     obj.transform.localScale = Vector3.one;

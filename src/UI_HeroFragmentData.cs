@@ -218,9 +218,9 @@ public class UI_HeroFragmentData : MonoBehaviour {
 			model.transform.localPosition = Vector3.zero;
 			// The parent's position comes from the hero table's NewScale entry, so each hero can
 			// be placed differently.
-			modelPar.transform.localPosition = new Vector3((float)((SanGuo.DB.Hero)SanGuo.DB.DBStore.instance.getHero(tid)).NewScale[0],
-			                                               (float)((SanGuo.DB.Hero)SanGuo.DB.DBStore.instance.getHero(tid)).NewScale[1], 
-			                                               (float)((SanGuo.DB.Hero)SanGuo.DB.DBStore.instance.getHero(tid)).NewScale[2]);
+			modelPar.transform.localPosition = new Vector3((float)SanGuo.DB.DBStore.instance.getHero(tid).NewScale[0],
+			                                               (float)SanGuo.DB.DBStore.instance.getHero(tid).NewScale[1], 
+			                                               (float)SanGuo.DB.DBStore.instance.getHero(tid).NewScale[2]);
 
 
 		}

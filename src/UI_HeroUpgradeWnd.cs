@@ -122,7 +122,7 @@ public class UI_HeroUpgradeWnd : MonoBehaviour {
         UIIconManager iconManager = icon.GetComponent<UIIconManager>();
         iconManager.IconGray(true);
         iconManager.SetIconJob(heroinfo.HeroDB.Job);
-        iconManager.SetStar((int)heroinfo.Star, false);
+        iconManager.SetStar(heroinfo.Star, false);
         curItem.hData = heroinfo;
         iconManager.SetNewHeroLv((int)heroinfo.Level);
         iconManager.ShowIconHeroFrameSprite((int)heroinfo.EvolutionID);
@@ -195,7 +195,7 @@ public class UI_HeroUpgradeWnd : MonoBehaviour {
         ShowConsume(pPlayer.soul, (int)Math.Ceiling((double)(heroInfo.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value, CultureInfo.InvariantCulture))));
         SetStar(heroInfo.Star);
         // The player's level is passed as the hero's maximum level.
-        SetLevel((int)heroInfo.Level, (int)pPlayer.level);
+        SetLevel((int)heroInfo.Level, pPlayer.level);
         SetHeroIcon((int)heroInfo.SkinID);
     }
 

@@ -73,7 +73,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 		ShowMyembattle(heroSortList);
 		string tranks=string.Empty;
 		if(proxy.trialTollgate.nZone!=0){
-			tranks=DBStore.instance.getArena((int)proxy.trialTollgate.nZone).Name+proxy.trialTollgate.unZoneRank.ToString();
+			tranks=DBStore.instance.getArena(proxy.trialTollgate.nZone).Name+proxy.trialTollgate.unZoneRank.ToString();
 		}else{
 			tranks=string.Empty;
 		}
@@ -263,7 +263,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 			heroSortDic.Add(info[i].heroData.Uid,info[i]);
 		}
 		// The list shows every trial hero. Scrolling is switched off when there are six or fewer.
-		wrapContent.maxNum=(int)info.Count;
+		wrapContent.maxNum=info.Count;
 		wrapContent.first=0;
 		wrapContent.updateItemCallback=InitHeroData;
 		wrapContent.Reset(false);
@@ -300,7 +300,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 		
 		icon.GetComponent<UIIconManager>().SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
 		icon.GetComponent<UIIconManager>().SetArmsIcon((int)info.heroData.Uid,info.heroData.GetHeroArms.GetLevel);
-		icon.GetComponent<UIIconManager>().SetStar((int)info.heroData.Star,false);
+		icon.GetComponent<UIIconManager>().SetStar(info.heroData.Star,false);
 		icon.GetComponent<BoxCollider>().enabled=false;
 		item.GetComponent<TrialHeroItem>().tid=(int)info.heroData.Uid;
 		item.GetComponent<TrialHeroItem>().uid=info.heroData.Uid;
@@ -345,7 +345,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 	
 	private int SortHeroList(HeroTrialProxy.TrialOneselfHero a,HeroTrialProxy.TrialOneselfHero b){//从打到小的排列出来
 		// Sorts by MaxFight, highest first. For example, fights 500 and 800 sort as 800, 500.
-		return (int)b.heroData.MaxFight - (int)a.heroData.MaxFight;
+		return b.heroData.MaxFight - a.heroData.MaxFight;
 	}
 	
 	private void SetMoveEmbattleOver(Vector3 oright,HeroTrialProxy.TrialOneselfHero info){//移动的item
@@ -559,13 +559,13 @@ public class UI_TrialFightWnd:MonoBehaviour {
 		Game.GetAudioManager().PlayUIAudio(700014);
 		// EmbattleFormationPos.pos is 1-based, hence pos-1. TrialHeroItem.pos, used in the item
 		// handlers below, is already 0-based.
-		SetMoveEmbattleOver(efp[go.GetComponent<EmbattleFormationPos>().pos-1].transform.position,heroSortDic[(ulong)go.GetComponent<EmbattleFormationPos>().muid]);
+		SetMoveEmbattleOver(efp[go.GetComponent<EmbattleFormationPos>().pos-1].transform.position,heroSortDic[go.GetComponent<EmbattleFormationPos>().muid]);
 
 		UnityEngine.Object.DestroyImmediate(go.GetComponent<EmbattleFormationPos>().item);
 		go.GetComponent<EmbattleFormationPos>().item=null;
 		mineEmbattleHeros[go.GetComponent<EmbattleFormationPos>().pos-1]=0;
 		// The hero is marked as not in battle so the list redraw shows it as free.
-		heroSortDic[(ulong)go.GetComponent<EmbattleFormationPos>().muid].isBattle=false;
+		heroSortDic[go.GetComponent<EmbattleFormationPos>().muid].isBattle=false;
 		go.GetComponent<EmbattleFormationPos>().muid=0;
 		go.GetComponent<EmbattleFormationPos>().mtid=0;
 		efp[go.GetComponent<EmbattleFormationPos>().pos-1].GetComponent<TrialEmbattleItemMove>().uid=0;
@@ -575,8 +575,8 @@ public class UI_TrialFightWnd:MonoBehaviour {
 	
 	private void UnFriendEmbattlePos(GameObject go){
 		Game.GetAudioManager().PlayUIAudio(700014);
-		if( GainFriendHero((uint)go.GetComponent<EmbattleFormationPos>().playerID)!=null){
-			SetMoveFriendEmbattleOver(efp[go.GetComponent<EmbattleFormationPos>().pos-1].transform.position,GainFriendHero((uint)go.GetComponent<EmbattleFormationPos>().playerID));
+		if( GainFriendHero(go.GetComponent<EmbattleFormationPos>().playerID)!=null){
+			SetMoveFriendEmbattleOver(efp[go.GetComponent<EmbattleFormationPos>().pos-1].transform.position,GainFriendHero(go.GetComponent<EmbattleFormationPos>().playerID));
 			UnityEngine.Object.DestroyImmediate((go.GetComponent<EmbattleFormationPos>().item));
 			go.GetComponent<EmbattleFormationPos>().item=null;
 			friendEmbattleHeros[go.GetComponent<EmbattleFormationPos>().pos-1]=0;
@@ -687,7 +687,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 			UnityEngine.Object.DestroyImmediate(efp[i].item);
 		}
 		efp[i].item=null;
-		efp[i].mtid=(int)info.heroData.HeroDB.HeroID;
+		efp[i].mtid=info.heroData.HeroDB.HeroID;
 		efp[i].playerID=0;
 		efp[i].muid=info.heroData.Uid;
 		efp[i].heroType=EmbattleProxy.HeroType.Mine;
@@ -720,7 +720,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 		heroItemIcons.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)info.heroData.EvolutionID);
 		heroItemIcons.GetComponent<UIIconManager>().SetHeroAwake(info.heroData.HeroTalentData.AwakeLevel);
 		heroItemIcons.GetComponent<UIIconManager>().SetArmsIcon((int)info.heroData.Uid,info.heroData.GetHeroArms.GetLevel);
-		heroItemIcons.GetComponent<UIIconManager>().SetStar((int)info.heroData.Star,false);
+		heroItemIcons.GetComponent<UIIconManager>().SetStar(info.heroData.Star,false);
 		heroItemIcons.GetComponent<BoxCollider>().enabled=false;
 		myitem.GetComponent<TrialHeroItem>().hp.value=(float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
 		myitem.GetComponent<TrialHeroItem>().AngerValue(info.tTrialsAttr.nAnger,(int)info.heroData.Uid);
@@ -960,14 +960,14 @@ public class UI_TrialFightWnd:MonoBehaviour {
 		// source slot.
 		if(fid!=0){
 			if(fheroType==EmbattleProxy.HeroType.Mine){
-				SetEmbattlePosData(tpos-1,heroSortDic[(ulong)fid]);
+				SetEmbattlePosData(tpos-1,heroSortDic[fid]);
 			}else{
 				SetFriendEmbattlePosData(tpos-1,GainFriendHero((uint)fid));
 			}
 		}
 		if(tid!=0){
 			if(theroType==EmbattleProxy.HeroType.Mine){
-				SetEmbattlePosData(fpos-1,heroSortDic[(ulong)tid]);
+				SetEmbattlePosData(fpos-1,heroSortDic[tid]);
 			}else{
 				SetFriendEmbattlePosData(fpos-1,GainFriendHero((uint)tid));
 			}
@@ -991,7 +991,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 		enemyUid=trialProxy.trialEnemyHero.unUserID;
 		string tranks=string.Empty;
 		if(trialProxy.trialEnemyHero.nZone!=0){
-			tranks=DBStore.instance.getArena((int)trialProxy.trialEnemyHero.nZone).Name+trialProxy.trialEnemyHero.unZoneRank.ToString();
+			tranks=DBStore.instance.getArena(trialProxy.trialEnemyHero.nZone).Name+trialProxy.trialEnemyHero.unZoneRank.ToString();
 		}else{
 			tranks=string.Empty;
 		}
@@ -1168,7 +1168,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 				}
 				// When no cost row exists, the revive request is sent without a diamond check.
 				if(costVal!=null){
-					if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND,(int)costVal.CoinCost)){
+					if(ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND,costVal.CoinCost)){
 						HeroTrialProxy.SendReqTrialsReliveHero((uint)go.GetComponent<TrialHeroItem>().uid);
 					}
 				}else{
@@ -1313,7 +1313,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 			}else{
 				// A friend hero is refused when the player has the same hero placed, or when this
 				// friend is already on the grid.
-				if(GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null && mineEmbattleHeros.Contains((ulong)GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).heroid)){
+				if(GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null && mineEmbattleHeros.Contains(GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).heroid)){
 					return false;
 				}
 				if(friendEmbattleHeros.Contains(go.GetComponent<TrialHeroItem>().playerID)){

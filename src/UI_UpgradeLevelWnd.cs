@@ -52,8 +52,8 @@ public class UI_UpgradeLevelWnd : MonoBehaviour {
         heroInfo = hero;
         PlayerProxy pPlayer = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         ShowIcon(hero);
-        ShowHeroName(Game.GetLanguageByKey(hero.NAMEID), (int)hero.HeroEvolution.EvolutionLv);
-        ShowLevel((int)hero.Level, (int)pPlayer.level);
+        ShowHeroName(Game.GetLanguageByKey(hero.NAMEID), hero.HeroEvolution.EvolutionLv);
+        ShowLevel((int)hero.Level, pPlayer.level);
         // Same soul cost rule as the upgrade window: exp gap over role base entry 62, rounded up.
         ShowConsume(pPlayer.soul, (int)Math.Ceiling((double)(hero.HeroExpDiff / float.Parse(DBStore.instance.getRoleBase(62).Value, CultureInfo.InvariantCulture))));
         AddEvent();//添加事件
@@ -84,7 +84,7 @@ public class UI_UpgradeLevelWnd : MonoBehaviour {
         icon.transform.parent = iconPar.transform;
         icon.transform.localScale = Vector3.one * 0.7f;
         icon.transform.localPosition = Vector3.zero;
-        icon.GetComponent<UIIconManager>().SetStar((int)hero.Star, false);
+        icon.GetComponent<UIIconManager>().SetStar(hero.Star, false);
         icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)hero.EvolutionID);
         icon.GetComponent<UIIconManager>().SetHeroAwake(hero.HeroTalentData.AwakeLevel);
         icon.GetComponent<UIIconManager>().SetArmsIcon((int)hero.Uid, hero.GetHeroArms.GetLevel);

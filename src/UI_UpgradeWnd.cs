@@ -568,7 +568,7 @@ public class UI_UpgradeWnd : MonoBehaviour
 
     private void ShowHeroStarIcon(RecruitHero hero)
     {
-        GameObject icon = Game.GetResourceManager().GetIconByKey(null, (int) hero.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
+        GameObject icon = Game.GetResourceManager().GetIconByKey(null, hero.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
 
         icon.transform.parent = heroStarIcon;
         icon.transform.localPosition = Vector3.zero;
@@ -578,7 +578,7 @@ public class UI_UpgradeWnd : MonoBehaviour
         icon.GetComponent<UIIconManager>().SetHeroAwake(hero.HeroTalentData.AwakeLevel);
         icon.GetComponent<UIIconManager>().SetArmsIcon((int) hero.Uid, hero.GetHeroArms.GetLevel);
         SetHeroAwake(hero.HeroTalentData.AwakeLevel);
-        SetStar(this.heroStarS, (int) hero.Star, 30);
+        SetStar(this.heroStarS, hero.Star, 30);
     }
 
     private void SetStar(List<UISprite> starObj, int starSum, int w)
@@ -877,7 +877,7 @@ public class UI_UpgradeWnd : MonoBehaviour
 
     private void ShowHeroGradeIcon(RecruitHero hero)
     {
-        GameObject icon = Game.GetResourceManager().GetIconByKey(null, (int) hero.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
+        GameObject icon = Game.GetResourceManager().GetIconByKey(null, hero.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
 
         icon.transform.parent = heroGradeIcon;
         icon.transform.localPosition = Vector3.zero;
@@ -888,7 +888,7 @@ public class UI_UpgradeWnd : MonoBehaviour
         icon.GetComponent<UIIconManager>().SetArmsIcon((int) hero.Uid, hero.GetHeroArms.GetLevel);
         HeroEvolutionColor color = DBStore.instance.getHeroEvolutionColor(hero.Grade);
 
-        icon.GetComponent<UIIconManager>().SetStar((int) hero.Star, false);
+        icon.GetComponent<UIIconManager>().SetStar(hero.Star, false);
 
         // An Addition suffix is shown as "+N" after the name. The bold tag goes inside the colour
         // in one branch and outside it in the other.
@@ -962,8 +962,8 @@ public class UI_UpgradeWnd : MonoBehaviour
 
     private void ShowHeroAwakeHeroIcon(RecruitHero hero)
     {
-        GameObject oIcon = Game.GetResourceManager().GetIconByKey(null, (int) hero.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
-        GameObject nIcon = Game.GetResourceManager().GetIconByKey(null, (int) hero.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
+        GameObject oIcon = Game.GetResourceManager().GetIconByKey(null, hero.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
+        GameObject nIcon = Game.GetResourceManager().GetIconByKey(null, hero.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
         oIcon.transform.parent = heroAwakeLIcon.transform;
         nIcon.transform.parent = heroAwakeNIcon.transform;
         oIcon.transform.localPosition = Vector3.zero;
@@ -976,13 +976,13 @@ public class UI_UpgradeWnd : MonoBehaviour
         // The left icon shows the awake level before this awakening, one below the current level.
         oIcon.GetComponent<UIIconManager>().SetHeroAwake(hero.HeroTalentData.AwakeLevel - 1);
         oIcon.GetComponent<UIIconManager>().SetArmsIcon((int)hero.Uid, hero.GetHeroArms.GetLevel);
-        oIcon.GetComponent<UIIconManager>().SetStar((int)hero.Star, false);
+        oIcon.GetComponent<UIIconManager>().SetStar(hero.Star, false);
 
         nIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)hero.Level);
         nIcon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)hero.EvolutionID);
         nIcon.GetComponent<UIIconManager>().SetHeroAwake(hero.HeroTalentData.AwakeLevel);
         nIcon.GetComponent<UIIconManager>().SetArmsIcon((int)hero.Uid, hero.GetHeroArms.GetLevel);
-        nIcon.GetComponent<UIIconManager>().SetStar((int)hero.Star, false);
+        nIcon.GetComponent<UIIconManager>().SetStar(hero.Star, false);
     }
 
     private void ShowHeroAwakeIcon(Awake awake)

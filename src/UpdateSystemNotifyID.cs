@@ -5,6 +5,6 @@
 public enum UpdateSystemNotifyID
 {
 	LEAGUEBATTLE_UPDATE = 0x302801,
-	GUILD_LOG_NOTICE = (int)NotifyEnum.ShowTextTips,
-	SHOW_MAIN_PRMPT = (int)MsgCommandList.CheckModulePrompt,
+	GUILD_LOG_NOTICE = NotifyEnum.ShowTextTips,
+	SHOW_MAIN_PRMPT = MsgCommandList.CheckModulePrompt,
 }

@@ -773,7 +773,7 @@ public class VIPProxy : NetProxy
                     }
                 }
 
-                Facade.SendNotification((int)GameCommand.UI_MESSAGE_SHOW_INFO, string.Format(Game.GetLanguageByKey("VipError10000001"), mSendGetVIPDatas));
+                Facade.SendNotification(GameCommand.UI_MESSAGE_SHOW_INFO, string.Format(Game.GetLanguageByKey("VipError10000001"), mSendGetVIPDatas));
                 this.SendNotification((int)uCmdID.ReqGetVipGiftID);
             }
             else
@@ -789,7 +789,7 @@ public class VIPProxy : NetProxy
             if (data.head.uMsgErrno == 0)
             {
                 //成功领取每日vip礼包 必须重置为0
-                Facade.SendNotification((int)GameCommand.UI_MESSAGE_SHOW_INFO, string.Format(Game.GetLanguageByKey("VipError10000003"), PlayerVIPWnd.mVIPType));
+                Facade.SendNotification(GameCommand.UI_MESSAGE_SHOW_INFO, string.Format(Game.GetLanguageByKey("VipError10000003"), PlayerVIPWnd.mVIPType));
                 // After a successful daily VIP gift claim, the flag must be reset to 0.
                 mDayGift = 0;
                 this.SendNotification((int)uCmdID.ReqGetVipDayGiftID);
@@ -926,7 +926,7 @@ public class VIPProxy : NetProxy
     public void SetFlyGift(ErrorCodeWnd.ItemCoinCollect dat)
     {
         Game.GetAudioManager().PlayUIAudio(700009, 0f);
-        this.SendNotification((int)GameCommand.UI_FLY_PROP_ICON, dat);
+        this.SendNotification(GameCommand.UI_FLY_PROP_ICON, dat);
     }
 
     #endregion
@@ -1089,7 +1089,7 @@ public class VIPProxy : NetProxy
         {
             // The entry with privilege id 18 is looked up. If it is absent, a warning is logged
             // and 0 is returned.
-            if ((int)tmplist[i].id == 18)
+            if (tmplist[i].id == 18)
             {
                 return tmplist[i].count;
             }
@@ -1158,7 +1158,7 @@ public class VIPProxy : NetProxy
         // missing or empty, the payment-failed message is shown and nothing is sent.
         if (string.IsNullOrEmpty(orderId) || string.IsNullOrEmpty(amount))
         {
-            Facade.SendNotification((int)GameCommand.UI_MESSAGE_SHOW_INFO, Game.GetLanguageByKey("TelmeLio1015034"));
+            Facade.SendNotification(GameCommand.UI_MESSAGE_SHOW_INFO, Game.GetLanguageByKey("TelmeLio1015034"));
             return;
         }
         PlayerProxy playerProxy = (PlayerProxy)Facade.RetrieveProxy(PlayerProxy.NAME);
@@ -1173,7 +1173,7 @@ public class VIPProxy : NetProxy
         }
         else
         {
-            Facade.SendNotification((int)GameCommand.UI_MESSAGE_SHOW_INFO, Game.GetLanguageByKey("TelmeLio1015034"));
+            Facade.SendNotification(GameCommand.UI_MESSAGE_SHOW_INFO, Game.GetLanguageByKey("TelmeLio1015034"));
         }
     }
     /// <summary>
@@ -1186,7 +1186,7 @@ public class VIPProxy : NetProxy
         {
             Debug.Log("LKTest Fail = " + str);
         }
-        Facade.SendNotification((int)GameCommand.UI_MESSAGE_SHOW_INFO, Game.GetLanguageByKey("TelmeLio1015034"));
+        Facade.SendNotification(GameCommand.UI_MESSAGE_SHOW_INFO, Game.GetLanguageByKey("TelmeLio1015034"));
     }
     /// <summary>
     /// 验证订单成功
@@ -1723,7 +1723,7 @@ public class VIPProxy : NetProxy
                 // After a purchase or a reward claim, the full fund status is requested again
                 // instead of being patched locally.
                 SendReqFundStatus();
-                Facade.SendNotification((int)GameCommand.UI_MESSAGE_SHOW_INFO, Game.GetLanguageByKey("Code1000004"));
+                Facade.SendNotification(GameCommand.UI_MESSAGE_SHOW_INFO, Game.GetLanguageByKey("Code1000004"));
             }
         }
     }
@@ -1857,7 +1857,7 @@ public class VIPProxy : NetProxy
     public bool isOverActGift()
     {
         //结束日期大于截止日期 不可领取
-        System.DateTime dateTime = CommonDefine.SeverTimeCDate((long)Game.GetTimeManager().serverTime);
+        System.DateTime dateTime = CommonDefine.SeverTimeCDate(Game.GetTimeManager().serverTime);
         // A zero end value means the event is finished.
         if (mNGAckOnlineRewardBaseInfo.unRemianTimeOutSec == 0)//活动已经完毕
         {

@@ -3,5 +3,5 @@
 /// </summary>
 public enum WndMsgID
 {
-	WND_MSG_MESSAGE_BOX = (int)NotifyEnum.ShowTextTips,
+	WND_MSG_MESSAGE_BOX = NotifyEnum.ShowTextTips,
 }

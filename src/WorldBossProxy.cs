@@ -163,7 +163,7 @@ public class WorldBossProxy :NetProxy
 
     private int CompareList(WorldBossRankInfo b, WorldBossRankInfo a)
     {
-        return ((WorldBossRankInfo)a).Score.CompareTo(((WorldBossRankInfo)b).Score);
+        return (a).Score.CompareTo((b).Score);
     }
 
     //获取世界BOSS奖励领取信息

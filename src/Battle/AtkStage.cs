@@ -299,7 +299,7 @@ namespace Battle
 			// one element.
 			if(BattleGlobal.RoundIndex>3 && atkInfo.skill.Element.Count>0)
 			{
-				SkillElement skillEle = DBStore.instance.getSkillElement((int)atkInfo.skill.Element[0]);
+				SkillElement skillEle = DBStore.instance.getSkillElement(atkInfo.skill.Element[0]);
 				
 				if(skillEle!=null&&!string.IsNullOrEmpty(skillEle.SilkBagShow))
 				{

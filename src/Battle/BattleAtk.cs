@@ -123,7 +123,7 @@ namespace Battle
 			
 					foreach (BloodAngryPart iObj in InterCmdCtrl.sInstance.mBattleHudSys.pBloodAngryPartDic.Values)
 					{
-				if (tkv.ContainsKey((uint)iObj.intkey))
+				if (tkv.ContainsKey(iObj.intkey))
 			{
 
 			

@@ -1819,7 +1819,7 @@ namespace Battle
             tw.ignoreTimeScale = false;
             if (NarratorTest[0].SoundID != 0)
             {
-                AudioCoroutineSoundID = (int)NarratorTest[0].SoundID;
+                AudioCoroutineSoundID = NarratorTest[0].SoundID;
                 // The sound is delayed by the same Interval as the colour tween, so voice and text
                 // start together.
                 _playUIAudioCoroutine(NarratorTest[0].Interval);
