@@ -131,8 +131,7 @@ public class LocalData
         if(File.Exists(filePath))
         {
             //获取写入文件的MD5
-            string md5 = CommonFunc.md5ms(msgStream);
-            return md5;
+            return CommonFunc.md5ms(msgStream);
         }
         // An empty string signals the file was not found after writing.
         return string.Empty;

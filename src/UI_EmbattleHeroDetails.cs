@@ -64,9 +64,7 @@ public class UI_EmbattleHeroDetails : MonoBehaviour
 
     private string SetSkill(int id)
     {
-        string temp;
-        temp = DBStore.instance.getSkill(id).Icon;
-        return temp;
+        return DBStore.instance.getSkill(id).Icon;
     }
 
     private ShowSkillData  SkillTips(int id)
