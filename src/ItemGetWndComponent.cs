@@ -320,7 +320,7 @@ public class ItemGetWndComponent : MonoBehaviour {
 				}
 				else
 				{
-					((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("DailyPayAlreadyGet"));
+					((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("DailyPayAlreadyGet"));
 				}
 			};
 		}

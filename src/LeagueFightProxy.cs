@@ -637,7 +637,7 @@ public class LeagueFightProxy : NetProxy
                 {
                     if (netEventData.head.uMsgErrno == 0u)
                     {
-                        base.Facade.SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00021"));
+                        base.Facade.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00021"));
                     }
                     break;
                 }

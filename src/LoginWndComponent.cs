@@ -208,7 +208,7 @@ public class LoginWndComponent : MonoBehaviour
             // list instead.
             if (LoginWnd.selectedServer == -1 || nowShowServer == null)
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("LoginUI0010"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("LoginUI0010"));
                 OnBtnServerListClicked(null);
             }
             else
@@ -219,7 +219,7 @@ public class LoginWndComponent : MonoBehaviour
                 // protocol is still sent afterwards.
                 if (nowShowServer.ServerStatus == (int)ServerOption.EServerStatus.ESS_MAINTAIN || nowShowServer.ServerStatus == (int)ServerOption.EServerStatus.ESS_NOOPEN)
                 {
-                    Facade.Instance.SendNotification(1114117, nowShowServer.statusDes);
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, nowShowServer.statusDes);
                 }
                 if (loginWndMediator != null)
                 {

@@ -650,7 +650,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 				// At least one own hero is required. A friend alone is not enough.
 				if(!isMineHero)
 				{
-					Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("Friend00103"));
+					Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00103"));
 					return;
 				}
 				
@@ -706,7 +706,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 
 				if(!isMineHero)
 				{
-					Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("Friend00103"));
+					Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00103"));
 					return;
 				}
 				
@@ -762,7 +762,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 
 				if(!isMineHero)
 				{
-					Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("Friend00103"));
+					Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00103"));
 					return;
 				}
 				
@@ -849,7 +849,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 
 				if(!isMineHero)
 				{
-					Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("Friend00103"));
+					Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00103"));
 					return;
 				}
 				
@@ -908,7 +908,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 
 				if(!isMineHero)
 				{
-					Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("Friend00103"));
+					Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00103"));
 					return;
 				}
 				
@@ -962,7 +962,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 
 		if(!isMineHero)
 		{
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("Friend00103"));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00103"));
 			return;
 		}
 		
@@ -2783,7 +2783,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 					else
 					{
 						//出征阵容不足上限
-						Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("CampTaskDes00055"));
+						Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("CampTaskDes00055"));
 					}
 					
 				}
@@ -2806,7 +2806,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			}
 		 else 
 		 {
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormationError001"));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormationError001"));
 		}
 	}
 
@@ -2852,7 +2852,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		} 
 		else 
 		{
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormationError001"));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormationError001"));
 		}
 	}
 	
@@ -2873,15 +2873,15 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			// When the limit is hit, the message is chosen from MaxSum and allSum.
 			if(MaxSum == 6 || allSum == 6)
 			{
-				Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormEro000003"));
+				Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormEro000003"));
 			}
 			else if(embattleType == EmbattleProxy.EmbattleType.TowerFormId)
 			{
-				Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("TowerTitle00021"));
+				Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TowerTitle00021"));
 			}
 			else
 			{
-				Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey(descStr));
+				Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey(descStr));
 			}
 			for (int i = 0; i < mineEmbattleHeros.Count; i++) 
 			{
@@ -2951,7 +2951,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		else 
 		{
 			if (!TidEmpty (go)) {
-				Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey ("Friend00102"));
+				Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey ("Friend00102"));
 			} else {
 				ShowEmbattleCountTips(hero.HeroID);
 			}
@@ -2981,7 +2981,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 			}
 			else 
 			{
-				Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey ("Friend00101"));
+				Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey ("Friend00101"));
 			}
 		}
 	}
@@ -3056,27 +3056,27 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		{
 		case EmbattleProxy.EmbattleType.kMainFormId:
 			FormRestrict form = DBStore.instance.getFormRestrict(1);
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
 			break;
 		case EmbattleProxy.EmbattleType.kTrialsFormId:
 			form = DBStore.instance.getFormRestrict(2);
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
 			break;
 		case EmbattleProxy.EmbattleType.kArenaFormId:
 			form = DBStore.instance.getFormRestrict(11);
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
 			break;
 		case EmbattleProxy.EmbattleType.kArenaFormId1:
 			form = DBStore.instance.getFormRestrict(21);
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
 			break;
 		case EmbattleProxy.EmbattleType.kArenaFormId2:
 			form = DBStore.instance.getFormRestrict(22);
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
 			break;
 		case EmbattleProxy.EmbattleType.kArenaFormId3:
 			form = DBStore.instance.getFormRestrict(23);
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
 			break;
 		case EmbattleProxy.EmbattleType.kArenaFormId4:
 			break;
@@ -3085,7 +3085,7 @@ public class NEWEmbattleWndComponent : MonoBehaviour {
 		case EmbattleProxy.EmbattleType.LegionCheckpoint:
 		case EmbattleProxy.EmbattleType.LegionCheckpointBOSS:
 			form = DBStore.instance.getFormRestrict(1);
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
 			break;
 		}
 	}

@@ -74,7 +74,7 @@ public class NewCampThroughWnd : BaseWnd
 			if (notification.ID == 51208)
 			{
                 // Posts the reset-success message through notification 1114117.
-                this.SendNotification(1114117, "重置成功！");
+                this.SendNotification(NotifyEnum.ShowTextTips, "重置成功！");
 				mCampThroughWndComp.ShowCampThrough(false, null);
 
 			}

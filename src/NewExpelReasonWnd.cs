@@ -70,7 +70,7 @@ public class NewExpelReasonWnd : MonoBehaviour
         Game.GetAudioManager().PlayUIAudio(1001);
         if (mReason == 0)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildExpelReason01"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildExpelReason01"));
             return;
         }
         GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;

@@ -435,13 +435,13 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
         // should be made to both.
         if (int.Parse(DBStore.instance.getGuildBase(68).Value) > proxyPlayer.level)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00006", DBStore.instance.getGuildBase(68).Value));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00006", DBStore.instance.getGuildBase(68).Value));
             return;
         }
 
         if (int.Parse(DBStore.instance.getGuildBase(87).Value) > guildProxy1.lobbyGuildInfo.serverInfo.level)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00005", DBStore.instance.getGuildBase(87).Value));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00005", DBStore.instance.getGuildBase(87).Value));
             return;
         }
         // The store data is requested before the window opens, so the window can fill in when the
@@ -454,13 +454,13 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
         PlayerProxy proxyPlayer = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         if (int.Parse(DBStore.instance.getGuildBase(68).Value) > proxyPlayer.level)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00006", DBStore.instance.getGuildBase(68).Value));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00006", DBStore.instance.getGuildBase(68).Value));
             return;
         }
 
         if (int.Parse(DBStore.instance.getGuildBase(87).Value) > guildProxy1.lobbyGuildInfo.serverInfo.level)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00005", DBStore.instance.getGuildBase(87).Value));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00005", DBStore.instance.getGuildBase(87).Value));
             return;
         }
         // The sound only plays once both level gates have passed.
@@ -493,7 +493,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
 
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildHallUI0054"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildHallUI0054"));
             }
             else
             {
@@ -560,7 +560,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
     }
     void MSGGuildFlag(GameObject go)
     {
-        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("SystemLockCode1000003"));
+        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("SystemLockCode1000003"));
     }
 
     void MSGGuildTollgate(GameObject go)
@@ -570,7 +570,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
         // The same value is shown in the lock message.
         if (playerProxy.level < int.Parse(DBStore.instance.getGuildBase(52).Value))
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("SystemLockCode1000001", DBStore.instance.getGuildBase(52).Value, Game.GetLanguageByKey("GuildHallUI0032")));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("SystemLockCode1000001", DBStore.instance.getGuildBase(52).Value, Game.GetLanguageByKey("GuildHallUI0032")));
             return;
         }
         Game.GetAudioManager().PlayUIAudio(1001);
@@ -582,7 +582,7 @@ public class NewGuildPreLobbyComponent : MonoBehaviour
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         if (playerProxy.level < int.Parse(DBStore.instance.getGuildBase(51).Value))
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("SystemLockCode1000001", DBStore.instance.getGuildBase(51).Value, Game.GetLanguageByKey("GuildHallUI0029")));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("SystemLockCode1000001", DBStore.instance.getGuildBase(51).Value, Game.GetLanguageByKey("GuildHallUI0029")));
             return;
         }
         Game.GetAudioManager().PlayUIAudio(1001);

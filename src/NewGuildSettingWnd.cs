@@ -34,7 +34,7 @@ public class NewGuildSettingWnd : MonoBehaviour
         string name = CommonFunc.DealNameString(nameInput.value);
         if (string.IsNullOrEmpty(name))
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildCreateUI0029"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildCreateUI0029"));
             return;
         }
         GuildProxy guildProxy = Facade.Instance.RetrieveProxy(GuildProxy.NAME) as GuildProxy;

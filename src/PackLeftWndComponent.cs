@@ -88,7 +88,7 @@ public class PackLeftWndComponent : MonoBehaviour {
         int limitLevel = int.Parse(DBStore.instance.getRoleBase(242).Value);
         if (player.playerBaseInfo.level < limitLevel)
         {
-            Facade.Instance.SendNotification(1114117, string.Format(Game.GetLanguageByKey("EquipAdd141002"),
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, string.Format(Game.GetLanguageByKey("EquipAdd141002"),
                      limitLevel));
             return;
         }
@@ -218,7 +218,7 @@ public class PackLeftWndComponent : MonoBehaviour {
             if (player.InHeroList(heroFragment.clientInfo.HeroID))
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("BagUIName00000017"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("BagUIName00000017"));
                 return;
             }
 
@@ -238,7 +238,7 @@ public class PackLeftWndComponent : MonoBehaviour {
             else
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("BagUIName00000007"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("BagUIName00000007"));
                 return;
             }
         }
@@ -261,7 +261,7 @@ public class PackLeftWndComponent : MonoBehaviour {
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
                     Item noItem = DBStore.instance.getItem(costItem.id);
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey(noItem.ItemName) + Game.GetLanguageByKey("BagUIName00000006"));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey(noItem.ItemName) + Game.GetLanguageByKey("BagUIName00000006"));
                     Debug.Log("no more count " + noItem.ItemName);
                     return;
                 }
@@ -270,7 +270,7 @@ public class PackLeftWndComponent : MonoBehaviour {
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
                 Item noItem = DBStore.instance.getItem(costItem.id);
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey(noItem.ItemName) + Game.GetLanguageByKey("BagUIName00000006"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey(noItem.ItemName) + Game.GetLanguageByKey("BagUIName00000006"));
                 Debug.Log("no more count " + noItem.ItemName);
                 return;
             }

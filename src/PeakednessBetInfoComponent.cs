@@ -192,7 +192,7 @@ public class PeakednessBetInfoComponent : MonoBehaviour
                 {
                     if (peakednessLobby.GetUIState.GetStateType != PeakednessArenaProxy.PeakednessLobby.UIProgressType.trenuidle)
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TopCup00079"));
+                        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TopCup00079"));
                         return;
                     }
                     Game.GetAudioManager().PlayUIAudio(700007);
@@ -264,7 +264,7 @@ public class PeakednessBetInfoComponent : MonoBehaviour
     {
         if (peakednessLobby.GetUIState.GetStateType != PeakednessArenaProxy.PeakednessLobby.UIProgressType.trenuidle)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TopCup00079"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TopCup00079"));
             return;
         }
         Game.GetAudioManager().PlayUIAudio(1001);
@@ -298,7 +298,7 @@ public class PeakednessBetInfoComponent : MonoBehaviour
     {
         if (peakednessLobby.GetUIState.GetStateType != PeakednessArenaProxy.PeakednessLobby.UIProgressType.trenuidle)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TopCup00079"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TopCup00079"));
             return;
         }
         int id = int.Parse(go.transform.GetComponent<UILabel>().text);

@@ -863,7 +863,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 		if (sum >= MaxSum) {
 			Game.GetAudioManager ().PlayUIAudio (1002);
 			sum = MaxSum;
-			Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey ("FormEro000003"));
+			Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey ("FormEro000003"));
 			switch (embattleFightType) {
 			case PeakednessArenaProxy.PeakednessLobby.PeakednessMode.one:
 				for (int i = 0; i < efpOne.Length; i++) {
@@ -1070,9 +1070,9 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			// but full from a job that is not allowed in this mode, and a different message is
 			// shown for each.
 			if (noEmabttleBl) {
-				Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey ("Des0xDC06"));
+				Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey ("Des0xDC06"));
 			} else {
-				Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey ("WuShuang000057"));
+				Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey ("WuShuang000057"));
 			}
 			return;
 		}
@@ -1696,7 +1696,7 @@ public class PeakednessEmbattleWndComponent : MonoBehaviour {
 			SetTroop ((EmbattleTroops)((int)embattleTroop + 1));
 		}
 		else{
-			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xDC0d"));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xDC0d"));
 		}
 	}
 	

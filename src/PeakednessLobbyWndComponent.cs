@@ -2358,7 +2358,7 @@ public class PeakednessLobbyWndComponent : MonoBehaviour
         }
         else
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TopCup00063"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TopCup00063"));
         }
 
     }

@@ -303,7 +303,7 @@ public class RedeemCodeWndComponent : MonoBehaviour
 			{
                 Game.GetAudioManager().PlayUIAudio(1002, 0f);
 
-				Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RoleInformCode0007"));
+				Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("RoleInformCode0007"));
 			}
 			else
 			{

@@ -696,7 +696,7 @@ public class PlayerTeamChallenge
             if (msg.status == 2 || msg.status == 3)
             {
                 this.RestMemberStatue();
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TeamChallenge00048", new object[]
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TeamChallenge00048", new object[]
                 {
                     this.Room.GetMemberInID((int)msg.uid).MemberInfo.name
                 }));
@@ -776,7 +776,7 @@ public class PlayerTeamChallenge
 
     public void AckRoomDel()
     {
-        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TeamChallenge00075"));
+        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TeamChallenge00075"));
         this.InitRoomLobby();
     }
 

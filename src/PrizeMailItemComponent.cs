@@ -449,7 +449,7 @@ public class PrizeMailItemComponent : MonoBehaviour {
 					itemcoincollect.collects.Add(mail_gettreasure);
 				}
 			}
-			Facade.Instance.SendNotification(1114119,itemcoincollect);
+			Facade.Instance.SendNotification(NotifyEnum.ShowItemCoinCollectAnim,itemcoincollect);
 		}
 		else
 		{
@@ -478,7 +478,7 @@ public class PrizeMailItemComponent : MonoBehaviour {
 			return false;
 		else
 		{				
-			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Artifact00115"));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Artifact00115"));
 		}
 		return true;
 	}

@@ -2058,7 +2058,7 @@ public class PromotionsWndComponent : MonoBehaviour
             }
             else
             {
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Des0xB408"));
+                ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xB408"));
             }
         };
         label.text = string.Format("{0} {1}/{2}", Game.GetLanguageByKey("Promotionstips1000014"), info.Got, info.Gets);
@@ -3347,7 +3347,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITY).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITY).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITY).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITY).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_ACTIVITY_MATERIAL:
@@ -3359,7 +3359,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITYMATERIAL).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITYMATERIAL).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITYMATERIAL).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ACTIVITYMATERIAL).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_PVEMu:
@@ -3412,7 +3412,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_CAMP_MINE:
@@ -3441,7 +3441,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_ARENA:
@@ -3455,7 +3455,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ARENA).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ARENA).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ARENA).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_ARENA).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_CAMP:
@@ -3483,7 +3483,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).Name)));
+                        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, PublicFunction.JPGetLanguageByNameAndLv(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).OpenLevel, Game.GetLanguageByKey(((DBStore)(DBStore.instance)).getFunctionOpen((int)FunctionOpen.EnumKeys.MODULE_CAMP).Name)));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_BUY_LOTTERY:
@@ -3499,7 +3499,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("CampUI00000031"));
+                        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("CampUI00000031"));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_ACTIVERECRUIT:
@@ -3511,7 +3511,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("CampUI00000031"));
+                        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("CampUI00000031"));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_ACTIVETABLE:
@@ -3522,7 +3522,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("CampUI00000031"));
+                        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("CampUI00000031"));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_ACTIVESHOP:
@@ -3534,7 +3534,7 @@ public class PromotionsWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("CampUI00000031"));
+                        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("CampUI00000031"));
                     }
                     break;
                 case ModuleJumpManager.MODULE.ID_MODULE_LIKE:

@@ -147,7 +147,7 @@ public class RefsComponent : MonoBehaviour
         }
         else
         {
-            CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("LingKai1015080"));
+            CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("LingKai1015080"));
         }
     }
     private void onClickChange(GameObject obj)

@@ -281,7 +281,7 @@ public class StateWndComponentEx : MonoBehaviour
 				Chapter chapter = pVEMapInfo.levelChapterInfoDic[num];
 				if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_LEVEL, chapter.OpenLv, false))
 				{
-					((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("StateMapNotOpen"));
+					((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("StateMapNotOpen"));
 					Game.GetAudioManager().PlayUIAudio(1002, 0f);
 				}
 			}

@@ -167,7 +167,7 @@ public class TeamEstablishRoomComponent : MonoBehaviour {
 		UIEventListener.Get(bgSPR.gameObject).onClick=MSGBossID;
 	}
 	void MSGNoBossID(GameObject go){
-		Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("TeamChallenge00061"));
+		Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("TeamChallenge00061"));
 	}
 	void MSGBossID(GameObject go){
 		int ID=0;
@@ -231,7 +231,7 @@ public class TeamEstablishRoomComponent : MonoBehaviour {
 			if(item!=null){
 				item.gameObject.SetActive(false);
 				UIEventListener.Get(advanceBtn.gameObject).onClick=delegate(GameObject obj) {
-					Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("TeamChallenge00090"));
+					Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("TeamChallenge00090"));
 				};
 				
 			}

@@ -441,7 +441,7 @@ public class TeamPVELobbyComponent : MonoBehaviour {
     // 没有通关点
     private void MSGNoBossID(GameObject go) {
         Game.GetAudioManager().PlayUIAudio(1001);
-        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TeamChallenge00061"));
+        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TeamChallenge00061"));
     }
     // 奖励数据
     private void MSGBossAward(GameObject go) {

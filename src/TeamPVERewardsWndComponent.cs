@@ -261,7 +261,7 @@ public class TeamPVERewardsWndComponent : MonoBehaviour
             }
             // The animation's end callback is WhenFinish, which moves to the next screen; with no
             // icons nothing is sent and the window stays as it is.
-            Facade.Instance.SendNotification(1114119, colle);
+            Facade.Instance.SendNotification(NotifyEnum.ShowItemCoinCollectAnim, colle);
         }
     }
 

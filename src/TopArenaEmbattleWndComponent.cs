@@ -1340,7 +1340,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         {
             Game.GetAudioManager().PlayUIAudio(1002, 0f);  
             sum = MaxSum;
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("FormEro000003"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormEro000003"));
             switch (embattleFightType)
             {
                 case TopArenaProxy.FightType.one:
@@ -1531,11 +1531,11 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
                 // message.
                 if (noEmabttleBl)
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xDC06"));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xDC06"));
                 }
                 else
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("WuShuang000057"));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("WuShuang000057"));
                 }
                 return;
 
@@ -2321,7 +2321,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         }
         else
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xDC0d"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xDC0d"));
         }
     }
     private void MSGSave(GameObject go)
@@ -2520,7 +2520,7 @@ public class TopArenaEmbattleWndComponent : MonoBehaviour {
         else
         {
             go.GetComponent<BoxCollider>().enabled = true;
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xDC0d"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xDC0d"));
         }
     }
     /// <summary>

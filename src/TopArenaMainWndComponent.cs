@@ -794,7 +794,7 @@ public class TopArenaMainWndComponent : MonoBehaviour
         {
             if (!isHasList[i])
             {
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("WuShuang000055"));
+                ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("WuShuang000055"));
                 return;
             }
         }

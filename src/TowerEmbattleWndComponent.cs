@@ -417,7 +417,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 		if (sum >= MaxSum) {
 			Game.GetAudioManager().PlayUIAudio(1002, 0);
 			sum=MaxSum;
-			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TowerTitle00021"));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TowerTitle00021"));
 			return;
 		} else {
 			Game.GetAudioManager().PlayUIAudio(700013, 0);
@@ -513,7 +513,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 		Hero hero1 = DBStore.instance.getHero (uid);
 		
 		FormRestrict formRestrict=DBStore.instance.getFormRestrict(31);
-		Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(formRestrict.Langrage),heroCountMeet(hero1.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero1.Job))));
+		Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("FormRestrict100001",Game.GetLanguageByKey(formRestrict.Langrage),heroCountMeet(hero1.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero1.Job))));
 	}
 	/// <summary>
 	/// Returns the cap entry for the hero's job from restrict table 31. When no entry matches, a
@@ -831,7 +831,7 @@ public class TowerEmbattleWndComponent : MonoBehaviour {
 			
 			battleScene.EnterStarFight (getstarProxy.mGetStarBaseInfo.unCurLayer, (uint)tower.FightsSetId, (uint)skill, list,monsterNum);
 		} else {
-			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xDC15"));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xDC15"));
 		}
 	}
 	

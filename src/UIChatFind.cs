@@ -108,7 +108,7 @@ public class UIChatFind : MonoBehaviour
                 PublicFunction.GetComponentByLocalPath<UIInput>(gameObject, "FindInput").value = null;
                 BigBG.SetActive(false);
                 Game.GetAudioManager().PlayUIAudio(1002);
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("LingKai1015080"));
+                ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("LingKai1015080"));
             }
         }
         else
@@ -120,7 +120,7 @@ public class UIChatFind : MonoBehaviour
                 mGuide.text = null;
                 mCamp.enabled = false;
                 mIcon.SetActive(false);
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Des0x03"));
+                ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0x03"));
                 BigBG.SetActive(false);
             }
             else
@@ -230,7 +230,7 @@ public class UIChatFind : MonoBehaviour
             {
                 PublicFunction.GetComponentByLocalPath<UIInput>(gameObject, "FindInput").value = null;
                 Game.GetAudioManager().PlayUIAudio(1002);
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("LingKai1015080"));
+                ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("LingKai1015080"));
                 BigBG.SetActive(false);
                 return;
             }
@@ -251,7 +251,7 @@ public class UIChatFind : MonoBehaviour
             {
                 PublicFunction.GetComponentByLocalPath<UIInput>(gameObject, "FindInput").value = null;
                 Game.GetAudioManager().PlayUIAudio(1002);
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("LingKai1015080"));
+                ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("LingKai1015080"));
                 BigBG.SetActive(false);
                 return;
             }

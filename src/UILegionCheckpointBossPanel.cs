@@ -140,7 +140,7 @@ public class UILegionCheckpointBossPanel : MonoBehaviour
 			if(mHRSceneLegionCheckpointWndComponent.proxy.GetNGAckPvebossBaseInfo().bosshp <= 0f)
 			{
 				Game.GetAudioManager().PlayUIAudio(1002,0);
-				Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xF20c"));
+				Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xF20c"));
 				return;
 			}
 			int llCount = 0;
@@ -150,7 +150,7 @@ public class UILegionCheckpointBossPanel : MonoBehaviour
 			if(llCount - mHRSceneLegionCheckpointWndComponent.proxy.GetNGAckPvebossBaseInfo().bosscount <= 0)
 			{
 				Game.GetAudioManager().PlayUIAudio(1002,0);
-				Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Arena00000033"));
+				Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Arena00000033"));
 				return;
 			}
 			

@@ -749,7 +749,7 @@ public class UIManager : MonoBehaviour, IMediator
                 PlayerProxy proxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
                 if (proxy != null && proxy.level < vipRechargeOpenLv)
                 {
-                    ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKeyValue("AdditionalWord36", vipRechargeOpenLv));
+                    ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKeyValue("AdditionalWord36", vipRechargeOpenLv));
                     return;
                 }
             }
@@ -759,7 +759,7 @@ public class UIManager : MonoBehaviour, IMediator
         if (strWndName == PlayerVIPWnd.NAME && VIPProxy.mPanelRechargeSign && !VIPProxy.IsOpenPay)
         {
             VIPProxy.mPanelRechargeSign = false;
-            ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("ErrorTestcode000001"));
+            ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("ErrorTestcode000001"));
             return;
         }
 

@@ -827,7 +827,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
         {
             sum = MaxSum;
             Game.GetAudioManager().PlayUIAudio(1002);
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("FormEro000003"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormEro000003"));
             return;
         }
         else
@@ -1285,7 +1285,7 @@ public class UI_ActivityEmbattleWnd : MonoBehaviour
     {
         Hero hero = DBStore.instance.getHero(uid);
         FormRestrict data = DBStore.instance.getFormRestrict(1);
-        Facade.Instance.SendNotification(1114117,
+        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,
           Game.GetLanguageByKey("FormRestrict100001", Game.GetLanguageByKey(data.Langrage),
           heroCountMeet(hero.HeroID).count, Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job)))
           );

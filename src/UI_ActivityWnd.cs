@@ -73,7 +73,7 @@ public class UI_ActivityWnd : MonoBehaviour {
 		if(go.GetComponent<UI_ActivityItem>().mInfo.openBl == true){
 			if(go.GetComponent<UI_ActivityItem>().mInfo.fightNum == 0){//次数  
 				index = 0;
-				Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Activity0000002"));
+				Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Activity0000002"));
 				return ;
 			}
 			// Because this is compared by tollgateID, a second tap on the card that is already
@@ -97,7 +97,7 @@ public class UI_ActivityWnd : MonoBehaviour {
 			}
 		}else {
 			SanGuo.DB.Activity actSp = DBStore.instance.getActivity(go.GetComponent<UI_ActivityItem>().mInfo.tollgateID);
-			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey(actSp.Desc3ID));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey(actSp.Desc3ID));
 		}
 	}
 	/// <summary>
@@ -331,7 +331,7 @@ public class UI_ActivityWnd : MonoBehaviour {
 		int num = 0;
 		int.TryParse(go.name, out num);
 		SanGuo.DB.Activity activitySp = DBStore.instance.getActivity(activity);
-		Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Activity0000001", activitySp.FightID[num].count));
+		Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Activity0000001", activitySp.FightID[num].count));
 	}
 	private void CloseFightItem(){
 	

@@ -459,7 +459,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
 
 		if (sum >= MaxSum) {
 			sum = MaxSum;
-			CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("FormEro000003"));
+			CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormEro000003"));
 			Game.GetAudioManager ().PlayUIAudio (1002);			//音效
 			return;
 		}
@@ -1038,7 +1038,7 @@ public class UI_ArenaEmbattle : MonoBehaviour
 	{
 		Hero heroDB = ((DBStore)DBStore.instance).getHero (uid);
 		FormRestrict formDB = ((DBStore)DBStore.instance).getFormRestrict (1);
-		CALNEREN.Patterns.Facade.Instance.SendNotification(1114117,
+		CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,
 		                                                Game.GetLanguageByKey("FormRestrict100001", Game.GetLanguageByKey(formDB.Langrage), heroCountMeet(heroDB.HeroID).count,
 		                                                                      Game.GetLanguageByKey(CommonDefine.SetJobTips(heroDB.Job))));
 	}

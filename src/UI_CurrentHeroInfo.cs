@@ -1089,7 +1089,7 @@ public class UI_CurrentHeroInfo : MonoBehaviour
         }
         // Role base entry 232 holds the unlock level shown in the lock message.
         int levelConfine = int.Parse(DBStore.instance.getRoleBase(232).Value);
-        ((INotifier)Facade.Instance).SendNotification(1114117, string.Format(Game.GetLanguageByKey("SystemLockCode1000001"), levelConfine, Game.GetLanguageByKey("HeroSoulShow001")));
+        ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, string.Format(Game.GetLanguageByKey("SystemLockCode1000001"), levelConfine, Game.GetLanguageByKey("HeroSoulShow001")));
             
     }
 

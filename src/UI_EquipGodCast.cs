@@ -424,12 +424,12 @@ public class UI_EquipGodCast :MonoBehaviour {
             {
                 if (!lvBl)
                 {
-                    Facade.Instance.SendNotification(1114117, lv.text);
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, lv.text);
                     return;
                 }
                 if (!itemBl)
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("EquipUI000025"));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("EquipUI000025"));
                     return;
                 }
             }

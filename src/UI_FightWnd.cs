@@ -120,7 +120,7 @@ public class UI_FightWnd : MonoBehaviour {
 		// A locked tile only shows its unlock requirement and does not play the click sound.
 		if(openBL[num] == false){
 			SanGuo.DB.Activity activitySp = DBStore.instance.getActivity(activity);
-			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Activity0000001", activitySp.FightID[num].count));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Activity0000001", activitySp.FightID[num].count));
 			return ;
 		}
 		Game.GetAudioManager().PlayUIAudio(1001, 0);

@@ -288,7 +288,7 @@ public class UI_HeroEquip : MonoBehaviour
                 {
                     if (recruitHero.HeroEvolution.NextID == 0)
                     {
-                        (Facade.Instance as INotifier).SendNotification(1114117, Game.GetLanguageByKey("Fate00010"));
+                        (Facade.Instance as INotifier).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Fate00010"));
                         return;
                     }
                     if (recruitHero.HeroEquipList.Count > 0)
@@ -301,11 +301,11 @@ public class UI_HeroEquip : MonoBehaviour
                             // A ShowLevel of 0 leaves the "+n" part of the message empty.
                             if(equipDB.ShowLevel==0)
                             {
-                                (Facade.Instance as INotifier).SendNotification(1114117, Game.GetLanguageByKey("Fate00005", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(equipDB.Colour).colorName), string.Empty));
+                                (Facade.Instance as INotifier).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Fate00005", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(equipDB.Colour).colorName), string.Empty));
                             }
                             else
                             {
-                                (Facade.Instance as INotifier).SendNotification(1114117, Game.GetLanguageByKey("Fate00005", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(equipDB.Colour).colorName), string.Format("+{0}", equipDB.ShowLevel)));
+                                (Facade.Instance as INotifier).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Fate00005", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(equipDB.Colour).colorName), string.Format("+{0}", equipDB.ShowLevel)));
                             }
                         }
                     }
@@ -332,12 +332,12 @@ public class UI_HeroEquip : MonoBehaviour
             }
             else
             {
-                (Facade.Instance as INotifier).SendNotification(1114117, Game.GetLanguageByKey("FateTitle00107"));
+                (Facade.Instance as INotifier).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FateTitle00107"));
             }
         }
         else
         {
-            (Facade.Instance as INotifier).SendNotification(1114117, Game.GetLanguageByKey("FateTitle00107"));
+            (Facade.Instance as INotifier).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FateTitle00107"));
         }
     }
     #endregion
@@ -537,7 +537,7 @@ public class UI_HeroEquip : MonoBehaviour
         }
         else
         {
-            (Facade.Instance as INotifier).SendNotification(1114117, Game.GetLanguageByKey("GemUI0000018"));
+            (Facade.Instance as INotifier).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GemUI0000018"));
         }
     }
 
@@ -561,7 +561,7 @@ public class UI_HeroEquip : MonoBehaviour
         }
         else
         {
-            (Facade.Instance as INotifier).SendNotification(1114117, Game.GetLanguageByKey("GemUI00019"));
+            (Facade.Instance as INotifier).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GemUI00019"));
         }
     }
 

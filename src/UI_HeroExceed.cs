@@ -206,11 +206,11 @@ public class UI_HeroExceed : MonoBehaviour {
 				// Level is reported before items, so at most one message appears per click.
 				if (!lvbl)
 				{
-					Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("BreakupUI000005"));
+					Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("BreakupUI000005"));
 				}
 				else if (!itembl)
 				{
-					Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("BreakupUI000006"));
+					Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("BreakupUI000006"));
 				}
 				return;
 			}
@@ -243,7 +243,7 @@ public class UI_HeroExceed : MonoBehaviour {
 			if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_GOLD,starCopperNum,false))
 			{
 				Game.GetAudioManager().PlayUIAudio(700012);
-				Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("HeroUI000085"));
+				Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("HeroUI000085"));
 				return;
 			}
 			

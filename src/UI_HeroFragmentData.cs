@@ -270,7 +270,7 @@ public class UI_HeroFragmentData : MonoBehaviour {
 		if(mHeroProxy != null){
 			if(mHeroProxy.InHeroList(mdata.HeroDB.HeroID)){
 				Game.GetAudioManager().PlayUIAudio(1002);
-				CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey ("BagUIName00000017"));
+				CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey ("BagUIName00000017"));
 				return;
 			}
 			// Integer division gives the number of complete sets, e.g. 65 fragments at 30 per hero
@@ -282,7 +282,7 @@ public class UI_HeroFragmentData : MonoBehaviour {
 				PlayerBagProxy.SendCombineHeroFrag((uint)mdata.HeroDebris.id, num, mdata.ItemDB.CombineCount, (uint)mdata.HeroDB.HeroID);
 			}else{
 				Game.GetAudioManager().PlayUIAudio(1002);
-				CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey ("BagUIName00000007"));
+				CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey ("BagUIName00000007"));
 			}
 		}
 	}

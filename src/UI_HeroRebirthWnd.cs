@@ -121,11 +121,11 @@ public class UI_HeroRebirthWnd : MonoBehaviour {
 								}
 						
 						} else {
-								Facade.Instance.SendNotification (1114117, (string.Format (Game.GetLanguageByKey ("Retire0004"), new object[]{})));
+								Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, (string.Format (Game.GetLanguageByKey ("Retire0004"), new object[]{})));
 						}
 				} else {
 						
-						Facade.Instance.SendNotification (1114117, (string.Format (Game.GetLanguageByKey ("Artifact00143"), new object[]{})));
+						Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, (string.Format (Game.GetLanguageByKey ("Artifact00143"), new object[]{})));
 				}
             };
         }

@@ -146,7 +146,7 @@ public class UI_HeroTalentWnd : MonoBehaviour
         // instead.
         if (curHero.HeroTalentData.IsAwakeMax)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow024"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow024"));
             return;
         }
 

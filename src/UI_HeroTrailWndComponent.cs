@@ -807,20 +807,20 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
             // ISSweep.
             if (!_heroTrialProxy.trialTollgate.isSweepNum())
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TrialSweep05"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TrialSweep05"));
                 return;
             }
             else if (!_heroTrialProxy.trialTollgate.isLastSweepRecod())
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TrialSweep02", _heroTrialProxy.trialTollgate.trialsInfo.lasttpoint));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TrialSweep02", _heroTrialProxy.trialTollgate.trialsInfo.lasttpoint));
                 return;
             }
             else if (!_heroTrialProxy.trialTollgate.isSweepRecod())
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TrialSweep04"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TrialSweep04"));
                 return;
             }
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TrialSweep05"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TrialSweep05"));
         }
     }
     public void MSGReset(GameObject go)
@@ -843,7 +843,7 @@ public class UI_HeroTrailWndComponent : MonoBehaviour
         }
         else
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TrialUI00000030"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TrialUI00000030"));
         }
     }
 

@@ -1022,6 +1022,6 @@ public class UI_LeagueCityWnd : MonoBehaviour
 		if(Game.GetTimeManager().serverTime - leagueFightProxy.RankInfoTime >= int.Parse(DBStore.instance.getGuildBase(98).Value))
 			LeagueFightProxy.SendReqUserList(cityInfo.byCityId,0,0);
 		else
-			CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xDB05"));
+			CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xDB05"));
 	}
 }

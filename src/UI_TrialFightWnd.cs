@@ -435,14 +435,14 @@ public class UI_TrialFightWnd:MonoBehaviour {
 		uint heroLevel=0;//武将等级开放
 		uint.TryParse(DBStore.instance.getTrialBase(10).Value,out heroLevel);
 		if(!HeroLevelOpen(go)){
-			Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("TrialUI00000025",heroLevel));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("TrialUI00000025",heroLevel));
 			return;
 		}
 		// The full-grid case clamps sum back to MaxSum and flashes the occupied slots instead of
 		// placing the hero.
 		if(sum>=MaxSum){
 			sum=MaxSum;
-			Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("FormEro000003"));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("FormEro000003"));
 			Game.GetAudioManager().PlayUIAudio(1002);
 			for(int i=0;i<mineEmbattleHeros.Count;i++){
 				if(mineEmbattleHeros[i]!=0){
@@ -493,7 +493,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 			UIEventListener.Get(go).onClick=MSGUnBattle;
 		}else{
 			if(!TidEmpty(go)){
-				Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("Friend00102"));
+				Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("Friend00102"));
 			}else{
 				ShowEmbattleCountTips(heroInfo.HeroID);
 			}
@@ -520,10 +520,10 @@ public class UI_TrialFightWnd:MonoBehaviour {
 				if(ISFriendEmpty()){
 					FriendUpEmbattle(go,i);
 				}else{
-					Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("Friend00101"));
+					Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("Friend00101"));
 				}
 			}else{
-				Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("TrialUI00000035"));
+				Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("TrialUI00000035"));
 			}
 		}
 	}
@@ -1097,7 +1097,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 			}
 		}
 		if(!isEmbattle){
-			Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("Friend00103"));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("Friend00103"));
 			return;
 		}
 		Game.GetAudioManager().PlayUIAudio(700007);
@@ -1163,7 +1163,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 
 				// The limit and diamond checks run only after the player confirms.
 				if(trialProxy.trialTollgate.reliveCount>=vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.Trial_ReliveCount)){
-					Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("TrialUI00000032"));
+					Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("TrialUI00000032"));
 					return;
 				}
 				// When no cost row exists, the revive request is sent without a diamond check.
@@ -1230,7 +1230,7 @@ public class UI_TrialFightWnd:MonoBehaviour {
 	public void ShowEmbattleCountTips(int uid){
 		Hero hero = DBStore.instance.getHero(uid);
 		FormRestrict form = DBStore.instance.getFormRestrict(2);
-		Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("FormRestrict100001"
+		Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("FormRestrict100001"
 			,Game.GetLanguageByKey(form.Langrage),heroCountMeet(hero.HeroID).count,Game.GetLanguageByKey(CommonDefine.SetJobTips(hero.Job))));
 	}
 	
