@@ -1679,7 +1679,7 @@ namespace Battle
 										UnityEngine.Debug.LogWarning("有人死亡prop = " + eachPassive.change.prop + "//hurt = " + eachPassive.change.hurt + "//value = " + eachPassive.change.value);
 									}
 									//怒气
-									if (eachPassive.change.prop == 7)
+									if (eachPassive.change.prop == PropAnger)
 									{
 										if (eachPassive.isAttacker == 1)
 										{
@@ -1695,7 +1695,7 @@ namespace Battle
 										}
 									}
 									//hp改血
-									else if (eachPassive.change.prop == 6)
+									else if (eachPassive.change.prop == PropHp)
 									{
 										Event passiveHpEndEvt;
 										if (eachPassive.isAttacker == 1)
