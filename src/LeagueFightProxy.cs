@@ -784,7 +784,7 @@ public class LeagueFightProxy : NetProxy
             // The value set here is read by LegionWarScene when the fade completes. Gate uses 1,
             // open-inner-city uses 2 and the inner-city refresh uses 3.
             LegionWarScene.mBol = 1;
-            base.Facade.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(this.ToCampResSceneFadeInSceneLoadingEnd));
+            base.Facade.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(this.ToCampResSceneFadeInSceneLoadingEnd));
             LeagueFightProxy.SendReqUserList(nGAckCityInfo.byCityId, 0, 0);
         }
         base.SendNotification(56068);
@@ -858,7 +858,7 @@ public class LeagueFightProxy : NetProxy
         if (!Game.GetUIManager().IsWndOpen(PlayerLegionCityBattleWnd.NAME))
         {
             LegionWarScene.mBol = 3;
-            base.Facade.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(this.ToCampResSceneFadeInSceneLoadingEnd));
+            base.Facade.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(this.ToCampResSceneFadeInSceneLoadingEnd));
         }
         base.SendNotification(56072);
     }
@@ -1563,7 +1563,7 @@ public class LeagueFightProxy : NetProxy
     private void OpenInnercity()
     {
         LegionWarScene.mBol = 2;
-        base.Facade.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(this.ToCampResSceneFadeInSceneLoadingEnd));
+        base.Facade.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(this.ToCampResSceneFadeInSceneLoadingEnd));
     }
     /// <summary>
     /// Picks, among cities flagged byHasDefendAward == 1, the one whose first ConquerAward entry

@@ -42,7 +42,7 @@ public class LegionCameraMove : MonoBehaviour
             LegionWarScene.mBol = 3;
             // mBol is set before the fade request so it is already in place when the fade ends and
             // the callback runs.
-            Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(ToLegionSceneFadeInSceneLoadingEnd));
+            Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(ToLegionSceneFadeInSceneLoadingEnd));
         }
         else
             Debug.LogWarning("AllCameras is null !!");

@@ -119,7 +119,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
         canClickBtn = false;
         // Starts the loading fade. OnClickFailBtnsFadeInSceneLoadingEnd runs when it ends and
         // reads clickBtnType, so the type must be set before the fade finishes.
-        Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(OnClickFailBtnsFadeInSceneLoadingEnd));
+        Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(OnClickFailBtnsFadeInSceneLoadingEnd));
         clickBtnType = 1;
     }
 
@@ -127,7 +127,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
     {
         if (!canClickBtn) return;
         canClickBtn = false;
-        Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(OnClickFailBtnsFadeInSceneLoadingEnd));
+        Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(OnClickFailBtnsFadeInSceneLoadingEnd));
         clickBtnType = 2;
     }
 
@@ -135,7 +135,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
     {
         if (!canClickBtn) return;
         canClickBtn = false;
-        Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(OnClickFailBtnsFadeInSceneLoadingEnd));
+        Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(OnClickFailBtnsFadeInSceneLoadingEnd));
         clickBtnType = 3;
     }
 
@@ -143,7 +143,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
     {
         if (!canClickBtn) return;
         canClickBtn = false;
-        Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(OnClickFailBtnsFadeInSceneLoadingEnd));
+        Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(OnClickFailBtnsFadeInSceneLoadingEnd));
         clickBtnType = 4;
     }
 
@@ -462,7 +462,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
         {
             Debug.LogError("Battle.BattleDataTable.Instance.destoryDelegate is null");
         }
-        Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(FadeInSceneLoadingEnd));
+        Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(FadeInSceneLoadingEnd));
     }
 
     public void OnClickRePlay(GameObject go)
@@ -540,7 +540,7 @@ public class PVEUIResultWndComponent : MonoBehaviour
         {
             Debug.LogError("Battle.BattleDataTable.Instance.destoryDelegate is null");
         }
-        Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(ReFightFadeInSceneLoadingEnd));
+        Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(ReFightFadeInSceneLoadingEnd));
     }
 
     public void NotifyBattleDrop()

@@ -47,7 +47,7 @@ public class PlayerLvUpWnd : BaseWnd
                     {
                         pVEProxy.pveSceneFromGuide = false;
                     }
-                    base.Facade.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(this.GuideFadeInSceneLoadingEnd));
+                    base.Facade.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(this.GuideFadeInSceneLoadingEnd));
                 }
             }
         }

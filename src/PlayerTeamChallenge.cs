@@ -1075,7 +1075,7 @@ public class PlayerTeamChallenge
     {
         if (!Game.GetScenesManager().IsSceneLoaded(TeamStrongholdScene.NAME))
         {
-            Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(this.GotoTeamSceneLoadingEnd));
+            Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(this.GotoTeamSceneLoadingEnd));
         }
         else
         {
@@ -1099,7 +1099,7 @@ public class PlayerTeamChallenge
 
     public void GotoMainScene()
     {
-        Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(this.GotoMainSceneLoadingEnd));
+        Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(this.GotoMainSceneLoadingEnd));
     }
 
     public void GotoMainSceneLoadingEnd()
@@ -1111,7 +1111,7 @@ public class PlayerTeamChallenge
 
     public void GotoInitMainScene()
     {
-        Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(this.GotoInitMainSceneLoadingEnd));
+        Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(this.GotoInitMainSceneLoadingEnd));
     }
 
     public void GotoInitMainSceneLoadingEnd()

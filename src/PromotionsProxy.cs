@@ -1168,7 +1168,7 @@ public class PromotionsProxy : NetProxy
                     {
                             HandlePraiseCommentInfo(data);
                             ShowPromotionHint();
-                            ((INotifier)base.Facade).SendNotification(1179650);
+                            ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
                             ((INotifier)base.Facade).SendNotification(2097220);
                             // When the last pending praise or comment reply arrives, the list is
                             // re-announced so views drop the entries removed for level.
@@ -1182,7 +1182,7 @@ public class PromotionsProxy : NetProxy
                     {
                             HandlePraiseCommentReport(data);
                             ShowPromotionHint();
-                            ((INotifier)base.Facade).SendNotification(1179650);
+                            ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
                             ((INotifier)base.Facade).SendNotification(2097220);
                     }
                     break;
@@ -1190,7 +1190,7 @@ public class PromotionsProxy : NetProxy
                     {
                             HandlePraiseCommentReward(data);
                             ShowPromotionHint();
-                            ((INotifier)base.Facade).SendNotification(1179650);
+                            ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
                             ((INotifier)base.Facade).SendNotification(2097220);
                     }
                     break;
@@ -1832,7 +1832,7 @@ public class PromotionsProxy : NetProxy
             accDiamondUse.costSumInfo.Clear();
             accDiamondUse.costSumInfo.AddRange(costSumInfo);
             accDiamondUse.costSumInfo.Sort(SortByCostSum);
-            ((INotifier)base.Facade).SendNotification(1179650);
+            ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
         }
     }
 
@@ -1866,7 +1866,7 @@ public class PromotionsProxy : NetProxy
                 }
             }
             singleDay.costSumInfo.Sort(SortByCostSum);
-            ((INotifier)base.Facade).SendNotification(1179650);
+            ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
             ((INotifier)base.Facade).SendNotification(2097220);
         }
     }
@@ -1905,7 +1905,7 @@ public class PromotionsProxy : NetProxy
                         mEquipBuyRankRoleInfo.Add(mRoleInfo.showInfo.roleId, mRoleInfo.showInfo);
                     }
                 }
-                ((INotifier)base.Facade).SendNotification(1179650);
+                ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
                 ((INotifier)base.Facade).SendNotification(2097220);
             }
         }
@@ -1964,7 +1964,7 @@ public class PromotionsProxy : NetProxy
             }
             else
             {
-                ((INotifier)base.Facade).SendNotification(1179650);
+                ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
                 ((INotifier)base.Facade).SendNotification(2097220);
             }
         }
@@ -1998,7 +1998,7 @@ public class PromotionsProxy : NetProxy
         // These comparers never return 0. They are consistent for distinct keys, but equal keys
         // compare as greater both ways.
         mPaySumDaysInfo.rewardlist.Sort((a, b) => { if (a.days >= b.days) return 1; else return -1; });
-        ((INotifier)base.Facade).SendNotification(1179650);
+        ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
         ((INotifier)base.Facade).SendNotification(2097220);
     }
 
@@ -2031,7 +2031,7 @@ public class PromotionsProxy : NetProxy
             }
             else
             {
-                ((INotifier)base.Facade).SendNotification(1179650);
+                ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
                 ((INotifier)base.Facade).SendNotification(2097220);
             }
         }
@@ -2079,7 +2079,7 @@ public class PromotionsProxy : NetProxy
             }
             else
             {
-                ((INotifier)base.Facade).SendNotification(1179650);
+                ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
                 ((INotifier)base.Facade).SendNotification(2097220);
             }
         }
@@ -2154,7 +2154,7 @@ public class PromotionsProxy : NetProxy
                 }
             }
 
-            ((INotifier)base.Facade).SendNotification(1179650);
+            ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
             ((INotifier)base.Facade).SendNotification(2097220);
         }
     }
@@ -2190,7 +2190,7 @@ public class PromotionsProxy : NetProxy
 
             mDailyLogin.dailyData = new List<DailyData>(dataIdList);
             mDailyLogin.dailyData.Sort(SortDaily);
-           ((INotifier)base.Facade).SendNotification(1179650);
+           ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
         }
     }
 
@@ -2242,7 +2242,7 @@ public class PromotionsProxy : NetProxy
                 }
             }
             accLogin.Sort(SortAcc);
-            ((INotifier)base.Facade).SendNotification(1179650);
+            ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
         }
     }
 
@@ -2290,7 +2290,7 @@ public class PromotionsProxy : NetProxy
                 }
             }
             dailyPay.Sort(SortAcc);
-            ((INotifier)base.Facade).SendNotification(1179650);
+            ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
         }
     }
 
@@ -2325,7 +2325,7 @@ public class PromotionsProxy : NetProxy
                 }
             }
             mChargeList.vecList.Sort(SortCharge);
-            ((INotifier)base.Facade).SendNotification(1179650);
+            ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
             ((INotifier)base.Facade).SendNotification(2097220);
         }
     }
@@ -2356,7 +2356,7 @@ public class PromotionsProxy : NetProxy
                 }
             }
             mRecruit.recruitData.Sort(SortRecruit);
-            ((INotifier)base.Facade).SendNotification(1179650);
+            ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
             ((INotifier)base.Facade).SendNotification(2097220);
         }
     }
@@ -2371,7 +2371,7 @@ public class PromotionsProxy : NetProxy
         CommonFunc.ReadMSGByStream<NGAckGetExChangeRecord>(ack, data.buf);
         exchangeRecord = ack;
         exchangeRecord.items.Sort(SortExchange);
-        ((INotifier)base.Facade).SendNotification(1179650);
+        ((INotifier)base.Facade).SendNotification(MsgCommandList.CheckNotNavUpdate);
         ((INotifier)base.Facade).SendNotification(2097220);
     }
 

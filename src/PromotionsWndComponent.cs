@@ -3406,7 +3406,7 @@ public class PromotionsWndComponent : MonoBehaviour
                             else
                             {
 
-                                ((INotifier)Facade.Instance).SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(jump.ToCampGrainSceneFadeInSceneLoadingEnd));
+                                ((INotifier)Facade.Instance).SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(jump.ToCampGrainSceneFadeInSceneLoadingEnd));
                             }
                         }
                     }
@@ -3435,7 +3435,7 @@ public class PromotionsWndComponent : MonoBehaviour
                             }
                             else
                             {
-                                ((INotifier)Facade.Instance).SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(jump.ToCampResSceneFadeInSceneLoadingEnd));
+                                ((INotifier)Facade.Instance).SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(jump.ToCampResSceneFadeInSceneLoadingEnd));
                             }
                         }
                     }

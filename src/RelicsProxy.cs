@@ -108,7 +108,7 @@ public class RelicsProxy : NetProxy
         {
             tPlayerProxy.ShowMainPrompt.Add(UpdateSytemType.UI_RELICS, ShowRelicsPrompt());
         }
-        SendNotification(1179655, UpdateSytemType.UI_RELICS);
+        SendNotification(MsgCommandList.CheckModulePrompt, UpdateSytemType.UI_RELICS);
     }
     //进入游戏时 培养按钮上是否需要显示小红点
     private bool ShowRelicsPrompt()

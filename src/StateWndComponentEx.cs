@@ -311,7 +311,7 @@ public class StateWndComponentEx : MonoBehaviour
 		// callback.
 		if (!Game.GetScenesManager().IsSceneLoaded(MainScene.NAME))
 		{
-			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(FadeInSceneLoadingEnd));
+			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(FadeInSceneLoadingEnd));
 		}
 		else
 		{

@@ -796,7 +796,7 @@ public class TaskProxy : NetProxy {
         {
             if (item.status == (byte)TaskSatus.Finsh)
             {
-                Facade.SendNotification(1179649);
+                Facade.SendNotification(MsgCommandList.CheckNavUpdate);
                 break;
             }
         }
@@ -804,7 +804,7 @@ public class TaskProxy : NetProxy {
         {
             if (item.status == (byte)TaskSatus.Finsh)
             {
-                Facade.SendNotification(1179650);
+                Facade.SendNotification(MsgCommandList.CheckNotNavUpdate);
                 break;
             }
         }

@@ -394,7 +394,7 @@ public class UILegionWarCommonPart : MonoBehaviour
             {
                 // Notification 1245186 carries a callback that FadeInSceneLoadingEnd runs once the
                 // loading screen has faded in.
-                Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(this.FadeInSceneLoadingEnd));
+                Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(this.FadeInSceneLoadingEnd));
             }
         }
         else
@@ -607,7 +607,7 @@ public class UILegionWarCommonPart : MonoBehaviour
 
     private void SendClose()
     {
-        Facade.Instance.SendNotification(1245186, new TopLoadingWnd.SceneLoadingFadeInEnd(this.FadeInSceneLoadingEnd));
+        Facade.Instance.SendNotification(TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN, new TopLoadingWnd.SceneLoadingFadeInEnd(this.FadeInSceneLoadingEnd));
     }
 
     /// <summary>
