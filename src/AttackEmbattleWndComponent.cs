@@ -199,19 +199,19 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	private void ShowBGSceneWith()
 	{
-		UITexture componentByLocalPath = PublicFunction.GetComponentByLocalPath<UITexture>(base.gameObject, "BGPal/BG");
+		UITexture bgTexture = PublicFunction.GetComponentByLocalPath<UITexture>(base.gameObject, "BGPal/BG");
 		UnityEngine.Vector2 uIRootSize = Game.GetUIRootSize();
 		int height = (int)uIRootSize.y + 24;
 		int width = (int)uIRootSize.x + 4;
-		componentByLocalPath.SetDimensions(width, height);
+		bgTexture.SetDimensions(width, height);
 	}
 
 	public void CloseShade()
 	{
-		UISprite componentByLocalPath = PublicFunction.GetComponentByLocalPath<UISprite>(base.gameObject, "BGPal/Shade/Panel/Sprite");
-		if (componentByLocalPath != null)
+		UISprite shade = PublicFunction.GetComponentByLocalPath<UISprite>(base.gameObject, "BGPal/Shade/Panel/Sprite");
+		if (shade != null)
 		{
-			componentByLocalPath.gameObject.SetActive(false);
+			shade.gameObject.SetActive(false);
 		}
 	}
 
@@ -345,21 +345,21 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		HeroProxy heroProxy = (HeroProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME);
 		TeamPVEProxy teamPVEProxy = (TeamPVEProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(TeamPVEProxy.NAME);
 		this.trialsHeroSortList = new List<HeroTrialProxy.TrialOneselfHero>();
-		List<RecruitHero> list = new List<RecruitHero>(heroProxy.HeroDataDic.Values);
-		if (list.Count > 0)
+		List<RecruitHero> heroes = new List<RecruitHero>(heroProxy.HeroDataDic.Values);
+		if (heroes.Count > 0)
 		{
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < heroes.Count; i++)
 			{
 				HeroTrialProxy.TrialOneselfHero trialOneselfHero = new HeroTrialProxy.TrialOneselfHero();
-				trialOneselfHero.heroData = list[i];
+				trialOneselfHero.heroData = heroes[i];
 				trialOneselfHero.tTrialsAttr = new SanGuo.Protocol.TTrialsAttr();
-				trialOneselfHero.tTrialsAttr.unHeroTid = (uint)list[i].Uid;
-				trialOneselfHero.tTrialsAttr.nAnger = (uint)list[i].AllProperty[CommonDefine.HeroProperty.Anger];
-				trialOneselfHero.tTrialsAttr.nCurHp = (uint)list[i].AllProperty[CommonDefine.HeroProperty.HP];
-				trialOneselfHero.tTrialsAttr.nOriHp = (uint)list[i].AllProperty[CommonDefine.HeroProperty.HP];
+				trialOneselfHero.tTrialsAttr.unHeroTid = (uint)heroes[i].Uid;
+				trialOneselfHero.tTrialsAttr.nAnger = (uint)heroes[i].AllProperty[CommonDefine.HeroProperty.Anger];
+				trialOneselfHero.tTrialsAttr.nCurHp = (uint)heroes[i].AllProperty[CommonDefine.HeroProperty.HP];
+				trialOneselfHero.tTrialsAttr.nOriHp = (uint)heroes[i].AllProperty[CommonDefine.HeroProperty.HP];
 				trialOneselfHero.isTrial = false;
 				trialOneselfHero.isDie = false;
-				if (teamPVEProxy.TeamChallenge.MyPlayer.Heroused.Count > 0 && teamPVEProxy.TeamChallenge.MyPlayer.Heroused.Contains((uint)list[i].Uid))
+				if (teamPVEProxy.TeamChallenge.MyPlayer.Heroused.Count > 0 && teamPVEProxy.TeamChallenge.MyPlayer.Heroused.Contains((uint)heroes[i].Uid))
 				{
 					trialOneselfHero.isDie = true;
 					trialOneselfHero.tTrialsAttr.nCurHp = 0u;
@@ -397,7 +397,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		this.trialsHeroSortList = new List<HeroTrialProxy.TrialOneselfHero>();
 		// Must run before the hero loop, because the loop reads oneEmbattle to assign positions.
 		this.SetClientEmbattle(this.embattleType);
-		int num = 0;
+		int deadCount = 0;
 		if (invadeProxy.GetInvadeData.GetHeroDataList.Count > 0)
 		{
 			for (int i = 0; i < invadeProxy.GetInvadeData.GetHeroDataList.Count; i++)
@@ -414,7 +414,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				trialOneselfHero.dieTime = invadeProxy.GetInvadeData.GetHeroDataList[i].GetDieTime;
 				if (trialOneselfHero.isDie)
 				{
-					num++;
+					deadCount++;
 				}
 				// Gives invade heroes their restored slot as a 1-based npos, so the trial-style
 				// placement can use npos - 1. Heroes that are not found keep npos 0 and stay
@@ -438,7 +438,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		this.GainEnemyTrialsEmbattle(this.defendPlayerData);
 		this.CalculateFight();
 		this.ShowNoIcon();
-		this.ShowAllResurgence(num);
+		this.ShowAllResurgence(deadCount);
 	}
 
 	/// <summary>
@@ -450,7 +450,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	{
 		InvadeProxy invadeProxy = (InvadeProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(InvadeProxy.NAME);
 		this.trialsHeroSortList.Clear();
-		int num = 0;
+		int deadCount = 0;
 		if (invadeProxy.GetInvadeData.GetHeroDataList.Count > 0)
 		{
 			for (int i = 0; i < invadeProxy.GetInvadeData.GetHeroDataList.Count; i++)
@@ -467,7 +467,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				trialOneselfHero.dieTime = invadeProxy.GetInvadeData.GetHeroDataList[i].GetDieTime;
 				if (trialOneselfHero.isDie)
 				{
-					num++;
+					deadCount++;
 				}
 				if (this.oneEmbattle.Contains(invadeProxy.GetInvadeData.GetHeroDataList[i].GetHeroData.Uid))
 				{
@@ -476,7 +476,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				this.trialsHeroSortList.Add(trialOneselfHero);
 			}
 		}
-		this.ShowAllResurgence(num);
+		this.ShowAllResurgence(deadCount);
 		// Sorting uses mineEmbattleHeros, so fielded heroes stay at the front after the refresh.
 		this.trialsHeroSortList.Sort(new Comparison<HeroTrialProxy.TrialOneselfHero>(this.SortTrialsHeroList));
 		this.wrapContent.RefreshList();
@@ -495,29 +495,29 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		// The challenge button is moved to make room for the revive-all button, which only invade
 		// fights show.
 		this.challengeBtn.transform.localPosition = new UnityEngine.Vector3(2.5f, -70f);
-		UISprite componentByLocalPath = PublicFunction.GetComponentByLocalPath<UISprite>(this.allResurgenceBtn.gameObject, "AllResurgenceBtn");
-		UILabel componentByLocalPath2 = PublicFunction.GetComponentByLocalPath<UILabel>(this.allResurgenceBtn.gameObject, "Gold");
+		UISprite resurgenceSprite = PublicFunction.GetComponentByLocalPath<UISprite>(this.allResurgenceBtn.gameObject, "AllResurgenceBtn");
+		UILabel goldLabel = PublicFunction.GetComponentByLocalPath<UILabel>(this.allResurgenceBtn.gameObject, "Gold");
 		if (count > 0)
 		{
-			this.SelectBtnColor(componentByLocalPath, true);
-			componentByLocalPath2.gameObject.SetActive(true);
+			this.SelectBtnColor(resurgenceSprite, true);
+			goldLabel.gameObject.SetActive(true);
 			List<int> value = DBStore.instance.getBarbarianBase(6).Value;
 			if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_DIAMOND, value[1] * count, true))
 			{
-				componentByLocalPath2.text = string.Format("[b]{0}", count * value[1]);
-				UIEventListener.Get(componentByLocalPath.gameObject).onClick = new UIEventListener.VoidDelegate(this.MSGAllResurgence);
+				goldLabel.text = string.Format("[b]{0}", count * value[1]);
+				UIEventListener.Get(resurgenceSprite.gameObject).onClick = new UIEventListener.VoidDelegate(this.MSGAllResurgence);
 			}
 			else
 			{
-				componentByLocalPath2.text = string.Format("[b][FF0000]{0}", count * value[1]);
-				UIEventListener.Get(componentByLocalPath.gameObject).onClick = null;
-				this.SelectBtnColor(componentByLocalPath, false);
+				goldLabel.text = string.Format("[b][FF0000]{0}", count * value[1]);
+				UIEventListener.Get(resurgenceSprite.gameObject).onClick = null;
+				this.SelectBtnColor(resurgenceSprite, false);
 			}
 		}
 		else
 		{
-			componentByLocalPath2.gameObject.SetActive(false);
-			this.SelectBtnColor(componentByLocalPath, false);
+			goldLabel.gameObject.SetActive(false);
+			this.SelectBtnColor(resurgenceSprite, false);
 		}
 	}
 
@@ -549,20 +549,20 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		}, null, null);
 	}
 
-	private void SelectBtnColor(UISprite btn, bool bl)
+	private void SelectBtnColor(UISprite btn, bool enable)
 	{
-		UILabel componentByLocalPath = PublicFunction.GetComponentByLocalPath<UILabel>(btn.gameObject, "Label");
-		if (bl)
+		UILabel label = PublicFunction.GetComponentByLocalPath<UILabel>(btn.gameObject, "Label");
+		if (enable)
 		{
 			btn.GetComponent<BoxCollider>().enabled = true;
 			btn.GetComponent<UISprite>().color = UnityEngine.Color.white;
-			componentByLocalPath.color = new UnityEngine.Color32(255, 248, 248, 255);
-			componentByLocalPath.effectColor = new UnityEngine.Color32(156, 167, 0, 255);
+			label.color = new UnityEngine.Color32(255, 248, 248, 255);
+			label.effectColor = new UnityEngine.Color32(156, 167, 0, 255);
 		}
 		else
 		{
-			componentByLocalPath.color = new UnityEngine.Color32(253, 253, 253, 255);
-			componentByLocalPath.effectColor = new UnityEngine.Color32(103, 103, 103, 255);
+			label.color = new UnityEngine.Color32(253, 253, 253, 255);
+			label.effectColor = new UnityEngine.Color32(103, 103, 103, 255);
 			btn.GetComponent<BoxCollider>().enabled = false;
 			btn.GetComponent<UISprite>().color = UnityEngine.Color.black;
 		}
@@ -645,26 +645,26 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	private void CalculateTrialsFight()
 	{
-		int num = 0;
-		int num2 = 0;
+		int fight = 0;
+		int speed = 0;
 		for (int i = 0; i < this.mineEmbattleHeros.Count; i++)
 		{
 			if (this.mineEmbattleHeros[i] != 0uL && this.GainTrialHero(this.mineEmbattleHeros[i]) != null)
 			{
-				num += this.GainTrialHero(this.mineEmbattleHeros[i]).heroData.MaxFight;
-				num2 += this.GainTrialHero(this.mineEmbattleHeros[i]).heroData.AllProperty[CommonDefine.HeroProperty.Speed];
+				fight += this.GainTrialHero(this.mineEmbattleHeros[i]).heroData.MaxFight;
+				speed += this.GainTrialHero(this.mineEmbattleHeros[i]).heroData.AllProperty[CommonDefine.HeroProperty.Speed];
 			}
 		}
 		for (int j = 0; j < this.friendEmbattleHeros.Count; j++)
 		{
 			if (this.friendEmbattleHeros[j] != 0uL && this.GainFriendHero((uint)this.friendEmbattleHeros[j]) != null)
 			{
-				num += (int)this.GainFriendHero((uint)this.friendEmbattleHeros[j]).power;
-				num2 += (int)this.GainFriendHero((uint)this.friendEmbattleHeros[j]).speed;
+				fight += (int)this.GainFriendHero((uint)this.friendEmbattleHeros[j]).power;
+				speed += (int)this.GainFriendHero((uint)this.friendEmbattleHeros[j]).speed;
 			}
 		}
-		this.mySpeed.text = string.Format("[b]{0}[-]", num2);
-		this.myFight.text = string.Format("[b]{0}[-]", num);
+		this.mySpeed.text = string.Format("[b]{0}[-]", speed);
+		this.myFight.text = string.Format("[b]{0}[-]", fight);
 	}
 
 	private HeroTrialProxy.TrialOneselfHero GainTrialHero(ulong heroID)
@@ -702,18 +702,18 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	private void CalculateArenaFight()
 	{
-		int num = 0;
-		int num2 = 0;
+		int speed = 0;
+		int fight = 0;
 		for (int i = 0; i < this.mineEmbattleHeros.Count; i++)
 		{
 			if (this.mineEmbattleHeros[i] != 0uL && this.GainHero(this.mineEmbattleHeros[i]) != null)
 			{
-				num2 += this.GainHero(this.mineEmbattleHeros[i]).MaxFight;
-				num += this.GainHero(this.mineEmbattleHeros[i]).AllProperty[CommonDefine.HeroProperty.Speed];
+				fight += this.GainHero(this.mineEmbattleHeros[i]).MaxFight;
+				speed += this.GainHero(this.mineEmbattleHeros[i]).AllProperty[CommonDefine.HeroProperty.Speed];
 			}
 		}
-		this.myFight.text = string.Format("[b]{0}[-]", num2);
-		this.mySpeed.text = string.Format("[b]{0}", num);
+		this.myFight.text = string.Format("[b]{0}[-]", fight);
+		this.mySpeed.text = string.Format("[b]{0}", speed);
 	}
 
 	/// <summary>
@@ -747,9 +747,9 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		{
 			if (this.embattleType == EmbattleProxy.EmbattleType.kTrialsFormId)
 			{
-				uint num = 0u;
-				uint.TryParse(DBStore.instance.getTrialBase(10).Value, out num);
-				if (info[j].heroData.Level >= num && info[j].isBattle && !info[j].isDie)
+				uint minLevel = 0u;
+				uint.TryParse(DBStore.instance.getTrialBase(10).Value, out minLevel);
+				if (info[j].heroData.Level >= minLevel && info[j].isBattle && !info[j].isDie)
 				{
 					this.sum++;
 					this.SetTrialsEmbattlePosData((int)(info[j].tTrialsAttr.npos - 1), info[j]);
@@ -882,31 +882,31 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		HeroProxy heroProxy = (HeroProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME);
 		PlayerProxy playerProxy = (PlayerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
 		string key = string.Format("{0}{1}", playerProxy.playerBaseInfo.userID, 101);
-		string @string = UnityEngine.PlayerPrefs.GetString(key);
-		if (@string != string.Empty)
+		string saved = UnityEngine.PlayerPrefs.GetString(key);
+		if (saved != string.Empty)
 		{
-			string[] array = @string.Split(new char[]
+			string[] ids = saved.Split(new char[]
 			{
 				','
 			});
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < ids.Length; i++)
 			{
-				if (ulong.Parse(array[i]) != 0uL)
+				if (ulong.Parse(ids[i]) != 0uL)
 				{
-					if (heroProxy.GetRecruitHero(ulong.Parse(array[i])) != null)
+					if (heroProxy.GetRecruitHero(ulong.Parse(ids[i])) != null)
 					{
-						this.oneEmbattle.Add(ulong.Parse(array[i]));
+						this.oneEmbattle.Add(ulong.Parse(ids[i]));
 					}
 					else
 					{
-						UnityEngine.Debug.LogError("错误ID" + array[i]);
+						UnityEngine.Debug.LogError("错误ID" + ids[i]);
 					}
 				}
 			}
 		}
 		else
 		{
-			List<RecruitHero> list = new List<RecruitHero>(heroProxy.HeroDataDic.Values);
+			List<RecruitHero> heroes = new List<RecruitHero>(heroProxy.HeroDataDic.Values);
 			this.oneEmbattle = new List<ulong>
 			{
 				0uL,
@@ -916,14 +916,14 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				0uL,
 				0uL
 			};
-			if (list.Count > 0)
+			if (heroes.Count > 0)
 			{
-				for (int j = 0; j < list.Count; j++)
+				for (int j = 0; j < heroes.Count; j++)
 				{
-					if (list[j].MainEmbattlePos > 0)
+					if (heroes[j].MainEmbattlePos > 0)
 					{
 						// MainEmbattlePos is 1-based; a position above 6 would throw here.
-						this.oneEmbattle[(int)(list[j].MainEmbattlePos - 1)] = list[j].Uid;
+						this.oneEmbattle[(int)(heroes[j].MainEmbattlePos - 1)] = heroes[j].Uid;
 					}
 				}
 			}
@@ -937,13 +937,13 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	private void SaveClientEmbattle(EmbattleProxy.EmbattleType type)
 	{
-		object[] array = new object[this.mineEmbattleHeros.Count];
+		object[] slots = new object[this.mineEmbattleHeros.Count];
 		PlayerProxy playerProxy = (PlayerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
 		for (int i = 0; i < this.mineEmbattleHeros.Count; i++)
 		{
-			array[i] = this.mineEmbattleHeros[i];
+			slots[i] = this.mineEmbattleHeros[i];
 		}
-		string value = string.Format("{0},{1},{2},{3},{4},{5}", array);
+		string value = string.Format("{0},{1},{2},{3},{4},{5}", slots);
 		PlayerProxy playerProxy2 = (PlayerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
 		string key = string.Format("{0}{1}", playerProxy2.playerBaseInfo.userID, type);
 		UnityEngine.PlayerPrefs.SetString(key, value);
@@ -960,7 +960,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		HeroProxy heroProxy = (HeroProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME);
 		PlayerProxy playerProxy = (PlayerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
 		string key = string.Format("{0}{1}", playerProxy.playerBaseInfo.userID, type);
-		string @string = UnityEngine.PlayerPrefs.GetString(key);
+		string saved = UnityEngine.PlayerPrefs.GetString(key);
 		this.oneEmbattle = new List<ulong>
 		{
 			0uL,
@@ -970,39 +970,39 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			0uL,
 			0uL
 		};
-		if (@string != string.Empty)
+		if (saved != string.Empty)
 		{
-			string[] array = @string.Split(new char[]
+			string[] ids = saved.Split(new char[]
 			{
 				','
 			});
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < ids.Length; i++)
 			{
 				// ulong.Parse throws if a stored piece is not a plain number, and an index beyond
 				// 5 throws on assignment.
-				if (ulong.Parse(array[i]) != 0uL)
+				if (ulong.Parse(ids[i]) != 0uL)
 				{
-					if (heroProxy.GetRecruitHero(ulong.Parse(array[i])) != null)
+					if (heroProxy.GetRecruitHero(ulong.Parse(ids[i])) != null)
 					{
-						this.oneEmbattle[i] = ulong.Parse(array[i]);
+						this.oneEmbattle[i] = ulong.Parse(ids[i]);
 					}
 					else
 					{
-						UnityEngine.Debug.LogError("错误ID" + array[i]);
+						UnityEngine.Debug.LogError("错误ID" + ids[i]);
 					}
 				}
 			}
 		}
 		else
 		{
-			List<RecruitHero> list = new List<RecruitHero>(heroProxy.HeroDataDic.Values);
-			if (list.Count > 0)
+			List<RecruitHero> heroes = new List<RecruitHero>(heroProxy.HeroDataDic.Values);
+			if (heroes.Count > 0)
 			{
-				for (int j = 0; j < list.Count; j++)
+				for (int j = 0; j < heroes.Count; j++)
 				{
-					if (list[j].MainEmbattlePos > 0)
+					if (heroes[j].MainEmbattlePos > 0)
 					{
-						this.oneEmbattle[(int)(list[j].MainEmbattlePos - 1)] = list[j].Uid;
+						this.oneEmbattle[(int)(heroes[j].MainEmbattlePos - 1)] = heroes[j].Uid;
 					}
 				}
 			}
@@ -1050,22 +1050,22 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	private void InitTrialsHeroDataItem(UnityEngine.GameObject item, int index)
 	{
 		item.name = index.ToString();
-		UnityEngine.Transform component = item.GetComponent<UnityEngine.Transform>();
-		UnityEngine.GameObject gameObject = null;
+		UnityEngine.Transform itemTransform = item.GetComponent<UnityEngine.Transform>();
+		UnityEngine.GameObject icon = null;
 		HeroTrialProxy.TrialOneselfHero trialOneselfHero = this.trialsHeroSortList[index];
-		gameObject = this.HeroItem(item, (int)trialOneselfHero.heroData.SkinID, (int)trialOneselfHero.heroData.Level, trialOneselfHero.heroData.Grade, trialOneselfHero.heroData.Star, (int)trialOneselfHero.heroData.Uid, EmbattleProxy.HeroType.Mine, trialOneselfHero.heroData.EvolutionID, (uint)trialOneselfHero.heroData.HeroTalentData.AwakeLevel, (uint)trialOneselfHero.heroData.GetHeroArms.GetLevel);
+		icon = this.HeroItem(item, (int)trialOneselfHero.heroData.SkinID, (int)trialOneselfHero.heroData.Level, trialOneselfHero.heroData.Grade, trialOneselfHero.heroData.Star, (int)trialOneselfHero.heroData.Uid, EmbattleProxy.HeroType.Mine, trialOneselfHero.heroData.EvolutionID, (uint)trialOneselfHero.heroData.HeroTalentData.AwakeLevel, (uint)trialOneselfHero.heroData.GetHeroArms.GetLevel);
 		item.transform.localScale = UnityEngine.Vector3.one * 0.7f;
-		gameObject.transform.localPosition = UnityEngine.Vector3.zero + new UnityEngine.Vector3(8f, 0f);
-		gameObject.name = "BtnIcon";
-		gameObject.transform.localScale = UnityEngine.Vector3.one;
+		icon.transform.localPosition = UnityEngine.Vector3.zero + new UnityEngine.Vector3(8f, 0f);
+		icon.name = "BtnIcon";
+		icon.transform.localScale = UnityEngine.Vector3.one;
 		// Death is decided by current HP alone, not by the isDie flag.
 		if (this.HeroISDie(trialOneselfHero))
 		{
-			gameObject.GetComponent<UIIconManager>().ShowIfBattle(false);
+			icon.GetComponent<UIIconManager>().ShowIfBattle(false);
 			item.GetComponent<TrialHeroItem>().AngerValue(0, (int)trialOneselfHero.heroData.Uid);
 			item.GetComponent<TrialHeroItem>().hp.value = 0f;
 			item.GetComponent<UnityEngine.BoxCollider>().enabled = true;
-			gameObject.GetComponent<UIIconManager>().AllIconGray(true, trialOneselfHero.heroData.HeroDB.ItemColor);
+			icon.GetComponent<UIIconManager>().AllIconGray(true, trialOneselfHero.heroData.HeroDB.ItemColor);
 			if (this.embattleType == EmbattleProxy.EmbattleType.TeamPveForm)
 			{
 				item.GetComponent<TrialHeroItem>().ShowDieLabel(true, "TowerTitle00018");
@@ -1083,8 +1083,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			else if (this.embattleType == EmbattleProxy.EmbattleType.InvadeForm)
 			{
 				UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGReqInvadeReliveHero);
-				UI_DieTime componentByLocalPath = PublicFunction.GetComponentByLocalPath<UI_DieTime>(item, "GameObject/Time");
-				componentByLocalPath.SetDieTime(trialOneselfHero.dieTime);
+				UI_DieTime dieTime = PublicFunction.GetComponentByLocalPath<UI_DieTime>(item, "GameObject/Time");
+				dieTime.SetDieTime(trialOneselfHero.dieTime);
 			}
 			else
 			{
@@ -1096,17 +1096,17 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			UI_DieTime dieTime = PublicFunction.GetComponentByLocalPath<UI_DieTime>(item, "GameObject/Time");
 			// Clears a death timer left from a cell that was reused.
 			dieTime.SetDieTime(0);
-			gameObject.GetComponent<UIIconManager>().AllIconGray(false, trialOneselfHero.heroData.HeroDB.ItemColor);
+			icon.GetComponent<UIIconManager>().AllIconGray(false, trialOneselfHero.heroData.HeroDB.ItemColor);
 			item.GetComponent<TrialHeroItem>().AngerValue(trialOneselfHero.tTrialsAttr.nAnger, (int)trialOneselfHero.heroData.Uid);
 			item.GetComponent<TrialHeroItem>().hp.value = (float)trialOneselfHero.tTrialsAttr.nCurHp / (float)trialOneselfHero.tTrialsAttr.nOriHp;
 			item.GetComponent<UnityEngine.BoxCollider>().enabled = true;
 			item.GetComponent<TrialHeroItem>().ShowDieLabel(false, "HeroUI000075");
-			gameObject.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+			icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
 			if (this.mineEmbattleHeros.Contains(trialOneselfHero.heroData.Uid))
 			{
 				UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGUnBattle);
-				gameObject.GetComponent<UIIconManager>().TrialEmbattleCover(true);
-				gameObject.GetComponent<UIIconManager>().ShowIfBattle(true);
+				icon.GetComponent<UIIconManager>().TrialEmbattleCover(true);
+				icon.GetComponent<UIIconManager>().ShowIfBattle(true);
 				// Records the 0-based slot index so that a tap on the cell can remove the hero
 				// from the right slot.
 				for (int i = 0; i < this.mineEmbattleHeros.Count; i++)
@@ -1120,8 +1120,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			else
 			{
 				UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGUpBattle);
-				gameObject.GetComponent<UIIconManager>().TrialEmbattleCover(false);
-				gameObject.GetComponent<UIIconManager>().ShowIfBattle(false);
+				icon.GetComponent<UIIconManager>().TrialEmbattleCover(false);
+				icon.GetComponent<UIIconManager>().ShowIfBattle(false);
 				item.GetComponent<TrialHeroItem>().pos = 0;
 			}
 		}
@@ -1130,24 +1130,24 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	private void InitArenaHeroDataItem(UnityEngine.GameObject item, int index)
 	{
 		item.name = index.ToString();
-		UnityEngine.Transform component = item.GetComponent<UnityEngine.Transform>();
-		UnityEngine.GameObject gameObject = null;
+		UnityEngine.Transform itemTransform = item.GetComponent<UnityEngine.Transform>();
+		UnityEngine.GameObject icon = null;
 		RecruitHero recruitHero = this.heroSortList[index];
-		gameObject = this.HeroItem(item, (int)recruitHero.SkinID, (int)recruitHero.Level, recruitHero.Grade, recruitHero.Star, (int)recruitHero.Uid, EmbattleProxy.HeroType.Mine, recruitHero.EvolutionID, (uint)recruitHero.HeroTalentData.AwakeLevel, (uint)recruitHero.GetHeroArms.GetLevel);
+		icon = this.HeroItem(item, (int)recruitHero.SkinID, (int)recruitHero.Level, recruitHero.Grade, recruitHero.Star, (int)recruitHero.Uid, EmbattleProxy.HeroType.Mine, recruitHero.EvolutionID, (uint)recruitHero.HeroTalentData.AwakeLevel, (uint)recruitHero.GetHeroArms.GetLevel);
 		item.transform.localScale = UnityEngine.Vector3.one * 0.7f;
-		gameObject.transform.localPosition = UnityEngine.Vector3.zero + new UnityEngine.Vector3(8f, 0f);
-		gameObject.name = "BtnIcon";
-		gameObject.transform.localScale = UnityEngine.Vector3.one;
-		gameObject.GetComponent<UIIconManager>().AllIconGray(false, recruitHero.HeroDB.ItemColor);
+		icon.transform.localPosition = UnityEngine.Vector3.zero + new UnityEngine.Vector3(8f, 0f);
+		icon.name = "BtnIcon";
+		icon.transform.localScale = UnityEngine.Vector3.one;
+		icon.GetComponent<UIIconManager>().AllIconGray(false, recruitHero.HeroDB.ItemColor);
 		item.GetComponent<TrialHeroItem>().AngerValue(recruitHero.AllProperty[CommonDefine.HeroProperty.Anger], recruitHero.HeroDB.HeroID);
 		item.GetComponent<TrialHeroItem>().hp.value = 1f;
 		item.GetComponent<UnityEngine.BoxCollider>().enabled = true;
 		item.GetComponent<TrialHeroItem>().ShowDieLabel(false, "HeroUI000075");
-		gameObject.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+		icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
 		if (this.mineEmbattleHeros.Contains(recruitHero.Uid))
 		{
 			UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGUnBattle);
-			gameObject.GetComponent<UIIconManager>().TrialEmbattleCover(true);
+			icon.GetComponent<UIIconManager>().TrialEmbattleCover(true);
 			for (int i = 0; i < this.mineEmbattleHeros.Count; i++)
 			{
 				if (this.mineEmbattleHeros[i] == recruitHero.Uid)
@@ -1155,13 +1155,13 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 					item.GetComponent<TrialHeroItem>().pos = i;
 				}
 			}
-			gameObject.GetComponent<UIIconManager>().ShowIfBattle(true);
+			icon.GetComponent<UIIconManager>().ShowIfBattle(true);
 		}
 		else
 		{
 			UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGUpBattle);
-			gameObject.GetComponent<UIIconManager>().TrialEmbattleCover(false);
-			gameObject.GetComponent<UIIconManager>().ShowIfBattle(false);
+			icon.GetComponent<UIIconManager>().TrialEmbattleCover(false);
+			icon.GetComponent<UIIconManager>().ShowIfBattle(false);
 			item.GetComponent<TrialHeroItem>().pos = 0;
 		}
 	}
@@ -1178,26 +1178,26 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	private UnityEngine.GameObject HeroItem(UnityEngine.GameObject item, int skinID, int level, int grade, int star, int heroID, EmbattleProxy.HeroType type, uint evolveid, uint awakeLv, uint armsLv)
 	{
-		UnityEngine.GameObject gameObject = null;
+		UnityEngine.GameObject icon = null;
 		for (int i = 0; i < item.transform.childCount; i++)
 		{
 			if (item.transform.GetChild(i).name.Contains("BtnIcon"))
 			{
-				gameObject = item.transform.GetChild(i).gameObject;
+				icon = item.transform.GetChild(i).gameObject;
 			}
 		}
 		if (DBStore.instance.HeroDic().ContainsKey(skinID))
 		{
-			gameObject = Game.GetResourceManager().GetIconByKey(gameObject, skinID, IconType.HeroIcon, 12, IconSize.Fine);
+			icon = Game.GetResourceManager().GetIconByKey(icon, skinID, IconType.HeroIcon, 12, IconSize.Fine);
 		}
 		else if (DBStore.instance.MonsterBaseDic().ContainsKey(skinID))
 		{
-			gameObject = Game.GetResourceManager().GetIconByKey(gameObject, skinID, IconType.MonsterIcon, 12, IconSize.Fine);
+			icon = Game.GetResourceManager().GetIconByKey(icon, skinID, IconType.MonsterIcon, 12, IconSize.Fine);
 		}
-		gameObject.name = "BtnIcon";
-		gameObject.transform.parent = item.transform;
-		AttackEmbattleWndComponent.SetMyIconData(item, gameObject, level, grade, star, skinID, heroID, type, evolveid, awakeLv, armsLv);
-		return gameObject;
+		icon.name = "BtnIcon";
+		icon.transform.parent = item.transform;
+		AttackEmbattleWndComponent.SetMyIconData(item, icon, level, grade, star, skinID, heroID, type, evolveid, awakeLv, armsLv);
+		return icon;
 	}
 
 	/// <summary>
@@ -1306,17 +1306,17 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	private UnityEngine.GameObject MoveEmbattleOver(UnityEngine.Vector3 oright, RecruitHero info)
 	{
-		UnityEngine.GameObject gameObject = this.EmbattleHeroItem((int)info.SkinID);
-		gameObject.gameObject.SetActive(true);
-		UnityEngine.GameObject gameObject2 = this.HeroItem(gameObject, (int)info.SkinID, (int)info.Level, info.Grade, info.Star, (int)info.Uid, EmbattleProxy.HeroType.Mine, info.EvolutionID, (uint)info.HeroTalentData.AwakeLevel, (uint)info.GetHeroArms.GetLevel);
-		gameObject2.GetComponent<UnityEngine.BoxCollider>().enabled = false;
-		gameObject2.GetComponent<UIIconManager>().AllIconGray(false, info.HeroDB.ItemColor);
-		gameObject2.GetComponent<UIIconManager>().ShowIfBattle(this.ISEmbattle(info.Uid));
-		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.SkinID).NameID));
-		gameObject.transform.parent = this.movePar;
-		gameObject.transform.localScale = UnityEngine.Vector3.one;
-		gameObject.transform.position = oright;
-		return gameObject;
+		UnityEngine.GameObject heroItem = this.EmbattleHeroItem((int)info.SkinID);
+		heroItem.gameObject.SetActive(true);
+		UnityEngine.GameObject icon = this.HeroItem(heroItem, (int)info.SkinID, (int)info.Level, info.Grade, info.Star, (int)info.Uid, EmbattleProxy.HeroType.Mine, info.EvolutionID, (uint)info.HeroTalentData.AwakeLevel, (uint)info.GetHeroArms.GetLevel);
+		icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+		icon.GetComponent<UIIconManager>().AllIconGray(false, info.HeroDB.ItemColor);
+		icon.GetComponent<UIIconManager>().ShowIfBattle(this.ISEmbattle(info.Uid));
+		heroItem.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.SkinID).NameID));
+		heroItem.transform.parent = this.movePar;
+		heroItem.transform.localScale = UnityEngine.Vector3.one;
+		heroItem.transform.position = oright;
+		return heroItem;
 	}
 
 	/// <summary>
@@ -1386,18 +1386,18 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			return result;
 		case EmbattleProxy.EmbattleType.kTrialsFormId:
 		{
-			uint num = 0u;
-			uint.TryParse(DBStore.instance.getTrialBase(10).Value, out num);
+			uint minLevel = 0u;
+			uint.TryParse(DBStore.instance.getTrialBase(10).Value, out minLevel);
 			if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Mine)
 			{
 				HeroProxy heroProxy = (HeroProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME);
 				RecruitHero recruitHero = heroProxy.GetRecruitHero(go.GetComponent<TrialHeroItem>().uid);
-				if (recruitHero.Level < num)
+				if (recruitHero.Level < minLevel)
 				{
 					return false;
 				}
 			}
-			else if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Friend && this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null && this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).herolv < num)
+			else if (go.GetComponent<TrialHeroItem>().heroType == EmbattleProxy.HeroType.Friend && this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null && this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).herolv < minLevel)
 			{
 				return false;
 			}
@@ -1411,13 +1411,13 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 
 	private void MSGUpBattle(UnityEngine.GameObject go)
 	{
-		uint num = 0u;
-		uint.TryParse(DBStore.instance.getTrialBase(10).Value, out num);
+		uint minLevel = 0u;
+		uint.TryParse(DBStore.instance.getTrialBase(10).Value, out minLevel);
 		if (!this.HeroLevelOpen(go))
 		{
 			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("TrialUI00000025", new object[]
 			{
-				num
+				minLevel
 			}));
 		}
 		else if (this.sum >= this.MaxSum)
@@ -1467,17 +1467,17 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 					// Job 3, 4 and 5 heroes try the back slots 3..5 first and fall back to the
 					// front slots 0..2. If all six are taken, nothing is placed, but the click
 					// handler below still switches to MSGUnBattle.
-					bool flag = false;
+					bool placed = false;
 					for (int k = 3; k < 6; k++)
 					{
 						if (this.PosEmpty(k))
 						{
-							flag = true;
+							placed = true;
 							this.UpEmbattle(go, k);
 							break;
 						}
 					}
-					if (!flag)
+					if (!placed)
 					{
 						for (int j = 0; j < 3; j++)
 						{
@@ -1799,21 +1799,21 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	private UnityEngine.GameObject MoveEmbattlePos(UnityEngine.Vector3 oright, int i, RecruitHero info)
 	{
-		UnityEngine.GameObject gameObject = this.EmbattleHeroItem((int)info.SkinID);
-		gameObject.gameObject.SetActive(true);
-		UnityEngine.GameObject gameObject2 = this.HeroItem(gameObject, (int)info.SkinID, (int)info.Level, info.Grade, info.Star, (int)info.Uid, EmbattleProxy.HeroType.Mine, info.EvolutionID, (uint)info.HeroTalentData.AwakeLevel, (uint)info.GetHeroArms.GetLevel);
-		gameObject2.transform.localScale = UnityEngine.Vector3.one;
-		gameObject2.GetComponent<UIIconManager>().ShowFriendIcon(false);
-		gameObject2.transform.localPosition = UnityEngine.Vector3.zero;
-		gameObject2.GetComponent<UnityEngine.BoxCollider>().enabled = false;
-		gameObject.GetComponent<TrialHeroItem>().pos = i;
-		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.SkinID).NameID));
-		gameObject.GetComponent<TrialHeroItem>().ShowDieLabel(false, "HeroUI000075");
-		gameObject.transform.parent = this.movePar;
-		gameObject.transform.localScale = UnityEngine.Vector3.one;
-		gameObject.transform.position = oright;
+		UnityEngine.GameObject heroItem = this.EmbattleHeroItem((int)info.SkinID);
+		heroItem.gameObject.SetActive(true);
+		UnityEngine.GameObject icon = this.HeroItem(heroItem, (int)info.SkinID, (int)info.Level, info.Grade, info.Star, (int)info.Uid, EmbattleProxy.HeroType.Mine, info.EvolutionID, (uint)info.HeroTalentData.AwakeLevel, (uint)info.GetHeroArms.GetLevel);
+		icon.transform.localScale = UnityEngine.Vector3.one;
+		icon.GetComponent<UIIconManager>().ShowFriendIcon(false);
+		icon.transform.localPosition = UnityEngine.Vector3.zero;
+		icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+		heroItem.GetComponent<TrialHeroItem>().pos = i;
+		heroItem.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.SkinID).NameID));
+		heroItem.GetComponent<TrialHeroItem>().ShowDieLabel(false, "HeroUI000075");
+		heroItem.transform.parent = this.movePar;
+		heroItem.transform.localScale = UnityEngine.Vector3.one;
+		heroItem.transform.position = oright;
 		this.efp[i].item.gameObject.SetActive(false);
-		return gameObject;
+		return heroItem;
 	}
 
 	/// <summary>
@@ -1835,9 +1835,9 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	private void SetTrialsEmbattlePosData(int i, HeroTrialProxy.TrialOneselfHero info)
 	{
-		UnityEngine.GameObject gameObject = this.SetRecruitEmbattlePosData(i, info.heroData);
-		gameObject.GetComponent<TrialHeroItem>().hp.value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
-		gameObject.GetComponent<TrialHeroItem>().AngerValue(info.tTrialsAttr.nAnger, (int)info.heroData.Uid);
+		UnityEngine.GameObject heroItem = this.SetRecruitEmbattlePosData(i, info.heroData);
+		heroItem.GetComponent<TrialHeroItem>().hp.value = (float)info.tTrialsAttr.nCurHp / (float)info.tTrialsAttr.nOriHp;
+		heroItem.GetComponent<TrialHeroItem>().AngerValue(info.tTrialsAttr.nAnger, (int)info.heroData.Uid);
 	}
 
 	private void SetArenaEmbattlePosData(int i, RecruitHero info)
@@ -1859,28 +1859,28 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		}
 		this.efp[i].item = null;
 		this.SetEmbattleFormationData(this.efp[i], info.HeroDB.HeroID, 0, EmbattleProxy.HeroType.Mine);
-		UnityEngine.GameObject gameObject = this.EmbattleHeroItem((int)info.SkinID);
-		gameObject.transform.parent = this.efp[i].transform;
-		gameObject.gameObject.SetActive(true);
-		UnityEngine.GameObject gameObject2 = null;
-		gameObject2 = this.HeroItem(gameObject, (int)info.SkinID, (int)info.Level, info.Grade, info.Star, (int)info.Uid, EmbattleProxy.HeroType.Mine, info.EvolutionID, (uint)info.HeroTalentData.AwakeLevel, (uint)info.GetHeroArms.GetLevel);
-		gameObject2.GetComponent<UIIconManager>().ShowFriendIcon(false);
-		gameObject.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new UnityEngine.Vector3(0f, 0f, 0f);
-		this.SetGameObjectTran(gameObject, 0.8f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
-		this.SetGameObjectTran(gameObject2, 1f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
-		gameObject2.GetComponent<UnityEngine.BoxCollider>().enabled = false;
-		gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.SkinID).NameID));
-		gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(true);
-		gameObject.GetComponent<TrialHeroItem>().AngerValue(info.AllProperty[CommonDefine.HeroProperty.Anger], info.HeroDB.HeroID);
+		UnityEngine.GameObject heroItem = this.EmbattleHeroItem((int)info.SkinID);
+		heroItem.transform.parent = this.efp[i].transform;
+		heroItem.gameObject.SetActive(true);
+		UnityEngine.GameObject icon = null;
+		icon = this.HeroItem(heroItem, (int)info.SkinID, (int)info.Level, info.Grade, info.Star, (int)info.Uid, EmbattleProxy.HeroType.Mine, info.EvolutionID, (uint)info.HeroTalentData.AwakeLevel, (uint)info.GetHeroArms.GetLevel);
+		icon.GetComponent<UIIconManager>().ShowFriendIcon(false);
+		heroItem.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new UnityEngine.Vector3(0f, 0f, 0f);
+		this.SetGameObjectTran(heroItem, 0.8f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
+		this.SetGameObjectTran(icon, 1f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
+		icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+		heroItem.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(info.HeroDB.ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.SkinID).NameID));
+		heroItem.GetComponent<TrialHeroItem>().name.gameObject.SetActive(true);
+		heroItem.GetComponent<TrialHeroItem>().AngerValue(info.AllProperty[CommonDefine.HeroProperty.Anger], info.HeroDB.HeroID);
 		// The placed icon loses its collider and drag-scroll, so clicks go to the slot object and
 		// it does not scroll the bench.
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UnityEngine.BoxCollider>());
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UIDragScrollView>());
-		gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
-		this.efp[i].item = gameObject;
+		UnityEngine.Object.Destroy(heroItem.GetComponent<UnityEngine.BoxCollider>());
+		UnityEngine.Object.Destroy(heroItem.GetComponent<UIDragScrollView>());
+		heroItem.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
+		this.efp[i].item = heroItem;
 		this.mineEmbattleHeros[i] = info.Uid;
 		this.friendEmbattleHeros[i] = 0uL;
-		return gameObject;
+		return heroItem;
 	}
 
 	private void SetGameObjectTran(UnityEngine.GameObject go, float size, UnityEngine.Vector3 pos, UnityEngine.Vector3 angles)
@@ -1922,27 +1922,27 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		}
 		this.SetEmbattleFormationData(this.efp[i], (int)info.heroid, (int)info.uid, EmbattleProxy.HeroType.Friend);
 		this.efp[i].item = null;
-		UnityEngine.GameObject gameObject = this.EmbattleHeroItem((int)info.heroid);
-		gameObject.gameObject.SetActive(true);
-		UnityEngine.GameObject gameObject2 = null;
-		gameObject2 = this.HeroItem(gameObject, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.uid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
-		gameObject2.GetComponent<UIIconManager>().ShowFriendIcon(true);
-		gameObject.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new UnityEngine.Vector3(0f, 0f, 0f);
-		gameObject.transform.parent = this.efp[i].transform;
-		this.SetGameObjectTran(gameObject, 0.8f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
-		this.SetGameObjectTran(gameObject2, 1f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
-		gameObject2.GetComponent<UnityEngine.BoxCollider>().enabled = false;
-		gameObject.GetComponent<TrialHeroItem>().hp.value = 1f;
+		UnityEngine.GameObject heroItem = this.EmbattleHeroItem((int)info.heroid);
+		heroItem.gameObject.SetActive(true);
+		UnityEngine.GameObject icon = null;
+		icon = this.HeroItem(heroItem, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.uid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
+		icon.GetComponent<UIIconManager>().ShowFriendIcon(true);
+		heroItem.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = new UnityEngine.Vector3(0f, 0f, 0f);
+		heroItem.transform.parent = this.efp[i].transform;
+		this.SetGameObjectTran(heroItem, 0.8f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
+		this.SetGameObjectTran(icon, 1f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
+		icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+		heroItem.GetComponent<TrialHeroItem>().hp.value = 1f;
 		SanGuo.DB.Hero hero = DBStore.instance.getHero((int)info.heroid);
 		if (hero != null)
 		{
-			gameObject.GetComponent<TrialHeroItem>().AngerValue(info.nAnger, hero.HeroID);
+			heroItem.GetComponent<TrialHeroItem>().AngerValue(info.nAnger, hero.HeroID);
 		}
 		PlayerProxy playerProxy = (PlayerProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME);
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UnityEngine.BoxCollider>());
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UIDragScrollView>());
-		gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
-		this.efp[i].item = gameObject;
+		UnityEngine.Object.Destroy(heroItem.GetComponent<UnityEngine.BoxCollider>());
+		UnityEngine.Object.Destroy(heroItem.GetComponent<UIDragScrollView>());
+		heroItem.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
+		this.efp[i].item = heroItem;
 		this.friendEmbattleHeros[i] = (ulong)info.uid;
 		this.mineEmbattleHeros[i] = 0uL;
 	}
@@ -1954,25 +1954,25 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	private void SetMoveFriendEmbattlePos(UnityEngine.Vector3 oright, int i, SanGuo.Protocol.NGTEmployHero info)
 	{
 		this.heroNum = i;
-		UnityEngine.GameObject gameObject = this.EmbattleHeroItem((int)info.heroid);
-		gameObject.gameObject.SetActive(true);
-		UnityEngine.GameObject gameObject2 = this.HeroItem(gameObject, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.heroid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
-		gameObject2.transform.localScale = UnityEngine.Vector3.one;
-		gameObject2.GetComponent<UIIconManager>().ShowFriendIcon(true);
-		gameObject2.GetComponent<UnityEngine.BoxCollider>().enabled = false;
-		gameObject.GetComponent<TrialHeroItem>().pos = i;
+		UnityEngine.GameObject heroItem = this.EmbattleHeroItem((int)info.heroid);
+		heroItem.gameObject.SetActive(true);
+		UnityEngine.GameObject icon = this.HeroItem(heroItem, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.heroid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
+		icon.transform.localScale = UnityEngine.Vector3.one;
+		icon.GetComponent<UIIconManager>().ShowFriendIcon(true);
+		icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+		heroItem.GetComponent<TrialHeroItem>().pos = i;
 		SanGuo.DB.Hero hero = DBStore.instance.getHero((int)info.heroid);
 		if (hero != null)
 		{
-			gameObject.GetComponent<TrialHeroItem>().AngerValue(info.nAnger, hero.HeroID);
+			heroItem.GetComponent<TrialHeroItem>().AngerValue(info.nAnger, hero.HeroID);
 		}
-		gameObject.GetComponent<TrialHeroItem>().hp.value = 1f;
-		gameObject2.transform.localPosition = new UnityEngine.Vector3(0f, 4f, 0f);
-		gameObject.transform.parent = this.movePar;
-		gameObject.transform.localScale = UnityEngine.Vector3.one;
-		gameObject.transform.position = oright;
+		heroItem.GetComponent<TrialHeroItem>().hp.value = 1f;
+		icon.transform.localPosition = new UnityEngine.Vector3(0f, 4f, 0f);
+		heroItem.transform.parent = this.movePar;
+		heroItem.transform.localScale = UnityEngine.Vector3.one;
+		heroItem.transform.position = oright;
 		this.efp[i].item.gameObject.SetActive(false);
-		this.MoveItemOver(this.efp[i].transform.position, gameObject);
+		this.MoveItemOver(this.efp[i].transform.position, heroItem);
 	}
 
 	/// <summary>
@@ -2004,23 +2004,23 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 
 	private void SetMoveFriendEmbattleOver(UnityEngine.Vector3 oright, SanGuo.Protocol.NGTEmployHero info)
 	{
-		UnityEngine.GameObject gameObject = this.EmbattleHeroItem((int)info.heroid);
-		gameObject.gameObject.SetActive(true);
-		UnityEngine.GameObject gameObject2 = this.HeroItem(gameObject, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.heroid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
-		gameObject2.transform.localScale = UnityEngine.Vector3.one;
-		gameObject2.GetComponent<UIIconManager>().ShowFriendIcon(true);
-		gameObject2.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+		UnityEngine.GameObject heroItem = this.EmbattleHeroItem((int)info.heroid);
+		heroItem.gameObject.SetActive(true);
+		UnityEngine.GameObject icon = this.HeroItem(heroItem, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.heroid, EmbattleProxy.HeroType.Mine, info.evolveid, info.awakeLv, info.armsLv);
+		icon.transform.localScale = UnityEngine.Vector3.one;
+		icon.GetComponent<UIIconManager>().ShowFriendIcon(true);
+		icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
 		SanGuo.DB.Hero hero = DBStore.instance.getHero((int)info.heroid);
 		if (hero != null)
 		{
-			gameObject.GetComponent<TrialHeroItem>().AngerValue(info.nAnger, hero.HeroID);
+			heroItem.GetComponent<TrialHeroItem>().AngerValue(info.nAnger, hero.HeroID);
 		}
-		gameObject.GetComponent<TrialHeroItem>().hp.value = 1f;
-		gameObject2.transform.localPosition = new UnityEngine.Vector3(0f, 4f, 0f);
-		gameObject.transform.parent = this.movePar;
-		gameObject.transform.localScale = UnityEngine.Vector3.one;
-		gameObject.transform.position = oright;
-		this.HeroMoveOver(oright, gameObject);
+		heroItem.GetComponent<TrialHeroItem>().hp.value = 1f;
+		icon.transform.localPosition = new UnityEngine.Vector3(0f, 4f, 0f);
+		heroItem.transform.parent = this.movePar;
+		heroItem.transform.localScale = UnityEngine.Vector3.one;
+		heroItem.transform.position = oright;
+		this.HeroMoveOver(oright, heroItem);
 	}
 
 	/// <summary>
@@ -2263,8 +2263,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	{
 		for (int i = 0; i < this.enemyEFP.Length; i++)
 		{
-			UISprite componentByLocalPath = PublicFunction.GetComponentByLocalPath<UISprite>(this.enemyEFP[i].gameObject, "Questions");
-			componentByLocalPath.gameObject.SetActive(true);
+			UISprite questionMark = PublicFunction.GetComponentByLocalPath<UISprite>(this.enemyEFP[i].gameObject, "Questions");
+			questionMark.gameObject.SetActive(true);
 		}
 	}
 
@@ -2292,12 +2292,12 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		}
 		this.enemyEFP[i].item = null;
 		HeroTrialProxy heroTrialProxy = (HeroTrialProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroTrialProxy.NAME);
-		UnityEngine.GameObject gameObject = this.EmbattleHeroItem((int)info.unHeroTid);
-		gameObject.transform.parent = this.enemyEFP[i].transform;
-		gameObject.gameObject.SetActive(true);
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UnityEngine.BoxCollider>());
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UIDragScrollView>());
-		this.SetGameObjectTran(gameObject, 0.8f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
+		UnityEngine.GameObject heroItem = this.EmbattleHeroItem((int)info.unHeroTid);
+		heroItem.transform.parent = this.enemyEFP[i].transform;
+		heroItem.gameObject.SetActive(true);
+		UnityEngine.Object.Destroy(heroItem.GetComponent<UnityEngine.BoxCollider>());
+		UnityEngine.Object.Destroy(heroItem.GetComponent<UIDragScrollView>());
+		this.SetGameObjectTran(heroItem, 0.8f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
 		int starByID = 0;
 		for (int j = 0; j < heroTrialProxy.trialEnemyHero.campHeroList.roles.Count; j++)
 		{
@@ -2309,45 +2309,45 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				}
 			}
 		}
-		UnityEngine.GameObject gameObject2 = this.HeroItem(gameObject, (int)info.unHeroTid, (int)info.nLevel, CommonDefine.HeroEvolutionID(info.nevolvoid), starByID, (int)info.unHeroTid, EmbattleProxy.HeroType.Mine, info.nevolvoid, info.awakeLv, info.armsLv);
-		gameObject2.GetComponent<UnityEngine.BoxCollider>().enabled = false;
-		this.SetGameObjectTran(gameObject2, 1f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
-		gameObject.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = UnityEngine.Vector3.zero;
-		gameObject2.GetComponent<UIIconManager>().icon.transform.localEulerAngles = new UnityEngine.Vector3(0f, 180f, 0f);
+		UnityEngine.GameObject icon = this.HeroItem(heroItem, (int)info.unHeroTid, (int)info.nLevel, CommonDefine.HeroEvolutionID(info.nevolvoid), starByID, (int)info.unHeroTid, EmbattleProxy.HeroType.Mine, info.nevolvoid, info.awakeLv, info.armsLv);
+		icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+		this.SetGameObjectTran(icon, 1f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
+		heroItem.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = UnityEngine.Vector3.zero;
+		icon.GetComponent<UIIconManager>().icon.transform.localEulerAngles = new UnityEngine.Vector3(0f, 180f, 0f);
 		if (DBStore.instance.getHero((int)info.unHeroTid) != null)
 		{
 			if (DBStore.instance.getHero((int)info.unHeroTid).HeroType == 1)
 			{
-				gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)info.unHeroTid).ItemColor, this.enemyName.text);
+				heroItem.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)info.unHeroTid).ItemColor, this.enemyName.text);
 			}
 			else
 			{
-				gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)info.unHeroTid).ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.unHeroTid).NameID));
+				heroItem.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)info.unHeroTid).ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)info.unHeroTid).NameID));
 			}
 		}
 		else if (DBStore.instance.MonsterBaseDic().ContainsKey((int)info.unHeroTid))
 		{
-			gameObject2.GetComponent<UIIconManager>().SetIcon(DBStore.instance.getMonsterBase((int)info.unHeroTid).HeroIcon);
+			icon.GetComponent<UIIconManager>().SetIcon(DBStore.instance.getMonsterBase((int)info.unHeroTid).HeroIcon);
 		}
 		if (info.nCurHp == 0u)
 		{
-			gameObject2.GetComponent<UIIconManager>().ShowIfBattle(false);
-			gameObject.GetComponent<TrialHeroItem>().AngerValue(0, (int)info.unHeroTid);
-			gameObject.GetComponent<TrialHeroItem>().hp.value = 0f;
-			gameObject.GetComponent<UnityEngine.BoxCollider>().enabled = false;
-			gameObject2.GetComponent<UIIconManager>().AllIconGray(true, 0);
-			gameObject.GetComponent<TrialHeroItem>().ShowDieLabel(true, "HeroUI000075");
+			icon.GetComponent<UIIconManager>().ShowIfBattle(false);
+			heroItem.GetComponent<TrialHeroItem>().AngerValue(0, (int)info.unHeroTid);
+			heroItem.GetComponent<TrialHeroItem>().hp.value = 0f;
+			heroItem.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+			icon.GetComponent<UIIconManager>().AllIconGray(true, 0);
+			heroItem.GetComponent<TrialHeroItem>().ShowDieLabel(true, "HeroUI000075");
 		}
 		else
 		{
-			gameObject2.GetComponent<UIIconManager>().AllIconGray(false, 0);
-			gameObject.GetComponent<TrialHeroItem>().AngerValue(info.nAnger, (int)info.unHeroTid);
-			gameObject.GetComponent<TrialHeroItem>().hp.value = (float)info.nCurHp / (float)info.nOriHp;
-			gameObject.GetComponent<UnityEngine.BoxCollider>().enabled = true;
-			gameObject.GetComponent<TrialHeroItem>().ShowDieLabel(false, "HeroUI000075");
+			icon.GetComponent<UIIconManager>().AllIconGray(false, 0);
+			heroItem.GetComponent<TrialHeroItem>().AngerValue(info.nAnger, (int)info.unHeroTid);
+			heroItem.GetComponent<TrialHeroItem>().hp.value = (float)info.nCurHp / (float)info.nOriHp;
+			heroItem.GetComponent<UnityEngine.BoxCollider>().enabled = true;
+			heroItem.GetComponent<TrialHeroItem>().ShowDieLabel(false, "HeroUI000075");
 		}
-		gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
-		this.enemyEFP[i].item = gameObject;
+		heroItem.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
+		this.enemyEFP[i].item = heroItem;
 	}
 
 	/// <summary>
@@ -2369,31 +2369,31 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				heroShowInfo = this.defendPlayerData.arenaHeros.heros[j];
 			}
 		}
-		UnityEngine.GameObject gameObject = this.EmbattleHeroItem((int)heroShowInfo.tid);
-		gameObject.transform.parent = this.enemyEFP[i].transform;
-		gameObject.gameObject.SetActive(true);
-		this.SetGameObjectTran(gameObject, 0.8f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
-		UnityEngine.GameObject gameObject2 = this.HeroItem(gameObject, (int)heroShowInfo.tid, heroShowInfo.level, CommonDefine.HeroEvolutionID(heroShowInfo.evolveid), heroShowInfo.star, (int)heroShowInfo.tid, EmbattleProxy.HeroType.Mine, heroShowInfo.evolveid, heroShowInfo.awakeLv, heroShowInfo.armsLv);
-		gameObject.GetComponent<TrialHeroItem>().AngerValue(DBStore.instance.getHero((int)heroShowInfo.tid).Anger, (int)heroShowInfo.tid);
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UnityEngine.BoxCollider>());
-		UnityEngine.Object.Destroy(gameObject.GetComponent<UIDragScrollView>());
-		gameObject2.gameObject.transform.parent = gameObject.transform;
-		gameObject2.GetComponent<UnityEngine.BoxCollider>().enabled = false;
-		this.SetGameObjectTran(gameObject2, 1f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
-		gameObject.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = UnityEngine.Vector3.zero;
-		gameObject2.GetComponent<UIIconManager>().icon.transform.localEulerAngles = new UnityEngine.Vector3(0f, 180f, 0f);
+		UnityEngine.GameObject heroItem = this.EmbattleHeroItem((int)heroShowInfo.tid);
+		heroItem.transform.parent = this.enemyEFP[i].transform;
+		heroItem.gameObject.SetActive(true);
+		this.SetGameObjectTran(heroItem, 0.8f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
+		UnityEngine.GameObject icon = this.HeroItem(heroItem, (int)heroShowInfo.tid, heroShowInfo.level, CommonDefine.HeroEvolutionID(heroShowInfo.evolveid), heroShowInfo.star, (int)heroShowInfo.tid, EmbattleProxy.HeroType.Mine, heroShowInfo.evolveid, heroShowInfo.awakeLv, heroShowInfo.armsLv);
+		heroItem.GetComponent<TrialHeroItem>().AngerValue(DBStore.instance.getHero((int)heroShowInfo.tid).Anger, (int)heroShowInfo.tid);
+		UnityEngine.Object.Destroy(heroItem.GetComponent<UnityEngine.BoxCollider>());
+		UnityEngine.Object.Destroy(heroItem.GetComponent<UIDragScrollView>());
+		icon.gameObject.transform.parent = heroItem.transform;
+		icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+		this.SetGameObjectTran(icon, 1f, UnityEngine.Vector3.zero, UnityEngine.Vector3.zero);
+		heroItem.GetComponent<TrialHeroItem>().clone.transform.localEulerAngles = UnityEngine.Vector3.zero;
+		icon.GetComponent<UIIconManager>().icon.transform.localEulerAngles = new UnityEngine.Vector3(0f, 180f, 0f);
 		if (DBStore.instance.getHero((int)heroShowInfo.tid).HeroType == 1)
 		{
-			gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)heroShowInfo.tid).ItemColor, this.enemyName.text);
+			heroItem.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)heroShowInfo.tid).ItemColor, this.enemyName.text);
 		}
 		else
 		{
-			gameObject.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)heroShowInfo.tid).ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)heroShowInfo.tid).NameID));
-			gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(true);
+			heroItem.GetComponent<TrialHeroItem>().name.text = CommonDefine.NameColor(DBStore.instance.getHero((int)heroShowInfo.tid).ItemColor, Game.GetLanguageByKey(DBStore.instance.getHero((int)heroShowInfo.tid).NameID));
+			heroItem.GetComponent<TrialHeroItem>().name.gameObject.SetActive(true);
 		}
 		// The name label is hidden last in either case, so enemy names never show in this window.
-		gameObject.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
-		this.enemyEFP[i].item = gameObject;
+		heroItem.GetComponent<TrialHeroItem>().name.gameObject.SetActive(false);
+		this.enemyEFP[i].item = heroItem;
 	}
 
 	/// <summary>
@@ -2403,12 +2403,12 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	public void MSGChallenge(UnityEngine.GameObject go)
 	{
 		Game.GetAudioManager().PlayUIAudio(700005, 0f);
-		bool flag = false;
+		bool anyFielded = false;
 		for (int i = 0; i < this.mineEmbattleHeros.Count; i++)
 		{
 			if (this.mineEmbattleHeros[i] != 0uL)
 			{
-				flag = true;
+				anyFielded = true;
 				// The uid is cast to int and used as a hero table id, which follows the same
 				// uid-equals-template-id rule used elsewhere in this class.
 				if (!this.embattleHeroCountMeet((int)this.mineEmbattleHeros[i]))
@@ -2419,7 +2419,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				}
 			}
 		}
-		if (!flag)
+		if (!anyFielded)
 		{
 			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Friend00103"));
 			return;
@@ -2891,7 +2891,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	/// </summary>
 	private bool FriendFight()
 	{
-		List<SanGuo.Protocol.MsgEmployForm> list = new List<SanGuo.Protocol.MsgEmployForm>();
+		List<SanGuo.Protocol.MsgEmployForm> forms = new List<SanGuo.Protocol.MsgEmployForm>();
 		for (int i = 0; i < this.friendEmbattleHeros.Count; i++)
 		{
 			if (this.friendEmbattleHeros[i] != 0uL && this.GainFriendHero((uint)this.friendEmbattleHeros[i]) != null)
@@ -2900,15 +2900,15 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				msgEmployForm.heroID = this.GainFriendHero((uint)this.friendEmbattleHeros[i]).heroid;
 				msgEmployForm.pos = (byte)i;
 				msgEmployForm.uid = this.GainFriendHero((uint)this.friendEmbattleHeros[i]).uid;
-				list.Add(msgEmployForm);
+				forms.Add(msgEmployForm);
 			}
 		}
-		if (list.Count > 0)
+		if (forms.Count > 0)
 		{
-			FriendProxy.SendReqEmployForm(list, 2);
+			FriendProxy.SendReqEmployForm(forms, 2);
 			return true;
 		}
-		FriendProxy.SendReqEmployForm(list, 0);
+		FriendProxy.SendReqEmployForm(forms, 0);
 		return true;
 	}
 
@@ -2944,8 +2944,8 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				}
 			}
 		}
-		int num = int.Parse(DBStore.instance.getTrialBase(28).Value);
-		this.ShowFriengBtnColor(this.friendHeroList.Count > 0 && num - this.trialProxy.trialTollgate.friendCount > 0);
+		int hireLimit = int.Parse(DBStore.instance.getTrialBase(28).Value);
+		this.ShowFriengBtnColor(this.friendHeroList.Count > 0 && hireLimit - this.trialProxy.trialTollgate.friendCount > 0);
 	}
 
 	/// <summary>
@@ -3003,20 +3003,20 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	{
 		FriendProxy friendProxy = (FriendProxy)CALNEREN.Patterns.Facade.Instance.RetrieveProxy(FriendProxy.NAME);
 		SanGuo.Protocol.NGTEmployHero info = this.friendHeroList[index];
-		UnityEngine.GameObject gameObject = null;
-		gameObject = this.HeroItem(item, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.uid, EmbattleProxy.HeroType.Friend, info.evolveid, info.awakeLv, info.armsLv);
-		gameObject.transform.localPosition = new UnityEngine.Vector3(0f, 17f, 0f);
-		gameObject.transform.localScale = UnityEngine.Vector3.one;
-		UILabel componentByLocalPath = PublicFunction.GetComponentByLocalPath<UILabel>(item, "GameObject/Name");
+		UnityEngine.GameObject icon = null;
+		icon = this.HeroItem(item, (int)info.heroid, (int)info.herolv, CommonDefine.HeroEvolutionID(info.evolveid), (int)info.star, (int)info.uid, EmbattleProxy.HeroType.Friend, info.evolveid, info.awakeLv, info.armsLv);
+		icon.transform.localPosition = new UnityEngine.Vector3(0f, 17f, 0f);
+		icon.transform.localScale = UnityEngine.Vector3.one;
+		UILabel nameLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item, "GameObject/Name");
 		if (friendProxy.FriendDic.ContainsKey(info.uid))
 		{
-			componentByLocalPath.text = string.Format("[b]{0}", friendProxy.FriendDic[info.uid].idnm.name);
+			nameLabel.text = string.Format("[b]{0}", friendProxy.FriendDic[info.uid].idnm.name);
 		}
 		if (this.friendEmbattleHeros.Contains((ulong)info.uid))
 		{
 			UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGUnBattle);
-			gameObject.GetComponent<UIIconManager>().EmbattleCover(true);
-			gameObject.GetComponent<UIIconManager>().ShowIfBattle(false);
+			icon.GetComponent<UIIconManager>().EmbattleCover(true);
+			icon.GetComponent<UIIconManager>().ShowIfBattle(false);
 			for (int i = 0; i < this.mineEmbattleHeros.Count; i++)
 			{
 				if (this.friendEmbattleHeros[i] == (ulong)info.uid)
@@ -3028,10 +3028,10 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		else
 		{
 			UIEventListener.Get(item).onClick = new UIEventListener.VoidDelegate(this.MSGUpBattle);
-			gameObject.GetComponent<UIIconManager>().EmbattleCover(false);
-			gameObject.GetComponent<UIIconManager>().ShowIfBattle(false);
+			icon.GetComponent<UIIconManager>().EmbattleCover(false);
+			icon.GetComponent<UIIconManager>().ShowIfBattle(false);
 		}
-		gameObject.GetComponent<UnityEngine.BoxCollider>().enabled = false;
+		icon.GetComponent<UnityEngine.BoxCollider>().enabled = false;
 		item.transform.localScale = UnityEngine.Vector3.one * 0.6f;
 	}
 
@@ -3113,20 +3113,20 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			this.friendBG.gameObject.SetActive(false);
 			this.friendPan.gameObject.SetActive(false);
 			this.friendCount.gameObject.SetActive(false);
-			UISprite componentByLocalPath = PublicFunction.GetComponentByLocalPath<UISprite>(this.friendCount.transform.parent.gameObject, "BG");
-			componentByLocalPath.gameObject.SetActive(false);
-			int num = int.Parse(DBStore.instance.getTrialBase(28).Value);
-			this.ShowFriengBtnColor(this.friendHeroList.Count > 0 && num - this.trialProxy.trialTollgate.friendCount > 0);
+			UISprite countBG = PublicFunction.GetComponentByLocalPath<UISprite>(this.friendCount.transform.parent.gameObject, "BG");
+			countBG.gameObject.SetActive(false);
+			int hireLimit = int.Parse(DBStore.instance.getTrialBase(28).Value);
+			this.ShowFriengBtnColor(this.friendHeroList.Count > 0 && hireLimit - this.trialProxy.trialTollgate.friendCount > 0);
 		}
 	}
 
 	private void ShowFriend()
 	{
-		int num = int.Parse(DBStore.instance.getTrialBase(28).Value);
-		this.friendCount.text = string.Format("[b]{0}{1}", Game.GetLanguageByKey("TrialUI00000034"), num - this.trialProxy.trialTollgate.friendCount);
+		int hireLimit = int.Parse(DBStore.instance.getTrialBase(28).Value);
+		this.friendCount.text = string.Format("[b]{0}{1}", Game.GetLanguageByKey("TrialUI00000034"), hireLimit - this.trialProxy.trialTollgate.friendCount);
 		this.friendCount.gameObject.SetActive(true);
-		UISprite componentByLocalPath = PublicFunction.GetComponentByLocalPath<UISprite>(this.friendCount.transform.parent.gameObject, "BG");
-		componentByLocalPath.gameObject.SetActive(true);
+		UISprite countBG = PublicFunction.GetComponentByLocalPath<UISprite>(this.friendCount.transform.parent.gameObject, "BG");
+		countBG.gameObject.SetActive(true);
 		this.friendBG.gameObject.SetActive(true);
 		this.friendPan.gameObject.SetActive(true);
 		this.OpenFriendWnd();
