@@ -146,7 +146,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
 
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         PlayerProxy dp = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        PlayerBaseInfo csd = dp.playerBaseInfo;
+        PlayerBaseInfo baseInfo = dp.playerBaseInfo;
 
         // Sets a starting value only; InitPropsList overwrites it with the real remaining free
         // count.
@@ -303,15 +303,15 @@ public class HRSceneChatWndComponent : MonoBehaviour
             EventDelegate.Add(mInput3.onSubmit, OnSubmit);
         }
 
-        VIPProxy proxy1 = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+        VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
        // 界面上头的礼包
         VIPProxy.mRewardRecordType = 0;
-        proxy1.SendReqActGiftRecord();
+        vipProxy.SendReqActGiftRecord();
         if (tTGift2 != null)
         {
             // The gift button shows if an activity is open or the server flags the gift tip
             // module.
-            tTGift2.gameObject.SetActive(proxy1.mHaveOpenAct || playerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_GIFT_UI));
+            tTGift2.gameObject.SetActive(vipProxy.mHaveOpenAct || playerProxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_GIFT_UI));
         }
 
         gameObject.GetComponentByLocalPath<Transform>("PanelBg/CloseBtn1").gameObject.SetActive(false);
@@ -446,11 +446,11 @@ public class HRSceneChatWndComponent : MonoBehaviour
             return;
         }
         PlayerProxy proxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        VIPProxy proxy1 = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+        VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
 
         if (sign == 0)
         {
-            if (proxy1.mRewardRecordNum > proxy1.mListRewardRecord.Count || proxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_SIGNUP))
+            if (vipProxy.mRewardRecordNum > vipProxy.mListRewardRecord.Count || proxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_SIGNUP))
             {
                 tTGift1.gameObject.GetComponentByLocalPath<UISprite>("Sign").enabled = true;
                 tTGift1.gameObject.GetComponentByLocalPath<UISprite>("Sign").gameObject.SetActive(true);
@@ -463,49 +463,49 @@ public class HRSceneChatWndComponent : MonoBehaviour
         }
         else
         {
-            int num = 0;
-            if (proxy1.Act1CanGet())
+            int readyCount = 0;
+            if (vipProxy.Act1CanGet())
             {
-                num++;
+                readyCount++;
             }
 
-            for (int i = 0; i < proxy1.mlevelgift.Count; i++)
+            for (int i = 0; i < vipProxy.mlevelgift.Count; i++)
             {//充值
-                if (proxy1.mlevelgift[i].status == 1 && proxy1.act2)
+                if (vipProxy.mlevelgift[i].status == 1 && vipProxy.act2)
                 {
-                    num++;
+                    readyCount++;
                 }
             }
 
-            for (int i = 0; i < proxy1.mlevelgift1.Count; i++)
+            for (int i = 0; i < vipProxy.mlevelgift1.Count; i++)
             {//消费
-                if (proxy1.mlevelgift1[i].status == 1 && proxy1.act3)
+                if (vipProxy.mlevelgift1[i].status == 1 && vipProxy.act3)
                 {
-                    num++;
+                    readyCount++;
                 }
             }
-            for (int i = 0; i < proxy1.mListFundStatus.Count; i++)
+            for (int i = 0; i < vipProxy.mListFundStatus.Count; i++)
             {//成长
-                if (proxy1.mListFundStatus[i].status == 1 && proxy1.act4)
+                if (vipProxy.mListFundStatus[i].status == 1 && vipProxy.act4)
                 {
-                    num++;
+                    readyCount++;
                 }
             }
 
             // The lifetime pay-sum list may be absent; it is gated by the same act3 flag as the
             // spending gifts.
-            if (proxy1.mListTPPaySum != null)
+            if (vipProxy.mListTPPaySum != null)
             {
-                for (int i = 0; i < proxy1.mListTPPaySum.listpaysumstate.Count; i++)
+                for (int i = 0; i < vipProxy.mListTPPaySum.listpaysumstate.Count; i++)
                 {//终身
-                    if (proxy1.mListTPPaySum.listpaysumstate[i].status == 1 && proxy1.act3)
+                    if (vipProxy.mListTPPaySum.listpaysumstate[i].status == 1 && vipProxy.act3)
                     {
-                        num++;
+                        readyCount++;
                     }
                 }
             }
 
-            if (num > 0 || proxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_GIFT))
+            if (readyCount > 0 || proxy.GetServerSytemType(ServerSytemType.MODULE_TIPS_GIFT))
             {
                 tTGift2.gameObject.GetComponentByLocalPath<UISprite>("Sign").enabled = true;
                 tTGift2.gameObject.GetComponentByLocalPath<UISprite>("Sign").gameObject.SetActive(true);
@@ -534,10 +534,10 @@ public class HRSceneChatWndComponent : MonoBehaviour
             return;
         }
         InitActGiftRecord((int)VIPProxy.mRewardRecordType);
-        VIPProxy proxy1 = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+        VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
         if (VIPProxy.mRewardRecordType == 1)
         {
-            tTGift2.gameObject.SetActive(proxy1.mHaveOpenAct);
+            tTGift2.gameObject.SetActive(vipProxy.mHaveOpenAct);
         }
         #endregion
         //更新礼包数据
@@ -548,7 +548,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
         if (VIPProxy.mRewardRecordType == 0)
         {
             VIPProxy.mRewardRecordType = 1;
-            proxy1.SendReqActGiftRecord();
+            vipProxy.SendReqActGiftRecord();
         }
         else
         {
@@ -1063,17 +1063,17 @@ public class HRSceneChatWndComponent : MonoBehaviour
         }
         GunMain.enabled = false;
         PlayerProxy proxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        PlayerBaseInfo csd = proxy.playerBaseInfo;
+        PlayerBaseInfo baseInfo = proxy.playerBaseInfo;
 
         // The guild and faction tabs appear only after function-open levels 7 and 8.
-        gameObject.GetComponentByLocalPath<Transform>("PanelBg/BtnType3").gameObject.SetActive(csd.level >= DBStore.instance.getFunctionOpen(7).OpenLevel);
-        gameObject.GetComponentByLocalPath<Transform>("PanelBg/BtnType4").gameObject.SetActive(csd.level >= DBStore.instance.getFunctionOpen(8).OpenLevel);
+        gameObject.GetComponentByLocalPath<Transform>("PanelBg/BtnType3").gameObject.SetActive(baseInfo.level >= DBStore.instance.getFunctionOpen(7).OpenLevel);
+        gameObject.GetComponentByLocalPath<Transform>("PanelBg/BtnType4").gameObject.SetActive(baseInfo.level >= DBStore.instance.getFunctionOpen(8).OpenLevel);
 
         CampProxy proxyCamp = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
         // campID 0 means no faction, and a generic tab title is shown instead.
-        if (csd.campID != 0)
+        if (baseInfo.campID != 0)
         {
-            gameObject.GetComponentByLocalPath<UILabel>("PanelBg/BtnType4/Label").text = string.Format("[b]{0}", proxyCamp.GetRoleCampName(csd.campID));
+            gameObject.GetComponentByLocalPath<UILabel>("PanelBg/BtnType4/Label").text = string.Format("[b]{0}", proxyCamp.GetRoleCampName(baseInfo.campID));
         }
         else
         {
@@ -1184,25 +1184,25 @@ public class HRSceneChatWndComponent : MonoBehaviour
         }
         PublicFunction.DestoryTargeAllChildren(wrap.gameObject);
         Transform trans = PublicFunction.GetComponentByLocalPath<Transform>(wrap.transform.parent.gameObject, "Item");
-        GameObject menpai = trans.gameObject;
+        GameObject rowTemplate = trans.gameObject;
 
-        int sda = 0;
+        int extraHeight = 0;
         for (int i = 0; i < num; i++)
         {
-            GameObject Effect1 = Instantiate(menpai) as GameObject;
-            Effect1.transform.parent = wrap.gameObject.transform;
-            Effect1.transform.localScale = Vector3.one;
+            GameObject row = Instantiate(rowTemplate) as GameObject;
+            row.transform.parent = wrap.gameObject.transform;
+            row.transform.localScale = Vector3.one;
             // Rows are 100 px apart from y = 200. Each wrapped text line beyond the first, at 20
             // px per line, pushes later rows down by another 20. For example, a 60 px high text
             // adds 40.
-            Effect1.transform.localPosition = new Vector3(0f, 200 - (i * 100) - sda, 0f);
-            Effect1.name = i.ToString();
-            InitItemDataMain(Effect1, i);
+            row.transform.localPosition = new Vector3(0f, 200 - (i * 100) - extraHeight, 0f);
+            row.name = i.ToString();
+            InitItemDataMain(row, i);
 
-            UILabel text1 = PublicFunction.GetComponentByLocalPath<UILabel>(Effect1.gameObject, "Buy/Text");
-            if ((int)(((text1.printedSize.y / 20 - 1)))>0)
+            UILabel textLabel = PublicFunction.GetComponentByLocalPath<UILabel>(row.gameObject, "Buy/Text");
+            if ((int)(((textLabel.printedSize.y / 20 - 1)))>0)
             {
-                sda += (int)((text1.printedSize.y / 20 - 1)) * 20;
+                extraHeight += (int)((textLabel.printedSize.y / 20 - 1)) * 20;
             }
         }
        
@@ -1278,7 +1278,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
         Bg2.enabled = true;
 
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        PlayerBaseInfo csd = playerProxy.playerBaseInfo;
+        PlayerBaseInfo baseInfo = playerProxy.playerBaseInfo;
 
         // Same team-link format as in setShowTexts, but the message object itself is overwritten.
         // Later renders of this message see the localized text.
@@ -1412,53 +1412,53 @@ public class HRSceneChatWndComponent : MonoBehaviour
             PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Buy/BtnGoing").gameObject.SetActive(false);
         }
 
-        DateTime a = CommonDefine.SeverTimeCDate(data.data.stime);
-        time.text = a.ToString("yyyy/MM/dd HH:mm:ss");
+        DateTime sendTime = CommonDefine.SeverTimeCDate(data.data.stime);
+        time.text = sendTime.ToString("yyyy/MM/dd HH:mm:ss");
 
 
-        bool baa = false;
-        GameObject obj = null;
+        bool reused = false;
+        GameObject icon = null;
         Transform trans = Icon.transform;
         // An existing BtnIcon child is reused when present, so a rebuilt row does not get a second
         // icon.
         for (int j = 0; j < trans.childCount; j++)
         {
-            GameObject obja = trans.GetChild(j).gameObject;
-            if (obja.name == "BtnIcon")
+            GameObject child = trans.GetChild(j).gameObject;
+            if (child.name == "BtnIcon")
             {
                 if (data.Type == 4 || data.Type == 998 || data.Type == 999 || data.Type == 997 || data.Type == 9)
                 {
                     // 40000032 is the item icon used for every system message.
-                    obj = Game.GetResourceManager().GetIconByKey(obja, 40000032, IconType.ItemIcon, 20, IconSize.Thick);
+                    icon = Game.GetResourceManager().GetIconByKey(child, 40000032, IconType.ItemIcon, 20, IconSize.Thick);
                 }
                 else
                 {
-                    obj = Game.GetResourceManager().GetIconByKey(obja, (int)data.data.user.tid, IconType.HeroIcon, 20, IconSize.Thick);
+                    icon = Game.GetResourceManager().GetIconByKey(child, (int)data.data.user.tid, IconType.HeroIcon, 20, IconSize.Thick);
                 }
-                baa = true;
+                reused = true;
             }
         }
 
 
-        if (!baa)
+        if (!reused)
         {
             if (data.Type == 4 || data.Type == 998 || data.Type == 999 || data.Type == 997 || data.Type == 9)
             {
-                obj = Game.GetResourceManager().GetIconByKey(obj, 40000032, IconType.ItemIcon, 20, IconSize.Thick);
+                icon = Game.GetResourceManager().GetIconByKey(icon, 40000032, IconType.ItemIcon, 20, IconSize.Thick);
             }
             else
             {
-                obj = Game.GetResourceManager().GetIconByKey(obj, (int)data.data.user.tid, IconType.HeroIcon, 20, IconSize.Thick);
+                icon = Game.GetResourceManager().GetIconByKey(icon, (int)data.data.user.tid, IconType.HeroIcon, 20, IconSize.Thick);
             }
         }
-        obj.transform.parent = Icon.transform;
-        obj.transform.localPosition = new Vector3(0f, 0f, 0f);
-        obj.transform.localScale = new Vector3(1f, 1f, 1f);
-        obj.name = "BtnIcon";
+        icon.transform.parent = Icon.transform;
+        icon.transform.localPosition = new Vector3(0f, 0f, 0f);
+        icon.transform.localScale = new Vector3(1f, 1f, 1f);
+        icon.name = "BtnIcon";
 
         if (data.Type != 4 && data.Type != 998 && data.Type != 999 && data.Type != 997 && data.Type != 9)
         {
-            obj.GetComponent<UIIconManager>().SetPlayerIcon((int)data.data.user.tid, (int)data.data.user.tetile);
+            icon.GetComponent<UIIconManager>().SetPlayerIcon((int)data.data.user.tid, (int)data.data.user.tetile);
         }
 
 
@@ -1478,7 +1478,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
                 Bg2.spriteName = "SG2_UI_BChat_duihuakuang2";
                 name.transform.localPosition = new Vector3(310f, name.transform.localPosition.y, 0f);
                 vipbg.gameObject.SetActive(false);
-                obj.transform.parent.gameObject.SetActive(false);
+                icon.transform.parent.gameObject.SetActive(false);
                 name.text = string.Format(Game.GetLanguageByKey("TelmeLio1015013"), data.data.user.id, data.data.user.name);
             }
             else
@@ -1492,7 +1492,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
 
                 name.transform.localPosition = new Vector3(-240f, name.transform.localPosition.y, 0f);
                 vipbg.gameObject.SetActive(true);
-                obj.transform.parent.gameObject.SetActive(true);
+                icon.transform.parent.gameObject.SetActive(true);
                 name.text = string.Format(Game.GetLanguageByKey("TelmeLio1015014"), data.data.user.id, data.data.user.name);
             }
         }
@@ -1507,7 +1507,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
             if (data.Type == 4 || data.Type == 998 || data.Type == 999 || data.Type == 997 || data.Type == 9)
             {
                 vipbg.gameObject.SetActive(true);
-                obj.transform.parent.gameObject.SetActive(true);
+                icon.transform.parent.gameObject.SetActive(true);
                 vip.gameObject.SetActive(false);
                 name.transform.localPosition = new Vector3(-240f, name.transform.localPosition.y, 0f);
                 vip.text = null;
@@ -1526,7 +1526,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
                 vip.gameObject.SetActive(false);
                 name.transform.localPosition = new Vector3(-240f, name.transform.localPosition.y, 0f);
                 vipbg.gameObject.SetActive(true);
-                obj.transform.parent.gameObject.SetActive(true);
+                icon.transform.parent.gameObject.SetActive(true);
                 if (data.data.user.vipLevel > 0)
                 {
                     vip.gameObject.SetActive(true);
@@ -1551,69 +1551,69 @@ public class HRSceneChatWndComponent : MonoBehaviour
         // Rows are instantiated after Start, so each new collider needs the click dispatcher wired
         // by hand.
         BoxCollider[] all = item.gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (BoxCollider item1 in all)
+        foreach (BoxCollider collider in all)
         {
-            UIEventListener btnListener1 = UIEventListener.Get(item1.gameObject);
-            btnListener1.onClick = DealClickUIButton;
+            UIEventListener listener = UIEventListener.Get(collider.gameObject);
+            listener.onClick = DealClickUIButton;
         }
     }
 
     string SetTime(uint NowTime, uint SendTime)
     {
-        uint osd = NowTime - SendTime;
+        uint elapsed = NowTime - SendTime;
         string data = null;
-        if (osd < 60)
+        if (elapsed < 60)
         {
             data = string.Format(Game.GetLanguageByKey("TelmeLio1015015"));
         }
-        else if (osd < 3600)
+        else if (elapsed < 3600)
         {
-            data = string.Format(Game.GetLanguageByKey("TelmeLio1015016"), (osd % 60));
+            data = string.Format(Game.GetLanguageByKey("TelmeLio1015016"), (elapsed % 60));
         }
-        else if (osd < 43200)
+        else if (elapsed < 43200)
         {
-            data = string.Format(Game.GetLanguageByKey("TelmeLio1015017"), (osd % 3600));
+            data = string.Format(Game.GetLanguageByKey("TelmeLio1015017"), (elapsed % 3600));
         }
         else
         {
-            data = string.Format(Game.GetLanguageByKey("TelmeLio1015018"), (osd % 43200));
+            data = string.Format(Game.GetLanguageByKey("TelmeLio1015018"), (elapsed % 43200));
         }
 
         return data;
     }
 
-    GameObject SetPic(UnityEngine.GameObject objs, uint id, int ph, int tld, int star, int grade, int level, uint evolveid, uint awakeLv, uint armsLv)
+    GameObject SetPic(UnityEngine.GameObject parent, uint id, int depth, int campTitle, int star, int grade, int level, uint evolveid, uint awakeLv, uint armsLv)
     {
-        bool baa = false;
-        GameObject obj1 = null;
-        Transform trans = objs.transform;
+        bool reused = false;
+        GameObject icon = null;
+        Transform trans = parent.transform;
         for (int i = 0; i < trans.childCount; i++)
         {
-            GameObject objb = trans.GetChild(i).gameObject;
-            if (objb.name == "BtnIcon")
+            GameObject child = trans.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                obj1 = Game.GetResourceManager().GetIconByKey(objb, (int)id, IconType.HeroIcon, ph, IconSize.Fine);
-                baa = true;
+                icon = Game.GetResourceManager().GetIconByKey(child, (int)id, IconType.HeroIcon, depth, IconSize.Fine);
+                reused = true;
             }
         }
-        if (!baa)
+        if (!reused)
         {
-            obj1 = Game.GetResourceManager().GetIconByKey(obj1, (int)id, IconType.HeroIcon, ph, IconSize.Fine);
+            icon = Game.GetResourceManager().GetIconByKey(icon, (int)id, IconType.HeroIcon, depth, IconSize.Fine);
         }
-        obj1.transform.parent = objs.transform;
-        obj1.transform.localPosition = new Vector3(0f, 0f, 0f);
-        obj1.transform.localScale = new Vector3(1f, 1f, 1f);
-        obj1.name = "BtnIcon";
-        obj1.GetComponent<BoxCollider>().enabled = false;
+        icon.transform.parent = parent.transform;
+        icon.transform.localPosition = new Vector3(0f, 0f, 0f);
+        icon.transform.localScale = new Vector3(1f, 1f, 1f);
+        icon.name = "BtnIcon";
+        icon.GetComponent<BoxCollider>().enabled = false;
 
-        obj1.GetComponent<UIIconManager>().SetPlayerIcon((int)id, tld);
-        obj1.GetComponent<UIIconManager>().SetStar(star);
-        obj1.GetComponent<UIIconManager>().SetItemIconLv(level.ToString());
-        obj1.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)evolveid);
-        obj1.GetComponent<UIIconManager>().SetHeroAwake((int)awakeLv);
-        obj1.GetComponent<UIIconManager>().SetArmsIcon((int)id, (int)armsLv);
+        icon.GetComponent<UIIconManager>().SetPlayerIcon((int)id, campTitle);
+        icon.GetComponent<UIIconManager>().SetStar(star);
+        icon.GetComponent<UIIconManager>().SetItemIconLv(level.ToString());
+        icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)evolveid);
+        icon.GetComponent<UIIconManager>().SetHeroAwake((int)awakeLv);
+        icon.GetComponent<UIIconManager>().SetArmsIcon((int)id, (int)armsLv);
 
-        return obj1;
+        return icon;
     }
 
     /// <summary>
@@ -1721,10 +1721,10 @@ public class HRSceneChatWndComponent : MonoBehaviour
     void DealPressUIButton(GameObject clickBtn, bool state)
     {
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        PlayerBaseInfo csd = playerProxy.playerBaseInfo;
+        PlayerBaseInfo baseInfo = playerProxy.playerBaseInfo;
         if (clickBtn.name.Equals("BtnMic"))//语音
         {
-            if (csd.level < DBStore.instance.ChatBaseDic()[6].Value)
+            if (baseInfo.level < DBStore.instance.ChatBaseDic()[6].Value)
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
                 Facade.Instance.SendNotification(ErrorDebugChannel, string.Format(Game.GetLanguageByKey("CharUI1000008"), DBStore.instance.ChatBaseDic()[6].Value));
@@ -1745,7 +1745,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
                             return;
                         }
                     }
-                    if (ChatWhisper.data.user.id == csd.userID)
+                    if (ChatWhisper.data.user.id == baseInfo.userID)
                     {
                         Game.GetAudioManager().PlayUIAudio(1002);
                         return;
@@ -1760,14 +1760,14 @@ public class HRSceneChatWndComponent : MonoBehaviour
             }
             else if (ChatType == 3)
             {
-                if (csd.level < DBStore.instance.getFunctionOpen(7).OpenLevel)
+                if (baseInfo.level < DBStore.instance.getFunctionOpen(7).OpenLevel)
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
                     Facade.Instance.SendNotification(ErrorDebugChannel, Game.GetLanguageByKey("Des0xD103"));
                     return;
                 }
 
-                if (csd.leagueID <= 0)
+                if (baseInfo.leagueID <= 0)
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
                     Facade.Instance.SendNotification(ErrorDebugChannel, Game.GetLanguageByKey("CharUI1000007"));
@@ -1776,13 +1776,13 @@ public class HRSceneChatWndComponent : MonoBehaviour
             }
             else if (ChatType == 7)
             {
-                if (csd.level < DBStore.instance.getFunctionOpen(8).OpenLevel)
+                if (baseInfo.level < DBStore.instance.getFunctionOpen(8).OpenLevel)
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
                     Facade.Instance.SendNotification(ErrorDebugChannel, Game.GetLanguageByKey("Des0xD103"));
                     return;
                 }
-                if (csd.campID <= 0)
+                if (baseInfo.campID <= 0)
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
                     Facade.Instance.SendNotification(ErrorDebugChannel, Game.GetLanguageByKey("Des0xC401"));
@@ -1827,19 +1827,19 @@ public class HRSceneChatWndComponent : MonoBehaviour
         if (clickBtn.name.Equals("BtnMic1"))//部门语音
         {
 
-            if (csd.level < DBStore.instance.ChatBaseDic()[6].Value)
+            if (baseInfo.level < DBStore.instance.ChatBaseDic()[6].Value)
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
                 Facade.Instance.SendNotification(ErrorDebugChannel, string.Format(Game.GetLanguageByKey("CharUI1000008"), DBStore.instance.ChatBaseDic()[6].Value));
                 return;
             }
-                if (csd.leagueID <= 0)
+                if (baseInfo.leagueID <= 0)
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
                     Facade.Instance.SendNotification(ErrorDebugChannel, Game.GetLanguageByKey("CharUI1000007"));
                     return;
                 }
-                if (csd.level < DBStore.instance.getFunctionOpen(7).OpenLevel)
+                if (baseInfo.level < DBStore.instance.getFunctionOpen(7).OpenLevel)
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
                     Facade.Instance.SendNotification(ErrorDebugChannel, Game.GetLanguageByKey("Des0xD103"));
