@@ -30,7 +30,7 @@ public class FriendWndComponent : MonoBehaviour
     /// True while the blacklist window is open over this one. While it is set, the two
     /// ChangeHeroWnd panels carry an extra +200 depth that has to be taken off again exactly once.
     /// </summary>
-    private bool firend;
+    private bool blackListOpen;
     private void Start()
     {
         UIEventListener.Get(this.m_closeBtn).onClick = new UIEventListener.VoidDelegate(this.OnClickCloseBtn);
@@ -76,8 +76,8 @@ public class FriendWndComponent : MonoBehaviour
             // entry isn't numeric, and a null row throws before that. With 12 friends and a cap of
             // 50 the label reads "12/50".
             RoleBase roleBase = DBStore.instance.getRoleBase(203);
-            int num = int.Parse(roleBase.Value);
-            this.m_AllNum.text = string.Format("[b]{0}/{1}", this.m_friendProxy.FriendDic.Count, num);
+            int friendCap = int.Parse(roleBase.Value);
+            this.m_AllNum.text = string.Format("[b]{0}/{1}", this.m_friendProxy.FriendDic.Count, friendCap);
             this.m_friendComp.Init(this.m_friendProxy.FriendDic);
         }
         else if (this.m_lastClickName.Equals("refsBtn"))
@@ -119,10 +119,10 @@ public class FriendWndComponent : MonoBehaviour
     {
         // The "spot" child is looked up each time and may be absent, so a missing dot is simply
         // skipped.
-        Transform transform = CommonFunc.Find(this.m_applyBtn.transform, "spot");
-        if (transform != null)
+        Transform spot = CommonFunc.Find(this.m_applyBtn.transform, "spot");
+        if (spot != null)
         {
-            transform.gameObject.SetActive(isShow);
+            spot.gameObject.SetActive(isShow);
         }
     }
     /// <summary>
@@ -134,12 +134,12 @@ public class FriendWndComponent : MonoBehaviour
         this.isSearch = true;
         if (this.m_lastClickName.Equals("refsBtn"))
         {
-            Dictionary<uint, NGTFriend> dictionary = new Dictionary<uint, NGTFriend>();
+            Dictionary<uint, NGTFriend> searchHits = new Dictionary<uint, NGTFriend>();
             if (this.m_friendProxy.SearchFri != null)
             {
-                dictionary[this.m_friendProxy.SearchFri.idnm.uid] = this.m_friendProxy.SearchFri;
+                searchHits[this.m_friendProxy.SearchFri.idnm.uid] = this.m_friendProxy.SearchFri;
             }
-            this.m_refsComp.Init(dictionary, false, this);
+            this.m_refsComp.Init(searchHits, false, this);
         }
     }
     /// <summary>
@@ -148,32 +148,32 @@ public class FriendWndComponent : MonoBehaviour
     /// </summary>
     public void HandleSpot(FriendItem.FriendListType type, bool isShow)
     {
-        GameObject gameObject = null;
+        GameObject spot = null;
         switch (type)
         {
         case FriendItem.FriendListType.Friend:
-            gameObject = PublicFunction.FindChildByNameInTager(this.m_friendBtn, "spot");
+            spot = PublicFunction.FindChildByNameInTager(this.m_friendBtn, "spot");
             break;
         case FriendItem.FriendListType.Apply:
-            gameObject = PublicFunction.FindChildByNameInTager(this.m_friendBtn, "spot");
+            spot = PublicFunction.FindChildByNameInTager(this.m_friendBtn, "spot");
             break;
         }
-        if (gameObject != null)
+        if (spot != null)
         {
-            gameObject.SetActive(isShow);
+            spot.SetActive(isShow);
         }
     }
     public void OnClickCloseBtn(GameObject go)
     {
         // Before closing, the blacklist overlay is closed and the +200 depth is undone, so the
         // panels are back at base depth if this window is reused.
-        if (this.firend)
+        if (this.blackListOpen)
         {
-            this.firend = false;
-            UIPanel componentByLocalPath = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
-            UIPanel componentByLocalPath2 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
-            componentByLocalPath.depth -= 200;
-            componentByLocalPath2.depth -= 200;
+            this.blackListOpen = false;
+            UIPanel changeHeroPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
+            UIPanel prizeListPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+            changeHeroPanel.depth -= 200;
+            prizeListPanel.depth -= 200;
             Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
         }
         Game.GetAudioManager().PlayUIAudio(700007, 0f);
@@ -189,13 +189,13 @@ public class FriendWndComponent : MonoBehaviour
             this.m_lastClickName = tab;
             if (tab.Equals("friendBtn"))
             {
-                if (this.firend)
+                if (this.blackListOpen)
                 {
-                    this.firend = false;
-                    UIPanel componentByLocalPath = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
-                    UIPanel componentByLocalPath2 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
-                    componentByLocalPath.depth -= 200;
-                    componentByLocalPath2.depth -= 200;
+                    this.blackListOpen = false;
+                    UIPanel changeHeroPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
+                    UIPanel prizeListPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                    changeHeroPanel.depth -= 200;
+                    prizeListPanel.depth -= 200;
                     Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
                 }
                 // If the tab's data has not been fetched yet, a request goes out and ChangeData is
@@ -214,11 +214,11 @@ public class FriendWndComponent : MonoBehaviour
             {
                 // The blacklist opens on the top layer. The hero-change panels are raised by 200
                 // so they can still draw above it while it is open.
-                this.firend = true;
-                UIPanel componentByLocalPath3 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
-                UIPanel componentByLocalPath4 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
-                componentByLocalPath3.depth += 200;
-                componentByLocalPath4.depth += 200;
+                this.blackListOpen = true;
+                UIPanel changeHeroPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
+                UIPanel prizeListPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                changeHeroPanel.depth += 200;
+                prizeListPanel.depth += 200;
                 Game.GetUIManager().OpenWnd(PlayerBlackListWnd.NAME, false, false, null, EUILayer.MaxLayer);
                 // m_lastClickName is now "BfriendBtn", which matches no tab in ChangeData, so
                 // every tab content is hidden and every tab button looks unselected.
@@ -226,13 +226,13 @@ public class FriendWndComponent : MonoBehaviour
             }
             else if (tab.Equals("refsBtn"))
             {
-                if (this.firend)
+                if (this.blackListOpen)
                 {
-                    this.firend = false;
-                    UIPanel componentByLocalPath5 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
-                    UIPanel componentByLocalPath6 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
-                    componentByLocalPath5.depth -= 200;
-                    componentByLocalPath6.depth -= 200;
+                    this.blackListOpen = false;
+                    UIPanel changeHeroPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
+                    UIPanel prizeListPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                    changeHeroPanel.depth -= 200;
+                    prizeListPanel.depth -= 200;
                     Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
                 }
                 if (!this.m_friendProxy.IsRecvRefsData)
@@ -246,13 +246,13 @@ public class FriendWndComponent : MonoBehaviour
             }
             else if (tab.Equals("applyBtn"))
             {
-                if (this.firend)
+                if (this.blackListOpen)
                 {
-                    this.firend = false;
-                    UIPanel componentByLocalPath7 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
-                    UIPanel componentByLocalPath8 = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
-                    componentByLocalPath7.depth -= 200;
-                    componentByLocalPath8.depth -= 200;
+                    this.blackListOpen = false;
+                    UIPanel changeHeroPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd");
+                    UIPanel prizeListPanel = PublicFunction.GetComponentByLocalPath<UIPanel>(base.gameObject, "ChangeHeroWnd/changeIconWnd/prizeList");
+                    changeHeroPanel.depth -= 200;
+                    prizeListPanel.depth -= 200;
                     Game.GetUIManager().CloseWnd(PlayerBlackListWnd.NAME, false);
                 }
                 if (!this.m_friendProxy.IsRecvApplyData)
@@ -295,52 +295,52 @@ public class FriendWndComponent : MonoBehaviour
         // Does nothing until the proxy has EmpolyData.
         if (null != this.m_friendProxy.EmpolyData)
         {
-            GameObject gameObject = null;
-            Transform transform = this.m_icon.transform;
-            bool flag = false;
+            GameObject icon = null;
+            Transform iconParent = this.m_icon.transform;
+            bool reused = false;
             // Reuses an existing "IconPrefab(Clone)" child as the icon and destroys every other
             // child. Without one, a new icon is made below.
-            for (int i = 0; i < transform.childCount; i++)
+            for (int i = 0; i < iconParent.childCount; i++)
             {
-                GameObject gameObject2 = transform.GetChild(i).gameObject;
-                if (gameObject2.name == "IconPrefab(Clone)")
+                GameObject child = iconParent.GetChild(i).gameObject;
+                if (child.name == "IconPrefab(Clone)")
                 {
-                    gameObject = Game.GetResourceManager().GetIconByKey(gameObject2, (int)this.m_friendProxy.EmpolyData.heroid, IconType.HeroIcon, 10, IconSize.Fine);
-                    flag = true;
+                    icon = Game.GetResourceManager().GetIconByKey(child, (int)this.m_friendProxy.EmpolyData.heroid, IconType.HeroIcon, 10, IconSize.Fine);
+                    reused = true;
                 }
                 else
                 {
-                    NGUITools.Destroy(gameObject2);
+                    NGUITools.Destroy(child);
                 }
             }
-            if (!flag)
+            if (!reused)
             {
-                gameObject = Game.GetResourceManager().GetIconByKey(null, (int)this.m_friendProxy.EmpolyData.heroid, IconType.HeroIcon, 10, IconSize.Fine);
+                icon = Game.GetResourceManager().GetIconByKey(null, (int)this.m_friendProxy.EmpolyData.heroid, IconType.HeroIcon, 10, IconSize.Fine);
             }
-            if (gameObject != null)
+            if (icon != null)
             {
                 HeroProxy heroProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                 RecruitHero recruitHero = heroProxy.GetRecruitHero(this.m_friendProxy.EmpolyData.heroid);
                 // The collider is turned off so clicks reach m_icon's own listener and not the
                 // icon.
-                BoxCollider component = gameObject.GetComponent<BoxCollider>();
-                if (component != null)
+                BoxCollider box = icon.GetComponent<BoxCollider>();
+                if (box != null)
                 {
-                    component.enabled = false;
+                    box.enabled = false;
                 }
-                Transform transform2 = gameObject.transform;
-                transform2.parent = this.m_icon.transform;
-                transform2.localPosition = Vector3.zero;
-                transform2.localRotation = Quaternion.identity;
-                transform2.localScale = new Vector3(1f, 1f, 1f);
+                Transform iconTransform = icon.transform;
+                iconTransform.parent = this.m_icon.transform;
+                iconTransform.localPosition = Vector3.zero;
+                iconTransform.localRotation = Quaternion.identity;
+                iconTransform.localScale = new Vector3(1f, 1f, 1f);
                 // The name is set so the next ShowIcon call finds this icon and reuses it.
-                gameObject.name = "IconPrefab(Clone)";
+                icon.name = "IconPrefab(Clone)";
                 // The hero comes from GetRecruitHero, and no null check is made before it is used.
-                gameObject.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)recruitHero.EvolutionID);
-                gameObject.GetComponent<UIIconManager>().SetHeroAwake(recruitHero.HeroTalentData.AwakeLevel);
-                gameObject.GetComponent<UIIconManager>().SetArmsIcon((int)recruitHero.Uid, recruitHero.GetHeroArms.GetLevel);
-                gameObject.GetComponent<UIIconManager>().SetStar((int)recruitHero.Star, false);
-                gameObject.GetComponent<UIIconManager>().SetNewHeroLv((int)recruitHero.Level);
+                icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)recruitHero.EvolutionID);
+                icon.GetComponent<UIIconManager>().SetHeroAwake(recruitHero.HeroTalentData.AwakeLevel);
+                icon.GetComponent<UIIconManager>().SetArmsIcon((int)recruitHero.Uid, recruitHero.GetHeroArms.GetLevel);
+                icon.GetComponent<UIIconManager>().SetStar((int)recruitHero.Star, false);
+                icon.GetComponent<UIIconManager>().SetNewHeroLv((int)recruitHero.Level);
             }
         }
     }
