@@ -213,25 +213,25 @@ public class HeroProxy : NetProxy
     public int EmbattleBl() 
     {
         int count = 0;
-        int num = 0;
+        int formNum = 0;
         //配置編隊個數
         PlayerProxy player = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // The loop stops at the first tier whose RoleLevel exceeds the player level, so it relies
         // on FormDic enumerating tiers in ascending RoleLevel order. If the first tier is already
-        // locked, num stays 0.
+        // locked, formNum stays 0.
         foreach (var f in DBStore.instance.FormDic())
         {
             if (player.level < f.Value.RoleLevel)
             {
                 break;
             }
-            num = f.Value.FormNum;
+            formNum = f.Value.FormNum;
 		}		
 
 		// Free formation slots: the slot count for the highest unlocked tier minus heroes already
 		// embattled. With tiers at levels 1, 10 and 30 and a player at level 15, the level-10
 		// tier's FormNum applies. Nothing clamps the result, so it can be negative.
-		return num - embattleHero.Count;
+		return formNum - embattleHero.Count;
 	}
 
 	#endregion
@@ -258,7 +258,7 @@ public class HeroProxy : NetProxy
 
 	public int HeroOperation()
 	{
-		int num = 0;
+		int combinable = 0;
 		using (Dictionary<uint, PlayerBagProxy.HeroPackItem>.Enumerator enumerator = this.mHeroFragmentItem.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
@@ -269,13 +269,13 @@ public class HeroProxy : NetProxy
 				// against a CombineCount of 30.
 				if (!current.Value.isRecruit && current.Value.clientInfo.Quality <= 2 && (long)current.Value.serverInfo.count >= current.Value.itemInfo.CombineCount)
 				{
-					num++;
+					combinable++;
 				}
 			}
 		}
 		// The total is star-up-ready heroes counted by HeroUpgrade plus combinable fragments;
 		// heroOperation is only current after HeroUpgrade has run.
-		return this.heroOperation + num;
+		return this.heroOperation + combinable;
 	}
 
 	public void HeroUpgrade()
@@ -529,7 +529,7 @@ public class HeroProxy : NetProxy
 		heroBaseInfo.intensifyBl = heroBaseInfo.ExceedHero(heroBaseInfo.heroLevel, heroBaseInfo.skinHeroGift, heroBaseInfo.Star);
 		heroBaseInfo.starBl = heroBaseInfo.HeroStarUpgrade(heroBaseInfo.Star, (int)heroBaseInfo.tid, heroBaseInfo.heroLevel);
 		PlayerProxy playerProxy = this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-		int num = 0;
+		int battlePower = 0;
 		using (Dictionary<ulong, HeroBaseInfo>.Enumerator enumerator = this.mHeroBaseInfo.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
@@ -537,12 +537,12 @@ public class HeroProxy : NetProxy
 				KeyValuePair<ulong, HeroBaseInfo> current = enumerator.Current;
 				if (current.Value.mainState)
 				{
-					num += (int)current.Value.maxfighting;
+					battlePower += (int)current.Value.maxfighting;
 				}
 			}
 		}
 		// Overwrites battle power with the sum over main-formation heroes only.
-		playerProxy.playerBaseInfo.battlePower = (uint)num;
+		playerProxy.playerBaseInfo.battlePower = (uint)battlePower;
 		heroBaseInfo.CalculateRecycle(heroBaseInfo);
 		string format = string.Format("{0}_{1}_{2}", 1, id, skin_Gift_ID);
 	}
@@ -560,7 +560,7 @@ public class HeroProxy : NetProxy
 		heroBaseInfo.heroProperty = CommonDefine.CalculateHeroBasisData(heroBaseInfo.skinID, heroBaseInfo.heroLevel, heroBaseInfo.skinHeroGift, heroBaseInfo.serverInfo.umapSkillLevel, (int)heroBaseInfo.grade, heroBaseInfo.Star);
 		heroBaseInfo.allProperty = heroBaseInfo.CalculateHeroAllProperty(heroBaseInfo.heroProperty, heroBaseInfo.equipmentProperty, heroBaseInfo.mountProperty, heroBaseInfo.guildFlagProperty, heroBaseInfo.artifactProperty);
 		heroBaseInfo.DealHeroMaxfighting();
-		int num = 0;
+		int battlePower = 0;
 		using (Dictionary<ulong, HeroBaseInfo>.Enumerator enumerator = this.mHeroBaseInfo.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
@@ -568,12 +568,12 @@ public class HeroProxy : NetProxy
 				KeyValuePair<ulong, HeroBaseInfo> current = enumerator.Current;
 				if (current.Value.mainState)
 				{
-					num += (int)current.Value.maxfighting;
+					battlePower += (int)current.Value.maxfighting;
 				}
 			}
 		}
 		PlayerProxy playerProxy = this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-		playerProxy.playerBaseInfo.battlePower = (uint)num;
+		playerProxy.playerBaseInfo.battlePower = (uint)battlePower;
 		heroBaseInfo.CalculateRecycle(heroBaseInfo);
 		string format = string.Format("{0}_{1}", 5, id);
 	}
@@ -594,7 +594,7 @@ public class HeroProxy : NetProxy
 		heroBaseInfo.heroProperty = CommonDefine.CalculateHeroBasisData(heroBaseInfo.skinID, heroBaseInfo.heroLevel, heroBaseInfo.skinHeroGift, heroBaseInfo.serverInfo.umapSkillLevel, (int)heroBaseInfo.grade, heroBaseInfo.Star);
 		heroBaseInfo.allProperty = heroBaseInfo.CalculateHeroAllProperty(heroBaseInfo.heroProperty, heroBaseInfo.equipmentProperty, heroBaseInfo.mountProperty, heroBaseInfo.guildFlagProperty, heroBaseInfo.artifactProperty);
 		heroBaseInfo.DealHeroMaxfighting();
-		int num = 0;
+		int battlePower = 0;
 		using (Dictionary<ulong, HeroBaseInfo>.Enumerator enumerator = this.mHeroBaseInfo.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
@@ -602,12 +602,12 @@ public class HeroProxy : NetProxy
 				KeyValuePair<ulong, HeroBaseInfo> current = enumerator.Current;
 				if (current.Value.mainState)
 				{
-					num += (int)current.Value.maxfighting;
+					battlePower += (int)current.Value.maxfighting;
 				}
 			}
 		}
 		PlayerProxy playerProxy = this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-		playerProxy.playerBaseInfo.battlePower = (uint)num;
+		playerProxy.playerBaseInfo.battlePower = (uint)battlePower;
 		heroBaseInfo.CalculateRecycle(heroBaseInfo);
 	}
 
@@ -781,14 +781,14 @@ public class HeroProxy : NetProxy
 			UnityEngine.Debug.LogError("武将ID错误>>>>" + id);
 			return;
 		}
-		bool flag = false;
+		bool talentLevelUp = false;
 		recruitHero = this.mHeroDataDic[id];
 		// Captured before the update so the notification can tell a real talent level gain apart
 		// from an exp-only change.
-		flag = ((long)recruitHero.HeroTalentData.TalentLevel < (long)level);
+		talentLevelUp = ((long)recruitHero.HeroTalentData.TalentLevel < (long)level);
 		recruitHero.TalentUpdate(level, exp);
 		this.EmbattlePower();
-		this.SendNotification(45355, flag);
+		this.SendNotification(45355, talentLevelUp);
 	}
 
 	void HeroAwakeUpdate(uint id, uint level)
@@ -832,12 +832,12 @@ public class HeroProxy : NetProxy
 	{
 		EmbattleProxy embattleProxy = this.Facade.RetrieveProxy(EmbattleProxy.NAME) as EmbattleProxy;
 		PlayerProxy playerProxy = this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-		int num = 0;
-		int num2 = 0;
-		List<ulong> list = new List<ulong>();
+		int battlePower = 0;
+		int guardPower = 0;
+		List<ulong> arenaHeroIds = new List<ulong>();
 		if (embattleProxy.ArenaEmbattle != null)
 		{
-			list = new List<ulong>
+			arenaHeroIds = new List<ulong>
 				{
 					embattleProxy.ArenaEmbattle.heros.id1,
 					embattleProxy.ArenaEmbattle.heros.id2,
@@ -852,18 +852,18 @@ public class HeroProxy : NetProxy
 			while (enumerator.MoveNext())
 			{
 				KeyValuePair<ulong, RecruitHero> current = enumerator.Current;
-				if (list.Count > 0 && list.Contains(current.Key))
+				if (arenaHeroIds.Count > 0 && arenaHeroIds.Contains(current.Key))
 				{
-					num2 += current.Value.MaxFight;
+					guardPower += current.Value.MaxFight;
 				}
 				if (current.Value.MainEmbattleBL)
 				{
-					num += current.Value.MaxFight;
+					battlePower += current.Value.MaxFight;
 				}
 			}
 		}
-		playerProxy.playerBaseInfo.battlePower = (uint)num;
-		playerProxy.playerBaseInfo.guardPower = (uint)num2;
+		playerProxy.playerBaseInfo.battlePower = (uint)battlePower;
+		playerProxy.playerBaseInfo.guardPower = (uint)guardPower;
 		// The badge and power notifications are sent after both totals are stored, so listeners
 		// read final values.
 		this.SetHeroPromot();
@@ -900,12 +900,12 @@ public class HeroProxy : NetProxy
 		recruitHero = this.mHeroDataDic[id];
 		// The previous evolution id is captured before the upgrade so the result window can show
 		// the before and after values.
-		int num = (int)recruitHero.EvolutionID;
+		int oldEvolutionID = (int)recruitHero.EvolutionID;
 		recruitHero.EvolutionUpgrade((uint)grade_id);
 		this.EmbattlePower();
 		upgradeData.typeWnd = UI_UpgradeWnd.TypeWnd.HeroGrade;
 		upgradeData.Value1 = (uint)id;
-		upgradeData.Value2 = (uint)num;
+		upgradeData.Value2 = (uint)oldEvolutionID;
 		upgradeData.waitTime = 1f;
 		Game.GetUIManager().OpenWnd(UpgradeWnd.NAME, true, false, upgradeData, EUILayer.MaxLayer);
 	}
@@ -966,14 +966,14 @@ public class HeroProxy : NetProxy
 	public DRecruitHero GetDRectuitHeroID(int tid)
 	{
 		// Linear scan by table hero id, because this dictionary is keyed by fragment id.
-		List<DRecruitHero> list = new List<DRecruitHero>(this.mDRecruitHeroDic.Values);
-		if (list.Count > 0)
+		List<DRecruitHero> recruits = new List<DRecruitHero>(this.mDRecruitHeroDic.Values);
+		if (recruits.Count > 0)
 		{
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < recruits.Count; i++)
 			{
-				if (list[i].HeroDB.HeroID == tid)
+				if (recruits[i].HeroDB.HeroID == tid)
 				{
-					return list[i];
+					return recruits[i];
 				}
 			}
 		}
@@ -1012,20 +1012,20 @@ public class HeroProxy : NetProxy
 				}
 			}
 		}
-		List<RecruitHero> list = new List<RecruitHero>(this.mHeroDataDic.Values);
-		for (int i = 0; i < list.Count; i++)
+		List<RecruitHero> heroes = new List<RecruitHero>(this.mHeroDataDic.Values);
+		for (int i = 0; i < heroes.Count; i++)
 		{
 			// Consumption data is refreshed before counts change, for every owned hero.
-			list[i].RefreshHeroConsume();
+			heroes[i].RefreshHeroConsume();
 			if (playerBagProxy.heroFragmentItems != null)
 			{
-				if (playerBagProxy.heroFragmentItems.ContainsKey((uint)list[i].HeroDB.Frag))
+				if (playerBagProxy.heroFragmentItems.ContainsKey((uint)heroes[i].HeroDB.Frag))
 				{
-					list[i].HeroDebris.count = (int)playerBagProxy.heroFragmentItems[(uint)list[i].HeroDB.Frag].serverInfo.count;
+					heroes[i].HeroDebris.count = (int)playerBagProxy.heroFragmentItems[(uint)heroes[i].HeroDB.Frag].serverInfo.count;
 				}
 				else
 				{
-					list[i].HeroDebris.count = 0;
+					heroes[i].HeroDebris.count = 0;
 				}
 			}
 		}
@@ -1096,17 +1096,17 @@ public class HeroProxy : NetProxy
 		// empty, so the rebuild is attempted again on every call.
 		if (equipRecycle.Count == 0)
 		{
-			List<EquipRecycle> list = new List<EquipRecycle>(DBStore.instance.EquipRecycleDic().Values);
-			for (int i = 0; i < list.Count; i++)
+			List<EquipRecycle> recycleRows = new List<EquipRecycle>(DBStore.instance.EquipRecycleDic().Values);
+			for (int i = 0; i < recycleRows.Count; i++)
 			{
 				// Composite lookup key: Part in the ten-thousands, Job in the hundreds, Star in
 				// the units, e.g. Part 3, Job 2, Star 5 gives 30205. It stays unique only while
 				// Job and Star are each below 100; on a collision the first table row is kept and
 				// later ones are dropped.
-				int key = list[i].Part * 10000 + list[i].Job * 100 + list[i].Star;
+				int key = recycleRows[i].Part * 10000 + recycleRows[i].Job * 100 + recycleRows[i].Star;
 				if (!equipRecycle.ContainsKey(key))
 				{
-					equipRecycle.Add(key, list[i]);
+					equipRecycle.Add(key, recycleRows[i]);
 				}
 			}
 		}
@@ -1194,10 +1194,10 @@ public class HeroProxy : NetProxy
 			NGAckBuyHeroFashion nGAckBuyHeroFashion = new NGAckBuyHeroFashion();
 			CommonFunc.ReadMSGByStream<NGAckBuyHeroFashion>(nGAckBuyHeroFashion, netEventData.buf);
 			// Ownership is added only when the reply targets the hero whose fashion info is
-			// cached; flag is never reset, so after a match no later entry is added.
+			// cached; owned is never reset, so after a match no later entry is added.
 			if (this.fashionBuyInfo.dwHeroId == nGAckBuyHeroFashion.dwHeroId)
 			{
-				bool flag = false;
+				bool owned = false;
 				for (int j = 0; j < this.fashionBuyInfo.vecHeroFashionInfo.Count; j++)
 				{
 					if (this.fashionBuyInfo.vecHeroFashionInfo[j].dwPrimaryKey == nGAckBuyHeroFashion.dwPaimaryKey)
@@ -1206,10 +1206,10 @@ public class HeroProxy : NetProxy
 						{
 							if (this.fashionBuyInfo.vecHeroFashionInfo[j].dwFashionHeroId == this.fashionBuyInfo.vecFashionHas[k].dwFashionId)
 							{
-								flag = true;
+								owned = true;
 							}
 						}
-						if (!flag)
+						if (!owned)
 						{
 							SFashionHas sFashionHas = new SFashionHas();
 							sFashionHas.byForeverFlag = this.fashionBuyInfo.vecHeroFashionInfo[j].byForeverFlag;
@@ -1631,7 +1631,7 @@ public class HeroProxy : NetProxy
 			{
 				// Recycle items are read from the old hero before it is replaced, to show what the
 				// rebirth returned.
-				List<IdCount> list = new List<IdCount>();
+				List<IdCount> recycleItems = new List<IdCount>();
 				if (this.mHeroDataDic[recruitHero.Uid].GetAllRecycleItem.Count > 0)
 				{
 					for (int i = 0; i < this.mHeroDataDic[recruitHero.Uid].GetAllRecycleItem.Count; i++)
@@ -1639,11 +1639,11 @@ public class HeroProxy : NetProxy
 						IdCount idCount = new IdCount();
 						idCount.id = (uint)this.mHeroDataDic[recruitHero.Uid].GetAllRecycleItem[i].id;
 						idCount.count = (uint)this.mHeroDataDic[recruitHero.Uid].GetAllRecycleItem[i].count;
-						list.Add(idCount);
+						recycleItems.Add(idCount);
 					}
 				}
 				PlayerBagProxy playerBagProxy = this.Facade.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
-				playerBagProxy.OpenShowGiftWnd(list, false, false, null, null, Game.GetLanguageByKey("Retire0002"), null);
+				playerBagProxy.OpenShowGiftWnd(recycleItems, false, false, null, null, Game.GetLanguageByKey("Retire0002"), null);
 				// The old hero is replaced only after its rewards are shown.
 				this.mHeroDataDic[recruitHero.Uid] = recruitHero;
 			}
@@ -1917,11 +1917,11 @@ public class HeroProxy : NetProxy
 	/// <returns></returns>
 	public int SetHeroIndex(uint heroID)
 	{
-		List<RecruitHero> list = new List<RecruitHero>(this.HeroDataDic.Values);
-		list.Sort(CommonDefine.SortHeroList);
-		for (int i = 0; i < list.Count; i++)
+		List<RecruitHero> heroes = new List<RecruitHero>(this.HeroDataDic.Values);
+		heroes.Sort(CommonDefine.SortHeroList);
+		for (int i = 0; i < heroes.Count; i++)
 		{
-			if (list[i].Uid == heroID)
+			if (heroes[i].Uid == heroID)
 			{
 				return i;
 			}
