@@ -757,34 +757,34 @@ public class CommonDefine
     //Y=系数1*强化等级^系数2+系数3
     public static double EquipIntensifyCost(int id, int level)
     {
-        double num = 0;
-        List<EquipIntensifyData> list = new List<EquipIntensifyData>();
+        double cost = 0;
+        List<EquipIntensifyData> segmentList = new List<EquipIntensifyData>();
         EquipIntensifyData data = new EquipIntensifyData();
         if (DBStore.instance.getEquipCoinCost(id) != null)
         {
             string parameters = DBStore.instance.getEquipCoinCost(id).Parameters;
-            string[] i = parameters.Split(';');
-            for (int j = 0; j < i.Length; j++)
+            string[] segments = parameters.Split(';');
+            for (int j = 0; j < segments.Length; j++)
             {
-                EquipIntensifyData a = new EquipIntensifyData(i[j]);
-                list.Add(a);
+                EquipIntensifyData segment = new EquipIntensifyData(segments[j]);
+                segmentList.Add(segment);
             }
-            for (int j = 0; j < list.Count; j++)
+            for (int j = 0; j < segmentList.Count; j++)
             {
                 // Uses the first segment whose level is at or above the requested level, so the
                 // segments must be listed in ascending level order. Above the last segment, data
                 // keeps all-zero factors and the cost is 0.
-                if (list[j].level >= level)
+                if (segmentList[j].level >= level)
                 {
-                    data = list[j];
+                    data = segmentList[j];
                     break;
                 }
             }
             // Computes Y = f1 * level^f2 + f3, truncated toward zero. Example: f1=2, f2=1.5, f3=0
             // at level 4 gives 16.
-            num = Math.Truncate(data.factor1 * Mathf.Pow(level, data.factor2) + data.factor3);
+            cost = Math.Truncate(data.factor1 * Mathf.Pow(level, data.factor2) + data.factor3);
         }
-        return num;
+        return cost;
     }
     #endregion
 
@@ -877,7 +877,7 @@ public class CommonDefine
     //得到倒计时时间
     public static List<string> TimeString(int time)
     {
-        List<string> str = new List<string>();
+        List<string> parts = new List<string>();
         // Returns [days, hh, mm, ss], with every part except days padded to two digits. Example:
         // 90061 gives 1, 01, 01, 01.
         if (time / (24 * 60 * 60) > 0)
@@ -892,12 +892,12 @@ public class CommonDefine
             {
                 last += days;
             }
-            str.Add(last);
+            parts.Add(last);
             time %= (24 * 60 * 60);
         }
         else
         {
-            str.Add("00");
+            parts.Add("00");
         }
         if (time / (60 * 60) > 0)
         {
@@ -912,12 +912,12 @@ public class CommonDefine
                 last = "0";
                 last += hour;
             }
-            str.Add(last);
+            parts.Add(last);
             time %= 3600;
         }
         else
         {
-            str.Add("00");
+            parts.Add("00");
         }
         if (time / 60 > 0)
         {
@@ -932,12 +932,12 @@ public class CommonDefine
                 last = "0";
                 last += minute;
             }
-            str.Add(last);
+            parts.Add(last);
             time %= 60;
         }
         else
         {
-            str.Add("00");
+            parts.Add("00");
         }
         if (time > 0)
         {
@@ -952,37 +952,37 @@ public class CommonDefine
                 last = "0";
                 last += seconds;
             }
-            str.Add(last);
+            parts.Add(last);
         }
         else
         {
-            str.Add("00");
+            parts.Add("00");
         }
-        return str;
+        return parts;
     }
 
     public static List<string> TimeString(float time)
     {
-        List<string> str = new List<string>();
+        List<string> parts = new List<string>();
         // In float division this test is true for any positive time, so days, hours and minutes
         // are always added. The minutes part is not truncated, so it can hold a fraction.
         if (time / 3600 / 24 > 0)
         {
-            str.Add(((int)(time / 3600 / 24)).ToString());
+            parts.Add(((int)(time / 3600 / 24)).ToString());
             time %= 24 * 60 * 60;
         }
         if (time / 3600 > 0)
         {
-            str.Add(((int)(time / 3600)).ToString());
+            parts.Add(((int)(time / 3600)).ToString());
             time %= 3600;
         }
         if (time / 60 > 0)
         {
-            str.Add((time / 60).ToString());
+            parts.Add((time / 60).ToString());
             time %= 60;
         }
-        str.Add(((int)time).ToString());
-        return str;
+        parts.Add(((int)time).ToString());
+        return parts;
     }
 
 
@@ -1529,13 +1529,13 @@ public class CommonDefine
     /// <returns></returns>
     public static string PropertyValueText(int propertyID, int propertyValue)
     {
-        string[] array = DBStore.instance.getRoleBase(196).Value.Split(',');
+        string[] percentIds = DBStore.instance.getRoleBase(196).Value.Split(',');
         List<int> percentageManner = new List<int>();
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < percentIds.Length; i++)
         {
             // RoleBase 196 lists the property ids that are shown as percentages. A non-numeric
             // entry throws.
-            percentageManner.Add(int.Parse(array[i]));
+            percentageManner.Add(int.Parse(percentIds[i]));
         }
 
         if (percentageManner.Contains(propertyID))
