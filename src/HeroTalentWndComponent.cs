@@ -97,7 +97,7 @@ public class HeroTalentWndComponent : MonoBehaviour
     #endregion
 
     //消耗总和
-    private int num;
+    private int consumeTotal;
     private TalentSkill skillDB;
     //有没有大于0的道具
     private bool itemCountNoZero = false;
@@ -283,7 +283,7 @@ public class HeroTalentWndComponent : MonoBehaviour
         Game.GetAudioManager().PlayUIAudio(700039);
         if (addItemList.Count > 0)
         {
-            if (ErrorCodeWnd.PlayerInfoCoin(2, num, false))
+            if (ErrorCodeWnd.PlayerInfoCoin(2, consumeTotal, false))
             {
                 Game.GetAudioManager().PlayUIAudio(700007);
                 HeroProxy.SendReqTalentLevelUp(heroID, addItemList);
@@ -299,7 +299,7 @@ public class HeroTalentWndComponent : MonoBehaviour
     /// </summary>
     void InitConsumeNum()
     {
-        num = 0;
+        consumeTotal = 0;
         int expitem = DBStore.instance.getTalentBase(2).Value2;
         if (addItemList.Count > 0)
         {
@@ -309,11 +309,11 @@ public class HeroTalentWndComponent : MonoBehaviour
                 if (dbItem != null)
                 {
                     int consume = dbItem.TalentExp * addItemList[i].count * expitem;
-                    num = num + consume;
+                    consumeTotal = consumeTotal + consume;
                 }
             }
         }
-        if (ErrorCodeWnd.PlayerInfoCoin(2, num, true))
+        if (ErrorCodeWnd.PlayerInfoCoin(2, consumeTotal, true))
         {
             consumeNum.color = new Color32(139, 97, 66, 255);
         }
@@ -321,7 +321,7 @@ public class HeroTalentWndComponent : MonoBehaviour
         {
             consumeNum.color = new Color32(223, 25, 6, 255);
         }
-        consumeNum.text = string.Format("[b]{0}", num);
+        consumeNum.text = string.Format("[b]{0}", consumeTotal);
     }
     /// <summary>
     /// 初始化天赋等级
