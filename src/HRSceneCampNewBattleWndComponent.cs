@@ -269,29 +269,29 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
                         {
                             if (NodesNew.GetChild(i).name == dat.path[dat.path.Count - 2].ToString())
                             {
-                                Transform transform;
+                                Transform npc;
                                 if (dat.formid == 60)
                                 {
-                                    transform = NPC1;
+                                    npc = NPC1;
                                 }
                                 else if (dat.formid == 61)
                                 {
-                                    transform = NPC2;
+                                    npc = NPC2;
                                 }
                                 else if (dat.formid == 62)
                                 {
-                                    transform = NPC3;
+                                    npc = NPC3;
                                 }
                                 else
                                 {
                                     Debug.LogWarning("dat.formid 异常 = " + dat.formid);
-                                    transform = null;
+                                    npc = null;
                                     // An unknown formid ends the whole pass, not just this team.
                                     return;
                                 }
                                 // Only x and z are compared, see GetDistance. A team within 150
                                 // units of its next-to-last node counts as arrived.
-                                if (GetDistance(NodesNew.GetChild(i).transform.localPosition, transform.transform.localPosition) < 150)
+                                if (GetDistance(NodesNew.GetChild(i).transform.localPosition, npc.transform.localPosition) < 150)
                                 {
                                     //已到达点
 
@@ -1265,7 +1265,7 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
         {
             return;
         }
-        List<GameObject> obj = mAstarPath.GetObjlist();
+        List<GameObject> pathNodes = mAstarPath.GetObjlist();
         mUICampNewBattleMove.paths.controlPath = new Transform[mPlayerCampNewBattleProxy.mTeamstatusDic[formid].path.Count];
         GoSign = false;
         for (int j = mPlayerCampNewBattleProxy.mTeamstatusDic[formid].path.Count - 1; j >= 0; j--)
@@ -1484,10 +1484,10 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
     {
         NGReqCampNewBattleStartFind dat = new NGReqCampNewBattleStartFind();
         dat.formid = mNowChooseId;
-        List<GameObject> obj = mAstarPath.GetObjlist();
+        List<GameObject> pathNodes = mAstarPath.GetObjlist();
         // An empty result means the search has not finished yet. It re-arms the stepping and the
         // timer instead of reporting a failure.
-        if (obj.Count == 0)
+        if (pathNodes.Count == 0)
         {
             Debug.Log("计算完毕未查找到路径 objlist.count == 0" + " " + " pos = " + Target.transform.position);
             PanelBlack.gameObject.SetActive(true);
@@ -1497,11 +1497,11 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
         }
         // GetObjlist is walked backwards to put the destination first. Null entries are skipped,
         // so the path can be shorter than the list.
-        for (int i = obj.Count - 1; i >= 0; i--)
+        for (int i = pathNodes.Count - 1; i >= 0; i--)
         {
-            if (obj[i] != null)
+            if (pathNodes[i] != null)
             {
-                dat.path.Add(uint.Parse(obj[i].name));
+                dat.path.Add(uint.Parse(pathNodes[i].name));
             }
             else
             {
@@ -1837,10 +1837,10 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
         {
             NGReqCampNewBattleStartFind dat = new NGReqCampNewBattleStartFind();
             dat.formid = mNowChooseId;
-            List<GameObject> obj = mAstarPath.GetObjlist();
-            for (int j = obj.Count - 1; j >= 0; j--)
+            List<GameObject> pathNodes = mAstarPath.GetObjlist();
+            for (int j = pathNodes.Count - 1; j >= 0; j--)
             {
-                dat.path.Add(uint.Parse(obj[j].name));
+                dat.path.Add(uint.Parse(pathNodes[j].name));
             }
             List<UInt32> tSelfTeamStat = mPlayerCampNewBattleProxy.mTeamstatusDic[dat.formid].path;
             dat.path.Add(tSelfTeamStat[tSelfTeamStat.Count - 1]);
@@ -2498,14 +2498,14 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
         string spritename = mCamp.spriteName;
         for (int i = 0; i < mCamp.GetComponent<UISpriteAnimationEx>().mSpriteNames.Count; i++)
         {
-            string str = null;
+            string padding = null;
             // Pads the frame index to two digits. Camp 1, frame 3 becomes "1000_03" and frame 12
             // becomes "1000_12".
             if (i < 10)
             {
-                str = "0";
+                padding = "0";
             }
-            mCamp.GetComponent<UISpriteAnimationEx>().mSpriteNames[i] = campid.ToString() + "000_" + str + i;
+            mCamp.GetComponent<UISpriteAnimationEx>().mSpriteNames[i] = campid.ToString() + "000_" + padding + i;
         }
         // Random.Range(int, int) excludes the max, so the rate is 9 to 14 fps at the default of
         // 12. This keeps flags out of sync.
