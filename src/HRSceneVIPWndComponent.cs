@@ -964,29 +964,29 @@ public class HRSceneVIPWndComponent : MonoBehaviour
             int mItemID = DBStore.instance.DropboxDic()[mVIPGiftDic[mNowData.Level].DailyGiftID].Items[i].id;
             int mItemNum = DBStore.instance.DropboxDic()[mVIPGiftDic[mNowData.Level].DailyGiftID].Items[i].count;
 
-            bool aLevel = false;
+            bool iconFound = false;
             GameObject mItemIcon = null;
             //设置物品数量
-            Transform itemChilds1 = mRewardList[i].transform;
-            for (int j = 0; j < itemChilds1.childCount; j++)
+            Transform slot = mRewardList[i].transform;
+            for (int j = 0; j < slot.childCount; j++)
             {
-                GameObject item1 = itemChilds1.GetChild(j).gameObject;
-                if (item1.name == "BtnIcon")
+                GameObject child = slot.GetChild(j).gameObject;
+                if (child.name == "BtnIcon")
                 {
                     if (DBStore.instance.ItemDic()[mItemID].ItemType == 5)
                     {
-                        mItemIcon = Game.GetResourceManager().GetIconByKey(item1, mItemID, IconType.GemIcon, 8, IconSize.Fine);
+                        mItemIcon = Game.GetResourceManager().GetIconByKey(child, mItemID, IconType.GemIcon, 8, IconSize.Fine);
                     }
                     else
                     {
-                        mItemIcon = Game.GetResourceManager().GetIconByKey(item1, mItemID, IconType.ItemIcon, 8, IconSize.Fine);
+                        mItemIcon = Game.GetResourceManager().GetIconByKey(child, mItemID, IconType.ItemIcon, 8, IconSize.Fine);
                     }
-                    aLevel = true;
+                    iconFound = true;
                 }
             }
             // When no "BtnIcon" child exists, a null parent is passed so the resource manager
             // creates a new icon. The icon is then reparented below.
-            if (!aLevel)
+            if (!iconFound)
             {
                 if (DBStore.instance.ItemDic()[mItemID].ItemType == 5)
                 {
@@ -1082,20 +1082,20 @@ public class HRSceneVIPWndComponent : MonoBehaviour
             int mItemID = DBStore.instance.DropboxDic()[mVIPGiftDic[mNowData.Level].FreeGiftID].Items[i].id;
             int mItemNum = DBStore.instance.DropboxDic()[mVIPGiftDic[mNowData.Level].FreeGiftID].Items[i].count;
 
-            bool aLevel = false;
+            bool iconFound = false;
             GameObject mItemIcon = null;
             //设置物品数量
-            Transform itemChilds1 = mRewardList2[i].transform;
-            for (int j = 0; j < itemChilds1.childCount; j++)
+            Transform slot = mRewardList2[i].transform;
+            for (int j = 0; j < slot.childCount; j++)
             {
-                GameObject item1 = itemChilds1.GetChild(j).gameObject;
-                if (item1.name == "BtnIcon")
+                GameObject child = slot.GetChild(j).gameObject;
+                if (child.name == "BtnIcon")
                 {
-                    mItemIcon = Game.GetResourceManager().GetIconByKey(item1, mItemID, IconType.ItemIcon, 8, IconSize.Fine);
-                    aLevel = true;
+                    mItemIcon = Game.GetResourceManager().GetIconByKey(child, mItemID, IconType.ItemIcon, 8, IconSize.Fine);
+                    iconFound = true;
                 }
             }
-            if (!aLevel)
+            if (!iconFound)
             {
                 mItemIcon = Game.GetResourceManager().GetIconByKey(mItemIcon, mItemID, IconType.ItemIcon, 8, IconSize.Fine);
             }
@@ -1202,20 +1202,20 @@ public class HRSceneVIPWndComponent : MonoBehaviour
             mNameLab.text = string.Format("[b]{0}", Game.GetLanguageByKey(DBStore.instance.ItemDic()[mItemID].ItemName));
             PlayerShopWnd.AddColourWithLabel(mNameLab, mItemID);
 
-            bool aLevel = false;
+            bool iconFound = false;
             GameObject mItemIcon = null;
             //设置物品数量
-            Transform itemChilds1 = mRewardList1[i].transform;
-            for (int j = 0; j < itemChilds1.childCount; j++)
+            Transform slot = mRewardList1[i].transform;
+            for (int j = 0; j < slot.childCount; j++)
             {
-                GameObject item1 = itemChilds1.GetChild(j).gameObject;
-                if (item1.name == "BtnIcon")
+                GameObject child = slot.GetChild(j).gameObject;
+                if (child.name == "BtnIcon")
                 {
-                    mItemIcon = Game.GetResourceManager().GetIconByKey(item1, mItemID, IconType.ItemIcon, 8, IconSize.Fine);
-                    aLevel = true;
+                    mItemIcon = Game.GetResourceManager().GetIconByKey(child, mItemID, IconType.ItemIcon, 8, IconSize.Fine);
+                    iconFound = true;
                 }
             }
-            if (!aLevel)
+            if (!iconFound)
             {
                 mItemIcon = Game.GetResourceManager().GetIconByKey(mItemIcon, mItemID, IconType.ItemIcon, 8, IconSize.Fine);
             }
@@ -1380,10 +1380,10 @@ public class HRSceneVIPWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("Buy"))
         {
             AudioSource audio = Game.GetAudioManager().PlayUIAudio(1001, 0);
-            int num1 = 0;
+            int vipLevel = 0;
             // The parent's name is taken as the VIP level. A name that is not a number gives 0.
-            int.TryParse(clickBtn.transform.parent.name, out num1);
-            ChooseVIP = num1;
+            int.TryParse(clickBtn.transform.parent.name, out vipLevel);
+            ChooseVIP = vipLevel;
             InitDataSoHard(ChooseVIP, true);
         }
         else if (clickBtn.name.Equals("BtnGoToCharge"))//充值
@@ -1506,14 +1506,14 @@ public class HRSceneVIPWndComponent : MonoBehaviour
         //领取当日资源
         else if (clickBtn.name.Equals("GetDayGift"))
         {
-            int num = 0;
+            int vipLevel = 0;
             // The level is taken from the name of the item's grandparent.
-            int.TryParse(clickBtn.transform.parent.parent.name, out num);
+            int.TryParse(clickBtn.transform.parent.parent.name, out vipLevel);
             VIPProxy _VIPProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
             if (_VIPProxy != null)
             {
                 AudioSource audio = Game.GetAudioManager().PlayUIAudio(1001, 0);
-                _VIPProxy.SendGetDayVIPDatas(num, clickBtn.transform.parent.gameObject);
+                _VIPProxy.SendGetDayVIPDatas(vipLevel, clickBtn.transform.parent.gameObject);
             }
 
         }
