@@ -94,11 +94,11 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
 		// was passed as the row count.
 		NGTFriend roleShow = mNGTFriendList[index];
 		UISprite iconSpr = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon1");
-		UILabel text = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Name");
-		UILabel text2 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "ID");
+		UILabel nameLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Name");
+		UILabel idLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "ID");
 		SetPic(iconSpr.gameObject, roleShow.avatar, 20);
-		text.text = string.Format("[b]{0}", roleShow.idnm.name);
-		text2.text = string.Format("[b]Id:{0}", roleShow.idnm.uid);
+		nameLabel.text = string.Format("[b]{0}", roleShow.idnm.name);
+		idLabel.text = string.Format("[b]Id:{0}", roleShow.idnm.uid);
 	}
 	//刷新item数据
 	void InitItemDataMainfind(GameObject item, int index)
@@ -112,11 +112,11 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
 		}
 		RoleShowInfo roleShow = mRankProxy.mChatRoleShowInfo;
 		UISprite iconSpr = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon1");
-		UILabel text = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Name");
-		UILabel text2 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "ID");
+		UILabel nameLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Name");
+		UILabel idLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "ID");
 		SetPic(iconSpr.gameObject, roleShow.avatarId, 20);
-		text.text = string.Format("[b]{0}", roleShow.roleName);
-		text2.text = string.Format("[b]Id:{0}", roleShow.roleId);
+		nameLabel.text = string.Format("[b]{0}", roleShow.roleName);
+		idLabel.text = string.Format("[b]Id:{0}", roleShow.roleId);
 	}
 
 
@@ -124,29 +124,29 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
     /// Reuses an existing "BtnIcon" child when there is one, so refilling a recycled row does not
     /// stack new icons.
     /// </summary>
-    private GameObject SetPic(GameObject objs, uint id, int ph)
+    private GameObject SetPic(GameObject parent, uint id, int depth)
     {
-        bool flag = false;
+        bool reused = false;
         GameObject iconObject=null;
-        for (int i=0;i< objs.transform.childCount;i++)
+        for (int i=0;i< parent.transform.childCount;i++)
         {
-            GameObject go = objs.transform.GetChild(i).gameObject;
+            GameObject go = parent.transform.GetChild(i).gameObject;
             {
 
                 if (go.name == "BtnIcon")
                 {
-                    iconObject = Game.GetResourceManager().GetIconByKey(go, (int)id, IconType.HeroIcon, ph, IconSize.Thick);
-                    flag = true;
+                    iconObject = Game.GetResourceManager().GetIconByKey(go, (int)id, IconType.HeroIcon, depth, IconSize.Thick);
+                    reused = true;
                 }
             }
         }
-        if (!flag)
+        if (!reused)
         {
             // No existing icon was found, so iconObject is still null here and the resource
             // manager is asked to create one.
-            iconObject = Game.GetResourceManager().GetIconByKey(iconObject, (int)id, IconType.HeroIcon, ph, IconSize.Thick);
+            iconObject = Game.GetResourceManager().GetIconByKey(iconObject, (int)id, IconType.HeroIcon, depth, IconSize.Thick);
         }
-        iconObject.transform.parent = objs.transform;
+        iconObject.transform.parent = parent.transform;
         iconObject.transform.localPosition = Vector3.zero;
         iconObject.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
         iconObject.name = "BtnIcon";
