@@ -77,7 +77,7 @@ public class GuildLogWnd : MonoBehaviour
     private string SetLogText(GuildProxy.LeagueLog data)
     {
         string logText = string.Empty;
-        string text=string.Empty;
+        string itemLink=string.Empty;
         GuildLog logData=DBStore.instance.getGuildLog((int)data.type);
         switch (data.type)
         {
@@ -119,7 +119,7 @@ public class GuildLogWnd : MonoBehaviour
                 SanGuo.DB.Item itemInfo1 = DBStore.instance.getItem((int)data.params2);
                 if (itemInfo1 != null)
                 {
-                    text = string.Format("[url={0}]{1}", (int)data.params2, Game.GetLanguageByKey(itemInfo1.ItemName));
+                    itemLink = string.Format("[url={0}]{1}", (int)data.params2, Game.GetLanguageByKey(itemInfo1.ItemName));
                     logText = Game.GetLanguageByKey(DBStore.instance.getGuildLog((int)data.type).Language, Game.GetLanguageByKey(DBStore.instance.getGuildChapter((int)data.params1).Name), Game.GetLanguageByKey(itemInfo1.ItemName), data.params3);
                 }
                 break;
@@ -128,7 +128,7 @@ public class GuildLogWnd : MonoBehaviour
                 SanGuo.DB.Item itemInfo2 = DBStore.instance.getItem((int)data.params1);
                 if (itemInfo2 != null)
                 {
-                    text = string.Format("[url={0}]{1}", (int)data.params1, Game.GetLanguageByKey(itemInfo2.ItemName));
+                    itemLink = string.Format("[url={0}]{1}", (int)data.params1, Game.GetLanguageByKey(itemInfo2.ItemName));
                     logText = Game.GetLanguageByKey(DBStore.instance.getGuildLog((int)data.type).Language, Game.GetLanguageByKey(itemInfo2.ItemName), data.params2);
                 }
                 break;
@@ -155,7 +155,7 @@ public class GuildLogWnd : MonoBehaviour
                 }
                 if (itemInfo3 != null)
                 {
-                    text = string.Format("[url={0}]{1}", (int)data.params2, Game.GetLanguageByKey(itemInfo3.ItemName));
+                    itemLink = string.Format("[url={0}]{1}", (int)data.params2, Game.GetLanguageByKey(itemInfo3.ItemName));
                     logText = Game.GetLanguageByKey(DBStore.instance.getGuildLog((int)data.type).Language, data.params2, Game.GetLanguageByKey(itemInfo3.ItemName), uidName);
                 }
                 break;
@@ -180,17 +180,17 @@ public class GuildLogWnd : MonoBehaviour
         UILabel label = go.GetComponent<UILabel>();
         if (label != null)
         {
-            string s = label.GetUrlAtPosition(UICamera.lastHit.point);
-            if (!CommonDefine.StringNull(s))
+            string url = label.GetUrlAtPosition(UICamera.lastHit.point);
+            if (!CommonDefine.StringNull(url))
             {
-                int num = 0;
-                int.TryParse(s, out num);
+                int itemId = 0;
+                int.TryParse(url, out itemId);
                 VIPProxy vIPProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(VIPProxy.NAME)
                         as VIPProxy;
                 if (vIPProxy != null)
                 {
                     Game.GetAudioManager().PlayUIAudio(1001, 0f);
-                    vIPProxy.OpenTipById(num);
+                    vIPProxy.OpenTipById(itemId);
                 }
             }
         }
@@ -218,7 +218,7 @@ public class GuildLogWnd : MonoBehaviour
     void InitHeroData(GameObject item, int index)
     {
         item.name = index.ToString();
-        Transform list = item.GetComponent<Transform>();
+        Transform itemTransform = item.GetComponent<Transform>();
         LogData data = logList[index];
         GameObject time = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Time").gameObject;
         GameObject nameLabel = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Name").gameObject;
