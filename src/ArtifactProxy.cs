@@ -1578,13 +1578,13 @@ public class ArtifactProxy : NetProxy
                     var equipBase = heroArtifactDic[artifactBase.ServerEquipInfo.qwEquipId];
                     foreach (var artifactBaseBag in bagArtufactDic.Values)
                     {
-                        var item1 = DBStore.instance.getItem(artifactBaseBag.ItemID);
-                        var item2 = DBStore.instance.getItem(equipBase.ItemID);
+                        var bagItem = DBStore.instance.getItem(artifactBaseBag.ItemID);
+                        var wornItem = DBStore.instance.getItem(equipBase.ItemID);
                         if (artifactBaseBag.Artifact.Type == equipBase.Artifact.Type && 
                             artifactBaseBag.Artifact.Career.Contains(recruitHero.HeroDB.Job) &&
-                            item1 != null && item2 != null)
+                            bagItem != null && wornItem != null)
                         {
-                            if (item1.ItemColor > item2.ItemColor)
+                            if (bagItem.ItemColor > wornItem.ItemColor)
                             {
                                 equipBase = artifactBaseBag;
                                 isAutoWear = true;
@@ -1592,7 +1592,7 @@ public class ArtifactProxy : NetProxy
                                 // compared once.
                                 continue;
                             }
-                            if (item1.ItemColor == item2.ItemColor)
+                            if (bagItem.ItemColor == wornItem.ItemColor)
                             {
                                 if (artifactBaseBag.AllProperty[CommonDefine.HeroProperty.Fight] > equipBase.AllProperty[CommonDefine.HeroProperty.Fight])
                                 {
@@ -1623,16 +1623,16 @@ public class ArtifactProxy : NetProxy
                             {
                                 if (bestEquipBase != null)
                                 {
-                                    var item1 = DBStore.instance.getItem(bestEquipBase.ItemID);
-                                    var item2 = DBStore.instance.getItem(artifactBaseBag.ItemID);
-                                    if (item1 != null && item2 != null)
+                                    var bestItem = DBStore.instance.getItem(bestEquipBase.ItemID);
+                                    var bagItem = DBStore.instance.getItem(artifactBaseBag.ItemID);
+                                    if (bestItem != null && bagItem != null)
                                     {
-                                        if (item2.ItemColor > item1.ItemColor)
+                                        if (bagItem.ItemColor > bestItem.ItemColor)
                                         {
                                             bestEquipBase = artifactBaseBag;
                                             continue;
                                         }
-                                        if (item1.ItemColor == item2.ItemColor)
+                                        if (bestItem.ItemColor == bagItem.ItemColor)
                                         {
                                             if (artifactBaseBag.AllProperty[CommonDefine.HeroProperty.Fight] >
                                                 bestEquipBase.AllProperty[CommonDefine.HeroProperty.Fight])
