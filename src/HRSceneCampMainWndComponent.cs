@@ -20,7 +20,7 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
     private CampProxy proxy;
     private PlayerProxy proxy1;
     private PlayerBaseInfo info = new PlayerBaseInfo();
-    private List<NGRoleScore> list1 = new List<NGRoleScore>();
+    private List<NGRoleScore> rankList = new List<NGRoleScore>();
     protected int mCampBtnType = 1;
     public PUIWrapContent CampShow;
     public bool DebugSign = true;
@@ -266,16 +266,16 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
         PublicFunction.DestoryTargeAllChildren(heroModel1);
         if (obj != null)
         {
-            GameObject gameObject = (UnityEngine.Object.Instantiate(obj) as GameObject);
-            float userData2 = gameObject.transform.localScale.x;
-            int num = 150000;
+            GameObject model = (UnityEngine.Object.Instantiate(obj) as GameObject);
+            float scaleX = model.transform.localScale.x;
+            int baseScale = 150000;
             // Worked example: for a prefab with scale x of 1, the result is 80 × 1 × 150000 /
             // 100000 × 1.5 = 180 on every axis.
-            float num2 = 80f * userData2 * num / 100000f * 1.5f;
-            gameObject.transform.parent = heroModel1.transform;
-            gameObject.transform.localRotation = new Quaternion(0f, 180f, 0f, 0f);
-            gameObject.transform.localScale = new Vector3(num2, num2, num2);
-            gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+            float scale = 80f * scaleX * baseScale / 100000f * 1.5f;
+            model.transform.parent = heroModel1.transform;
+            model.transform.localRotation = new Quaternion(0f, 180f, 0f, 0f);
+            model.transform.localScale = new Vector3(scale, scale, scale);
+            model.transform.localPosition = new Vector3(0f, 0f, 0f);
         }
     }
 
@@ -526,13 +526,13 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
     {
         mCampBtnType = id;
         Dictionary<uint, RoleShowInfo> shown = id == 1 ? proxy.mWeekDicInfo1 : proxy.mWeekDicInfo2;
-        list1 = (id == 1 ? proxy.mWeekListInfo1 : proxy.mWeekListInfo2).FindAll(x => shown.ContainsKey(x.roleId));
+        rankList = (id == 1 ? proxy.mWeekListInfo1 : proxy.mWeekListInfo2).FindAll(x => shown.ContainsKey(x.roleId));
         Rank = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "Rank").gameObject;
         Rank.SetActive(true);
         PUIWrapContent rankWrap = PublicFunction.GetComponentByLocalPath<PUIWrapContent>(Rank, "wrap");
-        rankWrap.maxNum = list1.Count;
+        rankWrap.maxNum = rankList.Count;
         rankWrap.updateItemCallback = InitItem1Data;
-        for (int i = 0; i < list1.Count; i++)
+        for (int i = 0; i < rankList.Count; i++)
         {
             InitItem1Data(PublicFunction.GetComponentByLocalPath<Transform>(rankWrap.gameObject, i.ToString()).gameObject, i);
         }
@@ -561,7 +561,7 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills one ranking row from list1[index]. mCampBtnType 1 uses the office list in
+    /// Fills one ranking row from rankList[index]. mCampBtnType 1 uses the office list in
     /// mWeekDicInfo1 and 2 uses the score list in mWeekDicInfo2. Both lookups throw if the role is
     /// missing from the dictionary.
     /// </summary>
@@ -589,14 +589,14 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
             TexRank.text = string.Empty;
             SprRank.enabled = true;
             ShowSprRankByOffice(SprRank, SprRankLab, index);
-            Label2.text = string.Format("[b][513B2D]{0}", proxy.mWeekDicInfo1[list1[index].roleId].roleName);
+            Label2.text = string.Format("[b][513B2D]{0}", proxy.mWeekDicInfo1[rankList[index].roleId].roleName);
             SprRank.MakePixelPerfect();
             Label3.text = null;
             SetIconByWeekDicInfo(proxy.mWeekDicInfo1, Label5, Icon, index);
 
-            if (proxy.mWeekDicInfo1[list1[index].roleId].leagueName != string.Empty)
+            if (proxy.mWeekDicInfo1[rankList[index].roleId].leagueName != string.Empty)
             {
-                Label4.text = string.Format("[b][8D7871]{1}[513B2D]{0}", proxy.mWeekDicInfo1[list1[index].roleId].leagueName, Game.GetLanguageByKey("IngameUI0018"));
+                Label4.text = string.Format("[b][8D7871]{1}[513B2D]{0}", proxy.mWeekDicInfo1[rankList[index].roleId].leagueName, Game.GetLanguageByKey("IngameUI0018"));
             }
             else
             {
@@ -607,15 +607,15 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
         {
             bg.enabled = true;
 
-            if (proxy.mWeekDicInfo2[list1[index].roleId].leagueName != string.Empty)
+            if (proxy.mWeekDicInfo2[rankList[index].roleId].leagueName != string.Empty)
             {
-                Label4.text = string.Format("[b][8D7871]{1}[513B2D]{0}", proxy.mWeekDicInfo2[list1[index].roleId].leagueName, Game.GetLanguageByKey("IngameUI0018"));
+                Label4.text = string.Format("[b][8D7871]{1}[513B2D]{0}", proxy.mWeekDicInfo2[rankList[index].roleId].leagueName, Game.GetLanguageByKey("IngameUI0018"));
             }
             else
             {
                 Label4.text = string.Format("[b][8D7871]{1}[513B2D]{0}", Game.GetLanguageByKey("CampUI00000016"), Game.GetLanguageByKey("IngameUI0018"));
             }
-            Label2.text = string.Format("[b][513B2D]{0}", proxy.mWeekDicInfo2[list1[index].roleId].roleName);
+            Label2.text = string.Format("[b][513B2D]{0}", proxy.mWeekDicInfo2[rankList[index].roleId].roleName);
 
             // The top three ranks show a medal sprite, such as SG_UI_BPVP_1 for index 0. Ranks
             // from 4 on show the number as text instead.
@@ -632,7 +632,7 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
                 SprRank.enabled = false;
             }
 
-            Label3.text = string.Format("[b]{0}", list1[index].score);
+            Label3.text = string.Format("[b]{0}", rankList[index].score);
             SetIconByWeekDicInfo(proxy.mWeekDicInfo2, Label5, Icon, index);
         }
         // Needs CampOfficeRankDic to hold key index + 1, and that rank's Office to be a key in
@@ -646,11 +646,11 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
     /// </summary>
     private void SetIconByWeekDicInfo(Dictionary<uint, RoleShowInfo> info, UILabel Label5, UISprite Icon, int index)
     {
-        if (info.ContainsKey(list1[index].roleId))
+        if (info.ContainsKey(rankList[index].roleId))
         {
-            Label5.text = string.Format("[b]{0}", info[list1[index].roleId].mainFormPower);
-            GameObject bi = InitIcon((int)info[list1[index].roleId].avatarId, Icon.gameObject, info[list1[index].roleId].campTitle);
-            bi.GetComponent<UIIconManager>().SetNewHeroLv(info[list1[index].roleId].level);
+            Label5.text = string.Format("[b]{0}", info[rankList[index].roleId].mainFormPower);
+            GameObject bi = InitIcon((int)info[rankList[index].roleId].avatarId, Icon.gameObject, info[rankList[index].roleId].campTitle);
+            bi.GetComponent<UIIconManager>().SetNewHeroLv(info[rankList[index].roleId].level);
             // Shrinks the holder to 0.7 and hides its own sprite, so only the hero icon under it
             // shows.
             Icon.transform.localScale = new Vector3(0.7f, 0.7f, 1);
@@ -658,7 +658,7 @@ public class HRSceneCampMainWndComponent : MonoBehaviour
         }
         else
         {
-            UnityEngine.Debug.LogWarning(list1[index].roleId);
+            UnityEngine.Debug.LogWarning(rankList[index].roleId);
         }
     }
 
