@@ -904,8 +904,8 @@ public class CampProxy : NetProxy
 				// entries lose 3. Clearing on camp join resets the list.
 				if(mTurnEventListInfo.Count >= 10)
 				{
-					int num = mTurnEventListInfo.Count;
-					for(int i=0;i<num-10;i++)
+					int count = mTurnEventListInfo.Count;
+					for(int i=0;i<count-10;i++)
 					{
 						mTurnEventListInfo.Remove(mTurnEventListInfo[0]);
 					}
@@ -1029,15 +1029,15 @@ public class CampProxy : NetProxy
 		
 	}
 
-	public void SendFightSelect(bool bol)
+	public void SendFightSelect(bool refresh)
 	{
-		byte flag = 0;
-		if(bol)
+		byte refreshFlag = 0;
+		if(refresh)
 		{
-			flag = 1;
+			refreshFlag = 1;
 		}
 		NGReqCampFightSelect info = new NGReqCampFightSelect ();
-		info.refresh = flag;
+		info.refresh = refreshFlag;
 
 		MemoryStream mem = CommonFunc.GetMSGStream (info);
 		Game.GetNetManager ().SendProtocolToGS (mem, (int)CMDGS.REQ_CAMP_FIGHT_SELECT, (int)EPacketPort.PORT_CS);
@@ -1139,8 +1139,8 @@ public class CampProxy : NetProxy
 				// Keeps the newest 8 records by dropping from the front.
 				if(mFightRecordListInfo.Count >= 8)
 				{
-					int num = mFightRecordListInfo.Count;
-					for(int i=0;i<num-8;i++)
+					int count = mFightRecordListInfo.Count;
+					for(int i=0;i<count-8;i++)
 					{
 						mFightRecordListInfo.Remove(mFightRecordListInfo[0]);
 					}
@@ -1203,8 +1203,8 @@ public class CampProxy : NetProxy
 
 				if(mFightRecordListInfo.Count >= 8)
 				{
-					int num = mFightRecordListInfo.Count;
-					for(int i=0;i<num-8;i++)
+					int count = mFightRecordListInfo.Count;
+					for(int i=0;i<count-8;i++)
 					{
 						mFightRecordListInfo.Remove(mFightRecordListInfo[0]);
 					}
