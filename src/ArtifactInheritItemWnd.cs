@@ -200,8 +200,8 @@ public class ArtifactInheritItemWnd : MonoBehaviour
     {
         // The template is found under the scroll view at "DisPar/AddDisItem"; that child must
         // exist or the next line throws.
-        Transform item1 = PublicFunction.GetComponentByLocalPath<Transform>(scrPan.gameObject, "DisPar/AddDisItem");
-        GameObject moveLabel = Instantiate(item1.gameObject) as GameObject;
+        Transform template = PublicFunction.GetComponentByLocalPath<Transform>(scrPan.gameObject, "DisPar/AddDisItem");
+        GameObject moveLabel = Instantiate(template.gameObject) as GameObject;
 
         UILabel lpName = PublicFunction.GetComponentByLocalPath<UILabel>(moveLabel, "PropertyName");
         UILabel lpVaule = PublicFunction.GetComponentByLocalPath<UILabel>(moveLabel, "PropertyValue");

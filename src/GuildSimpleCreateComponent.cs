@@ -30,16 +30,16 @@ public class GuildSimpleCreateComponent : MonoBehaviour
 		// handler.
 		List<EventDelegate> list = new List<EventDelegate>();
 		guildName.onChange = list;
-		EventDelegate da = new EventDelegate();
-		da.target = this;
-		da.methodName = "OnChange";
-		list.Add(da);
+		EventDelegate handler = new EventDelegate();
+		handler.target = this;
+		handler.methodName = "OnChange";
+		list.Add(handler);
 	}
 
     void OnChange()
     {
-        int num=0; 
-        int.TryParse(DBStore.instance.getGuildBase(44).Value, out num);
+        int maxNameLength=0; 
+        int.TryParse(DBStore.instance.getGuildBase(44).Value, out maxNameLength);
 
         // Only input the player is typing gets the warning; values set from code do not trigger
         // it.
@@ -48,7 +48,7 @@ public class GuildSimpleCreateComponent : MonoBehaviour
             int nameLength = guildName.value.Length;
             // This limit comes from guild table entry 44, but OnClickCreateGuild enforces
             // guildNameLen from the role name table, so the two can disagree.
-            if (nameLength > num )
+            if (nameLength > maxNameLength )
             {
                 tips.color = new Color(236 / 255f, 0, 0);
                 tips.text = Game.GetLanguageByKey("RoleInform0010");
