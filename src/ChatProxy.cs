@@ -456,49 +456,49 @@ public class ChatProxy : NetProxy
                     ChatProxy.TChatMsgLK temp = new TChatMsgLK();
                     temp.data = new TChatMsg();
                     temp.data.stime = msg.mTChatNotice[i].time;
-                    List<string> str = new List<string>();
+                    List<string> noticeArgs = new List<string>();
                     for (int j = 0; j < msg.mTChatNotice[i].@params.Count; j++)
                     {
                         // A zero parameter becomes an empty string, so the template shows nothing
                         // in that slot.
                         if (msg.mTChatNotice[i].@params[j] == 0)
                         {
-                            str.Add(System.String.Empty);
+                            noticeArgs.Add(System.String.Empty);
                         }
                         else if (msg.mTChatNotice[i].type == 11 && DBStore.instance.GuildChapterDic().ContainsKey((int)msg.mTChatNotice[i].@params[j]))
                         {
                             if (msg.mTChatNotice[i].@params[j] == 1)
                             {
-                                str.Add(Game.GetLanguageByKey("Code1000007"));
+                                noticeArgs.Add(Game.GetLanguageByKey("Code1000007"));
                             }
                             else if (msg.mTChatNotice[i].@params[j] == 2)
                             {
-                                str.Add(Game.GetLanguageByKey("Code1000008"));
+                                noticeArgs.Add(Game.GetLanguageByKey("Code1000008"));
                             }
                             else if (msg.mTChatNotice[i].@params[j] == 3)
                             {
-                                str.Add(Game.GetLanguageByKey("Code1000009"));
+                                noticeArgs.Add(Game.GetLanguageByKey("Code1000009"));
                             }
                             else if (msg.mTChatNotice[i].@params[j] == 4)
                             {
-                                str.Add(Game.GetLanguageByKey("Code1000010"));
+                                noticeArgs.Add(Game.GetLanguageByKey("Code1000010"));
                             }
                             else if (msg.mTChatNotice[i].@params[j] == 5)
                             {
-                                str.Add(Game.GetLanguageByKey("Code1000011"));
+                                noticeArgs.Add(Game.GetLanguageByKey("Code1000011"));
                             }
                             else if (msg.mTChatNotice[i].@params[j] == 6)
                             {
-                                str.Add(Game.GetLanguageByKey("Code1000012"));
+                                noticeArgs.Add(Game.GetLanguageByKey("Code1000012"));
                             }
                         }
                         else if (msg.mTChatNotice[i].type == 5 && DBStore.instance.HeroDic().ContainsKey((int)msg.mTChatNotice[i].@params[j]))
                         {
-                            str.Add(Game.GetLanguageByKey(DBStore.instance.HeroDic()[(int)msg.mTChatNotice[i].@params[j]].NameID));
+                            noticeArgs.Add(Game.GetLanguageByKey(DBStore.instance.HeroDic()[(int)msg.mTChatNotice[i].@params[j]].NameID));
                         }
                         else if (msg.mTChatNotice[i].type == 6 && DBStore.instance.EquipDic().ContainsKey((int)msg.mTChatNotice[i].@params[j]))
                         {
-                            str.Add(Game.GetLanguageByKey(DBStore.instance.EquipDic()[(int)msg.mTChatNotice[i].@params[j]].NameID));
+                            noticeArgs.Add(Game.GetLanguageByKey(DBStore.instance.EquipDic()[(int)msg.mTChatNotice[i].@params[j]].NameID));
                         }
                         else
                         {
@@ -508,20 +508,20 @@ public class ChatProxy : NetProxy
                             {
                                 string itemname = string.Format("【{0}】", Game.GetLanguageByKey(DBStore.instance.ItemDic()[(int)msg.mTChatNotice[i].@params[j]].ItemName));
                                 itemname = PlayerShopWnd.AddColourWithLabel(itemname, (int)msg.mTChatNotice[i].@params[j]);
-                                str.Add(string.Format("[url={0}]{1}[/url]", msg.mTChatNotice[i].@params[j], itemname));
+                                noticeArgs.Add(string.Format("[url={0}]{1}[/url]", msg.mTChatNotice[i].@params[j], itemname));
                             }
                             else if (msg.mTChatNotice[i].type == 30 && DBStore.instance.TeamChallengeMonsterDic().ContainsKey((int)msg.mTChatNotice[i].@params[j]))
                             {
-                                str.Add(string.Format(Game.GetLanguageByKey(DBStore.instance.TeamChallengeMonsterDic()[(int)msg.mTChatNotice[i].@params[j]].NameLanguageId), (object)DBStore.instance.TeamChallengeMonsterDic()[(int)msg.mTChatNotice[i].@params[j]].AvailableHeroNum));
+                                noticeArgs.Add(string.Format(Game.GetLanguageByKey(DBStore.instance.TeamChallengeMonsterDic()[(int)msg.mTChatNotice[i].@params[j]].NameLanguageId), (object)DBStore.instance.TeamChallengeMonsterDic()[(int)msg.mTChatNotice[i].@params[j]].AvailableHeroNum));
                             }
                             else if (msg.mTChatNotice[i].type == 31 && DBStore.instance.TeamChallengeMonsterDic().ContainsKey((int)msg.mTChatNotice[i].@params[j]))
                             {
-                                str.Add(string.Format(Game.GetLanguageByKey(DBStore.instance.TeamChallengeMonsterDic()[(int)msg.mTChatNotice[i].@params[j]].NameLanguageId), (object)DBStore.instance.TeamChallengeMonsterDic()[(int)msg.mTChatNotice[i].@params[j]].AvailableHeroNum));
+                                noticeArgs.Add(string.Format(Game.GetLanguageByKey(DBStore.instance.TeamChallengeMonsterDic()[(int)msg.mTChatNotice[i].@params[j]].NameLanguageId), (object)DBStore.instance.TeamChallengeMonsterDic()[(int)msg.mTChatNotice[i].@params[j]].AvailableHeroNum));
                             }
                             else
                             {
                                 // With no table match, the raw number is shown.
-                                str.Add(msg.mTChatNotice[i].@params[j].ToString());
+                                noticeArgs.Add(msg.mTChatNotice[i].@params[j].ToString());
                             }
                         }
                     }
@@ -530,16 +530,16 @@ public class ChatProxy : NetProxy
                     {
                         GunMain3 = true;
                         temp.Type = 998;
-                        // The template is given the name plus str[0] to str[3], so a notice needs
+                        // The template is given the name plus noticeArgs[0] to noticeArgs[3], so a notice needs
                         // at least four parameters or this throws.
-                        st = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name, str[0], str[1], str[2], str[3]);
+                        st = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name, noticeArgs[0], noticeArgs[1], noticeArgs[2], noticeArgs[3]);
                     }
                     else if (msg.mTChatNotice[i].type == 11)
                     {
                         GunMain3 = true;
                         // Type 11 is shown under the legion view as 999, and type 10 above as 998.
                         temp.Type = 999;
-                        st = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name, str[0], str[1], str[2], str[3]);
+                        st = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name, noticeArgs[0], noticeArgs[1], noticeArgs[2], noticeArgs[3]);
                     }
                     else
                     {
@@ -561,7 +561,7 @@ public class ChatProxy : NetProxy
                             return;
                         }
                         temp.Type = DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Channel;		// 频道
-                        st = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name, str[0], str[1], str[2], str[3]);
+                        st = string.Format(Game.GetLanguageByKey(DBStore.instance.ChatNoticeDic()[(int)msg.mTChatNotice[i].type].Content), msg.mTChatNotice[i].name, noticeArgs[0], noticeArgs[1], noticeArgs[2], noticeArgs[3]);
                     }
                     temp.data.text = st;
                     temp.bol = false;
@@ -592,8 +592,8 @@ public class ChatProxy : NetProxy
             {
                 STMsgNotice msg = new STMsgNotice();
                 CommonFunc.ReadMSGByStream<STMsgNotice>(msg, data.buf);
-                string[] str = msg.name.Split(':');
-                List<string> name = new List<string>(str);
+                string[] fields = msg.name.Split(':');
+                List<string> name = new List<string>(fields);
                 // Four empty strings are appended so that name[0] to name[3] always exist, even
                 // when the server sends fewer fields.
                 name.Add(System.String.Empty);
