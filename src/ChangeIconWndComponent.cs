@@ -148,22 +148,22 @@ public class ChangeIconWndComponent : MonoBehaviour
         TestsWrap = wrap;
         EachTypeNumT = TestsWrap.EachPageNum;
         EachTypeSpacingT = TestsWrap.EachPageSpacing;
-        int num = 0;
+        int rowCount = 0;
         if (Long2 <= EachTypeNumT && Long2 > 0)
-            num++;
+            rowCount++;
         else if (Long2 % EachTypeNumT == 0)
-            num += Long2 / EachTypeNumT;
+            rowCount += Long2 / EachTypeNumT;
         else
-            num += (Long2 + (EachTypeNumT - Long2 % EachTypeNumT)) / EachTypeNumT;
-        if (num == 0)
-            num++;
+            rowCount += (Long2 + (EachTypeNumT - Long2 % EachTypeNumT)) / EachTypeNumT;
+        if (rowCount == 0)
+            rowCount++;
         if (Long1 <= EachTypeNumT && Long1 > 0)
-            num++;
+            rowCount++;
         else if (Long1 % EachTypeNumT == 0)
-            num += Long1 / EachTypeNumT;
+            rowCount += Long1 / EachTypeNumT;
         else
-            num += (Long1 + (EachTypeNumT - Long1 % EachTypeNumT)) / EachTypeNumT;
-        TestsWrap.maxNum = num;
+            rowCount += (Long1 + (EachTypeNumT - Long1 % EachTypeNumT)) / EachTypeNumT;
+        TestsWrap.maxNum = rowCount;
         TestsWrap.first = 0.4f;
         TestsWrap.updateItemCallback=InitItemDataMainTest;
         TestsWrap.Reset(false);
