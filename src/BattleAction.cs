@@ -848,29 +848,29 @@ public class BattleAction {
         string[] strs = assetInfoString.Split('-');
         if (strs.Length > 1)
         {
-            string str1 = strs[0];
-            string str2 = strs[1];
+            string wordId = strs[0];
+            string figurePrefix = strs[1];
             ShowFigureAction showFig = new ShowFigureAction();
             showFig.actorId = actorId;
             showFig.figure = changeVal;
             showFig.showSgn = showSgnBeforeFigure;
             showFig.sgnBeforeZero = sgnBeforeZero;
             showFig.showPercent = showPercent;
-            showFig.figurePrefix = str2;
+            showFig.figurePrefix = figurePrefix;
             showFig.flyWordStyle = flyWordStyle;
             showFig.isForever = false;
             showFig.isQueuedShow = isQueuedShow;
             showFig.queuePriority = queuePriority;
             showFig.queueId = queueId;
             showFig.gradientColorType = gradientColorType;
-            int len = str1.Length;
+            int len = wordId.Length;
             // A trailing "_d" or "_u" on the word id picks a "Down" or "Up" suffix word. Any other
             // ending has no suffix.
-            if (str1.Length > 2 && str1[len - 2] == '_')
+            if (wordId.Length > 2 && wordId[len - 2] == '_')
             {
-                if (str1[len - 1] == 'd' || str1[len - 1] == 'u')
+                if (wordId[len - 1] == 'd' || wordId[len - 1] == 'u')
                 {
-                    if (str1[len - 1] == 'd')
+                    if (wordId[len - 1] == 'd')
                     {
                         showFig.postWordId = "Down";
                     }
@@ -878,13 +878,13 @@ public class BattleAction {
                     {
                         showFig.postWordId = "Up";
                     }
-                    showFig.preWordId = str1;
+                    showFig.preWordId = wordId;
                     rootEvt.AddTriggeredAction(showFig);
                     return showFig.GetEndEvent();
                 }
             }
             showFig.postWordId = string.Empty;
-            showFig.preWordId = str1;
+            showFig.preWordId = wordId;
             rootEvt.AddTriggeredAction(showFig);
             return showFig.GetEndEvent();
         }
@@ -905,35 +905,35 @@ public class BattleAction {
     }
 
     /// <summary>
-    /// Same as CreateFlyWordAction1, except that the figure form starts flo seconds after rootEvt.
-    /// The special-text form ignores flo.
+    /// Same as CreateFlyWordAction1, except that the figure form starts delay seconds after rootEvt.
+    /// The special-text form ignores delay.
     /// </summary>
-    public Event CreateFlyWordAction(Event rootEvt, int actorId, string assetInfoString, int changeVal, bool showSgnBeforeFigure, SgnBeforeZero sgnBeforeZero, string flyWordStyle, bool isQueuedShow, int queueId, int queuePriority, FlyWorldGradientType gradientColorType, bool showPercent = false,float flo = 0)
+    public Event CreateFlyWordAction(Event rootEvt, int actorId, string assetInfoString, int changeVal, bool showSgnBeforeFigure, SgnBeforeZero sgnBeforeZero, string flyWordStyle, bool isQueuedShow, int queueId, int queuePriority, FlyWorldGradientType gradientColorType, bool showPercent = false,float delay = 0)
     {
         string[] strs = assetInfoString.Split('-');
         if (strs.Length > 1)
         {
-            string str1 = strs[0];
-            string str2 = strs[1];
+            string wordId = strs[0];
+            string figurePrefix = strs[1];
             ShowFigureAction showFig = new ShowFigureAction();
             showFig.actorId = actorId;
             showFig.figure = changeVal;
             showFig.showSgn = showSgnBeforeFigure;
             showFig.sgnBeforeZero = sgnBeforeZero;
             showFig.showPercent = showPercent;
-            showFig.figurePrefix = str2;
+            showFig.figurePrefix = figurePrefix;
             showFig.flyWordStyle = flyWordStyle;
             showFig.isForever = false;
             showFig.isQueuedShow = isQueuedShow;
             showFig.queuePriority = queuePriority;
             showFig.queueId = queueId;
             showFig.gradientColorType = gradientColorType;
-            int len = str1.Length;
-            if (str1.Length > 2 && str1[len - 2] == '_')
+            int len = wordId.Length;
+            if (wordId.Length > 2 && wordId[len - 2] == '_')
             {
-                if (str1[len - 1] == 'd' || str1[len - 1] == 'u')
+                if (wordId[len - 1] == 'd' || wordId[len - 1] == 'u')
                 {
-                    if (str1[len - 1] == 'd')
+                    if (wordId[len - 1] == 'd')
                     {
                         showFig.postWordId = "Down";
                     }
@@ -941,14 +941,14 @@ public class BattleAction {
                     {
                         showFig.postWordId = "Up";
                     }
-                    showFig.preWordId = str1;
-                    rootEvt.AddTriggeredAction(showFig, flo, true);
+                    showFig.preWordId = wordId;
+                    rootEvt.AddTriggeredAction(showFig, delay, true);
                     return showFig.GetEndEvent();
                 }
             }
             showFig.postWordId = string.Empty;
-            showFig.preWordId = str1;
-            rootEvt.AddTriggeredAction(showFig, flo, true);
+            showFig.preWordId = wordId;
+            rootEvt.AddTriggeredAction(showFig, delay, true);
             return showFig.GetEndEvent();
         }
         else
