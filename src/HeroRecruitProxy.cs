@@ -240,32 +240,32 @@ public class HeroRecruitProxy : NetProxy
                 // at a time against the next listed award. The comparer subtracts unsigned values
                 // and casts to int, which gives the right sign while ranks stay below 2^31.
                 info.rankaward.Sort((a, b) => SortRankawardList((TLegendRankAward)a, (TLegendRankAward)b));
-                int num = 0;
+                int listedIndex = 0;
                 // Expands the sorted award table into one entry per rank from 1 to the highest
                 // listed rank, so rankAward[rank - 1] is the award for that rank. Example: awards
                 // listed for ranks 1, 3 and 10 give ten entries, where ranks 2 and 4 to 9 reuse
                 // the award of the nearest listed rank above them.
                 for (int i = 0; i < info.rankaward[info.rankaward.Count - 1].rank; i++)
                 {
-                    // num only advances while another listed award exists, so once the last listed
-                    // rank is matched the loop has already reached its end.
-                    if (i + 1 == (int)info.rankaward[num].rank)
+                    // listedIndex only advances while another listed award exists, so once the
+                    // last listed rank is matched the loop has already reached its end.
+                    if (i + 1 == (int)info.rankaward[listedIndex].rank)
                     {
-                        rankAward.Add(info.rankaward[num]);
-                        if (num + 1 < info.rankaward.Count)
+                        rankAward.Add(info.rankaward[listedIndex]);
+                        if (listedIndex + 1 < info.rankaward.Count)
                         {
-                            num++;
+                            listedIndex++;
                         }
                     }
                     else
                     {
-                        // The new object is replaced straight away; ac then refers to the earlier
+                        // The new object is replaced straight away; award then refers to the earlier
                         // listed award itself, so setting its rank also changes that entry in
                         // info.rankaward and the entry already added to rankAward.
-                        TLegendRankAward ac = new TLegendRankAward();
-                        ac = info.rankaward[num - 1];
-                        ac.rank = (uint)(i + 1);
-                        rankAward.Add(ac);
+                        TLegendRankAward award = new TLegendRankAward();
+                        award = info.rankaward[listedIndex - 1];
+                        award.rank = (uint)(i + 1);
+                        rankAward.Add(award);
                     }
                 }
                 activeTotalPickCount = (int)info.totalPickCount;
@@ -413,7 +413,7 @@ public class HeroRecruitProxy : NetProxy
 
     public int CheckRecruitUpdate()
     {
-        int num = 0;
+        int readyCount = 0;
         if (heroRecInfo != null)
         {
             if (isRecData == true)
@@ -422,11 +422,11 @@ public class HeroRecruitProxy : NetProxy
                 // reply to have been handled.
                 if (heroRecInfo.last_time == 0)
                 {
-                    num++;
+                    readyCount++;
                 }
             }
         }
-        return num;
+        return readyCount;
     }
 
     public static void SendReqRecruit(int ten)
