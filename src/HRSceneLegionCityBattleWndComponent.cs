@@ -588,31 +588,31 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
     /// Reuses an existing BtnIcon child if one is present, so repeated refreshes of a row update a
     /// single icon.
     /// </summary>
-    GameObject SetPic(GameObject objs, int id, int ph)
+    GameObject SetPic(GameObject parent, int id, int depth)
     {
-        bool flag = false;
-        GameObject Pic = null;
-        Transform child = objs.transform;
-        for (int i = 0; i < child.childCount; i++)
+        bool reused = false;
+        GameObject icon = null;
+        Transform parentTransform = parent.transform;
+        for (int i = 0; i < parentTransform.childCount; i++)
         {
-            GameObject item = child.GetChild(i).gameObject;
+            GameObject item = parentTransform.GetChild(i).gameObject;
             if (item.name == "BtnIcon")
             {
-                Pic = Game.GetResourceManager().GetIconByKey(item, id, IconType.HeroIcon, ph, IconSize.Thick);
-                flag = true;
+                icon = Game.GetResourceManager().GetIconByKey(item, id, IconType.HeroIcon, depth, IconSize.Thick);
+                reused = true;
             }
         }
-        if (!flag)
+        if (!reused)
         {
-            Pic = Game.GetResourceManager().GetIconByKey(Pic, id, IconType.HeroIcon, ph, IconSize.Thick);
+            icon = Game.GetResourceManager().GetIconByKey(icon, id, IconType.HeroIcon, depth, IconSize.Thick);
         }
-        Pic.transform.parent = objs.transform;
-        Pic.transform.localPosition = new Vector3(0, 0, 0);
-        Pic.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-        Pic.name = "BtnIcon";
+        icon.transform.parent = parent.transform;
+        icon.transform.localPosition = new Vector3(0, 0, 0);
+        icon.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+        icon.name = "BtnIcon";
         // The icon's collider is turned off so clicks fall through to the row's own buttons.
-        Pic.GetComponent<BoxCollider>().enabled = false;
-        return Pic;
+        icon.GetComponent<BoxCollider>().enabled = false;
+        return icon;
     }
     void LateUpdate()
     {
