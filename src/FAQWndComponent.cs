@@ -131,9 +131,9 @@ public class FAQWndComponent : MonoBehaviour
 	{
 		for (int i = 0; i < itemCount; i++)
 		{
-			GameObject obj1 = grid.GetChild(i).gameObject;
-			obj1.GetComponent<UISprite>().spriteName = spriteNameList[i];
-			obj1.transform.GetChild(0).GetComponent<UILabel>().text = NameList[i];
+			GameObject entry = grid.GetChild(i).gameObject;
+			entry.GetComponent<UISprite>().spriteName = spriteNameList[i];
+			entry.transform.GetChild(0).GetComponent<UILabel>().text = NameList[i];
 		}
     }
 }

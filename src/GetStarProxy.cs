@@ -233,12 +233,12 @@ public class GetStarProxy : NetProxy
 		{
 			NGAckGetStarBaseInfo nGAckGetStarBaseInfo = new NGAckGetStarBaseInfo();
 			CommonFunc.ReadMSGByStream(nGAckGetStarBaseInfo, data.buf);
-			bool flag = false;
+			bool firstReply = false;
 			// Recorded before mGetStarBaseInfo is overwritten, so the dead-monster seeding below
 			// happens only on the first reply.
 			if (mGetStarBaseInfo == null)
 			{
-				flag = true;
+				firstReply = true;
 			}
 			mGetStarBaseInfo = nGAckGetStarBaseInfo;
 			mTowerAwardList.Clear();
@@ -271,7 +271,7 @@ public class GetStarProxy : NetProxy
 			}
 			// Sorts monsters by ascending id.
 			mGetStarBaseInfo.vecMonster.Sort(CompareList);
-			if (flag)
+			if (firstReply)
 			{
 				for (int k = 0; k < mGetStarBaseInfo.vecMonster.Count; k++)
 				{

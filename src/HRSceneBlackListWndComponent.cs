@@ -121,11 +121,11 @@ public class HRSceneBlackListWndComponent : MonoBehaviour
         else if (clickBtn.name.Equals("Buy"))
         {
             Game.GetAudioManager().PlayUIAudio(1001);//按钮-点击
-            int num = 0;
+            int row = 0;
             // The row index comes from the parent object's name; a name that isn't a number parses
             // to 0 and unblocks the first user.
-            int.TryParse(clickBtn.transform.parent.gameObject.name, out num);
-            proxy.SendReqDelBlack(mBlackNameList[num].id);
+            int.TryParse(clickBtn.transform.parent.gameObject.name, out row);
+            proxy.SendReqDelBlack(mBlackNameList[row].id);
             // The success message shows straight away, before the server replies.
             Facade.Instance.SendNotification(NotifyConst.UI_MESSAGE, Game.GetLanguageByKey("CharUI1000019"));//已移出黑名单列表
         }
