@@ -73,17 +73,17 @@ public class BattleHeroExpProgress : MonoBehaviour {
 						curLoopCount --;
 						// The level shown after each wrap: curLevel 10 with loopCount 3 gives 11,
 						// 12, 13.
-						int num = curLevel + loopCount - curLoopCount;
+						int shownLevel = curLevel + loopCount - curLoopCount;
                         //iconObj
                         if (iconObj != null)
                         {
-                            iconObj.GetComponent<UIIconManager>().SetNewHeroLv(num);
+                            iconObj.GetComponent<UIIconManager>().SetNewHeroLv(shownLevel);
                         }
 
                         if (mIsLeader && mExpInfo != null)
                         {
                             //局部修改leaderLVLabel
-                            leaderLVLabel.text = string.Format("[b]{0}", num);
+                            leaderLVLabel.text = string.Format("[b]{0}", shownLevel);
 
                             //弹出升级提示
                             if (mPveResultComp != null)

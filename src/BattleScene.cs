@@ -791,12 +791,12 @@ public class BattleScene : SceneBase
             bdc.fightMusicId = _getFightSceneMusicID();
             // Per-user key, so each account on the device gets the speed-button guide once. It
             // starts at 0; 1 means already guided.
-            string str1 = playerProxy.playerBaseInfo.userID + "hasGuidedSpeedBtn";
-            if (!PlayerPrefs.HasKey(str1))
+            string guideKey = playerProxy.playerBaseInfo.userID + "hasGuidedSpeedBtn";
+            if (!PlayerPrefs.HasKey(guideKey))
             {
-                PlayerPrefs.SetInt(str1, 0);
+                PlayerPrefs.SetInt(guideKey, 0);
             }
-            int hasGuidedSpeedBtn = PlayerPrefs.GetInt(str1);
+            int hasGuidedSpeedBtn = PlayerPrefs.GetInt(guideKey);
             if (hasGuidedSpeedBtn == 1)
             {
                 bdc.guideSpeedBtn = false;
