@@ -29,13 +29,13 @@ public class EmbattleFormationPos : MonoBehaviour
 	}
 
 	List<TweenAlpha> efflist = new List<TweenAlpha>();
-	float num = 0;
+	float flashesLeft = 0;
 	/// <summary>
 	/// time is the number of flashes, not seconds. Each flash fades in over 0.1s and out over the
 	/// next 0.1s, so EffOne(3) gives three flashes lasting about 0.6s.
 	/// </summary>
 	public void EffOne(float time){
-		num = time;
+		flashesLeft = time;
 		// Tweens from an earlier call are destroyed first so that a restart does not stack a
 		// second set of alpha tweens on eff.
 		for(int i=0;i<efflist.Count;i++){
@@ -58,14 +58,14 @@ public class EmbattleFormationPos : MonoBehaviour
 		efflist.Add(tAlpha1);
 	}
 	public void EffOver(){
-		// When num reaches 0, the tweens are cleared and nothing new is added, so eff is left at
-		// alpha 0.
-		num--;
+		// When flashesLeft reaches 0, the tweens are cleared and nothing new is added, so eff is
+		// left at alpha 0.
+		flashesLeft--;
 		for(int i=0;i<efflist.Count;i++){
 			Destroy(efflist[i]);
 		}
 		efflist.Clear();
-		if(num>0){
+		if(flashesLeft>0){
 			TweenAlpha tAlpha = eff.AddComponent<TweenAlpha>();
 			tAlpha.to = 1f;
 			tAlpha.from = 0f;
