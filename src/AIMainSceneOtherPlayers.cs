@@ -113,16 +113,16 @@ public class AIMainSceneOtherPlayers: MonoBehaviour {
 		if(obj!= null)
 		{
 			transform.localEulerAngles = new Vector3(0,UnityEngine.Random.Range(0,360),0);
-			GameObject obj1 = GameObject.Instantiate(obj) as GameObject;
-			float modelScale = obj1.transform.localScale.x;
-			obj1.transform.parent = heroModel1.transform;
-			obj1.transform.localEulerAngles = new Vector3(0,0,0);
+			GameObject model = GameObject.Instantiate(obj) as GameObject;
+			float modelScale = model.transform.localScale.x;
+			model.transform.parent = heroModel1.transform;
+			model.transform.localEulerAngles = new Vector3(0,0,0);
 			// The scale is forced to 1.2 whatever the prefab's own scale was, so modelScale has no
 			// effect on the result.
-			obj1.transform.localScale = new Vector3(1.2f,1.2f,1.2f);
-			obj1.transform.localPosition = new Vector3(0,0,0);
+			model.transform.localScale = new Vector3(1.2f,1.2f,1.2f);
+			model.transform.localPosition = new Vector3(0,0,0);
 			
-			heroModel = obj1;
+			heroModel = model;
 
 			//找到模型上的所有贴图
 			Renderer[] tempRenders = heroModel.gameObject.GetComponentsInChildren<Renderer>(true);

@@ -144,18 +144,18 @@ public class ArtifactStarWnd : MonoBehaviour
                 go.transform.parent = iconPar1.transform;
                 go.transform.localScale = Vector3.one;
                 go.transform.localPosition = Vector3.zero;
-                UILabel num = iconPar1.GetComponentByLocalPath<UILabel>("Num");
-                num.text = string.Format("[b]{0}/{1}",
+                UILabel countLabel = iconPar1.GetComponentByLocalPath<UILabel>("Num");
+                countLabel.text = string.Format("[b]{0}/{1}",
                     playerBagProxy.GetItemCountByID(tmpDbInfo.CostItem2[0].id), tmpDbInfo.CostItem2[0].count);
                 // Enough items shows the normal brown text; a shortage shows red. The silver cost
                 // below uses the same color rule.
                 if (playerBagProxy.GetItemCountByID(tmpDbInfo.CostItem2[0].id) >= tmpDbInfo.CostItem2[0].count)
                 {
-                    num.color = new Color32(89, 65, 49, 255);
+                    countLabel.color = new Color32(89, 65, 49, 255);
                 }
                 else
                 {
-                    num.color = Color.red;
+                    countLabel.color = Color.red;
                 }
                 iconPar1.gameObject.SetActive(true);
             }

@@ -186,10 +186,10 @@ public class GuildPreWndComponent : MonoBehaviour {
    {
        
        IDictionary<int, GuildBase> idic = DBStore.instance.GuildBaseDic();
-       int num = 0;
-       // num is the page size from guild table entry 29; a zero or unparsable value would make the
+       int pageSize = 0;
+       // pageSize comes from guild table entry 29; a zero or unparsable value would make the
        // modulo and division below throw.
-       int.TryParse(idic[29].Value, out num);
+       int.TryParse(idic[29].Value, out pageSize);
 
        if (proxy.guildPages.ContainsKey((uint)(index + 1)))
        {
@@ -213,17 +213,17 @@ public class GuildPreWndComponent : MonoBehaviour {
        {
            // The first row of a page to be shown sends the request for the whole page: with num 10,
            // index 20 asks for page 2.
-           if (!proxy.guildPages.ContainsKey((uint)(index - index % num + 1)))
+           if (!proxy.guildPages.ContainsKey((uint)(index - index % pageSize + 1)))
            {
-               proxy.SendReqGuildList((uint)(index / num));
+               proxy.SendReqGuildList((uint)(index / pageSize));
            }
            // Filling the slots with null stops every other row on the same page from sending the
            // request again.
-           for (int i = 0; i < num; i++)
+           for (int i = 0; i < pageSize; i++)
            {
-               if (!proxy.guildPages.ContainsKey((uint)(index - index % num + i + 1)))
+               if (!proxy.guildPages.ContainsKey((uint)(index - index % pageSize + i + 1)))
                {
-                   proxy.guildPages.Add((uint)(index - index % num + i + 1), null);
+                   proxy.guildPages.Add((uint)(index - index % pageSize + i + 1), null);
                }
            }
 

@@ -1019,11 +1019,11 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             int.TryParse(clickBtn.transform.parent.GetComponent<UILabel>().text, out id);
 
             TowerAward recycleSoulList = DBStore.instance.getTowerAward(id + 1);
-            List<GameObject> obj = new List<GameObject>();
-            obj.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
-            obj.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
-            obj.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
-            RecyclingListRef(recycleSoulList, obj);
+            List<GameObject> icons = new List<GameObject>();
+            icons.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon1").gameObject);
+            icons.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon2").gameObject);
+            icons.Add(PublicFunction.GetComponentByLocalPath<Transform>(clickBtn.transform.parent.gameObject, "Icon3").gameObject);
+            RecyclingListRef(recycleSoulList, icons);
             mGetStarProxy.SendAckGetStarGift(mGetStarProxy.mTowerAwardList[id].unLayer, itemCoinCollect);
         }
         else if (clickBtn.name.Equals("BtnCloseGift"))

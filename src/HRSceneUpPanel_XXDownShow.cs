@@ -79,12 +79,12 @@ public class UIShowGiftWorldBoss : MonoBehaviour
         {
             UISprite uSprite = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}", i + 1));
             uSprite.gameObject.SetActive(true);
-            GameObject gameObject = PublicFunction.SetPic(uSprite.gameObject, worldBossLevelRewardShow.ServerReward[i].id, 20, worldBossLevelRewardShow.ServerReward[i].count, 0, IconType.ItemIcon);
+            GameObject icon = PublicFunction.SetPic(uSprite.gameObject, worldBossLevelRewardShow.ServerReward[i].id, 20, worldBossLevelRewardShow.ServerReward[i].count, 0, IconType.ItemIcon);
             // The enabled collider and the listener let an icon click reach DealClickUIButton,
             // which opens the item tip by its tid.
-            gameObject.GetComponent<BoxCollider>().enabled = true;
-            UIEventListener uil = UIEventListener.Get(gameObject.gameObject);
-            uil.onClick = DealClickUIButton;
+            icon.GetComponent<BoxCollider>().enabled = true;
+            UIEventListener listener = UIEventListener.Get(icon.gameObject);
+            listener.onClick = DealClickUIButton;
         }
         GameObject mGameObject = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "BtnGetGift").gameObject;
         GameObject mGameObject2 = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "HasGift").gameObject;

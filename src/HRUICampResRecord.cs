@@ -47,8 +47,8 @@ public class HRUICampResRecord : MonoBehaviour
         // The row label stores its list index as text; the Btn handler parses it back to find the
         // record.
         item.GetComponent<UILabel>().text = index.ToString();
-        UILabel text = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Name");
-        UILabel text1 = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Time");
+        UILabel nameLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Name");
+        UILabel timeLabel = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject, "Time");
         UISprite Spr = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Spr");
         UISprite Campe = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Camp");
         UISprite Icon1 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon1"); //单位（举例：村庄）的ICON
@@ -71,9 +71,9 @@ public class HRUICampResRecord : MonoBehaviour
         {
             legion = string.Format("<{0}>", itemData.legionname);
         }
-        text.text = string.Format(Game.GetLanguageByKey("CampMineTitle00016"), itemData.name,legion);
+        nameLabel.text = string.Format(Game.GetLanguageByKey("CampMineTitle00016"), itemData.name,legion);
         // Shows time elapsed since the record, in seconds of server time.
-        text1.text = string.Format(Game.GetLanguageByKey("CampMineTitle00036"), PublicFunction.TransTimeSecondIntToStringToZheng((int)Game.GetTimeManager().serverTime - (int)itemData.recordtime));
+        timeLabel.text = string.Format(Game.GetLanguageByKey("CampMineTitle00036"), PublicFunction.TransTimeSecondIntToStringToZheng((int)Game.GetTimeManager().serverTime - (int)itemData.recordtime));
         Icon1.gameObject.SetActive(true);
         Icon1Num.text = string.Format("[b]×{0}", itemData.currency1.count);
         if (itemData.item1.count > 0)

@@ -191,8 +191,8 @@ public class HeroSoulSkillWnd : MonoBehaviour
             name.text = string.Format("[b]{0}", Game.GetLanguageByKey(skill.HeroGiftDB.SkillName));
         }
 
-        object[] obj = skill.GiftSkillDB.Effect.ToArray();
-        currentSkill.text = Game.GetLanguageByKey(skill.GiftSkillDB.SkillDesc, obj);
+        object[] effectArgs = skill.GiftSkillDB.Effect.ToArray();
+        currentSkill.text = Game.GetLanguageByKey(skill.GiftSkillDB.SkillDesc, effectArgs);
         currentSkill.SetDirty();
 
         HeroGiftSkill nextSkillDB = new HeroGiftSkill();
@@ -209,7 +209,7 @@ public class HeroSoulSkillWnd : MonoBehaviour
         }
         if (nextSkillDB != null && !skill.ISOpen)
         {
-            object[] obj2 = nextSkillDB.Effect.ToArray();
+            object[] nextEffectArgs = nextSkillDB.Effect.ToArray();
 
             // Gift types 1 and 2 use one header key and all other types use the other.
             if (skill.HeroGiftDB.GiftType != 1 && skill.HeroGiftDB.GiftType != 2)
@@ -221,7 +221,7 @@ public class HeroSoulSkillWnd : MonoBehaviour
                 next.text = Game.GetLanguageByKey("HeroUI000088");
             }
 
-            nextSkill.text = Game.GetLanguageByKey(nextSkillDB.SkillDesc, obj2);
+            nextSkill.text = Game.GetLanguageByKey(nextSkillDB.SkillDesc, nextEffectArgs);
             nextSkill.SetDirty();
 
           

@@ -628,9 +628,9 @@ public class HeroSoulWndComponent : MonoBehaviour
         if (bl)
         {
             heroSignWnd.gameObject.SetActive(true);
-            int num = 0;
-            int.TryParse(go.name, out num);
-            heroSignWnd.InitHeroSign((int)heroID, num);
+            int signId = 0;
+            int.TryParse(go.name, out signId);
+            heroSignWnd.InitHeroSign((int)heroID, signId);
         }
         else
         {
