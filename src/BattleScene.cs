@@ -707,8 +707,8 @@ public class BattleScene : SceneBase
             if (Game.Instance().sceneFirstFight)
             {
                 DBStore dbs = (DBStore)DBStore.instance;
-                SanGuo.DB.Scene dbs1 = dbs.getScene((int)pve.curPveRecord.sceneID);
-                if (dbs1 != null && dbs1.PlotID.Count > 0)
+                SanGuo.DB.Scene scene = dbs.getScene((int)pve.curPveRecord.sceneID);
+                if (scene != null && scene.PlotID.Count > 0)
                 {
                     bpd.needPlot = true;
                     bpd.sceneID = (int)pve.curPveRecord.sceneID;
@@ -805,9 +805,9 @@ public class BattleScene : SceneBase
             {
                 // Role base entry 128 holds the level from which the speed-button guide is shown.
                 // int.Parse throws if that value is not numeric.
-                RoleBase roleBase1 = ((DBStore)DBStore.instance).getRoleBase(128);
-                int level1 = int.Parse(roleBase1.Value);
-                if (level1 > playerProxy.playerBaseInfo.level)
+                RoleBase guideRow = ((DBStore)DBStore.instance).getRoleBase(128);
+                int guideLevel = int.Parse(guideRow.Value);
+                if (guideLevel > playerProxy.playerBaseInfo.level)
                 {
                     bdc.guideSpeedBtn = false;
                 }
@@ -829,12 +829,12 @@ public class BattleScene : SceneBase
                 BattleDataTable.Instance.fightReportExist = true;
             }
             DBStore dbs2 = (DBStore)DBStore.instance;
-            SanGuo.DB.Scene dbs3 = dbs2.getScene((int)pve.curPveRecord.sceneID);
-            if (dbs3 != null)
+            SanGuo.DB.Scene stageScene = dbs2.getScene((int)pve.curPveRecord.sceneID);
+            if (stageScene != null)
             {
                 // Reports the stage start to analytics, keyed by the scene ID, only when the scene
                 // exists in the DB.
-                TDGAMission.OnBegin(dbs3.ID.ToString());
+                TDGAMission.OnBegin(stageScene.ID.ToString());
             }
         }
     }
@@ -1276,14 +1276,14 @@ public class BattleScene : SceneBase
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
             ms.Seek(0, System.IO.SeekOrigin.Begin);
             ms.Write(pkg_content.buf, 0, pkg_content.buf.Length);
-            byte[] data1 = ms.ToArray();
+            byte[] reportBytes = ms.ToArray();
 
             //--开始战斗过程--
             fightReportData = new NetEventData();
-            fightReportData.buf = data1;
-            fightReportData.len = data1.Length;
+            fightReportData.buf = reportBytes;
+            fightReportData.len = reportBytes.Length;
 
-            this.mBattleSource = new BattleSourceImpl(1, data1);
+            this.mBattleSource = new BattleSourceImpl(1, reportBytes);
 
             if (!this.mBattleSource.CheckVersion())
             {
@@ -2412,8 +2412,8 @@ public class BattleScene : SceneBase
                 case SERVER_MODULE_ID.ID_MODULE_CAMP_MINE:
                     Game.GetAudioManager().PlayBackgroundMusic(101);
                     Game.GetUIManager().CloseAllWndExceptTop();
-                    CampResScene sc1 = Game.GetScenesManager().GetCampResScene();
-                    sc1.EnterScene(CampResScene.NAME);
+                    CampResScene campResScene = Game.GetScenesManager().GetCampResScene();
+                    campResScene.EnterScene(CampResScene.NAME);
                     break;
                 case SERVER_MODULE_ID.ID_MODULE_LEAGUE_FIGHT:
                     Game.GetUIManager().CloseAllWndExceptTop();
@@ -2597,8 +2597,8 @@ public class BattleScene : SceneBase
             case SERVER_MODULE_ID.ID_MODULE_CAMP_MINE:
                 Game.GetAudioManager().PlayBackgroundMusic(101);
                 Game.GetUIManager().CloseAllWndExceptTop();
-                CampResScene sc1 = Game.GetScenesManager().GetCampResScene();
-                sc1.EnterScene(CampResScene.NAME);
+                CampResScene campResScene = Game.GetScenesManager().GetCampResScene();
+                campResScene.EnterScene(CampResScene.NAME);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_LEAGUE_FIGHT:
                 Game.GetUIManager().CloseAllWndExceptTop();
