@@ -771,15 +771,15 @@ public class CampGrainWndComponent : MonoBehaviour
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         PlayerBaseInfo playerInfo = playerProxy.playerBaseInfo;
 
-        CampProxy proxy1 = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
+        CampProxy campProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
         PlayerProxy playerProxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // Rank data is requested only when the cache is empty, so repeat inspections do not send
         // the request again.
-        if (proxy1.mNewRoleShowInfoDic.Count == 0)
+        if (campProxy.mNewRoleShowInfoDic.Count == 0)
         {
-            proxy1.SendReqCampActSelfRank(4);
-            proxy1.SendActRoleRank(4, (uint)playerProxy1.playerBaseInfo.campID);
-            proxy1.SendActCampRank(4, (uint)playerProxy1.playerBaseInfo.campID);
+            campProxy.SendReqCampActSelfRank(4);
+            campProxy.SendActRoleRank(4, (uint)playerProxy1.playerBaseInfo.campID);
+            campProxy.SendActCampRank(4, (uint)playerProxy1.playerBaseInfo.campID);
         }
 
         if (roleInfo.roleId == playerInfo.userID)

@@ -53,8 +53,8 @@ public class FunctionOpenLevel : MonoBehaviour
         {
             lv = dicOpen[funKey].OpenLevel;
 
-            PlayerProxy data1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            if (data1.level >= lv)
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            if (playerProxy.level >= lv)
             {
                 Game.GetModuleJumpManager().JumpToModule(funKey, data);
                 return true;

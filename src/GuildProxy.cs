@@ -240,8 +240,8 @@ public class GuildProxy : NetProxy
                 break;
             case (int)ProtoMSG.MSG_ACK_QUIT_GUILD:
                 // When the player leaves the guild, queued guild chat notices are dropped.
-                ChatProxy chatproxy1 = (ChatProxy)Facade.RetrieveProxy(ChatProxy.NAME);
-                chatproxy1.RemovemGSTNotifyChatListAll();
+                ChatProxy chatProxy = (ChatProxy)Facade.RetrieveProxy(ChatProxy.NAME);
+                chatProxy.RemovemGSTNotifyChatListAll();
                 SendNotification((int)ProtoMSG.MSG_ACK_QUIT_GUILD);
                 break;
             case (int)ProtoMSG.MSG_ACK_HAS_AWARD:

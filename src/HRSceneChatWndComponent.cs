@@ -1628,8 +1628,8 @@ public class HRSceneChatWndComponent : MonoBehaviour
         {
             return;
         }
-        PlayerProxy proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        proxy1.SetDiamondUse(PlayerProxy.DiamondUse.WOLRD_SPEAK, 1, DBStore.instance.ChatBaseDic()[8].Value, 0);
+        PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        playerProxy.SetDiamondUse(PlayerProxy.DiamondUse.WOLRD_SPEAK, 1, DBStore.instance.ChatBaseDic()[8].Value, 0);
         proxy.SendReqChat(mInput1.value, (ushort)1);
     }
 
@@ -1645,8 +1645,8 @@ public class HRSceneChatWndComponent : MonoBehaviour
             return;
         }
         ChatCD = 1;
-        PlayerProxy proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        proxy1.SetDiamondUse(PlayerProxy.DiamondUse.WOLRD_SPEAK, 1, DBStore.instance.ChatBaseDic()[20].Value, 0);
+        PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        playerProxy.SetDiamondUse(PlayerProxy.DiamondUse.WOLRD_SPEAK, 1, DBStore.instance.ChatBaseDic()[20].Value, 0);
         proxy.SendReqChat(mInput1.value, (ushort)7);
     }
     /// <summary>
@@ -2044,9 +2044,9 @@ public class HRSceneChatWndComponent : MonoBehaviour
                     return;
                 }
             }
-            PlayerProxy proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            PlayerBaseInfo csd1 = proxy1.playerBaseInfo;
-            if (csd1.level >= DBStore.instance.ChatBaseDic()[6].Value)
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            PlayerBaseInfo baseInfo = playerProxy.playerBaseInfo;
+            if (baseInfo.level >= DBStore.instance.ChatBaseDic()[6].Value)
             {
                 ChatType = 2;
                 SetColorAndScla(gameObject.GetComponentByLocalPath<UILabel>("PanelBg/BtnType1/Label"), false);
@@ -2200,9 +2200,9 @@ public class HRSceneChatWndComponent : MonoBehaviour
         #endregion
         else if (clickBtn.name.Equals("BtnSend"))//发送
         {
-            PlayerProxy proxy1 = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-            PlayerBaseInfo csd1 = proxy1.playerBaseInfo;
-            if (csd1.level >= DBStore.instance.ChatBaseDic()[6].Value)
+            PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            PlayerBaseInfo baseInfo = playerProxy.playerBaseInfo;
+            if (baseInfo.level >= DBStore.instance.ChatBaseDic()[6].Value)
             {
                 // Length is counted in bytes of the platform default encoding, so multibyte text
                 // reaches the config 1 limit sooner. The check reads mInput1 whatever the channel
@@ -2255,7 +2255,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
                                 return;
                             }
                         }
-                        if (ChatWhisper.data.user.id == csd1.userID)
+                        if (ChatWhisper.data.user.id == baseInfo.userID)
                         {
                             Debug.Log("不能和自己说话");
                             return;
@@ -2274,7 +2274,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
                 }
                 else if (ChatType == 3 && mInput3.value != string.Empty)
                 {
-                    if (csd1.leagueID > 0)
+                    if (baseInfo.leagueID > 0)
                     {
                         Game.GetAudioManager().PlayUIAudio(1001);
                         proxy.SendReqChat(mInput3.value, (ushort)3);
@@ -2291,7 +2291,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
 
                 else if (ChatType == 7 && mInput1.value != string.Empty)
                 {
-                    if (csd1.campID > 0)
+                    if (baseInfo.campID > 0)
                     {
                         if (mFree <= 0)
                         {
@@ -2368,11 +2368,11 @@ public class HRSceneChatWndComponent : MonoBehaviour
                         int LabelId = 0;
                         int.TryParse(goalString, out LabelId);
 
-                        VIPProxy proxy1 = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
-                        if (proxy1 != null)//属性面板
+                        VIPProxy vipProxy = Facade.Instance.RetrieveProxy(VIPProxy.NAME) as VIPProxy;
+                        if (vipProxy != null)//属性面板
                         {
                             Game.GetAudioManager().PlayUIAudio(1001);
-                            proxy1.OpenTipById(LabelId);
+                            vipProxy.OpenTipById(LabelId);
                         }
                     }
                 }

@@ -252,10 +252,10 @@ public class HeroSkillWndComponent : MonoBehaviour
             }
             stipulate.gameObject.SetActive(true);
 
-            HeroProxy proxy1 = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+            HeroProxy heroProxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
 
             // Hides the hint when the hero's grade already meets Need even though ISOpen is false.
-            if (proxy1.GetRecruitHero((ulong)heroID) != null && (proxy1.GetRecruitHero((ulong)heroID).Grade) >= heroSkill.HeroGiftDB.Need)
+            if (heroProxy.GetRecruitHero((ulong)heroID) != null && (heroProxy.GetRecruitHero((ulong)heroID).Grade) >= heroSkill.HeroGiftDB.Need)
             {
                 stipulate.gameObject.SetActive(false);
             }
