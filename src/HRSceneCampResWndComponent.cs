@@ -496,35 +496,35 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 	}
 
 	public void UpdataStationedLabel(){
-		UILabel temp11 = PublicFunction.GetComponentByLocalPath<UILabel> 
+		UILabel stationedLabel1 = PublicFunction.GetComponentByLocalPath<UILabel> 
 			(mObjSingleMine1.gameObject, "Text1");
-		UILabel temp22 = PublicFunction.GetComponentByLocalPath<UILabel> 
+		UILabel stationedLabel2 = PublicFunction.GetComponentByLocalPath<UILabel> 
 			(mObjSingleMine2.gameObject, "Text1");
-		UILabel temp33 = PublicFunction.GetComponentByLocalPath<UILabel> 
+		UILabel stationedLabel3 = PublicFunction.GetComponentByLocalPath<UILabel> 
 			(mObjSingleMine3.gameObject, "Text1");
-		temp11.text = string.Format("[b]<{0}>",Game.GetLanguageByKey("CampMineTitle00037"));
-		temp22.text = string.Format("[b]<{0}>",Game.GetLanguageByKey("CampMineTitle00037"));
-		temp33.text = string.Format("[b]<{0}>",Game.GetLanguageByKey("CampMineTitle00037"));
+		stationedLabel1.text = string.Format("[b]<{0}>",Game.GetLanguageByKey("CampMineTitle00037"));
+		stationedLabel2.text = string.Format("[b]<{0}>",Game.GetLanguageByKey("CampMineTitle00037"));
+		stationedLabel3.text = string.Format("[b]<{0}>",Game.GetLanguageByKey("CampMineTitle00037"));
 		EmbattleProxy EmProxy = Facade.Instance.RetrieveProxy (EmbattleProxy.NAME) as EmbattleProxy;
 		if (EmProxy.OtherEmbattleNum (EmbattleProxy.EmbattleType.kArenaFormId1) > 0 && proxy.mMineInfoDic.ContainsKey(1)) {
-			temp11.gameObject.SetActive (true);
+			stationedLabel1.gameObject.SetActive (true);
 			mObjBuff1.transform.localPosition = vecto1;
 		} else {
-			temp11.gameObject.SetActive (false);
+			stationedLabel1.gameObject.SetActive (false);
 			mObjBuff1.transform.localPosition = Vector3.zero;
 		}
 		if (EmProxy.OtherEmbattleNum (EmbattleProxy.EmbattleType.kArenaFormId2) > 0 && proxy.mMineInfoDic.ContainsKey(2)) {
-			temp22.gameObject.SetActive (true);
+			stationedLabel2.gameObject.SetActive (true);
 			mObjBuff2.transform.localPosition = vecto1;
 		} else {
-			temp22.gameObject.SetActive (false);
+			stationedLabel2.gameObject.SetActive (false);
 			mObjBuff2.transform.localPosition = Vector3.zero;
 		}
 		if (EmProxy.OtherEmbattleNum (EmbattleProxy.EmbattleType.kArenaFormId3) > 0 && proxy.mMineInfoDic.ContainsKey(3)) {
-			temp33.gameObject.SetActive (true);
+			stationedLabel3.gameObject.SetActive (true);
 			mObjBuff3.transform.localPosition = vecto1;
 		} else {
-			temp33.gameObject.SetActive (false);
+			stationedLabel3.gameObject.SetActive (false);
 			mObjBuff3.transform.localPosition = Vector3.zero;
 		}
 	}
@@ -617,20 +617,20 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 		PublicFunction.GetComponentByLocalPath<Transform> 
 			(Res3.gameObject, "SG_Env_Mine_Flag_Qun").gameObject.SetActive(false);
 		}
-		UILabel temp11 = PublicFunction.GetComponentByLocalPath<UILabel> 
+		UILabel textLabel1 = PublicFunction.GetComponentByLocalPath<UILabel> 
 			(mObjSingleMine1.gameObject, "Text");
-		UILabel temp22 = PublicFunction.GetComponentByLocalPath<UILabel> 
+		UILabel textLabel2 = PublicFunction.GetComponentByLocalPath<UILabel> 
 			(mObjSingleMine2.gameObject, "Text");
-		UILabel temp33 = PublicFunction.GetComponentByLocalPath<UILabel> 
+		UILabel textLabel3 = PublicFunction.GetComponentByLocalPath<UILabel> 
 				(mObjSingleMine3.gameObject, "Text");
-		if(temp11 != null){
-				temp11.text = null;
+		if(textLabel1 != null){
+				textLabel1.text = null;
 		}
-		if(temp22 != null){
-				temp22.text = null;
+		if(textLabel2 != null){
+				textLabel2.text = null;
 		}
-		if(temp33 != null){
-				temp33.text = null;
+		if(textLabel3 != null){
+				textLabel3.text = null;
 		}
 		// The remaining buff times are zeroed before each pass. A mine that is missing from the
 		// dictionary therefore ends up with its buff badge hidden further down.
@@ -656,14 +656,14 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 								(Res1.gameObject, "SG_Env_Mine_Res2").gameObject.SetActive (false);
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res1.gameObject, "SG_Env_Mine_Res3").gameObject.SetActive (true);
-								temp11.text = Game.GetLanguageByKey ("CampMineTitle00033");
+								textLabel1.text = Game.GetLanguageByKey ("CampMineTitle00033");
 								
 						} else {
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res1.gameObject, "SG_Env_Mine_Res1").gameObject.SetActive (false);
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res1.gameObject, "SG_Env_Mine_Res2").gameObject.SetActive (true);
-								temp11.text = Game.GetLanguageByKey ("CampMineTitle00032");
+								textLabel1.text = Game.GetLanguageByKey ("CampMineTitle00032");
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res1.gameObject, "SG_Env_Mine_Res3").gameObject.SetActive (false);
 						}
@@ -719,13 +719,13 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 								(Res2.gameObject, "SG_Env_Mine_Res2").gameObject.SetActive (false);
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res2.gameObject, "SG_Env_Mine_Res3").gameObject.SetActive (true);
-								temp22.text = Game.GetLanguageByKey ("CampMineTitle00033");
+								textLabel2.text = Game.GetLanguageByKey ("CampMineTitle00033");
 						} else {
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res2.gameObject, "SG_Env_Mine_Res1").gameObject.SetActive (false);
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res2.gameObject, "SG_Env_Mine_Res2").gameObject.SetActive (true);
-								temp22.text = Game.GetLanguageByKey ("CampMineTitle00032");
+								textLabel2.text = Game.GetLanguageByKey ("CampMineTitle00032");
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res2.gameObject, "SG_Env_Mine_Res3").gameObject.SetActive (false);
 						}
@@ -772,13 +772,13 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 								(Res3.gameObject, "SG_Env_Mine_Res2").gameObject.SetActive (false);
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res3.gameObject, "SG_Env_Mine_Res3").gameObject.SetActive (true);
-								temp33.text = Game.GetLanguageByKey ("CampMineTitle00033");
+								textLabel3.text = Game.GetLanguageByKey ("CampMineTitle00033");
 						} else {
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res3.gameObject, "SG_Env_Mine_Res1").gameObject.SetActive (false);
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res3.gameObject, "SG_Env_Mine_Res2").gameObject.SetActive (true);
-								temp33.text = Game.GetLanguageByKey ("CampMineTitle00032");
+								textLabel3.text = Game.GetLanguageByKey ("CampMineTitle00032");
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res3.gameObject, "SG_Env_Mine_Res3").gameObject.SetActive (false);
 						}
@@ -861,20 +861,20 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 					Res3.transform.GetChild(i).gameObject.SetActive(false);
 			}
 		}
-		UILabel temp11 = PublicFunction.GetComponentByLocalPath<UILabel> 
+		UILabel textLabel1 = PublicFunction.GetComponentByLocalPath<UILabel> 
 			(mObjSingleMine1.gameObject, "Text");
-		UILabel temp22 = PublicFunction.GetComponentByLocalPath<UILabel> 
+		UILabel textLabel2 = PublicFunction.GetComponentByLocalPath<UILabel> 
 			(mObjSingleMine2.gameObject, "Text");
-		UILabel temp33 = PublicFunction.GetComponentByLocalPath<UILabel> 
+		UILabel textLabel3 = PublicFunction.GetComponentByLocalPath<UILabel> 
 			(mObjSingleMine3.gameObject, "Text");
-		if(temp11 != null){
-			temp11.text = null;
+		if(textLabel1 != null){
+			textLabel1.text = null;
 		}
-		if(temp22 != null){
-			temp22.text = null;
+		if(textLabel2 != null){
+			textLabel2.text = null;
 		}
-		if(temp33 != null){
-			temp33.text = null;
+		if(textLabel3 != null){
+			textLabel3.text = null;
 		}
 		mMainResSign1LessTime = 0;
 		mMainResSign2LessTime = 0;
@@ -895,11 +895,11 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 						if (mMainResSign1LessTime > 0) {
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res1.gameObject, "SG_Env_Mine_Res3").gameObject.SetActive (true);
-								temp11.text = Game.GetLanguageByKey ("CampMineTitle00033");
+								textLabel1.text = Game.GetLanguageByKey ("CampMineTitle00033");
 						} else {
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res1.gameObject, "SG_Env_Mine_Res2").gameObject.SetActive (true);
-								temp11.text = Game.GetLanguageByKey ("CampMineTitle00032");
+								textLabel1.text = Game.GetLanguageByKey ("CampMineTitle00032");
 						}
 				}
 				int isShowSteal = 0;
@@ -922,16 +922,16 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 				}
 				UILabel labe = PublicFunction.GetComponentByLocalPath<UILabel> (oObjSingleMine1.gameObject, "Info/Text");
 				UISprite spr = PublicFunction.GetComponentByLocalPath<UISprite> (oObjSingleMine1.gameObject, "Info/Text/Icon");
-				UISprite spr1 = PublicFunction.GetComponentByLocalPath<UISprite> (oObjSingleMine1.gameObject, "Info/Text/Stone");
+				UISprite stoneIcon = PublicFunction.GetComponentByLocalPath<UISprite> (oObjSingleMine1.gameObject, "Info/Text/Stone");
 				labe.text = "[b]" + "×" + itemdata.coin;
 				// When a stone can be stolen, the stone icon is shown and the count label moves to
 				// x = 40 to make room for it. Otherwise the label sits at x = 70.
 				if (itemdata.item >= 1) {
-						spr1.gameObject.SetActive (true);
+						stoneIcon.gameObject.SetActive (true);
 						labe.gameObject.transform.localPosition = new Vector3 (40, labe.gameObject.transform.localPosition.y, 
 							                                      labe.gameObject.transform.localPosition.z);
 				} else {
-						spr1.gameObject.SetActive (false);
+						stoneIcon.gameObject.SetActive (false);
 						labe.gameObject.transform.localPosition = new Vector3 (70, labe.gameObject.transform.localPosition.y, 
 							                                      labe.gameObject.transform.localPosition.z);
 				}
@@ -954,11 +954,11 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 						if (mMainResSign2LessTime > 0) {
 				PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res2.gameObject, "SG_Env_Mine_Res3").gameObject.SetActive (true);
-								temp22.text = Game.GetLanguageByKey ("CampMineTitle00033");
+								textLabel2.text = Game.GetLanguageByKey ("CampMineTitle00033");
 						} else {
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res2.gameObject, "SG_Env_Mine_Res2").gameObject.SetActive (true);
-								temp22.text = Game.GetLanguageByKey ("CampMineTitle00032");
+								textLabel2.text = Game.GetLanguageByKey ("CampMineTitle00032");
 						}
 				}
 				int isShowSteal = 0;
@@ -981,14 +981,14 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 				}
 				UILabel labe = PublicFunction.GetComponentByLocalPath<UILabel> (oObjSingleMine2.gameObject, "Info/Text");
 				UISprite spr = PublicFunction.GetComponentByLocalPath<UISprite> (oObjSingleMine2.gameObject, "Info/Text/Icon");
-				UISprite spr1 = PublicFunction.GetComponentByLocalPath<UISprite> (oObjSingleMine2.gameObject, "Info/Text/Stone");
+				UISprite stoneIcon = PublicFunction.GetComponentByLocalPath<UISprite> (oObjSingleMine2.gameObject, "Info/Text/Stone");
 				labe.text = "[b]" + "×" + itemdata.coin;
 				if (itemdata.item >= 1) {
-						spr1.gameObject.SetActive (true);
+						stoneIcon.gameObject.SetActive (true);
 						labe.gameObject.transform.localPosition = new Vector3 (40, labe.gameObject.transform.localPosition.y, 
 							                                      labe.gameObject.transform.localPosition.z);
 				} else {
-						spr1.gameObject.SetActive (false);
+						stoneIcon.gameObject.SetActive (false);
 						labe.gameObject.transform.localPosition = new Vector3 (70, labe.gameObject.transform.localPosition.y, 
 							                                      labe.gameObject.transform.localPosition.z);
 				}
@@ -1011,11 +1011,11 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 						if (mMainResSign3LessTime > 0) {
 							PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res3.gameObject, "SG_Env_Mine_Res3").gameObject.SetActive (true);
-								temp33.text = Game.GetLanguageByKey ("CampMineTitle00033");
+								textLabel3.text = Game.GetLanguageByKey ("CampMineTitle00033");
 						} else {
 								PublicFunction.GetComponentByLocalPath<Transform> 
 								(Res3.gameObject, "SG_Env_Mine_Res2").gameObject.SetActive (true);
-								temp33.text = Game.GetLanguageByKey ("CampMineTitle00032");
+								textLabel3.text = Game.GetLanguageByKey ("CampMineTitle00032");
 						}
 				}
 				int isShowSteal = 0;
@@ -1038,14 +1038,14 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 				}
 				UILabel labe = PublicFunction.GetComponentByLocalPath<UILabel> (oObjSingleMine3.gameObject, "Info/Text");
 				UISprite spr = PublicFunction.GetComponentByLocalPath<UISprite> (oObjSingleMine3.gameObject, "Info/Text/Icon");
-				UISprite spr1 = PublicFunction.GetComponentByLocalPath<UISprite> (oObjSingleMine3.gameObject, "Info/Text/Stone");
+				UISprite stoneIcon = PublicFunction.GetComponentByLocalPath<UISprite> (oObjSingleMine3.gameObject, "Info/Text/Stone");
 				labe.text = "[b]" + "×" + itemdata.coin;
 				if (itemdata.item >= 1) {
-						spr1.gameObject.SetActive (true);
+						stoneIcon.gameObject.SetActive (true);
 						labe.gameObject.transform.localPosition = new Vector3 (40, labe.gameObject.transform.localPosition.y, 
 							                                      labe.gameObject.transform.localPosition.z);
 				} else {
-						spr1.gameObject.SetActive (false);
+						stoneIcon.gameObject.SetActive (false);
 						labe.gameObject.transform.localPosition = new Vector3 (70, labe.gameObject.transform.localPosition.y, 
 							                                      labe.gameObject.transform.localPosition.z);
 				}
