@@ -452,13 +452,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.ItemReward.Count; i++)
         {
-            ErrorCodeWnd.ItemCoinCollectInfo i2 = new ErrorCodeWnd.ItemCoinCollectInfo();
-            i2.tid = (UInt32)recycleSoulList.ItemReward[i].id;
-            i2.pos = obj[i].transform.position;
-            i2.localScale = new Vector3(0.9f, 0.9f, 0.9f);
-            i2.type = 0;
-            i2.count = recycleSoulList.ItemReward[i].count;
-            itemCoinCollect.collects.Add(i2);
+            ErrorCodeWnd.ItemCoinCollectInfo collect = new ErrorCodeWnd.ItemCoinCollectInfo();
+            collect.tid = (UInt32)recycleSoulList.ItemReward[i].id;
+            collect.pos = obj[i].transform.position;
+            collect.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+            collect.type = 0;
+            collect.count = recycleSoulList.ItemReward[i].count;
+            itemCoinCollect.collects.Add(collect);
         }
         itemCoinCollect.useItemPos = true;
         itemCoinCollect.playItemScale = false;
@@ -469,13 +469,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.ItemReward.Count; i++)
         {
-            ErrorCodeWnd.ItemCoinCollectInfo i2 = new ErrorCodeWnd.ItemCoinCollectInfo();
-            i2.tid = (UInt32)recycleSoulList.ItemReward[i].id;
-            i2.pos = obj[i].transform.position;
-            i2.localScale = new Vector3(0.9f, 0.9f, 0.9f);
-            i2.type = 0;
-            i2.count = recycleSoulList.ItemReward[i].count;
-            itemCoinCollect.collects.Add(i2);
+            ErrorCodeWnd.ItemCoinCollectInfo collect = new ErrorCodeWnd.ItemCoinCollectInfo();
+            collect.tid = (UInt32)recycleSoulList.ItemReward[i].id;
+            collect.pos = obj[i].transform.position;
+            collect.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+            collect.type = 0;
+            collect.count = recycleSoulList.ItemReward[i].count;
+            itemCoinCollect.collects.Add(collect);
         }
         itemCoinCollect.useItemPos = true;
         itemCoinCollect.playItemScale = false;
@@ -486,13 +486,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.ItemReward.Count; i++)
         {
-            ErrorCodeWnd.ItemCoinCollectInfo i2 = new ErrorCodeWnd.ItemCoinCollectInfo();
-            i2.tid = (UInt32)recycleSoulList.ItemReward[i].id;
-            i2.pos = obj[i].transform.position;
-            i2.localScale = new Vector3(0.85f, 0.85f, 0.85f);
-            i2.type = 0;
-            i2.count = recycleSoulList.ItemReward[i].count;
-            itemCoinCollect.collects.Add(i2);
+            ErrorCodeWnd.ItemCoinCollectInfo collect = new ErrorCodeWnd.ItemCoinCollectInfo();
+            collect.tid = (UInt32)recycleSoulList.ItemReward[i].id;
+            collect.pos = obj[i].transform.position;
+            collect.localScale = new Vector3(0.85f, 0.85f, 0.85f);
+            collect.type = 0;
+            collect.count = recycleSoulList.ItemReward[i].count;
+            itemCoinCollect.collects.Add(collect);
         }
         itemCoinCollect.useItemPos = true;
         itemCoinCollect.playItemScale = false;
@@ -503,13 +503,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.ItemReward.Count; i++)
         {
-            ErrorCodeWnd.ItemCoinCollectInfo i2 = new ErrorCodeWnd.ItemCoinCollectInfo();
-            i2.tid = (UInt32)recycleSoulList.ItemReward[i].id;
-            i2.pos = obj[i].transform.position;
-            i2.localScale = new Vector3(0.6f, 0.6f, 0.6f);
-            i2.type = 0;
-            i2.count = recycleSoulList.ItemReward[i].count;
-            itemCoinCollect.collects.Add(i2);
+            ErrorCodeWnd.ItemCoinCollectInfo collect = new ErrorCodeWnd.ItemCoinCollectInfo();
+            collect.tid = (UInt32)recycleSoulList.ItemReward[i].id;
+            collect.pos = obj[i].transform.position;
+            collect.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+            collect.type = 0;
+            collect.count = recycleSoulList.ItemReward[i].count;
+            itemCoinCollect.collects.Add(collect);
         }
         itemCoinCollect.useItemPos = true;
         itemCoinCollect.playItemScale = false;
@@ -520,13 +520,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.rewards.Count; i++)
         {
-            ErrorCodeWnd.ItemCoinCollectInfo i2 = new ErrorCodeWnd.ItemCoinCollectInfo();
-            i2.tid = recycleSoulList.rewards[i].id;
-            i2.pos = obj[i].transform.position;
-            i2.localScale = new Vector3(0.6f, 0.6f, 0.6f);
-            i2.type = 0;
-            i2.count = (int)recycleSoulList.rewards[i].count;
-            itemCoinCollect.collects.Add(i2);
+            ErrorCodeWnd.ItemCoinCollectInfo collect = new ErrorCodeWnd.ItemCoinCollectInfo();
+            collect.tid = recycleSoulList.rewards[i].id;
+            collect.pos = obj[i].transform.position;
+            collect.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+            collect.type = 0;
+            collect.count = (int)recycleSoulList.rewards[i].count;
+            itemCoinCollect.collects.Add(collect);
         }
         itemCoinCollect.useItemPos = true;
         itemCoinCollect.playItemScale = false;
@@ -537,13 +537,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         itemCoinCollect.collects.Clear();
         for (int i = 0; i < recycleSoulList.rewards.Count; i++)
         {
-            ErrorCodeWnd.ItemCoinCollectInfo i2 = new ErrorCodeWnd.ItemCoinCollectInfo();
-            i2.tid = recycleSoulList.rewards[i].id;
-            i2.pos = obj[i].transform.position;
-            i2.localScale = new Vector3(0.6f, 0.6f, 0.6f);
-            i2.type = 0;
-            i2.count = (int)recycleSoulList.rewards[i].count;
-            itemCoinCollect.collects.Add(i2);
+            ErrorCodeWnd.ItemCoinCollectInfo collect = new ErrorCodeWnd.ItemCoinCollectInfo();
+            collect.tid = recycleSoulList.rewards[i].id;
+            collect.pos = obj[i].transform.position;
+            collect.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+            collect.type = 0;
+            collect.count = (int)recycleSoulList.rewards[i].count;
+            itemCoinCollect.collects.Add(collect);
         }
         itemCoinCollect.useItemPos = true;
         itemCoinCollect.playItemScale = false;
@@ -701,13 +701,13 @@ public class HRSceneGiftWndComponent : MonoBehaviour
             }
             else if (proxy.act4 && Actbol == 4)
             {
-                RoleBase tsx = DBStore.instance.getRoleBase(150);
-                if (tsx != null)
+                RoleBase fundRow = DBStore.instance.getRoleBase(150);
+                if (fundRow != null)
                 {
                     // RoleBase 150 holds a "key:price" string; the text after the colon is the
                     // fund price. BtnFund parses the same part as an int.
-                    string tsx1 = tsx.Value.Substring(tsx.Value.IndexOf(":") + 1);
-                    PublicFunction.GetComponentByLocalPath<UILabel>(mGameObjectItems.transform.parent.gameObject, "STR/BtnFund/Lab").text = string.Format("[b]{0}", tsx1);
+                    string price = fundRow.Value.Substring(fundRow.Value.IndexOf(":") + 1);
+                    PublicFunction.GetComponentByLocalPath<UILabel>(mGameObjectItems.transform.parent.gameObject, "STR/BtnFund/Lab").text = string.Format("[b]{0}", price);
                 }
                 if (proxy.isBuyFund)
                 {
@@ -808,9 +808,9 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon3").gameObject.SetActive(false);
         for (int i = 0; i < mission.ItemReward.Count; i++)
         {
-            UISprite mT1 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}", i + 1));
-            mT1.gameObject.SetActive(true);
-            SetPic(mT1.gameObject, mission.ItemReward[i].id, 20, mission.ItemReward[i].count, IconType.ItemIcon).GetComponent<BoxCollider>().enabled = true;
+            UISprite iconSprite = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}", i + 1));
+            iconSprite.gameObject.SetActive(true);
+            SetPic(iconSprite.gameObject, mission.ItemReward[i].id, 20, mission.ItemReward[i].count, IconType.ItemIcon).GetComponent<BoxCollider>().enabled = true;
         }
         mlabeltext.text = string.Format(Game.GetLanguageByKey("SignUI0005"), mission.Days);
 
@@ -887,9 +887,9 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon3").gameObject.SetActive(false);
         for (int i = 0; i < mission.ItemReward.Count; i++)
         {
-            UISprite mT1 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}", i + 1));
-            mT1.gameObject.SetActive(true);
-            SetPic(mT1.gameObject, mission.ItemReward[i].id, 20, mission.ItemReward[i].count, IconType.ItemIcon).GetComponent<BoxCollider>().enabled = true;
+            UISprite iconSprite = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}", i + 1));
+            iconSprite.gameObject.SetActive(true);
+            SetPic(iconSprite.gameObject, mission.ItemReward[i].id, 20, mission.ItemReward[i].count, IconType.ItemIcon).GetComponent<BoxCollider>().enabled = true;
         }
         mlabeltext.text = string.Format(Game.GetLanguageByKey("TelmeLio1015046"), mission.Level);
 
@@ -971,9 +971,9 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon3").gameObject.SetActive(false);
         for (int i = 0; i < mission.ItemReward.Count; i++)
         {
-            UISprite mT1 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}{1}", i + 1, i + 1));
-            mT1.gameObject.SetActive(true);
-            SetPic(mT1.gameObject, mission.ItemReward[i].id, 20, mission.ItemReward[i].count, IconType.ItemIcon).GetComponent<BoxCollider>().enabled = true;
+            UISprite iconSprite = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}{1}", i + 1, i + 1));
+            iconSprite.gameObject.SetActive(true);
+            SetPic(iconSprite.gameObject, mission.ItemReward[i].id, 20, mission.ItemReward[i].count, IconType.ItemIcon).GetComponent<BoxCollider>().enabled = true;
         }
         mlabeltext.text = string.Format(Game.GetLanguageByKey("TelmeLio1015047"), mission.PaySum);
 
@@ -1064,9 +1064,9 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon3").gameObject.SetActive(false);
         for (int i = 0; i < mission.rewards.Count; i++)
         {
-            UISprite mT1 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}{1}", i + 1, i + 1));
-            mT1.gameObject.SetActive(true);
-            SetPic(mT1.gameObject, (int)mission.rewards[i].id, 20, (int)mission.rewards[i].count, IconType.ItemIcon).GetComponent<BoxCollider>().enabled = true;
+            UISprite iconSprite = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}{1}", i + 1, i + 1));
+            iconSprite.gameObject.SetActive(true);
+            SetPic(iconSprite.gameObject, (int)mission.rewards[i].id, 20, (int)mission.rewards[i].count, IconType.ItemIcon).GetComponent<BoxCollider>().enabled = true;
         }
         mlabeltext.text = string.Format(Game.GetLanguageByKey("TelmeLio1015046"), mission.level);
 
@@ -1150,9 +1150,9 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, "Icon3").gameObject.SetActive(false);
         for (int i = 0; i < mission.rewards.Count; i++)
         {
-            UISprite mT1 = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}{1}", i + 1, i + 1));
-            mT1.gameObject.SetActive(true);
-            SetPic(mT1.gameObject, (int)mission.rewards[i].id, 20, (int)mission.rewards[i].count, IconType.ItemIcon).GetComponent<BoxCollider>().enabled = true;
+            UISprite iconSprite = PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject, string.Format("Icon{0}{1}", i + 1, i + 1));
+            iconSprite.gameObject.SetActive(true);
+            SetPic(iconSprite.gameObject, (int)mission.rewards[i].id, 20, (int)mission.rewards[i].count, IconType.ItemIcon).GetComponent<BoxCollider>().enabled = true;
         }
         mlabeltext.text = string.Format(Game.GetLanguageByKey("TelmeLio1015047"), mission.id);
 
@@ -1313,34 +1313,34 @@ public class HRSceneGiftWndComponent : MonoBehaviour
 
 
     //设置奖励图标
-    private GameObject SetPic(GameObject objs, int id, int ph, int num, IconType icon)
+    private GameObject SetPic(GameObject parent, int id, int depth, int count, IconType icon)
     {
-        bool bl = false;
+        bool reused = false;
         GameObject mCardIcon = null;
-        Transform Icon = objs.transform;
+        Transform Icon = parent.transform;
         // An existing BtnIcon child is reused so that repeated list refreshes do not pile up
         // icons. If none exists, GetIconByKey is given null and is expected to create one.
         for (int a = 0; a < Icon.childCount; a++)
         {
-            GameObject objs11 = Icon.GetChild(a).gameObject;
-            if (objs11.name == "BtnIcon")
+            GameObject child = Icon.GetChild(a).gameObject;
+            if (child.name == "BtnIcon")
             {
-                mCardIcon = Game.GetResourceManager().GetIconByKey(objs11, id, icon, ph, IconSize.Fine);
-                bl = true;
+                mCardIcon = Game.GetResourceManager().GetIconByKey(child, id, icon, depth, IconSize.Fine);
+                reused = true;
             }
         }
-        if (!bl)
+        if (!reused)
         {
-            mCardIcon = Game.GetResourceManager().GetIconByKey(mCardIcon, id, icon, ph, IconSize.Fine);
+            mCardIcon = Game.GetResourceManager().GetIconByKey(mCardIcon, id, icon, depth, IconSize.Fine);
         }
-        mCardIcon.transform.parent = objs.transform;
+        mCardIcon.transform.parent = parent.transform;
         mCardIcon.transform.localPosition = new Vector3(0f, 0f, 0f);
         mCardIcon.transform.localScale = new Vector3(1f, 1f, 1f);
         mCardIcon.name = "BtnIcon";
         mCardIcon.GetComponent<BoxCollider>().enabled = true;
         UIEventListener mClickCardIconBut = UIEventListener.Get(mCardIcon.gameObject);
         mClickCardIconBut.onClick = DealClickUIButton;
-        mCardIcon.GetComponent<UIIconManager>().SetIconCount(num);
+        mCardIcon.GetComponent<UIIconManager>().SetIconCount(count);
         return mCardIcon;
     }
     protected int OldVip = 0;
@@ -1797,11 +1797,11 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                         }
                         else if (mIyh[id].ItemType == (byte)ItemCategory.GEM)//宝石
                         {
-                            SanGuo.DB.Gem mt1 = DBStore.instance.getGem(mIyh[id].ItemID);
-                            if (mt1 != null)
+                            SanGuo.DB.Gem gem = DBStore.instance.getGem(mIyh[id].ItemID);
+                            if (gem != null)
                             {
-                                string prop = CommonDefine.PropertyType(mt1.PropID).name;
-                                itemTip.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(mIyh[id].ItemDes), Game.GetLanguageByKey(prop) + " +" + mt1.PropValue);
+                                string prop = CommonDefine.PropertyType(gem.PropID).name;
+                                itemTip.GetComponent<UILabel>().text = string.Format(Game.GetLanguageByKey(mIyh[id].ItemDes), Game.GetLanguageByKey(prop) + " +" + gem.PropValue);
                             }
 
                             UILabel mlabeltext = PublicFunction.GetComponentByLocalPath<UILabel>(itemTip.gameObject, "Text");
@@ -1812,8 +1812,8 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                         }
                         else if (mIyh[id].ItemType == (byte)ItemCategory.MOUNTS_EQUIP_STRENGTHEN)//骑宝器宝石
                         {
-                            MountsEquip mt1 = DBStore.instance.getMountsEquip(mIyh[id].ItemID);
-                            if (mt1 != null)
+                            MountsEquip mountsEquip = DBStore.instance.getMountsEquip(mIyh[id].ItemID);
+                            if (mountsEquip != null)
                             {
                                 MountsEquip me = DBStore.instance.getMountsEquip(mIyh[id].ItemID);
                                 if (me != null && me.Prop.Count > 0)
