@@ -600,17 +600,17 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 				break;
 			}
 		}
-		GameObject gameobj = PublicFunction.GetComponentByLocalPath<Transform> (item.gameObject, "Buy1/Icon").gameObject;
+		GameObject iconSlot = PublicFunction.GetComponentByLocalPath<Transform> (item.gameObject, "Buy1/Icon").gameObject;
 		PublicFunction.GetComponentByLocalPath<UILabel> (item.gameObject, "Buy1/Gold").text = string.Format(Game.GetLanguageByKey("EquipUI000053"), _item.Strengthen.Level);
 		PublicFunction.GetComponentByLocalPath<UILabel> (item.gameObject, "Buy1/Name").text = CommonDefine.NameColor(ItemDic ()[_item.ItemID].ItemColor, Game.GetLanguageByKey(ItemDic ()[_item.ItemID].ItemName));
 		if (_item.ServerEquipInfo.dwStar > 0) {
 
-			GameObject gameobj2=PublicFunction.SetPic (gameobj, _item.ItemID);
-			gameobj2.GetComponent<UIIconManager>().SetStar((int)_item.ServerEquipInfo.dwStar);
-			SetBoxIcon (gameobj2);
+			GameObject icon=PublicFunction.SetPic (iconSlot, _item.ItemID);
+			icon.GetComponent<UIIconManager>().SetStar((int)_item.ServerEquipInfo.dwStar);
+			SetBoxIcon (icon);
 		} else {
-			GameObject gameobj2=PublicFunction.SetPic (gameobj, _item.ItemID);
-			SetBoxIcon (gameobj2);
+			GameObject icon=PublicFunction.SetPic (iconSlot, _item.ItemID);
+			SetBoxIcon (icon);
 		}
 	}
 
@@ -764,23 +764,23 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 			Item _item = mGetMapNumInBag [index];
 
 			PublicFunction.GetComponentByLocalPath<Transform> (item.gameObject, "BuyAn").gameObject.SetActive (false);
-			GameObject gameobj = PublicFunction.GetComponentByLocalPath<Transform> (item.gameObject, "Buy2/Icon").gameObject;
+			GameObject iconSlot = PublicFunction.GetComponentByLocalPath<Transform> (item.gameObject, "Buy2/Icon").gameObject;
 			PublicFunction.GetComponentByLocalPath<UILabel> (item.gameObject, "Buy2/Gold").text = null;
 			PublicFunction.GetComponentByLocalPath<UILabel> (item.gameObject, "Buy2/Name").text = CommonDefine.NameColor(ItemDic ()[_item.ItemID].ItemColor, Game.GetLanguageByKey(ItemDic ()[_item.ItemID].ItemName));
-			GameObject gameobj2=PublicFunction.SetPic (gameobj, _item.ItemID);
-			SetBoxIcon (gameobj2);
-			gameobj2.GetComponent<UIIconManager>().SetStar(0);
+			GameObject icon=PublicFunction.SetPic (iconSlot, _item.ItemID);
+			SetBoxIcon (icon);
+			icon.GetComponent<UIIconManager>().SetStar(0);
 
 		} else if (mChoosetype == 1 || mChoosetype == 2) {
 			ArtifactProxy.EquipBase _item = mEquipInBag [index];
 			PublicFunction.GetComponentByLocalPath<Transform> (item.gameObject, "BuyAn").gameObject.SetActive (false);
-			GameObject gameobj = PublicFunction.GetComponentByLocalPath<Transform> (item.gameObject, "Buy2/Icon").gameObject;
+			GameObject iconSlot = PublicFunction.GetComponentByLocalPath<Transform> (item.gameObject, "Buy2/Icon").gameObject;
 			PublicFunction.GetComponentByLocalPath<UILabel> (item.gameObject, "Buy2/Gold").text = string.Format(Game.GetLanguageByKey("EquipUI000053"), _item.Strengthen.Level);
 			PublicFunction.GetComponentByLocalPath<UILabel> (item.gameObject, "Buy2/Name").text = CommonDefine.NameColor(ItemDic ()[_item.ItemID].ItemColor, Game.GetLanguageByKey(ItemDic ()[_item.ItemID].ItemName));
 
-			GameObject gameobj2=PublicFunction.SetPic (gameobj, _item.ItemID);
-			SetBoxIcon (gameobj2);
-			gameobj2.GetComponent<UIIconManager>().SetStar((int)_item.ServerEquipInfo.dwStar);
+			GameObject icon=PublicFunction.SetPic (iconSlot, _item.ItemID);
+			SetBoxIcon (icon);
+			icon.GetComponent<UIIconManager>().SetStar((int)_item.ServerEquipInfo.dwStar);
 
 		} else {
 			item.gameObject.SetActive(false);
@@ -1111,7 +1111,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 		float tmpmaxsize;
 		UISprite hp;
 		UISprite hp_max;
-		GameObject gameobj = PublicFunction.GetComponentByLocalPath<Transform> (item.gameObject, "Buy3/Icon").gameObject;
+		GameObject iconSlot = PublicFunction.GetComponentByLocalPath<Transform> (item.gameObject, "Buy3/Icon").gameObject;
 		tmpszie = mDrawingList[index].num;
 		tmpmaxsize = _item.Forgetype [0].count;
 		hp = PublicFunction.GetComponentByLocalPath<UISprite> (item.gameObject, "Buy3/Hp");
@@ -1133,7 +1133,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 		}
 		PublicFunction.GetComponentByLocalPath<UILabel> (item.gameObject, "Buy3/Gold").text = string.Format ("{0}/{1}",tmpszie, tmpmaxsize);
 		PublicFunction.GetComponentByLocalPath<UILabel> (item.gameObject, "Buy3/Name").text = CommonDefine.NameColor(ItemDic ()[_item.ID].ItemColor, Game.GetLanguageByKey(ItemDic ()[_item.ID].ItemName));
-		UIIconManager manager = PublicFunction.SetPic (gameobj, _item.ID).GetComponent<UIIconManager>();
+		UIIconManager manager = PublicFunction.SetPic (iconSlot, _item.ID).GetComponent<UIIconManager>();
 		SetBoxIcon (manager.gameObject);
 		// The icon's level text is used to show how many finished blueprints the player already
 		// owns.
@@ -1656,16 +1656,16 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 
 		Drawing _item = DrawingDic () [id];
 
-		GameObject gameobj = PublicFunction.SetPic (icon.gameObject, _item.Forgetype [0].id);
+		GameObject costIcon = PublicFunction.SetPic (icon.gameObject, _item.Forgetype [0].id);
 		ShowmPlayerTiphave = GetItemHaveNum (_item.Forgetype [0].id);
 		ShowmPlayerTipneed = _item.Forgetype [0].count;
 		if (ShowmPlayerTiphave >= ShowmPlayerTipneed) {
-			gameobj.GetComponent<UIIconManager>().SetIconCount(string.Format("[b][00ff00]{0}/{1}", ShowmPlayerTiphave, ShowmPlayerTipneed));
+			costIcon.GetComponent<UIIconManager>().SetIconCount(string.Format("[b][00ff00]{0}/{1}", ShowmPlayerTiphave, ShowmPlayerTipneed));
 		} else {
-			gameobj.GetComponent<UIIconManager>().SetIconCount(string.Format("[b][ff0000]{0}/{1}", ShowmPlayerTiphave, ShowmPlayerTipneed));
+			costIcon.GetComponent<UIIconManager>().SetIconCount(string.Format("[b][ff0000]{0}/{1}", ShowmPlayerTiphave, ShowmPlayerTipneed));
 		}
 		
-		UIEventListener listener = UIEventListener.Get (gameobj);
+		UIEventListener listener = UIEventListener.Get (costIcon);
 		listener.onClick = OpenFindCkipe;
 		mPlayerTipWnd.gameObject.SetActive (true);
 	}
