@@ -50,35 +50,34 @@ public class BattleLotteryWndComponent : MonoBehaviour {
         UIEventListener.Get(centerItem.gameObject).onClick = null;
         UIEventListener.Get(rightItem.gameObject).onClick = null;
         tipsLabel.SetActive(false);
-        PVEProxy t = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
+        PVEProxy pveProxy = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         //show stamina item
-        if (t.ntyStaminaReward.drops.Count > 0)
+        if (pveProxy.ntyStaminaReward.drops.Count > 0)
         {
             // Only the first drop is shown, even if the server sent several.
-            NGTPVEDrop drop = t.ntyStaminaReward.drops[0];
-            GameObject centerItemObj = Game.GetResourceManager().GetIconByKey(null, (int)drop.tid, IconType.ItemIcon, 10, IconSize.Fine);
-            centerItemObj.transform.parent = go.transform.parent;
-            centerItemObj.transform.localScale = Vector3.one;
-            centerItemObj.transform.localPosition = go.transform.localPosition;
-            centerItemObj.GetComponent<UIIconManager>().SetIconCount((int)drop.count);
-            centerItemObj.name = drop.tid.ToString();
-            UIEventListener.Get(centerItemObj).onClick = OnClickRewardIcon;
-            // Despite the variable name, this icon goes into whichever box was clicked.
-            go.GetComponent<BattleLotteryItemBoxComponent>().ShowBoxOpen(centerItemObj, true, false);
+            NGTPVEDrop drop = pveProxy.ntyStaminaReward.drops[0];
+            GameObject pickedIcon = Game.GetResourceManager().GetIconByKey(null, (int)drop.tid, IconType.ItemIcon, 10, IconSize.Fine);
+            pickedIcon.transform.parent = go.transform.parent;
+            pickedIcon.transform.localScale = Vector3.one;
+            pickedIcon.transform.localPosition = go.transform.localPosition;
+            pickedIcon.GetComponent<UIIconManager>().SetIconCount((int)drop.count);
+            pickedIcon.name = drop.tid.ToString();
+            UIEventListener.Get(pickedIcon).onClick = OnClickRewardIcon;
+            go.GetComponent<BattleLotteryItemBoxComponent>().ShowBoxOpen(pickedIcon, true, false);
         }
         //show box item
-        Dictionary<int, StaminaReward> t1 = DBStore.instance.StaminaRewardDic();
+        Dictionary<int, StaminaReward> rewardTable = DBStore.instance.StaminaRewardDic();
         StaminaReward staminaReward = null;
         // Picks the first row whose level range [Level[0], Level[1]] and lucky range
         // [LuckyValue[0], LuckyValue[1]] both include the player, bounds inclusive. For example,
         // level 30 with lucky 5 matches a row with Level 20..40 and LuckyValue 0..10. With no
         // match, the other boxes stay closed.
-        foreach (StaminaReward reward in t1.Values)
+        foreach (StaminaReward reward in rewardTable.Values)
         {
             if (reward.Level.Count > 1 && reward.LuckyValue.Count > 1)
             {
-                if (reward.Level[0] <= playerProxy.level && reward.Level[1] >= playerProxy.level && reward.LuckyValue[0] <= t.ntyStaminaReward.lucky && reward.LuckyValue[1] >= t.ntyStaminaReward.lucky)
+                if (reward.Level[0] <= playerProxy.level && reward.Level[1] >= playerProxy.level && reward.LuckyValue[0] <= pveProxy.ntyStaminaReward.lucky && reward.LuckyValue[1] >= pveProxy.ntyStaminaReward.lucky)
                 {
                     staminaReward = reward;break;
                 }
@@ -96,33 +95,33 @@ public class BattleLotteryWndComponent : MonoBehaviour {
             {
                 if (i != pos)
                 {
-                    GameObject leftItemObj = Game.GetResourceManager().GetIconByKey(null, staminaReward.ShowItemBoxID[indexList[index]].id, IconType.ItemIcon, 10, IconSize.Fine);
-                    leftItemObj.transform.parent = go.transform.parent;
-                    leftItemObj.transform.localScale = Vector3.one;
-                    GameObject go1 = null;
+                    GameObject otherIcon = Game.GetResourceManager().GetIconByKey(null, staminaReward.ShowItemBoxID[indexList[index]].id, IconType.ItemIcon, 10, IconSize.Fine);
+                    otherIcon.transform.parent = go.transform.parent;
+                    otherIcon.transform.localScale = Vector3.one;
+                    GameObject box = null;
                     if (i == 0)
                     {
-                        go1 = leftItem.gameObject;
+                        box = leftItem.gameObject;
                     }
                     else if (i == 1)
                     {
-                        go1 = centerItem.gameObject;
+                        box = centerItem.gameObject;
                     }
                     else if(i == 2)
                     {
-                        go1 = rightItem.gameObject;
+                        box = rightItem.gameObject;
                     }
-                    leftItemObj.GetComponent<UIIconManager>().SetIconCount((int)staminaReward.ShowItemBoxID[indexList[index]].count);
-                    leftItemObj.name = staminaReward.ShowItemBoxID[indexList[index]].id.ToString();
-                    UIEventListener.Get(leftItemObj).onClick = OnClickRewardIcon;
+                    otherIcon.GetComponent<UIIconManager>().SetIconCount((int)staminaReward.ShowItemBoxID[indexList[index]].count);
+                    otherIcon.name = staminaReward.ShowItemBoxID[indexList[index]].id.ToString();
+                    UIEventListener.Get(otherIcon).onClick = OnClickRewardIcon;
                     index++;
-                    go1.GetComponent<BattleLotteryItemBoxComponent>().ShowBoxOpen(leftItemObj, false, false);
+                    box.GetComponent<BattleLotteryItemBoxComponent>().ShowBoxOpen(otherIcon, false, false);
                 }
             }
          }
         // The reward is cleared so it is used only once. Opening the window again without a new
         // notification would fail on the drops access above.
-        t.ntyStaminaReward = null;
+        pveProxy.ntyStaminaReward = null;
         //Enable close wnd
         if (bgSprite != null)
         {
