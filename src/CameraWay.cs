@@ -482,19 +482,19 @@ public class CameraWay : MonoBehaviour {
 			DestroyImmediate(m_cam.GetComponent<TweenRotation>());
 		}
 		
-		TweenRotation mm1 = m_cam.gameObject.AddComponent<TweenRotation>();
-		mm1.from = m_cam.transform.localEulerAngles;
+		TweenRotation tween = m_cam.gameObject.AddComponent<TweenRotation>();
+		tween.from = m_cam.transform.localEulerAngles;
 		if(isEnl)
 		{
-			mm1.to = VisualAngle2.transform.localEulerAngles;	
+			tween.to = VisualAngle2.transform.localEulerAngles;	
 		}else
 		{
-			mm1.to = VisualAngle1.transform.localEulerAngles;		
+			tween.to = VisualAngle1.transform.localEulerAngles;		
 		}
-		mm1.duration = 0.5f;
-		mm1.delay = 0.0f;
-		mm1.ignoreTimeScale = false;		
-		mm1 = null;
+		tween.duration = 0.5f;
+		tween.delay = 0.0f;
+		tween.ignoreTimeScale = false;		
+		tween = null;
 	}
 	#endregion
 	
@@ -503,9 +503,9 @@ public class CameraWay : MonoBehaviour {
 	private bool isEnlarge( Vector2 oP1, Vector2 oP2, Vector2 nP1, Vector2 nP2 )
 	{
 		//函数传入上一次触摸两点的位置与本次触摸两点的位置计算出用户的手势
-		float leng1 = (oP1 - oP2).sqrMagnitude;
-		float leng2 = (nP1 - nP2).sqrMagnitude;
-		return leng1 < leng2;
+		float oldGap = (oP1 - oP2).sqrMagnitude;
+		float newGap = (nP1 - nP2).sqrMagnitude;
+		return oldGap < newGap;
 	}
 	#endregion
 	
@@ -527,11 +527,11 @@ public class CameraWay : MonoBehaviour {
     {
 		string oldnowNearNPCName = NowNearNPCName;															//处理最近的NPC的进场和出场时间
 		// 999 is the starting best distance, so any NPC farther away than that is never chosen.
-		float wayfloat = 999;
+		float nearest = 999;
 		for(int i = 0 ; i < mMainSceneNPC.Count ; i ++) {
-			float m1 = (float)PublicFunction.GetDistance(NPC.transform.localPosition , mMainSceneNPC[i].transform.localPosition);
-			if(wayfloat > m1) {
-				wayfloat = m1;
+			float distance = (float)PublicFunction.GetDistance(NPC.transform.localPosition , mMainSceneNPC[i].transform.localPosition);
+			if(nearest > distance) {
+				nearest = distance;
 				NowNearNPCName = mMainSceneNPC[i].name;
 			}
 		}
