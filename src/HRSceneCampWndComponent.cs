@@ -255,33 +255,33 @@ public class HRSceneCampWndComponent : MonoBehaviour
         }
 
         // Initial values are overwritten just below.
-        int temp1 = 0;
-        int temp2 = 0;
-        int temp3 = 0;
-        int temp4 = 0;
+        int score1 = 0;
+        int score2 = 0;
+        int score3 = 0;
+        int score4 = 0;
         // Reads list entries 0 to 3 by position, so CampRolesNumData must hold at least four
         // entries or this throws.
-        temp1 = (int)list[0].score;
-        temp2 = (int)list[1].score;
-        temp3 = (int)list[2].score;
-        temp4 = (int)list[3].score;
+        score1 = (int)list[0].score;
+        score2 = (int)list[1].score;
+        score3 = (int)list[2].score;
+        score4 = (int)list[3].score;
 
         // Picks the smallest score; on ties the earlier list entry wins because each test uses <=.
-        if (temp1 <= temp2 && temp1 <= temp3 && temp1 <= temp4)
+        if (score1 <= score2 && score1 <= score3 && score1 <= score4)
         {
             mCamp = list[0].campId;
         }
-        else if (temp2 <= temp1 && temp2 <= temp3 && temp2 <= temp4)
+        else if (score2 <= score1 && score2 <= score3 && score2 <= score4)
         {
             mCamp = list[1].campId;
         }
-        else if (temp3 <= temp1 && temp3 <= temp2 && temp3 <= temp4)
+        else if (score3 <= score1 && score3 <= score2 && score3 <= score4)
         {
             mCamp = list[2].campId;
         }
 
 
-        else if (temp4 <= temp1 && temp4 <= temp2 && temp4 <= temp3)
+        else if (score4 <= score1 && score4 <= score2 && score4 <= score3)
         {
             mCamp = list[3].campId;
             

@@ -215,17 +215,17 @@ public class HRSceneFirstWndComponent : MonoBehaviour
     private void InitIdcountlist(RoleBase data)
     {
 
-        string[] tmp = new string[3];
-        string[] tmp2 = new string[2];
-        char[] lines = new char[] { ',' };
-        char[] lines2 = new char[] { ':' };
-        tmp = data.Value.Split(lines);
-        for (int i = 0; i < tmp.Length; i++)
+        string[] entries = new string[3];
+        string[] pair = new string[2];
+        char[] commaSeparator = new char[] { ',' };
+        char[] colonSeparator = new char[] { ':' };
+        entries = data.Value.Split(commaSeparator);
+        for (int i = 0; i < entries.Length; i++)
         {
-            tmp2 = tmp[i].Split(lines2);
+            pair = entries[i].Split(colonSeparator);
             IDCount idcount = new IDCount();
-            idcount.id = int.Parse(tmp2[0]);
-            idcount.count = int.Parse(tmp2[1]);
+            idcount.id = int.Parse(pair[0]);
+            idcount.count = int.Parse(pair[1]);
             idcountlist.Add(idcount);
         }
     }
