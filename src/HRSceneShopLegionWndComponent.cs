@@ -630,7 +630,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 			mRefresh.SetActive(true);
 			if (mmproxy != null)
 			{
-				int tmpNum = 0;
+				int refreshCost = 0;
 				int haveTime = mmproxy.mHaveReftimeNum;
 				// The used-refresh count is capped at 14, so cost lookups never ask for a key
 				// above 15. Higher counts reuse the cost of the 15th refresh.
@@ -642,12 +642,12 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 				// no-cost text without the coin icon.
 				if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(haveTime + 1))
 				{
-					tmpNum = DBStore.instance.MysticshopRefreshCostDic()[haveTime + 1].Cost;
+					refreshCost = DBStore.instance.MysticshopRefreshCostDic()[haveTime + 1].Cost;
 				}
 				
-				if (tmpNum > 0)
+				if (refreshCost > 0)
 				{
-					mRefreshLabel.text = string.Format(Game.GetLanguageByKey("ShopUI00000012"),tmpNum);
+					mRefreshLabel.text = string.Format(Game.GetLanguageByKey("ShopUI00000012"),refreshCost);
 					mLabelRefreshGold.enabled = true;
 				}
 				else
@@ -667,7 +667,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 		         PlayerShopWnd.mTypeSign == (int)ShopType.GUANGXIAN_SHOP||
 		         PlayerShopWnd.mTypeSign == (int)ShopType.OCCUPYLEAGUE_SHOP)
 		{
-			int tmpNum = 0;
+			int resetCost = 0;
 			foreach(ShopReset ress in DBStore.instance.ShopResetDic().Values)
 			{
 				if (ress.ShopID == (int)PlayerShopWnd.mTypeSign &&
@@ -699,7 +699,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 					{
 						_playerProxy.SetDiamondUse(PlayerProxy.DiamondUse.NC_SHOP_RESET,1,ress.CostType[1] ,ress.ResetTime);
 					}
-					tmpNum = ress.CostType[1];
+					resetCost = ress.CostType[1];
 					
 				}
 			}
@@ -1216,7 +1216,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 		{
 			mRefresh.SetActive(true);
 
-			int tmpNum = 0;
+			int refreshCost = 0;
 			int haveTime = mmproxy.mHaveReftimeNum;
 			// Same cap as in ReturnOnClickRefreshBack: keys above 15 are never looked up.
 			if (haveTime >= 14)
@@ -1225,12 +1225,12 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 			}
 			if (DBStore.instance.MysticshopRefreshCostDic().ContainsKey(haveTime + 1))
 			{
-				tmpNum = DBStore.instance.MysticshopRefreshCostDic()[haveTime + 1].Cost;
+				refreshCost = DBStore.instance.MysticshopRefreshCostDic()[haveTime + 1].Cost;
 			}
 			
-			if (tmpNum > 0)
+			if (refreshCost > 0)
 			{
-				mRefreshLabel.text = string.Format(Game.GetLanguageByKey("ShopUI00000012"),tmpNum);
+				mRefreshLabel.text = string.Format(Game.GetLanguageByKey("ShopUI00000012"),refreshCost);
 				mLabelRefreshGold.enabled = true;
 			}
 			else
@@ -1249,7 +1249,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 		         PlayerShopWnd.mTypeSign == (int)ShopType.GUANGXIAN_SHOP||
 		         PlayerShopWnd.mTypeSign == (int)ShopType.OCCUPYLEAGUE_SHOP)
 		{
-			int tmpNum = 0;
+			int resetCost = 0;
 			foreach(ShopReset ress in DBStore.instance.ShopResetDic().Values)
 			{
 				if (ress.ShopID == (int)PlayerShopWnd.mTypeSign &&
@@ -1281,7 +1281,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 					{
 						_playerProxy.SetDiamondUse(PlayerProxy.DiamondUse.NC_SHOP_RESET,1,ress.CostType[1] ,ress.ResetTime);
 					}
-					tmpNum = ress.CostType[1];
+					resetCost = ress.CostType[1];
  
 				}
 			}
@@ -2067,7 +2067,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 						return;
 					}
 					
-					int tmpNum2 = 0;
+					int resetCost = 0;
 					// Picks the reset-table row for this shop whose ResetTime is the next reset
 					// (used + 1). Its cost is shown in the prompt and passed to SetDiamondUse.
 					foreach(ShopReset ress in DBStore.instance.ShopResetDic().Values)
@@ -2102,7 +2102,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 							{
 								_playerProxy.SetDiamondUse(PlayerProxy.DiamondUse.NC_SHOP_RESET,1,ress.CostType[1] ,ress.ResetTime);
 							}
-							tmpNum2 = ress.CostType[1];
+							resetCost = ress.CostType[1];
 							
 						}
 					}
@@ -2113,7 +2113,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 					if (mMaxValue - mmproxy.mHaveReftimeNum > 0)
 					{
 						ErrorCodeWnd.OpenSecondaryConfirmation(string.Format(Game.GetLanguageByKey("LingKai1015043"),
-						                                                     tmpNum2,mMaxValue - mmproxy.mHaveReftimeNum,mMaxValue),
+						                                                     resetCost,mMaxValue - mmproxy.mHaveReftimeNum,mMaxValue),
 						                                       OpenSendResetShopBuyCount,(ErrorCodeWnd.Callback)null);
 					}
 					else
