@@ -115,10 +115,10 @@ public class ChangeNameWndComponent : MonoBehaviour
         }
         else
         {
-            SanGuo.DB.RoleNameBase temp1 = SanGuo.DB.DBStore.instance.getRoleNameBase(6);
+            SanGuo.DB.RoleNameBase priceRow = SanGuo.DB.DBStore.instance.getRoleNameBase(6);
             // diam is only set outside the guide; in the guide it keeps its earlier value and is
             // neither shown nor charged.
-            int.TryParse(temp1.Value, out diam);
+            int.TryParse(priceRow.Value, out diam);
             randomNameBtn.transform.localPosition = new Vector3(252, -125, 0);
             name.transform.localPosition = new Vector3(73, -129, 0);
             tips.transform.localPosition = new Vector3(96,-173,0);

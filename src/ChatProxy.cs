@@ -824,11 +824,11 @@ public class ChatProxy : NetProxy
         }
         if (isTrue == false)
         {
-            TChatMsgLK temp1 = new TChatMsgLK();
-            temp1.data = temp;
-            temp1.Type = channel;
-            temp1.bol = false;
-            mGSTNotifyChatListAll.Insert(0, temp1);
+            TChatMsgLK entry = new TChatMsgLK();
+            entry.data = temp;
+            entry.Type = channel;
+            entry.bol = false;
+            mGSTNotifyChatListAll.Insert(0, entry);
             this.SendNotification(53514);
         }
     }
