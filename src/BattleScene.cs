@@ -367,10 +367,10 @@ public class BattleScene : SceneBase
                     // Layer and monster ID come from the proxy's current state, not from the ACK.
                     pro.SendAckGetStarCommitFight(pro.curFightLayer, pro.curMonsterID, _bat);
 
-                    TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+                    TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
                     // Hides the network spinner after submitting. BattleFightEnd may have turned
                     // it on while waiting for the result.
-                    t.showNetLoading = false;
+                    topLoading.showNetLoading = false;
                 }
             }
         }
@@ -527,8 +527,8 @@ public class BattleScene : SceneBase
                 // Cleared before closing windows. Later BattleResLoading calls then do nothing,
                 // and this branch does not run again.
                 this.battleResLoadAsync = null;
-                SceneLoadWnd w = (SceneLoadWnd)Facade.RetrieveMediator(SceneLoadWnd.NAME);
-                w.SetSliderActive(false);
+                SceneLoadWnd sceneLoad = (SceneLoadWnd)Facade.RetrieveMediator(SceneLoadWnd.NAME);
+                sceneLoad.SetSliderActive(false);
                 Game.GetUIManager().CloseWnd(SceneLoadWnd.NAME, false);
             }
         }
@@ -853,8 +853,8 @@ public class BattleScene : SceneBase
                 byte[] _bat = this.mBattleSource.GetRecord();
                 pve.SendReqCarbonBattleSubmit(0, 0, pve.curPveRecord.chapterID, pve.curPveRecord.sceneID, _bat);
 
-                TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-                t.showNetLoading = false;
+                TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+                topLoading.showNetLoading = false;
             }
         }
     }
@@ -1130,8 +1130,8 @@ public class BattleScene : SceneBase
             pro.SendReqCommit(pro.battleMid, _bat);
         }
 
-        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-        t.showNetLoading = false;
+        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+        topLoading.showNetLoading = false;
     }
 
     /// <summary>
@@ -1334,8 +1334,8 @@ public class BattleScene : SceneBase
         byte[] _bat = this.mBattleSource.GetRecord();
         pro.ReqFightwbossBattleCommit(_bat);
 
-        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-        t.showNetLoading = false;
+        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+        topLoading.showNetLoading = false;
     }
 
 
@@ -1383,8 +1383,8 @@ public class BattleScene : SceneBase
         // The enemy index comes from the proxy's current trial tollgate.
         HeroTrialProxy.SendReqTrialsBattleSubmit(0, (uint)pro.trialTollgate.currentEmeny, _bat);
 
-        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-        t.showNetLoading = false;
+        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+        topLoading.showNetLoading = false;
     }
 
     /// <summary>
@@ -1395,8 +1395,8 @@ public class BattleScene : SceneBase
         byte[] battle = this.mBattleSource.GetRecord();
         TeamPVEProxy.SendReqTeamBattleSubmit(battle);
 
-        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-        t.showNetLoading = false;
+        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+        topLoading.showNetLoading = false;
     }
 
     /// <summary>
@@ -1407,8 +1407,8 @@ public class BattleScene : SceneBase
         byte[] battle = this.mBattleSource.GetRecord();
         InvadeProxy pro = Facade.RetrieveProxy(InvadeProxy.NAME) as InvadeProxy;
         pro.SendInvadeCommitGround(battle);
-        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-        t.showNetLoading = false;
+        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+        topLoading.showNetLoading = false;
     }
 
     /// <summary>
@@ -1669,8 +1669,8 @@ public class BattleScene : SceneBase
         byte[] battle = this.mBattleSource.GetRecord();
         pve.SendReqAcitivityBattleSubmit(pve.lastAcitivityBattleGround.unActID, pve.lastAcitivityBattleGround.unFightID, battle);
 
-        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-        t.showNetLoading = false;
+        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+        topLoading.showNetLoading = false;
     }
 
     /// <summary>
@@ -1729,8 +1729,8 @@ public class BattleScene : SceneBase
         byte[] battle = this.mBattleSource.GetRecord();
         LegionCheckpointProxy.SendReqCommitCommPveBattle(spotid, battle);
 
-        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-        t.showNetLoading = false;
+        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+        topLoading.showNetLoading = false;
     }
 
     /// <summary>
@@ -1937,8 +1937,8 @@ public class BattleScene : SceneBase
         byte[] battle = this.mBattleSource.GetRecord();
         LegionCheckpointProxy.SendReqFightPvebossBattleCommit(bossid, battle);
 
-        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-        t.showNetLoading = false;
+        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+        topLoading.showNetLoading = false;
     }
     /// <summary>
     /// Legion boss fight from the server ACK. The exit button is disabled.
@@ -2065,8 +2065,8 @@ public class BattleScene : SceneBase
         byte[] battle = this.mBattleSource.GetRecord();
         pve.SendReqOnLeaguePveBattleSubmit(pve.lastLeaguePveBattleID, battle);
 
-        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-        t.showNetLoading = false;
+        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+        topLoading.showNetLoading = false;
     }
 
     /// <summary>
@@ -2471,46 +2471,46 @@ public class BattleScene : SceneBase
     {
         string strAudioID = "201";
         PVEProxy pve = Facade.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
-        RoleBase b = null;
+        RoleBase musicRow = null;
         switch (pve.openFightModule)
         {
             case SERVER_MODULE_ID.ID_MODULE_CARBON:
-                b = ((DBStore)DBStore.instance).getRoleBase(116);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(116);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_TRIALS:
-                b = ((DBStore)DBStore.instance).getRoleBase(119);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(119);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_ACITIVITY_BATTLE:
-                b = ((DBStore)DBStore.instance).getRoleBase(111);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(111);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_ARENA:
-                b = ((DBStore)DBStore.instance).getRoleBase(115);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(115);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_LEAGUE_BEAST:
-                b = ((DBStore)DBStore.instance).getRoleBase(117);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(117);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_LEAGUE_CARBON:
-                b = ((DBStore)DBStore.instance).getRoleBase(118);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(118);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_CAMP_BATTLE:
-                b = ((DBStore)DBStore.instance).getRoleBase(114);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(114);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_CAMP_GRAIN:
-                b = ((DBStore)DBStore.instance).getRoleBase(113);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(113);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_CAMP_MINE:
-                b = ((DBStore)DBStore.instance).getRoleBase(112);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(112);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_TEAM_BATTLE:
-                b = ((DBStore)DBStore.instance).getRoleBase(112);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(112);
                 break;
             case SERVER_MODULE_ID.ID_MODULE_INVADE_BATTLE:
-                b = ((DBStore)DBStore.instance).getRoleBase(235);
+                musicRow = ((DBStore)DBStore.instance).getRoleBase(235);
                 break;
         }
-        if (b != null)
+        if (musicRow != null)
         {
-            strAudioID = b.Value;
+            strAudioID = musicRow.Value;
         }
         int id = 201;
         int.TryParse(strAudioID, out id);
@@ -2760,8 +2760,8 @@ public class BattleScene : SceneBase
                     // The submit methods turn it off again.
                     if (pve.battleReultInfo == null)
                     {
-                        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-                        t.showNetLoading = true;
+                        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+                        topLoading.showNetLoading = true;
                     }
                 }
 
@@ -2777,8 +2777,8 @@ public class BattleScene : SceneBase
                 {
                     if (pve.battleReultInfo == null)
                     {
-                        TopLoadingWnd t = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
-                        t.showNetLoading = true;
+                        TopLoadingWnd topLoading = (TopLoadingWnd)Facade.RetrieveMediator(TopLoadingWnd.NAME);
+                        topLoading.showNetLoading = true;
                     }
                 }
 
