@@ -915,22 +915,23 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
 
     public int GetDebuffNum(uint debuff)
     {
-        long jk = long.Parse(DBStore.instance.getCampBase(231).Value);
-        long a = 100000;
-        int aint = 0;
-        // Each stack scales the previous value by (100000 - jk) / 100000 with integer division.
-        // With jk = 10000: one stack is 90000, two is 81000, three is 72900. A debuff of 81000
-        // stops at i = 1 and returns 2. A value that matches no step in 99 tries also returns 1.
+        long reduction = long.Parse(DBStore.instance.getCampBase(231).Value);
+        long value = 100000;
+        int stackIndex = 0;
+        // Each stack scales the previous value by (100000 - reduction) / 100000 with integer
+        // division. With reduction = 10000: one stack is 90000, two is 81000, three is 72900. A
+        // debuff of 81000 stops at i = 1 and returns 2. A value that matches no step in 99 tries
+        // also returns 1.
         for (int i = 0; i < 99; i++)
         {
-            if (debuff == a * (100000 - jk) / 100000)
+            if (debuff == value * (100000 - reduction) / 100000)
             {
-                aint = i;
+                stackIndex = i;
                 break;
             }
-            a = a * (100000 - jk) / 100000;
+            value = value * (100000 - reduction) / 100000;
         }
-        return aint + 1;
+        return stackIndex + 1;
     }
 
     private void SetOneNpcData(GameObject obj, Teamstatus data, GameObject modelobj)
