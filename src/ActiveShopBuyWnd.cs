@@ -96,21 +96,21 @@ public class ActiveShopBuyWnd : MonoBehaviour
                 SanGuo.DB.Gem gem = DBStore.instance.getGem(item.ItemID);
                 if (gem != null)
                 {
-                    string p = CommonDefine.PropertyType(gem.PropID).name;
-                    string v = gem.PropValue[0].count.ToString();
-                    m_des.text = string.Format(Game.GetLanguageByKey(item.ItemDes), Game.GetLanguageByKey(p) + " +" + v);
+                    string propName = CommonDefine.PropertyType(gem.PropID).name;
+                    string propValue = gem.PropValue[0].count.ToString();
+                    m_des.text = string.Format(Game.GetLanguageByKey(item.ItemDes), Game.GetLanguageByKey(propName) + " +" + propValue);
                 }
             }
             else if (item.ItemType == 6)
             {
-                MountsEquip gem = DBStore.instance.getMountsEquip(item.ItemID);
-                if (gem != null)
+                MountsEquip mountsEquip = DBStore.instance.getMountsEquip(item.ItemID);
+                if (mountsEquip != null)
                 {
-                    MountsEquip g = DBStore.instance.getMountsEquip(item.ItemID);
-                    if (g != null && g.Prop.Count > 0)
+                    MountsEquip equip = DBStore.instance.getMountsEquip(item.ItemID);
+                    if (equip != null && equip.Prop.Count > 0)
                     {
-                        string p = CommonDefine.PropertyType(g.Prop[0].id).name;
-                        m_des.text = string.Format(Game.GetLanguageByKey(item.ItemDes), Game.GetLanguageByKey(p) + " +" + g.Prop[0].count.ToString());
+                        string propName = CommonDefine.PropertyType(equip.Prop[0].id).name;
+                        m_des.text = string.Format(Game.GetLanguageByKey(item.ItemDes), Game.GetLanguageByKey(propName) + " +" + equip.Prop[0].count.ToString());
                     }
                 }
             }

@@ -177,19 +177,19 @@ public class ArenaSingleMatchInfo : MonoBehaviour
                 reward.Clear();
                 for (int i = 0; i < strReward.Length; ++i)
                 {
-                    string[] str = strReward[i].Split(':');
+                    string[] pair = strReward[i].Split(':');
                     // Pairs that do not split into exactly two parts are skipped, and unparsable
                     // numbers become 0.
-                    if (str.Length == 2)
+                    if (pair.Length == 2)
                     {
-                        IDCount tmp = new IDCount();
-                        int n = 0;
-                        int c = 0;
-                        int.TryParse(str[0], out n);
-                        int.TryParse(str[1], out c);
-                        tmp.id = n;
-                        tmp.count = c;
-                        reward.Add(tmp);
+                        IDCount award = new IDCount();
+                        int id = 0;
+                        int count = 0;
+                        int.TryParse(pair[0], out id);
+                        int.TryParse(pair[1], out count);
+                        award.id = id;
+                        award.count = count;
+                        reward.Add(award);
                     }
                 }
             }

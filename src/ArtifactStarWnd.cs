@@ -89,20 +89,20 @@ public class ArtifactStarWnd : MonoBehaviour
     /// <param name="star"></param>
     private void ShowStar(int star)
     {
-        // d counts stars above the number of star sprites. With 5 sprites and star 7, d is 2: all
-        // 5 show, and the first 2 use the Star5 sprite.
-        int d = 0;
+        // overflow counts stars above the number of star sprites. With 5 sprites and star 7,
+        // it is 2: all 5 show, and the first 2 use the Star5 sprite.
+        int overflow = 0;
         if (star > starS.Length)
         {
-            d = star - starS.Length;
+            overflow = star - starS.Length;
         }
-        if (d != 0)
+        if (overflow != 0)
         {
             for (int i = 0; i < starS.Length; i++)
             {
                 starS[i].spriteName = "SG_UI_ACustomsPass_Star";
                 starS[i].gameObject.SetActive(true);
-                if (i < d)
+                if (i < overflow)
                 {
                     starS[i].spriteName = "SG_UI_ACustomsPass_Star5";
                 }

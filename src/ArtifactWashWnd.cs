@@ -267,11 +267,11 @@ public class ArtifactWashWnd : MonoBehaviour
 
     void MSGConsumeItem(GameObject go)
     {
-        int t = 0;
+        int tier = 0;
         // The tier comes from the icon parent's name, so those parents must be named "1", "2" and
         // "3"; a non-numeric name gives 0.
-        int.TryParse(go.transform.parent.name, out t);
-        SetType(t);
+        int.TryParse(go.transform.parent.name, out tier);
+        SetType(tier);
     }
 
     void MSGWash(GameObject go)

@@ -381,7 +381,7 @@ public class CameraWay : MonoBehaviour {
 			List<Rising> mRisingDicList = new List<Rising>(  ((DBStore)DBStore.instance).RisingDic().Values);
 			int Randtime = 0;
 			Randtime = Game.GetTimeManager().serverRemainTime();
-			int a = 0;
+			int weatherId = 0;
 			for(int vv = 0 ; vv < mRisingDicList.Count ; vv ++)
 			{
 				if(Randtime > mRisingDicList[vv].Time) {
@@ -389,10 +389,10 @@ public class CameraWay : MonoBehaviour {
 					for(int i = 0 ; i < mRisingDicList[vv].Weather.Count ; i ++) {
 						mRisingList.Add(new Advert(){id = mRisingDicList[vv].Weather[i].id, Weight = mRisingDicList[vv].Weather[i].count});
 					}
-					a = PublicFunction.GetRandomList(mRisingList,1)[0].id;
+					weatherId = PublicFunction.GetRandomList(mRisingList,1)[0].id;
 				}
 			}
-			SetWeather(a);
+			SetWeather(weatherId);
 		}
 		else {
 			weather.gameObject.SetActive(false);

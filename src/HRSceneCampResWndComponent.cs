@@ -1589,22 +1589,22 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 				// model children are hidden until the fresh mine info reply redraws them.
 				OtherBodyLessTime = 0;
 				CampResWnd.mIsInBattle = 0;
-				GameObject a = GameObject.Find ("Res1");
-				GameObject b = GameObject.Find ("Res2");
-				GameObject c = GameObject.Find ("Res3");
-				if (a != null) {
-						for (int i = 0; i < a.transform.childCount; i++) {
-								a.transform.GetChild (i).gameObject.SetActive (false);
+				GameObject res1 = GameObject.Find ("Res1");
+				GameObject res2 = GameObject.Find ("Res2");
+				GameObject res3 = GameObject.Find ("Res3");
+				if (res1 != null) {
+						for (int i = 0; i < res1.transform.childCount; i++) {
+								res1.transform.GetChild (i).gameObject.SetActive (false);
 						}
 				}
-				if (b != null) {
-						for (int i = 0; i < b.transform.childCount; i++) {
-								b.transform.GetChild (i).gameObject.SetActive (false);
+				if (res2 != null) {
+						for (int i = 0; i < res2.transform.childCount; i++) {
+								res2.transform.GetChild (i).gameObject.SetActive (false);
 						}
 				}
-				if (c != null) {
-						for (int i = 0; i < c.transform.childCount; i++) {
-								c.transform.GetChild (i).gameObject.SetActive (false);
+				if (res3 != null) {
+						for (int i = 0; i < res3.transform.childCount; i++) {
+								res3.transform.GetChild (i).gameObject.SetActive (false);
 						}
 				}
 				proxy.SendReqMineInfo ();
@@ -1639,12 +1639,12 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 	{
 		mCampResEntry.gameObject.SetActive (true);
 		mCampResEntry.InitData (type);
-		GameObject a = PublicFunction.GetComponentByLocalPath<Transform> 
+		GameObject card1 = PublicFunction.GetComponentByLocalPath<Transform> 
 				(mCampResEntry.gameObject, "UpLv/Single_11").gameObject;
-		GameObject b = PublicFunction.GetComponentByLocalPath<Transform> 
+		GameObject card2 = PublicFunction.GetComponentByLocalPath<Transform> 
 			(mCampResEntry.gameObject, "UpLv/Single_22").gameObject;
 		// Both upgrade cards are reset to no rotation every time the panel opens.
-		a.transform.localEulerAngles = Vector3.zero;
-		b.transform.localEulerAngles = Vector3.zero;
+		card1.transform.localEulerAngles = Vector3.zero;
+		card2.transform.localEulerAngles = Vector3.zero;
 	}
 }

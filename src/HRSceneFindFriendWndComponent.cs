@@ -26,10 +26,10 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
         DebugSign = false;
         // Every collider under this window, including inactive ones, routes clicks to
         // DealClickUIButton; buttons are told apart only by GameObject name.
-        BoxCollider[] m = gameObject.GetComponentsInChildren<BoxCollider>(true);
-        foreach (var m1 in m)
+        BoxCollider[] colliders = gameObject.GetComponentsInChildren<BoxCollider>(true);
+        foreach (var collider in colliders)
         {
-            UIEventListener listener = UIEventListener.Get(m1.gameObject);
+            UIEventListener listener = UIEventListener.Get(collider.gameObject);
             listener.onClick = DealClickUIButton;
             
         }

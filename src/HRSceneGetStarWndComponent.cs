@@ -139,18 +139,18 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             List<IDCount> FirstWinAward = DBStore.instance.getTowerNormalAward(mGetStarProxy.mGetStarNowFloorShow).FirstWinAward;
             List<IDCount> VipAward = DBStore.instance.getTowerNormalAward(mGetStarProxy.mGetStarNowFloorShow).VipAward;
             RecyclingProxy recyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
-            bool b = true;
+            bool allCleared = true;
             for (int i = 0; i < mGetStarProxy.mGetStarBaseInfo.vecMonster.Count; i++)
             {
                 if (mGetStarProxy.mGetStarBaseInfo.vecMonster[i].unMosterStatus != 2)
                 {
-                    b = false;
+                    allCleared = false;
                 }
             }
             // The floor-transition Callback is handed to PlayerBagProxy only below the role-base
             // floor limit (key 155), and only while some enemy on the server data is not yet at
             // status 2.
-            if (mGetStarProxy.mGetStarNowFloorShow < int.Parse(DBStore.instance.getRoleBase(155).Value) && !b)
+            if (mGetStarProxy.mGetStarNowFloorShow < int.Parse(DBStore.instance.getRoleBase(155).Value) && !allCleared)
             {
                 PlayerBagProxy.mCallback = Callback;
             }
@@ -197,24 +197,24 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         }
         else
         {
-            bool b = true;
+            bool allCleared = true;
             for (int i = 0; i < mGetStarProxy.mGetStarBaseInfo.vecMonster.Count; i++)
             {
                 if (mGetStarProxy.mGetStarBaseInfo.vecMonster[i].unMosterStatus != 2)
                 {
-                    b = false;
+                    allCleared = false;
                 }
             }
             // At or past the floor limit, the reward popup is shown only right after a fight that
             // left every enemy at status 2.
-            if (mGetStarProxy.mGetStarNowFloorShow >= int.Parse(DBStore.instance.getRoleBase(155).Value) && b && mGetStarProxy.inFight)
+            if (mGetStarProxy.mGetStarNowFloorShow >= int.Parse(DBStore.instance.getRoleBase(155).Value) && allCleared && mGetStarProxy.inFight)
             {
                 List<IDCount> WinAwardlistNormal = DBStore.instance.getTowerNormalAward(mGetStarProxy.mGetStarNowFloorShow).WinAward;
                 List<IDCount> FirstWinAward = DBStore.instance.getTowerNormalAward(mGetStarProxy.mGetStarNowFloorShow).FirstWinAward;
                 List<IDCount> VipAward = DBStore.instance.getTowerNormalAward(mGetStarProxy.mGetStarNowFloorShow).VipAward;
                 RecyclingProxy recyclingProxy = Facade.Instance.RetrieveProxy(RecyclingProxy.NAME) as RecyclingProxy;
 
-                if (mGetStarProxy.mGetStarNowFloorShow < int.Parse(DBStore.instance.getRoleBase(155).Value) && !b)
+                if (mGetStarProxy.mGetStarNowFloorShow < int.Parse(DBStore.instance.getRoleBase(155).Value) && !allCleared)
                 {
                     PlayerBagProxy.mCallback = Callback;
                 }
@@ -304,17 +304,17 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
         }
         mTipsLabel.text = string.Format(Game.GetLanguageByKey("TowerTitle00001"), mGetStarProxy.mGetStarNowFloorShow);
 
-        bool b = true;
+        bool allCleared = true;
         for (int i = 0; i < mGetStarProxy.mGetStarBaseInfo.vecMonster.Count; i++)
         {
             if (mGetStarProxy.mGetStarBaseInfo.vecMonster[i].unMosterStatus != 2)
             {
-                b = false;
+                allCleared = false;
             }
         }
         // At or past the floor limit with every enemy beaten, there is no next floor to move to,
         // so the reset button is hidden and the top label is shown.
-        if (mGetStarProxy.mGetStarNowFloorShow >= int.Parse(DBStore.instance.getRoleBase(155).Value) && b)
+        if (mGetStarProxy.mGetStarNowFloorShow >= int.Parse(DBStore.instance.getRoleBase(155).Value) && allCleared)
         {
             PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "Bottom/BtnDown2").gameObject.SetActive(false);
             mTopLabel.gameObject.SetActive(true);
