@@ -62,12 +62,12 @@ public class AddHUDToTarget : MonoBehaviour {
         mPos = mGameCam.WorldToViewportPoint(target.position + new Vector3(offSet.x, offSet.y, 0));
 
         // A point behind the camera (z <= 0) or outside the 0 to 1 viewport counts as hidden.
-        bool v = mPos.z > 0f && mPos.x > 0f && mPos.x < 1f && mPos.y > 0f && mPos.y < 1f;
+        bool visible = mPos.z > 0f && mPos.x > 0f && mPos.x < 1f && mPos.y > 0f && mPos.y < 1f;
         // Child widgets are toggled only when visibility changes, which avoids walking the
         // children every frame.
-        if (mVisible != v)
+        if (mVisible != visible)
         {
-            mVisible = v;
+            mVisible = visible;
 
             UIWidget[] comps = gameObject.GetComponentsInChildren<UIWidget>();
 

@@ -901,17 +901,17 @@ public class CampGrainWndComponent : MonoBehaviour
                     mIDCount.Clear();
                     for (int i = 0; i < message.Length; i++)
                     {
-                        string[] m = message[i].Split(new char[] { ':' });
-                        if (m.Length == 2)
+                        string[] pair = message[i].Split(new char[] { ':' });
+                        if (pair.Length == 2)
                         {
-                            IDCount c = new IDCount();
+                            IDCount idCount = new IDCount();
                             int id = 0;
                             int count = 0;
-                            int.TryParse(m[0], out id);
-                            int.TryParse(m[1], out count);
-                            c.id = id;
-                            c.count = count;
-                            mIDCount.Add(c);
+                            int.TryParse(pair[0], out id);
+                            int.TryParse(pair[1], out count);
+                            idCount.id = id;
+                            idCount.count = count;
+                            mIDCount.Add(idCount);
                         }
                     }
                 }

@@ -45,10 +45,10 @@ public class ChangeNameWndComponent : MonoBehaviour
         // hint.
         List<EventDelegate> onchangeEvent = new List<EventDelegate>();
         name.onChange = onchangeEvent;
-        EventDelegate e = new EventDelegate();
-        e.target = this;
-        e.methodName = "onchange";
-        onchangeEvent.Add(e);
+        EventDelegate handler = new EventDelegate();
+        handler.target = this;
+        handler.methodName = "onchange";
+        onchangeEvent.Add(handler);
         // The guard stops a second one-second repeat of the spin animation from stacking if Start
         // runs again.
         if (!IsInvoking("InvockRepeadOnePlay"))

@@ -736,17 +736,17 @@ public class CommonDefine
         /// "10:200000,150000,0" gives level 10 with factors 2, 1.5 and 0. A field that fails to
         /// parse leaves the previous value of c.
         /// </summary>
-        public EquipIntensifyData(string a)
+        public EquipIntensifyData(string entry)
         {
-            string[] b = a.Split(':');
-            int.TryParse(b[0], out level);
-            string[] f = b[1].Split(',');
+            string[] parts = entry.Split(':');
+            int.TryParse(parts[0], out level);
+            string[] factors = parts[1].Split(',');
             float c = 0;
-            float.TryParse(f[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out c);
+            float.TryParse(factors[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out c);
             factor1 = c / 100000f;
-            float.TryParse(f[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out c);
+            float.TryParse(factors[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out c);
             factor2 = c / 100000f;
-            float.TryParse(f[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out c);
+            float.TryParse(factors[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out c);
             factor3 = c / 100000f;
         }
         public EquipIntensifyData()

@@ -1043,13 +1043,13 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
 
     public void OverMove(GameObject obj)
     {
-        UIMoveCars c = obj.GetComponent<UIMoveCars>();
+        UIMoveCars car = obj.GetComponent<UIMoveCars>();
         // The name must be numeric, or int.Parse throws. Clone guarantees this.
-        int id = int.Parse(c.name);
+        int id = int.Parse(car.name);
 
-        if (mAllMonsterList[c.Route].ContainsKey(id))
+        if (mAllMonsterList[car.Route].ContainsKey(id))
         {
-            mAllMonsterList[c.Route].Remove(id);
+            mAllMonsterList[car.Route].Remove(id);
         }
         else
         {

@@ -83,14 +83,14 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
         // state, which may be from an earlier response.
         LeagueFightProxy.SendReqInnerCityInfo((byte)proxy.byCityId);
 
-        UILabel t = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "MainPanel/LegionWarCommonPart/TopLeft/Label");
+        UILabel stateLabel = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "MainPanel/LegionWarCommonPart/TopLeft/Label");
         if (proxy.innerCityInfo.bySelfState == (byte)1)
         {
-            t.gameObject.SetActive(true);
+            stateLabel.gameObject.SetActive(true);
         }
         else
         {
-            t.gameObject.SetActive(false);
+            stateLabel.gameObject.SetActive(false);
         }
 
         // Runs once per second despite the method name. dwInnerStartCountDown is decremented once
@@ -198,14 +198,14 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
     }
     public void InitData1()
     {
-        UILabel t = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "MainPanel/LegionWarCommonPart/TopLeft/Label");
+        UILabel stateLabel = PublicFunction.GetComponentByLocalPath<UILabel>(gameObject, "MainPanel/LegionWarCommonPart/TopLeft/Label");
         if (proxy.innerCityInfo.bySelfState == (byte)1)
         {
-            t.gameObject.SetActive(true);
+            stateLabel.gameObject.SetActive(true);
         }
         else
         {
-            t.gameObject.SetActive(false);
+            stateLabel.gameObject.SetActive(false);
         }
         // The countdown is only taken from the server during InnerCountDown. In every other step
         // it is forced to 0 and the banner is hidden.

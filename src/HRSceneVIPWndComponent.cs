@@ -290,19 +290,19 @@ public class HRSceneVIPWndComponent : MonoBehaviour
             {
                 // A clone is created once and then kept in the row. Later refreshes find it by
                 // name, so it is not created again.
-                GameObject a = GameObject.Instantiate(itema) as GameObject;
-                a.transform.parent = itema.transform.parent;
+                GameObject clone = GameObject.Instantiate(itema) as GameObject;
+                clone.transform.parent = itema.transform.parent;
                 // Slot k sits (k + 1) spacings to the right of the template. For example, with
                 // spacing 200, Item0 is at +200 and Item1 at +400.
-                a.transform.localPosition = new Vector3(itema.transform.localPosition.x + (k + 1) * EachTypeSpacing, itema.transform.localPosition.y, itema.transform.localPosition.z);
-                a.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
-                a.name = "Item" + k;
+                clone.transform.localPosition = new Vector3(itema.transform.localPosition.x + (k + 1) * EachTypeSpacing, itema.transform.localPosition.y, itema.transform.localPosition.z);
+                clone.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+                clone.name = "Item" + k;
                 IsExistence[k] = true;
-                ddd.Add(a);
+                ddd.Add(clone);
 
                 // The clone is not covered by the wiring done in Start, so its colliders get the
                 // click handler here.
-                BoxCollider[] mAllBoxes = a.gameObject.GetComponentsInChildren<BoxCollider>();
+                BoxCollider[] mAllBoxes = clone.gameObject.GetComponentsInChildren<BoxCollider>();
                 foreach (BoxCollider box in mAllBoxes)
                 {
                     UIEventListener ButtonListener = UIEventListener.Get(box.gameObject);

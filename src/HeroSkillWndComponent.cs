@@ -426,15 +426,15 @@ public class HeroSkillWndComponent : MonoBehaviour
         {
             for (int i = 0; i < hgs.ShowEffect.Count; i++)
             {
-                float e = 0;
-                float.TryParse(hgs.ShowEffect[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out e);
+                float effect = 0;
+                float.TryParse(hgs.ShowEffect[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out effect);
                 if (i < eff.Count)
                 {
-                    eff[i] += e;
+                    eff[i] += effect;
                 }
                 else
                 {
-                    eff.Add(e);
+                    eff.Add(effect);
                 }
             }
             AccumulationSkillProperty(eff, giftSkill, (level + 1), maxLevel);
