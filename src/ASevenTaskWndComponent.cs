@@ -494,7 +494,7 @@ public class ASevenTaskWndComponent : MonoBehaviour
 
     private void onClickTitle(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioDefine.UI_YES);
+        Game.GetAudioManager().PlayUIAudio(AudioDefine.UI_YES);
         int tempID = 0;
         // The title ID comes from the button name. A name that is not a number gives 0.
         int.TryParse(obj.name, out tempID);
@@ -525,11 +525,11 @@ public class ASevenTaskWndComponent : MonoBehaviour
                 taskProxy.ChangeATaskDayOrTitle(curClickDayID, curClickTitleID);
                 RefreshHotDot();
                 refreshDayData();
-                Game.GetAudioManager().PlayUIAudio((int)AudioDefine.UI_YES);
+                Game.GetAudioManager().PlayUIAudio(AudioDefine.UI_YES);
             }
             else
             {
-                Game.GetAudioManager().PlayUIAudio((int)AudioDefine.UI_NO);
+                Game.GetAudioManager().PlayUIAudio(AudioDefine.UI_NO);
                 Facade.Instance.SendNotification(NotificationName.MSG_RECEIVE_MSG, Game.GetLanguageByKey("SevenDay1000004"));
             }
         }
@@ -537,7 +537,7 @@ public class ASevenTaskWndComponent : MonoBehaviour
 
     private void onClickClose(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioDefine.UI_WND_CLOSE);
+        Game.GetAudioManager().PlayUIAudio(AudioDefine.UI_WND_CLOSE);
 
         Game.GetUIManager().CloseWnd(ASevenTaskWnd.NAME);
 

@@ -28,7 +28,7 @@ public class AccountWndComponent : MonoBehaviour
         if (string.IsNullOrEmpty(accountInput.value))
         {
             Facade.Instance.SendNotification(
-                (int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginCode0001"));
+                SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginCode0001"));
             return false;
         }
         return true;
@@ -44,13 +44,13 @@ public class AccountWndComponent : MonoBehaviour
         if (userName.Length < 6)
         {
             Facade.Instance.SendNotification(
-                (int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginCode0002"));
+                SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginCode0002"));
             return false;
         }
         if (userName.Length > 200)
         {
             Facade.Instance.SendNotification(
-                (int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginCode0003"));
+                SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginCode0003"));
             return false;
         }
         for (int i = 0; i < userName.Length; i++)
@@ -58,7 +58,7 @@ public class AccountWndComponent : MonoBehaviour
             if (System.Char.IsLetterOrDigit(userName[i]) == false)
             {
                 Facade.Instance.SendNotification(
-                    (int)SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginCode0004"));
+                    SGNotificationDefine.NTF_RES_RESOLVE_FAILED, Game.GetLanguageByKey("LoginCode0004"));
                 return false;
             }
         }
@@ -84,7 +84,7 @@ public class AccountWndComponent : MonoBehaviour
 
         gameObject.SetActive(false);
 
-        Facade.Instance.SendNotification((int)SGNotificationDefine.A_ENTERGAME);
+        Facade.Instance.SendNotification(SGNotificationDefine.A_ENTERGAME);
         // The name is stored only after it passes both checks.
         PlayerPrefs.SetString(lastLoginGameUserKey, Game.GetSDKProxy().userID);
         PlayerPrefs.Save();

@@ -124,7 +124,7 @@ public class ActiveShopBuyWnd : MonoBehaviour
                 m_des.text = string.Format("{0}\n\n{1}", m_des.text, Game.GetLanguageByKey(item.ItemDes1));
             }
 
-            ShowIcon(m_icon, (int)item.ItemID, IconType.ItemIcon, 0);
+            ShowIcon(m_icon, item.ItemID, IconType.ItemIcon, 0);
 
             // Owned count: the first match in regular bag items, overwritten by a match in hero
             // fragments if one exists; stays 0 when neither holds the item.

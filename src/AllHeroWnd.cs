@@ -131,7 +131,7 @@ public class AllHeroWnd : BaseWnd
 
     void OnCloseHero(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)ESoundDefine.EUAT_Click_Close, 0f);
+        Game.GetAudioManager().PlayUIAudio(ESoundDefine.EUAT_Click_Close, 0f);
         // The window is closed before the guide is readied, so the guide step starts with the
         // window already shut.
         Game.GetUIManager().CloseWnd(NAME, false);

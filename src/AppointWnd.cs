@@ -66,7 +66,7 @@ public class AppointWnd : BaseWnd {
     protected override void OnOpen(object transData)
     {
         base.OnOpen(transData);
-        mAppointWndComponent = WndRootGameobject.GetComponent<AppointWndComponent>() as AppointWndComponent;
+        mAppointWndComponent = WndRootGameobject.GetComponent<AppointWndComponent>();
 
         if (mAppointWndComponent != null)
         {

@@ -43,10 +43,10 @@ public class ArenaAskMore : MonoBehaviour {
                     // Rules 10, 21 and 32 get an extra divider above them.
                     if (tageNum == 10 || tageNum == 21 || tageNum == 32)
                     {
-                        GameObject divided3 = NGUITools.AddChild(m_table.gameObject, m_divided) as GameObject;
+                        GameObject divided3 = NGUITools.AddChild(m_table.gameObject, m_divided);
                         divided3.SetActive(true);
                     }
-                    GameObject item = NGUITools.AddChild(m_table.gameObject, m_labelItem) as GameObject;
+                    GameObject item = NGUITools.AddChild(m_table.gameObject, m_labelItem);
                     item.SetActive(true);
                     UILabel label = item.GetComponent<UILabel>();
                     // Rules 2, 10, 12, 20 and 27 are drawn as larger white headings.
@@ -63,7 +63,7 @@ public class ArenaAskMore : MonoBehaviour {
                     }
                     else
                     {
-                        GameObject divided = NGUITools.AddChild(m_table.gameObject, m_divided) as GameObject;
+                        GameObject divided = NGUITools.AddChild(m_table.gameObject, m_divided);
                         divided.SetActive(true);
                     }
                     label.text = str;
@@ -71,7 +71,7 @@ public class ArenaAskMore : MonoBehaviour {
                 }
                 else if (strArr.Length == 3)
                 {
-                    GameObject item = NGUITools.AddChild(m_table.gameObject, m_rankWardItem) as GameObject;
+                    GameObject item = NGUITools.AddChild(m_table.gameObject, m_rankWardItem);
                     item.SetActive(true);
 
 
@@ -85,7 +85,7 @@ public class ArenaAskMore : MonoBehaviour {
                 }
                 else if (strArr.Length == 4)
                 {
-                    GameObject item = NGUITools.AddChild(m_table.gameObject, m_rankWardTipItem) as GameObject;
+                    GameObject item = NGUITools.AddChild(m_table.gameObject, m_rankWardTipItem);
                     item.SetActive(true);
 
                     Transform itemTrans = item.transform;

@@ -233,7 +233,7 @@ public class ArenaSingleMatchInfo : MonoBehaviour
         ArenaProxy arenaProxy = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
         Arena arena = DBStore.instance.getArena((int)arenaProxy.PropArenaBaseInfo.zone);
         // A lower rank number is better, so a rank above UpgradeNum is not eligible.
-        if ((int)arena.UpgradeNum < (int)arenaProxy.PropArenaBaseInfo.rank)
+        if (arena.UpgradeNum < (int)arenaProxy.PropArenaBaseInfo.rank)
         {
             Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Arena00000039", (object)arena.UpgradeNum));
             return;

@@ -197,7 +197,7 @@ public class ArenaWndComponent : MonoBehaviour {
 			{
 				if(isStart)
 				{
-					Game.GetAudioManager().PlayUIAudio((int)WndID.WND_ID_PVP_ARENA);
+					Game.GetAudioManager().PlayUIAudio(WndID.WND_ID_PVP_ARENA);
 				}
 				isStart = true;
 				m_rightObj.SetActive(true);
@@ -205,13 +205,13 @@ public class ArenaWndComponent : MonoBehaviour {
 			}
 			else if(tab.Equals("TypeBtn_Zone"))
 			{
-				Game.GetAudioManager().PlayUIAudio((int)WndID.WND_ID_PVP_ARENA);
+				Game.GetAudioManager().PlayUIAudio(WndID.WND_ID_PVP_ARENA);
 				m_rightObj.SetActive(false);
 				initZone();
 			}
 			else if(tab.Equals("TypeBtn_Record"))
 			{
-				Game.GetAudioManager().PlayUIAudio((int)WndID.WND_ID_PVP_ARENA);
+				Game.GetAudioManager().PlayUIAudio(WndID.WND_ID_PVP_ARENA);
 				m_rightObj.SetActive(true);
 				reqArenaResultList();
 				// Opening the records tab hides the rank-drop marker that HandleAckMatchList
@@ -545,7 +545,7 @@ public class ArenaWndComponent : MonoBehaviour {
 			transIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)info.SkinID, CampProxy.mLastSelfRank);
             // The collider is turned off so the preview icon does not take clicks.
             transIcon.GetComponent<BoxCollider>().enabled = false;
-            transIcon.GetComponent<UIIconManager>().SetStar((int)info.Star, false);
+            transIcon.GetComponent<UIIconManager>().SetStar(info.Star, false);
 			transIcon.name = "IconPrefab(Clone)";
 		}
 	}

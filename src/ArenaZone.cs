@@ -87,13 +87,13 @@ public class ArenaZone : MonoBehaviour {
 	}
 
 	private void handleClickZone() {
-		Game.GetAudioManager().PlayUIAudio((int)WndID.WND_ID_PVP_ARENA);
+		Game.GetAudioManager().PlayUIAudio(WndID.WND_ID_PVP_ARENA);
 		ArenaProxy proxy = Facade.Instance.RetrieveProxy(ArenaProxy.NAME) as ArenaProxy;
 		proxy.SendReqArenaZoneRanking(m_currClickZoneId);
 	}
 
 	public void OnClickAskMore() {
-		Game.GetAudioManager().PlayUIAudio((int)WndID.WND_ID_PVP_ARENA);
+		Game.GetAudioManager().PlayUIAudio(WndID.WND_ID_PVP_ARENA);
 		Game.GetUIManager().OpenWnd(CampInstructionWnd.NAME, false, true, CampSys.Arena);
 	}
 }

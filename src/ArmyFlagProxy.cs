@@ -20,7 +20,7 @@ public class ArmyFlagProxy : NetProxy
 
     public ArmyFlagProxy() : base(NAME)
     {
-        mListMSGInterests = new List<int> { (int)ProtocalDefine.NGACK_LEAGUE_FLAG_INFO, (int)ProtocalDefine.NGACK_UPLEAGUE_FLAG };
+        mListMSGInterests = new List<int> { ProtocalDefine.NGACK_LEAGUE_FLAG_INFO, ProtocalDefine.NGACK_UPLEAGUE_FLAG };
     }
 
     /// <summary>
@@ -52,10 +52,10 @@ public class ArmyFlagProxy : NetProxy
         // Any other message ID is ignored here.
         switch (notification.ID)
         {
-            case (int)ProtocalDefine.NGACK_LEAGUE_FLAG_INFO:
+            case ProtocalDefine.NGACK_LEAGUE_FLAG_INFO:
                 HandleAckLeagueFlagInfo(notification);
                 break;
-            case (int)ProtocalDefine.NGACK_UPLEAGUE_FLAG:
+            case ProtocalDefine.NGACK_UPLEAGUE_FLAG:
                 HandleAckUpLeagueFlag(notification);
                 break;
            
@@ -82,7 +82,7 @@ public class ArmyFlagProxy : NetProxy
         // notification below.
         flagInfo = info.flag;
 
-        SendNotification((int)ProtocalDefine.NGACK_LEAGUE_FLAG_INFO);
+        SendNotification(ProtocalDefine.NGACK_LEAGUE_FLAG_INFO);
     }
 
     /// <summary>
@@ -104,7 +104,7 @@ public class ArmyFlagProxy : NetProxy
         // previous one.
         this.flagUpInfo = msg;
 
-        SendNotification((int)ProtocalDefine.NGACK_UPLEAGUE_FLAG);
+        SendNotification(ProtocalDefine.NGACK_UPLEAGUE_FLAG);
         if (msg.nOpType == 0)
         {
             HeroProxy temp_herocard = (Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy);

@@ -19,7 +19,7 @@ public class ArmyMainProxy : NetProxy
 
     public ArmyMainProxy() : base(NAME)
     {
-        mListMSGInterests = new List<int> { (int)ProtocalDefine.NGACK_LEAGUE_MAIN_INFO, (int)ProtocalDefine.NGACK_LEAGUE_SET_BROAD };
+        mListMSGInterests = new List<int> { ProtocalDefine.NGACK_LEAGUE_MAIN_INFO, ProtocalDefine.NGACK_LEAGUE_SET_BROAD };
     }
     /// <summary>
     /// Returns 2 if the player is already in an alliance (leagueID not 0), 1 if not in one but at
@@ -74,10 +74,10 @@ public class ArmyMainProxy : NetProxy
     {
         switch (notification.ID)
         {
-            case (int)ProtocalDefine.NGACK_LEAGUE_MAIN_INFO:
+            case ProtocalDefine.NGACK_LEAGUE_MAIN_INFO:
                 HandleAckLeagueMainInfo(notification);
                 break;
-            case (int)ProtocalDefine.NGACK_LEAGUE_SET_BROAD:
+            case ProtocalDefine.NGACK_LEAGUE_SET_BROAD:
                 HandleAckLeagueSetBroad(notification);
                 break;
         }
@@ -99,7 +99,7 @@ public class ArmyMainProxy : NetProxy
         CommonFunc.ReadMSGByStream<SanGuo.Protocol.NGAckLeagueMainInfo>(msg, neted.buf);
         // Stored before notifying so that listeners reading MainInfo see the new overview.
         this.mainInfo = msg;
-        SendNotification((int)ProtocalDefine.NGACK_LEAGUE_MAIN_INFO);
+        SendNotification(ProtocalDefine.NGACK_LEAGUE_MAIN_INFO);
 
     }
 

@@ -415,7 +415,7 @@ public class ArtifactInheritItemWnd : MonoBehaviour
 
 		// The previous icon object is passed back in, presumably so the resource manager can reuse
 		// it rather than stack a new icon on each call.
-		go = Game.GetResourceManager().GetIconByKey(go as GameObject, info.Artifact.Id, IconType.ItemIcon, depth, IconSize.Thick);
+		go = Game.GetResourceManager().GetIconByKey(go, info.Artifact.Id, IconType.ItemIcon, depth, IconSize.Thick);
 		go.transform.parent = iconPar.transform;
 		go.transform.localPosition = Vector3.zero;
 		go.transform.localScale = Vector3.one * iconScale;

@@ -419,8 +419,8 @@ public class ArtifactMainWnd : MonoBehaviour
         btnIcon.transform.parent = iconPar.transform;
         btnIcon.transform.localPosition = Vector3.zero;
 
-        btnIcon.GetComponent<UIIconManager>().SetNewHeroLv((int)equipBase.Strengthen.Level);
-        btnIcon.GetComponent<UIIconManager>().SetStar((int)equipBase.Star.Star, true);
+        btnIcon.GetComponent<UIIconManager>().SetNewHeroLv(equipBase.Strengthen.Level);
+        btnIcon.GetComponent<UIIconManager>().SetStar(equipBase.Star.Star, true);
 
         if (equipBase.ServerEquipInfo.dwWearPosition == mPos)
         {
@@ -446,7 +446,7 @@ public class ArtifactMainWnd : MonoBehaviour
     private void ShowArtifactName(ArtifactProxy.EquipBase info, bool isLevelUp = false)
     {
         Item item = DBStore.instance.getItem(info.Artifact.Id);
-        name.text = CommonDefine.NameColor((int)item.ItemColor, Game.GetLanguageByKey(item.ItemName));
+        name.text = CommonDefine.NameColor(item.ItemColor, Game.GetLanguageByKey(item.ItemName));
         artifactType.text = Game.GetLanguageByKey(DBStore.instance.getArtifactSlot(info.Artifact.Type).NameLang);
 
         string localPath = string.Empty;
@@ -483,7 +483,7 @@ public class ArtifactMainWnd : MonoBehaviour
             {
                 if (i < jjbordTip.Count)
                 {
-                    jjbordTip[i].spriteName = CommonDefine.jobIcon((int)info.Artifact.Career[i])[1];
+                    jjbordTip[i].spriteName = CommonDefine.jobIcon(info.Artifact.Career[i])[1];
                     jjbordTip[i].gameObject.SetActive(true);
                 }
             }

@@ -818,7 +818,7 @@ public class ArtifactProxy : NetProxy
                     //记录强化前属性
                     Dictionary<CommonDefine.HeroProperty, int> cProperty = PublicFunction.Clone(this.heroArtifactDic[msg.equips[i].id].AllProperty);
                     // The message's count field carries the new strengthen level.
-                    this.heroArtifactDic[msg.equips[i].id].ServerEquipInfo.dwStrength = (uint)msg.equips[i].count;
+                    this.heroArtifactDic[msg.equips[i].id].ServerEquipInfo.dwStrength = msg.equips[i].count;
                     this.heroArtifactDic[msg.equips[i].id].CalculateAllProperty();
                     this.AddHeroArtifact(this.heroArtifactDic[msg.equips[i].id]);
                     //记录强化后的属性

@@ -752,7 +752,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				if (info[j].heroData.Level >= minLevel && info[j].isBattle && !info[j].isDie)
 				{
 					this.sum++;
-					this.SetTrialsEmbattlePosData((int)(info[j].tTrialsAttr.npos - 1), info[j]);
+					this.SetTrialsEmbattlePosData(info[j].tTrialsAttr.npos - 1, info[j]);
 				}
 			}
 			else if (this.embattleType == EmbattleProxy.EmbattleType.AttackMine)
@@ -760,7 +760,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				if (info[j].tTrialsAttr.npos != 0 && info[j].tTrialsAttr.nCurHp > 0u)
 				{
 					this.sum++;
-					this.SetTrialsEmbattlePosData((int)(info[j].tTrialsAttr.npos - 1), info[j]);
+					this.SetTrialsEmbattlePosData(info[j].tTrialsAttr.npos - 1, info[j]);
 				}
 			}
 			else if (this.embattleType == EmbattleProxy.EmbattleType.TeamPveForm)
@@ -768,7 +768,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				if (info[j].tTrialsAttr.npos != 0 && !info[j].isDie)
 				{
 					this.sum++;
-					this.SetTrialsEmbattlePosData((int)(info[j].tTrialsAttr.npos - 1), info[j]);
+					this.SetTrialsEmbattlePosData(info[j].tTrialsAttr.npos - 1, info[j]);
 				}
 			}
 			else if (this.embattleType == EmbattleProxy.EmbattleType.InvadeForm)
@@ -776,7 +776,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				if (info[j].tTrialsAttr.npos != 0 && !info[j].isDie)
 				{
 					this.sum++;
-					this.SetTrialsEmbattlePosData((int)(info[j].tTrialsAttr.npos - 1), info[j]);
+					this.SetTrialsEmbattlePosData(info[j].tTrialsAttr.npos - 1, info[j]);
 				}
 			}
 		}
@@ -848,7 +848,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				if (info[k].MainEmbattleBL)
 				{
 					this.sum++;
-					this.SetArenaEmbattlePosData((int)(info[k].MainEmbattlePos - 1), info[k]);
+					this.SetArenaEmbattlePosData(info[k].MainEmbattlePos - 1, info[k]);
 				}
 			}
 		}
@@ -923,7 +923,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 					if (heroes[j].MainEmbattlePos > 0)
 					{
 						// MainEmbattlePos is 1-based; a position above 6 would throw here.
-						this.oneEmbattle[(int)(heroes[j].MainEmbattlePos - 1)] = heroes[j].Uid;
+						this.oneEmbattle[heroes[j].MainEmbattlePos - 1] = heroes[j].Uid;
 					}
 				}
 			}
@@ -1002,7 +1002,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				{
 					if (heroes[j].MainEmbattlePos > 0)
 					{
-						this.oneEmbattle[(int)(heroes[j].MainEmbattlePos - 1)] = heroes[j].Uid;
+						this.oneEmbattle[heroes[j].MainEmbattlePos - 1] = heroes[j].Uid;
 					}
 				}
 			}
@@ -2212,7 +2212,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		{
 			if (info[i].unHeroTid != 0u)
 			{
-				this.SetEnemyTrialsEmbattlePosData((int)(info[i].npos - 1), info[i]);
+				this.SetEnemyTrialsEmbattlePosData(info[i].npos - 1, info[i]);
 			}
 		}
 	}
@@ -2863,7 +2863,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				}
 				for (int i = 0; i < this.friendEmbattleHeros.Count; i++)
 				{
-					if (this.friendEmbattleHeros[i] != 0uL && this.GainFriendHero((uint)this.friendEmbattleHeros[i]) != null && (ulong)this.GainFriendHero((uint)this.friendEmbattleHeros[i]).heroid == go.GetComponent<TrialHeroItem>().uid)
+					if (this.friendEmbattleHeros[i] != 0uL && this.GainFriendHero((uint)this.friendEmbattleHeros[i]) != null && this.GainFriendHero((uint)this.friendEmbattleHeros[i]).heroid == go.GetComponent<TrialHeroItem>().uid)
 					{
 						return false;
 					}
@@ -2871,7 +2871,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			}
 			else
 			{
-				if (this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null && this.mineEmbattleHeros.Contains((ulong)this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).heroid))
+				if (this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID) != null && this.mineEmbattleHeros.Contains(this.GainFriendHero((uint)go.GetComponent<TrialHeroItem>().playerID).heroid))
 				{
 					return false;
 				}

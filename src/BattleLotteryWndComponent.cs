@@ -111,7 +111,7 @@ public class BattleLotteryWndComponent : MonoBehaviour {
                     {
                         box = rightItem.gameObject;
                     }
-                    otherIcon.GetComponent<UIIconManager>().SetIconCount((int)staminaReward.ShowItemBoxID[indexList[index]].count);
+                    otherIcon.GetComponent<UIIconManager>().SetIconCount(staminaReward.ShowItemBoxID[indexList[index]].count);
                     otherIcon.name = staminaReward.ShowItemBoxID[indexList[index]].id.ToString();
                     UIEventListener.Get(otherIcon).onClick = OnClickRewardIcon;
                     index++;

@@ -529,7 +529,7 @@ public class CameraWay : MonoBehaviour {
 		// 999 is the starting best distance, so any NPC farther away than that is never chosen.
 		float nearest = 999;
 		for(int i = 0 ; i < mMainSceneNPC.Count ; i ++) {
-			float distance = (float)PublicFunction.GetDistance(NPC.transform.localPosition , mMainSceneNPC[i].transform.localPosition);
+			float distance = PublicFunction.GetDistance(NPC.transform.localPosition , mMainSceneNPC[i].transform.localPosition);
 			if(nearest > distance) {
 				nearest = distance;
 				NowNearNPCName = mMainSceneNPC[i].name;

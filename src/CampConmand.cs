@@ -6,5 +6,5 @@ public enum CampConmand
 {
 	CAMP_WND = 0x303401,
 	OPEN_WND_GETCOIN = 0x303402,
-	UPDATE = (int)NotifyEnum.ShowItemCoinCollectAnim,
+	UPDATE = NotifyEnum.ShowItemCoinCollectAnim,
 }

@@ -292,7 +292,7 @@ public class CampGrainProxy : NetProxy
                     // Stores an absolute expiry from the relative timeOut. For example, timeOut
                     // 600 at server time 1000 gives 1600. Only the local player's own car sets it,
                     // and it was zeroed just above.
-                    GrainLessTime = resp.cars[i].timeOut + (long)Game.GetTimeManager().serverTime;
+                    GrainLessTime = resp.cars[i].timeOut + Game.GetTimeManager().serverTime;
                 }
                 NGTCampGrainCar car = resp.cars[i];
                 for (int j = 0; j < car.heros.Count; j++)
@@ -340,7 +340,7 @@ public class CampGrainProxy : NetProxy
             string[] time = campBase.Value.Split(':');
             // The config value is "start:end" in hours. With "10:22" and less 2, it is open while
             // 10 <= hour < 20. Hours are compared as whole numbers against a float bound.
-            if (CommonDefine.SeverTimeCDate((long)Game.GetTimeManager().serverTime).Hour >= int.Parse(time[0]) && CommonDefine.SeverTimeCDate((long)Game.GetTimeManager().serverTime).Hour < (int.Parse(time[1])) - less)
+            if (CommonDefine.SeverTimeCDate(Game.GetTimeManager().serverTime).Hour >= int.Parse(time[0]) && CommonDefine.SeverTimeCDate(Game.GetTimeManager().serverTime).Hour < (int.Parse(time[1])) - less)
                 return true;
         }
         return false;
@@ -349,8 +349,8 @@ public class CampGrainProxy : NetProxy
     {
         // Remaining seconds of the own convoy, never negative. It returns 0 once expired or when
         // no car exists.
-        if (GrainLessTime - (long)Game.GetTimeManager().serverTime >= 0)
-            return (int)(GrainLessTime - (long)Game.GetTimeManager().serverTime);
+        if (GrainLessTime - Game.GetTimeManager().serverTime >= 0)
+            return (int)(GrainLessTime - Game.GetTimeManager().serverTime);
         return 0;
     }
     // 通知服务端开始运镖

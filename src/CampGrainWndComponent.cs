@@ -227,7 +227,7 @@ public class CampGrainWndComponent : MonoBehaviour
         {
             for (int i = m_carsList.Count - 1; i >= 0; i--)
             {
-                CampGrainSingleCar comp = (CampGrainSingleCar)m_carsList[i].m_UIObj.GetComponent<CampGrainSingleCar>();
+                CampGrainSingleCar comp = m_carsList[i].m_UIObj.GetComponent<CampGrainSingleCar>();
                 if (!cars.ContainsKey(comp.m_carInfo.roleId))
                 {
                     removeOneCarMsg(m_carsList[i]);
@@ -649,7 +649,7 @@ public class CampGrainWndComponent : MonoBehaviour
 
     public void OnClickTransGrain()
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioOther.ButtonClick, 0);
+        Game.GetAudioManager().PlayUIAudio(AudioOther.ButtonClick, 0);
         CampGrainProxy proxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
         if (proxy != null)
         {
@@ -679,7 +679,7 @@ public class CampGrainWndComponent : MonoBehaviour
 
     public void OnClickSeeRankingList()
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioOther.Click, 0);
+        Game.GetAudioManager().PlayUIAudio(AudioOther.Click, 0);
         CampProxy campProxy = Facade.Instance.RetrieveProxy(CampProxy.NAME) as CampProxy;
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         campProxy.SendReqCampActSelfRank(4);
@@ -711,7 +711,7 @@ public class CampGrainWndComponent : MonoBehaviour
 
     public void OnClickUpdateGrainCar(GameObject go)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioOther.ButtonClick, 0);
+        Game.GetAudioManager().PlayUIAudio(AudioOther.ButtonClick, 0);
         // A click during the cooldown only plays the sound. No request is sent.
         if (m_updateCdTime == 0)
         {
@@ -733,7 +733,7 @@ public class CampGrainWndComponent : MonoBehaviour
 
     public void OnClickUpdateGrainCar1()
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioOther.ButtonClick, 0);
+        Game.GetAudioManager().PlayUIAudio(AudioOther.ButtonClick, 0);
 
         CampGrainProxy proxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
         if (proxy != null)
@@ -753,7 +753,7 @@ public class CampGrainWndComponent : MonoBehaviour
     /// </summary>
     public void OnClickUpdateGrainCar11()
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioOther.ButtonClick, 0);
+        Game.GetAudioManager().PlayUIAudio(AudioOther.ButtonClick, 0);
 
         CampGrainProxy proxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
         if (proxy != null)
@@ -767,7 +767,7 @@ public class CampGrainWndComponent : MonoBehaviour
     }
     public void SeeCarInfo(NGTCampGrainCar roleInfo)
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioOther.ButtonClick, 0);
+        Game.GetAudioManager().PlayUIAudio(AudioOther.ButtonClick, 0);
         PlayerProxy playerProxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         PlayerBaseInfo playerInfo = playerProxy.playerBaseInfo;
 
@@ -810,7 +810,7 @@ public class CampGrainWndComponent : MonoBehaviour
         PlayerBaseInfo playerInfo = playerProxy.playerBaseInfo;
 
         NGTCampGrainCar newCar = new NGTCampGrainCar();
-        newCar.carId = (ushort)proxy.PropCampGrainStart.carId;
+        newCar.carId = proxy.PropCampGrainStart.carId;
         newCar.roleId = playerInfo.userID;
         newCar.roleName = playerInfo.name;
         newCar.campId = (ushort)playerInfo.campID;
@@ -837,7 +837,7 @@ public class CampGrainWndComponent : MonoBehaviour
     public void ClickStartTrans(ushort carId)
     {
         mCarId = carId;
-        Game.GetAudioManager().PlayUIAudio((int)AudioOther.Click, 0);
+        Game.GetAudioManager().PlayUIAudio(AudioOther.Click, 0);
         EmbattleProxy.mEmbattleType = EmbattleProxy.EmbattleType.Carriage;
         EmbattleSceneWnd.OpenEmbattleData d = new EmbattleSceneWnd.OpenEmbattleData();
         d.embattleType = EmbattleProxy.EmbattleType.Carriage;
@@ -850,7 +850,7 @@ public class CampGrainWndComponent : MonoBehaviour
         CampGrainProxy proxy = Facade.Instance.RetrieveProxy(CampGrainProxy.NAME) as CampGrainProxy;
         carmianData = car;
         proxy.GrainRob = true;
-        Game.GetAudioManager().PlayUIAudio((int)AudioOther.Click, 0);
+        Game.GetAudioManager().PlayUIAudio(AudioOther.Click, 0);
         EmbattleProxy.mEmbattleType = EmbattleProxy.EmbattleType.CarriageAttack;
 
         EmbattleSceneWnd.OpenEmbattleData d = new EmbattleSceneWnd.OpenEmbattleData();
@@ -994,7 +994,7 @@ public class CampGrainWndComponent : MonoBehaviour
 
     public void OpenRule()
     {
-        Game.GetAudioManager().PlayUIAudio((int)AudioOther.Click, 0);
+        Game.GetAudioManager().PlayUIAudio(AudioOther.Click, 0);
         Game.GetUIManager().OpenWnd(CampInstructionWnd.NAME, false, true, CampSys.CampGrain);
     }
 }

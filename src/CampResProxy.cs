@@ -931,7 +931,7 @@ public class CampResProxy : NetProxy
                 List<uint> id = new List<uint>();
                 // The opponent's line-up is asked for with session 55828; the reply comes through
                 // message 50946 and is matched by that session in HandleAckRolesFormInfo.
-                id.Add((uint)mGSTAckGround.unUserID);
+                id.Add(mGSTAckGround.unUserID);
                 if (SendReqGroundmid == 1)
                     ArenaProxy.SendRolesFormInfo(id, 55828, 21);
                 else if (SendReqGroundmid == 2)

@@ -70,7 +70,7 @@ public class ChangeIconItem : MonoBehaviour
             {
                 // Star, frame, awake, arms and level are drawn only for heroes the player has
                 // recruited.
-                obj.GetComponent<UIIconManager>().SetStar((int)rec.Star, false);
+                obj.GetComponent<UIIconManager>().SetStar(rec.Star, false);
                 obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)rec.EvolutionID);
                 obj.GetComponent<UIIconManager>().SetHeroAwake(rec.HeroTalentData.AwakeLevel);
                 obj.GetComponent<UIIconManager>().SetArmsIcon((int)rec.Uid, rec.GetHeroArms.GetLevel);
@@ -189,7 +189,7 @@ public class ChangeIconItem : MonoBehaviour
     }
     void OnClickIcon(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)SFXID.SFX_UIButtonClick);
+        Game.GetAudioManager().PlayUIAudio(SFXID.SFX_UIButtonClick);
         PlayerProxy playerproxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // Sends tid, which for avatars was overwritten with the avatar id.
         playerproxy.ReqModPic(tid);
@@ -204,7 +204,7 @@ public class ChangeIconItem : MonoBehaviour
 
     void OnClickChangeHero(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)SFXID.SFX_UIButtonClick);
+        Game.GetAudioManager().PlayUIAudio(SFXID.SFX_UIButtonClick);
         FriendProxy frinedproxy = Facade.Instance.RetrieveProxy(FriendProxy.NAME) as FriendProxy;
         // Skips the request when the chosen hero is already the lent one.
         if (frinedproxy.EmpolyData.heroid != tid)

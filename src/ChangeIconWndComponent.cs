@@ -103,7 +103,7 @@ public class ChangeIconWndComponent : MonoBehaviour
 
     void OnClickWnd(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)SFXID.SFX_UIButtonClick);
+        Game.GetAudioManager().PlayUIAudio(SFXID.SFX_UIButtonClick);
         gameObject.SetActive(false);
     }
 
@@ -379,7 +379,7 @@ public class ChangeIconWndComponent : MonoBehaviour
     }
     private void InitListOnBranch2(GameObject item, int index)
     {
-        ulong id = (ulong)mListData2[index];
+        ulong id = mListData2[index];
         item.GetComponent<ChangeIconItem>().InitItemData(id, this.gameObject, index, false, String.Empty, mChangeIcon, false, null);
 
     }

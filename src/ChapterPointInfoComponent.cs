@@ -98,7 +98,7 @@ public class ChapterPointInfoComponent : MonoBehaviour
         PVEProxy mPveProxy = Facade.Instance.RetrieveProxy(PVEProxy.NAME) as PVEProxy;
         // Stars are optional in the prefab, so starsObj stays null when the child path is missing,
         // and every later use checks for null.
-        Transform stars = gameObject.transform.FindChild("Shake/clickButton/Stars") as Transform;
+        Transform stars = gameObject.transform.FindChild("Shake/clickButton/Stars");
         if (stars != null)
         {
             starsObj = stars.gameObject;

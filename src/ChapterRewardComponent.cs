@@ -20,7 +20,7 @@ public class ChapterRewardComponent : MonoBehaviour
     {
         // Item type 4 uses the hero-fragment icon; all other types use the item icon. With no
         // config entry the old icon is still removed.
-        Item itemCfg = (Item)DBStore.instance.getItem(i);
+        Item itemCfg = DBStore.instance.getItem(i);
 
         if (null != iconObj)
         {

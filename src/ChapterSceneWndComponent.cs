@@ -84,7 +84,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 		if (!ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_AP,ONE_FIGHT_POWER_COST))
 			return;
 		
-		Chapter tempChapter = DBStore.instance.getChapter(chapterID) as Chapter;
+		Chapter tempChapter = DBStore.instance.getChapter(chapterID);
 		if (null == tempChapter)
 			return;
 		
@@ -118,7 +118,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 		if (!ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_AP,ONE_FIGHT_POWER_COST))
 			return;
 		
-		Chapter tempChapter = DBStore.instance.getChapter(chapterID) as Chapter;
+		Chapter tempChapter = DBStore.instance.getChapter(chapterID);
 		if (null == tempChapter)
 			return;
 		
@@ -233,7 +233,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 		
 		mSceneInfo = sceneInfo;
 		
-		SanGuo.DB.MonsterBase monsterBase = DBStore.instance.getMonsterBase(mSceneInfo.scene.MonsterID) as SanGuo.DB.MonsterBase;
+		SanGuo.DB.MonsterBase monsterBase = DBStore.instance.getMonsterBase(mSceneInfo.scene.MonsterID);
 		
 		if (null != monsterBase)
 		{
@@ -266,7 +266,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 		}
 		if (!talkObj.activeSelf)
 		{
-			SanGuo.DB.MonsterBase monsterBase = DBStore.instance.getMonsterBase(mSceneInfo.scene.MonsterID) as SanGuo.DB.MonsterBase;
+			SanGuo.DB.MonsterBase monsterBase = DBStore.instance.getMonsterBase(mSceneInfo.scene.MonsterID);
 			if (null != monsterBase)
 			{
 				// Bubble is at least 40 wide; Update widens it to the label width plus 40 margin.
@@ -318,7 +318,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 	{
 		PlayerProxy playerProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 		int roleLv = playerProxy.level;
-		RoleExp roleExp = DBStore.instance.getRoleExp(roleLv) as RoleExp;
+		RoleExp roleExp = DBStore.instance.getRoleExp(roleLv);
 		
 		if (null != roleExp && null != roleExpLabel)
 		{
@@ -350,7 +350,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 		rewardGrid.Reposition();
 		
 		Vector3 iconScale = new Vector3(0.9f,0.9f,0.9f);
-		Dropbox db = DBStore.instance.getDropbox(scene.scene.DropBoxID) as Dropbox;
+		Dropbox db = DBStore.instance.getDropbox(scene.scene.DropBoxID);
 		if (null != db)
 		{
 			for (int i=0; i<db.Items.Count; ++i)
@@ -414,7 +414,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 			// TryParse sets the out value to 0 on failure, so an unparsable value ends up as 0,
 			// not 12.
 			int clearGuankaLevel = 12;
-			RoleBase roleBase = DBStore.instance.getRoleBase(99) as RoleBase;
+			RoleBase roleBase = DBStore.instance.getRoleBase(99);
 			int.TryParse(roleBase.Value,out clearGuankaLevel);
 
 			if (playerProxy.level >= clearGuankaLevel)

@@ -6,5 +6,5 @@ public enum EXEGMSG
 {
 	EX_MAIN_HEROHALL = 0x303001,
 	EX_MAIN_HERORECRUIT = 0x303002,
-	EX_MAIN_PROMPT = (int)MsgCommandList.CheckModulePrompt,
+	EX_MAIN_PROMPT = MsgCommandList.CheckModulePrompt,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum EnumWindowType
 {
-	ShowPromptWndTips = (int)NotifyEnum.ShowTextTips,
+	ShowPromptWndTips = NotifyEnum.ShowTextTips,
 }

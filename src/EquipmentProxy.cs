@@ -494,7 +494,7 @@ public class EquipmentProxy : NetProxy
             HeroQuenchesData heroQuenches = new HeroQuenchesData();
             heroQuenches.hero = (uint)heroItem.Key;
             HeroQuenchesData cached;
-            if (heroQuenchesData.TryGetValue((ulong)heroItem.Key, out cached) && cached.quencheDatas.Count > 0)
+            if (heroQuenchesData.TryGetValue(heroItem.Key, out cached) && cached.quencheDatas.Count > 0)
             {
                 heroQuenches.quencheDatas.AddRange(cached.quencheDatas);
                 heroHaveData = true;

@@ -3,5 +3,5 @@
 /// </summary>
 public enum ErrorMessageID
 {
-	TIPS_COOKING_FLY_GIFT = (int)NotifyEnum.ShowItemCoinCollectAnim,
+	TIPS_COOKING_FLY_GIFT = NotifyEnum.ShowItemCoinCollectAnim,
 }

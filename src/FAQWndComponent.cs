@@ -42,13 +42,13 @@ public class FAQWndComponent : MonoBehaviour
 
     void OnclickMemcenterBtn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)SFXID.SFX_UIButtonClick);
+        Game.GetAudioManager().PlayUIAudio(SFXID.SFX_UIButtonClick);
         Game.GetSDKProxy().OpenCenter();
     }
 
     void OnclickCuscenterBtn(GameObject obj)
     {
-        Game.GetAudioManager().PlayUIAudio((int)SFXID.SFX_UIButtonClick);
+        Game.GetAudioManager().PlayUIAudio(SFXID.SFX_UIButtonClick);
         Game.GetSDKProxy().EnterFeedback();
     }
 

@@ -339,7 +339,7 @@ public class FriendWndComponent : MonoBehaviour
                 icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)recruitHero.EvolutionID);
                 icon.GetComponent<UIIconManager>().SetHeroAwake(recruitHero.HeroTalentData.AwakeLevel);
                 icon.GetComponent<UIIconManager>().SetArmsIcon((int)recruitHero.Uid, recruitHero.GetHeroArms.GetLevel);
-                icon.GetComponent<UIIconManager>().SetStar((int)recruitHero.Star, false);
+                icon.GetComponent<UIIconManager>().SetStar(recruitHero.Star, false);
                 icon.GetComponent<UIIconManager>().SetNewHeroLv((int)recruitHero.Level);
             }
         }

@@ -220,7 +220,7 @@ public class Game
 
         mObjGameApp = new GameObject("Game");
 
-        mSDKProxy = (SDKProxy)mObjGameApp.AddComponent<SDKProxy>();
+        mSDKProxy = mObjGameApp.AddComponent<SDKProxy>();
         mSDKProxy.InitProxy();
 
         mObjGameApp.AddComponent<GameAppComponent>();

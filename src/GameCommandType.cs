@@ -3,5 +3,5 @@
 /// </summary>
 public enum GameCommandType
 {
-	SHOW_TIP = (int)NotifyEnum.ShowTextTips,
+	SHOW_TIP = NotifyEnum.ShowTextTips,
 }

@@ -18,8 +18,8 @@ public class GameLobbyProxy : NetProxy
     public GameLobbyProxy() : base(NAME)
     {
         PropLobbyCountInfo = new LobbyCountInfo();
-        mListMSGInterests.Add((int)SGNotificationDefine.NTF_GAMELOBBY_Ack_LoginLobby);
-        mListMSGInterests.Add((int)SGNotificationDefine.NTF_Ack_RegisterAccount);
+        mListMSGInterests.Add(SGNotificationDefine.NTF_GAMELOBBY_Ack_LoginLobby);
+        mListMSGInterests.Add(SGNotificationDefine.NTF_Ack_RegisterAccount);
     }
 
     public class LobbyCountInfo

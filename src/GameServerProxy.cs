@@ -27,7 +27,7 @@ public class GameServerProxy : NetProxy
         mListMSGInterests.Add((int)NET_ID_ACK.NetMsgReloginGame);
         mListMSGInterests.Add((int)NET_ID_ACK.NtyMsgLogoutGame);
         mListMSGInterests.Add((int)NET_ID_ACK.NetMsgKeepAlive);
-        mListMSGInterests.Add((int)SGNotificationDefine.NTF_Ack_CreateRole);
+        mListMSGInterests.Add(SGNotificationDefine.NTF_Ack_CreateRole);
     }
 
     #region 消息

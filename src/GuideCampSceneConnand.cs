@@ -3,5 +3,5 @@
 /// </summary>
 public enum GuideCampSceneConnand
 {
-	SHOW_SCENELOADING_IN = (int)TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN,
+	SHOW_SCENELOADING_IN = TopLoadingWnd.MSG_OPEN_SCENELOADING_FADEIN,
 }

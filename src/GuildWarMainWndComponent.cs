@@ -611,7 +611,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
         }
 
         icon = Game.GetResourceManager().GetIconByKey(icon, itemCount.id, IconType.ItemIcon, 10, IconSize.Thick);
-        icon.GetComponent<UIIconManager>().SetIconCount((int)itemCount.count);
+        icon.GetComponent<UIIconManager>().SetIconCount(itemCount.count);
 
         // The icon is renamed so that the next fill of this recycled item finds it and reuses it.
         icon.name = "Btn";

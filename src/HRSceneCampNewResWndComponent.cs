@@ -1032,7 +1032,7 @@ public class HRSceneCampNewResWndComponent : MonoBehaviour
                 MineBase MineBaseDic = DBStore.instance.MineBaseDic()[2];
                 // This is the speed-up multiplier, read from MineBase row 2 in units of 100000.
                 // For example, a Value[0] of 100000 gives (100000+100000)/100000 = 2.
-                speedNum = (int)((MineBaseDic.Value[0] + 100000) / 100000);
+                speedNum = (MineBaseDic.Value[0] + 100000) / 100000;
             }
 
             if (mineProduction == null)
@@ -1045,7 +1045,7 @@ public class HRSceneCampNewResWndComponent : MonoBehaviour
             {
                 // This is the silver per hour. For example, DropRatio 600 and AwardCoin 50 give
                 // (3600/600)·50 = 300, then times speedNum.
-                name.text = string.Format(Game.GetLanguageByKey("LingKai1015082"), (int)(3600 / mineProduction.DropRatio) * mineProduction.AwardCoin[0].count * speedNum);
+                name.text = string.Format(Game.GetLanguageByKey("LingKai1015082"), (3600 / mineProduction.DropRatio) * mineProduction.AwardCoin[0].count * speedNum);
                 if (data2.speedtime >= nowTime)
                 {                   
                     name.text = "[00FF00]" + name.text;
@@ -1055,7 +1055,7 @@ public class HRSceneCampNewResWndComponent : MonoBehaviour
             {
                 // This is the item drop, taken as every DropRatio/60 minutes. For example,
                 // DropRatio 1800 gives "every 30 min".
-                name.text = string.Format(Game.GetLanguageByKey("LingKai1015081"), (int)(mineProduction.DropRatio / 60), mineProduction.AwardItem[0].count * speedNum);
+                name.text = string.Format(Game.GetLanguageByKey("LingKai1015081"), mineProduction.DropRatio / 60, mineProduction.AwardItem[0].count * speedNum);
                 if (data2.speedtime >= nowTime)
                 {
                     name.text = "[00FF00]" + name.text;
@@ -1477,14 +1477,14 @@ public class HRSceneCampNewResWndComponent : MonoBehaviour
         if (GetTypeByMineid(data2.id) == 1)
         {
             tips.text = string.Format(Game.GetLanguageByKey("MineName101"), data2.leve);
-            texDate1.text = string.Format(Game.GetLanguageByKey("LingKai1015082"), (int)(3600 / mineProduction.DropRatio) * mineProduction.AwardCoin[0].count);
+            texDate1.text = string.Format(Game.GetLanguageByKey("LingKai1015082"), (3600 / mineProduction.DropRatio) * mineProduction.AwardCoin[0].count);
             speedpic.spriteName = "SG2_UI_BCamp_icon5";
 
         }
         else if (GetTypeByMineid(data2.id) == 2)
         {
             tips.text = string.Format(Game.GetLanguageByKey("MineName201"), data2.leve);
-            texDate1.text = string.Format(Game.GetLanguageByKey("LingKai1015081"), (int)(mineProduction.DropRatio / 60), mineProduction.AwardItem[0].count);
+            texDate1.text = string.Format(Game.GetLanguageByKey("LingKai1015081"), mineProduction.DropRatio / 60, mineProduction.AwardItem[0].count);
             speedpic.spriteName = "SG2_UI_BCamp_icon4";
 
         }
@@ -1549,11 +1549,11 @@ public class HRSceneCampNewResWndComponent : MonoBehaviour
             maxLvObj.gameObject.SetActive(false);
             if (GetTypeByMineid(data2.id) == 1)
             {
-                texDate2.text = string.Format(Game.GetLanguageByKey("LingKai1015082"), (int)(3600 / mineProduction2.DropRatio) * mineProduction2.AwardCoin[0].count);
+                texDate2.text = string.Format(Game.GetLanguageByKey("LingKai1015082"), (3600 / mineProduction2.DropRatio) * mineProduction2.AwardCoin[0].count);
             }
             else if (GetTypeByMineid(data2.id) == 2)
             {
-                texDate2.text = string.Format(Game.GetLanguageByKey("LingKai1015081"), (int)(mineProduction2.DropRatio / 60), mineProduction2.AwardItem[0].count);
+                texDate2.text = string.Format(Game.GetLanguageByKey("LingKai1015081"), mineProduction2.DropRatio / 60, mineProduction2.AwardItem[0].count);
             }
             else
             {
@@ -1613,16 +1613,16 @@ public class HRSceneCampNewResWndComponent : MonoBehaviour
             return;
         }
         MineBase MineBaseDic = DBStore.instance.MineBaseDic()[2];
-        int speedNum = (int)((MineBaseDic.Value[0] + 100000) / 100000);
+        int speedNum = (MineBaseDic.Value[0] + 100000) / 100000;
         if (GetTypeByMineid(data2.id) == 1)
         {
-            texDate.text = string.Format(Game.GetLanguageByKey("LingKai1015082"), (int)(3600 / mineProduction.DropRatio) * mineProduction.AwardCoin[0].count * speedNum);
+            texDate.text = string.Format(Game.GetLanguageByKey("LingKai1015082"), (3600 / mineProduction.DropRatio) * mineProduction.AwardCoin[0].count * speedNum);
             name.text = string.Format(Game.GetLanguageByKey("MineName101"), data2.leve);
             speedpic.spriteName = "SG2_UI_BCamp_icon5";
         }
         else if (GetTypeByMineid(data2.id) == 2)
         {
-            texDate.text = string.Format(Game.GetLanguageByKey("LingKai1015081"), (int)(mineProduction.DropRatio / 60), mineProduction.AwardItem[0].count * speedNum);
+            texDate.text = string.Format(Game.GetLanguageByKey("LingKai1015081"), mineProduction.DropRatio / 60, mineProduction.AwardItem[0].count * speedNum);
             name.text = string.Format(Game.GetLanguageByKey("MineName201"), data2.leve);
             speedpic.spriteName = "SG2_UI_BCamp_icon4";
         }

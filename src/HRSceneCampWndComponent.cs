@@ -516,7 +516,7 @@ public class HRSceneCampWndComponent : MonoBehaviour
                     list.ForEach(x => maxnpc += x.score);
                     for (int i = 0; i < list.Count; i++)//阵营人数
                     {
-                        if (list[i].campId == (int)mCamp)
+                        if (list[i].campId == mCamp)
                         {
                             // Refused only when the camp has more than 10 members and exceeds the
                             // share of the total set by base value 235 divided by 100000; e.g. 0.3

@@ -256,9 +256,9 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
         note0025.text = string.Format(Game.GetLanguageByKey("LingKai1015019"), ((SanGuo.DB.DBStore)SanGuo.DB.DBStore.instance).GuildBattleCityDic()[proxy.innerCityInfo.byCityId].SpotScore[1].count);
         // Puts the Tow sprite at the right edge of its label, for example width 101 gives x = 50.
         // It must run after the text is set, because the width follows the text.
-        sprite1.transform.localPosition = new Vector3((((int)note0023.width) / 2) * 1, 0, 0);
-        sprite2.transform.localPosition = new Vector3((((int)note0024.width) / 2) * 1, 0, 0);
-        sprite3.transform.localPosition = new Vector3((((int)note0025.width) / 2) * 1, 0, 0);
+        sprite1.transform.localPosition = new Vector3((note0023.width / 2) * 1, 0, 0);
+        sprite2.transform.localPosition = new Vector3((note0024.width / 2) * 1, 0, 0);
+        sprite3.transform.localPosition = new Vector3((note0025.width / 2) * 1, 0, 0);
         mGuildWarCityRank.Init(true);
         bgName.text = string.Format("[b]{0}", Game.GetLanguageByKey(((SanGuo.DB.DBStore)SanGuo.DB.DBStore.instance).getGuildBattleCity((int)proxy.innerCityInfo.byCityId).CityNameLangId));
 
@@ -370,12 +370,12 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
         }
         // Places the side sprites 20 units outside each edge of the label, for example width 100
         // gives -70 and +70. This must follow the text assignments above.
-        sprite4.transform.localPosition = new Vector3(-((int)note0020.width) / 2 - 20, 0, 0);
-        sprite7.transform.localPosition = new Vector3(((int)note0020.width) / 2 + 20, 0, 0);
-        sprite5.transform.localPosition = new Vector3(-((int)note0021.width) / 2 - 20, 0, 0);
-        sprite8.transform.localPosition = new Vector3(((int)note0021.width) / 2 + 20, 0, 0);
-        sprite6.transform.localPosition = new Vector3(-((int)note0022.width) / 2 - 20, 0, 0);
-        sprite9.transform.localPosition = new Vector3(((int)note0022.width) / 2 + 20, 0, 0);
+        sprite4.transform.localPosition = new Vector3(-note0020.width / 2 - 20, 0, 0);
+        sprite7.transform.localPosition = new Vector3(note0020.width / 2 + 20, 0, 0);
+        sprite5.transform.localPosition = new Vector3(-note0021.width / 2 - 20, 0, 0);
+        sprite8.transform.localPosition = new Vector3(note0021.width / 2 + 20, 0, 0);
+        sprite6.transform.localPosition = new Vector3(-note0022.width / 2 - 20, 0, 0);
+        sprite9.transform.localPosition = new Vector3(note0022.width / 2 + 20, 0, 0);
     }
     void InitPropsList(bool bol)
     {
@@ -825,7 +825,7 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
         {
             Game.GetAudioManager().PlayUIAudio(1001);
             // Re-requests the current page to refresh it in place.
-            LeagueFightProxy.SendReqUserList(proxy.innerCityInfo.byCityId, iddata, (byte)(mUserInfoList.byPage));
+            LeagueFightProxy.SendReqUserList(proxy.innerCityInfo.byCityId, iddata, mUserInfoList.byPage);
         }
     }
     void SendBtnPhantom()

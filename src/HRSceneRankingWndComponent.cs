@@ -158,7 +158,7 @@ public class HRSceneRankingWndComponent : MonoBehaviour
 		// Resetting mNowChoose to 0 first matters: SetLight returns early when the parsed tab
 		// index equals mNowChoose, so this makes the click on button "1" below actually load tab
 		// 1.
-		GameObject icon = SetPic(PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBG/Item/Item/SpriteIcon").gameObject, (int)info.playerPicID, 20, (int)info.level, IconType.HeroIcon, CampProxy.mLastSelfRank);
+		GameObject icon = SetPic(PublicFunction.GetComponentByLocalPath<UISprite>(this.gameObject, "PanelBG/Item/Item/SpriteIcon").gameObject, (int)info.playerPicID, 20, info.level, IconType.HeroIcon, CampProxy.mLastSelfRank);
 		icon.GetComponent<BoxCollider>().enabled = false;
 		mLight.gameObject.SetActive(false);
 		mTable.Reposition();
@@ -258,7 +258,7 @@ public class HRSceneRankingWndComponent : MonoBehaviour
             {
                 if (proxy.mRankDatas[mNowChoose].maxnum >= (uint)(mMaxNum))
                 {
-                    PublicFunction.SetPUIWrapContent(WrapUnion, true, (int)(mMaxNum), 3, DealClickUIButton, this.InitItemData, 0);
+                    PublicFunction.SetPUIWrapContent(WrapUnion, true, mMaxNum, 3, DealClickUIButton, this.InitItemData, 0);
                 }
                 else
                 {
@@ -271,7 +271,7 @@ public class HRSceneRankingWndComponent : MonoBehaviour
                 PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "PanelBG/SpriteBG/Hero").gameObject.SetActive(proxy.mRankDatas[mNowChoose].maxnum != 0);
                 if (proxy.mRankDatas[mNowChoose].maxnum >= (uint)(mMaxNum))
                 {
-                    PublicFunction.SetPUIWrapContent(Wrap, true, (int)(mMaxNum), 3, DealClickUIButton, this.InitItemData, 0);
+                    PublicFunction.SetPUIWrapContent(Wrap, true, mMaxNum, 3, DealClickUIButton, this.InitItemData, 0);
                 }
                 else
                 {

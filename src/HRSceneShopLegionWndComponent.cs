@@ -1755,7 +1755,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 		_proItem = lis;
 		
 		int count1 = 0;
-		count1 = (int)lis.Count;
+		count1 = lis.Count;
 		// At a quantity of 1 or less, both decrease buttons (App5, App) are greyed out. At the
 		// stock count or more, both increase buttons (Add5, Add) are greyed out.
 		if (indd <= 1)
@@ -1846,7 +1846,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 			// then replaces it and stops the search.
 			foreach(PlayerBagProxy.PackItem index in bagProxy.packItems.Values)
 			{
-				if ((uint)index.serverInfo.tid == itd.ShopItemID)
+				if (index.serverInfo.tid == itd.ShopItemID)
 				{
 					_haveNum = index.serverInfo.count;
 				}
@@ -1855,7 +1855,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 			
 			foreach(PlayerBagProxy.HeroPackItem index in bagProxy.heroFragmentItems.Values)
 			{
-				if ((uint)index.serverInfo.tid == itd.ShopItemID)
+				if (index.serverInfo.tid == itd.ShopItemID)
 				{
 					_haveNum = index.serverInfo.count;
 					break;

@@ -52,12 +52,12 @@ public class HRSceneTipWndComponent : MonoBehaviour
 		if(mMainShowId==10001)
 		{
 			HeroProxy hpy = (Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy);
-			RecruitHero crh = hpy.GetRecruitHero((ulong)HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
+			RecruitHero crh = hpy.GetRecruitHero(HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
 		}
 		else if(mMainShowId==10002)
 		{
 			HeroProxy hpy = (Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy);
-			RecruitHero crh = hpy.GetRecruitHero((ulong)HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
+			RecruitHero crh = hpy.GetRecruitHero(HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
 		}
 
 		Dictionary<int,Item> DictItem=DBStore.instance.ItemDic();
@@ -290,21 +290,21 @@ public class HRSceneTipWndComponent : MonoBehaviour
 		if(mMainShowId==10001)
 		{
 			HeroProxy hpy = (Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy);
-			RecruitHero crh = hpy.GetRecruitHero((ulong)HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
+			RecruitHero crh = hpy.GetRecruitHero(HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
 
 			wrap.maxNum=0;
 		}
 		else if(mMainShowId==10002)
 		{
 			HeroProxy hpy = (Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy);
-			RecruitHero crh = hpy.GetRecruitHero((ulong)HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
+			RecruitHero crh = hpy.GetRecruitHero(HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
 			
 			wrap.maxNum=0;
 		}
 		else if(mMainShowId==10003)
 		{
 			HeroProxy hpy = (Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy);
-			RecruitHero crh = hpy.GetRecruitHero((ulong)HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
+			RecruitHero crh = hpy.GetRecruitHero(HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
 
 			numm=mListData.Count;
 			EachTypeNum = wrap.EachPageNum;
@@ -333,7 +333,7 @@ public class HRSceneTipWndComponent : MonoBehaviour
 		else if(mMainShowId==10004)
 		{
 			HeroProxy hpy = (Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy);
-			RecruitHero crh = hpy.GetRecruitHero((ulong)HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
+			RecruitHero crh = hpy.GetRecruitHero(HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
 			
 			numm=mListData.Count;
 			EachTypeNum = wrap.EachPageNum;
@@ -347,7 +347,7 @@ public class HRSceneTipWndComponent : MonoBehaviour
 		else if(mMainShowId==10005)
 		{
 			HeroProxy hpy = (Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy);
-			RecruitHero crh = hpy.GetRecruitHero((ulong)HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
+			RecruitHero crh = hpy.GetRecruitHero(HRSceneRecyclingWndComponent.mListRecycling[HRSceneRecyclingWndComponent.NowHeroId].Uid);
 			
 			numm=mListData.Count;
 			EachTypeNum = wrap.EachPageNum;

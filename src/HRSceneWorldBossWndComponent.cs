@@ -131,7 +131,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour {
         itemCoins.useItemPos = false;
         itemCoins.playItemScale = false;
         itemCoins.bagAnchor = ErrorCodeWnd.POSANCHOR.RIGHT;
-        Facade.Instance.SendNotification((int)NotificationDefine.UI_ADD_ITEM_COINS_ICON, itemCoins);
+        Facade.Instance.SendNotification(NotificationDefine.UI_ADD_ITEM_COINS_ICON, itemCoins);
     }
 
     public void AckWBSSBuyFightTimes()
@@ -575,7 +575,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour {
             // refused.
             if(DBStore.instance.getWorldBossBase(8).Value.Count <= (int)mWorldBossProxy.GetNGAckWBossBaseInfo().buytimes)
             {                
-                Facade.Instance.SendNotification((int)NotificationDefine.ERROR_CODE_NOTIF, (string.Format(Game.GetLanguageByKey("Des0xFa09"))));
+                Facade.Instance.SendNotification(NotificationDefine.ERROR_CODE_NOTIF, (string.Format(Game.GetLanguageByKey("Des0xFa09"))));
                 Game.GetAudioManager().PlayUIAudio(1002, 0.0f);
                 return;
             }
@@ -610,7 +610,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour {
             // screen does not open.
             if (mWorldBossProxy.GetNGAckWBossBaseInfo().remainfightcount <= 0)
             {
-                Facade.Instance.SendNotification((int)NotificationDefine.ERROR_CODE_NOTIF, (string.Format(Game.GetLanguageByKey("Des0xDC16"))));
+                Facade.Instance.SendNotification(NotificationDefine.ERROR_CODE_NOTIF, (string.Format(Game.GetLanguageByKey("Des0xDC16"))));
                 return;
             }
 

@@ -223,7 +223,7 @@ public class HRUICampResEntry : MonoBehaviour
     {
         if (DBStore.instance.MineUnlockDic().ContainsKey((int)id))
         {
-            return (int)DBStore.instance.MineUnlockDic()[(int)id].Type;
+            return DBStore.instance.MineUnlockDic()[(int)id].Type;
         }
         else
         {

@@ -57,7 +57,7 @@ public class HeroFragTransComponent : MonoBehaviour
             wnHeroFragTid = (int)wnHeroBaseInfo.Value;
         }
 
-        HeroStar heroStarDB = DBStore.instance.getHeroStarbyHeroIDAndStar(heroInfo.HeroDB.HeroID, (int)heroInfo.Star);
+        HeroStar heroStarDB = DBStore.instance.getHeroStarbyHeroIDAndStar(heroInfo.HeroDB.HeroID, heroInfo.Star);
         PlayerProxy proxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         PlayerBagProxy bagProxy = Facade.Instance.RetrieveProxy(PlayerBagProxy.NAME) as PlayerBagProxy;
 

@@ -139,7 +139,7 @@ public class HeroProxy : NetProxy
         // Level and position are narrowed to byte to fit the card format.
         card.level = (byte)hero.Level;//等级
         card.pos = (byte)hero.MainEmbattlePos;//武将位置
-        card.quenchCount = (uint)hero.ServerInfo.quenchCount;
+        card.quenchCount = hero.ServerInfo.quenchCount;
         card.star = (uint)hero.Star;
         card.state = hero.MainEmbattleBL;
         card.talentExp = (uint)hero.HeroTalentData.CurrentTalentExp;
@@ -1148,9 +1148,9 @@ public class HeroProxy : NetProxy
 			CommonFunc.ReadMSGByStream<NGNtyDelHero>(nGNtyDelHero, netEventData.buf);
 			for (int i = 0; i < nGNtyDelHero.heroIdList.Count; i++)
 			{
-				if (this.mHeroBaseInfo.ContainsKey((ulong)nGNtyDelHero.heroIdList[i]))
+				if (this.mHeroBaseInfo.ContainsKey(nGNtyDelHero.heroIdList[i]))
 				{
-					this.mHeroBaseInfo.Remove((ulong)nGNtyDelHero.heroIdList[i]);
+					this.mHeroBaseInfo.Remove(nGNtyDelHero.heroIdList[i]);
 				}
 				// Uses the deleted id as a hero table id to find its fragment and mark it
 				// unrecruited.
@@ -1358,9 +1358,9 @@ public class HeroProxy : NetProxy
 				{
 					foreach (var element in artifactProxy.HeroArtifactDic)
 					{
-						if (HeroDataDic.ContainsKey((ulong)element.Value.ServerEquipInfo.dwHeroId))
+						if (HeroDataDic.ContainsKey(element.Value.ServerEquipInfo.dwHeroId))
 						{
-							RecruitHero hero = HeroDataDic[(ulong)element.Value.ServerEquipInfo.dwHeroId];
+							RecruitHero hero = HeroDataDic[element.Value.ServerEquipInfo.dwHeroId];
 							if (hero.ArtifactBaseDic.ContainsKey(element.Value.ServerEquipInfo.qwEquipId))
 							{
 								hero.ArtifactBaseDic[element.Value.ServerEquipInfo.qwEquipId] = element.Value;
@@ -1443,9 +1443,9 @@ public class HeroProxy : NetProxy
 			CommonFunc.ReadMSGByStream<NGNtyDelHero>(nGNtyDelHero, data.buf);
 			for (int i = 0; i < nGNtyDelHero.heroIdList.Count; i++)
 			{
-				if (this.mHeroDataDic.ContainsKey((ulong)nGNtyDelHero.heroIdList[i]))
+				if (this.mHeroDataDic.ContainsKey(nGNtyDelHero.heroIdList[i]))
 				{
-					this.mHeroDataDic.Remove((ulong)nGNtyDelHero.heroIdList[i]);
+					this.mHeroDataDic.Remove(nGNtyDelHero.heroIdList[i]);
 				}
 				// The hero returns to the unrecruited list only when its fragment key is not
 				// already present.

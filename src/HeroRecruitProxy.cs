@@ -239,7 +239,7 @@ public class HeroRecruitProxy : NetProxy
                 // Ascending rank order is required by the expansion below, which matches ranks one
                 // at a time against the next listed award. The comparer subtracts unsigned values
                 // and casts to int, which gives the right sign while ranks stay below 2^31.
-                info.rankaward.Sort((a, b) => SortRankawardList((TLegendRankAward)a, (TLegendRankAward)b));
+                info.rankaward.Sort((a, b) => SortRankawardList(a, b));
                 int listedIndex = 0;
                 // Expands the sorted award table into one entry per rank from 1 to the highest
                 // listed rank, so rankAward[rank - 1] is the award for that rank. Example: awards

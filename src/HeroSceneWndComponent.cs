@@ -321,7 +321,7 @@ public class HeroSceneWndComponent : MonoBehaviour
         btnIcon.GetComponent<UIIconManager>().uid = data.Uid;
         btnIcon.GetComponent<UIIconManager>().tid = data.HeroDB.HeroID;
         btnIcon.GetComponent<UIIconManager>().ShowIfBattle(false);
-        btnIcon.GetComponent<UIIconManager>().SetStar((int)data.Star,false);
+        btnIcon.GetComponent<UIIconManager>().SetStar(data.Star,false);
         btnIcon.GetComponent<UIIconManager>().ShowUpgradeSp(data.IsShowHeroPrompt());
         // The drag component is added only once, so recycled icons don't collect duplicates while
         // still passing drags to the scroll view.
@@ -1202,7 +1202,7 @@ public class HeroSceneWndComponent : MonoBehaviour
         UILabel nameLabel=PublicFunction.GetComponentByLocalPath<UILabel>(heroSkinPar, "Name/Label");
         nameLabel.text = Game.GetLanguageByKey(data.NameID);
         HeroProxy proxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
-        RecruitHero heroInfo = proxy.GetRecruitHero((ulong)currentID);
+        RecruitHero heroInfo = proxy.GetRecruitHero(currentID);
         SanGuo.Protocol.NGAckFashionBuyInfo buyInfo = proxy.FashionBuyInfo;
         bool bl = false;
         GameObject buyGameObject = PublicFunction.GetComponentByLocalPath<Transform>(heroSkinPar, "BuyBtn").gameObject;
@@ -1278,16 +1278,16 @@ public class HeroSceneWndComponent : MonoBehaviour
             GameObject obj = btnTransform.GetChild(i).gameObject;
             if (obj.name == "BtnIcon")
             {
-                btnIcon = Game.GetResourceManager().GetIconByKey(obj, (int)heroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
+                btnIcon = Game.GetResourceManager().GetIconByKey(obj, heroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
                 bl = true;
             }
         }
         if (!bl)
         {
-            btnIcon = Game.GetResourceManager().GetIconByKey(btnIcon, (int)heroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
+            btnIcon = Game.GetResourceManager().GetIconByKey(btnIcon, heroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
         }
 
-        btnIcon.GetComponent<UIIconManager>().SetPlayerIcon((int)heroDB.HeroID, CampProxy.mLastSelfRank);
+        btnIcon.GetComponent<UIIconManager>().SetPlayerIcon(heroDB.HeroID, CampProxy.mLastSelfRank);
         btnIcon.transform.parent = item.transform;
         btnIcon.transform.localPosition = Vector3.zero;
         btnIcon.name = "BtnIcon";

@@ -619,7 +619,7 @@ public class HeroSkillWndComponent : MonoBehaviour
                    
                     // Throws if the hero is not in the recruit list, because GetRecruitHero would
                     // return null.
-                    cost=AutoHeroSkillUpgradeConsum(cost, skillList[i].HeroGiftDB.Cost, skillList[i].Level, (int)proxy.GetRecruitHero((ulong)heroID).Level, skillList[i].HeroGiftDB.GiftSkillID, (int)proxy.GetRecruitHero((ulong)heroID).HeroTalentData.AwakeLevel);
+                    cost=AutoHeroSkillUpgradeConsum(cost, skillList[i].HeroGiftDB.Cost, skillList[i].Level, (int)proxy.GetRecruitHero((ulong)heroID).Level, skillList[i].HeroGiftDB.GiftSkillID, proxy.GetRecruitHero((ulong)heroID).HeroTalentData.AwakeLevel);
                 }
             }
         }

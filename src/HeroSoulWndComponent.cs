@@ -169,7 +169,7 @@ public class HeroSoulWndComponent : MonoBehaviour
         // Relies on ShowIcon having renamed the icon clone to exactly "IconPrefab(Clone)".
         UIIconManager iconMgr = heroIcon.transform.FindChild("IconPrefab(Clone)").GetComponent<UIIconManager>();
         iconMgr.ShowIconHeroFrameSprite((int)serverHeroInfo.EvolutionID);
-        iconMgr.SetStar((int)serverHeroInfo.Star, false);
+        iconMgr.SetStar(serverHeroInfo.Star, false);
         iconMgr.SetHeroAwake(serverHeroInfo.HeroTalentData.AwakeLevel);
         iconMgr.SetArmsIcon((int)serverHeroInfo.Uid, serverHeroInfo.GetHeroArms.GetLevel);
         iconMgr.SetNewHeroLv((int)serverHeroInfo.Level);
@@ -530,7 +530,7 @@ public class HeroSoulWndComponent : MonoBehaviour
                         if (ErrorCodeWnd.PlayerInfoCoin(HeroSoulSecZ.CostCoin[0].id, HeroSoulSecZ.CostCoin[0].count,false))
                         {
                             curUpSoulId = HeroSoulSecZ.SoulType;
-                            HeroProxy.SendReqHeroFightSoulUp((uint)heroID, (uint)HeroSoulSecZ.SoulType, (uint)level);
+                            HeroProxy.SendReqHeroFightSoulUp((uint)heroID, (uint)HeroSoulSecZ.SoulType, level);
                             Game.GetAudioManager().PlayUIAudio(1005);
                             // Further clicks are blocked until RefreshHeroSoul runs after the
                             // server answer. isCanUp is only cleared after a request has actually
@@ -545,7 +545,7 @@ public class HeroSoulWndComponent : MonoBehaviour
                     else
                     {
                         curUpSoulId = HeroSoulSecZ.SoulType;
-                        HeroProxy.SendReqHeroFightSoulUp((uint)heroID, (uint)HeroSoulSecZ.SoulType, (uint)level);
+                        HeroProxy.SendReqHeroFightSoulUp((uint)heroID, (uint)HeroSoulSecZ.SoulType, level);
                         Game.GetAudioManager().PlayUIAudio(1005);
                         isCanUp = false;
                     }
