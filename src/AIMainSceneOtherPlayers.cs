@@ -328,8 +328,7 @@ public class AIMainSceneOtherPlayers: MonoBehaviour {
 	    float walkMaxSpeed = 4f;
 		float runMaxSpeed = 8f;
 		float runAnimSpeed = 0.1f;
-		Vector3 temp =new Vector3(agent.velocity.x, 0 , agent.velocity.z);
-		float speed = (temp).magnitude;
+		float speed = new Vector3(agent.velocity.x, 0 , agent.velocity.z).magnitude;
 		
 		// The run threshold is (4+8)/2 = 6. At speed 8 the run clip plays at 8/8*1.2 = 1.2; at
 		// speed 2 it plays at 2/4*0.5 = 0.25. Anything at or below 0.1 counts as idle.

@@ -112,8 +112,7 @@ using SanGuo.Protocol;
 			mRewardLevel = rewardLevel;
 			mIndex=index;
 			taskProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy ("TaskProxy") as TaskProxy;
-			BetterList<Transform> list = gridItemSet.GetChildList ();
-			foreach (Transform item in list) {
+			foreach (Transform item in gridItemSet.GetChildList ()) {
 				// Detaching before Destroy takes the old icons out of the grid at once, since
 				// Destroy is deferred and Reposition would still count them.
 				item.parent = null;

@@ -119,8 +119,7 @@ using SanGuo.Protocol;
 		public void ShowReward ()
 		{
 			taskProxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy ("TaskProxy") as TaskProxy;
-			BetterList<Transform> list = gridItemSet.GetChildList ();
-			foreach (Transform item in list) {
+			foreach (Transform item in gridItemSet.GetChildList ()) {
 				// Detaching first means Reposition no longer counts icons whose Destroy is still
 				// pending.
 				item.parent = null;

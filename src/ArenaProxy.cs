@@ -252,8 +252,7 @@ public class ArenaProxy : NetProxy
         {
         for (int i = 0; i < ngAckArenaResult.arenaResults.Count; i++)
             {
-                NGTArenaResult result = ngAckArenaResult.arenaResults[i];
-                m_arenaResults.Add(result);
+                m_arenaResults.Add(ngAckArenaResult.arenaResults[i]);
             }
             if (m_arenaResults.Count > 1)
             {

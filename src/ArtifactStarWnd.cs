@@ -295,8 +295,7 @@ public class ArtifactStarWnd : MonoBehaviour
                 blessObj.SetActive(false);
                 // A running tween is stopped by name first, so a fresh result does not race an
                 // older animation on the same object.
-                Component[] tmp = gameObject.GetComponents(typeof(iTween));
-                if (tmp.Length != 0)
+                if (gameObject.GetComponents(typeof(iTween)).Length != 0)
                 {
                     iTween.StopByName(gameObject, "ShowSuccessEff");
                 }

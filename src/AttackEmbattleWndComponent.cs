@@ -1297,8 +1297,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 
 	private void SetMoveArenaEmbattleOver(UnityEngine.Vector3 oright, RecruitHero info)
 	{
-		UnityEngine.GameObject obj = this.MoveEmbattleOver(oright, info);
-		this.HeroMoveOver(oright, obj);
+		this.HeroMoveOver(oright, this.MoveEmbattleOver(oright, info));
 	}
 
 	/// <summary>

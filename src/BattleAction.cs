@@ -115,8 +115,7 @@ public class BattleAction {
             else
             {
                 // Idle, and with it the HP number, waits for the end of the rebirth hit effect.
-                var result = CreateActorEffectActionTree(rootEvt, elemData.HittingEffect, actorId, 0).endEvt;
-                result.AddTriggeredAction(eventP3);
+                CreateActorEffectActionTree(rootEvt, elemData.HittingEffect, actorId, 0).endEvt.AddTriggeredAction(eventP3);
                 BattlePlayer.RecordEffectAssetId(elemData.HittingEffect);
             }
 

@@ -39,8 +39,7 @@ public class BattleResultLoseComponent : MonoBehaviour
 		mCallBack = callBack;
         shiAnim.gameObject.SetActive(false);
         baiAnim.gameObject.SetActive(false);
-		iTweenEvent [] tmpEvents = cameraObj.GetComponents<iTweenEvent>();
-		foreach (iTweenEvent tmpEvent in tmpEvents)
+		foreach (iTweenEvent tmpEvent in cameraObj.GetComponents<iTweenEvent>())
 		{
 			if (tmpEvent.tweenName == "Move")
 			{

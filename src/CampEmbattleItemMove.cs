@@ -145,8 +145,7 @@ public class CampEmbattleItemMove : MonoBehaviour
         go.transform.localPosition = gameObject.GetComponent<EmbattleFormationPos>().transform.localPosition;
 
 		// Set the scale to maintain the same size
-		Transform t = go.transform;
-		t.localScale = Vector3.one;
+		go.transform.localScale = Vector3.one;
 
         // Handing the copy to the current touch makes NGUI route the following OnDrag and
         // OnDragEnd events to it instead of this slot.

@@ -444,8 +444,7 @@ public class CampGrainProxy : NetProxy
         {
             for (int index = 0; index < ack.ranks.Count; ++index)
             {
-                NGCampScore data1 = ack.ranks[index];
-                m_campRankings.Add(data1);
+                m_campRankings.Add(ack.ranks[index]);
             }
         }
         SendNotification((int)NGSCmdID.NG_S_CAMP_ACTIVITY_CAMP_RANK);
@@ -473,8 +472,7 @@ public class CampGrainProxy : NetProxy
                 m_roleRankings.Clear();
                 for (int index = 0; index < ack.ranks.Count; index++)
                 {
-                    NGRoleScore data1 = ack.ranks[index];
-                    m_roleRankings.Add(data1);
+                    m_roleRankings.Add(ack.ranks[index]);
                 }
             }
 

@@ -196,8 +196,7 @@ public class ChangeNameWndComponent : MonoBehaviour
     private void SureChangeName(bool comeGuide)
     {
         int lenMin = 0;
-        SanGuo.DB.RoleNameBase temp = SanGuo.DB.DBStore.instance.getRoleNameBase(1);
-        int.TryParse(temp.Value, out lenMin);
+        int.TryParse(SanGuo.DB.DBStore.instance.getRoleNameBase(1).Value, out lenMin);
         int len = name.value.Length;
         if (len < lenMin)
         {

@@ -70,8 +70,7 @@ public class CoinBuyUseTipsWnd : BaseWnd
         base.OnOpen(transData);
         // The two panels are found by the prefix of their object names; renaming the prefab
         // objects leaves these fields null.
-        CoinBuyUseTipsWndComponent[] tmpList = WndRootGameobject.GetComponentsInChildren<CoinBuyUseTipsWndComponent>(true);
-        foreach (CoinBuyUseTipsWndComponent box in tmpList)
+        foreach (CoinBuyUseTipsWndComponent box in WndRootGameobject.GetComponentsInChildren<CoinBuyUseTipsWndComponent>(true))
         {
             
             if (box.gameObject.name.StartsWith("CoinBuyUseTips"))

@@ -1012,8 +1012,7 @@ public class CommonDefine
         // DateTime shows game-zone wall-clock time. The offset is taken at 1970, so changes to the
         // device's daylight saving are not reflected.
         double m_Time_Difference = Game.Instance().gameTimeZone * 3600 - GetCurTimeZoneUtcOffset();
-        DateTime dateTime = System.TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1, 0, 0, 0)).AddSeconds(time + m_Time_Difference);
-        return dateTime;
+        return System.TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1, 0, 0, 0)).AddSeconds(time + m_Time_Difference);
     }
 
     public static double GetCurTimeZoneUtcOffset()
@@ -1021,8 +1020,7 @@ public class CommonDefine
         #region   获取本地时间到格林威治时间的偏移量
         DateTime Cur_date = new DateTime(1970, 1, 1, 0, 0, 0);
         TimeSpan ts = TimeZone.CurrentTimeZone.GetUtcOffset(Cur_date);
-        double Tmp_Time = ts.TotalSeconds;
-        return Tmp_Time;
+        return ts.TotalSeconds;
         #endregion
 
     }

@@ -441,8 +441,7 @@ public class Game
         {
             if (objs.Length != 0)
             {
-                string s = string.Format(language.Value, objs);
-                return s.Replace("\\n", "\n");
+                return string.Format(language.Value, objs).Replace("\\n", "\n");
             }
 
             return language.Value.Replace("\\n", "\n");

@@ -31,8 +31,7 @@ public class HRSceneActiveGiftWndComponent : MonoBehaviour
         BoxCollider[] collider = this.gameObject.GetComponentsInChildren<BoxCollider>(true);
         foreach (BoxCollider item in collider)
         {
-            UIEventListener tmpListener = UIEventListener.Get(item.gameObject);
-            tmpListener.onClick = this.DealClickUIButton;
+            UIEventListener.Get(item.gameObject).onClick = this.DealClickUIButton;
         }
 
         mUIGrid = PublicFunction.GetComponentByLocalPath<UIGrid>(gameObject, "UISprbgLeft/Grid");
@@ -184,8 +183,7 @@ public class HRSceneActiveGiftWndComponent : MonoBehaviour
         cell.name = "BtnIcon";
         cell.gameObject.SetActive(true);
         cell.GetComponent<BoxCollider>().enabled = true;
-        UIEventListener tmpListener = UIEventListener.Get(cell.gameObject);
-        tmpListener.onClick = this.DealClickUIButton;
+        UIEventListener.Get(cell.gameObject).onClick = this.DealClickUIButton;
         cell.GetComponent<UIIconManager>().SetIconCount(num);
         return cell;
     }

@@ -106,8 +106,7 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
         UnityEngine.BoxCollider[] tEventListenerArray = gameObject.GetComponentsInChildren<UnityEngine.BoxCollider>(true);
         foreach (UnityEngine.BoxCollider tarr in tEventListenerArray)
         {
-            UIEventListener temp = UIEventListener.Get(tarr.gameObject);
-            temp.onClick = DealClickUIButton;
+            UIEventListener.Get(tarr.gameObject).onClick = DealClickUIButton;
         }
 
         // Snapshots node positions by name (the A* graph's nodes are the cities, each named after

@@ -74,8 +74,7 @@ public class HRSceneCampResWndComponent : MonoBehaviour {
 	void Start () {
 		// Every collider under the window routes clicks to DealClickUIButton, which dispatches on
 		// the object name. The three top-bar Gold objects are left out of this.
-		BoxCollider[] temp = base.gameObject.GetComponentsInChildren<BoxCollider> (true);
-		foreach (BoxCollider child in temp) {
+		foreach (BoxCollider child in base.gameObject.GetComponentsInChildren<BoxCollider> (true)) {
 			if(child.gameObject.name != "Gold1" &&
 			   child.gameObject.name != "Gold2" &&
 			   child.gameObject.name != "Gold3"){

@@ -2552,8 +2552,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
     public void GotoTeamSceneLoadingEnd()
     {
         TeamStrongholdScene scene = Game.GetScenesManager().GetTeamStrongholdScene();
-        string str = "scene16_fight01";
-        scene.SetScene(str);
+        scene.SetScene("scene16_fight01");
         scene.EnterScene(TeamStrongholdScene.NAME);
     }
 

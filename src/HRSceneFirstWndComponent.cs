@@ -46,8 +46,7 @@ public class HRSceneFirstWndComponent : MonoBehaviour
         BoxCollider[] collider = this.gameObject.GetComponentsInChildren<BoxCollider>(true);
         foreach (BoxCollider item in collider)
         {
-            UIEventListener tmpListener = UIEventListener.Get(item.gameObject);
-            tmpListener.onClick = this.DealClickUIButton;
+            UIEventListener.Get(item.gameObject).onClick = this.DealClickUIButton;
         }
 
         //获得组件
@@ -255,8 +254,7 @@ public class HRSceneFirstWndComponent : MonoBehaviour
 
         cell.name = "BtnIcon";
         cell.GetComponent<BoxCollider>().enabled = true;
-        UIEventListener tmpListener = UIEventListener.Get(cell.gameObject);
-        tmpListener.onClick = this.DealClickUIButton;
+        UIEventListener.Get(cell.gameObject).onClick = this.DealClickUIButton;
         cell.GetComponent<UIIconManager>().SetIconCount(num);
 
         // Only items present in the item table get the 0.7 scale and the star effect. The scale is

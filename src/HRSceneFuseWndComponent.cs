@@ -1444,8 +1444,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 			Game.GetAudioManager().PlayUIAudio(1001);
 			int index = int.Parse (clickBtn.transform.parent.GetComponent<UILabel> ().text);
 
-			Drawing tmpdraw = mDrawingList [index].Drawing;
-			ShowmPlayerTipWnd (tmpdraw.ID);
+			ShowmPlayerTipWnd (mDrawingList [index].Drawing.ID);
 		}
 		else if (clickBtn.name.Equals ("BtnCloseUp")) 
 		{

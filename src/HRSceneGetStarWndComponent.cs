@@ -506,8 +506,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
     private void CreateHeroModel1(string key, UnityEngine.Object obj, object userData = null)
     {
         List<GameObject> objs = new List<GameObject>();
-        Transform[] list = modelPar1.gameObject.GetComponentsInChildren<Transform>();
-        foreach (Transform item in list)
+        foreach (Transform item in modelPar1.gameObject.GetComponentsInChildren<Transform>())
         {
             objs.Add(item.gameObject);
         }

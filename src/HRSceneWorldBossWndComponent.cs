@@ -27,8 +27,7 @@ public class HRSceneWorldBossWndComponent : MonoBehaviour {
         BoxCollider[] collts = gameObject.GetComponentsInChildren<BoxCollider>(true);
         for (int i = 0; i < collts.Length; i++)
         {
-            UIEventListener tmpListenet = UIEventListener.Get(collts[i].gameObject);
-            tmpListenet.onClick = DealClickUIButton;
+            UIEventListener.Get(collts[i].gameObject).onClick = DealClickUIButton;
         }
         WorldBossProxy.ReqWBossBaseInfo();
 	}
