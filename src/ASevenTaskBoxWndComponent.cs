@@ -99,7 +99,7 @@ using SanGuo.Protocol;
 						obj.collects.Add (info);
 					}
 				}
-				CALNEREN.Patterns.Facade.Instance.SendNotification (1114119, obj);
+				CALNEREN.Patterns.Facade.Instance.SendNotification (NotifyEnum.ShowItemCoinCollectAnim, obj);
 			}
 			// Rebuilds with the stored level and index so the chest state matches data that has
 			// changed.

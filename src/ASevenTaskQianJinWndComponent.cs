@@ -107,7 +107,7 @@ using SanGuo.Protocol;
 					}
 				}
 				//播放领取动画
-				CALNEREN.Patterns.Facade.Instance.SendNotification (1114119, obj);
+				CALNEREN.Patterns.Facade.Instance.SendNotification (NotifyEnum.ShowItemCoinCollectAnim, obj);
 			}
 			// The panel hides and then rebuilds from the proxy so its state shows the claim.
 			this.gameObject.SetActive (false);

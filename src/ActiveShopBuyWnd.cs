@@ -346,7 +346,7 @@ public class ActiveShopBuyWnd : MonoBehaviour
         // quantity was chosen.
         if (totalPrice > player.playerBaseInfo.diamond)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ErrorDes1"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("ErrorDes1"));
         }
         else
         {

@@ -235,7 +235,7 @@ public class ArenaSingleMatchInfo : MonoBehaviour
         // A lower rank number is better, so a rank above UpgradeNum is not eligible.
         if (arena.UpgradeNum < (int)arenaProxy.PropArenaBaseInfo.rank)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Arena00000039", (object)arena.UpgradeNum));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Arena00000039", (object)arena.UpgradeNum));
             return;
         }
         if (arenaProxy.PropArenaBaseInfo.remainderCount > 0)
@@ -246,6 +246,6 @@ public class ArenaSingleMatchInfo : MonoBehaviour
             Game.GetUIManager().OpenWnd(AttackEmbattleWnd.NAME, true, false, eb, EUILayer.MaxLayer);
         }
         else
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Arena00000040"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Arena00000040"));
     }
 }

@@ -172,13 +172,13 @@ public class ArtifactIntensifyWnd : MonoBehaviour
                     else
                     {
 
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("EquipUI000025"));
+                        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("EquipUI000025"));
                     }
                 }
             }
             else
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Artifact00136"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Artifact00136"));
             }
         }
     }
@@ -210,13 +210,13 @@ public class ArtifactIntensifyWnd : MonoBehaviour
                     }
                     else
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("EquipUI000025"));
+                        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("EquipUI000025"));
                     }
                 }
             }
             else
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Artifact00136"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Artifact00136"));
             }
         }
     }

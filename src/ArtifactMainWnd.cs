@@ -67,7 +67,7 @@ public class ArtifactMainWnd : MonoBehaviour
 
     public void ShowLevelUpAnim()
     {
-        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("EquipLevelUpSuccess"));
+        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("EquipLevelUpSuccess"));
         if (icon != null && curSelectItemObj != null)
         {
             UISpriteAnimation iconShowEffectAnim = PublicFunction.GetComponentByLocalPath<UISpriteAnimation>(icon.gameObject, "Effect/Sprite");
@@ -138,7 +138,7 @@ public class ArtifactMainWnd : MonoBehaviour
             transform.parent.GetComponent<UI_ArtifactWnd>().intensifyWnd.gameObject.SetActive(false);
             UIEventListener.Get(intensifyBtn).onClick = (obj) =>
                                                              {
-                                                                 Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xDD0c"));
+                                                                 Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xDD0c"));
                                                              };
             if (type == ArtifactType.intensif)
             {
@@ -201,7 +201,7 @@ public class ArtifactMainWnd : MonoBehaviour
             transform.parent.GetComponent<UI_ArtifactWnd>().washWnd.gameObject.SetActive(false);
             UIEventListener.Get(washBtn).onClick = (obj) =>
                                                         {
-                                                            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xDD33"));
+                                                            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xDD33"));
                                                         };
             if (type == ArtifactType.wash)
             {
@@ -224,7 +224,7 @@ public class ArtifactMainWnd : MonoBehaviour
             transform.parent.GetComponent<UI_ArtifactWnd>().starWnd.gameObject.SetActive(false);
             UIEventListener.Get(starBtn).onClick = (obj) =>
                                                         {
-                                                            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xDD13"));
+                                                            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xDD13"));
                                                         };
             if (type == ArtifactType.star)
             {
@@ -839,7 +839,7 @@ public class ArtifactMainWnd : MonoBehaviour
         }
         else
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("EquipAdd141001", DBStore.instance.getRoleBase(162).Value));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("EquipAdd141001", DBStore.instance.getRoleBase(162).Value));
         }
     }
 

@@ -868,7 +868,7 @@ public class ArtifactProxy : NetProxy
             else
             {
                 Game.GetAudioManager().PlayUIAudio(700012);
-                ((INotifier)Facade).SendNotification(1114117, Game.GetLanguageByKey("EquipStarUpFail"));
+                ((INotifier)Facade).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("EquipStarUpFail"));
             }
 
             this.SendNotification(ProtoMsgConst.CS_ACK_EQUIP_STAR);

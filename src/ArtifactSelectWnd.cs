@@ -404,7 +404,7 @@ public class ArtifactSelectWnd : MonoBehaviour
                 }
                 else
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Artifact00128"));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Artifact00128"));
                 }
             }
             else if (mWndType == WndType.inherit)

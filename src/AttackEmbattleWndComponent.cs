@@ -1414,7 +1414,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		uint.TryParse(DBStore.instance.getTrialBase(10).Value, out minLevel);
 		if (!this.HeroLevelOpen(go))
 		{
-			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("TrialUI00000025", new object[]
+			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TrialUI00000025", new object[]
 			{
 				minLevel
 			}));
@@ -1424,7 +1424,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			// Clamps sum so a drift above MaxSum cannot keep growing. It then flashes every
 			// occupied own slot to show why placement was refused.
 			this.sum = this.MaxSum;
-			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("FormEro000003"));
+			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormEro000003"));
 			Game.GetAudioManager().PlayUIAudio(1002, 0f);
 			for (int i = 0; i < this.mineEmbattleHeros.Count; i++)
 			{
@@ -1496,7 +1496,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 			{
 				if (!this.TidEmpty(go))
 				{
-					((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Friend00102"));
+					((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00102"));
 				}
 				else
 				{
@@ -1547,12 +1547,12 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				}
 				else
 				{
-					((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Friend00101"));
+					((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00101"));
 				}
 			}
 			else
 			{
-				((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("TrialUI00000035"));
+				((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TrialUI00000035"));
 			}
 		}
 	}
@@ -2420,7 +2420,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 		}
 		if (!anyFielded)
 		{
-			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Friend00103"));
+			((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00103"));
 			return;
 		}
 		if (this.ISEmbattleHeroMax())
@@ -2629,7 +2629,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 				// changed while the dialog was open.
 				if (this.trialProxy.trialTollgate.reliveCount >= vipProxy.GetFunctionNumByVIPLv(VipBase.EnumKeys.TrialFuhuoCount))
 				{
-					((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("TrialUI00000032"));
+					((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TrialUI00000032"));
 				}
 				else
 				{
@@ -2768,7 +2768,7 @@ public class AttackEmbattleWndComponent : MonoBehaviour
 	{
 		SanGuo.DB.Hero hero = DBStore.instance.getHero(uid);
 		FormRestrict formRestrict = DBStore.instance.getFormRestrict(2);
-		((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("FormRestrict100001", new object[]
+		((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FormRestrict100001", new object[]
 		{
 			Game.GetLanguageByKey(formRestrict.Langrage),
 			this.heroCountMeet(hero.HeroID).count,

@@ -102,9 +102,9 @@ public class ChapterPointBoxWndComponent : MonoBehaviour
                     }
 
                 }
-                // 1114119 is the notification that ErrorCodeWnd handles with the ItemCoinCollect
-                // payload.
-                Facade.Instance.SendNotification(1114119, collect);
+                // ShowItemCoinCollectAnim is the notification that ErrorCodeWnd handles with the
+                // ItemCoinCollect payload.
+                Facade.Instance.SendNotification(NotifyEnum.ShowItemCoinCollectAnim, collect);
             }
         }
 

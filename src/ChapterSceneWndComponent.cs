@@ -103,7 +103,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 			else
 			{
 				CALNEREN.Patterns.Facade.Instance.SendNotification(
-					1114117,
+					NotifyEnum.ShowTextTips,
 					Game.GetLanguageByKey("CustomsPointUI00000021"));
 			}
 		}
@@ -136,7 +136,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 			else
 			{
 				CALNEREN.Patterns.Facade.Instance.SendNotification(
-					1114117,
+					NotifyEnum.ShowTextTips,
 					Game.GetLanguageByKey("CustomsPointUI00000021"));
 			}
 		}
@@ -426,7 +426,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 					{
 						Game.GetAudioManager().PlayUIAudio(1002);
 						CALNEREN.Patterns.Facade.Instance.SendNotification(
-							1114117,
+							NotifyEnum.ShowTextTips,
 							Game.GetLanguageByKey("CustomsPointUI00000021"));
 					}
 					else if (ErrorCodeWnd.PlayerInfoCheck(PlayerProxy.RoleAttrType.RA_AP, ONE_FIGHT_POWER_COST*sweepCount))//体力够
@@ -463,7 +463,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 				{
 					Game.GetAudioManager().PlayUIAudio(1002);
 					CALNEREN.Patterns.Facade.Instance.SendNotification(
-						1114117,
+						NotifyEnum.ShowTextTips,
 						Game.GetLanguageByKey("CustomsPointUI00000025")
 					);
 				}
@@ -472,7 +472,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 			{
 				Game.GetAudioManager().PlayUIAudio(1002);
 				CALNEREN.Patterns.Facade.Instance.SendNotification(
-						1114117,
+						NotifyEnum.ShowTextTips,
 						Game.GetLanguageByKeyValue("CustomsPointUI00000024",clearGuankaLevel)
 				);
 			}
@@ -571,7 +571,7 @@ public class ChapterSceneWndComponent : MonoBehaviour
 				else
 				{
 					CALNEREN.Patterns.Facade.Instance.SendNotification(
-						1114117,
+						NotifyEnum.ShowTextTips,
 						Game.GetLanguageByKey("CustomsPointUI00000022"));
 				}
 			};

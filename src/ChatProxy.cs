@@ -389,7 +389,7 @@ public class ChatProxy : NetProxy
                         // 系统公告
                         if (temp.Type == 6)
                         {
-                            ((INotifier)Facade).SendNotification(1114117, string.Format(temp.data.text));
+                            ((INotifier)Facade).SendNotification(NotifyEnum.ShowTextTips, string.Format(temp.data.text));
                             return;
                         }
                         //vip专享
@@ -1010,7 +1010,7 @@ public class ChatProxy : NetProxy
                 // Added locally only after the server confirms, with the user record it returns.
                 mBlackNameList.Add(msg.user);
                 this.SendNotification(53511);
-                ((INotifier)Facade).SendNotification(1114117, (object)Game.GetLanguageByKey("CharUI1000018")); // 屏蔽成功
+                ((INotifier)Facade).SendNotification(NotifyEnum.ShowTextTips, (object)Game.GetLanguageByKey("CharUI1000018")); // 屏蔽成功
             }
             else
             {
@@ -1162,7 +1162,7 @@ public class ChatProxy : NetProxy
         // 1000 with a 60 s setting, a repeat before 1060 is refused.
         if (type == HeroState.World && Teamlasttime + DBStore.instance.getParameters(11).Value[0] > Game.GetTimeManager().serverTime)
         {
-            ((INotifier)Facade).SendNotification(1114117, (object)Game.GetLanguageByKey("TeamChallenge00071"));
+            ((INotifier)Facade).SendNotification(NotifyEnum.ShowTextTips, (object)Game.GetLanguageByKey("TeamChallenge00071"));
         }
         else
         {

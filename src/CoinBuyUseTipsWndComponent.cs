@@ -561,14 +561,14 @@ public class CoinBuyUseTipsWndComponent : MonoBehaviour
 	{
 		if(msg.consumableType == 1)
 		{
-			Facade.Instance.SendNotification(1114117,Game.GetLanguageByKeyValue("ErrorCode0018",onceBuyCount));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKeyValue("ErrorCode0018",onceBuyCount));
 			//物理活力  
 			ShowBottomBuyInfo();
 			
 		}
 		else if(msg.consumableType == 2)
 		{
-			Facade.Instance.SendNotification(1114117,Game.GetLanguageByKeyValue("ErrorCode0019",onceBuyCount));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKeyValue("ErrorCode0019",onceBuyCount));
 			//体力丹  
 			ShowBottomBuyInfo();
 		}
@@ -577,7 +577,7 @@ public class CoinBuyUseTipsWndComponent : MonoBehaviour
 			// The coroutine runs until its first yield right away, so buyAllCount is set before
 			// the notice below reads it.
 			StartCoroutine(RefreshBuyCoin());
-			Facade.Instance.SendNotification(1114117,Game.GetLanguageByKeyValue("ErrorCode0032",buyAllCount));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKeyValue("ErrorCode0032",buyAllCount));
 			ShowGoldBuyInfo();
 		}
 	}
@@ -594,11 +594,11 @@ public class CoinBuyUseTipsWndComponent : MonoBehaviour
 				if(curBuyCoinID == (int)Goods.COIN)
 				{
 					initPhysicalDan();
-					Facade.Instance.SendNotification(1114117,Game.GetLanguageByKeyValue("ErrorCode0018",msg.ItemEffectValue));
+					Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKeyValue("ErrorCode0018",msg.ItemEffectValue));
 				}
 				else 
 				{
-					Facade.Instance.SendNotification(1114117,Game.GetLanguageByKeyValue("ErrorCode0019",msg.ItemEffectValue));
+					Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKeyValue("ErrorCode0019",msg.ItemEffectValue));
 				}
 			}
 		}

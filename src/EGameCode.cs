@@ -44,5 +44,5 @@ public enum EGameCode
 	// The owned hero list (HeroProxy sends it again once handled), from which the lent hero is chosen.
 	ShowFriendFight = (int)NET_ID_DEFINE.ID.AckFashionIdList,
 	// A text tip for the tip window (NotifyEnum.ShowTextTips).
-	TipToGuid = 1114117,
+	TipToGuid = NotifyEnum.ShowTextTips,
 }

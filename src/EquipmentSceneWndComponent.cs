@@ -545,18 +545,18 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                     }
                     else
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("EquipUI000057"));
+                        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("EquipUI000057"));
                     }
                 }
                 else
                 {
                     // Equip base entry 13 provides the level shown in the "level too low" tip.
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GemUI0000016", DBStore.instance.getEquipBase(13).Value));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GemUI0000016", DBStore.instance.getEquipBase(13).Value));
                 }
             }
             else
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey(go.GetComponent<UI_EquipGem>().type.Tips));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey(go.GetComponent<UI_EquipGem>().type.Tips));
             }  
         }
     }
@@ -744,12 +744,12 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                 // This tip is sent in addition to any of the tips below.
                 if (currentEquip.EquipDB.PlateNewID == 0)
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("FateTitle00105"));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FateTitle00105"));
                 }
                 HeroProxy proxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
                 if (currentEquip.EquipDB.PlateOpenLevel > proxy.GetRecruitHero(heroID).Level)
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Fate00004", currentEquip.EquipDB.PlateOpenLevel));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Fate00004", currentEquip.EquipDB.PlateOpenLevel));
                 }
                 else if (currentEquip.LevelMaxBl)
                 {
@@ -763,21 +763,21 @@ public class EquipmentSceneWndComponent : MonoBehaviour
                         if (equipDb.ShowLevel != 0)
                         {
                             Facade.Instance.SendNotification(
-                            1114117,
+                            NotifyEnum.ShowTextTips,
                             Game.GetLanguageByKey("Fate00009", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(currentEquip.EquipDB.Colour).colorName),
                             string.Format("+{0}", equipDb.ShowLevel)));
                         }
                         else
                         {
                             Facade.Instance.SendNotification(
-                            1114117,
+                            NotifyEnum.ShowTextTips,
                             Game.GetLanguageByKey("Fate00009", Game.GetLanguageByKey(CommonDefine.HeroEquipColor(currentEquip.EquipDB.Colour).colorName), string.Empty));
                         }
                     }
                 }
                 else if (ErrorCodeWnd.PlayerInfoCoin(currentEquip.EquipDB.Cost[0].id, currentEquip.EquipDB.Cost[0].count, false))
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("BreakupUI000006"));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("BreakupUI000006"));
                 }
             }
         }

@@ -66,7 +66,7 @@ public class FBShareWndComponent : MonoBehaviour
                     itemCoinInfo.collects.Add(coinCol);
                 }
             }
-            Facade.Instance.SendNotification(1114119, itemCoinInfo);
+            Facade.Instance.SendNotification(NotifyEnum.ShowItemCoinCollectAnim, itemCoinInfo);
         }
     }
     /// <summary>

@@ -55,7 +55,7 @@ public class GuildPreRankItemComponent : MonoBehaviour {
 		// click from a player below the minimum.
 		if(playerProxy.level < leagueSummaryInfo.condition.lmin)
 		{
-			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildCreateUI0033"));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildCreateUI0033"));
 			return;
 		}
 		// The list is created lazily, so every reader must allow for it being null.

@@ -115,13 +115,13 @@ public class GuildSimpleCreateComponent : MonoBehaviour
 		guildName.value = strName;
 		if(string.IsNullOrEmpty(guildName.value))
 		{
-			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildCreateUI0029"));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildCreateUI0029"));
 			return;
 		}
 
 		if(!CommonFunc.IsValidNameString(guildName.value))
 		{
-			Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildCreateUI0030"));
+			Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildCreateUI0030"));
 			return;
 		}
 
@@ -132,14 +132,14 @@ public class GuildSimpleCreateComponent : MonoBehaviour
 				continue;
 			if(guildName.value.IndexOf(pair.Value.Words) != -1)
 			{
-				Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildCreateUI0031"));
+				Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildCreateUI0031"));
 				return;
 			}
 		}
 
         if (guildName.value.Length > guildNameLen)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("RoleInformCode0002"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("RoleInformCode0002"));
             return;
         }
 

@@ -517,7 +517,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
             }
             else
             {
-                ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00002", dwUserCountDown));
+                ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00002", dwUserCountDown));
             }
         }
         else
@@ -537,7 +537,7 @@ public class GuildWarMainWndComponent : MonoBehaviour
             }
             else
             {
-                ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00008"));
+                ((CALNEREN.Interfaces.INotifier)CALNEREN.Patterns.Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00008"));
 
             }
         }

@@ -505,7 +505,7 @@ public class HRSceneCampWndComponent : MonoBehaviour
                 {
                     Game.GetAudioManager().PlayUIAudio(1002, 0);
 
-                    CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CampChooseUI00000017"));
+                    CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("CampChooseUI00000017"));
                 }
                 else
                 {
@@ -524,7 +524,7 @@ public class HRSceneCampWndComponent : MonoBehaviour
                             if (list[i].score>10&&list[i].score > ((float)maxnpc) * (float.Parse(SanGuo.DB.DBStore.instance.getCampBase(235).Value, CultureInfo.InvariantCulture) / 100000))
                             {
                                 UnityEngine.Debug.LogWarning("当前人数：" + list[i].score+ "总人数：" + maxnpc+ "系数：" + float.Parse(SanGuo.DB.DBStore.instance.getCampBase(235).Value, CultureInfo.InvariantCulture) / 100000);
-                                CALNEREN.Patterns.Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("CampTaskDes00056"));
+                                CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("CampTaskDes00056"));
                                 return;
                             }
                         }
@@ -674,7 +674,7 @@ public class HRSceneCampWndComponent : MonoBehaviour
             {
                 Game.GetAudioManager().PlayUIAudio(1002, 0);
 
-                CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("CampChooseUI00000017"));
+                CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("CampChooseUI00000017"));
             }
             else
             {

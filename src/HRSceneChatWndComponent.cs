@@ -19,7 +19,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
     /// <summary>
     /// Notification id used for every user-facing error or tip toast sent from this panel.
     /// </summary>
-    private const int ErrorDebugChannel = 1114117;
+    private const int ErrorDebugChannel = NotifyEnum.ShowTextTips;
 
     private Vector3 OldTran;
     private Vector2 OldOffset;

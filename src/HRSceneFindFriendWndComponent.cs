@@ -55,7 +55,7 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
 		{
 			FindInput.value = null;
 			Game.GetAudioManager().PlayUIAudio(1002);
-			((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("Des0x03"));
+			((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0x03"));
 		}
 		else
 		{
@@ -179,7 +179,7 @@ public class HRSceneFindFriendWndComponent : MonoBehaviour
             {
                 FindInput.value=null;
                 Game.GetAudioManager().PlayUIAudio(1002);
-                ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("LingKai1015080"));
+                ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("LingKai1015080"));
                 return;
             }
             Game.GetAudioManager().PlayUIAudio(1001);

@@ -342,7 +342,7 @@ public class HRSceneFirstWndComponent : MonoBehaviour
             coinCollect.useItemPos = true;
             coinCollect.playItemScale = false;
             coinCollect.bagAnchor = ErrorCodeWnd.POSANCHOR.RIGHT;
-            CALNEREN.Patterns.Facade.Instance.SendNotification(1114119, coinCollect);
+            CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowItemCoinCollectAnim, coinCollect);
 
             if (VIPProxy.mOpenAct == 1)
             {

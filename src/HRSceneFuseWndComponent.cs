@@ -1302,7 +1302,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 				SendReqCompound ();
 
 			} else if (ChooseArtifactList.Count != 0) {
-				Facade.Instance.SendNotification (1114117, string.Format(Game.GetLanguageByKey("Artifact00134"), GetNowChooseSign ()));
+				Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, string.Format(Game.GetLanguageByKey("Artifact00134"), GetNowChooseSign ()));
 			}
 		} 
 		else if (clickBtn.name.Equals ("Buy1")) 
@@ -1487,7 +1487,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 			} 
 			else 
 			{
-				Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("EquipUI000025"));
+				Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("EquipUI000025"));
 			}
 		}
 		else if (clickBtn.name.Equals ("BtnCloseTip")) 
@@ -1503,7 +1503,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 			if (ShowmPlayerTiphave >= ShowmPlayerTipneed) {
 				PlayerBagProxy.SendReqDrawingCombine ((uint)ShowmPlayerTipid);
 			} else {
-				Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey("Des0xF903"));
+				Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xF903"));
 			}
 		}
 		for (int i = 0; i < 16; i++) {
@@ -1788,7 +1788,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 	        int level = int.Parse(((DBStore)DBStore.instance).getRoleBase(242).Value);
 	        if (pro.playerBaseInfo.level < level)
 	        {
-		        Facade.Instance.SendNotification(1114117, string.Format(Game.GetLanguageByKey("EquipAdd141002"), level));
+		        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, string.Format(Game.GetLanguageByKey("EquipAdd141002"), level));
 
 	        }
 	       return pro.playerBaseInfo.level >= level;

@@ -1044,14 +1044,14 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
             if (mGetStarProxy.mGetStarNowFloor <= 1)
             {
                 Game.GetAudioManager().PlayUIAudio(1002);
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TowerTitle00027"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TowerTitle00027"));
             }
             else
             {
                 if (LessVIPTime <= 0)
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TowerTitle00026"));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TowerTitle00026"));
                 }
                 else
                 {
@@ -1073,7 +1073,7 @@ public class HRSceneGetStarWndComponent : MonoBehaviour
                 }
             }
             Game.GetAudioManager().PlayUIAudio(1002);
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TowerTitle00025"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TowerTitle00025"));
         }
         else if (clickBtn.name.Equals("BtnDown3"))
         {

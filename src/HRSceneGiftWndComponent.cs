@@ -1477,7 +1477,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
             }
             else
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TelmeLio1015050"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TelmeLio1015050"));
             }
         }
         else if (clickBtn.name.Equals("CloseBtn1"))
@@ -1516,7 +1516,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
             // and an error sound.
             if (info.level < 15)
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Found002"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Found002"));
                 Game.GetAudioManager().PlayUIAudio(1002);
                 return;
             }

@@ -677,7 +677,7 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
         {
             if (proxy.innerCityInfo.bySelfState == (byte)1)
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00009"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00009"));
             }
             else
             {
@@ -727,7 +727,7 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
         {
             if (proxy.innerCityInfo.bySelfState == (byte)1)
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00009"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00009"));
             }
             else
             {
@@ -742,7 +742,7 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
         {
             if (proxy.innerCityInfo.bySelfState == (byte)1)
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00009"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00009"));
             }
             else
             {
@@ -755,7 +755,7 @@ public class HRSceneLegionCityBattleWndComponent : MonoBehaviour
             Game.GetAudioManager().PlayUIAudio(700039);
             if (proxy.innerCityInfo.bySelfState == (byte)1)
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("GuildBattleDes00009"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GuildBattleDes00009"));
             }
             else
             {

@@ -7,7 +7,7 @@ public class HRSceneOtherPlayersWndComponent : MonoBehaviour {
 	private MallProxy mMallProxy;
 	public GameObject PanelWnd1;				//点击第一个界面 
 	public GameObject PanelWnd2;				//点击第二个界面 
-	private const int ShowTipsNotify = 1114117;	//显示提示的通知
+	private const int ShowTipsNotify = NotifyEnum.ShowTextTips;	//显示提示的通知
 	// Use this for initialization
 	void Start () {
 		//dispatcher 中介者 ,AppFacade 门面 ,RetrieveProxy 查找协议

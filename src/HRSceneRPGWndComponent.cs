@@ -307,7 +307,7 @@ public class HRSceneRPGWndComponent : MonoBehaviour
             Game.GetAudioManager().PlayUIAudio(1001);
             FriendProxy.SendReqFriendInvite(mChatProxy.mNewRPGData.showInfo.roleId);
             Game.GetUIManager().CloseWnd(PlayerRPGWnd.NAME);
-            CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Friend00015"));
+            CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00015"));
         }
         else if (clickBtn.name.Equals("Yes3"))
         {
@@ -317,7 +317,7 @@ public class HRSceneRPGWndComponent : MonoBehaviour
                 if (mChatProxy.GetBlackNameList()[i].id == mChatProxy.mNewRPGData.showInfo.roleId)
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
-                    CALNEREN.Patterns.Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Friend00035"));
+                    CALNEREN.Patterns.Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Friend00035"));
                     return;
                 }
             }

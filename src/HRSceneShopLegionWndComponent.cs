@@ -2062,7 +2062,7 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 					// Resetting is refused with a notice until MallProxy.pMainShopR is true.
 					if (MallProxy.pMainShopR != true)
 					{
-						Facade.Instance.SendNotification(1114117,Game.GetLanguageByKey("Code1000005"));
+						Facade.Instance.SendNotification(NotifyEnum.ShowTextTips,Game.GetLanguageByKey("Code1000005"));
 						Game.GetAudioManager().PlayUIAudio(1002);
 						return;
 					}

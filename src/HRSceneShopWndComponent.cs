@@ -292,7 +292,7 @@ public class HRSceneShopWndComponent : MonoBehaviour
         // A reset is refused until a list reply shows goods already bought.
         if (!MallProxy.pMainShopR)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Code1000005"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Code1000005"));
             Game.GetAudioManager().PlayUIAudio(1002);
             return;
         }

@@ -865,14 +865,14 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
             Game.GetAudioManager().PlayUIAudio(1001, 0);
             if (mMonsterData[index].LockBl)
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xF80c"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xF80c"));
                 return;
             }
 
             // A dead monster shows a notice but still goes on to request its details.
             if (mMonsterData[index].DieBl)
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Des0xF812"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Des0xF812"));
             }
             mTeamPVEProxy.TeamChallenge.SendMonterDetail((uint)mMonsterData[index].MonsetID);
 
@@ -904,7 +904,7 @@ public class HRSceneTeamStrongholdWndComponent : MonoBehaviour
         {
             if (mTeamPVEProxy.TeamChallenge.Room.RoomStatue == TeamRoomData.RoomState.Figth)
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TeamChallenge00066"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TeamChallenge00066"));
                 Game.GetAudioManager().PlayUIAudio(700007, 0);
                 return;
             }

@@ -180,7 +180,7 @@ public class HRSceneVIPWndComponent : MonoBehaviour
                 VIPProxy.mRewardRecordType = 1;
                 _VIPProxy.SendReqActGiftRecord();
             }
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("Code1000023"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Code1000023"));
         }
     }
 
@@ -1400,7 +1400,7 @@ public class HRSceneVIPWndComponent : MonoBehaviour
             }
             else
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("ErrorTestcode000001"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("ErrorTestcode000001"));
             }
         }
         else if (clickBtn.name.Equals("BuyRecharge"))///充值角标按钮
@@ -1431,7 +1431,7 @@ public class HRSceneVIPWndComponent : MonoBehaviour
                     // parsed here, so a value that is not a number throws.
                     if (_VIPProxy.PayStatusDic[(uint)mNowPayData.ID].left > Int32.Parse(DBStore.instance.getRoleBase(130).Value))
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("PayCodeDes100001"));
+                        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("PayCodeDes100001"));
                         return;
                     }
                 }
@@ -1442,7 +1442,7 @@ public class HRSceneVIPWndComponent : MonoBehaviour
                 {
                     if (_VIPProxy.PayStatusDic[(uint)mNowPayData.ID].left > Int32.Parse(DBStore.instance.getRoleBase(224).Value))
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("PayCodeDes100002"));
+                        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("PayCodeDes100002"));
                         return;
                     }
                 }

@@ -142,7 +142,7 @@ public class HRUICampResEntry : MonoBehaviour
             {
                 mHRSceneCampNewResWndComponent.proxy.SendReqUnlockMine(mHRSceneCampNewResWndComponent.mMainResSignNow, 1);
             }
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("LingKai1015036"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("LingKai1015036"));
             base.gameObject.SetActive(false);
         }
         else if (clickBtn.name.Equals("Single_2"))
@@ -156,7 +156,7 @@ public class HRUICampResEntry : MonoBehaviour
             {
                 mHRSceneCampNewResWndComponent.proxy.SendReqUnlockMine(mHRSceneCampNewResWndComponent.mMainResSignNow, 2);
             }
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("LingKai1015037"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("LingKai1015037"));
             base.gameObject.SetActive(false);
         }
         else if (clickBtn.name.Equals("CloseChoose"))

@@ -260,7 +260,7 @@ public class HeroAwakeWndComponent : MonoBehaviour {
 				if (awakeDB.Material.Count > 0) {
 					for (int i = 0; i < awakeDB.Material.Count; i++) {
 						if (!ErrorCodeWnd.playerBagCheckJudge (awakeDB.Material [i].id, awakeDB.Material [i].count)) {
-							Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey ("TalentShow026"));
+							Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey ("TalentShow026"));
 							return;
 						}
 					}
@@ -273,7 +273,7 @@ public class HeroAwakeWndComponent : MonoBehaviour {
 					}
 				}
 				if (awakeDB.TalentLv > talentData.TalentLevel) {
-					Facade.Instance.SendNotification (1114117, Game.GetLanguageByKey ("TalentShow025"));
+					Facade.Instance.SendNotification (NotifyEnum.ShowTextTips, Game.GetLanguageByKey ("TalentShow025"));
 					return;
 				}
 			}

@@ -245,7 +245,7 @@ public class HeroFragTransComponent : MonoBehaviour
                 }
                 else
                 {
-                    ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("FragConvert06"));
+                    ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FragConvert06"));
                 }
             };
         }
@@ -269,7 +269,7 @@ public class HeroFragTransComponent : MonoBehaviour
                 }
                 else
                 {
-                    ((INotifier)Facade.Instance).SendNotification(1114117, Game.GetLanguageByKey("FragConvert06"));
+                    ((INotifier)Facade.Instance).SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("FragConvert06"));
                 }
             };
         }

@@ -160,7 +160,7 @@ public class HeroSceneWnd : BaseWnd
         if (notification.ID == 56609)
         {
             mHeroSceneWndComp.RefreshHeroArtifact();
-            Facade.SendNotification(1114117, Game.GetLanguageByKey("Artifact00145"));
+            Facade.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("Artifact00145"));
         }
 
         if (notification.ID == 56582)
@@ -216,7 +216,7 @@ public class HeroSceneWnd : BaseWnd
             if (EquipmentProxy.autoEquipGem)
             {
                 EquipmentProxy.autoEquipGem = false;
-                Facade.SendNotification(1114117, Game.GetLanguageByKey("GemUI0000019"));
+                Facade.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("GemUI0000019"));
             }
         }
 
@@ -422,7 +422,7 @@ public class HeroSceneWnd : BaseWnd
     {
         Game.GetAudioManager().PlayUIAudio(1001);
 
-        SendNotification(1114116, 2);
+        SendNotification(NotifyEnum.ShowCoinGetTips, 2);
     }
 
     public void OnClickAddDiamondBtn(GameObject obj)

@@ -1187,7 +1187,7 @@ public class HeroSceneWndComponent : MonoBehaviour
 
         }
         // The notification is sent after every refresh, whether the skin is owned or not.
-        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("HeroUI000086"));
+        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("HeroUI000086"));
     }
 
     /// <summary>

@@ -538,7 +538,7 @@ public class HeroSkillWndComponent : MonoBehaviour
             }
             else
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("HeroStar00002"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("HeroStar00002"));
             }
             return;
         }

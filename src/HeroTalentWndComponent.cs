@@ -291,7 +291,7 @@ public class HeroTalentWndComponent : MonoBehaviour
         }
         else
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow049"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow049"));
         }
     }
     /// <summary>
@@ -771,7 +771,7 @@ public class HeroTalentWndComponent : MonoBehaviour
         itemSlider.value = each * (itemAlreadyCount + itemChangeCount);
         if (itemAlreadyCount + itemChangeCount > itemMaxCount && itemMaxCount == serverMaxCount)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow041"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow041"));
         }
         if (itemAlreadyCount + itemChangeCount > itemMaxCount && itemMaxCount != serverMaxCount && !maxbl)
         {
@@ -780,21 +780,21 @@ public class HeroTalentWndComponent : MonoBehaviour
                 HeroEvolutionColor heroColor = DBStore.instance.getHeroEvolutionColor(addTalent.BreakLv);
                 if (heroColor.Addition.Length != 0)
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("+{0}", heroColor.Addition) }));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("+{0}", heroColor.Addition) }));
                 }
                 else
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("") }));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("") }));
                 }
             }
             else
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow019"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow019"));
             }
         }
         if (itemAlreadyCount + itemChangeCount > itemMaxCount && itemMaxCount != serverMaxCount && maxbl)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow019"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow019"));
         }
     }
     /// <summary>
@@ -817,7 +817,7 @@ public class HeroTalentWndComponent : MonoBehaviour
         int selectCount = (int)System.Math.Round((double)(sliderValue * itemMaxCount));
         if (sliderValue > 1 && itemMaxCount == serverMaxCount)
         {
-            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow041"));
+            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow041"));
         }
         else
         {
@@ -828,21 +828,21 @@ public class HeroTalentWndComponent : MonoBehaviour
                     HeroEvolutionColor heroColor = DBStore.instance.getHeroEvolutionColor(addTalent.BreakLv);
                     if (heroColor.Addition.Length != 0)
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("+{0}", heroColor.Addition) }));
+                        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("+{0}", heroColor.Addition) }));
                     }
                     else
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("") }));
+                        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("") }));
                     }
                 }
                 else
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow019"));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow019"));
                 }
             }
             if (sliderValue > itemMaxCount && itemMaxCount != serverMaxCount && maxbl)
             {
-                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow019"));
+                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow019"));
             }
         }
         //方位零说明这个经验道具还没选择, 加减不改变数量
@@ -920,7 +920,7 @@ public class HeroTalentWndComponent : MonoBehaviour
             {
                 if (currItem == 0)
                 {
-                    Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("HeroUI001013"));
+                    Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("HeroUI001013"));
                 }
                 else
                 {
@@ -932,21 +932,21 @@ public class HeroTalentWndComponent : MonoBehaviour
                             HeroEvolutionColor heroColor = DBStore.instance.getHeroEvolutionColor(addTalent.BreakLv);
                             if (heroColor.Addition.Length != 0)
                             {
-                                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("+{0}", heroColor.Addition) }));
+                                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("+{0}", heroColor.Addition) }));
                             }
                             else
                             {
-                                Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("") }));
+                                Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow042", new object[] { addTalent.TalentLv, Game.GetLanguageByKey(CommonDefine.HeroEquipColor(heroColor.Color).colorName), string.Format("") }));
                             }
                         }
                         else
                         {
-                            Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow019"));
+                            Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow019"));
                         }
                     }
                     else if (selectCount == serverMaxCount && itemMaxCount != serverMaxCount && maxbl)
                     {
-                        Facade.Instance.SendNotification(1114117, Game.GetLanguageByKey("TalentShow019"));
+                        Facade.Instance.SendNotification(NotifyEnum.ShowTextTips, Game.GetLanguageByKey("TalentShow019"));
                     }
                 }
             }
