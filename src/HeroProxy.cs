@@ -20,8 +20,17 @@ public class HeroProxy : NetProxy
 		mHeroDataDic = new Dictionary<ulong, RecruitHero>();
 		mDRecruitHeroDic = new Dictionary<uint, DRecruitHero>();
 		mHeroSkillList = new List<IDCount>();
-		mListMSGInitersts = new List<int> { 45326, 53264, 45340, 45342, 45345, 45314, 45325, 45322, 45336, 45349, 45351, 45347, 45353,
-			45355, 45357, 45338, 45359, 45361, 45363 };
+		mListMSGInitersts = new List<int> {
+			(int)NET_ID_DEFINE.ID.GSTNotifyDelHero, (int)NET_ID_DEFINE.ID.AckChangeFragConvert,
+			(int)NET_ID_DEFINE.ID.AckHeroFashionInfo, (int)NET_ID_DEFINE.ID.AckBuyHeroFashion,
+			(int)NET_ID_DEFINE.ID.AckWearHeroFashion, (int)NET_ID_DEFINE.ID.AckHeroList,
+			(int)NET_ID_DEFINE.ID.GSTNotifyAddHero, (int)NET_ID_DEFINE.ID.AckHeroLevelUp,
+			(int)NET_ID_DEFINE.ID.AckHeroStarUp, (int)NET_ID_DEFINE.ID.AckGiftLevelUp,
+			(int)NET_ID_DEFINE.ID.AckHeroEvolve, (int)NET_ID_DEFINE.ID.AckFashionIdList,
+			(int)NET_ID_DEFINE.ID.AckGiftAutoLevelUp, (int)NET_ID_DEFINE.ID.AckTalentLevelUp,
+			(int)NET_ID_DEFINE.ID.AckHeroAwake, (int)NET_ID_DEFINE.ID.AckHeroFightSoulUpLevel,
+			(int)NET_ID_DEFINE.ID.AckHeroRebirth, (int)NET_ID_DEFINE.ID.AckHeroArmsLevelUp,
+			(int)NET_ID_DEFINE.ID.AckHeroArmsSkillSel };
 	}
 
 	bool											mIsInfoUpdata;
@@ -788,7 +797,7 @@ public class HeroProxy : NetProxy
 		talentLevelUp = ((long)recruitHero.HeroTalentData.TalentLevel < (long)level);
 		recruitHero.TalentUpdate(level, exp);
 		this.EmbattlePower();
-		this.SendNotification(45355, talentLevelUp);
+		this.SendNotification((int)NET_ID_DEFINE.ID.AckTalentLevelUp, talentLevelUp);
 	}
 
 	void HeroAwakeUpdate(uint id, uint level)
@@ -1136,9 +1145,9 @@ public class HeroProxy : NetProxy
 	public override void HandleMSG(INotification notification)
 	{
 		// Error codes are checked before any body is parsed; the same message id can be handled
-		// both by an if block above and by the switch below, as with 45326.
+		// both by an if block above and by the switch below, as with GSTNotifyDelHero.
 		NetEventData netEventData = notification.Body as NetEventData;
-		if (notification.ID == 45326)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.GSTNotifyDelHero)
 		{
 			if (netEventData.head.uMsgErrno != 0u)
 			{
@@ -1161,9 +1170,9 @@ public class HeroProxy : NetProxy
 			}
 			this.HeroUpgrade();
 			this.EquipUpgrade();
-			this.SendNotification(45326);
+			this.SendNotification((int)NET_ID_DEFINE.ID.GSTNotifyDelHero);
 		}
-		if (notification.ID == 53264)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckChangeFragConvert)
 		{
 			if (netEventData.head.uMsgErrno != 0u)
 			{
@@ -1172,9 +1181,9 @@ public class HeroProxy : NetProxy
 			this.type = 2;
 			ReqAckChangeFragConvert reqAckChangeFragConvert = new ReqAckChangeFragConvert();
 			CommonFunc.ReadMSGByStream<ReqAckChangeFragConvert>(reqAckChangeFragConvert, netEventData.buf);
-			this.SendNotification(53264, null);
+			this.SendNotification((int)NET_ID_DEFINE.ID.AckChangeFragConvert, null);
 		}
-		if (notification.ID == 45340)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroFashionInfo)
 		{
 			if (netEventData.head.uMsgErrno != 0u)
 			{
@@ -1183,9 +1192,9 @@ public class HeroProxy : NetProxy
 			NGAckFashionBuyInfo nGAckFashionBuyInfo = new NGAckFashionBuyInfo();
 			CommonFunc.ReadMSGByStream<NGAckFashionBuyInfo>(nGAckFashionBuyInfo, netEventData.buf);
 			this.fashionBuyInfo = nGAckFashionBuyInfo;
-			this.SendNotification(45340);
+			this.SendNotification((int)NET_ID_DEFINE.ID.AckHeroFashionInfo);
 		}
-		if (notification.ID == 45342)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckBuyHeroFashion)
 		{
 			if (netEventData.head.uMsgErrno != 0u)
 			{
@@ -1217,13 +1226,13 @@ public class HeroProxy : NetProxy
 							// A fixed remaining time is recorded, since the reply carries none.
 							sFashionHas.dwTimeRemain = 99999u;
 							this.fashionBuyInfo.vecFashionHas.Add(sFashionHas);
-							this.SendNotification(45342);
+							this.SendNotification((int)NET_ID_DEFINE.ID.AckBuyHeroFashion);
 						}
 					}
 				}
 			}
 		}
-		if (notification.ID == 45345)
+		if (notification.ID == (int)NET_ID_DEFINE.ID.AckWearHeroFashion)
 		{
 			if (netEventData.head.uMsgErrno != 0u)
 			{
@@ -1232,61 +1241,61 @@ public class HeroProxy : NetProxy
 			NGAckWearHeroFashion nGAckWearHeroFashion = new NGAckWearHeroFashion();
 			CommonFunc.ReadMSGByStream<NGAckWearHeroFashion>(nGAckWearHeroFashion, netEventData.buf);
 			this.AlterHeroFashion(nGAckWearHeroFashion.dwHeroID, nGAckWearHeroFashion.dwFashionID);
-			this.SendNotification(45345);
+			this.SendNotification((int)NET_ID_DEFINE.ID.AckWearHeroFashion);
 		}
 		switch (notification.ID)
 		{
-			case 45314:
+			case (int)NET_ID_DEFINE.ID.AckHeroList:
 				this.HandleAckHeroList(netEventData);
 				break;
-			case 45325:
+			case (int)NET_ID_DEFINE.ID.GSTNotifyAddHero:
 				this.HandleAddHero(netEventData);
 				this.SetHeroPromot();
 				break;
-			case 45326:
+			case (int)NET_ID_DEFINE.ID.GSTNotifyDelHero:
 				this.HandleDeleHero(netEventData);
 				break;
-			case 45322:
+			case (int)NET_ID_DEFINE.ID.AckHeroLevelUp:
 				this.HandleHeroLevelUp(netEventData);
 				this.SetHeroPromot();
 				break;
-			case 45336:
+			case (int)NET_ID_DEFINE.ID.AckHeroStarUp:
 				this.HandleHeroStarUp(netEventData);
 				this.SetHeroPromot();
 				break;
-			case 45349:
+			case (int)NET_ID_DEFINE.ID.AckGiftLevelUp:
 				this.HandleGiftLevelUp(netEventData);
 				this.SetHeroPromot();
 				break;
-			case 45351:
+			case (int)NET_ID_DEFINE.ID.AckHeroEvolve:
 				this.HandleHeroEvolutionUp(netEventData);
 				this.SetHeroPromot();
 				break;
-			case 45347:
+			case (int)NET_ID_DEFINE.ID.AckFashionIdList:
 				this.HandleAckFashionIdList(netEventData);
 				break;
-			case 45353:
+			case (int)NET_ID_DEFINE.ID.AckGiftAutoLevelUp:
 				this.HandleGiftAutoLevelUp(netEventData);
 				this.SetHeroPromot();
 				break;
-			case 45355:
+			case (int)NET_ID_DEFINE.ID.AckTalentLevelUp:
 				this.HandleTalentUpdate(netEventData);
 				this.SetHeroPromot();
 				break;
-			case 45357:
+			case (int)NET_ID_DEFINE.ID.AckHeroAwake:
 				this.HandleHeroAwakeUpdate(netEventData);
 				this.SetHeroPromot();
 				break;
-			case 45338:
+			case (int)NET_ID_DEFINE.ID.AckHeroFightSoulUpLevel:
 				this.HandleHeroSoulUpdata(netEventData);
 				break;
-			case 45359:
+			case (int)NET_ID_DEFINE.ID.AckHeroRebirth:
 				this.HandleAckHeroRebirth(netEventData);
 				break;
-			case 45361:
+			case (int)NET_ID_DEFINE.ID.AckHeroArmsLevelUp:
 				this.HandleAckHeroArmsLevelUp(netEventData);
 				break;
-			case 45363:
+			case (int)NET_ID_DEFINE.ID.AckHeroArmsSkillSel:
 				this.HandleAckHeroArmsSkillID(netEventData);
 				break;
 		}
@@ -1307,7 +1316,7 @@ public class HeroProxy : NetProxy
 		{
 			mPlayerHeadIcon.Add((ulong)nGAckFashionICon.heroIcon[i]);
 		}
-		this.SendNotification(45347, null);
+		this.SendNotification((int)NET_ID_DEFINE.ID.AckFashionIdList, null);
 	}
 
 	public void DealAckHeroList(NGAckHeroList msg)
@@ -1335,7 +1344,7 @@ public class HeroProxy : NetProxy
 		// Unrecruited heroes are derived after the roster is filled, because SetDRecruitHero skips
 		// any hero id already present in the roster.
 		this.SetDRecruitHero();
-		this.SendNotification(45314);
+		this.SendNotification((int)NET_ID_DEFINE.ID.AckHeroList);
 		this.SetHeroPromot();
 	}
 	private void HandleAckHeroList(NetEventData data)
@@ -1426,7 +1435,7 @@ public class HeroProxy : NetProxy
 				this.fetterList.Add((int)nGNtyAddHero.heroList[i].tid);
 			}
 			this.EmbattlePower();
-			this.SendNotification(45325);
+			this.SendNotification((int)NET_ID_DEFINE.ID.GSTNotifyAddHero);
 			this.SetHeroPromot();
 		}
 	}
@@ -1454,7 +1463,7 @@ public class HeroProxy : NetProxy
 					this.mDRecruitHeroDic.Add((uint)DBStore.instance.getHero((int)nGNtyDelHero.heroIdList[i]).Frag, new DRecruitHero((int)nGNtyDelHero.heroIdList[i]));
 				}
 			}
-			this.SendNotification(45326, null);
+			this.SendNotification((int)NET_ID_DEFINE.ID.GSTNotifyDelHero, null);
 		}
 	}
 
@@ -1478,7 +1487,7 @@ public class HeroProxy : NetProxy
 			NGAckHeroAwake nGAckHeroAwake = new NGAckHeroAwake();
 			CommonFunc.ReadMSGByStream<NGAckHeroAwake>(nGAckHeroAwake, data.buf);
 			this.HeroAwakeUpdate(nGAckHeroAwake.heroID, nGAckHeroAwake.awakeLv);
-			this.SendNotification(45357);
+			this.SendNotification((int)NET_ID_DEFINE.ID.AckHeroAwake);
 		}
 	}
 
@@ -1489,7 +1498,7 @@ public class HeroProxy : NetProxy
 			NGAckFightSoulLevelUp nGAckFightSoulLevelUp = new NGAckFightSoulLevelUp();
 			CommonFunc.ReadMSGByStream<NGAckFightSoulLevelUp>(nGAckFightSoulLevelUp, data.buf);
 			this.HeroSoulUpdata(nGAckFightSoulLevelUp);
-			this.SendNotification(45338);
+			this.SendNotification((int)NET_ID_DEFINE.ID.AckHeroFightSoulUpLevel);
 		}
 	}
 
@@ -1500,7 +1509,7 @@ public class HeroProxy : NetProxy
 			NGAckHeroLevelUp nGAckHeroLevelUp = new NGAckHeroLevelUp();
 			CommonFunc.ReadMSGByStream<NGAckHeroLevelUp>(nGAckHeroLevelUp, data.buf);
 			this.AlterHeroLevel(nGAckHeroLevelUp.uid, nGAckHeroLevelUp.level, nGAckHeroLevelUp.exp);
-			this.SendNotification(45322, null);
+			this.SendNotification((int)NET_ID_DEFINE.ID.AckHeroLevelUp, null);
 		}
 	}
 
@@ -1519,7 +1528,7 @@ public class HeroProxy : NetProxy
 			this.fetterList.Clear();
 			this.fetterList.Add((int)nGAckHeroStarUp.uid);
 			this.AlterHeroStar(nGAckHeroStarUp.uid, (byte)nGAckHeroStarUp.star);
-			this.SendNotification(45336, null);
+			this.SendNotification((int)NET_ID_DEFINE.ID.AckHeroStarUp, null);
 		}
 	}
 
@@ -1533,7 +1542,7 @@ public class HeroProxy : NetProxy
 		CommonFunc.ReadMSGByStream<NGAckGiftLevelUp>(nGAckGiftLevelUp, data.buf);
 		this.mHeroSkillList.Clear();
 		this.AlterHeroGiftLevel(nGAckGiftLevelUp.dwHeroID, nGAckGiftLevelUp.dwGiftId, nGAckGiftLevelUp.dwGiftLv);
-		this.SendNotification(45349, null);
+		this.SendNotification((int)NET_ID_DEFINE.ID.AckGiftLevelUp, null);
 	}
 
 	private void HandleGiftAutoLevelUp(NetEventData data)
@@ -1552,7 +1561,7 @@ public class HeroProxy : NetProxy
 				this.AlterHeroGiftLevel(nGAckGiftAutoLevelUp.dwHeroID, nGAckGiftAutoLevelUp.giftS[i].dwGiftId, nGAckGiftAutoLevelUp.giftS[i].dwGiftLv);
 			}
 		}
-		this.SendNotification(45353, null);
+		this.SendNotification((int)NET_ID_DEFINE.ID.AckGiftAutoLevelUp, null);
 	}
 
 	private void HandleHeroEvolutionUp(NetEventData data)
@@ -1568,7 +1577,7 @@ public class HeroProxy : NetProxy
 		NGAckHeroEvolve nGAckHeroEvolve = new NGAckHeroEvolve();
 		CommonFunc.ReadMSGByStream<NGAckHeroEvolve>(nGAckHeroEvolve, data.buf);
 		this.AlterHeroEvolution(nGAckHeroEvolve.dwHeroID, (int)nGAckHeroEvolve.evolveid);
-		this.SendNotification(45351, null);
+		this.SendNotification((int)NET_ID_DEFINE.ID.AckHeroEvolve, null);
 	}
 
 	private void HandleAckBagList(NetEventData data)
@@ -1658,7 +1667,7 @@ public class HeroProxy : NetProxy
 			recruitHero.RefreshHeroFetters();
 			this.EmbattlePower();
 			this.SetHeroPromot();
-			this.SendNotification(45359, (int)recruitHero.Uid);
+			this.SendNotification((int)NET_ID_DEFINE.ID.AckHeroRebirth, (int)recruitHero.Uid);
 		}
 	}
 
@@ -1677,7 +1686,7 @@ public class HeroProxy : NetProxy
 			{
 				recruitHero.HeroArmsUpdate(nGAckHeroArmsLevelUp.hid, nGAckHeroArmsLevelUp.level);
 			}
-			this.SendNotification(45361);
+			this.SendNotification((int)NET_ID_DEFINE.ID.AckHeroArmsLevelUp);
 			Game.GetUIManager().OpenWnd(HeroArmsUpGradeWnd.NAME, false, true, null, EUILayer.MaxLayer);
 			this.EmbattlePower();
 			this.SetHeroPromot();
@@ -1707,7 +1716,7 @@ public class HeroProxy : NetProxy
 				recruitHero.HeroArmsSkill(nGAckHeroArmsSkillSel.skillid);
 			}
 			this.EmbattlePower();
-			this.SendNotification(45363);
+			this.SendNotification((int)NET_ID_DEFINE.ID.AckHeroArmsSkillSel);
 		}
 	}
 
