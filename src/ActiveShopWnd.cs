@@ -5,7 +5,8 @@ using System.Collections.Generic;
 public class ActiveShopWnd : BaseWnd
 {
     ActiveShopWndComponent activeShopWndComp = null;
-    private List<int> mListNotification = new List<int>() { 55072, 55074 };
+    private List<int> mListNotification = new List<int>() {
+        (int)NET_ID_DEFINE.ID.AckActiveShopInfo, (int)NET_ID_DEFINE.ID.AckActiveShopping };
     public static string NAME = "ActiveShopWnd";
     protected override void OnOpen(object transData)
     {
@@ -30,11 +31,11 @@ public class ActiveShopWnd : BaseWnd
     public override void HandleNotification(INotification notification)
     {
         SnowManProxy snowManProxy = Facade.RetrieveProxy(SnowManProxy.NAME) as SnowManProxy;
-        if (notification.ID == 55074 && activeShopWndComp!=null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckActiveShopping && activeShopWndComp!=null)
         {
             activeShopWndComp.BuySucceed();
         }
-        if (notification.ID == 55072 && activeShopWndComp != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckActiveShopInfo && activeShopWndComp != null)
         {
             activeShopWndComp.Init();
         }

@@ -12,9 +12,9 @@ public class AttackEmbattleWnd : BaseWnd {
 
         notifiList.Add(59911);
         notifiList.Add(59909);
-        notifiList.Add(48922);
-        notifiList.Add(64274);
-        notifiList.Add(64282);
+        notifiList.Add((int)NET_ID_DEFINE.ID.AckTrialsReliveHero);
+        notifiList.Add((int)NET_ID_DEFINE.ID.AckInvadeBuyAlive);
+        notifiList.Add((int)NET_ID_DEFINE.ID.AckInvadeHeroDead);
 
         mListNotification = notifiList;
     }
@@ -31,11 +31,11 @@ public class AttackEmbattleWnd : BaseWnd {
         if (notification.ID == 59911) {
             mAttackEmbattleWndCom.ShowBattleWnd();
         }
-        if (notification.ID == 48922) {
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckTrialsReliveHero) {
             mAttackEmbattleWndCom.wrapContent.RefreshList();
         }
         //讨伐异族buff的
-        if (notification.ID == 64274 || notification.ID == 64282) {
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckInvadeBuyAlive || notification.ID == (int)NET_ID_DEFINE.ID.AckInvadeHeroDead) {
             mAttackEmbattleWndCom.RefreshInvadeWrap();
         }
     }

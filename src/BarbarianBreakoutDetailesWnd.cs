@@ -25,7 +25,7 @@ public class BarbarianBreakoutDetailesWnd:BaseWnd
 		// Notifications arriving before the window object exists are ignored rather than queued.
 		if (WndRootGameobject != null)
 		{
-			if (notification.ID == 64272) 
+			if (notification.ID == (int)NET_ID_DEFINE.ID.AckInvadeFriendAndRank) 
 			{
 
 				InvadeProxy proxy = this.Facade.RetrieveProxy(InvadeProxy.NAME) as InvadeProxy;
@@ -34,7 +34,7 @@ public class BarbarianBreakoutDetailesWnd:BaseWnd
 				mBarbarianBreakoutDetailesWndComponent.Init (curType);
 
 			}
-			else if(notification.ID == 45578)
+			else if(notification.ID == (int)NET_ID_DEFINE.ID.AckRoleFormsInfo)
 			{
 				mBarbarianBreakoutDetailesWndComponent.Init (curType);
 			}

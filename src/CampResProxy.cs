@@ -110,7 +110,10 @@ public class CampResProxy : NetProxy
     /// <summary>
     /// Messages this proxy listens to as notifications; each maps to one handler in HandleMSG.
     /// </summary>
-    private List<int> mListMSGInitersts = new List<int>() { 50946, 50948, 50950, 50952, 50954 };
+    private List<int> mListMSGInitersts = new List<int>() {
+        (int)NET_ID_DEFINE.ID.AckMineList, (int)NET_ID_DEFINE.ID.AckMineUnlock,
+        (int)NET_ID_DEFINE.ID.AckMineHarvest, (int)NET_ID_DEFINE.ID.AckMineLevelUp,
+        (int)NET_ID_DEFINE.ID.AckMineSpeedUp };
 
     public CampResProxy() : base(NAME)
     {
@@ -119,16 +122,16 @@ public class CampResProxy : NetProxy
         this.RegisterHandler(50946, delegate(NetEventData ev) { HandleAckRolesFormInfo(ev); });
         #endregion
         // Replies for the mine-battle protocol, each reply id one above its request id.
-        this.RegisterHandler(55809, delegate (NetEventData ev) { RetrunAckMineInfo(ev); });
-        this.RegisterHandler(55811, delegate (NetEventData ev) { RetrunAckUnlockMine(ev); });
-        this.RegisterHandler(55813, delegate (NetEventData ev) { RetrunAckMineReward(ev); });
-        this.RegisterHandler(55815, delegate (NetEventData ev) { RetrunAckChangeType(ev); });
-        this.RegisterHandler(55817, delegate (NetEventData ev) { RetrunAckSpeedMine(ev); });
-        this.RegisterHandler(55819, delegate (NetEventData ev) { RetrunAckMineDefRecord(ev); });
-        this.RegisterHandler(55821, delegate (NetEventData ev) { RetrunAckMatchMine(ev); });
-        this.RegisterHandler(55823, delegate (NetEventData ev) { RetrunAckBattle(ev); });
-        this.RegisterHandler(55825, delegate (NetEventData ev) { RetrunAckCommit(ev); });
-        this.RegisterHandler(55827, delegate (NetEventData ev) { RetrunAckGround(ev); });
+        this.RegisterHandler((int)NET_ID_DEFINE.ID.ReqMineInfo, delegate (NetEventData ev) { RetrunAckMineInfo(ev); });
+        this.RegisterHandler((int)NET_ID_DEFINE.ID.ReqUnlockMine, delegate (NetEventData ev) { RetrunAckUnlockMine(ev); });
+        this.RegisterHandler((int)NET_ID_DEFINE.ID.ReqMineReward, delegate (NetEventData ev) { RetrunAckMineReward(ev); });
+        this.RegisterHandler((int)NET_ID_DEFINE.ID.ReqChangeType, delegate (NetEventData ev) { RetrunAckChangeType(ev); });
+        this.RegisterHandler((int)NET_ID_DEFINE.ID.ReqSpeedMine, delegate (NetEventData ev) { RetrunAckSpeedMine(ev); });
+        this.RegisterHandler((int)NET_ID_DEFINE.ID.ReqMineDefRecord, delegate (NetEventData ev) { RetrunAckMineDefRecord(ev); });
+        this.RegisterHandler((int)NET_ID_DEFINE.ID.ReqMatchMine, delegate (NetEventData ev) { RetrunAckMatchMine(ev); });
+        this.RegisterHandler((int)NET_ID_DEFINE.ID.ReqBattleCampRes, delegate (NetEventData ev) { RetrunAckBattle(ev); });
+        this.RegisterHandler((int)NET_ID_DEFINE.ID.ReqCommitCampRes, delegate (NetEventData ev) { RetrunAckCommit(ev); });
+        this.RegisterHandler((int)NET_ID_DEFINE.ID.ReqGroundCampRes, delegate (NetEventData ev) { RetrunAckGround(ev); });
     }
 
     Dictionary<int, Action<NetEventData>> mHandlers = new Dictionary<int, Action<NetEventData>>();
@@ -149,23 +152,23 @@ public class CampResProxy : NetProxy
     public override void HandleMSG(INotification notification)
     {
         NetEventData data = notification.Body as NetEventData;
-        if (notification.ID == 50946)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckMineList)
         {
             AckMineList(data);
         }
-        else if (notification.ID == 50948)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckMineUnlock)
         {
             AckMineUnlock(data);
         }
-        else if (notification.ID == 50950)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckMineHarvest)
         {
             AckMineHarvest(data);
         }
-        else if (notification.ID == 50952)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckMineLevelUp)
         {
             AckMineLevelUp(data);
         }
-        else if (notification.ID == 50954)
+        else if (notification.ID == (int)NET_ID_DEFINE.ID.AckMineSpeedUp)
         {
             AckMineSpeedUp(data);
         }
@@ -265,7 +268,7 @@ public class CampResProxy : NetProxy
 
                 );
 
-            SendNotification(50946);
+            SendNotification((int)NET_ID_DEFINE.ID.AckMineList);
         }
 
     }
@@ -298,7 +301,7 @@ public class CampResProxy : NetProxy
             item.harvesttime = msg.harvesttime;
             item.leveluptime = 0;
             mNewCampResDataDic[item.id] = item;
-            SendNotification(50948);
+            SendNotification((int)NET_ID_DEFINE.ID.AckMineUnlock);
         }
     }
 
@@ -333,7 +336,7 @@ public class CampResProxy : NetProxy
                 // The indexer throws if the reply names a mine not loaded by the mine list, so the
                 // list must arrive before any harvest.
                 mNewCampResDataDic[msg.mineid].harvesttime = msg.harvesttime;
-                SendNotification(50950);
+                SendNotification((int)NET_ID_DEFINE.ID.AckMineHarvest);
 
             }
             else
@@ -391,7 +394,7 @@ public class CampResProxy : NetProxy
                 CampResLvUpIngDic[mNewCampResDataDic[msg.mineid].id] = mNewCampResDataDic[msg.mineid];
             }
 
-            SendNotification(50952);
+            SendNotification((int)NET_ID_DEFINE.ID.AckMineLevelUp);
         }
     }
     //加速
@@ -416,7 +419,7 @@ public class CampResProxy : NetProxy
 
             mNewCampResDataDic[msg.mineid].speedtime = msg.speedtime;
 
-            SendNotification(50954);
+            SendNotification((int)NET_ID_DEFINE.ID.AckMineSpeedUp);
         }
     }
 
@@ -496,7 +499,7 @@ public class CampResProxy : NetProxy
                 freeUpLvtimeNum = (int)msg.freeUpLvtime;
                 mProtectionTime = (int)msg.be_rob_time;
                 Debug.Log("矿山列表数" + msg.mines.Count);
-                SendNotification(55810);
+                SendNotification((int)NET_ID_DEFINE.ID.AckMineInfo);
             }
             else
             {
@@ -536,7 +539,7 @@ public class CampResProxy : NetProxy
                 // with nothing stored.
                 mMineInfoDic[msg.detail.id].last_reward_time = (uint)Game.GetTimeManager().serverTimeLkTest;
 
-                SendNotification(55812);
+                SendNotification((int)NET_ID_DEFINE.ID.AckUnlockMine);
             }
             else
             {
@@ -581,7 +584,7 @@ public class CampResProxy : NetProxy
                 // Listeners are notified before the times below are updated, so a handler for
                 // 55814 still reads the old collection times.
                 mMineRewardList = msg.Rewards;
-                SendNotification(55814);
+                SendNotification((int)NET_ID_DEFINE.ID.AckMineReward);
 
                 if (mMineInfoDic.ContainsKey(msg.mid))
                 {
@@ -635,7 +638,7 @@ public class CampResProxy : NetProxy
                 {
                     Debug.LogWarning("没有该矿山Id！" + msg.mid);
                 }
-                SendNotification(55816);
+                SendNotification((int)NET_ID_DEFINE.ID.AckChangeType);
             }
             else
             {
@@ -695,7 +698,7 @@ public class CampResProxy : NetProxy
                     freeUpLvtimeNum--;
                 }
 
-                SendNotification(55818);
+                SendNotification((int)NET_ID_DEFINE.ID.AckSpeedMine);
             }
             else
             {
@@ -724,7 +727,7 @@ public class CampResProxy : NetProxy
                 // The compare takes its arguments swapped, so records sort newest first by
                 // recordtime.
                 mMineDefRecordList.Sort(CompareList);
-                SendNotification(55820);
+                SendNotification((int)NET_ID_DEFINE.ID.AckMineDefRecord);
             }
             else
             {
@@ -785,7 +788,7 @@ public class CampResProxy : NetProxy
                 }
                     );
 
-                SendNotification(55822);
+                SendNotification((int)NET_ID_DEFINE.ID.AckMatchMine);
             }
             else
             {
@@ -830,7 +833,7 @@ public class CampResProxy : NetProxy
                 GSTAckBattleCampRes msg = new GSTAckBattleCampRes();
                 CommonFunc.ReadMSGByStream<GSTAckBattleCampRes>(msg, data.buf);
                 CampProxy.rep = msg.battle;
-                SendNotification(55824);
+                SendNotification((int)NET_ID_DEFINE.ID.AckBattleCampRes);
             }
             else
             {
@@ -867,7 +870,7 @@ public class CampResProxy : NetProxy
                 CommonFunc.ReadMSGByStream<GSTAckCommitCampRes>(msg, data.buf);
 
 
-                SendNotification(55826);
+                SendNotification((int)NET_ID_DEFINE.ID.AckCommitCampRes);
             }
             else
             {
@@ -977,7 +980,7 @@ public class CampResProxy : NetProxy
                         }
                     }
                 }
-                SendNotification(55828);
+                SendNotification((int)NET_ID_DEFINE.ID.AckGroundCampRes);
             }
         }
     }

@@ -17,7 +17,10 @@ public class CampResWnd : BaseWnd
     public static int mIsInBattle = 0;
 
     public HRSceneCampNewResWndComponent mCampResWndCmp;
-    private List<int> mListNotification = new List<int>() { 50946, 50948, 50950, 50952, 50954 };
+    private List<int> mListNotification = new List<int>() {
+        (int)NET_ID_DEFINE.ID.AckMineList, (int)NET_ID_DEFINE.ID.AckMineUnlock,
+        (int)NET_ID_DEFINE.ID.AckMineHarvest, (int)NET_ID_DEFINE.ID.AckMineLevelUp,
+        (int)NET_ID_DEFINE.ID.AckMineSpeedUp };
 
     public override IList<int> ListNotificationInterests()
     {
@@ -32,19 +35,19 @@ public class CampResWnd : BaseWnd
 
         switch (notification.ID)
         {
-            case 50946://矿山列表
+            case (int)NET_ID_DEFINE.ID.AckMineList://矿山列表
                 mCampResWndCmp.RetrunAckMineInfo();
                 break;
-            case 50948://解锁
+            case (int)NET_ID_DEFINE.ID.AckMineUnlock://解锁
                 mCampResWndCmp.RetrunAckUnlockMine();
                 break;
-            case 50950://收获
+            case (int)NET_ID_DEFINE.ID.AckMineHarvest://收获
                 mCampResWndCmp.RetrunAckMineReward();
                 break;
-            case 50952://升级
+            case (int)NET_ID_DEFINE.ID.AckMineLevelUp://升级
                 mCampResWndCmp.AckMineLevelUp();
                 break;
-            case 50954://加速
+            case (int)NET_ID_DEFINE.ID.AckMineSpeedUp://加速
                 mCampResWndCmp.RetrunAckSpeedMine();
                 break;
         }

@@ -39,7 +39,7 @@ public class CampThroughScene : SceneBase
 
         // The camp view is shown only once both the server info (51202) and the scene resources
         // are in. Whichever arrives second triggers it through isResLoad or this flag.
-        if (notification.ID == 51202)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckCampThroughInfo)
         {
             // The scene component may not exist yet if the notification arrives before the level
             // loads.

@@ -13,7 +13,9 @@ public class HeroOfficeProxy : NetProxy
 
     public HeroOfficeProxy() : base(NAME)
     {
-        mListMSGInitersts = new List<int> { 63746, 63748, 63750 };
+        mListMSGInitersts = new List<int> {
+            (int)NET_ID_DEFINE.ID.AckOfficeInfo, (int)NET_ID_DEFINE.ID.AckOfficeOpen,
+            (int)NET_ID_DEFINE.ID.AckOfficialPosition };
         myOfficeData = new OfficeData();
     }
 
@@ -79,16 +81,16 @@ public class HeroOfficeProxy : NetProxy
         NetEventData data = notification.Body as NetEventData;
         switch(notification.ID)
         {
-            case 63746:
+            case (int)NET_ID_DEFINE.ID.AckOfficeInfo:
                 HandleOfficeInfo(data);
                 break;
-            case 63748:
+            case (int)NET_ID_DEFINE.ID.AckOfficeOpen:
                 // Open and position replies with a nonzero error code are dropped without any
                 // notification, so listeners see nothing on failure.
                 if (data.head.uMsgErrno != 0u) return;
                 HandleOfficOpen(data);
                 break;
-            case 63750:
+            case (int)NET_ID_DEFINE.ID.AckOfficialPosition:
                 if (data.head.uMsgErrno != 0u) return;
                 HandleOfficPosition(data);
                 break;
@@ -103,7 +105,7 @@ public class HeroOfficeProxy : NetProxy
         // Replaces all office data at once; any earlier OfficeData object is no longer updated.
         myOfficeData = new OfficeData(msg);
         CalculateHeroProperty();
-        SendNotification(63746);
+        SendNotification((int)NET_ID_DEFINE.ID.AckOfficeInfo);
     }
     private void HandleOfficeInfo(NetEventData data)
     {
@@ -124,7 +126,7 @@ public class HeroOfficeProxy : NetProxy
         myOfficeData.OfficeOpen(msg);
         // Listeners are notified before hero properties are recalculated, so a handler reading
         // hero strength at this point still gets the old values.
-        SendNotification(63748);
+        SendNotification((int)NET_ID_DEFINE.ID.AckOfficeOpen);
         CalculateHeroProperty();
     }
 
@@ -133,7 +135,7 @@ public class HeroOfficeProxy : NetProxy
         NGAckOfficialPosition msg = new NGAckOfficialPosition();
         CommonFunc.ReadMSGByStream(msg, data.buf);
         myOfficeData.OfficePosition(msg);
-        SendNotification(63750);
+        SendNotification((int)NET_ID_DEFINE.ID.AckOfficialPosition);
         CalculateHeroProperty();
     }
 

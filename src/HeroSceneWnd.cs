@@ -21,9 +21,18 @@ public class HeroSceneWnd : BaseWnd
     /// The ids HandleNotification answers: hero list, level, breakthrough, star, fragment convert,
     /// soul, fashion, artifact, equipment, skill, talent, awake, arms and rebirth replies.
     /// </summary>
-    private List<int> mListNotification = new List<int> { 45314, 45322, 45351, 45336, 53264, 45338, 45340, 45342, 45345,
-        56597, 56607, 56609, 56582, 56595, 56584, 56588, 56599, 45349, 45353, 46340, 46090, 46344, 56605, 46088, 45355,
-        45357, 45361, 45363, 45359 };
+    private List<int> mListNotification = new List<int> {
+        (int)NET_ID_DEFINE.ID.AckHeroList, (int)NET_ID_DEFINE.ID.AckHeroLevelUp,
+        (int)NET_ID_DEFINE.ID.AckHeroEvolve, (int)NET_ID_DEFINE.ID.AckHeroStarUp,
+        (int)NET_ID_DEFINE.ID.AckChangeFragConvert, (int)NET_ID_DEFINE.ID.AckHeroFightSoulUpLevel,
+        (int)NET_ID_DEFINE.ID.AckHeroFashionInfo, (int)NET_ID_DEFINE.ID.AckBuyHeroFashion,
+        (int)NET_ID_DEFINE.ID.AckWearHeroFashion, (int)NET_ID_DEFINE.ID.AckWearEquip, 56607, 56609,
+        56582, 56595, 56584, 56588, 56599, (int)NET_ID_DEFINE.ID.AckGiftLevelUp,
+        (int)NET_ID_DEFINE.ID.AckGiftAutoLevelUp, (int)NET_ID_DEFINE.ID.AckEquipUpgrade,
+        (int)NET_ID_DEFINE.ID.NotifyBagItem, (int)NET_ID_DEFINE.ID.AckEquipGemInsert, 56605,
+        (int)NET_ID_DEFINE.ID.AckCombineFrag, (int)NET_ID_DEFINE.ID.AckTalentLevelUp,
+        (int)NET_ID_DEFINE.ID.AckHeroAwake, (int)NET_ID_DEFINE.ID.AckHeroArmsLevelUp,
+        (int)NET_ID_DEFINE.ID.AckHeroArmsSkillSel, (int)NET_ID_DEFINE.ID.AckHeroRebirth };
     public static string NAME = "HeroSceneWnd";
 
     public override IList<int> ListNotificationInterests()
@@ -41,12 +50,12 @@ public class HeroSceneWnd : BaseWnd
 
         // Only this ID reaches HandleNtyLoginInitInfo. That method re-activates the root and does
         // nothing more.
-        if (notification.ID == 45314)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroList)
         {
             HandleNtyLoginInitInfo();
         }
 
-        if (notification.ID == 45322)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroLevelUp)
         {
             // The looked-up proxy is unused in this block. The refresh reads its state through
             // mHeroSceneWndComp.
@@ -65,7 +74,7 @@ public class HeroSceneWnd : BaseWnd
             }
         }
 
-        if (notification.ID == 45351)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroEvolve)
         {
             HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             if (WndRootGameobject != null)
@@ -79,7 +88,7 @@ public class HeroSceneWnd : BaseWnd
             }
         }
 
-        if (notification.ID == 45336)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroStarUp)
         {
             HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             if (WndRootGameobject != null)
@@ -94,7 +103,7 @@ public class HeroSceneWnd : BaseWnd
             }
         }
 
-        if (notification.ID == 53264)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckChangeFragConvert)
         {
             // This path needs heroProxy directly for HeroDataDic and Type. A missing proxy would
             // throw here, unlike the other blocks.
@@ -109,7 +118,7 @@ public class HeroSceneWnd : BaseWnd
             }
         }
 
-        if (notification.ID == 45338)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroFightSoulUpLevel)
         {
             HeroProxy heroProxy = Facade.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             if (WndRootGameobject != null)
@@ -124,22 +133,22 @@ public class HeroSceneWnd : BaseWnd
 
         // From here on the blocks call mHeroSceneWndComp without a null check. They assume OnOpen
         // has already found the component.
-        if (notification.ID == 45340)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroFashionInfo)
         {
             mHeroSceneWndComp.ShowSkinHero();
         }
 
-        if (notification.ID == 45342)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckBuyHeroFashion)
         {
             mHeroSceneWndComp.RefreshSkinHero();
         }
 
-        if (notification.ID == 45345)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckWearHeroFashion)
         {
             mHeroSceneWndComp.RefreshHeroSkin();
         }
 
-        if (notification.ID == 56597 && notification.Body != null)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckWearEquip && notification.Body != null)
         {
             // The body is round-tripped through ToString and int.Parse, so it must print as a
             // plain integer. Anything else throws FormatException.
@@ -188,27 +197,27 @@ public class HeroSceneWnd : BaseWnd
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == 45349)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckGiftLevelUp)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == 45353)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckGiftAutoLevelUp)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == 46340)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckEquipUpgrade)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == 46090)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.NotifyBagItem)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == 46344)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckEquipGemInsert)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
             // The flag is cleared before the toast is sent, so one auto-equip shows the gem
@@ -227,7 +236,7 @@ public class HeroSceneWnd : BaseWnd
         }
 
 
-        if (notification.ID == 46088)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckCombineFrag)
         {
             // The body must be a boxed uint; a boxed int or other type throws InvalidCastException
             // on the unboxing cast.
@@ -236,28 +245,28 @@ public class HeroSceneWnd : BaseWnd
             mHeroSceneWndComp.TaskHeroAttribute((int)id, 0);
         }
 
-        if (notification.ID == 45355)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckTalentLevelUp)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == 45357)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroAwake)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == 45361)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroArmsLevelUp)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
         }
 
-        if (notification.ID == 45363)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroArmsSkillSel)
         {
             mHeroSceneWndComp.RefreshHeroAttrubuteWnd();
             Game.GetUIManager().CloseWnd(HeroArmsSkillSelWnd.NAME);
         }
 
-        if (notification.ID == 45359)
+        if (notification.ID == (int)NET_ID_DEFINE.ID.AckHeroRebirth)
         {
             // A null body skips the hero re-query, but the rebirth window is closed either way.
             if (notification.Body != null)
