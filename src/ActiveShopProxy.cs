@@ -61,14 +61,14 @@ public class ActiveShopProxy : NetProxy
                     mShopInfo.itemList.Add(list[list.Count - 1 - i]);
                 }
 
-                SendNotification(55072);
+                SendNotification((int)NET_ID_DEFINE.ID.AckActiveShopInfo);
             }
             
         }
         else if (notification.ID == (int)ServiceProtocl.MSGCodeEnd.ID_ACK_ACTIVE_SHOPPING)
         {
             if (netData != null && netData.head.uMsgErrno == 0)
-                SendNotification(55074);
+                SendNotification((int)NET_ID_DEFINE.ID.AckActiveShopping);
         }
     }
 

@@ -1041,7 +1041,7 @@ public class HeroProxy : NetProxy
 		RelicsProxy relicsProxy = Facade.RetrieveProxy(RelicsProxy.NAME) as RelicsProxy;
 		// Relic costs depend on fragment counts and are refreshed after them.
 		relicsProxy.RefreshCost();
-		this.SendNotification(46090, null);
+		this.SendNotification((int)NET_ID_DEFINE.ID.NotifyBagItem, null);
 	}
 
 	bool ShowRecruitHeroPrompt()
