@@ -72,11 +72,11 @@ using SanGuo.Protocol;
 			// If no icons were built, no collect animation is sent, but the popup still hides and
 			// rebuilds.
 			if (rewardGameList.Count > 0) {
-				ErrorCodeWnd.ItemCoinCollect obj = new ErrorCodeWnd.ItemCoinCollect ();
-				obj.collects = new List<ErrorCodeWnd.ItemCoinCollectInfo> ();
-				obj.useItemPos = true;
-				obj.bagAnchor = ErrorCodeWnd.POSANCHOR.RIGHT;
-				obj.playItemScale = false;
+				ErrorCodeWnd.ItemCoinCollect collect = new ErrorCodeWnd.ItemCoinCollect ();
+				collect.collects = new List<ErrorCodeWnd.ItemCoinCollectInfo> ();
+				collect.useItemPos = true;
+				collect.bagAnchor = ErrorCodeWnd.POSANCHOR.RIGHT;
+				collect.playItemScale = false;
 
 				// Loop bound is mRewards, but an index is used only when an icon exists for it, so
 				// both lists must stay in the same order.
@@ -96,10 +96,10 @@ using SanGuo.Protocol;
 						info.count = reward.count;
 						info.pos = rewardGameList [i].transform.position;
 						info.localScale = rewardGameList [i].transform.localScale;
-						obj.collects.Add (info);
+						collect.collects.Add (info);
 					}
 				}
-				CALNEREN.Patterns.Facade.Instance.SendNotification (NotifyEnum.ShowItemCoinCollectAnim, obj);
+				CALNEREN.Patterns.Facade.Instance.SendNotification (NotifyEnum.ShowItemCoinCollectAnim, collect);
 			}
 			// Rebuilds with the stored level and index so the chest state matches data that has
 			// changed.

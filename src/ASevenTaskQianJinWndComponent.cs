@@ -80,11 +80,11 @@ using SanGuo.Protocol;
 		{
 			// Without built icons no animation is sent, but the panel still hides and refreshes.
 			if (rewardGameList.Count > 0) {
-				ErrorCodeWnd.ItemCoinCollect obj = new ErrorCodeWnd.ItemCoinCollect ();
-				obj.collects = new List<ErrorCodeWnd.ItemCoinCollectInfo> ();
-				obj.useItemPos = true;
-				obj.bagAnchor = ErrorCodeWnd.POSANCHOR.RIGHT;
-				obj.playItemScale = false;
+				ErrorCodeWnd.ItemCoinCollect collect = new ErrorCodeWnd.ItemCoinCollect ();
+				collect.collects = new List<ErrorCodeWnd.ItemCoinCollectInfo> ();
+				collect.useItemPos = true;
+				collect.bagAnchor = ErrorCodeWnd.POSANCHOR.RIGHT;
+				collect.playItemScale = false;
 
 				// Rewards and icons are matched by index, so both lists must keep the same order.
 				for (int i = 0; i < mRewards.Count; i++) {
@@ -103,11 +103,11 @@ using SanGuo.Protocol;
 						info.count = (int)reward.count;
 						info.pos = rewardGameList [i].transform.position;
 						info.localScale = rewardGameList [i].transform.localScale;
-						obj.collects.Add (info);
+						collect.collects.Add (info);
 					}
 				}
 				//播放领取动画
-				CALNEREN.Patterns.Facade.Instance.SendNotification (NotifyEnum.ShowItemCoinCollectAnim, obj);
+				CALNEREN.Patterns.Facade.Instance.SendNotification (NotifyEnum.ShowItemCoinCollectAnim, collect);
 			}
 			// The panel hides and then rebuilds from the proxy so its state shows the claim.
 			this.gameObject.SetActive (false);

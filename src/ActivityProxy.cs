@@ -274,12 +274,12 @@ public class ActivityProxy : NetProxy
 		}
 
 		// The format expects six ids; fewer than six entries in fom makes string.Format throw.
-		string str = string.Format("{0},{1},{2},{3},{4},{5}",fun);
+		string formation = string.Format("{0},{1},{2},{3},{4},{5}",fun);
 		PlayerProxy playerpro = Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
 		// The key is user id followed by activity id, so each player keeps a separate formation
 		// per activity on this device.
 		string plBaseInfoName = string.Format("{0}{1}", playerpro.playerBaseInfo.userID,activity);
-		PlayerPrefs.SetString(plBaseInfoName, str);
+		PlayerPrefs.SetString(plBaseInfoName, formation);
 
 		
 		

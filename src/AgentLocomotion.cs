@@ -599,10 +599,10 @@ public class AgentLocomotion : MonoBehaviour
 	/// <param name="vec"></param>
 	void OnClickOpenMouseDuang(Vector3 vec)
 	{
-		Transform obj = PublicFunction.GetComponentByLocalPath<Transform>(transform.parent.gameObject, "Duang");
-		GameObject box = Instantiate(obj.gameObject) as GameObject;
-		box.transform.parent = obj.transform.parent;
-		box.transform.localScale = obj.transform.localScale;
+		Transform template = PublicFunction.GetComponentByLocalPath<Transform>(transform.parent.gameObject, "Duang");
+		GameObject box = Instantiate(template.gameObject) as GameObject;
+		box.transform.parent = template.transform.parent;
+		box.transform.localScale = template.transform.localScale;
 		box.transform.position = vec;
 		box.gameObject.SetActive(true);
 		Destroy(box.gameObject, 1f);

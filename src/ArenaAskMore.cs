@@ -33,10 +33,10 @@ public class ArenaAskMore : MonoBehaviour {
                 // key ArenaRule10.
                 tageNum = j + 2;
                 string languageStrKey = string.Format("ArenaRule{0}", tageNum);
-                string str = Game.GetLanguageByKey(languageStrKey);
+                string rule = Game.GetLanguageByKey(languageStrKey);
                 // The number of comma-separated fields picks the row type: 1 gives a text line, 3
                 // a rank reward row, 4 a two-value tip row. Any other count adds no row.
-                string[] strArr = str.Split(',');
+                string[] strArr = rule.Split(',');
 
                 if (strArr.Length == 1)
                 {
@@ -66,7 +66,7 @@ public class ArenaAskMore : MonoBehaviour {
                         GameObject divided = NGUITools.AddChild(m_table.gameObject, m_divided);
                         divided.SetActive(true);
                     }
-                    label.text = str;
+                    label.text = rule;
                     m_list.Add(item);
                 }
                 else if (strArr.Length == 3)

@@ -101,14 +101,14 @@ public class ArenaWndComponent : MonoBehaviour {
 			
 			for (int j = 0; j < strList.Length; j++)
 			{
-				string[] str = strList[j].Split(':');
-				if (str.Length == 2)
+				string[] pair = strList[j].Split(':');
+				if (pair.Length == 2)
 				{
 					IDCount idCount = new IDCount();
 					int id = 0;
 					int count = 0;
-					int.TryParse(str[0], out id);
-					int.TryParse(str[1], out count);
+					int.TryParse(pair[0], out id);
+					int.TryParse(pair[1], out count);
 					
 					idCount.id = id;
 					idCount.count = count;

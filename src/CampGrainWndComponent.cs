@@ -148,21 +148,21 @@ public class CampGrainWndComponent : MonoBehaviour
             Transform tran = PublicFunction.GetComponentByLocalPath<Transform>(this.gameObject, "MainWindow/Cars");
             for (int i = tran.childCount - 1; i >= 0; i--)
             {
-                GameObject obj = tran.GetChild(i).gameObject;
-                if (obj.name == "SingleCar(Clone)")
+                GameObject child = tran.GetChild(i).gameObject;
+                if (child.name == "SingleCar(Clone)")
                 {
-                    UnityEngine.Object.DestroyObject(obj);
+                    UnityEngine.Object.DestroyObject(child);
                 }
             }
             tran = pointsParentObj.transform;
             for (int i = tran.childCount - 1; i >= 0; i--)
             {
-                GameObject obj = tran.GetChild(i).gameObject;
-                if (obj.name == "SG_Env_Transport01(Clone)" || obj.name == "SG_Env_Transport02(Clone)" ||
-                    obj.name == "SG_Env_Transport03(Clone)" || obj.name == "SG_Env_Transport04(Clone)" ||
-                    obj.name == "SG_Env_Transport05(Clone)")
+                GameObject child = tran.GetChild(i).gameObject;
+                if (child.name == "SG_Env_Transport01(Clone)" || child.name == "SG_Env_Transport02(Clone)" ||
+                    child.name == "SG_Env_Transport03(Clone)" || child.name == "SG_Env_Transport04(Clone)" ||
+                    child.name == "SG_Env_Transport05(Clone)")
                 {
-                    UnityEngine.Object.DestroyObject(obj);
+                    UnityEngine.Object.DestroyObject(child);
                     // Cart models are destroyed one per frame, spreading the work across frames.
                     // bol stays true throughout, so Update does not move cars during this.
                     yield return 1;

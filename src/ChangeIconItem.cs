@@ -26,7 +26,7 @@ public class ChangeIconItem : MonoBehaviour
         misVippic = isVippic;
 
         GameObject iconC = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, "Icon").gameObject;
-        GameObject obj = null;
+        GameObject icon = null;
         bool isFind = false;
         Transform parent = iconC.transform;
         // Reuses the icon left from an earlier fill of this recycled cell instead of stacking a
@@ -36,77 +36,77 @@ public class ChangeIconItem : MonoBehaviour
             GameObject child = parent.GetChild(i).gameObject;
             if (child.name.Equals("IconPrefab(Clone)"))
             {
-                // If several children share the name, each is passed in and obj keeps only the
+                // If several children share the name, each is passed in and icon keeps only the
                 // result for the last.
-                obj = Game.GetResourceManager().GetIconByKey(child, (int)data, IconType.HeroIcon, 0, IconSize.Thick);
+                icon = Game.GetResourceManager().GetIconByKey(child, (int)data, IconType.HeroIcon, 0, IconSize.Thick);
                 isFind = true;
             }
         }
         if (!isFind)
         {
-            obj = Game.GetResourceManager().GetIconByKey(null, (int)data, IconType.HeroIcon, 0, IconSize.Thick);
+            icon = Game.GetResourceManager().GetIconByKey(null, (int)data, IconType.HeroIcon, 0, IconSize.Thick);
         }
 
-        if (obj != null)
+        if (icon != null)
         {
-            BoxCollider boxc = obj.GetComponent<BoxCollider>();
+            BoxCollider boxc = icon.GetComponent<BoxCollider>();
             if (boxc != null)
             {
                 // Only enabled when present; an icon without a collider gets no click.
-                obj.GetComponent<BoxCollider>().enabled = true;
+                icon.GetComponent<BoxCollider>().enabled = true;
             }
-            Transform objTra = obj.transform;
+            Transform objTra = icon.transform;
             objTra.parent = iconC.gameObject.transform;
             objTra.localPosition = Vector3.zero;
             objTra.localRotation = Quaternion.identity;
             objTra.localScale = Vector3.one;
 
             // Renamed to match the lookup above so the next refill finds and reuses it.
-            obj.name = "IconPrefab(Clone)";
-            obj.AddComponent<UIDragScrollView>();   //增加滑动功能
+            icon.name = "IconPrefab(Clone)";
+            icon.AddComponent<UIDragScrollView>();   //增加滑动功能
             HeroProxy heroproxy = Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
             RecruitHero rec = heroproxy.GetRecruitHero(data);
             if (rec != null)
             {
                 // Star, frame, awake, arms and level are drawn only for heroes the player has
                 // recruited.
-                obj.GetComponent<UIIconManager>().SetStar(rec.Star, false);
-                obj.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)rec.EvolutionID);
-                obj.GetComponent<UIIconManager>().SetHeroAwake(rec.HeroTalentData.AwakeLevel);
-                obj.GetComponent<UIIconManager>().SetArmsIcon((int)rec.Uid, rec.GetHeroArms.GetLevel);
-                obj.GetComponent<UIIconManager>().SetNewHeroLv((int)rec.Level); 
+                icon.GetComponent<UIIconManager>().SetStar(rec.Star, false);
+                icon.GetComponent<UIIconManager>().ShowIconHeroFrameSprite((int)rec.EvolutionID);
+                icon.GetComponent<UIIconManager>().SetHeroAwake(rec.HeroTalentData.AwakeLevel);
+                icon.GetComponent<UIIconManager>().SetArmsIcon((int)rec.Uid, rec.GetHeroArms.GetLevel);
+                icon.GetComponent<UIIconManager>().SetNewHeroLv((int)rec.Level); 
             }
 
             // changeIcon selects between the portrait preview flow and the lend-hero flow.
             if (changeIcon)
             {
-                UIEventListener.Get(obj).onClick = OnClickShow;
+                UIEventListener.Get(icon).onClick = OnClickShow;
             }
             else
             {
-                UIEventListener.Get(obj).onClick = OnClickChangeHero;
+                UIEventListener.Get(icon).onClick = OnClickChangeHero;
             }
 
             PlayerProxy playerproxy = Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
             if (isBranch2)
             {
-                PublicFunction.FindChildByNameInTager(obj, "Icon").GetComponent<UISprite>().spriteName = officeName;
+                PublicFunction.FindChildByNameInTager(icon, "Icon").GetComponent<UISprite>().spriteName = officeName;
                 if (boxc != null)
                 {
                     // The cover is shown for locked avatars, and only when the icon has a
                     // collider.
-                    PublicFunction.FindChildByNameInTager(obj, "Cover").SetActive(isVippic);
+                    PublicFunction.FindChildByNameInTager(icon, "Cover").SetActive(isVippic);
                     if (isVippic)
                     {
                         // The localized text is a format string with the VIP level as its one
                         // argument.
-                        obj.GetComponent<UIIconManager>().SetIconCount(string.Format(Game.GetLanguageByKey(avatardata.DesID), avatardata.VIPLevel));
+                        icon.GetComponent<UIIconManager>().SetIconCount(string.Format(Game.GetLanguageByKey(avatardata.DesID), avatardata.VIPLevel));
                     }
                 }
             }
             else
             {
-                PublicFunction.FindChildByNameInTager(obj, "Cover").SetActive(false);
+                PublicFunction.FindChildByNameInTager(icon, "Cover").SetActive(false);
             }
 
             if (avatardata != null)

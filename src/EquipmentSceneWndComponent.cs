@@ -696,8 +696,8 @@ public class EquipmentSceneWndComponent : MonoBehaviour
         if (gem != null)
         {
             PropertyName.text = string.Empty;
-            object[] obj = gem.Effect.ToArray();
-            PropertyValue.text = Game.GetLanguageByKey(gem.Des, obj);
+            object[] effectArgs = gem.Effect.ToArray();
+            PropertyValue.text = Game.GetLanguageByKey(gem.Des, effectArgs);
             Name.text = CommonDefine.NameColor(data.clientInfo.ItemColor, Game.GetLanguageByKey(data.clientInfo.ItemName));
         }
         UIEventListener.Get(item.gameObject).onClick = MSGGemPut;

@@ -407,10 +407,10 @@ public class GetStarProxy : NetProxy
 			// Key is monster count, available hero number and user id joined with no separator;
 			// for example 3, 5 and 1001 give "351001". The skill choice is stored under the same
 			// key with "Skill" appended.
-			string text = $"{monsterNum}{DBStore.instance.getTower((int)curMonsterID).AvailableHeroNum}{playerProxy.playerBaseInfo.userID}";
+			string key = $"{monsterNum}{DBStore.instance.getTower((int)curMonsterID).AvailableHeroNum}{playerProxy.playerBaseInfo.userID}";
 			string value = string.Format("{0},{1},{2},{3},{4},{5}", args);
-			PlayerPrefs.SetString(text, value);
-			PlayerPrefs.SetString($"{text}Skill", giftID.ToString());
+			PlayerPrefs.SetString(key, value);
+			PlayerPrefs.SetString($"{key}Skill", giftID.ToString());
 			inFight = true;
 		}
 	}

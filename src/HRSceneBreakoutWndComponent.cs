@@ -979,12 +979,12 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
             return null;
         }
 
-        GameObject obj = Instantiate(NPC) as GameObject;
+        GameObject npc = Instantiate(NPC) as GameObject;
         // The object's name must be the wave id. OverMove parses it back with int.Parse.
-        obj.name = data.GetWaveidx.ToString();
-        obj.transform.parent = NPCList.transform;
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
+        npc.name = data.GetWaveidx.ToString();
+        npc.transform.parent = NPCList.transform;
+        npc.transform.localPosition = Vector3.zero;
+        npc.transform.localScale = Vector3.one;
 
         if (DBStore.instance.BarbarianDic().ContainsKey(data.GetWaveidx))
         {
@@ -994,7 +994,7 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
             // 4.5 s later.
             for (int j = 0; j < 10; j++)
             {
-                Transform LineTran = obj.transform;
+                Transform LineTran = npc.transform;
                 for (int i = 0; i < LineTran.childCount; i++)
                 {
                     if (LineTran.GetChild(i).name == j.ToString())
@@ -1020,7 +1020,7 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
             float mTime = 3f;
             for (int j = 0; j < 10; j++)
             {
-                Transform LineTran = obj.transform;
+                Transform LineTran = npc.transform;
                 for (int i = 0; i < LineTran.childCount; i++)
                 {
                     if (LineTran.GetChild(i).name == j.ToString())
@@ -1036,9 +1036,9 @@ public class HRSceneBreakoutWndComponent : MonoBehaviour
             Debug.LogWarning("BarbarianDic have not " + data.GetWaveidx);
         }
 
-        obj.gameObject.SetActive(true);
+        npc.gameObject.SetActive(true);
 
-        return obj;
+        return npc;
     }
 
     public void OverMove(GameObject obj)

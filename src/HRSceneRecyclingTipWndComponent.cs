@@ -132,44 +132,44 @@ public class HRSceneRecyclingTipWndComponent : MonoBehaviour
     /// </summary>
     void InitItemDataMain(GameObject item, int index)
     {
-        List<bool> flag = new List<bool>();
+        List<bool> cellExists = new List<bool>();
         GameObject curOki = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Item").gameObject;
         List<GameObject> newGameObject = new List<GameObject>();
         // One flag per extra cell: the first cell is "Item" itself, so a row needs EachTypeNum - 1
         // clones.
         for (int i = 0; i < EachTypeNum - 1; i++)
         {
-            flag.Add(false);
+            cellExists.Add(false);
         }
         Transform parent = curOki.transform.parent;
         for (int i = 0; i < parent.childCount; i++)
         {
-            GameObject ob = parent.GetChild(i).gameObject;
+            GameObject cell = parent.GetChild(i).gameObject;
             for (int j = 0; j < EachTypeNum; j++)
             {
-                if (ob.name == "Item" + j)
+                if (cell.name == "Item" + j)
                 {
-                    flag[j] = true;
-                    newGameObject.Add(ob);
+                    cellExists[j] = true;
+                    newGameObject.Add(cell);
                 }
             }
         }
-        for (int i = 0; i < flag.Count; i++)
+        for (int i = 0; i < cellExists.Count; i++)
         {
-            if (flag[i] == false)
+            if (cellExists[i] == false)
             {
-                GameObject t_00;
-                t_00 = Instantiate(curOki) as GameObject;
-                t_00.transform.parent = curOki.transform.parent;
+                GameObject clone;
+                clone = Instantiate(curOki) as GameObject;
+                clone.transform.parent = curOki.transform.parent;
                 // Clone i sits (i + 1) spacings right of the first cell, e.g. spacing 100 puts
                 // "Item0" at +100 and "Item1" at +200.
-                t_00.transform.localPosition = new Vector3(curOki.transform.localPosition.x + (i + 1) * EachTypeSpacing, curOki.transform.localPosition.y, curOki.transform.localPosition.z);
-                t_00.transform.localScale = Vector3.one;
+                clone.transform.localPosition = new Vector3(curOki.transform.localPosition.x + (i + 1) * EachTypeSpacing, curOki.transform.localPosition.y, curOki.transform.localPosition.z);
+                clone.transform.localScale = Vector3.one;
 
-                t_00.name = "Item" + i;
-                flag[i] = true;
-                newGameObject.Add(t_00);
-                BoxCollider[] UIEL = t_00.gameObject.GetComponentsInChildren<BoxCollider>();
+                clone.name = "Item" + i;
+                cellExists[i] = true;
+                newGameObject.Add(clone);
+                BoxCollider[] UIEL = clone.gameObject.GetComponentsInChildren<BoxCollider>();
                 foreach (BoxCollider ui in UIEL)
                 {
                     UIEventListener uiel = UIEventListener.Get(ui.gameObject);

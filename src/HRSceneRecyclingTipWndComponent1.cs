@@ -126,7 +126,7 @@ public class HRSceneRecyclingTipWndComponent1 : MonoBehaviour
     /// </summary>
     void InitItemDataMain(GameObject item, int index)
     {
-        List<bool> flag = new List<bool>();
+        List<bool> cellExists = new List<bool>();
         GameObject curOki = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Item").gameObject;
         InitItemData(curOki, index);
     }

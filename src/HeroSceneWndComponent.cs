@@ -296,11 +296,11 @@ public class HeroSceneWndComponent : MonoBehaviour
 
         for (int i = 0; i < btnTransform.childCount; i++)
         {
-            GameObject obj = btnTransform.GetChild(i).gameObject;
-            if (obj.name == "BtnIcon")
+            GameObject child = btnTransform.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
                 // Owned heroes show their current skin's icon, not the base hero icon.
-                btnIcon = Game.GetResourceManager().GetIconByKey(obj, (int)data.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
+                btnIcon = Game.GetResourceManager().GetIconByKey(child, (int)data.SkinID, IconType.HeroIcon, 10, IconSize.Thick);
                 bl = true;
             }
         }
@@ -353,10 +353,10 @@ public class HeroSceneWndComponent : MonoBehaviour
 
         for (int i = 0; i < btnTransform.childCount; i++)
         {
-            GameObject obj = btnTransform.GetChild(i).gameObject;
-            if (obj.name == "BtnIcon")
+            GameObject child = btnTransform.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                btnIcon = Game.GetResourceManager().GetIconByKey(obj, data.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
+                btnIcon = Game.GetResourceManager().GetIconByKey(child, data.HeroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
                 bl = true;
             }
         }
@@ -1275,10 +1275,10 @@ public class HeroSceneWndComponent : MonoBehaviour
        
         for (int i = 0; i < btnTransform.childCount; i++)
         {
-            GameObject obj = btnTransform.GetChild(i).gameObject;
-            if (obj.name == "BtnIcon")
+            GameObject child = btnTransform.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                btnIcon = Game.GetResourceManager().GetIconByKey(obj, heroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
+                btnIcon = Game.GetResourceManager().GetIconByKey(child, heroDB.HeroID, IconType.HeroIcon, 10, IconSize.Thick);
                 bl = true;
             }
         }
