@@ -276,10 +276,10 @@ public class CampProxy : NetProxy
 					List<uint> ids = new List<uint>();
 					for (int i=0;i<CampScoresData.Count;i++)
 					{
-						NGRoleScore mmss = new NGRoleScore();
-						mmss.roleId = CampScoresData[i].roleId;
-						mmss.score = CampScoresData[i].score;
-						mWeekListInfo2.Add(mmss);
+						NGRoleScore roleScore = new NGRoleScore();
+						roleScore.roleId = CampScoresData[i].roleId;
+						roleScore.score = CampScoresData[i].score;
+						mWeekListInfo2.Add(roleScore);
 						ids.Add(CampScoresData[i].roleId);
 					}
 					SendRolesShowInfo(ids,(uint)CMDGS.ACK_CAMP_ACTS);
@@ -322,9 +322,9 @@ public class CampProxy : NetProxy
 					List<uint> ids = new List<uint>();
 					for (int i=0;i<CampTitlesData.Count;i++)
 					{
-						NGRoleScore mmss = new NGRoleScore();
-						mmss.roleId = CampTitlesData[i].roleId;
-						mWeekListInfo1.Add(mmss);
+						NGRoleScore roleScore = new NGRoleScore();
+						roleScore.roleId = CampTitlesData[i].roleId;
+						mWeekListInfo1.Add(roleScore);
 
 						ids.Add(CampTitlesData[i].roleId);
 					}

@@ -1207,14 +1207,14 @@ public class CommonDefine
     {
         System.DateTime _date = new DateTime();
         _date = SeverTimeCDate((long)servertime);
-        bool ystt = false;
+        bool found = false;
 
-        // nn is midnight of the game-zone day that servertime falls in. The loop moves it a day at
-        // a time until the weekday is in day, where 0 is Sunday. An empty list returns today's
-        // midnight. Values outside 0..6 never match, so the loop never ends.
-        double nn = servertime - _date.Hour * 3600 - _date.Minute * 60 - _date.Second;
+        // dayStart is midnight of the game-zone day that servertime falls in. The loop moves it a
+        // day at a time until the weekday is in day, where 0 is Sunday. An empty list returns
+        // today's midnight. Values outside 0..6 never match, so the loop never ends.
+        double dayStart = servertime - _date.Hour * 3600 - _date.Minute * 60 - _date.Second;
 
-        while (!ystt)
+        while (!found)
         {
             if (day.Count > 0)
             {
@@ -1222,30 +1222,30 @@ public class CommonDefine
                 {
                     if (day[k] == (int)_date.DayOfWeek)
                     {
-                        ystt = true;
+                        found = true;
                     }
                 }
-                if (!ystt)
+                if (!found)
                 {
-                    _date = SeverTimeCDate((long)(nn += 24 * 60 * 60));
+                    _date = SeverTimeCDate((long)(dayStart += 24 * 60 * 60));
                 }
             }
             else
             {
-                ystt = true;
+                found = true;
             }
         }
-        return nn;
+        return dayStart;
     }
 
     public static double DataTimeInDelayedS(double servertime, List<int> day, int optime)
     {
         System.DateTime _date = new DateTime();
         _date = SeverTimeCDate((long)servertime);
-        bool ystt = false;
-        double nn = servertime - _date.Hour * 3600 - _date.Minute * 60 - _date.Second;
+        bool found = false;
+        double dayStart = servertime - _date.Hour * 3600 - _date.Minute * 60 - _date.Second;
 
-        while (!ystt)
+        while (!found)
         {
             if (day.Count > 0)
             {
@@ -1253,21 +1253,21 @@ public class CommonDefine
                 {
                     if (day[k] == (int)_date.DayOfWeek)
                     {
-                        ystt = true;
+                        found = true;
                     }
                 }
-                if (!ystt)
+                if (!found)
                 {
-                    _date = SeverTimeCDate((long)(nn += 24 * 60 * 60));
+                    _date = SeverTimeCDate((long)(dayStart += 24 * 60 * 60));
                 }
             }
             else
             {
-                ystt = true;
+                found = true;
             }
         }
         // Adds optime, an offset in seconds, on top of the selected midnight.
-        return (nn + (double)optime);
+        return (dayStart + (double)optime);
     }
 
 

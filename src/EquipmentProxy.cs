@@ -285,14 +285,14 @@ public class EquipmentProxy : NetProxy
     {
         if (notification.ID == (int)NET_ID_ACK.NetAckEquipUpLevel)
         {//装备升级
-            NetEventData ee = notification.Body as NetEventData;
-            if (ee.head.uMsgErrno != 0)
+            NetEventData eventData = notification.Body as NetEventData;
+            if (eventData.head.uMsgErrno != 0)
             {//错误
                 return;
             }
 
             NGAckEquipUpLevel ngAckEquipUpLevel = new NGAckEquipUpLevel();
-            CommonFunc.ReadMSGByStream<NGAckEquipUpLevel>(ngAckEquipUpLevel, ee.buf);
+            CommonFunc.ReadMSGByStream<NGAckEquipUpLevel>(ngAckEquipUpLevel, eventData.buf);
 
             EquipmentProxy equipProxy = Facade.RetrieveProxy(EquipmentProxy.NAME) as EquipmentProxy;
             AlterEquipLevel(ngAckEquipUpLevel.hero, (int)ngAckEquipUpLevel.part, ngAckEquipUpLevel.times);  //更新相应数据
@@ -303,12 +303,12 @@ public class EquipmentProxy : NetProxy
         }
         else if (notification.ID == (int)NET_ID_ACK.NetAckEquipUpgrade)
         {//装备托造
-            NetEventData ee = notification.Body as NetEventData;
-            if (ee.head.uMsgErrno != 0)//错误
+            NetEventData eventData = notification.Body as NetEventData;
+            if (eventData.head.uMsgErrno != 0)//错误
                 return;
 
             NGAckEquipUpgrade ngAckEquipUpgrade = new NGAckEquipUpgrade();
-            CommonFunc.ReadMSGByStream<NGAckEquipUpgrade>(ngAckEquipUpgrade, ee.buf);
+            CommonFunc.ReadMSGByStream<NGAckEquipUpgrade>(ngAckEquipUpgrade, eventData.buf);
 
             EquipmentProxy equipProxy = Facade.RetrieveProxy(EquipmentProxy.NAME) as EquipmentProxy;
             AlterEquipUpgrade(ngAckEquipUpgrade.hero, ngAckEquipUpgrade.parts);  //更新相应数据
@@ -317,17 +317,17 @@ public class EquipmentProxy : NetProxy
         }
         else if (notification.ID == (int)NET_ID_ACK.NetAckEquipQuench)
         {//装备淬炼
-            NetEventData ee = notification.Body as NetEventData;
-            if (ee.head.uMsgErrno != 0)
+            NetEventData eventData = notification.Body as NetEventData;
+            if (eventData.head.uMsgErrno != 0)
             {//wrong
                 // Unlike the other handlers, a quench failure is still forwarded to listeners,
                 // with the error number as the body.
-                SendNotification((int)NET_ID_ACK.NetAckEquipQuench, ee.head.uMsgErrno);
+                SendNotification((int)NET_ID_ACK.NetAckEquipQuench, eventData.head.uMsgErrno);
                 return;
             }
 
             NGAckEquipQuench ngAckEquipQuench = new NGAckEquipQuench();
-            CommonFunc.ReadMSGByStream<NGAckEquipQuench>(ngAckEquipQuench, ee.buf);
+            CommonFunc.ReadMSGByStream<NGAckEquipQuench>(ngAckEquipQuench, eventData.buf);
 
             EquipmentProxy equipProxy = Facade.RetrieveProxy(EquipmentProxy.NAME) as EquipmentProxy;
 
@@ -340,14 +340,14 @@ public class EquipmentProxy : NetProxy
         }
         else if (notification.ID == (int)NET_ID_ACK.NetAckEquipGemInsert)
         {//装备镶嵌
-            NetEventData ee = notification.Body as NetEventData;
-            if (ee.head.uMsgErrno != 0)//wrong
+            NetEventData eventData = notification.Body as NetEventData;
+            if (eventData.head.uMsgErrno != 0)//wrong
             {
                 return;
             }
 
             NGAckEquipGemInsert ngAckEquipGemInsert = new NGAckEquipGemInsert();
-            CommonFunc.ReadMSGByStream<NGAckEquipGemInsert>(ngAckEquipGemInsert, ee.buf);
+            CommonFunc.ReadMSGByStream<NGAckEquipGemInsert>(ngAckEquipGemInsert, eventData.buf);
 
             EquipmentProxy equipProxy = Facade.RetrieveProxy(EquipmentProxy.NAME) as EquipmentProxy;
 
@@ -360,14 +360,14 @@ public class EquipmentProxy : NetProxy
         }
         else if (notification.ID == (int)NET_ID_ACK.NetAckEquipGemUpgrade)
         {//宝石升级
-            NetEventData ee = notification.Body as NetEventData;
-            if (ee.head.uMsgErrno != 0)//wrong
+            NetEventData eventData = notification.Body as NetEventData;
+            if (eventData.head.uMsgErrno != 0)//wrong
             {
                 return;
             }
 
             NGAckEquipGemUpgrade ngAckEquipGemUpgrade = new NGAckEquipGemUpgrade();
-            CommonFunc.ReadMSGByStream<NGAckEquipGemUpgrade>(ngAckEquipGemUpgrade, ee.buf);
+            CommonFunc.ReadMSGByStream<NGAckEquipGemUpgrade>(ngAckEquipGemUpgrade, eventData.buf);
 
             EquipmentProxy equipProxy = Facade.RetrieveProxy(EquipmentProxy.NAME) as EquipmentProxy;
 

@@ -25,13 +25,13 @@ public class FBShareProxy : NetProxy
     {
         if (notification.ID == (int)NET_ID_ACK.NetAckShareInfo)
         {
-            NetEventData ee = notification.Body as NetEventData;
+            NetEventData eventData = notification.Body as NetEventData;
             // Share state is replaced only on success; a failed reply leaves the previous info in
             // place.
-            if (ee.head.uMsgErrno == 0)
+            if (eventData.head.uMsgErrno == 0)
             {
                 ackShareInfo = new NGAckShareInfo();
-                CommonFunc.ReadMSGByStream<NGAckShareInfo>(ackShareInfo, ee.buf);
+                CommonFunc.ReadMSGByStream<NGAckShareInfo>(ackShareInfo, eventData.buf);
 
                 SendNotification((int)NET_ID_ACK.NetAckShareInfo);
             }
@@ -39,8 +39,8 @@ public class FBShareProxy : NetProxy
 
         if (notification.ID == (int)NET_ID_ACK.NetAckShareReport)
         {
-            NetEventData ee = notification.Body as NetEventData;
-            if (ee.head.uMsgErrno == 0)
+            NetEventData eventData = notification.Body as NetEventData;
+            if (eventData.head.uMsgErrno == 0)
             {
                 // Status 1 marks the share as reported and 2 marks the reward as claimed; both
                 // need ackShareInfo, which only a successful NetAckShareInfo creates.
@@ -51,8 +51,8 @@ public class FBShareProxy : NetProxy
 
         if (notification.ID == (int)NET_ID_ACK.AckShareReward)
         {
-            NetEventData ee = notification.Body as NetEventData;
-            if (ee.head.uMsgErrno == 0)
+            NetEventData eventData = notification.Body as NetEventData;
+            if (eventData.head.uMsgErrno == 0)
             {
                 ackShareInfo.shareStatus = 2;
                 SendNotification((int)NET_ID_ACK.AckShareReward);

@@ -43,19 +43,19 @@ public class GameServerProxy : NetProxy
         // Every message is forwarded first, so listeners see it before any session handling below.
         Facade.SendNotification(notification.ID, notification.Body);
 
-        NetEventData ee = notification.Body as NetEventData;
+        NetEventData eventData = notification.Body as NetEventData;
 
-        if (notification.ID == (int)NET_ID_ACK.NtyMsgLoginGame && ee != null)
+        if (notification.ID == (int)NET_ID_ACK.NtyMsgLoginGame && eventData != null)
         {
             // Errno 0 or 1 counts as a successful login: keepalive starts and queued failed
             // messages are sent again. Errno 2 retries the login; any other value returns to the
             // lobby.
-            if (ee.head.uMsgErrno == 0 || ee.head.uMsgErrno == 1)
+            if (eventData.head.uMsgErrno == 0 || eventData.head.uMsgErrno == 1)
             {
                 Game.GetNetManager().StartKeepAlive();
                 Game.GetNetManager().ReSendFailMsgQueue();
             }
-            else if (ee.head.uMsgErrno == 2)//未知错误
+            else if (eventData.head.uMsgErrno == 2)//未知错误
             {
                 SendReqLoginGame();
             }
@@ -68,9 +68,9 @@ public class GameServerProxy : NetProxy
 
         if (notification.ID == (int)NET_ID_ACK.NetMsgReloginGame)
         {
-            // ee is not null-checked in this branch or the ones below, so their bodies must be
-            // NetEventData.
-            if (ee.head.uMsgErrno == 0)
+            // eventData is not null-checked in this branch or the ones below, so their bodies must
+            // be NetEventData.
+            if (eventData.head.uMsgErrno == 0)
             {
                 Game.GetNetManager().StartKeepAlive();
                 Game.GetNetManager().ReSendFailMsgQueue();
@@ -85,7 +85,7 @@ public class GameServerProxy : NetProxy
 
         if (notification.ID == (int)NET_ID_ACK.NtyMsgLogoutGame)
         {
-            if (ee.head.uMsgErrno == 5 || ee.head.uMsgErrno == 6)
+            if (eventData.head.uMsgErrno == 5 || eventData.head.uMsgErrno == 6)
             {
                 UnityEngine.Debug.Log("NET_ID_DEFINE.ID.NtyMsgLogoutGame ");
                 Facade.SendNotification((int)GameCommon.event_id.UI_TOPMSGBOX_OPEN, Game.GetLanguageByKey("LoginUI0052"));
@@ -99,10 +99,10 @@ public class GameServerProxy : NetProxy
 
         if (notification.ID == (int)NET_ID_ACK.NetMsgKeepAlive)
         {
-            if (ee.head.uMsgErrno == 0)
+            if (eventData.head.uMsgErrno == 0)
             {
                 NGAckKeepAlive ackKeepAlive = new NGAckKeepAlive();
-                CommonFunc.ReadMSGByStream<NGAckKeepAlive>(ackKeepAlive, ee.buf);
+                CommonFunc.ReadMSGByStream<NGAckKeepAlive>(ackKeepAlive, eventData.buf);
 
                 Game.GetTimeManager().UpdateServerTime(ackKeepAlive.nowTime);
                 Game.GetTimeManager().UpdateNowDay((int)ackKeepAlive.nowToday);

@@ -292,37 +292,37 @@ public class HRSceneBackGiftWndComponent : MonoBehaviour
         this.itemCoinCollect.bagAnchor = ErrorCodeWnd.POSANCHOR.RIGHT;
     }
 
-    GameObject SetPic(GameObject objs, int id, int ph, int num, IconType icon)
+    GameObject SetPic(GameObject parent, int id, int depth, int count, IconType icon)
     {
         // An existing "BtnIcon" child is reused so that rebinding a pooled row does not stack
         // extra icons.
-        bool haspic = false;
-        GameObject teps = null;
-        Transform tra = objs.transform;
+        bool reused = false;
+        GameObject iconObject = null;
+        Transform tra = parent.transform;
         for (int i = 0; i < tra.childCount; i++)
         {
-            GameObject teg = tra.GetChild(i).gameObject;
-            if (teg.name == "BtnIcon")
+            GameObject child = tra.GetChild(i).gameObject;
+            if (child.name == "BtnIcon")
             {
-                teps = Game.GetResourceManager().GetIconByKey(teg, id, icon, ph, IconSize.Fine);
-                haspic = true;
+                iconObject = Game.GetResourceManager().GetIconByKey(child, id, icon, depth, IconSize.Fine);
+                reused = true;
             }
         }
-        if (!haspic)
+        if (!reused)
         {
-            teps = Game.GetResourceManager().GetIconByKey(teps, id, icon, ph, IconSize.Fine);
+            iconObject = Game.GetResourceManager().GetIconByKey(iconObject, id, icon, depth, IconSize.Fine);
         }
-        teps.transform.parent = objs.transform;
-        teps.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
-        teps.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
-        teps.name = "BtnIcon";
+        iconObject.transform.parent = parent.transform;
+        iconObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+        iconObject.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
+        iconObject.name = "BtnIcon";
         // The icon gets its own collider and click handler, so the BtnIcon branch can open the
         // item tip using the icon's tid.
-        teps.GetComponent<BoxCollider>().enabled = true;
-        UIEventListener listenClick = UIEventListener.Get(teps.gameObject);
+        iconObject.GetComponent<BoxCollider>().enabled = true;
+        UIEventListener listenClick = UIEventListener.Get(iconObject.gameObject);
         listenClick.onClick = DealClickUIButton;
-        teps.GetComponent<UIIconManager>().SetIconCount(num);
-        return teps;
+        iconObject.GetComponent<UIIconManager>().SetIconCount(count);
+        return iconObject;
     }
 
     #endregion

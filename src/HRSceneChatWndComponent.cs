@@ -2333,13 +2333,13 @@ public class HRSceneChatWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("Label") || clickBtn.name.Equals("Text"))//超级链接
         {
-            UILabel bbbb = clickBtn.GetComponent<UILabel>();
+            UILabel label = clickBtn.GetComponent<UILabel>();
 
-            if (bbbb != null)
+            if (label != null)
             {
                 // The URL under the tap point. "101%room%level" joins that team room. A single
                 // number opens the tip with that id, and 0 is used if it does not parse.
-                string goalString = bbbb.GetUrlAtPosition(UICamera.lastHit.point);
+                string goalString = label.GetUrlAtPosition(UICamera.lastHit.point);
                 if (!string.IsNullOrEmpty(goalString))
                 {
 
@@ -2389,11 +2389,11 @@ public class HRSceneChatWndComponent : MonoBehaviour
         }
         else if (clickBtn.name.Equals("Name"))//超级链接
         {
-            UILabel bbbb = clickBtn.GetComponent<UILabel>();
+            UILabel label = clickBtn.GetComponent<UILabel>();
 
-            if (bbbb != null)
+            if (label != null)
             {
-                string goalString = bbbb.GetUrlAtPosition(UICamera.lastHit.point);
+                string goalString = label.GetUrlAtPosition(UICamera.lastHit.point);
                 if (!string.IsNullOrEmpty(goalString))
                 {
                     // In whispers, tapping a sender's name picks the first listed message from

@@ -271,21 +271,21 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                 case 5:
                     mLessTran.gameObject.SetActive(true);
                     mLessTime.text = string.Format("[b]{0}", PublicFunction.TransTimeSecondIntToString(86400 - Game.GetTimeManager().serverRemainTime()));
-                    // ssss splits the activity into two phases, with table value 10 minus table
-                    // value 11 days in the first one. The branches below compare dayrow against
-                    // this split to choose the label and the day count.
-                    int ssss = DBStore.instance.ActivityBaseDic()[10].Value - DBStore.instance.ActivityBaseDic()[11].Value;
+                    // firstPhaseDays splits the activity into two phases, with table value 10 minus
+                    // table value 11 days in the first one. The branches below compare dayrow
+                    // against this split to choose the label and the day count.
+                    int firstPhaseDays = DBStore.instance.ActivityBaseDic()[10].Value - DBStore.instance.ActivityBaseDic()[11].Value;
                     if (now.Day == endtoday.Day)
                     {
                         mLessLab.text = Game.GetLanguageByKey("TimeLimit006");
                         mLessDay.text = null;
                     }
-                    else if (dayrow == ssss)
+                    else if (dayrow == firstPhaseDays)
                     {
                         mLessLab.text = Game.GetLanguageByKey("TimeLimit005");
                         mLessDay.text = null;
                     }
-                    else if (dayrow > ssss)
+                    else if (dayrow > firstPhaseDays)
                     {
                         mLessLab.text = Game.GetLanguageByKey("TimeLimit006");
                         mLessDay.text = string.Format(Game.GetLanguageByKey("TimeLimit001"), DBStore.instance.ActivityBaseDic()[10].Value - dayrow);
@@ -293,7 +293,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
                     else
                     {
                         mLessLab.text = Game.GetLanguageByKey("TimeLimit005");
-                        mLessDay.text = string.Format(Game.GetLanguageByKey("TimeLimit001"), DBStore.instance.ActivityBaseDic()[10].Value - dayrow - ssss);
+                        mLessDay.text = string.Format(Game.GetLanguageByKey("TimeLimit001"), DBStore.instance.ActivityBaseDic()[10].Value - dayrow - firstPhaseDays);
                     }
                     break;
                 default:
@@ -333,27 +333,27 @@ public class HRSceneGiftWndComponent : MonoBehaviour
     private void VipLevelUp(int lv)
     {
         FlyLvLabel.gameObject.SetActive(true);
-        int ynsl = 4;
+        int slotsLeft = 4;
         string name = string.Format("Z {0}", info.vipLevel - 1);
         PublicFunction.GetComponentByLocalPath<UILabel>(FlyLvLabel.gameObject, "VIP1").text = name;
         name = string.Format("Z {0}", info.vipLevel);
         PublicFunction.GetComponentByLocalPath<UILabel>(FlyLvLabel.gameObject, "VIP2").text = name;
         name = string.Format("Z {0}", info.vipLevel);
         PublicFunction.GetComponentByLocalPath<UILabel>(FlyLvLabel.gameObject, "VIPNow").text = name;
-        UILabel ss = PublicFunction.GetComponentByLocalPath<UILabel>(FlyLvLabel.gameObject, "LabText");
-        ss.text = null;
+        UILabel privilegeLabel = PublicFunction.GetComponentByLocalPath<UILabel>(FlyLvLabel.gameObject, "LabText");
+        privilegeLabel.text = null;
 
-        Dictionary<int, VipCount> tsss = DBStore.instance.VipCountDic();
-        Dictionary<int, VipBase> ssss = DBStore.instance.VipBaseDic();
+        Dictionary<int, VipCount> vipCounts = DBStore.instance.VipCountDic();
+        Dictionary<int, VipBase> vipBases = DBStore.instance.VipBaseDic();
         // The loop starts at index 1, so privilege 0 is never listed. At most four privileges with
-        // a positive count and Reveal == 1 are listed; ynsl counts down from 4.
-        for (int rew = 1; rew < tsss[info.vipLevel].Privilege.Count; rew++)
+        // a positive count and Reveal == 1 are listed; slotsLeft counts down from 4.
+        for (int rew = 1; rew < vipCounts[info.vipLevel].Privilege.Count; rew++)
         {
-            if (tsss[info.vipLevel].Privilege[rew].count > 0 && ssss[tsss[info.vipLevel].Privilege[rew].id].Reveal == 1)
+            if (vipCounts[info.vipLevel].Privilege[rew].count > 0 && vipBases[vipCounts[info.vipLevel].Privilege[rew].id].Reveal == 1)
             {
-                ynsl--;
-                ss.text = ss.text + string.Format(Game.GetLanguageByKey(ssss[tsss[info.vipLevel].Privilege[rew].id].Value) + string.Empty, tsss[info.vipLevel].Privilege[rew].count);
-                if (ynsl == 0)
+                slotsLeft--;
+                privilegeLabel.text = privilegeLabel.text + string.Format(Game.GetLanguageByKey(vipBases[vipCounts[info.vipLevel].Privilege[rew].id].Value) + string.Empty, vipCounts[info.vipLevel].Privilege[rew].count);
+                if (slotsLeft == 0)
                 {
                     break;
                 }
@@ -361,7 +361,7 @@ public class HRSceneGiftWndComponent : MonoBehaviour
         }
         // The color tags in the table text are meant for light backgrounds, so they are swapped
         // for brighter ones on this panel.
-        ss.text = ss.text.Replace("[4f392c]", "[FFF6AC]").Replace("[3f8000]", "[00FF00]");
+        privilegeLabel.text = privilegeLabel.text.Replace("[4f392c]", "[FFF6AC]").Replace("[3f8000]", "[00FF00]");
 
     }
     private void VipExp(int upexe)

@@ -38,25 +38,25 @@ public class HRSceneRecyclingTipWndComponent : MonoBehaviour
         Dictionary<int, Hero> hitemDic = new Dictionary<int, Hero>();
         itemDic = DBStore.instance.ItemDic();
         hitemDic = DBStore.instance.HeroDic();
-        int ba = 0;
-        int bb = 0;
+        int colorA = 0;
+        int colorB = 0;
         if (itemDic.ContainsKey(a.tid) && itemDic[a.tid] != null)
         {
-            ba = itemDic[a.tid].ItemColor;
+            colorA = itemDic[a.tid].ItemColor;
         }
         else if (hitemDic[a.tid] != null)
         {
-            ba = hitemDic[a.tid].ItemColor;
+            colorA = hitemDic[a.tid].ItemColor;
         }
         if (itemDic.ContainsKey(b.tid) && itemDic[b.tid] != null)
         {
-            bb = itemDic[b.tid].ItemColor;
+            colorB = itemDic[b.tid].ItemColor;
         }
         else if (hitemDic[b.tid] != null)
         {
-            bb = hitemDic[b.tid].ItemColor;
+            colorB = hitemDic[b.tid].ItemColor;
         }
-        return ba.CompareTo(bb);
+        return colorA.CompareTo(colorB);
     }
     public void InitData()
     {

@@ -1489,36 +1489,36 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 		UISprite _hasNone= PublicFunction.GetComponentByLocalPath<UISprite>(item.gameObject,"HasNone");
 		UILabel _vip = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject,"VIP");
 		
-		bool sss = false;
-		GameObject ggg = null;
-		Transform hhh = _sprite.transform;
-		for(int i = 0;i<hhh.childCount;i++)
+		bool reused = false;
+		GameObject icon = null;
+		Transform iconParent = _sprite.transform;
+		for(int i = 0;i<iconParent.childCount;i++)
 		{
-			GameObject iii = hhh.GetChild(i).gameObject;
-			if (iii.name == "BtnIcon")
+			GameObject child = iconParent.GetChild(i).gameObject;
+			if (child.name == "BtnIcon")
 			{
 				// Reuses an icon child already named BtnIcon if there is one. Otherwise a new icon
 				// is made and given that name below.
-				ggg = Game.GetResourceManager().GetIconByKey(iii,tmpShopData.ShopItemID,IconType.GemIcon,
+				icon = Game.GetResourceManager().GetIconByKey(child,tmpShopData.ShopItemID,IconType.GemIcon,
 				                                             (int)EnumGemIconSize.EGIS_40,IconSize.Fine);
-				sss = true;
+				reused = true;
 			}
 		}
-		if (!sss)
+		if (!reused)
 		{
-			ggg = Game.GetResourceManager().GetIconByKey(ggg,tmpShopData.ShopItemID,IconType.GemIcon,
+			icon = Game.GetResourceManager().GetIconByKey(icon,tmpShopData.ShopItemID,IconType.GemIcon,
 			                                             (int)EnumGemIconSize.EGIS_40,IconSize.Fine);
 		}
-		ggg.transform.parent = _sprite.transform;
-		ggg.transform.localPosition = Vector3.zero;
-		ggg.transform.localScale = Vector3.one;
-		ggg.name = "BtnIcon";
-		ggg.transform.localScale = new Vector3(0.8f,0.8f,1);
+		icon.transform.parent = _sprite.transform;
+		icon.transform.localPosition = Vector3.zero;
+		icon.transform.localScale = Vector3.one;
+		icon.name = "BtnIcon";
+		icon.transform.localScale = new Vector3(0.8f,0.8f,1);
 		
 		//处理情景为没有icon
-		ggg.GetComponent<BoxCollider>().enabled = false;
+		icon.GetComponent<BoxCollider>().enabled = false;
 		_sprite.enabled = false;
-		UIEventListener listenerss= UIEventListener.Get(ggg);
+		UIEventListener listenerss= UIEventListener.Get(icon);
 		listenerss.onClick=DealClickUIButton;
 		
 		//通过key值读取icon 名称
@@ -1864,29 +1864,29 @@ public class HRSceneShopLegionWndComponent : MonoBehaviour {
 			}
 			
 			//显示的物品现在的物品的图片
-			bool sss = false;
-			GameObject ggg = null;
-			Transform hhh = mBuyPic1.transform;
-			for(int i = 0;i<hhh.childCount;i++)
+			bool reused = false;
+			GameObject icon = null;
+			Transform iconParent = mBuyPic1.transform;
+			for(int i = 0;i<iconParent.childCount;i++)
 			{
-				GameObject iii = hhh.GetChild(i).gameObject;
-				if (iii.name == "BtnIcon")
+				GameObject child = iconParent.GetChild(i).gameObject;
+				if (child.name == "BtnIcon")
 				{
-					ggg = Game.GetResourceManager().GetIconByKey(iii,itd.ShopItemID,IconType.GemIcon,
+					icon = Game.GetResourceManager().GetIconByKey(child,itd.ShopItemID,IconType.GemIcon,
 					                                             (int)EnumGemIconSize.EGIS_94,IconSize.Fine);
-					sss = true;
+					reused = true;
 				}
 			}
-			if (!sss)
+			if (!reused)
 			{
-				ggg = Game.GetResourceManager().GetIconByKey(ggg,itd.ShopItemID,IconType.GemIcon,
+				icon = Game.GetResourceManager().GetIconByKey(icon,itd.ShopItemID,IconType.GemIcon,
 				                                             (int)EnumGemIconSize.EGIS_94,IconSize.Fine);
 			}
-			ggg.transform.parent = mBuyPic1.transform;
-			ggg.transform.localPosition = new Vector3(0,5,0);
-			ggg.transform.localScale = Vector3.one;
-			ggg.name = "BtnIcon";
-			ggg.transform.localScale = new Vector3(0.999f,0.999f,1);
+			icon.transform.parent = mBuyPic1.transform;
+			icon.transform.localPosition = new Vector3(0,5,0);
+			icon.transform.localScale = Vector3.one;
+			icon.name = "BtnIcon";
+			icon.transform.localScale = new Vector3(0.999f,0.999f,1);
 			
 			//处理情景为没有icon
 			mBuyPic1.enabled = false;

@@ -406,19 +406,19 @@ public class HRSceneTipWndComponent : MonoBehaviour
 			itemBool.Add(false);
 		}
 
-		Transform aa=itemChildPuls.transform.parent;
-		for(int i =0 ;i<aa.childCount;i++)
+		Transform rowParent=itemChildPuls.transform.parent;
+		for(int i =0 ;i<rowParent.childCount;i++)
 		{	
 			
 			
-			GameObject bb=aa.GetChild(i).gameObject;
+			GameObject cell=rowParent.GetChild(i).gameObject;
 			for(int j= 0 ; j<EachTypeNum;j++)
 			{
-				if(bb.name=="Item"+j)
+				if(cell.name=="Item"+j)
 				{
 					itemBool[j]=true;
 
-					itemList.Add(bb);
+					itemList.Add(cell);
 					
 				}
 			}
@@ -429,20 +429,20 @@ public class HRSceneTipWndComponent : MonoBehaviour
 			if(!itemBool[i])
 			{
 				
-				GameObject ds= Instantiate(itemChildPuls) as GameObject;
-				ds.transform.parent=itemChildPuls.transform.parent;
+				GameObject clone= Instantiate(itemChildPuls) as GameObject;
+				clone.transform.parent=itemChildPuls.transform.parent;
 				// Clone i sits (i + 1) spacings to the right of the template, which leaves slot 0
 				// for the template itself.
-				ds.transform.localPosition=new Vector3(itemChildPuls.transform.localPosition.x+((i+1)*EachTypeSpacing),itemChildPuls.transform.localPosition.y,itemChildPuls.transform.localPosition.z);
-				ds.transform.localScale=Vector3.one;
-				ds.name="Item"+i;
+				clone.transform.localPosition=new Vector3(itemChildPuls.transform.localPosition.x+((i+1)*EachTypeSpacing),itemChildPuls.transform.localPosition.y,itemChildPuls.transform.localPosition.z);
+				clone.transform.localScale=Vector3.one;
+				clone.name="Item"+i;
 				itemBool[i]=true;
-				itemList.Add(ds);
+				itemList.Add(clone);
 				
 				
 				// These clones are created after InitData wired the click listeners, so their
 				// colliders need wiring here.
-				BoxCollider[] boxCollider = ds.gameObject.GetComponentsInChildren<BoxCollider>();
+				BoxCollider[] boxCollider = clone.gameObject.GetComponentsInChildren<BoxCollider>();
 				foreach(BoxCollider box in boxCollider)
 				{	
 					UIEventListener uie=UIEventListener.Get(box.gameObject);
@@ -481,7 +481,7 @@ public class HRSceneTipWndComponent : MonoBehaviour
 		UILabel Num = PublicFunction.GetComponentByLocalPath<UILabel>(item.gameObject,"Num");
 		Num.text=p.count.ToString();
 
-		int qwe=p.tid;
+		int tid=p.tid;
 		
 		VIPProxy vu= Facade.Instance.RetrieveProxy( VIPProxy.NAME ) as VIPProxy;
 		
@@ -490,24 +490,24 @@ public class HRSceneTipWndComponent : MonoBehaviour
 		// For id 10001 every entry shows the icon of item 40000085, whatever its tid.
 		if(mMainShowId==10001)
 		{
-			qwe=40000085;
+			tid=40000085;
 			
 		}
 		else if(mMainShowId==10002)
 		{
-			qwe=p.tid;
+			tid=p.tid;
 		}
 		else if(mMainShowId==10003)
 		{
-			qwe=p.tid;
+			tid=p.tid;
 		}
 		else if(mMainShowId==10004)
 		{
-			qwe=p.tid;
+			tid=p.tid;
 		}
 		else if(mMainShowId==10005)
 		{
-			qwe=p.tid;
+			tid=p.tid;
 		}
 
 		GameObject EquipObj = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject,"Icon").gameObject;
@@ -518,14 +518,14 @@ public class HRSceneTipWndComponent : MonoBehaviour
 			GameObject EquipIcon=EquipObj.transform.GetChild(i).gameObject;
 			if(EquipIcon.name=="BtnIcon")
 			{
-				itemImage = Game.GetResourceManager().GetIconByKey(EquipIcon,qwe,IconType.ItemIcon,8,IconSize.Thick);
+				itemImage = Game.GetResourceManager().GetIconByKey(EquipIcon,tid,IconType.ItemIcon,8,IconSize.Thick);
 				onClick=true;
 			}
 		}
 
 		if(!onClick)
 		{
-			itemImage = Game.GetResourceManager().GetIconByKey(itemImage,qwe,IconType.ItemIcon,8,IconSize.Thick);
+			itemImage = Game.GetResourceManager().GetIconByKey(itemImage,tid,IconType.ItemIcon,8,IconSize.Thick);
 		}
 		
 		

@@ -262,7 +262,7 @@ public class HRSceneVIPWndComponent : MonoBehaviour
     {
         List<bool> IsExistence = new List<bool>();
         GameObject itema = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Item").gameObject;
-        List<GameObject> ddd = new List<GameObject>();
+        List<GameObject> rowItems = new List<GameObject>();
 
         // Only EachTypeNum - 1 extra slots are tracked, because the "Item" template itself holds
         // the first package of the row.
@@ -279,7 +279,7 @@ public class HRSceneVIPWndComponent : MonoBehaviour
                 if (mNowObj.name == "Item" + j)
                 {
                     IsExistence[j] = true;
-                    ddd.Add(mNowObj);
+                    rowItems.Add(mNowObj);
                 }
             }
         }
@@ -298,7 +298,7 @@ public class HRSceneVIPWndComponent : MonoBehaviour
                 clone.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
                 clone.name = "Item" + k;
                 IsExistence[k] = true;
-                ddd.Add(clone);
+                rowItems.Add(clone);
 
                 // The clone is not covered by the wiring done in Start, so its colliders get the
                 // click handler here.
@@ -319,19 +319,19 @@ public class HRSceneVIPWndComponent : MonoBehaviour
         InitItemData(itema, index);
 
         //其余内容
-        for (int k = 0; k < ddd.Count; k++)
+        for (int k = 0; k < rowItems.Count; k++)
         {
             // Slots beyond the last package are hidden, which is why the final row can be partly
             // empty.
             if (index + k + 1 >= num1)
             {
-                ddd[k].SetActive(false);
+                rowItems[k].SetActive(false);
             }
             else
             {
-                ddd[k].SetActive(true);
+                rowItems[k].SetActive(true);
 
-                InitItemData(ddd[k], index + k + 1);
+                InitItemData(rowItems[k], index + k + 1);
             }
         }
     }
@@ -1142,18 +1142,18 @@ public class HRSceneVIPWndComponent : MonoBehaviour
         List<Shopitem> mShop = new List<Shopitem>();
         mShop.Clear();
 
-        List<VipGift> ddd = new List<VipGift>();
+        List<VipGift> vipGifts = new List<VipGift>();
         foreach (VipGift mD in DBStore.instance.VipGiftDic().Values)
         {
-            ddd.Add(mD);
+            vipGifts.Add(mD);
         }
 
         // Collects the shop items from shop 1 that are linked to a VIP gift.
-        for (int i = 0; i < ddd.Count; i++)
+        for (int i = 0; i < vipGifts.Count; i++)
         {
             foreach (Shopitem mD in mDIC.Values)
             {
-                if (mD.ShopID == 1 && ddd[i].ShopID == mD.ID)
+                if (mD.ShopID == 1 && vipGifts[i].ShopID == mD.ID)
                 {
                     mShop.Add(mD);
                     break;
