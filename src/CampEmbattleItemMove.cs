@@ -153,16 +153,16 @@ public class CampEmbattleItemMove : MonoBehaviour
 
         // add script
         go.AddComponent<CampEmbattleItemMove>();
-		CampEmbattleItemMove tdur = go.GetComponent<CampEmbattleItemMove>();
-		tdur.tid = GetComponent<CampEmbattleItemMove>().tid;
-		tdur.uid = GetComponent<CampEmbattleItemMove>().uid;
-		tdur.pos = GetComponent<CampEmbattleItemMove>().pos;
-        tdur.tfw = GetComponent<CampEmbattleItemMove>().tfw;
+		CampEmbattleItemMove copy = go.GetComponent<CampEmbattleItemMove>();
+		copy.tid = GetComponent<CampEmbattleItemMove>().tid;
+		copy.uid = GetComponent<CampEmbattleItemMove>().uid;
+		copy.pos = GetComponent<CampEmbattleItemMove>().pos;
+        copy.tfw = GetComponent<CampEmbattleItemMove>().tfw;
         // Start is called by hand because the fresh component's Start has not run yet, and
         // OnDragDropStart needs mTrans and the button or colliders it caches.
-        tdur.Start();
+        copy.Start();
         
-        tdur.OnDragDropStart();
+        copy.OnDragDropStart();
         tfw.MSGSelectItem(uid);
     }
 

@@ -118,10 +118,10 @@ public class ChangeIconWndComponent : MonoBehaviour
 
     int SortHero(ulong a, ulong b)
     {
-        Hero ht = DBStore.instance.getHero((int)a);
-        Hero kg = DBStore.instance.getHero((int)b);
+        Hero heroA = DBStore.instance.getHero((int)a);
+        Hero heroB = DBStore.instance.getHero((int)b);
 
-        return kg.StartStar - ht.StartStar;
+        return heroB.StartStar - heroA.StartStar;
     }
 
     int SortVip(RoleAvatar a, RoleAvatar b)

@@ -84,31 +84,31 @@ public class HRSceneBlackListWndComponent : MonoBehaviour
         lv.text = string.Format(Game.GetLanguageByKey("EquipUI000053"),user.level);
     }
 
-    GameObject SetPic(GameObject objs, uint id, int ph)
+    GameObject SetPic(GameObject parent, uint id, int depth)
     {
-        bool poit = false;
-        GameObject go = null;
-        Transform tran = objs.transform;
+        bool reused = false;
+        GameObject icon = null;
+        Transform tran = parent.transform;
         for (int i = 0; i < tran.childCount; i++)
         {
-            GameObject ob = tran.GetChild(i).gameObject;
+            GameObject child = tran.GetChild(i).gameObject;
 
-            if (ob.name == "BtnIcon")
+            if (child.name == "BtnIcon")
             {
-                go = Game.GetResourceManager().GetIconByKey(ob, (int)id, IconType.HeroIcon, ph, IconSize.Thick);
-                poit = true;
+                icon = Game.GetResourceManager().GetIconByKey(child, (int)id, IconType.HeroIcon, depth, IconSize.Thick);
+                reused = true;
             }
         }
-        if (!poit)
+        if (!reused)
         {
-            go = Game.GetResourceManager().GetIconByKey(go, (int)id, IconType.HeroIcon, ph, IconSize.Thick);
+            icon = Game.GetResourceManager().GetIconByKey(icon, (int)id, IconType.HeroIcon, depth, IconSize.Thick);
         }
-        go.transform.parent = objs.transform;
-        go.transform.localPosition = new Vector3(0, 0, 0);
-        go.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-        go.name = "BtnIcon";
-        go.GetComponent<BoxCollider>().enabled = false;
-        return go;
+        icon.transform.parent = parent.transform;
+        icon.transform.localPosition = new Vector3(0, 0, 0);
+        icon.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+        icon.name = "BtnIcon";
+        icon.GetComponent<BoxCollider>().enabled = false;
+        return icon;
     }
 
     void DealClickUIButton(GameObject clickBtn)

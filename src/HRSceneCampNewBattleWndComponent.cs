@@ -441,15 +441,15 @@ public class HRSceneCampNewBattleWndComponent : MonoBehaviour
             InvokeRepeating("oneTenRun", 0, 3);
             InvokeRepeating("oneOneRun", 0, 1);
         }
-        int anum = 0;
+        int pointCount = 0;
         if (mPlayerCampNewBattleProxy.mNGAckCampNewBattleInitData.friendcamp != 0)
         {
             // Allied points count, plus one, only when there is an ally. The total is shown
             // against 25.
-            anum += mFriendPointDic.Count + 1;
+            pointCount += mFriendPointDic.Count + 1;
         }
-        anum += mSelfPointDic.Count;
-        mLabelNum.text = string.Format("[b]{0}/25", anum);
+        pointCount += mSelfPointDic.Count;
+        mLabelNum.text = string.Format("[b]{0}/25", pointCount);
         InitMapData();
         InitGroupData(true);
     }

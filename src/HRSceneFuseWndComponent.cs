@@ -794,15 +794,15 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 	List<Item> GetMapNumInBag()
 	{
 
-		List<Item> mei=new List<Item>();
+		List<Item> items=new List<Item>();
 		PlayerBagProxy _mPlayerBagProxy= Facade.Instance.RetrieveProxy (PlayerBagProxy.NAME) as PlayerBagProxy;
 		foreach (var item in _mPlayerBagProxy.packItems.Values) {
 			if(item.clientInfo.ItemType==16)
 			{
-				mei.Add(item.clientInfo);
+				items.Add(item.clientInfo);
 			}
 		}
-		return mei;
+		return items;
 	}
 
 	/// <summary>
@@ -811,7 +811,7 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 	/// </summary>
 	List<ArtifactProxy.EquipBase> GetEquipInBag(int type=0)
 	{
-		List<ArtifactProxy.EquipBase> mei=new List<ArtifactProxy.EquipBase>();
+		List<ArtifactProxy.EquipBase> equips=new List<ArtifactProxy.EquipBase>();
 		foreach (var item in mArtifactProxy.BagArtufactDic.Values) {
 			if(ItemDic()[item.ItemID].ItemColor==type)
 			{
@@ -824,12 +824,12 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 				}
 				if(sign==false)
 				{
-					mei.Add(item);
+					equips.Add(item);
 				}
 			}
 		}
-		mei.Sort(CompareListInBag);
-		return mei;
+		equips.Sort(CompareListInBag);
+		return equips;
 	}
 
 	/// <summary>
@@ -838,9 +838,9 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 	/// </summary>
 	List<ArtifactProxy.EquipBase> GetEquipInBag(List<int> uid=null)
 	{
-		List<ArtifactProxy.EquipBase> mei=new List<ArtifactProxy.EquipBase>();
+		List<ArtifactProxy.EquipBase> equips=new List<ArtifactProxy.EquipBase>();
 		if (uid == null) {
-			return mei;
+			return equips;
 		}
 		foreach (var item in mArtifactProxy.BagArtufactDic.Values) {
 			for (int i = 0; i < uid.Count; i++) {
@@ -855,13 +855,13 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 					}
 					if(sign==false)
 					{
-						mei.Add(item);
+						equips.Add(item);
 					}
 				}
 			}
 			}
-		mei.Sort(CompareListInBag);
-		return mei;
+		equips.Sort(CompareListInBag);
+		return equips;
 	}
 
 	/// <summary>

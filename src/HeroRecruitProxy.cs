@@ -404,9 +404,9 @@ public class HeroRecruitProxy : NetProxy
         // The recruit unlock level is read from recruit config 4, and int.Parse throws if the
         // value is not a number.
         RecruitBase recruitOpen = DBStore.instance.getRecruitBase(4);
-        PlayerProxy hm = this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
-        if (recruitOpen != null && hm != null)
-            return hm.level >= int.Parse(recruitOpen.Value);
+        PlayerProxy playerProxy = this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        if (recruitOpen != null && playerProxy != null)
+            return playerProxy.level >= int.Parse(recruitOpen.Value);
         else
             return false;
     }
@@ -519,10 +519,10 @@ public class HeroRecruitProxy : NetProxy
     }
     public bool IsMagicalBoxOpen()
     {
-        PlayerProxy hm = this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+        PlayerProxy playerProxy = this.Facade.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
         // The function-open level comes from entry 15; a missing entry or a missing PlayerProxy
         // throws here.
-        if(hm.level >= DBStore.instance.getFunctionOpen(15).OpenLevel)
+        if(playerProxy.level >= DBStore.instance.getFunctionOpen(15).OpenLevel)
             return true;
 		else
 			return false;
