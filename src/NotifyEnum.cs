@@ -1,7 +1,7 @@
 /// <summary>
-/// Notification ids that ErrorCodeWnd handles. The literals the other senders use fix 1114116
-/// (coin), 1114117 (text) and 1114119 (item/coin fly); the rest take the free ids of the same
-/// 0x1100xx block.
+/// Notification ids that ErrorCodeWnd handles. 1114116 (coin), 1114117 (text) and 1114119 (item/coin
+/// fly) are the ids its senders use (MagicalBoxWndComponent and PeakednessArenaProxy also hold the
+/// first two as constants of their own); the rest take the free ids of the same 0x1100xx block.
 /// </summary>
 public static class NotifyEnum
 {
