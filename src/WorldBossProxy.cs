@@ -287,6 +287,7 @@ public class WorldBossProxy :NetProxy
             {
                 NGAckFightwbossBattleCommit tNGAckFightwbossBattleCommit = new NGAckFightwbossBattleCommit();
                 CommonFunc.ReadMSGByStream(tNGAckFightwbossBattleCommit, data.buf);                
+                SendNotification(64007);
             }
             else
             {
