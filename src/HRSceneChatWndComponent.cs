@@ -730,7 +730,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
             // A team link looks like "[url=101%room%level%count%item][/url]!". After stripping the
             // markup, field 0 is the link type, 2 a TeamChallengeLevel id, 3 a number shown in the
             // text, and 4 an item id. An item id above 0 puts the item name in front of the level
-            // name. The int.Parse calls throw if these fields are not numeric.
+            // name. A link whose fields 2 to 4 are not numbers is shown as it came.
             string goalString = text.Replace("[url=", string.Empty).Replace("][/url]!", string.Empty);
             string[] totalString = goalString.Split('%');
 
@@ -740,19 +740,20 @@ public class HRSceneChatWndComponent : MonoBehaviour
                 {
                     if (totalString.Length >= 5)
                     {
-                        if (DBStore.instance.TeamChallengeLevelDic().ContainsKey(int.Parse(totalString[2])))
+                        int levelId, count, itemId;
+                        if (int.TryParse(totalString[2], out levelId) && int.TryParse(totalString[3], out count) && int.TryParse(totalString[4], out itemId) && DBStore.instance.TeamChallengeLevelDic().ContainsKey(levelId))
                         {
-                            TeamChallengeLevel pq = DBStore.instance.TeamChallengeLevelDic()[int.Parse(totalString[2])];
+                            TeamChallengeLevel pq = DBStore.instance.TeamChallengeLevelDic()[levelId];
                             string str;
-                            if (int.Parse(totalString[4]) > 0)
+                            if (itemId > 0)
                             {
-                                str = string.Format("[b]【{0}】{1}", Game.GetLanguageByKey(DBStore.instance.getItem(int.Parse(totalString[4])).ItemName), Game.GetLanguageByKey(pq.Name));
+                                str = string.Format("[b]【{0}】{1}", Game.GetLanguageByKey(DBStore.instance.getItem(itemId).ItemName), Game.GetLanguageByKey(pq.Name));
                             }
                             else
                             {
                                 str = Game.GetLanguageByKey(pq.Name);
                             }
-                            text = string.Format(Game.GetLanguageByKey("TeamChallenge00001"), goalString, str, int.Parse(totalString[3]));
+                            text = string.Format(Game.GetLanguageByKey("TeamChallenge00001"), goalString, str, count);
                         }
                         else
                         {
@@ -1293,20 +1294,21 @@ public class HRSceneChatWndComponent : MonoBehaviour
                 {
                     if (totalString.Length >= 5)
                     {
-                        if (DBStore.instance.TeamChallengeLevelDic().ContainsKey(int.Parse(totalString[2])))
+                        int levelId, count, itemId;
+                        if (int.TryParse(totalString[2], out levelId) && int.TryParse(totalString[3], out count) && int.TryParse(totalString[4], out itemId) && DBStore.instance.TeamChallengeLevelDic().ContainsKey(levelId))
                         {
-                            TeamChallengeLevel pq = DBStore.instance.TeamChallengeLevelDic()[int.Parse(totalString[2])];
+                            TeamChallengeLevel pq = DBStore.instance.TeamChallengeLevelDic()[levelId];
                             string str;
-                            if (int.Parse(totalString[4]) > 0)
+                            if (itemId > 0)
                             {
-                                str = string.Format("[b]【{0}】{1}", Game.GetLanguageByKey(DBStore.instance.getItem(int.Parse(totalString[4])).ItemName), Game.GetLanguageByKey(pq.Name));
+                                str = string.Format("[b]【{0}】{1}", Game.GetLanguageByKey(DBStore.instance.getItem(itemId).ItemName), Game.GetLanguageByKey(pq.Name));
                             }
                             else
                             {
                                 str = Game.GetLanguageByKey(pq.Name);
                             }
 
-                            data.data.text = string.Format(Game.GetLanguageByKey("TeamChallenge00001"), goalString, str, int.Parse(totalString[3]));
+                            data.data.text = string.Format(Game.GetLanguageByKey("TeamChallenge00001"), goalString, str, count);
                         }
                         else
                         {
@@ -1340,6 +1342,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
         if (voiceIndex > -1)
         {
             string[] tostring = data.data.text.Split('%');
+            long voiceId;
             if (tostring.Length == 4 || tostring.Length == 5)
             {
                 UISprite QueuesTopHornBg = gameObject.GetComponentByLocalPath<UISprite>("PanelShow/Horn");
@@ -1366,21 +1369,21 @@ public class HRSceneChatWndComponent : MonoBehaviour
                 }
             }
             // Field 1 is the duration in seconds and field 3 the voice id. The red dot marks voice
-            // from others whose id has not been requested yet.
+            // from others whose id has not been requested yet (an id that is not a number never is).
             if (tostring.Length == 4)
             {
                 //有语音
                 text.text = "[b]          " + tostring[1] + "s       ";
                 Voice.gameObject.SetActive(true);
                 //添加未播放的字段,检测用
-                if (!proxy.mHaveRequestList.ContainsKey(long.Parse(tostring[3])) && !data.bol)
+                if ((!long.TryParse(tostring[3], out voiceId) || !proxy.mHaveRequestList.ContainsKey(voiceId)) && !data.bol)
                 {
                     red.gameObject.SetActive(true);
                 }
             }
             else if (tostring.Length == 5)
             {
-                if (!proxy.mHaveRequestList.ContainsKey(long.Parse(tostring[3])) && !data.bol)
+                if ((!long.TryParse(tostring[3], out voiceId) || !proxy.mHaveRequestList.ContainsKey(voiceId)) && !data.bol)
                 {
                     red.gameObject.SetActive(true);
                 }
@@ -2337,8 +2340,9 @@ public class HRSceneChatWndComponent : MonoBehaviour
 
             if (label != null)
             {
-                // The URL under the tap point. "101%room%level" joins that team room. A single
-                // number opens the tip with that id, and 0 is used if it does not parse.
+                // The URL under the tap point. "101%room%level" joins that team room (none when the
+                // room is not a number). A single number opens the tip with that id, and 0 is used
+                // if it does not parse.
                 string goalString = label.GetUrlAtPosition(UICamera.lastHit.point);
                 if (!string.IsNullOrEmpty(goalString))
                 {
@@ -2351,7 +2355,11 @@ public class HRSceneChatWndComponent : MonoBehaviour
                             if (totalString.Length >= 3)
                             {
                                 Debug.Log("这是一条团队副本超级链接id1 = " + totalString[0] + "// 房间id = " + totalString[1] + "// 副本id = " + totalString[2]);
-                                GotoTeamScene(int.Parse(totalString[1]));
+                                int roomId;
+                                if (int.TryParse(totalString[1], out roomId))
+                                {
+                                    GotoTeamScene(roomId);
+                                }
                             }
                             else
                             {

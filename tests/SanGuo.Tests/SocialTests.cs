@@ -344,4 +344,40 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
+
+    /// <summary>
+    /// Job 60 with Data/Social/seed-chat.json: world chat lines shaped like a team link or a voice
+    /// line whose number fields hold words.
+    /// </summary>
+    public class ChatOddLinesTests : StandInSession
+    {
+        private const string Chat = MainCity + "ChatWndComponent/";
+
+        public ChatOddLinesTests() : base("Social/seed-chat.json")
+        {
+            EnterGame("tester01");
+        }
+
+        [Fact]
+        public void ATeamLinkWithWordsForItsNumbersShowsAsItCame()
+        {
+            Assert.Contains("Sun Quan：[url=101%room%boss%two%none][/url]!", Label(Chat + "PanelBg/ShowText/Label"));
+            Click(MainCity + "testDataBtn");
+            Assert.Equal("[b][BB8D5C][url=101%room%boss%two%none][/url]!", Label(Chat + "PanelShow/Items/1/Buy/Text"));
+            Assert.Equal("[b][BB8D5C]Recruiting for the guild, all welcome!", Label(Chat + "PanelShow/Items/2/Buy/Text"));
+            Click(Chat + "PanelShow/Items/1/Buy/Text");
+            Wait(1);
+            Assert.DoesNotContain("<- ReqRoomJoin", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
+        public void AVoiceLineWithAWordForItsIdShowsItsLengthAndRedDot()
+        {
+            Click(MainCity + "testDataBtn");
+            Assert.Equal("[b]          5s       ", Label(Chat + "PanelShow/Items/0/Buy/Text"));
+            Find(Chat + "PanelShow/Items/0/Buy/Red");
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
 }
