@@ -26,6 +26,8 @@ public class PlayerBreakoutWnd : BaseWnd
         CommonDefine.CHAT_SHOW_INFO_GET_NTF,
         CommonDefine.CHAT_SHOW_FIGHT_GET_NTF,
         CommonDefine.CHAT_SHOW_ROLE_INFO_ACK,
+        CommonDefine.CHAT_INMAP_JUNXUN_SUCCESS_NTF,
+        CommonDefine.CHAT_CHANGE_INIT_NTF,
 
         NotifyDefineEx.BREAKOUT_NPC_ALPHA_NTF,
         NotifyDefineEx.BREAKOUT_NPC_INIT_NTF,
