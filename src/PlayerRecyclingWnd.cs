@@ -12,6 +12,8 @@ public class PlayerRecyclingWnd : BaseWnd
         (int)ServiceEvent.NG_REQ_SELLITEM_SUCCESS, (int)ServiceEvent.NG_REQ_SELLHERO_SUCCESS,
         (int)UiNotificationDefine.HR_Notification_AckEquipRecycle, (int)MsgID.MSG_NOTIFY_UPDATE_ROLEINFO,
         (int)EC2GProtocalID.E_BAG_LIST,
+        (int)UiNotificationDefine.HR_WndSignalSonWndComponent_ReturnToFatherWnd, (int)UiNotificationDefine.HR_WndSignalSonWndComponent_ReturnToFatherWnd1,
+        (int)UiNotificationDefine.Notification_RefreshMoneyAni, (int)UiNotificationDefine.Notification_HR_Ani_QuickTip_Open,
     };
 
     public override IList<int> ListNotificationInterests()
