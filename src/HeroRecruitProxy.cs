@@ -244,7 +244,8 @@ public class HeroRecruitProxy : NetProxy
                 // Expands the sorted award table into one entry per rank from 1 to the highest
                 // listed rank, so rankAward[rank - 1] is the award for that rank. Example: awards
                 // listed for ranks 1, 3 and 10 give ten entries, where ranks 2 and 4 to 9 reuse
-                // the award of the nearest listed rank above them.
+                // the award of the nearest listed rank above them; ranks before the first listed
+                // one get no award.
                 for (int i = 0; i < info.rankaward[info.rankaward.Count - 1].rank; i++)
                 {
                     // listedIndex only advances while another listed award exists, so once the
@@ -259,11 +260,13 @@ public class HeroRecruitProxy : NetProxy
                     }
                     else
                     {
-                        // The new object is replaced straight away; award then refers to the earlier
-                        // listed award itself, so setting its rank also changes that entry in
-                        // info.rankaward and the entry already added to rankAward.
+                        // A new entry for this rank sharing the earlier listed award's items, so the
+                        // listed entries keep their own ranks.
                         TLegendRankAward award = new TLegendRankAward();
-                        award = info.rankaward[listedIndex - 1];
+                        if (listedIndex > 0)
+                        {
+                            award.award = info.rankaward[listedIndex - 1].award;
+                        }
                         award.rank = (uint)(i + 1);
                         rankAward.Add(award);
                     }

@@ -442,4 +442,28 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
     }
+
+    /// <summary>Job 19's legend recruit with rank awards listed for ranks 2 and 4 only (Data/Hero/seed-legend-ranks.json).</summary>
+    public class LegendRankAwardTests : StandInSession
+    {
+        public LegendRankAwardTests() : base("Hero/seed-legend-ranks.json")
+        {
+            EnterGame("tester01");
+        }
+
+        [Fact]
+        public void TheRankAwardsFillEveryRankUpToTheLastListedOne()
+        {
+            const string Wrap = Anchor + "HeroRecruitWnd/HeroRecruitWnd(Clone)_SanguoWnd/limitRecruitWnd/Wrap/";
+            Click(MainCity + "starPavilionBtn");
+            Wait(3);
+            Assert.Equal("Sanguo_UI_Bleitai_nb1", Find(Wrap + "0/Item/levelTop").GetComponent<UISprite>().spriteName);
+            Assert.Equal(0, Find(Wrap + "0/Item/awardGrid").transform.childCount);
+            Assert.Equal("Sanguo_UI_Bleitai_nb2", Find(Wrap + "0/Item0/levelTop").GetComponent<UISprite>().spriteName);
+            Assert.Equal("Sanguo_UI_Bleitai_nb3", Find(Wrap + "0/Item1/levelTop").GetComponent<UISprite>().spriteName);
+            Assert.Equal("[b]10", Label(Wrap + "0/Item1/awardGrid/Icon(Clone)/BtnIcon/quantity"));
+            Assert.Equal("[b]4", Label(Wrap + "0/Item2/Level"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
 }
