@@ -282,8 +282,8 @@ public class HeroSkill : HeroSkillDasis
     {
        
         this.ISOpen = OpenSkill(grade);
-        // Throws if gift or giftCost is null, because UpgradeSkill dereferences both.
-        this.ISUpgrade = UpgradeSkill(heroLv, awakeLv);
+        // A skill whose cost row is missing (e.g. past the cost table) cannot upgrade.
+        this.ISUpgrade = giftCost != null && UpgradeSkill(heroLv, awakeLv);
     }
     #endregion
 }
