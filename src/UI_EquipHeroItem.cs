@@ -35,7 +35,7 @@ public class UI_EquipHeroItem : MonoBehaviour {
         // apart only by the tint below.
         if (data.star == 2)
         {
-            iconFrame.spriteName = "SG_UI_BGeneral_EquipBar)BAI";
+            iconFrame.spriteName = "SG_UI_BGeneral_EquipBar_BAI";
         }
         else
         {
