@@ -1238,6 +1238,9 @@ public class UI_CurrentHeroInfo : MonoBehaviour
 
             gameObj.transform.parent = moderPlace;
             
+            // The mount shown is the player's current one; its skin row gives the offset below.
+            MountProxy mountProxy = Facade.Instance.RetrieveProxy(MountProxy.NAME) as MountProxy;
+            mountTid = mountProxy.GetCurMountID();
             Skin skin=DBStore.instance.getSkin(mountTid);
             moderPlace.gameObject.layer = 9;
             // The hero is moved from moderPlace under the mount's attach point and zeroed there,
