@@ -58,21 +58,23 @@ public class ArenaZoneMore : MonoBehaviour
 		int attackForce = 0;
 
 		Arena arena = DBStore.instance.getArena((int)m_currClickZoneId);
+		List<IDCount> rewardItem = new List<IDCount>();
 		if (arena != null && arena.RankRewardID != -1)
 		{
-			// Rows get their data only when a reward tier exists for their rank. If the arena has
-			// no reward table (-1) or no tier matches, the row is left with its previous content.
+			// The rank's reward tier fills the reward slots; with no reward table (-1) or no tier
+			// for the rank, the row is still filled, with no rewards.
 			ArenaReward temp = getArenaReward(arena.RankRewardID, index + 1);
 			if (temp != null) {
-			rank.Init(info, this, isMe, (uint)(index + 1), temp.RewardItem);
+			rewardItem = temp.RewardItem;
 			}
 		}
+		rank.Init(info, this, isMe, (uint)(index + 1), rewardItem);
 	}
 
 	/// <summary>
 	/// Returns the id of the last tier whose starting rank is at or below this rank, and the last
 	/// tier when the rank is past every start. For example, with starts {1,4,11} and rank 7, the
-	/// second tier is chosen. A rank below the first start gives index -1.
+	/// second tier is chosen. A rank below the first start, or no tier at all, gives id -1 (no tier).
 	/// </summary>
 	private int getArenaRewardId(int rank, List<int> ranks, List<int> ids) {
 		int temp = ranks.Count - 1;
@@ -82,7 +84,7 @@ public class ArenaZoneMore : MonoBehaviour
 			temp = i - 1;
 			break;
 		}
-		return ids[temp];
+		return temp < 0 ? -1 : ids[temp];
 	}
 
 	private ArenaReward getArenaReward(int rewardId, int rank) {

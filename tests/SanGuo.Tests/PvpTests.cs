@@ -91,6 +91,25 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
 
+        [Fact]
+        public void AZoneRanksItsRowsWhereNoRewardTierCoversThem()
+        {
+            OpenArena();
+            // Zone 2 has no reward table; zone 1's one tier starts at rank 2, so rank 1 has none.
+            SanGuo.DB.DBStore.instance.getArena(2).RankRewardID = -1;
+            SanGuo.DB.DBStore.instance.getArenaReward(1).Rank = 2;
+            const string Ranks = Arena + "m_arenaZone/m_arenaZoneMore/m_rankWrapContent/";
+            Click(Arena + "m_tabZoneBg");
+            Click(Arena + "m_arenaZone/m_zones1");
+            Wait(2);
+            Assert.Equal("[b]Cao Cao", Label(Ranks + "0/Child0/m_name"));
+            Assert.Equal("[b]Liu Bei", Label(Ranks + "2/Child0/m_name"));
+            Click(Arena + "m_arenaZone/m_zones0");
+            Wait(2);
+            Assert.Equal("[b]3000", Label(Ranks + "1/Child0/m_goldValue"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
         private const string Top = Anchor + "TopArenaMainWnd/TopArenaMainWnd(Clone)_SanguoWnd/";
 
         /// <summary>The login notice closed, the city's top arena building tapped.</summary>
