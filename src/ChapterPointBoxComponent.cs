@@ -25,14 +25,21 @@ public class ChapterPointBoxComponent : MonoBehaviour
     {
     }
     /// <summary>
-    /// Always opens the popup through ShowReward with the prize-box fields, even when this
-    /// component was last set up by ShowSceneBox.
+    /// Opens the popup with the stage chest's rewards when this component was last set up by
+    /// ShowSceneBox, else with the prize box's.
     /// </summary>
     public void OnClickOpenBoxBtn(GameObject obj)
     {
         Game.GetAudioManager().PlayUIAudio(1001);
         mBoxRewardWnd.SetActive(true);
-        mBoxRewardWnd.GetComponent<ChapterPointBoxWndComponent>().ShowReward(mPrizeBoxIndex, mBoxInfo);
+        if (isSceneBox)
+        {
+            mBoxRewardWnd.GetComponent<ChapterPointBoxWndComponent>().ShowSceneReward(mScene, mReward, this);
+        }
+        else
+        {
+            mBoxRewardWnd.GetComponent<ChapterPointBoxWndComponent>().ShowReward(mPrizeBoxIndex, mBoxInfo);
+        }
 
     }
 
