@@ -24,8 +24,8 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 	/// </summary>
 	private int hight=155;
 	/// <summary>
-	/// Number of fuse slots shown. Start overwrites it from role base 226, and Do1 caps it at 16
-	/// because only BtnGift0..15 and Lock0..15 are looked up.
+	/// Number of fuse slots shown. Start overwrites it from role base 226, and Start and Do1 cap it
+	/// at 16 because only BtnGift0..15 and Lock0..15 are looked up.
 	/// </summary>
 	public int allnum=10;
 
@@ -195,8 +195,9 @@ public class HRSceneFuseWndComponent : MonoBehaviour
 	void Start ()
 	{
 		mPlayerTipWnd = PublicFunction.GetComponentByLocalPath<Transform>(gameObject, string.Format("PlayerTipWnd"));
-		// Throws if role base 226 is missing or not an integer.
-		allnum = int.Parse(((DBStore)DBStore.instance).getRoleBase(226).Value);
+		// Throws if role base 226 is missing or not an integer. Capped at 16 here, as in Do1, since
+		// the first tab's lists use it before Do1 runs.
+		allnum = Math.Min(int.Parse(((DBStore)DBStore.instance).getRoleBase(226).Value), 16);
 		// The layout is deferred to Update, so it runs after the first ChooseCase has shown the
 		// tab.
 		Dobol = true;

@@ -368,6 +368,18 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
     
+        /// <summary>Job 26: more fuse slots configured than the window holds (16) still open the fuse tab.</summary>
+        [Fact]
+        public void FuseTabOpensWithMoreSlotsConfiguredThanItHolds()
+        {
+            SanGuo.DB.DBStore.instance.getRoleBase(226).Value = "20";
+            OpenArtifacts();
+            Click(HeroArtifacts + "mergeEqupBtn");
+            Wait(1f);
+            Assert.Equal("[9100ff]赤兔甲[-]", Label(Fuse + "wrap1/0/Item/Buy1/Name"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
         const string Fuse = Anchor + "PlayerFuseWnd/PlayerFuseWnd(Clone)_SanguoWnd/";
 
         /// <summary>The artifact tab's fuse button, then the fuse window's tab of the given number.</summary>
