@@ -104,9 +104,8 @@ public class MountProxy : NetProxy
 				{
 					return;
 				}
-				// This runs once per required item, so operationSum can rise by more than one for
-				// a single star upgrade.
-				if(mMountBaseInfo.DWStar < DBStore.instance.MountsStarDic().Count)
+				// Counted once, after the last required item is found in the bag.
+				if(i == _mountStar.RequiredItem.Count - 1 && mMountBaseInfo.DWStar < DBStore.instance.MountsStarDic().Count)
 				{
 					operationSum ++;
 					mMountBaseInfo.UpgradeStar = true;

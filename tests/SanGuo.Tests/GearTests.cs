@@ -564,6 +564,18 @@ namespace SanGuo.Tests
             Assert.DoesNotContain("[Exception]", Log);
         }
 
+        /// <summary>Job 28: a star that takes two items, both in the bag, is one upgrade on offer, as with one item.</summary>
+        [Fact]
+        public void MountStarTakingTwoHeldItemsCountsOneUpgrade()
+        {
+            OpenMount();
+            MountProxy proxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(MountProxy.NAME) as MountProxy;
+            int withOneItem = proxy.MountOperation;
+            SanGuo.DB.DBStore.instance.getMountsStar(1).RequiredItem.Add(new SanGuo.DB.IDCount { id = 20002, count = 1 });
+            proxy.SetMountOperation();
+            Assert.Equal(withOneItem, proxy.MountOperation);
+        }
+
         /// <summary>Job 28: a slot's equipment not in the bag is combined from its pieces in the compound window, and can then be worn.</summary>
         [Fact]
         public void MountEquipmentIsCombinedFromItsPieces()
