@@ -402,7 +402,6 @@ public class PackageWndComponent : MonoBehaviour {
         AddPanelBoxPosEffectBol = false;
         BlackBand.gameObject.SetActive(true);
         tm = 0;
-        LKlastSelectedItemID = 0;
 
         Game.GetAudioManager().PlayUIAudio(1001);
         setUISpriteColor();
@@ -414,7 +413,8 @@ public class PackageWndComponent : MonoBehaviour {
         
         if (senBtn != null)
         {
-            // Clicking the active tab again keeps its sprite and stops before the list is rebuilt.
+            // Clicking the active tab again keeps its sprite and stops before the list is rebuilt,
+            // so the selection stays as shown.
             if (senBtn == lastClickBtn)
             {
                 return;
@@ -429,6 +429,7 @@ public class PackageWndComponent : MonoBehaviour {
             lastClickBtn = senBtn;
         }
 
+        LKlastSelectedItemID = 0;
         lastSelectedItemID = 0;
 
         if (mArtifactObject == null)

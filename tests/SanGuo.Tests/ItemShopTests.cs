@@ -94,6 +94,27 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void ArtifactTabTappedAgainKeepsTheChosenArtifactForTheSale()
+        {
+            // The armour sells as the twin swords do.
+            SanGuo.DB.DBStore.instance.getItem(40002).RecycleItem.Add(new SanGuo.DB.IDCount { id = 2, count = 2000 });
+            string top = Bag + "ArtifactObject/PanelBG/TopNode/";
+            Click(MainCity + "bagButton");
+            Wait(1f);
+            Click(Bag + "ArtifactBtn");
+            Wait(1f);
+            Click(Bag + "wrap/1/Item/BtnIcon");
+            Assert.Equal("[9100ff]赤兔甲[-]", Label(top + "Name"));
+            Click(Bag + "ArtifactBtn");
+            Click(top + "BtnSell");
+            Wait(1f);
+            Click(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd/Btn1");
+            Wait(1f);
+            Assert.Contains("<- ReqEquipSell (0xDD18) NGReqEquipSell {vecEquipId=[900002]}", Log);
+            Click(Bag + "closeBtn");
+        }
+
+        [Fact]
         public void ExpShopFromTheProfileBuysAndShowsTheNewCount()
         {
             const string Exp = Anchor + "ExpChangeWnd/ExpChangeWnd(Clone)_SanguoWnd/";
