@@ -81,7 +81,7 @@ public class UILegionCheckpointBossPanel : MonoBehaviour
 		UILabel temp = item.GetComponent<UILabel>();
 		temp.text = index.ToString();
 		GameObject title = PublicFunction.GetComponentByLocalPath<Transform>(item.gameObject, "Icon").gameObject;
-		SetPic(title,mbossdatadic.ChallengeAwardShow[index].id,mbossdatadic.ChallengeAwardShow[index].count,IconType.ItemIcon);
+		SetPic(title,mbossdatadic.ChallengeAwardShow[index].id,25,IconType.ItemIcon).GetComponent<UIIconManager>().SetIconCount(mbossdatadic.ChallengeAwardShow[index].count);
 	}
 	/// <summary>
 	/// Reuses an existing BtnIcon child when present so refreshed slots do not stack icons;

@@ -218,6 +218,8 @@ namespace SanGuo.Tests
             Click(Checkpoint + "MainPanel/bossBtn");
             Assert.Equal("[b]3000/5000", Label(Checkpoint + "BossPanel/PanelBg/HP"));
             Assert.Equal("[b]剩余挑战次数：0", Label(Checkpoint + "BossPanel/PanelBg/LessTime"));
+            Assert.Equal("[b]5", Label(Checkpoint + "BossPanel/PanelShow/PanelShow/Items/0/Item/Icon/BtnIcon/quantity"));
+            Assert.Equal("[b]1", Label(Checkpoint + "BossPanel/PanelShow/PanelShow/Items/0/Item0/Icon/BtnIcon/quantity"));
             Click(Checkpoint + "BossPanel/battleBtn");
             Assert.Equal("今日挑战次数已用完", Label(Tip));
             Wait(1);
