@@ -2731,8 +2731,7 @@ public class PromotionsWndComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets updateItemCallback after Reset, so Reset draws the rows with whichever callback the
-    /// list already had.
+    /// Sets updateItemCallback before Reset, so Reset draws the rows with the limited recharge fill.
     /// </summary>
     void ShowLimitCharge(NGAckLimitChargeList info, TopActive data)
     {
@@ -2756,8 +2755,8 @@ public class PromotionsWndComponent : MonoBehaviour
             limitChargeWrapContent.first = 0;
         }
         limitChargeWrapContent.maxNum = info.vecList.Count;
-        limitChargeWrapContent.Reset(false);
         limitChargeWrapContent.updateItemCallback = InitLimitChargeItem;
+        limitChargeWrapContent.Reset(false);
         if (limitChargeWrapContent.maxNum <= 3)
         {
             limitChargeWrapContent.transform.parent.GetComponent<UIScrollView>().enabled = false;
@@ -2793,8 +2792,8 @@ public class PromotionsWndComponent : MonoBehaviour
             exchangeWrapContent.first = 0;
         }
         exchangeWrapContent.maxNum = info.items.Count;
-        exchangeWrapContent.Reset(false);
         exchangeWrapContent.updateItemCallback = InitExchangeItem;
+        exchangeWrapContent.Reset(false);
         if (exchangeWrapContent.maxNum <= 3)
         {
             exchangeWrapContent.transform.parent.GetComponent<UIScrollView>().enabled = false;
@@ -3251,8 +3250,8 @@ public class PromotionsWndComponent : MonoBehaviour
 
     /// <summary>
     /// After a claim, this only redraws the rows it already has, using RefreshList, instead of
-    /// rebuilding them, which keeps the scroll position. The callback is set after Reset, as in
-    /// ShowLimitCharge.
+    /// rebuilding them, which keeps the scroll position. The callback is set first, so the shared
+    /// list does not draw these rows with the previous event's fill.
     /// </summary>
     void ShowEquipBuyBaseInfo(NGAckEquipBuyBaseInfo info, TopActive data)
     {
@@ -3269,6 +3268,7 @@ public class PromotionsWndComponent : MonoBehaviour
         skipUrlWndObj.gameObject.SetActive(false);
 
         dailyWrapContent.maxNum = info.awards.Count;
+        dailyWrapContent.updateItemCallback = InitEquipBuyItem;
         if (bl)
         {
             dailyWrapContent.RefreshList();
@@ -3278,7 +3278,6 @@ public class PromotionsWndComponent : MonoBehaviour
             dailyWrapContent.first = 0;
             dailyWrapContent.Reset(false);
         }
-        dailyWrapContent.updateItemCallback = InitEquipBuyItem;
 
         if (dailyWrapContent.maxNum <= 3)
         {

@@ -266,6 +266,30 @@ namespace SanGuo.Tests
         }
     }
 
+    /// <summary>Job 74 with an equipment-buy event (Data/Event/seed-equipbuy.json) beside the daily login the window opens on.</summary>
+    public class PromotionsEquipBuyTests : StandInSession
+    {
+        const string Promotions = Anchor + "PromotionsWnd/PromotionsWnd(Clone)_SanguoWnd/";
+
+        public PromotionsEquipBuyTests() : base("Event/seed-equipbuy.json")
+        {
+            EnterGame("tester01");
+        }
+
+        [Fact]
+        public void TheEquipmentBuyEventFillsItsOwnTiers()
+        {
+            Click(MainCity + "promotionsBtn");
+            Wait(1f);
+            Click(Promotions + "wrapContent/0/1");
+            Wait(1f);
+
+            Assert.Equal("购买5件装备", Label(Promotions + "dailyWrapContent/0/Name"));
+            Assert.Equal("[b]3/5", Label(Promotions + "dailyWrapContent/0/Schedule/Sum"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
+
     /// <summary>Job 79 at level 20 (Data/Event/seed-level20.json): the city's artifact building opens, and the box looks up its ten-box voucher (item 30002).</summary>
     public class MagicalBoxAtLevel20Tests : StandInSession
     {
