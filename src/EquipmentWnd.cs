@@ -129,13 +129,12 @@ public class EquipmentWnd : BaseWnd
                 int.TryParse(strParams[0], out enum_num);
                 if (enum_num == 1)
                 {
-                    int equipId = 0;
+                    ulong equipId = 0;
                     int actorid = 0;
-                    int.TryParse(strParams[1], out equipId);
+                    // Parsed as ulong, the width of the hero uids InitEquip looks up.
+                    ulong.TryParse(strParams[1], out equipId);
                     int.TryParse(strParams[2], out actorid);
-                    // Equip id is parsed as int and cast to ulong, so ids above int.MaxValue fail
-                    // to parse and become 0.
-                    mEquipWndComp.InitEquip((ulong)equipId, actorid);
+                    mEquipWndComp.InitEquip(equipId, actorid);
                 }
             }
         }

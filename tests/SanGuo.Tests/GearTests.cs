@@ -514,6 +514,19 @@ namespace SanGuo.Tests
             Wait(1f);
             Assert.DoesNotContain("<- ReqEquipUpgrade", Log);
         }
+
+        /// <summary>Job 21: the plate window opened for a hero whose uid is above the 32-bit range shows that hero's plate.</summary>
+        [Fact]
+        public void PlateOfAHeroWithALargeUidShows()
+        {
+            HeroProxy heroes = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(HeroProxy.NAME) as HeroProxy;
+            heroes.HeroDataDic[4294977297UL] = heroes.GetRecruitHero(10001);
+            Game.GetUIManager().OpenWnd(EquipmentWnd.NAME, true, true, "1,4294977297,1", EUILayer.MaxLayer);
+            Wait(1f);
+
+            Assert.Equal("[029eff][b]青龙命格 +1[-]", Label(Anchor + "EquipmentWnd/EquipmentWnd(Clone)_SanguoWnd/mainIcon/Name"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
     
         const string Mount = Anchor + "MountWnd/MountWnd(Clone)_SanguoWnd/";
 
