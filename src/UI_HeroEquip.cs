@@ -15,7 +15,7 @@ public class UI_HeroEquip : MonoBehaviour
     public GameObject autoUnGem;
     public GameObject autoGemEquipBtn;
     private RecruitHero currerHero;
-    private int heroID;
+    private ulong heroID;
     private int index=0;
     private List<int> m_parts=new List<int>();
     private SanGuo.DB.Equip equipDB = new SanGuo.DB.Equip();
@@ -113,7 +113,7 @@ public class UI_HeroEquip : MonoBehaviour
     {
         CloseEvoluation();
         currerHero = hero;
-        heroID = (int)hero.Uid;
+        heroID = hero.Uid;
         ShowEquip(hero.HeroEquipList);
         ShowBreak(hero.ShowHeroEvolutionBl());
 
