@@ -586,17 +586,17 @@ public class PromotionsWndComponent : MonoBehaviour
             // Slots with id 0 are skipped and are not counted, so they take no space in the grid.
             if (info.dailyData[index].itemarray[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(info.dailyData[index].itemarray[i].id), 0.55f, (int)(info.dailyData[index].itemarray[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(info.dailyData[index].itemarray[i].id), 0.55f, (int)(info.dailyData[index].itemarray[i].count), MSGItem);
                 }
                 else
                 {
 
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(info.dailyData[index].itemarray[i].id), 0.55f, (int)(info.dailyData[index].itemarray[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
         // Hides icons left over from a recycled row that had more rewards.
@@ -725,17 +725,17 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (playerAward.awards[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(playerAward.awards[i].id), 0.55f, (int)(playerAward.awards[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(playerAward.awards[i].id), 0.55f, (int)(playerAward.awards[i].count), MSGItem);
                 }
                 else
                 {
 
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(playerAward.awards[i].id), 0.55f, (int)(playerAward.awards[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
                 // Each rank row shows at most three non-empty rewards.
                 if (count == 3)
                 {
@@ -837,16 +837,16 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (playerAward.awards[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(playerAward.awards[i].id), 0.55f, (int)(playerAward.awards[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(playerAward.awards[i].id), 0.55f, (int)(playerAward.awards[i].count), MSGItem);
                 }
                 else
                 {
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(playerAward.awards[i].id), 0.55f, (int)(playerAward.awards[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
                 if (count == 3)
                 {
                     break;
@@ -938,16 +938,16 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (rankInfo.awardItems[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(rankInfo.awardItems[i].id), 0.5f, (int)(rankInfo.awardItems[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(rankInfo.awardItems[i].id), 0.5f, (int)(rankInfo.awardItems[i].count), MSGItem);
                 }
                 else
                 {
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(rankInfo.awardItems[i].id), 0.5f, (int)(rankInfo.awardItems[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
                 if (count == 3)
                 {
                     break;
@@ -1007,16 +1007,16 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (info.awards[index].awardItems[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(info.awards[index].awardItems[i].id), 0.5f, (int)(info.awards[index].awardItems[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(info.awards[index].awardItems[i].id), 0.5f, (int)(info.awards[index].awardItems[i].count), MSGItem);
                 }
                 else
                 {
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(info.awards[index].awardItems[i].id), 0.5f, (int)(info.awards[index].awardItems[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
         if (iconList.Count > count)
@@ -1124,16 +1124,16 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (info.costSumInfo[index].itemarray[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(info.costSumInfo[index].itemarray[i].id), 0.5f, (int)(info.costSumInfo[index].itemarray[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(info.costSumInfo[index].itemarray[i].id), 0.5f, (int)(info.costSumInfo[index].itemarray[i].count), MSGItem);
                 }
                 else
                 {
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(info.costSumInfo[index].itemarray[i].id), 0.5f, (int)(info.costSumInfo[index].itemarray[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
         if (iconList.Count > count)
@@ -1235,16 +1235,16 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (info.costSumInfo[index].itemarray[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(info.costSumInfo[index].itemarray[i].id), 0.5f, (int)(info.costSumInfo[index].itemarray[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(info.costSumInfo[index].itemarray[i].id), 0.5f, (int)(info.costSumInfo[index].itemarray[i].count), MSGItem);
                 }
                 else
                 {
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(info.costSumInfo[index].itemarray[i].id), 0.5f, (int)(info.costSumInfo[index].itemarray[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
         if (iconList.Count > count)
@@ -1350,16 +1350,16 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (info.recruitData[index].itemarray[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(info.recruitData[index].itemarray[i].id), 0.5f, (int)(info.recruitData[index].itemarray[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(info.recruitData[index].itemarray[i].id), 0.5f, (int)(info.recruitData[index].itemarray[i].count), MSGItem);
                 }
                 else
                 {
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(info.recruitData[index].itemarray[i].id), 0.5f, (int)(info.recruitData[index].itemarray[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
         if (iconList.Count > count)
@@ -1470,16 +1470,16 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (paysumDay.rewardlist[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(paysumDay.rewardlist[i].id), 0.5f, (int)(paysumDay.rewardlist[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(paysumDay.rewardlist[i].id), 0.5f, (int)(paysumDay.rewardlist[i].count), MSGItem);
                 }
                 else
                 {
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(paysumDay.rewardlist[i].id), 0.5f, (int)(paysumDay.rewardlist[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
         UIEventListener.Get(prepaidBtn).onClick = MSGAccBtn;
@@ -1602,17 +1602,17 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (info[index].itemReward[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(info[index].itemReward[i].id), 0.5f, (int)(info[index].itemReward[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(info[index].itemReward[i].id), 0.5f, (int)(info[index].itemReward[i].count), MSGItem);
                 }
                 else
                 {
 
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(info[index].itemReward[i].id), 0.5f, (int)(info[index].itemReward[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
        
@@ -1706,17 +1706,17 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (info[index].itemReward[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(info[index].itemReward[i].id), 0.5f, (int)(info[index].itemReward[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(info[index].itemReward[i].id), 0.5f, (int)(info[index].itemReward[i].count), MSGItem);
                 }
                 else
                 {
 
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(info[index].itemReward[i].id), 0.5f, (int)(info[index].itemReward[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
         
@@ -1830,17 +1830,17 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (info[index].PkgIdCount[i].id != 0)
             {
-                count++;
-                if (i < iconList.Count)
+                if (count < iconList.Count)
                 {
-                    ShowItemIcon(iconList[i], iconPar.transform, (int)(info[index].PkgIdCount[i].id), 0.5f, (int)(info[index].PkgIdCount[i].count), MSGItem);
+                    ShowItemIcon(iconList[count], iconPar.transform, (int)(info[index].PkgIdCount[i].id), 0.5f, (int)(info[index].PkgIdCount[i].count), MSGItem);
                 }
                 else
                 {
 
                     iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(info[index].PkgIdCount[i].id), 0.5f, (int)(info[index].PkgIdCount[i].count), MSGItem));
                 }
-                iconList[i].gameObject.SetActive(true);
+                iconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
         
@@ -1950,16 +1950,16 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (info.GetItem[i].id != 0)
             {
-                count++;
-                if (i < getIconList.Count)
+                if (count < getIconList.Count)
                 {
-                    ShowItemIcon(getIconList[i], getItemIconPar.transform, (int)(info.GetItem[i].id), 0.5f, (int)(info.GetItem[i].count), MSGItem);
+                    ShowItemIcon(getIconList[count], getItemIconPar.transform, (int)(info.GetItem[i].id), 0.5f, (int)(info.GetItem[i].count), MSGItem);
                 }
                 else
                 {
                     getIconList.Add(ShowItemIcon(null, getItemIconPar.transform, (int)(info.GetItem[i].id), 0.5f, (int)(info.GetItem[i].count), MSGItem));
                 }
-                getIconList[i].gameObject.SetActive(true);
+                getIconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
         // An offer with a single result item moves it to x = 40. The UIGrid reposition below runs
@@ -1981,19 +1981,18 @@ public class PromotionsWndComponent : MonoBehaviour
         {
             if (info.CostItem[i].id != 0)
             {
-                count++;
-                if (i < costIconList.Count)
+                if (count < costIconList.Count)
                 {
                     // Each cost icon shows "held/needed", and the count turns red when the bag
                     // holds fewer than needed.
-                    ShowItemIcon(costIconList[i], costItemIconPar.transform, (int)(info.CostItem[i].id), 0.5f, string.Format("[b]{0}/{1}", playerbagProxy.GetItemCountByID((int)(info.CostItem[i].id)), (int)info.CostItem[i].count), MSGItem);
+                    ShowItemIcon(costIconList[count], costItemIconPar.transform, (int)(info.CostItem[i].id), 0.5f, string.Format("[b]{0}/{1}", playerbagProxy.GetItemCountByID((int)(info.CostItem[i].id)), (int)info.CostItem[i].count), MSGItem);
                     if ((int)(info.CostItem[i].count) > playerbagProxy.GetItemCountByID((int)(info.CostItem[i].id)))
                     {
-                        costIconList[i].GetComponent<UIIconManager>().quantity.color = Color.red;
+                        costIconList[count].GetComponent<UIIconManager>().quantity.color = Color.red;
                     }
                     else
                     {
-                        costIconList[i].GetComponent<UIIconManager>().quantity.color = Color.white;
+                        costIconList[count].GetComponent<UIIconManager>().quantity.color = Color.white;
                     }
                 }
                 else
@@ -2001,14 +2000,15 @@ public class PromotionsWndComponent : MonoBehaviour
                     costIconList.Add(ShowItemIcon(null, costItemIconPar.transform, (int)(info.CostItem[i].id), 0.5f, string.Format("[b]{0}/{1}", playerbagProxy.GetItemCountByID((int)(info.CostItem[i].id)), (int)(info.CostItem[i].count)), MSGItem));
                     if ((int)(info.CostItem[i].count) > playerbagProxy.GetItemCountByID((int)(info.CostItem[i].id)))
                     {
-                        costIconList[i].GetComponent<UIIconManager>().quantity.color = Color.red;
+                        costIconList[count].GetComponent<UIIconManager>().quantity.color = Color.red;
                     }
                     else
                     {
-                        costIconList[i].GetComponent<UIIconManager>().quantity.color = Color.white;
+                        costIconList[count].GetComponent<UIIconManager>().quantity.color = Color.white;
                     }
                 }
-                costIconList[i].gameObject.SetActive(true);
+                costIconList[count].gameObject.SetActive(true);
+                count++;
             }
         }
         if (info.CostItem.Count == 1)
@@ -2869,16 +2869,16 @@ public class PromotionsWndComponent : MonoBehaviour
             {
                 if (info.Awards[i].id != 0)
                 {
-                    count++;
-                    if (i < iconList.Count)
+                    if (count < iconList.Count)
                     {
-                        ShowItemIcon(iconList[i], iconPar.transform, (int)(info.Awards[i].id), 0.5f, (int)(info.Awards[i].count), MSGItem);
+                        ShowItemIcon(iconList[count], iconPar.transform, (int)(info.Awards[i].id), 0.5f, (int)(info.Awards[i].count), MSGItem);
                     }
                     else
                     {
                         iconList.Add(ShowItemIcon(null, iconPar.transform, (int)(info.Awards[i].id), 0.5f, (int)(info.Awards[i].count), MSGItem));
                     }
-                    iconList[i].gameObject.SetActive(true);
+                    iconList[count].gameObject.SetActive(true);
+                    count++;
                     if (count == 3)
                     {
                         break;

@@ -290,6 +290,32 @@ namespace SanGuo.Tests
         }
     }
 
+    /// <summary>Job 74 with an empty slot (id 0) before each reward (Data/Event/seed-emptyslot.json).</summary>
+    public class PromotionsEmptySlotTests : StandInSession
+    {
+        const string Promotions = Anchor + "PromotionsWnd/PromotionsWnd(Clone)_SanguoWnd/";
+
+        public PromotionsEmptySlotTests() : base("Event/seed-emptyslot.json")
+        {
+            EnterGame("tester01");
+        }
+
+        [Fact]
+        public void ARewardAfterAnEmptySlotShowsInItsRow()
+        {
+            Click(MainCity + "promotionsBtn");
+            Wait(1f);
+            Assert.Equal("[b]1", Label(Promotions + "dailyWrapContent/0/IconPar/BtnIcon/quantity"));
+            Click(Promotions + "wrapContent/2/10");
+            Wait(1f);
+
+            Assert.Equal("[b]1", Label(Promotions + "exchangeWrapContent/0/GetItemIconPar/BtnIcon/quantity"));
+            Assert.Equal("[b]3/2", Label(Promotions + "exchangeWrapContent/0/CostItemIconPar/BtnIcon/quantity"));
+            Assert.DoesNotContain("[Error]", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+    }
+
     /// <summary>Job 79 at level 20 (Data/Event/seed-level20.json): the city's artifact building opens, and the box looks up its ten-box voucher (item 30002).</summary>
     public class MagicalBoxAtLevel20Tests : StandInSession
     {
