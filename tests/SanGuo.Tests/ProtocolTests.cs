@@ -99,6 +99,15 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void RoomJoinWithoutAMemberReadsBack()
+        {
+            NGAckRoomJoin back = RoundTrip(new NGAckRoomJoin { roomId = 501, member = null });
+
+            Assert.Equal(501u, back.roomId);
+            Assert.Equal(0u, back.member.uid);
+        }
+
+        [Fact]
         public void TruncatedMessageFailsToRead()
         {
             byte[] bytes = CommonFunc.GetMSGStream(new NGAckRankList { type = 1 }).ToArray();

@@ -744,7 +744,8 @@ namespace SanGuo.Protocol{
       return obj;
     }
     /// <summary>
-    /// Writes the room id, then the joining member's data. A null member adds nothing after the id.
+    /// Writes the room id, then the joining member's data. A null member is written as an empty
+    /// one, so the reader always finds a member entry after the id.
     /// </summary>
     private static void WriteNGAckRoomJoin(NGAckRoomJoin obj, ProtoWriter writer){
       if ((object)obj.GetType() != typeof(NGAckRoomJoin)){
@@ -753,6 +754,7 @@ namespace SanGuo.Protocol{
       ProtoWriter.WriteUInt32(obj.roomId, writer);
       MemberInfo member = obj.member;
       if (member == null) {
+        WriteMemberInfo(new MemberInfo(), writer);
       } else {
         WriteMemberInfo(member, writer);
       }
