@@ -7,7 +7,8 @@ using CALNEREN.Patterns;
 
 /// <summary>
 /// Rename window: suggests a random name, checks its length against role-name config rows 1 and 2,
-/// rejects shield words, and charges the diamond cost from row 6 unless started from the guide.
+/// rejects shield words, and charges the diamond cost from row 6 unless started from the guide or
+/// the name is still the original one (shown as free).
 /// </summary>
 public class ChangeNameWndComponent : MonoBehaviour
 {
@@ -143,8 +144,8 @@ public class ChangeNameWndComponent : MonoBehaviour
         sureBtn_guide.gameObject.SetActive(false);
         cancleBtn.gameObject.SetActive(true);
         sureBtn.gameObject.SetActive(true);
-        // An original name shows "free" instead of the price, but SureChangeName still checks and
-        // charges diam when not in the guide.
+        // An original name shows "free" instead of the price, and SureChangeName then neither checks
+        // nor charges diam.
         if (proxy.playerBaseInfo.isOrgimalName)
         {
             free.SetActive(true);
@@ -190,8 +191,8 @@ public class ChangeNameWndComponent : MonoBehaviour
         }
     }
     /// <summary>
-    /// Order: min length, max length, then the guide path (no charge) or the diamond check; the
-    /// shield check comes last and shows its own message.
+    /// Order: min length, max length, then the guide or original-name path (no charge) or the
+    /// diamond check; the shield check comes last and shows its own message.
     /// </summary>
     private void SureChangeName(bool comeGuide)
     {
@@ -208,7 +209,7 @@ public class ChangeNameWndComponent : MonoBehaviour
             Game.GetAudioManager().PlayUIAudio(1002);//按钮-不可点
             Facade.Instance.SendNotification(NotifyConst.UI_MESSAGE, string.Format(Game.GetLanguageByKey("RoleInformCode0002"), maxLen));//姓名长度不能超过X个字符
         }
-        else if (comeGuide)
+        else if (comeGuide || proxy.playerBaseInfo.isOrgimalName)
         {
             if (CheckShieldWord(name.value, true))
             {

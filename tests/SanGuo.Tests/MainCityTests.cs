@@ -128,6 +128,21 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void AnOriginalNameShownFreeIsChangedWithoutTheDiamonds()
+        {
+            PlayerProxy player = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(PlayerProxy.NAME) as PlayerProxy;
+            player.playerBaseInfo.isOrgimalName = true;
+            player.playerBaseInfo.diamond = 50;
+            OpenRename();
+            Find(Rename + "free");
+            Type(Rename + "name", "关羽");
+            Click(Rename + "sureBtn");
+            Wait(1);
+            Assert.Contains("<- ReqModNick (0xB113) NGReqModNick {newName=\"关羽\"}", Log);
+            Assert.Null(EngineHost.FindByPath(Anchor + "PlayerTIPConfirmationWnd/PlayerTIPConfirmationWnd(Clone)_SanguoWnd"));
+        }
+
+        [Fact]
         public void NamesTheRulesRefuseTipAndAreNotSent()
         {
             OpenRename();
