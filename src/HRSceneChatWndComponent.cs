@@ -2208,9 +2208,10 @@ public class HRSceneChatWndComponent : MonoBehaviour
             if (baseInfo.level >= DBStore.instance.ChatBaseDic()[6].Value)
             {
                 // Length is counted in bytes of the platform default encoding, so multibyte text
-                // reaches the config 1 limit sooner. The check reads mInput1 whatever the channel
-                // is.
-                if (Encoding.Default.GetBytes(mInput1.value).Length > DBStore.instance.ChatBaseDic()[1].Value)
+                // reaches the config 1 limit sooner. The check reads the input of the channel shown:
+                // mInput2 for whispers, mInput3 for guild and team, mInput1 for world and faction.
+                string text = ChatType == 2 ? mInput2.value : (ChatType == 3 || ChatType == 8) ? mInput3.value : mInput1.value;
+                if (Encoding.Default.GetBytes(text).Length > DBStore.instance.ChatBaseDic()[1].Value)
                 {
                     Game.GetAudioManager().PlayUIAudio(1002);
                     Facade.Instance.SendNotification(ErrorDebugChannel, Game.GetLanguageByKey("Des0xD104"));

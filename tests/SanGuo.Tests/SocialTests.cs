@@ -318,6 +318,21 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void AWhisperOverTheLengthLimitTipsAndIsNotSent()
+        {
+            Click(MainCity + "testDataBtn");
+            Click(Chat + "PanelShow/Items/0/Buy/Icon/BtnIcon");
+            Wait(1);
+            Click(Card + "Btn/Yes1");
+            Wait(1);
+
+            Type(Chat + "PanelBg/Input2", new string('x', 101));
+            Assert.Equal("发言内容过长", Label(Tip));
+            Wait(1);
+            Assert.DoesNotContain("<- ReqChat ", Log);
+        }
+
+        [Fact]
         public void RankingTabsShowThePowerBoardTheArenaZoneAndTheGuilds()
         {
             OpenRanking();
