@@ -1825,8 +1825,8 @@ public class HRSceneChatWndComponent : MonoBehaviour
             }
         }
 
-        // The guild mic records to the guild channel from any tab by setting ChatType to 3 on
-        // press.
+        // The guild mic records to the guild channel from any tab: the press turns the panel to
+        // the guild tab (ChatType 3), keeping what is typed.
         if (clickBtn.name.Equals("BtnMic1"))//部门语音
         {
 
@@ -1850,7 +1850,7 @@ public class HRSceneChatWndComponent : MonoBehaviour
                 }
             if (state)
             {
-                ChatType = 3;
+                ClearAllData(3, false);
                 Debug.Log("按下");
                 Dragdata = 0;
                 Dragdatax = 0;

@@ -333,6 +333,27 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheGuildMicTurnsThePanelToTheGuildTabWhoseInputSends()
+        {
+            Click(Anchor + "LoginNoticeWnd/LoginNoticeWnd(Clone)_SanguoWnd/sureBtn");
+            Wait(1);
+            Click("MainScene/procedure_need_armyGroup");
+            Wait(2);
+            Click(Anchor + "GuildPreWnd/GuildPreWnd(Clone)_SanguoWnd/createGuildBtn");
+            Type(Anchor + "GuildPreWnd/GuildPreWnd(Clone)_SanguoWnd/createGuildWnd/guildName", "蜀汉");
+            Click(Anchor + "GuildPreWnd/GuildPreWnd(Clone)_SanguoWnd/createGuildWnd/createGuildBtn");
+            Wait(3);
+
+            Click(MainCity + "testDataBtn");
+            Click(Chat + "PanelBg/BtnMic1");
+            Wait(1);
+            Assert.Null(EngineHost.FindByPath(Chat + "PanelBg/Input1"));
+            Type(Chat + "PanelBg/Input3", "for the guild");
+            Wait(1);
+            Assert.Contains("<- ReqChat (0xD101) GSTReqChat {channel=3, text=\"for the guild\", uid=0}", Log);
+        }
+
+        [Fact]
         public void RankingTabsShowThePowerBoardTheArenaZoneAndTheGuilds()
         {
             OpenRanking();
