@@ -490,9 +490,8 @@ public class RankProxy : NetProxy
                         mRankDatas[(Int32)req.type].mSelfScore = req.selfscore;
                     }
                 }
-                // Only ranks not yet cached, or cached without show info, are replaced and
-                // requested again. Ranks that already have show info keep their old role even if
-                // the server now lists a different one there.
+                // Ranks not yet cached, cached without show info, or now listed with another
+                // role or score are replaced and requested again; the others keep their show info.
                 for (int i = 0; i < req.listdata.Count;i++ )
                 {
                     if (!mRankDatas[(Int32)req.type].Dic.ContainsKey(req.listdata[i].rank))
@@ -507,7 +506,9 @@ public class RankProxy : NetProxy
                         hids.Add(req.listdata[i].uid);
                         mRankDatas[(Int32)req.type].Dic.Add(one.ranknum, one);
                     }
-                    else if (mRankDatas[(Int32)req.type].Dic[req.listdata[i].rank].data == null)
+                    else if (mRankDatas[(Int32)req.type].Dic[req.listdata[i].rank].data == null
+                        || mRankDatas[(Int32)req.type].Dic[req.listdata[i].rank].rankid != req.listdata[i].uid
+                        || mRankDatas[(Int32)req.type].Dic[req.listdata[i].rank].rankscord != req.listdata[i].score)
                     {
                         RankProxy.RankDatas one = new RankProxy.RankDatas();
                         one.data = null;

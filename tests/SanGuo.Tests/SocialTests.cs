@@ -231,6 +231,22 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void RankingsAskedAgainShowTheBoardsNewScores()
+        {
+            OpenRanking();
+            Assert.Equal("[b]Lv.15", Label(Ranking + "Wrap/0/Item/Item/LabelFraction1"));
+
+            // The board asked for again (as its list asks for the ranks of rows scrolled to) after
+            // it changed: the stand-in's next rank list scores the same players 5200, 4100, 3000.
+            RankProxy proxy = CALNEREN.Patterns.Facade.Instance.RetrieveProxy(RankProxy.NAME) as RankProxy;
+            proxy.SendReqRankList(1, 1, 10);
+            Wait(1);
+            Assert.Equal("[b]Lv.5200", Label(Ranking + "Wrap/0/Item/Item/LabelFraction1"));
+            Assert.Equal("[b]Lv.4100", Label(Ranking + "Wrap/0/Item0/Item/LabelFraction1"));
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
         public void AChatSendersIconOpensHisCardWithHisLineUpAndGuild()
         {
             Click(MainCity + "testDataBtn");
