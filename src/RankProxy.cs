@@ -24,7 +24,7 @@ public class RankProxy : NetProxy
     /// Keyed by board type; each board maps a 1-based rank number to its entry. Entries are only
     /// ever added or replaced, never cleared, so ranks beyond a shorter new list stay cached.
     /// </summary>
-    public Dictionary<Int32, MainRankDatas> mRankDatas;
+    public Dictionary<Int32, MainRankDatas> mRankDatas = new Dictionary<Int32, MainRankDatas>();
     public class MainRankDatas
     {
         public uint actid;

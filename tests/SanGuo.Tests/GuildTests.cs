@@ -51,6 +51,18 @@ namespace SanGuo.Tests
         }
 
         [Fact]
+        public void TheGuildListsRankTabOpensWithoutTheRankingsOpenedFirst()
+        {
+            OpenGuild();
+            Click(Pre + "rankGuildBtn");
+            Wait(2);
+            Assert.Contains("<- ReqRankList (0xE301) NGReqRankList {from=0, to=0, type=10}", Log);
+            Find(Pre + "rankGuildWnd");
+            Assert.Contains("<- ReqLeagueList (0xCB01) NGReqLeagueList {page=0, version=1}", Log);
+            Assert.DoesNotContain("[Exception]", Log);
+        }
+
+        [Fact]
         public void AGuildIsNotCreatedUnderABadNameNorAppliedToBelowItsLevel()
         {
             OpenGuild();
