@@ -1642,11 +1642,9 @@ public class LeagueFightProxy : NetProxy
     }
     private int SortRankInfo(LeagueFightProxy.RankInfoData a, LeagueFightProxy.RankInfoData b)
     {
-        // Intended as descending by dwRank, but the subtraction is on uint. It wraps when a.dwRank
-        // > b.dwRank, and the cast back to int then gives a negative result. Example: b=1, a=3
-        // gives 0xFFFFFFFE, which becomes -2, so a sorts before b. Only a gap of 2^31 or more
-        // would flip the sign.
-        return (int)(b.dwRank - a.dwRank);
+        // Ascending by dwRank, so rank 1 heads the list as the ranks window draws it; rank 0 (no
+        // rank, shown as "--") wraps to the largest value and stays last.
+        return (a.dwRank - 1u).CompareTo(b.dwRank - 1u);
     }
     /// <summary>
     /// Returns true only for this player's city moving from gate (1) to inner (2 or 3) while the

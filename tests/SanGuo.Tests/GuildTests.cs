@@ -295,8 +295,9 @@ namespace SanGuo.Tests
 
             Click(War + "mUILegionWarCommonPart/RankingButton");
             Wait(2);
-            Assert.Equal("[b]Cao Cao", Label(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/wrap/1/Item/m_name"));
-            Assert.Equal("[b]520", Label(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/wrap/1/Item/m_score"));
+            Assert.Equal("[b]Cao Cao", Label(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/wrap/0/Item/m_name"));
+            Assert.Equal("[b]520", Label(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/wrap/0/Item/m_score"));
+            Assert.Equal("[b]Liu Bei", Label(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/wrap/1/Item/m_name"));
             Click(Anchor + "GuildWarRankWnd/GuildWarRankWnd(Clone)_SanguoWnd/m_close");
             Click(War + "mUILegionWarCommonPart/RefleshButton");
             Wait(2);
